@@ -1,0 +1,7 @@
+namespace AlvoZo.XML.Applications
+{
+    /// <summary>
+    /// Declaration order fixes values, so Pixel = 0 and Centimeter = 1.
+    /// </summary>
+    public enum ScreenshotSizeMode { Pixel, Centimeter }
+}

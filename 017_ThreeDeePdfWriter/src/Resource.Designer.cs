@@ -1,0 +1,13 @@
+using System.Resources;
+using System.Runtime.CompilerServices;
+
+namespace ThreeDeePdfWriter
+{
+    class Resource
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Resource()
+        {
+        }
+    }
+}

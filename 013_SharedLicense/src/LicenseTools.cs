@@ -311,7 +311,23 @@ namespace Shared.License
             // Exporting as Cert keeps only the public certificate, so the copy never carries the
             // original's key. Passing null yields a key-less copy.
             var newCert = new X509Certificate2(cert.Export(X509ContentType.Cert));
-            newCert.PrivateKey = privateKey;
+            try
+            {
+                newCert.PrivateKey = privateKey;
+            }
+            catch (PlatformNotSupportedException) when (privateKey != null)
+            {
+                // Mono cannot attach a key to a certificate: the pair goes through a PKCS#12 store.
+                var store = new Pkcs12StoreBuilder().Build();
+                store.SetKeyEntry("key", new AsymmetricKeyEntry(privateKey.ConvertKey()), new[] { new X509CertificateEntry(DotNetUtilities.FromX509Certificate(cert)) });
+                var pfx = new MemoryStream();
+                store.Save(pfx, new char[0], new SecureRandom());
+                newCert = new X509Certificate2(pfx.ToArray(), "", X509KeyStorageFlags.Exportable);
+            }
+            catch (PlatformNotSupportedException)
+            {
+                // the exported copy already has no key
+            }
 
             return newCert;
         }

@@ -193,6 +193,10 @@ namespace AlvoZo.NET
     /// <param name="fDepth">Oblique angle offset from main orientation</param>
     public delegate void ProfileParametersChangedCallback(int bActive, float fPosition, float fHeightOffset, float fMinHeight, float fMaxHeight, int iOrientation, float fDepth);
 
+    /// <summary>Callback delegate that asks the application to open its export options.</summary>
+    /// <remarks>Callback delegate that asks the application to open its export options; it has no parameters.</remarks>
+    public delegate void OpenExportOptionsCallback();
+
     /// <summary>Generic callback delegate that has no return value and no parameters.</summary>
     /// <remarks>Generic callback delegate that has no return value and no parameters.</remarks>
     public delegate void SimpleVoidCallback();

@@ -29,7 +29,7 @@ namespace AlvoZo.NET
         {
             // Copying the event into a local first means a subscriber removed on another thread
             // between the null check and the loop cannot cause a null dereference.
-            SimpleVoidCallback eventHandler = StreamingStarted;
+            SimpleVoidCallback eventHandler = az;
 
             if (eventHandler != null)
             {
@@ -420,7 +420,7 @@ namespace AlvoZo.NET
             ModelLoaded += onModelLoaded;
             ModelLoadingFailed += onModelLoadingFailed;
 
-            ModelLoadingStarted?.Invoke();
+            ModelLoading?.Invoke();
 
             // Any return value other than 1 counts as an immediate failure. The handlers are
             // removed first, so the failure event raised next does not complete the task a second

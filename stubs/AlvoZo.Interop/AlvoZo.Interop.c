@@ -1,0 +1,703 @@
+/* Stand-in for AlvoZo.Interop.dll, the native 3D engine (a renderer) behind the DllImports of
+ * 019_AlvoZo (AlvoZoNET, FileDatabase). It renders nothing. It exports every function that the
+ * wrapper declares (cdecl, ANSI strings): Initialize keeps its callbacks and reports completion,
+ * the Set...Callback functions keep their pointers, setters keep their values and the matching
+ * getters return them (neutral zero/empty defaults otherwise), text goes into the caller's buffer
+ * NUL-terminated within its size, LoadModel reports loaded (or failed for a missing path),
+ * SaveScreenshot writes a blank BMP, exports report progress and done, measurements, boxes and
+ * objects keep their points and counts, and the FileDatabase functions keep blobs in SQLite.
+ * Built by 019_AlvoZo/AlvoZo.NET.csproj with cc into bin/libAlvoZo.Interop.so. */
+#include <stdint.h>
+#include <stdio.h>
+#include <stdlib.h>
+#include <string.h>
+#include <stdarg.h>
+#include <float.h>
+#include <unistd.h>
+#include <pthread.h>
+#include <sys/stat.h>
+#include <sqlite3.h>
+
+#define EXPORT __attribute__((visibility("default")))
+/* The smallest buffer any caller hands in (StringBuilder(256)); GetApplicationState passes its own. */
+#define TEXT_SIZE 256
+
+/* One kept value set: numbers, a text and a point list, found by its key ("Name|index|category"). */
+struct ent { char *k; double v[8]; char *s; double *p; int n; struct ent *next; };
+static struct ent *entries, empty = { 0, { 0 }, "", 0, 0, 0 };
+static pthread_mutex_t mtx = PTHREAD_MUTEX_INITIALIZER;
+
+/* Looks the key up; with bCreate a missing key gets a new zeroed entry, else the shared empty one. */
+static struct ent *E(int bCreate, const char *fmt, ...)
+{
+	char k[1024]; va_list ap; struct ent *e;
+	va_start(ap, fmt); vsnprintf(k, sizeof k, fmt, ap); va_end(ap);
+	pthread_mutex_lock(&mtx);
+	for (e = entries; e && strcmp(e->k, k); e = e->next);
+	if (!e && bCreate) { e = calloc(1, sizeof *e); e->k = strdup(k); e->s = strdup(""); e->next = entries; entries = e; }
+	pthread_mutex_unlock(&mtx);
+	return e ? e : &empty;
+}
+static void STR(struct ent *e, const char *s) { char *o = e->s; e->s = strdup(s ? s : ""); free(o); }
+static void text(char *sb, const char *s, int iSize) { if (sb && iSize > 0) { snprintf(sb, iSize, "%s", s ? s : ""); } }
+#define TXT(sb, s) text(sb, s, TEXT_SIZE)
+
+typedef void (*vcb)(void);
+typedef void (*icb)(int32_t);
+typedef void (*fcb)(float);
+typedef void (*epcb)(int32_t, int32_t, int32_t, int32_t);
+typedef void (*edcb)(int32_t, int32_t, int32_t, double, double, double);
+typedef void (*xcb)(int32_t, int32_t, int32_t);
+#define CB(n) static void *cb##n; EXPORT void Set##n##Callback(void *p) { cb##n = p; }
+#define CALL(n, t, ...) do { if (cb##n) ((t)cb##n)(__VA_ARGS__); } while (0)
+
+/* ---- callback registrations ---- */
+CB(CameraModified) CB(CameraModified2) CB(Error) CB(ModelError) CB(PanoramaMetadataLoaded) CB(MeshMetadataLoaded)
+CB(ModelLoaded) CB(ModelLoadingFailed) CB(ModelClosed) CB(PanoramaModePreparing) CB(PanoramaModeEntered)
+CB(PanoramaModeLeft) CB(PanoramaImageLoaded) CB(PanoramaImageLoadingFailed) CB(MeasurementStarted)
+CB(MeasurementStopped) CB(MeasurementSegmentAdded) CB(MeasurementUpdated) CB(MeasurementSaved)
+CB(MeasurementSelected) CB(MeasurementDraggingStarted) CB(MeasurementDraggingStopped) CB(ObjectEditStarted)
+CB(ObjectEditStopped) CB(ObjectUpdated) CB(ObjectSelected) CB(FeatureSelected) CB(FeatureDoubleClick)
+CB(FeatureLayerCreated) CB(FeatureLayerCreationFailed) CB(FeatureLayerRetrievalDone) CB(FeatureLayersUpdated)
+CB(ExportDone) CB(ExportProgress) CB(CollisionProgress) CB(CollisionDone) CB(StreamingStarted) CB(StreamingStopped)
+CB(InitializationComplete) CB(InitializationFailed) CB(SettingsChanged) CB(ScreenshotSaved)
+CB(ObjectContextMenuRequested) CB(ApplicationContextMenuRequested) CB(ActiveVariantsChanged)
+CB(ProfileParametersChanged)
+
+/* ---- setters keep their values, getters return them; the rest answer neutrally ---- */
+EXPORT void CleanUp(void) { }
+EXPORT void SetDebugMode(int32_t iEnabled) { }
+EXPORT int32_t IsInDebugMode(void) { return 0; }
+EXPORT void GetLastSimpleError(char* sb) { TXT(sb, ""); }
+EXPORT int32_t GetLastModelError(char* sb) { TXT(sb, ""); return 0; }
+EXPORT int32_t GetSelectedFeature(char* sbId, char* sbCategory, char* sbAction) { TXT(sbId, ""); TXT(sbCategory, ""); TXT(sbAction, ""); return 0; }
+EXPORT void GetDoubleClickedFeature(char* sbId, char* sbCategory, char* sbAction) { TXT(sbId, ""); TXT(sbCategory, ""); TXT(sbAction, ""); }
+EXPORT void GetCreatedFeatureLayer(char* sbLayer, char* sbCategory, char* sbSource) { TXT(sbLayer, ""); TXT(sbCategory, ""); TXT(sbSource, ""); }
+EXPORT void GetRequestedObjectContextMenuProperties(char* sbId, char* sbCategory) { TXT(sbId, ""); TXT(sbCategory, ""); }
+EXPORT void RequestRender(void) { }
+EXPORT void SaveGeoreferencedOrthoView(const char* strFilename) { }
+EXPORT int32_t IsUsingRefDevice(void) { return 0; }
+EXPORT int32_t IsUsingSoftwareVertexProcessing(void) { return 0; }
+EXPORT int32_t IsUsingShaders(void) { return 0; }
+EXPORT int32_t GetMaxMultiSampling(void) { return 0; }
+EXPORT int32_t GetEffectCount(void) { return 0; }
+EXPORT int32_t GetEffectName(int32_t iIndex, char* sbName) { TXT(sbName, ""); return 0; }
+EXPORT int32_t GetActiveEffect(void) { return (int32_t)E(0, "ActiveEffect")->v[0]; }
+EXPORT int32_t SetActiveEffect(int32_t iIndex) { struct ent *e = E(1, "ActiveEffect"); e->v[0] = iIndex; return 1; }
+EXPORT int32_t GetMaxPointSize(void) { return 0; }
+EXPORT void CommenceLoading(void) { }
+EXPORT void SetTransformedRasterLayerExtent(double dMapMinX, double dMapMinY, double dMapMaxX, double dMapMaxY, int32_t iMinX, int32_t iMinY, int32_t iMaxX, int32_t iMaxY, double dModelLowerLeftX, double dModelLowerLeftY, double dModelUpperLeftX, double dModelUpperLeftY, double dModelUpperRightX, double dModelUpperRightY, double dModelLowerRightX, double dModelLowerRightY) { }
+EXPORT double GetModelMinX(void) { return 0; }
+EXPORT double GetModelMaxX(void) { return 0; }
+EXPORT double GetModelMinY(void) { return 0; }
+EXPORT double GetModelMaxY(void) { return 0; }
+EXPORT float GetModelMinHeight(void) { return 0; }
+EXPORT float GetModelMaxHeight(void) { return 0; }
+EXPORT double GetModelArea(void) { return 0; }
+EXPORT int64_t GetModelPointCount(void) { return 0; }
+EXPORT int32_t GetModelTileCount(void) { return 0; }
+EXPORT int32_t GetModelPanoramaCount(void) { return 0; }
+EXPORT double GetModelPanoramaRouteLength(void) { return 0; }
+EXPORT float GetModelTileSize(void) { return 0; }
+EXPORT void GetModelDescription(char* sbDescription) { TXT(sbDescription, ""); }
+EXPORT int32_t HasModelTimestamps(void) { return 0; }
+EXPORT int32_t HasModelIntensity(void) { return 0; }
+EXPORT int32_t IsModelPrivate(void) { return 0; }
+EXPORT int32_t IsModelPasswordProtected(void) { return 0; }
+EXPORT int32_t GetFeatureCount(void) { return 0; }
+EXPORT int32_t GetFeature(int32_t iIndex) { return 0; }
+EXPORT int32_t HasFeature(int32_t iFeature) { return 0; }
+EXPORT int32_t GetModelSrid(void) { return 0; }
+EXPORT double GetModelGeoReferenceX(void) { return 0; }
+EXPORT double GetModelGeoReferenceY(void) { return 0; }
+EXPORT double GetModelGeoReferenceZ(void) { return 0; }
+EXPORT void NavigateToPosition(double dPosX, double dPosY, double dPosZ, int32_t iDuration) { }
+EXPORT void NavigateToPositionDirection(double dPosX, double dPosY, double dPosZ, double dDirX, double dDirY, double dDirZ, int32_t iDuration) { }
+EXPORT void BeginExternalInput(void) { }
+EXPORT void EndExternalInput(void) { }
+EXPORT int32_t SetCameraEnabled(int32_t iView, void* hWnd, int32_t bEnable) { struct ent *e = E(1, "CameraEnabled|%d", iView); e->v[0] = bEnable; return 1; }
+EXPORT int32_t IsCameraEnabled(int32_t iView) { return (int32_t)E(0, "CameraEnabled|%d", iView)->v[0]; }
+EXPORT void SetCameraSynchronized(int32_t iView, int32_t bSync) { struct ent *e = E(1, "CameraSynchronized|%d", iView); e->v[0] = bSync; }
+EXPORT int32_t IsCameraSynchronized(int32_t iView) { return (int32_t)E(0, "CameraSynchronized|%d", iView)->v[0]; }
+EXPORT int32_t SetCameraMaintainNorthAlignment(int32_t iView, int32_t bMaintain) { return 1; }
+EXPORT int32_t IsCameraMaintainingNorthAlignment(int32_t iView) { return 0; }
+EXPORT void ModifyCamera(float fRotateLeftRight, float fRotateUpDown, float fMoveForwardBackward, float fMoveUpDown, float fMoveLeftRight) { }
+EXPORT void SetCameraPosition(int32_t iView, double dX, double dY, double dZ) { struct ent *e = E(1, "CameraPosition|%d", iView); e->v[0] = dX; e->v[1] = dY; e->v[2] = dZ; }
+EXPORT double GetCameraPositionX(int32_t iView) { return (double)E(0, "CameraPosition|%d", iView)->v[0]; }
+EXPORT double GetCameraPositionY(int32_t iView) { return (double)E(0, "CameraPosition|%d", iView)->v[1]; }
+EXPORT double GetCameraPositionZ(int32_t iView) { return (double)E(0, "CameraPosition|%d", iView)->v[2]; }
+EXPORT void SetCameraDirection(int32_t iView, double dX, double dY, double dZ) { struct ent *e = E(1, "CameraDirection|%d", iView); e->v[0] = dX; e->v[1] = dY; e->v[2] = dZ; }
+EXPORT double GetCameraDirectionX(int32_t iView) { return (double)E(0, "CameraDirection|%d", iView)->v[0]; }
+EXPORT double GetCameraDirectionY(int32_t iView) { return (double)E(0, "CameraDirection|%d", iView)->v[1]; }
+EXPORT double GetCameraDirectionZ(int32_t iView) { return (double)E(0, "CameraDirection|%d", iView)->v[2]; }
+EXPORT void SetCameraTarget(int32_t iView, double dX, double dY, double dZ) { }
+EXPORT void ResetCamera(void) { }
+EXPORT float GetTerrainLevel(void) { return 0; }
+EXPORT float GetTerrainLevelAtPosition(double dPosX, double dPosY, double dPosZ) { return 0; }
+EXPORT int32_t SetFactor(int32_t iId, float fFactor) { struct ent *e = E(1, "Factor|%d", iId); e->v[0] = fFactor; return 1; }
+EXPORT float GetFactor(int32_t iId) { return (float)E(0, "Factor|%d", iId)->v[0]; }
+EXPORT int32_t SetVector(int32_t iId, double dX, double dY, double dZ) { struct ent *e = E(1, "Vector|%d", iId); e->v[0] = dX; e->v[1] = dY; e->v[2] = dZ; return 1; }
+EXPORT double GetVectorX(int32_t iId) { return (double)E(0, "Vector|%d", iId)->v[0]; }
+EXPORT double GetVectorY(int32_t iId) { return (double)E(0, "Vector|%d", iId)->v[1]; }
+EXPORT double GetVectorZ(int32_t iId) { return (double)E(0, "Vector|%d", iId)->v[2]; }
+EXPORT int32_t SetColor(int32_t iId, int32_t iR, int32_t iG, int32_t iB, int32_t iA) { struct ent *e = E(1, "Color|%d", iId); e->v[0] = iR; e->v[1] = iG; e->v[2] = iB; e->v[3] = iA; return 1; }
+EXPORT int32_t GetColorRed(int32_t iId) { return (int32_t)E(0, "Color|%d", iId)->v[0]; }
+EXPORT int32_t GetColorGreen(int32_t iId) { return (int32_t)E(0, "Color|%d", iId)->v[1]; }
+EXPORT int32_t GetColorBlue(int32_t iId) { return (int32_t)E(0, "Color|%d", iId)->v[2]; }
+EXPORT int32_t GetColorAlpha(int32_t iId) { return (int32_t)E(0, "Color|%d", iId)->v[3]; }
+EXPORT int32_t SetMode(int32_t iId, int32_t iMode) { struct ent *e = E(1, "Mode|%d", iId); e->v[0] = iMode; return 1; }
+EXPORT int32_t GetMode(int32_t iId) { return (int32_t)E(0, "Mode|%d", iId)->v[0]; }
+EXPORT int32_t SetVisible(int32_t iId, int32_t bVisible) { struct ent *e = E(1, "Visible|%d", iId); e->v[0] = bVisible; return 1; }
+EXPORT int32_t IsVisible(int32_t iId) { return (int32_t)E(0, "Visible|%d", iId)->v[0]; }
+EXPORT float GetCurrentPanoramaImageSpeed(void) { return 0; }
+EXPORT int32_t GetCurrentPanoramaImageRouteTimestamp(void) { return 0; }
+EXPORT int32_t GetCurrentPanoramaImageTimestamp(void) { return 0; }
+EXPORT int32_t GetCurrentPanoramaImageTimestampTrigger(void) { return 0; }
+EXPORT int32_t GetCurrentPanoramaImageIndex(void) { return (int32_t)E(0, "CurrentPanoramaImageIndex")->v[0]; }
+EXPORT int32_t GetPanoramaSphereType(void) { return 0; }
+EXPORT int32_t GetPanoramaCameraNameCount(void) { return 0; }
+EXPORT int32_t GetPanoramaCameraName(int32_t iIndex, char* sbFilename) { TXT(sbFilename, ""); return 0; }
+EXPORT int32_t GetPanoramaCameraNameIndex(int32_t iIndex) { return 0; }
+EXPORT int32_t GetPanoramaImageNeighbour1Index(int32_t iIndex) { return 0; }
+EXPORT int32_t GetPanoramaImageNeighbour2Index(int32_t iIndex) { return 0; }
+EXPORT int32_t IsCurrentPanoramaImageExternal(void) { return 0; }
+EXPORT int32_t GetCurrentPanoramaImageFilename(char* sbFilename) { TXT(sbFilename, ""); return 0; }
+EXPORT int32_t SetCurrentPanoramaImageIndex(int32_t iIndex, int32_t bExternal) { struct ent *e = E(1, "CurrentPanoramaImageIndex"); e->v[0] = iIndex; e->v[1] = bExternal; return 1; }
+EXPORT int32_t SetCurrentPanoramaImageIndexWithTarget(int32_t iIndex, int32_t bExternal, double dX, double dY, double dZ) { return 1; }
+EXPORT int32_t GetNearestPanoramaImage(double dX, double dY, double dZ, float fMaxDistance) { return 0; }
+EXPORT int32_t GoNextPanoramaImage(void) { return 1; }
+EXPORT int32_t GoPreviousPanoramaImage(void) { return 1; }
+EXPORT void ReloadCurrentPanoramaImage(void) { }
+EXPORT void ExitPanoramaMode(void) { }
+EXPORT int32_t GetPanoramaImageWidth(void) { return 0; }
+EXPORT int32_t GetPanoramaImageHeight(void) { return 0; }
+EXPORT int32_t GetPanoramaImageRoute(int32_t iIndex) { return 0; }
+EXPORT void SetPanoramaRouteOffsets(int32_t iRoute, float fYawOffset, float fPitchOffset, float fRollOffset, float fPosOffsetX, float fPosOffsetY, float fPosOffsetZ) { struct ent *e = E(1, "PanoramaRouteOffset|%d", iRoute); e->v[0] = fYawOffset; e->v[1] = fPitchOffset; e->v[2] = fRollOffset; e->v[3] = fPosOffsetX; e->v[4] = fPosOffsetY; e->v[5] = fPosOffsetZ; }
+EXPORT float GetPanoramaRouteOffsetYaw(int32_t iRoute) { return (float)E(0, "PanoramaRouteOffset|%d", iRoute)->v[0]; }
+EXPORT float GetPanoramaRouteOffsetPitch(int32_t iRoute) { return (float)E(0, "PanoramaRouteOffset|%d", iRoute)->v[1]; }
+EXPORT float GetPanoramaRouteOffsetRoll(int32_t iRoute) { return (float)E(0, "PanoramaRouteOffset|%d", iRoute)->v[2]; }
+EXPORT float GetPanoramaRouteOffsetX(int32_t iRoute) { return (float)E(0, "PanoramaRouteOffset|%d", iRoute)->v[3]; }
+EXPORT float GetPanoramaRouteOffsetY(int32_t iRoute) { return (float)E(0, "PanoramaRouteOffset|%d", iRoute)->v[4]; }
+EXPORT float GetPanoramaRouteOffsetZ(int32_t iRoute) { return (float)E(0, "PanoramaRouteOffset|%d", iRoute)->v[5]; }
+EXPORT float GetPanoramaOrientationYaw(int32_t iIndex) { return 0; }
+EXPORT float GetPanoramaOrientationPitch(int32_t iIndex) { return 0; }
+EXPORT float GetPanoramaOrientationRoll(int32_t iIndex) { return 0; }
+EXPORT int32_t GetPanoramaImageFilename(int32_t iIndex, char* sbFilename) { TXT(sbFilename, ""); return 0; }
+EXPORT float GetPanoramaImageTimestamp(int32_t iIndex) { return 0; }
+EXPORT double GetPanoramaImagePositionX(int32_t iIndex) { return 0; }
+EXPORT double GetPanoramaImagePositionY(int32_t iIndex) { return 0; }
+EXPORT double GetPanoramaImagePositionZ(int32_t iIndex) { return 0; }
+EXPORT int32_t GetPanoramaRouteStartImageIndex(int32_t iIndex) { return 0; }
+EXPORT int32_t GetPanoramaRouteEndImageIndex(int32_t iIndex) { return 0; }
+EXPORT int32_t SavePanoramaMetadata(const char* strNewFilename) { return 1; }
+EXPORT int32_t SavePanoramaMetadataToText(const char* strFilename) { return 1; }
+EXPORT int32_t SavePanoramaMetadataToSpatialDb(const char* strDbFilename, int32_t bMergeDuorama) { return 1; }
+EXPORT void SavePanoramaImage(const char* strFilename) { }
+EXPORT int32_t StartMeasurement(int32_t iType, const char* strCategory, float fOffset) { return 1; }
+EXPORT int32_t StopMeasurement(int32_t bCancel) { return 1; }
+EXPORT int32_t IsMeasuring(void) { return 0; }
+EXPORT int32_t GetMeasurementCategoryCount(void) { return 0; }
+EXPORT int32_t GetMeasurementCategoryName(int32_t iIndex, char* sbCategory) { TXT(sbCategory, ""); return 0; }
+EXPORT int32_t SetMeasurementCategory(int32_t iOldIndex, const char* strOldCategory, const char* strNewCategory) { return 1; }
+EXPORT void SetMeasurementSelected(int32_t iIndex, const char* strCategory, int32_t bSelected) { struct ent *e = E(1, "MeasurementSelected|%d|%s", iIndex, strCategory); e->v[0] = bSelected; }
+EXPORT int32_t IsMeasurementSelected(int32_t iIndex, const char* strCategory) { return (int32_t)E(0, "MeasurementSelected|%d|%s", iIndex, strCategory)->v[0]; }
+EXPORT int32_t ClearMeasurementSelection(int32_t bSilent) { return 1; }
+EXPORT void SetMeasurementVisible(int32_t iIndex, const char* strCategory, int32_t bVisible) { struct ent *e = E(1, "MeasurementVisible|%d|%s", iIndex, strCategory); e->v[0] = bVisible; }
+EXPORT int32_t IsMeasurementVisible(int32_t iIndex, const char* strSelected) { return (int32_t)E(0, "MeasurementVisible|%d|%s", iIndex, strSelected)->v[0]; }
+EXPORT void SetMeasurementColor(int32_t iIndex, const char* strCategory, int32_t iR, int32_t iG, int32_t iB, int32_t iA) { struct ent *e = E(1, "MeasurementColor|%d|%s", iIndex, strCategory); e->v[0] = iR; e->v[1] = iG; e->v[2] = iB; e->v[3] = iA; }
+EXPORT int32_t GetMeasurementColorRed(int32_t iIndex, const char* strCategory) { return (int32_t)E(0, "MeasurementColor|%d|%s", iIndex, strCategory)->v[0]; }
+EXPORT int32_t GetMeasurementColorGreen(int32_t iIndex, const char* strCategory) { return (int32_t)E(0, "MeasurementColor|%d|%s", iIndex, strCategory)->v[1]; }
+EXPORT int32_t GetMeasurementColorBlue(int32_t iIndex, const char* strCategory) { return (int32_t)E(0, "MeasurementColor|%d|%s", iIndex, strCategory)->v[2]; }
+EXPORT int32_t GetMeasurementColorAlpha(int32_t iIndex, const char* strCategory) { return (int32_t)E(0, "MeasurementColor|%d|%s", iIndex, strCategory)->v[3]; }
+EXPORT int32_t SetMeasurementCategoryProperties(const char* strCategory, int32_t bLabelsVisible, int32_t bMeasure2dVisible, int32_t bMeasure3dVisible, float fScale) { return 1; }
+EXPORT int32_t CorrectMeasurementHeight(int32_t iIndex, const char* strCategory, int32_t iMode, float fHeight) { return 1; }
+EXPORT void SetMeasurementCaption(int32_t iIndex, const char* strCategory, const char* strCaption) { struct ent *e = E(1, "MeasurementCaption|%d|%s", iIndex, strCategory); STR(e, strCaption); }
+EXPORT void GetMeasurementCaption(int32_t iIndex, const char* strCategory, char* sbCaption) { TXT(sbCaption, E(0, "MeasurementCaption|%d|%s", iIndex, strCategory)->s);  }
+EXPORT float GetMeasurementDistance2d(int32_t iIndex, const char* strCategory) { return 0; }
+EXPORT float GetMeasurementDistance3d(int32_t iIndex, const char* strCategory) { return 0; }
+EXPORT float GetMeasurementHeightDifference(int32_t iIndex, const char* strCategory) { return 0; }
+EXPORT float GetMeasurementArea2d(int32_t iIndex, const char* strCategory) { return 0; }
+EXPORT float GetMeasurementArea3d(int32_t iIndex, const char* strCategory) { return 0; }
+EXPORT float GetMeasurementSlope(int32_t iIndex, const char* strCategory) { return 0; }
+EXPORT void SaveMeasurement(int32_t iIndex, const char* strCategory, const char* strFilename) { }
+EXPORT int32_t RemoveMeasurement(int32_t iIndex, const char* strCategory) { return 1; }
+EXPORT void RemoveMeasurementCategory(const char* strCategory) { }
+EXPORT void RemoveLastMeasurement(const char* strCategory) { }
+EXPORT void RemoveAllMeasurements(void) { }
+EXPORT void RemoveSelectedMeasurements(void) { }
+EXPORT void NavigateToMeasurement(int32_t iIndex, const char* strCategory) { }
+EXPORT int32_t SerializeMeasurement(int32_t iIndex, const char* strCategory, const char* strFilename) { return 1; }
+EXPORT int32_t AddMeasurementIntAttribute(int32_t iKey, const char* strName, int32_t iValue) { return 1; }
+EXPORT int32_t AddMeasurementDoubleAttribute(int32_t iIndex, const char* strCategory, const char* strName, double dValue) { return 1; }
+EXPORT int32_t AddMeasurementBoolAttribute(int32_t iIndex, const char* strCategory, const char* strName, int32_t bValue) { return 1; }
+EXPORT int32_t AddMeasurementStringAttribute(int32_t iIndex, const char* strCategory, const char* strName, const char* strAttribute) { return 1; }
+EXPORT int32_t GetMeasurementIntAttribute(int32_t iIndex, const char* strCategory, int32_t iAttrIndex) { return 0; }
+EXPORT double GetMeasurementDoubleAttribute(int32_t iIndex, const char* strCategory, int32_t iAttrIndex) { return 0; }
+EXPORT int32_t GetMeasurementBoolAttribute(int32_t iIndex, const char* strCategory, int32_t iAttrIndex) { return 0; }
+EXPORT void GetMeasurementStringAttribute(int32_t iKey, int32_t iAttrIndex, char* sbValue) { TXT(sbValue, ""); }
+EXPORT int32_t GetMeasurementAttributeIndex(int32_t iIndex, const char* strCategory, const char* strName) { return 0; }
+EXPORT int32_t RemoveMeasurementAttribute(int32_t iIndex, const char* strCategory, int32_t iAttrIndex) { return 1; }
+EXPORT int32_t EditMeasurement(int32_t iIndex, const char* strCategory, int32_t iMode) { return 1; }
+EXPORT int32_t ContinueMeasurement(int32_t iIndex, const char* strCategory) { return 1; }
+EXPORT void GetLastMeasurementCategory(char* sbCategory) { TXT(sbCategory, ""); }
+EXPORT int32_t StartStitching(const char* strCategory, float fScale, int32_t iR, int32_t iG, int32_t iB, int32_t iA) { return 1; }
+EXPORT int32_t StopStitching(void) { return 1; }
+EXPORT int32_t IsStitching(void) { return 0; }
+EXPORT void RemoveStitching(void) { }
+EXPORT int32_t GetStitchingViewportPointX(int32_t iIndex) { return 0; }
+EXPORT int32_t GetStitchingViewportPointY(int32_t iIndex) { return 0; }
+EXPORT int32_t GetStitchingPointX(int32_t iIndex) { return 0; }
+EXPORT int32_t GetStitchingPointY(int32_t iIndex) { return 0; }
+EXPORT int32_t IsObjectEditing(void) { return 0; }
+EXPORT int32_t GetObjectCategoryCount(void) { return 0; }
+EXPORT int32_t GetObjectCategoryName(int32_t iIndex, char* sbCategory) { TXT(sbCategory, ""); return 0; }
+EXPORT int32_t SetObjectCategoryProperties(const char* strCategory, int32_t bLabelsVisible) { return 1; }
+EXPORT int32_t StartObjectEdit(int32_t iIndex, const char* strCategory) { return 1; }
+EXPORT void StopObjectEdit(int32_t bCancel) { }
+EXPORT int32_t RemoveObject(int32_t iIndex, const char* strCategory) { return 1; }
+EXPORT void RemoveObjectCategory(const char* strCategory) { }
+EXPORT void RemoveAllObjects(void) { }
+EXPORT int32_t SerializeObject(int32_t iIndex, const char* strCategory, const char* strFilename) { return 1; }
+EXPORT int32_t GetObjectGeometryType(int32_t iIndex, const char* strCategory) { return (int32_t)E(0, "ObjectGeometryType|%d|%s", iIndex, strCategory)->v[0]; }
+EXPORT int32_t SetObjectGeometryType(int32_t iIndex, const char* strCategory, int32_t iType) { struct ent *e = E(1, "ObjectGeometryType|%d|%s", iIndex, strCategory); e->v[0] = iType; return 1; }
+EXPORT int32_t IsObjectSelected(int32_t iIndex, const char* strCategory) { return (int32_t)E(0, "ObjectSelected|%d|%s", iIndex, strCategory)->v[0]; }
+EXPORT int32_t SetObjectSelected(int32_t iIndex, const char* strCategory, int32_t bState) { struct ent *e = E(1, "ObjectSelected|%d|%s", iIndex, strCategory); e->v[0] = bState; return 1; }
+EXPORT int32_t ClearObjectSelection(int32_t bSilent) { return 1; }
+EXPORT int32_t IsObjectVisible(int32_t iIndex, const char* strCategory) { return (int32_t)E(0, "ObjectVisible|%d|%s", iIndex, strCategory)->v[0]; }
+EXPORT int32_t SetObjectVisible(int32_t iIndex, const char* strCategory, int32_t bState) { struct ent *e = E(1, "ObjectVisible|%d|%s", iIndex, strCategory); e->v[0] = bState; return 1; }
+EXPORT int32_t GetObjectCaption(int32_t iIndex, const char* strCategory, char* sbCaption) { TXT(sbCaption, E(0, "ObjectCaption|%d|%s", iIndex, strCategory)->s); return 1; }
+EXPORT int32_t SetObjectCaption(int32_t iIndex, const char* strCategory, const char* strCaption) { struct ent *e = E(1, "ObjectCaption|%d|%s", iIndex, strCategory); STR(e, strCaption); return 1; }
+EXPORT int32_t SetObjectCategory(int32_t iIndex, const char* strOldCategory, const char* strNewCategory) { return 1; }
+EXPORT int32_t GetObjectColorRed(int32_t iIndex, const char* strCategory) { return (int32_t)E(0, "ObjectColor|%d|%s", iIndex, strCategory)->v[0]; }
+EXPORT int32_t GetObjectColorGreen(int32_t iIndex, const char* strCategory) { return (int32_t)E(0, "ObjectColor|%d|%s", iIndex, strCategory)->v[1]; }
+EXPORT int32_t GetObjectColorBlue(int32_t iIndex, const char* strCategory) { return (int32_t)E(0, "ObjectColor|%d|%s", iIndex, strCategory)->v[2]; }
+EXPORT int32_t GetObjectColorAlpha(int32_t iIndex, const char* strCategory) { return (int32_t)E(0, "ObjectColor|%d|%s", iIndex, strCategory)->v[3]; }
+EXPORT int32_t SetObjectTexture(int32_t iIndex, const char* strCategory, const char* strTexture) { struct ent *e = E(1, "ObjectTexture|%d|%s", iIndex, strCategory); STR(e, strTexture); return 1; }
+EXPORT int32_t GetObjectTexture(int32_t iIndex, const char* strCategory, char* sbTexture) { TXT(sbTexture, E(0, "ObjectTexture|%d|%s", iIndex, strCategory)->s); return 1; }
+EXPORT int32_t SetObjectColor(int32_t iIndex, const char* strCategory, int32_t iRed, int32_t iGreen, int32_t iBlue, int32_t iAlpha) { struct ent *e = E(1, "ObjectColor|%d|%s", iIndex, strCategory); e->v[0] = iRed; e->v[1] = iGreen; e->v[2] = iBlue; e->v[3] = iAlpha; return 1; }
+EXPORT float GetObjectScaleX(int32_t iIndex, const char* strCategory) { return (float)E(0, "ObjectScale|%d|%s", iIndex, strCategory)->v[0]; }
+EXPORT float GetObjectScaleY(int32_t iIndex, const char* strCategory) { return (float)E(0, "ObjectScale|%d|%s", iIndex, strCategory)->v[1]; }
+EXPORT float GetObjectScaleZ(int32_t iIndex, const char* strCategory) { return (float)E(0, "ObjectScale|%d|%s", iIndex, strCategory)->v[2]; }
+EXPORT int32_t SetObjectScale(int32_t iIndex, const char* strCategory, float fScaleX, float fScaleY, float fScaleZ) { struct ent *e = E(1, "ObjectScale|%d|%s", iIndex, strCategory); e->v[0] = fScaleX; e->v[1] = fScaleY; e->v[2] = fScaleZ; return 1; }
+EXPORT float GetObjectDimensionX(int32_t iIndex, const char* strCategory) { return (float)E(0, "ObjectDimension|%d|%s", iIndex, strCategory)->v[0]; }
+EXPORT float GetObjectDimensionY(int32_t iIndex, const char* strCategory) { return (float)E(0, "ObjectDimension|%d|%s", iIndex, strCategory)->v[1]; }
+EXPORT float GetObjectDimensionZ(int32_t iIndex, const char* strCategory) { return (float)E(0, "ObjectDimension|%d|%s", iIndex, strCategory)->v[2]; }
+EXPORT int32_t SetObjectDimensions(int32_t iIndex, const char* strCategory, float fDimX, float fDimY, float fDimZ) { struct ent *e = E(1, "ObjectDimension|%d|%s", iIndex, strCategory); e->v[0] = fDimX; e->v[1] = fDimY; e->v[2] = fDimZ; return 1; }
+EXPORT double GetObjectPositionX(int32_t iIndex, const char* strCategory) { return (double)E(0, "ObjectPosition|%d|%s", iIndex, strCategory)->v[0]; }
+EXPORT double GetObjectPositionY(int32_t iIndex, const char* strCategory) { return (double)E(0, "ObjectPosition|%d|%s", iIndex, strCategory)->v[1]; }
+EXPORT double GetObjectPositionZ(int32_t iIndex, const char* strCategory) { return (double)E(0, "ObjectPosition|%d|%s", iIndex, strCategory)->v[2]; }
+EXPORT int32_t SetObjectPosition(int32_t iIndex, const char* strCategory, double dX, double dY, double dZ) { struct ent *e = E(1, "ObjectPosition|%d|%s", iIndex, strCategory); e->v[0] = dX; e->v[1] = dY; e->v[2] = dZ; return 1; }
+EXPORT float GetObjectOrientationYaw(int32_t iIndex, const char* strCategory) { return (float)E(0, "ObjectOrientation|%d|%s", iIndex, strCategory)->v[0]; }
+EXPORT float GetObjectOrientationPitch(int32_t iIndex, const char* strCategory) { return (float)E(0, "ObjectOrientation|%d|%s", iIndex, strCategory)->v[1]; }
+EXPORT float GetObjectOrientationRoll(int32_t iIndex, const char* strCategory) { return (float)E(0, "ObjectOrientation|%d|%s", iIndex, strCategory)->v[2]; }
+EXPORT int32_t SetObjectOrientationYawPitchRoll(int32_t iIndex, const char* strCategory, float fYaw, float fPitch, float fRoll) { struct ent *e = E(1, "ObjectOrientation|%d|%s", iIndex, strCategory); e->v[0] = fYaw; e->v[1] = fPitch; e->v[2] = fRoll; return 1; }
+EXPORT int32_t SetObjectOnTerrain(int32_t iIndex, const char* strCategory, int32_t bUseCollision) { return 1; }
+EXPORT void GetLastObjectCategory(char* sbCategory) { TXT(sbCategory, ""); }
+EXPORT int32_t ComputeHull(const char* strInput, const char* strOutput, int32_t iMode) { return 1; }
+EXPORT int32_t IsBoxEditing(void) { return 0; }
+EXPORT int32_t GetBoxCategoryCount(void) { return 0; }
+EXPORT int32_t GetBoxCategoryName(int32_t iIndex, char* sbCategory) { TXT(sbCategory, ""); return 0; }
+EXPORT int32_t SetBoxCategoryProperties(const char* strCategory, int32_t bLabelsVisible) { return 1; }
+EXPORT int32_t StartBoxEdit(int32_t iIndex, const char* strCategory) { return 1; }
+EXPORT void StopBoxEdit(void) { }
+EXPORT int32_t SetBoxActive(int32_t iIndex, const char* strCategory, int32_t bState) { struct ent *e = E(1, "BoxActive|%d|%s", iIndex, strCategory); e->v[0] = bState; return 1; }
+EXPORT int32_t IsBoxActive(int32_t iIndex, const char* strCategory) { return (int32_t)E(0, "BoxActive|%d|%s", iIndex, strCategory)->v[0]; }
+EXPORT int32_t RemoveBox(int32_t iIndex, const char* strCategory) { return 1; }
+EXPORT void RemoveBoxCategory(const char* strCategory) { }
+EXPORT void RemoveAllBoxes(void) { }
+EXPORT int32_t IsBoxSelected(int32_t iIndex, const char* strCategory) { return (int32_t)E(0, "BoxSelected|%d|%s", iIndex, strCategory)->v[0]; }
+EXPORT int32_t SetBoxSelected(int32_t iIndex, const char* strCategory, int32_t bState) { struct ent *e = E(1, "BoxSelected|%d|%s", iIndex, strCategory); e->v[0] = bState; return 1; }
+EXPORT int32_t ClearBoxSelection(int32_t bSilent) { return 1; }
+EXPORT int32_t IsBoxVisible(int32_t iIndex, const char* strCategory) { return (int32_t)E(0, "BoxVisible|%d|%s", iIndex, strCategory)->v[0]; }
+EXPORT int32_t SetBoxVisible(int32_t iIndex, const char* strCategory, int32_t bState) { struct ent *e = E(1, "BoxVisible|%d|%s", iIndex, strCategory); e->v[0] = bState; return 1; }
+EXPORT int32_t GetBoxType(int32_t iIndex, const char* strCategory) { return 0; }
+EXPORT int32_t GetBoxCaption(int32_t iIndex, const char* strCategory, char* sbCaption) { TXT(sbCaption, E(0, "BoxCaption|%d|%s", iIndex, strCategory)->s); return 1; }
+EXPORT int32_t SetBoxCaption(int32_t iIndex, const char* strCategory, const char* strCaption) { struct ent *e = E(1, "BoxCaption|%d|%s", iIndex, strCategory); STR(e, strCaption); return 1; }
+EXPORT int32_t SetBoxCategory(int32_t iIndex, const char* strOldCategory, const char* strNewCategory) { return 1; }
+EXPORT int32_t GetBoxColorRed(int32_t iIndex, const char* strCategory) { return (int32_t)E(0, "BoxColor|%d|%s", iIndex, strCategory)->v[0]; }
+EXPORT int32_t GetBoxColorGreen(int32_t iIndex, const char* strCategory) { return (int32_t)E(0, "BoxColor|%d|%s", iIndex, strCategory)->v[1]; }
+EXPORT int32_t GetBoxColorBlue(int32_t iIndex, const char* strCategory) { return (int32_t)E(0, "BoxColor|%d|%s", iIndex, strCategory)->v[2]; }
+EXPORT int32_t GetBoxColorAlpha(int32_t iIndex, const char* strCategory) { return (int32_t)E(0, "BoxColor|%d|%s", iIndex, strCategory)->v[3]; }
+EXPORT int32_t SetBoxColor(int32_t iIndex, const char* strCategory, int32_t iRed, int32_t iGreen, int32_t iBlue, int32_t iAlpha) { struct ent *e = E(1, "BoxColor|%d|%s", iIndex, strCategory); e->v[0] = iRed; e->v[1] = iGreen; e->v[2] = iBlue; e->v[3] = iAlpha; return 1; }
+EXPORT float GetBoxScaleX(int32_t iIndex, const char* strCategory) { return (float)E(0, "BoxScale|%d|%s", iIndex, strCategory)->v[0]; }
+EXPORT float GetBoxScaleY(int32_t iIndex, const char* strCategory) { return (float)E(0, "BoxScale|%d|%s", iIndex, strCategory)->v[1]; }
+EXPORT float GetBoxScaleZ(int32_t iIndex, const char* strCategory) { return (float)E(0, "BoxScale|%d|%s", iIndex, strCategory)->v[2]; }
+EXPORT int32_t SetBoxScale(int32_t iIndex, const char* strCategory, float fScaleX, float fScaleY, float fScaleZ) { struct ent *e = E(1, "BoxScale|%d|%s", iIndex, strCategory); e->v[0] = fScaleX; e->v[1] = fScaleY; e->v[2] = fScaleZ; return 1; }
+EXPORT float GetBoxDimensionX(int32_t iIndex, const char* strCategory) { return (float)E(0, "BoxDimension|%d|%s", iIndex, strCategory)->v[0]; }
+EXPORT float GetBoxDimensionY(int32_t iIndex, const char* strCategory) { return (float)E(0, "BoxDimension|%d|%s", iIndex, strCategory)->v[1]; }
+EXPORT float GetBoxDimensionZ(int32_t iIndex, const char* strCategory) { return (float)E(0, "BoxDimension|%d|%s", iIndex, strCategory)->v[2]; }
+EXPORT int32_t SetBoxDimensions(int32_t iIndex, const char* strCategory, float fDimX, float fDimY, float fDimZ) { struct ent *e = E(1, "BoxDimension|%d|%s", iIndex, strCategory); e->v[0] = fDimX; e->v[1] = fDimY; e->v[2] = fDimZ; return 1; }
+EXPORT double GetBoxPositionX(int32_t iIndex, const char* strCategory) { return (double)E(0, "BoxPosition|%d|%s", iIndex, strCategory)->v[0]; }
+EXPORT double GetBoxPositionY(int32_t iIndex, const char* strCategory) { return (double)E(0, "BoxPosition|%d|%s", iIndex, strCategory)->v[1]; }
+EXPORT double GetBoxPositionZ(int32_t iIndex, const char* strCategory) { return (double)E(0, "BoxPosition|%d|%s", iIndex, strCategory)->v[2]; }
+EXPORT int32_t SetBoxPosition(int32_t iIndex, const char* strCategory, double dX, double dY, double dZ) { struct ent *e = E(1, "BoxPosition|%d|%s", iIndex, strCategory); e->v[0] = dX; e->v[1] = dY; e->v[2] = dZ; return 1; }
+EXPORT float GetBoxOrientationYaw(int32_t iIndex, const char* strCategory) { return (float)E(0, "BoxOrientation|%d|%s", iIndex, strCategory)->v[0]; }
+EXPORT float GetBoxOrientationPitch(int32_t iIndex, const char* strCategory) { return (float)E(0, "BoxOrientation|%d|%s", iIndex, strCategory)->v[1]; }
+EXPORT float GetBoxOrientationRoll(int32_t iIndex, const char* strCategory) { return (float)E(0, "BoxOrientation|%d|%s", iIndex, strCategory)->v[2]; }
+EXPORT int32_t SetBoxOrientationYawPitchRoll(int32_t iIndex, const char* strCategory, float fYaw, float fPitch, float fRoll) { struct ent *e = E(1, "BoxOrientation|%d|%s", iIndex, strCategory); e->v[0] = fYaw; e->v[1] = fPitch; e->v[2] = fRoll; return 1; }
+EXPORT void GetLastBoxCategory(char* sbCategory) { TXT(sbCategory, ""); }
+EXPORT void GetWfsLayerRetrievalError(char* sbError) { TXT(sbError, ""); }
+EXPORT int32_t RetrieveWfsLayers(const char* strService, const char* strUserPwd) { return 1; }
+EXPORT int32_t GetWfsLayerCount(void) { return 0; }
+EXPORT int32_t GetWfsLayerName(int32_t iLayerIndex, char* sbName, char* sbWkt) { TXT(sbName, ""); TXT(sbWkt, ""); return 0; }
+EXPORT int32_t GetWfsLayerAttributeCount(int32_t iLayerIndex) { return 0; }
+EXPORT int32_t GetWfsLayerAttributeName(int32_t iLayerIndex, int32_t iAttributeIndex, char* sbName) { TXT(sbName, ""); return 0; }
+EXPORT int32_t CreateFeatureLayer(const char* strName, const char* strCategory, const char* strSource, const char* strIdAttribute, const char* strLabelAttribute, const char* strHeightAttribute, const char* strScaleAttribute, const char* strColorAttribute, const char* strActionAttribute, const char* strSymbolAttribute, const char* strInternalVisibleAttribute, const char* strInternalColorAttribute, const char* strInternalTimestampAttribute, const char* strInternalTypeAttribute, int32_t iSourceType, const char* strUserPwd, int32_t bHideInitially) { return 1; }
+EXPORT int32_t CreateFeatureLayerAsync(const char* strName, const char* strCategory, const char* strSource, const char* strIdAttribute, const char* strLabelAttribute, const char* strHeightAttribute, const char* strScaleAttribute, const char* strColorAttribute, const char* strActionAttribute, const char* strSymbolAttribute, const char* strInternalVisibleAttribute, const char* strInternalColorAttribute, const char* strInternalTimestampAttribute, const char* strInternalTypeAttribute, int32_t iSourceType, const char* strUserPwd, int32_t bHideInitially) { return 1; }
+EXPORT int32_t SerializeFeatures(int32_t iLayer, const char* strCategory, const char* strFilename, double dPosX, double dPosY, double dPosZ, float fRadius) { return 1; }
+EXPORT int32_t GetFeatureLayerCategoryCount(void) { return 0; }
+EXPORT int32_t GetFeatureLayerCategoryName(int32_t iIndex, char* sbName) { TXT(sbName, ""); return 0; }
+EXPORT int32_t RemoveFeatureLayerCategory(const char* strCategory) { return 1; }
+EXPORT int32_t GetFeatureLayerCount(const char* strCategory) { return 0; }
+EXPORT int32_t GetFeatureLayerAttributeCount(int32_t iLayer, const char* strCategory) { return 0; }
+EXPORT int32_t GetFeatureLayerAttributeName(int32_t iLayer, const char* strCategory, int32_t iIndex, char* sbName) { TXT(sbName, ""); return 0; }
+EXPORT int32_t RequestFeatureAttributes(int32_t iLayer, const char* strCategory, const char* strId) { return 1; }
+EXPORT int32_t GetRequestedFeatureAttributeCount(void) { return 0; }
+EXPORT int32_t GetRequestedFeatureAttributeNameValue(int32_t iIndex, char* sbName, char* sbValue) { TXT(sbName, ""); TXT(sbValue, ""); return 0; }
+EXPORT int32_t BeginFeatureLayerTransaction(int32_t iLayer, const char* strCategory) { return 1; }
+EXPORT int32_t EndFeatureLayerTransaction(int32_t iLayer, const char* strCategory) { return 1; }
+EXPORT int32_t RemoveFeatureLayer(int32_t iLayer, const char* strCategory) { return 1; }
+EXPORT int32_t UpdateFeatures(int32_t iLayer, const char* strCategory, const char* strIdList) { return 1; }
+EXPORT int32_t UpdateFeatureLayer(int32_t iLayer, const char* strCategory, int32_t bInPlace) { return 1; }
+EXPORT int32_t UpdateFeatureLayers(void) { return 1; }
+EXPORT int32_t GetFeatureLayerName(int32_t iLayer, const char* strCategory, char* sb) { TXT(sb, ""); return 0; }
+EXPORT int32_t GetFeatureLayerSource(int32_t iLayer, const char* strCategory, char* sb) { TXT(sb, ""); return 0; }
+EXPORT int32_t GetFeatureLayerTitle(int32_t iLayer, const char* strCategory, char* sb) { TXT(sb, E(0, "FeatureLayerTitle|%d|%s", iLayer, strCategory)->s); return 1; }
+EXPORT int32_t SetFeatureLayerTitle(int32_t iLayer, const char* strCategory, const char* strTitle) { struct ent *e = E(1, "FeatureLayerTitle|%d|%s", iLayer, strCategory); STR(e, strTitle); return 1; }
+EXPORT int32_t GetFeatureLayerSymbol(int32_t iLayer, const char* strCategory, char* sbSymbol) { TXT(sbSymbol, E(0, "FeatureLayerSymbol|%d|%s", iLayer, strCategory)->s); return 1; }
+EXPORT int32_t SetFeatureLayerSymbol(int32_t iLayer, const char* strCategory, const char* strSymbol) { struct ent *e = E(1, "FeatureLayerSymbol|%d|%s", iLayer, strCategory); STR(e, strSymbol); return 1; }
+EXPORT int32_t IsFeatureLayerSelectable(int32_t iLayer, const char* strCategory) { return (int32_t)E(0, "FeatureLayerSelectable|%d|%s", iLayer, strCategory)->v[0]; }
+EXPORT int32_t SetFeatureLayerSelectable(int32_t iLayer, const char* strCategory, int32_t bVisible) { struct ent *e = E(1, "FeatureLayerSelectable|%d|%s", iLayer, strCategory); e->v[0] = bVisible; return 1; }
+EXPORT int32_t IsFeatureLayerToolTipVisible(int32_t iLayer, const char* strCategory) { return (int32_t)E(0, "FeatureLayerToolTipVisible|%d|%s", iLayer, strCategory)->v[0]; }
+EXPORT int32_t SetFeatureLayerToolTipVisible(int32_t iLayer, const char* strCategory, int32_t bVisible) { struct ent *e = E(1, "FeatureLayerToolTipVisible|%d|%s", iLayer, strCategory); e->v[0] = bVisible; return 1; }
+EXPORT int32_t IsFeatureLayerVisible(int32_t iLayer, const char* strCategory) { return (int32_t)E(0, "FeatureLayerVisible|%d|%s", iLayer, strCategory)->v[0]; }
+EXPORT int32_t SetFeatureLayerVisible(int32_t iLayer, const char* strCategory, int32_t bVisible) { struct ent *e = E(1, "FeatureLayerVisible|%d|%s", iLayer, strCategory); e->v[0] = bVisible; return 1; }
+EXPORT double GetFeatureLayerHeightOffset(int32_t iLayer, const char* strCategory) { return (double)E(0, "FeatureLayerHeightOffset|%d|%s", iLayer, strCategory)->v[0]; }
+EXPORT int32_t SetFeatureLayerHeightOffset(int32_t iLayer, const char* strCategory, double dOffset) { struct ent *e = E(1, "FeatureLayerHeightOffset|%d|%s", iLayer, strCategory); e->v[0] = dOffset; return 1; }
+EXPORT int32_t SetFeatureLayerColor(int32_t iLayer, const char* strCategory, int32_t iR, int32_t iG, int32_t iB, int32_t iA) { struct ent *e = E(1, "FeatureLayerColor|%d|%s", iLayer, strCategory); e->v[0] = iR; e->v[1] = iG; e->v[2] = iB; e->v[3] = iA; return 1; }
+EXPORT int32_t GetFeatureLayerColorRed(int32_t iLayer, const char* strCategory) { return (int32_t)E(0, "FeatureLayerColor|%d|%s", iLayer, strCategory)->v[0]; }
+EXPORT int32_t GetFeatureLayerColorGreen(int32_t iLayer, const char* strCategory) { return (int32_t)E(0, "FeatureLayerColor|%d|%s", iLayer, strCategory)->v[1]; }
+EXPORT int32_t GetFeatureLayerColorBlue(int32_t iLayer, const char* strCategory) { return (int32_t)E(0, "FeatureLayerColor|%d|%s", iLayer, strCategory)->v[2]; }
+EXPORT int32_t GetFeatureLayerColorAlpha(int32_t iLayer, const char* strCategory) { return (int32_t)E(0, "FeatureLayerColor|%d|%s", iLayer, strCategory)->v[3]; }
+EXPORT int32_t SetFeatureLayerManualAttributeColor(int32_t iLayer, const char* strCategory, const char* strValue, int32_t iR, int32_t iG, int32_t iB, int32_t iA) { return 1; }
+EXPORT int32_t RemoveFeatureLayerManualAttributeColor(int32_t iLayer, const char* strCategory, const char* strValue) { return 1; }
+EXPORT int32_t SetFeatureLayerScale(int32_t iLayer, const char* strCategory, float fScale) { struct ent *e = E(1, "FeatureLayerScale|%d|%s", iLayer, strCategory); e->v[0] = fScale; return 1; }
+EXPORT float GetFeatureLayerScale(int32_t iLayer, const char* strCategory) { return (float)E(0, "FeatureLayerScale|%d|%s", iLayer, strCategory)->v[0]; }
+EXPORT int32_t IsFeatureLayerGeometryVisible(int32_t iLayer, const char* strCategory) { return (int32_t)E(0, "FeatureLayerGeometryVisible|%d|%s", iLayer, strCategory)->v[0]; }
+EXPORT int32_t SetFeatureLayerGeometryVisible(int32_t iLayer, const char* strCategory, int32_t bVisible) { struct ent *e = E(1, "FeatureLayerGeometryVisible|%d|%s", iLayer, strCategory); e->v[0] = bVisible; return 1; }
+EXPORT int32_t AreFeatureLayerLabelsVisible(int32_t iLayer, const char* strCategory) { return (int32_t)E(0, "FeatureLayerLabelsVisible|%d|%s", iLayer, strCategory)->v[0]; }
+EXPORT int32_t SetFeatureLayerLabelsVisible(int32_t iLayer, const char* strCategory, int32_t bVisible) { struct ent *e = E(1, "FeatureLayerLabelsVisible|%d|%s", iLayer, strCategory); e->v[0] = bVisible; return 1; }
+EXPORT int32_t GetFeatureLayerStyle(int32_t iLayer, const char* strCategory, int32_t iType) { return (int32_t)E(0, "FeatureLayerStyle|%d|%s|%d", iLayer, strCategory, iType)->v[0]; }
+EXPORT int32_t SetFeatureLayerStyle(int32_t iLayer, const char* strCategory, int32_t iPointStyle, int32_t iLineStyle, int32_t iPolygonStyle) { struct ent *e = E(1, "FeatureLayerStyle|%d|%s|%d", iLayer, strCategory, iPointStyle); e->v[0] = iLineStyle; e->v[1] = iPolygonStyle; return 1; }
+EXPORT int32_t IsFeatureLayerMeasureVisible(int32_t iLayer, const char* strCategory) { return (int32_t)E(0, "FeatureLayerMeasureVisible|%d|%s", iLayer, strCategory)->v[0]; }
+EXPORT int32_t SetFeatureLayerMeasureVisible(int32_t iLayer, const char* strCategory, int32_t bVisible) { struct ent *e = E(1, "FeatureLayerMeasureVisible|%d|%s", iLayer, strCategory); e->v[0] = bVisible; return 1; }
+EXPORT int32_t IsFeatureLayerOffsetRelativeToTerrain(int32_t iLayer, const char* strCategory) { return (int32_t)E(0, "FeatureLayerOffsetRelativeToTerrain|%d|%s", iLayer, strCategory)->v[0]; }
+EXPORT int32_t SetFeatureLayerOffsetRelativeToTerrain(int32_t iLayer, const char* strCategory, int32_t bOffset) { struct ent *e = E(1, "FeatureLayerOffsetRelativeToTerrain|%d|%s", iLayer, strCategory); e->v[0] = bOffset; return 1; }
+EXPORT int32_t IsFeatureLayerOffsetRelativeToPanoramaOnly(int32_t iLayer, const char* strCategory) { return (int32_t)E(0, "FeatureLayerOffsetRelativeToPanoramaOnly|%d|%s", iLayer, strCategory)->v[0]; }
+EXPORT int32_t SetFeatureLayerOffsetRelativeToPanoramaOnly(int32_t iLayer, const char* strCategory, int32_t bOffset) { struct ent *e = E(1, "FeatureLayerOffsetRelativeToPanoramaOnly|%d|%s", iLayer, strCategory); e->v[0] = bOffset; return 1; }
+EXPORT int32_t GetFeatureLayerCreatePlanarFeatures(int32_t iLayer, const char* strCategory) { return (int32_t)E(0, "FeatureLayerCreatePlanarFeatures|%d|%s", iLayer, strCategory)->v[0]; }
+EXPORT int32_t SetFeatureLayerCreatePlanarFeatures(int32_t iLayer, const char* strCategory, int32_t bPlanar) { struct ent *e = E(1, "FeatureLayerCreatePlanarFeatures|%d|%s", iLayer, strCategory); e->v[0] = bPlanar; return 1; }
+EXPORT int32_t GetFeatureLayerType(int32_t iLayer, const char* strCategory) { return 0; }
+EXPORT int32_t GetFeatureLayerSourceType(int32_t iLayer, const char* strCategory) { return 0; }
+EXPORT int32_t HasFeatureLayerUsableId(int32_t iLayer, const char* strCategory) { return 0; }
+EXPORT int32_t IsFeatureLayer3d(int32_t iLayer, const char* strCategory) { return 0; }
+EXPORT int32_t GetFeatureLayerIdAttributeName(int32_t iLayer, const char* strCategory, char* sbName) { TXT(sbName, E(0, "FeatureLayerIdAttributeName|%d|%s", iLayer, strCategory)->s); return 1; }
+EXPORT int32_t SetFeatureLayerIdAttributeName(int32_t iLayer, const char* strCategory, const char* strName) { struct ent *e = E(1, "FeatureLayerIdAttributeName|%d|%s", iLayer, strCategory); STR(e, strName); return 1; }
+EXPORT int32_t GetFeatureLayerLabelAttributeName(int32_t iLayer, const char* strCategory, char* sbName) { TXT(sbName, E(0, "FeatureLayerLabelAttributeName|%d|%s", iLayer, strCategory)->s); return 1; }
+EXPORT int32_t SetFeatureLayerLabelAttributeName(int32_t iLayer, const char* strCategory, const char* strName) { struct ent *e = E(1, "FeatureLayerLabelAttributeName|%d|%s", iLayer, strCategory); STR(e, strName); return 1; }
+EXPORT int32_t GetFeatureLayerHeightAttributeName(int32_t iLayer, const char* strCategory, char* sbName) { TXT(sbName, E(0, "FeatureLayerHeightAttributeName|%d|%s", iLayer, strCategory)->s); return 1; }
+EXPORT int32_t SetFeatureLayerHeightAttributeName(int32_t iLayer, const char* strCategory, const char* strName) { struct ent *e = E(1, "FeatureLayerHeightAttributeName|%d|%s", iLayer, strCategory); STR(e, strName); return 1; }
+EXPORT int32_t GetFeatureLayerScaleAttributeName(int32_t iLayer, const char* strCategory, char* sbName) { TXT(sbName, E(0, "FeatureLayerScaleAttributeName|%d|%s", iLayer, strCategory)->s); return 1; }
+EXPORT int32_t SetFeatureLayerScaleAttributeName(int32_t iLayer, const char* strCategory, const char* strName) { struct ent *e = E(1, "FeatureLayerScaleAttributeName|%d|%s", iLayer, strCategory); STR(e, strName); return 1; }
+EXPORT int32_t GetFeatureLayerColorAttributeName(int32_t iLayer, const char* strCategory, char* sbName) { TXT(sbName, E(0, "FeatureLayerColorAttributeName|%d|%s", iLayer, strCategory)->s); return 1; }
+EXPORT int32_t SetFeatureLayerColorAttributeName(int32_t iLayer, const char* strCategory, const char* strName) { struct ent *e = E(1, "FeatureLayerColorAttributeName|%d|%s", iLayer, strCategory); STR(e, strName); return 1; }
+EXPORT int32_t GetFeatureLayerActionAttributeName(int32_t iLayer, const char* strCategory, char* sbName) { TXT(sbName, E(0, "FeatureLayerActionAttributeName|%d|%s", iLayer, strCategory)->s); return 1; }
+EXPORT int32_t SetFeatureLayerActionAttributeName(int32_t iLayer, const char* strCategory, const char* strName) { struct ent *e = E(1, "FeatureLayerActionAttributeName|%d|%s", iLayer, strCategory); STR(e, strName); return 1; }
+EXPORT int32_t GetFeatureLayerSymbolAttributeName(int32_t iLayer, const char* strCategory, char* sbName) { TXT(sbName, E(0, "FeatureLayerSymbolAttributeName|%d|%s", iLayer, strCategory)->s); return 1; }
+EXPORT int32_t SetFeatureLayerSymbolAttributeName(int32_t iLayer, const char* strCategory, const char* strName) { struct ent *e = E(1, "FeatureLayerSymbolAttributeName|%d|%s", iLayer, strCategory); STR(e, strName); return 1; }
+EXPORT int32_t GetFeatureLayerInternalVisibleAttributeName(int32_t iLayer, const char* strCategory, char* sbName) { TXT(sbName, ""); return 0; }
+EXPORT int32_t GetFeatureLayerInternalColorAttributeName(int32_t iLayer, const char* strCategory, char* sbName) { TXT(sbName, ""); return 0; }
+EXPORT int32_t GetFeatureLayerInternalTimestampAttributeName(int32_t iLayer, const char* strCategory, char* sbName) { TXT(sbName, ""); return 0; }
+EXPORT int32_t SetFeatureSelected(int32_t iLayer, const char* strCategory, const char* strId, int32_t bSelected) { struct ent *e = E(1, "FeatureSelected|%d|%s|%s", iLayer, strCategory, strId); e->v[0] = bSelected; return 1; }
+EXPORT int32_t IsFeatureSelected(int32_t iLayer, const char* strCategory, const char* strId) { return (int32_t)E(0, "FeatureSelected|%d|%s|%s", iLayer, strCategory, strId)->v[0]; }
+EXPORT void ClearFeatureSelection(int32_t bSilent) { }
+EXPORT int32_t GetFeatureEntityCount(int32_t iLayer, const char* strCategory, const char* strId, int32_t iRepresentationType) { return 0; }
+EXPORT float GetFeatureLength(int32_t iLayer, const char* strCategory, const char* strId) { return 0; }
+EXPORT float GetFeatureArea(int32_t iLayer, const char* strCategory, const char* strId) { return 0; }
+EXPORT int32_t EditFeature(int32_t iLayer, const char* strCategory, const char* strId, const char* strMeasurementCategory, int32_t iType, int32_t iMode, float fYaw, float fPitch, float fOffset) { return 1; }
+EXPORT int32_t ContinueFeature(int32_t iLayer, const char* strCategory, const char* strId, const char* strMeasurementCategory, int32_t iType) { return 1; }
+EXPORT int32_t IsExporting(void) { return 0; }
+EXPORT void CancelExport(void) { }
+EXPORT int32_t IsColliding(void) { return 0; }
+EXPORT void CancelCollision(void) { }
+EXPORT int32_t SetTerrainLevelDatabasePath(const char* strFilename) { return 1; }
+EXPORT int32_t ReloadTerrainLevelPoints(void) { return 1; }
+EXPORT int32_t UpdateTerrainLevelPoints(double dX, double dY, double dZ) { return 1; }
+EXPORT int32_t SetPanoramaVariantColor(int32_t iVariant, int32_t iR, int32_t iG, int32_t iB, int32_t iA, int32_t bUpdate) { struct ent *e = E(1, "PanoramaVariantColor|%d", iVariant); e->v[0] = iR; e->v[1] = iG; e->v[2] = iB; e->v[3] = iA; e->v[4] = bUpdate; return 1; }
+EXPORT int32_t GetPanoramaVariantColorRed(int32_t iVariant) { return (int32_t)E(0, "PanoramaVariantColor|%d", iVariant)->v[0]; }
+EXPORT int32_t GetPanoramaVariantColorGreen(int32_t iVariant) { return (int32_t)E(0, "PanoramaVariantColor|%d", iVariant)->v[1]; }
+EXPORT int32_t GetPanoramaVariantColorBlue(int32_t iVariant) { return (int32_t)E(0, "PanoramaVariantColor|%d", iVariant)->v[2]; }
+EXPORT int32_t GetPanoramaVariantColorAlpha(int32_t iVariant) { return (int32_t)E(0, "PanoramaVariantColor|%d", iVariant)->v[3]; }
+EXPORT int32_t SetCloudVariantColor(int32_t iVariant, int32_t iR, int32_t iG, int32_t iB, int32_t iA, int32_t bUpdate) { struct ent *e = E(1, "CloudVariantColor|%d", iVariant); e->v[0] = iR; e->v[1] = iG; e->v[2] = iB; e->v[3] = iA; e->v[4] = bUpdate; return 1; }
+EXPORT int32_t GetCloudVariantColorRed(int32_t iVariant) { return (int32_t)E(0, "CloudVariantColor|%d", iVariant)->v[0]; }
+EXPORT int32_t GetCloudVariantColorGreen(int32_t iVariant) { return (int32_t)E(0, "CloudVariantColor|%d", iVariant)->v[1]; }
+EXPORT int32_t GetCloudVariantColorBlue(int32_t iVariant) { return (int32_t)E(0, "CloudVariantColor|%d", iVariant)->v[2]; }
+EXPORT int32_t GetCloudVariantColorAlpha(int32_t iVariant) { return (int32_t)E(0, "CloudVariantColor|%d", iVariant)->v[3]; }
+EXPORT int32_t SetMeshVariantColor(int32_t iVariant, int32_t iR, int32_t iG, int32_t iB, int32_t iA, int32_t bUpdate) { struct ent *e = E(1, "MeshVariantColor|%d", iVariant); e->v[0] = iR; e->v[1] = iG; e->v[2] = iB; e->v[3] = iA; e->v[4] = bUpdate; return 1; }
+EXPORT int32_t GetMeshVariantColorRed(int32_t iVariant) { return (int32_t)E(0, "MeshVariantColor|%d", iVariant)->v[0]; }
+EXPORT int32_t GetMeshVariantColorGreen(int32_t iVariant) { return (int32_t)E(0, "MeshVariantColor|%d", iVariant)->v[1]; }
+EXPORT int32_t GetMeshVariantColorBlue(int32_t iVariant) { return (int32_t)E(0, "MeshVariantColor|%d", iVariant)->v[2]; }
+EXPORT int32_t GetMeshVariantColorAlpha(int32_t iVariant) { return (int32_t)E(0, "MeshVariantColor|%d", iVariant)->v[3]; }
+EXPORT int32_t GetCloudVariantCount(void) { return 0; }
+EXPORT int32_t IsCloudVariantActive(int32_t iVariant) { return (int32_t)E(0, "CloudVariantActive|%d", iVariant)->v[0]; }
+EXPORT int32_t SetCloudVariantActive(int32_t iVariant, int32_t bActive) { struct ent *e = E(1, "CloudVariantActive|%d", iVariant); e->v[0] = bActive; return 1; }
+EXPORT int32_t GetCloudVariantName(int32_t iVariant, char* sbName) { TXT(sbName, ""); return 0; }
+EXPORT int32_t GetVariantPointCount(int32_t iVariant) { return 0; }
+EXPORT int32_t GetPanoramaVariantCount(void) { return 0; }
+EXPORT int32_t IsPanoramaVariantActive(int32_t iVariant) { return (int32_t)E(0, "PanoramaVariantActive|%d", iVariant)->v[0]; }
+EXPORT int32_t SetPanoramaVariantActive(int32_t iVariant, int32_t bActive) { struct ent *e = E(1, "PanoramaVariantActive|%d", iVariant); e->v[0] = bActive; return 1; }
+EXPORT int32_t GetPanoramaVariantName(int32_t iVariant, char* sbName) { TXT(sbName, ""); return 0; }
+EXPORT int32_t GetVariantPanoramaCount(int32_t iVariant) { return 0; }
+EXPORT int32_t GetMeshVariantCount(void) { return 0; }
+EXPORT int32_t IsMeshVariantActive(int32_t iVariant) { return (int32_t)E(0, "MeshVariantActive|%d", iVariant)->v[0]; }
+EXPORT int32_t SetMeshVariantActive(int32_t iVariant, int32_t bActive) { struct ent *e = E(1, "MeshVariantActive|%d", iVariant); e->v[0] = bActive; return 1; }
+EXPORT int32_t GetMeshVariantName(int32_t iVariant, char* sbName) { TXT(sbName, ""); return 0; }
+EXPORT int32_t NavigateToPanoramaVariant(int32_t iVariant) { return 1; }
+EXPORT int32_t NavigateToCloudVariant(int32_t iVariant) { return 1; }
+EXPORT int32_t NavigateToMeshVariant(int32_t iVariant) { return 1; }
+EXPORT float GetProfilePosition(void) { return (float)E(0, "ProfilePosition")->v[0]; }
+EXPORT void SetProfilePosition(float fPosition) { struct ent *e = E(1, "ProfilePosition"); e->v[0] = fPosition; }
+EXPORT float GetProfileHeightOffset(void) { return (float)E(0, "ProfileHeightOffset")->v[0]; }
+EXPORT void SetProfileHeightOffset(float fHeightOffset) { struct ent *e = E(1, "ProfileHeightOffset"); e->v[0] = fHeightOffset; }
+EXPORT float GetProfileDepth(void) { return (float)E(0, "ProfileDepth")->v[0]; }
+EXPORT void SetProfileDepth(float fDepth) { struct ent *e = E(1, "ProfileDepth"); e->v[0] = fDepth; }
+EXPORT int32_t GetProfileOrientation(void) { return (int32_t)E(0, "ProfileOrientation")->v[0]; }
+EXPORT void SetProfileOrientation(int32_t iMode) { struct ent *e = E(1, "ProfileOrientation"); e->v[0] = iMode; }
+EXPORT int32_t AddConcealment(int32_t iVariant, float fStart, float fStop) { return 1; }
+EXPORT int32_t RemoveConcealment(int32_t iVariant, int32_t iId) { return 1; }
+EXPORT void ClearAllConcealments(void) { }
+EXPORT int32_t ClearVariantConcealments(int32_t iVariant) { return 1; }
+EXPORT void BeginConcealmentTransaction(void) { }
+EXPORT void EndConcealmentTransaction(void) { }
+EXPORT int32_t SetProxySettings(int32_t iProxyType, int32_t bUseConfigScript, const char* strConfigScript, const char* strProxy, int32_t iPort, int32_t iAuthType, const char* strAuthUser, const char* strAuthPassword, const char* strBypassList) { return 1; }
+EXPORT void ShowProxyDialog(void) { }
+EXPORT void ShowCacheDialog(void) { }
+EXPORT void ShowModelInfoDialog(void) { }
+EXPORT void ShowInfoDialog(void) { }
+EXPORT void ShowSettingsDialog(void) { }
+EXPORT void ShowFeatureSourceDialog(void) { }
+EXPORT int32_t CloudConvertFile(const char* strSourceFile, int32_t iCloudPointInputFormat, int32_t iExportFormat, const char* strDestFile, int32_t iCloudPointOutputFormat, int32_t iSrid, const char* strLine) { return 1; }
+
+/* ---- initialisation, application state, models, screenshots ---- */
+static int bModelLoaded;
+EXPORT int32_t Initialize(void *hWndRender, void *hWndFocus, void *cbComplete, void *cbFailed) { cbInitializationComplete = cbComplete; cbInitializationFailed = cbFailed; CALL(InitializationComplete, vcb); return 1; }
+EXPORT int32_t InitializeListenerOnly(void *cbComplete, void *cbFailed) { return Initialize(0, 0, cbComplete, cbFailed); }
+EXPORT int32_t Destroy(void) { return 0; }
+static int32_t load(const char *strUrl)
+{
+	if (strUrl && (strstr(strUrl, "://") || access(strUrl, F_OK) == 0)) { bModelLoaded = 1; CALL(ModelLoaded, vcb); }
+	else CALL(ModelLoadingFailed, vcb);
+	return 1;
+}
+EXPORT int32_t LoadModel(const char *strUrl, int32_t bSuspend) { return load(strUrl); }
+EXPORT int32_t LoadModelWithPosition(const char *strUrl, double dX, double dY, double dZ, int32_t bSuspend) { return load(strUrl); }
+EXPORT int32_t LoadModelWithPositionTarget(const char *strUrl, double dX, double dY, double dZ, double dTX, double dTY, double dTZ, int32_t bSuspend) { return load(strUrl); }
+EXPORT int32_t LoadModelWithImage(const char *strUrl, int32_t iImage, int32_t bSuspend) { return load(strUrl); }
+EXPORT int32_t LoadModelWithImageTarget(const char *strUrl, int32_t iImage, double dTX, double dTY, double dTZ, int32_t bSuspend) { return load(strUrl); }
+EXPORT int32_t LoadModelWithPassword(const char *strUrl, const char *strPassword, int32_t bSuspend) { return load(strUrl); }
+EXPORT void CloseModel(void) { if (bModelLoaded) { bModelLoaded = 0; CALL(ModelClosed, vcb); } }
+EXPORT int32_t IsModelLoaded(void) { return bModelLoaded; }
+EXPORT void GetApplicationState(char *sbState, int32_t iLength) { text(sbState, E(0, "ApplicationState")->s, iLength); }
+EXPORT int32_t RestoreApplicationState(const char *strState, int32_t bLoadModel, const char *strModelOverride)
+{
+	STR(E(1, "ApplicationState"), strState);
+	return bLoadModel && strModelOverride && *strModelOverride ? load(strModelOverride) : 1;
+}
+/* Writes a blank (white) 24-bit BMP of the asked size. */
+EXPORT void SaveScreenshot(const char *strFilename, int32_t iWidth, int32_t iHeight, int32_t bForceLogo)
+{
+	FILE *f = strFilename && iWidth > 0 && iHeight > 0 ? fopen(strFilename, "wb") : NULL;
+	int32_t iRow = (iWidth * 3 + 3) & ~3, iSize = 54 + iRow * iHeight, y;
+	unsigned char h[54] = { 'B', 'M' }, *row = malloc(iRow > 0 ? iRow : 1);
+	if (f)
+	{
+		memcpy(h + 2, &iSize, 4); h[10] = 54; h[14] = 40; memcpy(h + 18, &iWidth, 4); memcpy(h + 22, &iHeight, 4); h[26] = 1; h[28] = 24;
+		fwrite(h, 1, 54, f); memset(row, 255, iRow);
+		for (y = 0; y < iHeight; y++) fwrite(row, 1, iRow, f);
+		fclose(f);
+	}
+	free(row);
+	CALL(ScreenshotSaved, icb, f != NULL);
+}
+
+/* ---- raster layers ---- */
+EXPORT int32_t EnableRasterLayer(const char *strPath, int32_t iType, void *cb) { E(1, "RasterLayer")->v[0] = 1; return 1; }
+EXPORT int32_t DisableRasterLayer(void) { E(1, "RasterLayer")->v[0] = 0; return 1; }
+EXPORT int32_t IsRasterLayerEnabled(void) { return (int32_t)E(0, "RasterLayer")->v[0]; }
+EXPORT int32_t EnableCloudRasterColoring(const char *strPath, int32_t iType, void *cb) { E(1, "CloudRasterColoring")->v[0] = 1; return 1; }
+EXPORT int32_t DisableCloudRasterColoring(void) { E(1, "CloudRasterColoring")->v[0] = 0; return 1; }
+
+/* ---- measurements, objects and boxes: points (x y z values) and counts per category ---- */
+static int32_t next(const char *strKind, const char *strCategory) { return (int32_t)E(1, "%sCount|%s", strKind, strCategory)->v[0]++; }
+EXPORT int32_t RestoreMeasurement(int32_t iType, const char *strCategory, void *ptrPoints, int32_t iPoints, float fYaw, float fPitch, float fOffset)
+{
+	int32_t iIndex = next("Measurement", strCategory);
+	struct ent *e = E(1, "Measurement|%d|%s", iIndex, strCategory);
+	e->v[0] = iType; e->v[1] = fYaw; e->v[2] = fPitch; e->n = iPoints / 3;
+	e->p = malloc(sizeof(double) * (iPoints > 0 ? iPoints : 1)); memcpy(e->p, ptrPoints, sizeof(double) * (iPoints > 0 ? iPoints : 0));
+	return iIndex;
+}
+static double point(int32_t iIndex, const char *strCategory, int32_t iPt, int c) { struct ent *e = E(0, "Measurement|%d|%s", iIndex, strCategory); return iPt >= 0 && iPt < e->n ? e->p[iPt * 3 + c] : 0; }
+EXPORT int32_t GetMeasurementCount(const char *strCategory) { return (int32_t)E(0, "MeasurementCount|%s", strCategory)->v[0]; }
+EXPORT int32_t GetMeasurementType(int32_t iIndex, const char *strCategory) { return (int32_t)E(0, "Measurement|%d|%s", iIndex, strCategory)->v[0]; }
+EXPORT float GetMeasurementYaw(int32_t iIndex, const char *strCategory) { return (float)E(0, "Measurement|%d|%s", iIndex, strCategory)->v[1]; }
+EXPORT float GetMeasurementPitch(int32_t iIndex, const char *strCategory) { return (float)E(0, "Measurement|%d|%s", iIndex, strCategory)->v[2]; }
+EXPORT int32_t GetMeasurementPointCount(int32_t iIndex, const char *strCategory) { return E(0, "Measurement|%d|%s", iIndex, strCategory)->n; }
+EXPORT double GetMeasurementPointX(int32_t iIndex, const char *strCategory, int32_t iPt) { return point(iIndex, strCategory, iPt, 0); }
+EXPORT double GetMeasurementPointY(int32_t iIndex, const char *strCategory, int32_t iPt) { return point(iIndex, strCategory, iPt, 1); }
+EXPORT double GetMeasurementPointZ(int32_t iIndex, const char *strCategory, int32_t iPt) { return point(iIndex, strCategory, iPt, 2); }
+EXPORT int32_t CreateObject(int32_t iType, const char *strCategory) { int32_t i = next("Object", strCategory); SetObjectGeometryType(i, strCategory, iType); return i; }
+EXPORT int32_t CreateMeshObject(const char *strCategory, const char *strFilename) { return next("Object", strCategory); }
+EXPORT int32_t CreateHullObject(const char *strCategory, const char *strFilename) { return next("Object", strCategory); }
+EXPORT int32_t GetObjectCount(const char *strCategory) { return (int32_t)E(0, "ObjectCount|%s", strCategory)->v[0]; }
+EXPORT int32_t CreateBox(const char *strCategory) { return next("Box", strCategory); }
+EXPORT int32_t GetBoxCount(const char *strCategory) { return (int32_t)E(0, "BoxCount|%s", strCategory)->v[0]; }
+/* The box encloses the polygon's points: its position is their bounds' centre, its dimensions their extent. */
+EXPORT int32_t CreateExtrudedPolygonBox(void *ptrPoints, int32_t iPoints, const char *strCategory)
+{
+	double *p = ptrPoints, lo[3] = { DBL_MAX, DBL_MAX, DBL_MAX }, hi[3] = { -DBL_MAX, -DBL_MAX, -DBL_MAX };
+	int32_t i, c, iBox;
+	if (iPoints < 3) return -1;
+	for (i = 0; i + 2 < iPoints; i += 3)
+		for (c = 0; c < 3; c++) { if (p[i + c] < lo[c]) lo[c] = p[i + c]; if (p[i + c] > hi[c]) hi[c] = p[i + c]; }
+	iBox = next("Box", strCategory);
+	SetBoxPosition(iBox, strCategory, (lo[0] + hi[0]) / 2, (lo[1] + hi[1]) / 2, (lo[2] + hi[2]) / 2);
+	SetBoxDimensions(iBox, strCategory, (float)(hi[0] - lo[0]), (float)(hi[1] - lo[1]), (float)(hi[2] - lo[2]));
+	return iBox;
+}
+/* Without a point cloud the cylinder stands upright at the asked point with the smallest radius:
+ * slots 3-5 axis, 6 radius, 7-9 centre (as 001 reads them), 0-2 the point asked for. */
+EXPORT int32_t FindCylinder(double dX, double dY, double dZ, float fMinRadius, float fMaxRadius, float fThreshold, void *ptrCoefficients)
+{
+	double c[10] = { dX, dY, dZ, 0, 0, 1, fMinRadius, dX, dY, dZ };
+	memcpy(ptrCoefficients, c, sizeof c);
+	return 1;
+}
+
+/* ---- profile mode: the profile line's points (x y z values) ---- */
+EXPORT int32_t EnterProfileMode(void *ptrPoints, int32_t iNumPoints)
+{
+	struct ent *e = E(1, "Profile");
+	free(e->p); e->p = malloc(sizeof(double) * (iNumPoints > 0 ? iNumPoints : 1));
+	memcpy(e->p, ptrPoints, sizeof(double) * (iNumPoints > 0 ? iNumPoints : 0)); e->n = iNumPoints / 3; e->v[0] = e->n > 0;
+	return e->n > 0;
+}
+EXPORT void ExitProfileMode(void) { E(1, "Profile")->v[0] = 0; }
+EXPORT int32_t IsInProfileMode(void) { return (int32_t)E(0, "Profile")->v[0]; }
+/* Four corners (x, y) of the rectangle that holds the profile line's points. */
+EXPORT int32_t GetProfileBounds(void *ptrBounds)
+{
+	struct ent *e = E(0, "Profile"); double x0 = DBL_MAX, y0 = DBL_MAX, x1 = -DBL_MAX, y1 = -DBL_MAX; int i;
+	if (!e->v[0]) return 0;
+	for (i = 0; i < e->n; i++) { double x = e->p[i * 3], y = e->p[i * 3 + 1]; if (x < x0) x0 = x; if (x > x1) x1 = x; if (y < y0) y0 = y; if (y > y1) y1 = y; }
+	double b[8] = { x0, y0, x1, y0, x1, y1, x0, y1 };
+	memcpy(ptrBounds, b, sizeof b);
+	return 1;
+}
+
+/* ---- exports and collision: reported as done at once ---- */
+static int32_t exported(void) { CALL(ExportProgress, epcb, 1, 0, 1, 0); CALL(ExportDone, edcb, 1, 0, 1, 0, 0, 0); return 1; }
+EXPORT int32_t StartOrthoMapExport(const char *strExport, const char *strRegion, float fHeight, float fResolution) { return exported(); }
+EXPORT int32_t StartCloudExport(const char *strExport, int32_t iFormat, const char *strRegion, float fVoxelSize, int32_t bLocal) { return exported(); }
+EXPORT int32_t StartCloudExportBox(const char *strExport, int32_t iFormat, double dX, double dY, double dZ, float fDimX, float fDimY, float fDimZ, float fYaw, float fPitch, float fRoll, float fVoxelSize, int32_t bLocal) { return exported(); }
+EXPORT int32_t StartCloudPrecaching(const char *strPath) { return exported(); }
+EXPORT int32_t StartPanoramaExport(const char *strExport, int32_t iPanorama) { return exported(); }
+EXPORT int32_t StartPanoramaPrecaching(int32_t iPanorama) { return exported(); }
+EXPORT int32_t StartCollision(const char *strPath, float fStepSize, const char *strOutFile) { CALL(CollisionProgress, fcb, 1.0f); CALL(CollisionDone, icb, 1); return 1; }
+
+/* ---- FileDatabase: key -> blob in a SQLite file ---- */
+static int exec(sqlite3 *db, const char *sql, const char *key, const void *data, int64_t n, sqlite3_stmt **out)
+{
+	sqlite3_stmt *st; int rc;
+	if (!db || sqlite3_prepare_v2(db, sql, -1, &st, NULL) != SQLITE_OK) return SQLITE_ERROR;
+	sqlite3_bind_text(st, 1, key, -1, SQLITE_TRANSIENT);
+	if (data) sqlite3_bind_blob64(st, 2, data, (sqlite3_uint64)n, SQLITE_TRANSIENT);
+	rc = sqlite3_step(st);
+	if (out && rc == SQLITE_ROW) *out = st; else sqlite3_finalize(st);
+	return rc;
+}
+EXPORT void *FileDatabaseOpen(const char *strFilename, int32_t iFlags)
+{
+	sqlite3 *db = NULL;
+	if (sqlite3_open_v2(strFilename, &db, iFlags ? iFlags : SQLITE_OPEN_READWRITE | SQLITE_OPEN_CREATE, NULL) != SQLITE_OK) { sqlite3_close(db); return NULL; }
+	if (!(iFlags & SQLITE_OPEN_READONLY)) sqlite3_exec(db, "CREATE TABLE IF NOT EXISTS files (key TEXT PRIMARY KEY, data BLOB)", 0, 0, 0);
+	return db;
+}
+EXPORT void FileDatabaseClose(void *ptrDb) { sqlite3_close(ptrDb); }
+EXPORT int32_t FileDatabaseIsOpen(void *ptrDb) { return ptrDb != NULL; }
+EXPORT int32_t FileDatabaseStoreBuffer(void *ptrDb, const char *strKey, void *ptrData, int64_t lSize)
+{
+	return exec(ptrDb, "INSERT OR REPLACE INTO files (key, data) VALUES (?, ?)", strKey, ptrData ? ptrData : "", lSize, NULL) == SQLITE_DONE;
+}
+EXPORT int32_t FileDatabaseStoreFile(void *ptrDb, const char *strKey, const char *strPath)
+{
+	FILE *f = fopen(strPath, "rb"); long n; char *buf; int32_t r;
+	if (!f) return 0;
+	fseek(f, 0, SEEK_END); n = ftell(f); fseek(f, 0, SEEK_SET);
+	buf = malloc(n > 0 ? n : 1); n = (long)fread(buf, 1, n, f); fclose(f);
+	r = FileDatabaseStoreBuffer(ptrDb, strKey, buf, n);
+	free(buf);
+	return r;
+}
+EXPORT int64_t FileDatabaseGetSize(void *ptrDb, const char *strKey)
+{
+	sqlite3_stmt *st = NULL; int64_t n = -1;
+	if (exec(ptrDb, "SELECT length(data) FROM files WHERE key = ?", strKey, NULL, 0, &st) == SQLITE_ROW) { n = sqlite3_column_int64(st, 0); sqlite3_finalize(st); }
+	return n;
+}
+/* Copies the blob into the buffer (at most lBufferSize bytes) and returns the bytes copied, -1 if the key is missing. */
+EXPORT int64_t FileDatabaseRetrieveBuffer(void *ptrDb, const char *strKey, void *ptrData, int64_t lBufferSize)
+{
+	sqlite3_stmt *st = NULL; int64_t n = -1;
+	if (exec(ptrDb, "SELECT data FROM files WHERE key = ?", strKey, NULL, 0, &st) == SQLITE_ROW)
+	{
+		n = sqlite3_column_bytes(st, 0); if (n > lBufferSize) n = lBufferSize;
+		if (n > 0) memcpy(ptrData, sqlite3_column_blob(st, 0), n);
+		sqlite3_finalize(st);
+	}
+	return n;
+}
+static int64_t save(sqlite3_stmt *st, int col, const char *strPath)
+{
+	FILE *f = fopen(strPath, "wb"); int64_t n = sqlite3_column_bytes(st, col);
+	if (!f) return -1;
+	n = (int64_t)fwrite(sqlite3_column_blob(st, col), 1, n, f); fclose(f);
+	return n;
+}
+EXPORT int64_t FileDatabaseRetrieveFile(void *ptrDb, const char *strKey, const char *strPath)
+{
+	sqlite3_stmt *st = NULL; int64_t n = -1;
+	if (exec(ptrDb, "SELECT data FROM files WHERE key = ?", strKey, NULL, 0, &st) == SQLITE_ROW) { n = save(st, 0, strPath); sqlite3_finalize(st); }
+	return n;
+}
+/* Writes every entry of the model's database as a file below the export path (stage 0: reading, 3: files). */
+EXPORT int32_t FileDatabaseExtractModel(const char *strModelFile, const char *strExportPath, int32_t iIncludeCloud, int32_t iIncludePanorama, void *cbProgress)
+{
+	sqlite3 *db = FileDatabaseOpen(strModelFile, SQLITE_OPEN_READONLY); sqlite3_stmt *st; int32_t iTotal = 0, iDone = 0; char p[4096], *c;
+	xcb cb = (xcb)cbProgress;
+	if (!db || sqlite3_prepare_v2(db, "SELECT count(*) FROM files", -1, &st, NULL) != SQLITE_OK) { sqlite3_close(db); return 0; }
+	if (sqlite3_step(st) == SQLITE_ROW) iTotal = sqlite3_column_int(st, 0);
+	sqlite3_finalize(st);
+	if (cb) cb(0, 1, 1);
+	mkdir(strExportPath, 0777);
+	sqlite3_prepare_v2(db, "SELECT key, data FROM files", -1, &st, NULL);
+	while (sqlite3_step(st) == SQLITE_ROW)
+	{
+		snprintf(p, sizeof p, "%s/%s", strExportPath, (const char *)sqlite3_column_text(st, 0));
+		for (c = p + strlen(strExportPath) + 1; *c; c++) if (*c == '/' || *c == '\\') { *c = 0; mkdir(p, 0777); *c = '/'; }
+		if (save(st, 1, p) < 0) break;
+		if (cb) cb(3, ++iDone, iTotal);
+	}
+	sqlite3_finalize(st); sqlite3_close(db);
+	return iDone == iTotal;
+}

@@ -66,8 +66,8 @@ CB(ProfileParametersChanged)
 
 /* ---- setters keep their values, getters return them; the rest answer neutrally ---- */
 EXPORT void CleanUp(void) { }
-EXPORT void SetDebugMode(int32_t iEnabled) { }
-EXPORT int32_t IsInDebugMode(void) { return 0; }
+EXPORT void SetDebugMode(int32_t iEnabled) { E(1, "DebugMode")->v[0] = iEnabled; }
+EXPORT int32_t IsInDebugMode(void) { return (int32_t)E(0, "DebugMode")->v[0]; }
 EXPORT void GetLastSimpleError(char* sb) { TXT(sb, ""); }
 EXPORT int32_t GetLastModelError(char* sb) { TXT(sb, ""); return 0; }
 EXPORT int32_t GetSelectedFeature(char* sbId, char* sbCategory, char* sbAction) { TXT(sbId, ""); TXT(sbCategory, ""); TXT(sbAction, ""); return 0; }
@@ -212,7 +212,7 @@ EXPORT int32_t GetMeasurementColorAlpha(int32_t iIndex, const char* strCategory)
 EXPORT int32_t SetMeasurementCategoryProperties(const char* strCategory, int32_t bLabelsVisible, int32_t bMeasure2dVisible, int32_t bMeasure3dVisible, float fScale) { return 1; }
 EXPORT int32_t CorrectMeasurementHeight(int32_t iIndex, const char* strCategory, int32_t iMode, float fHeight) { return 1; }
 EXPORT void SetMeasurementCaption(int32_t iIndex, const char* strCategory, const char* strCaption) { struct ent *e = E(1, "MeasurementCaption|%d|%s", iIndex, strCategory); STR(e, strCaption); }
-EXPORT void GetMeasurementCaption(int32_t iIndex, const char* strCategory, char* sbCaption) { TXT(sbCaption, E(0, "MeasurementCaption|%d|%s", iIndex, strCategory)->s);  }
+EXPORT void GetMeasurementCaption(int32_t iIndex, const char* strCategory, char* sbCaption) { TXT(sbCaption, E(0, "MeasurementCaption|%d|%s", iIndex, strCategory)->s); }
 EXPORT float GetMeasurementDistance2d(int32_t iIndex, const char* strCategory) { return 0; }
 EXPORT float GetMeasurementDistance3d(int32_t iIndex, const char* strCategory) { return 0; }
 EXPORT float GetMeasurementHeightDifference(int32_t iIndex, const char* strCategory) { return 0; }

@@ -85,7 +85,7 @@ namespace ThreeDeePdfWriter
             // by 0 to 210.
             PageSize = iTextSharp.text.PageSize.A4.Rotate();
             // A null colour falls back to a white page background.
-            PageSize.BackgroundColor = color ?? BaseColor.WHITE;
+            PageSize.BackgroundColor = color ?? BaseColor.White;
             Doc = new Document(PageSize);
             // Doc.PageSize is read back so the mm bounds match the rectangle the document actually
             // holds, not the one built above.

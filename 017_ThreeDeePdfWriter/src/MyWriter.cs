@@ -77,7 +77,7 @@ namespace ThreeDeePdfWriter
 
             PdfFormField radioGroup = PdfFormField.CreateRadioButton(writer, true);
             PdfContentByte cb = writer.DirectContent;
-            Font font = new Font(Font.FontFamily.HELVETICA, 12f);
+            Font font = new Font(Font.HELVETICA, 12f);
 
             string radioName = "Model" + guid;
             radioGroup.FieldName = radioName;
@@ -91,8 +91,8 @@ namespace ThreeDeePdfWriter
                 // The kid names are "Model" + guid + index. AddOptionsChooser compares d against
                 // these same names, so the two must keep the same naming.
                 RadioCheckField field = new RadioCheckField(writer, r, radioName + i, radioName + i);
-                field.BorderColor = iTextSharp.text.pdf.GrayColor.GRAYBLACK;
-                field.BackgroundColor = iTextSharp.text.pdf.GrayColor.GRAYWHITE;
+                field.BorderColor = iTextSharp.text.pdf.GrayColor.Grayblack;
+                field.BackgroundColor = iTextSharp.text.pdf.GrayColor.Graywhite;
 
                 field.CheckType = RadioCheckField.TYPE_CIRCLE;
                 // Only the first variant starts selected.
@@ -133,7 +133,7 @@ namespace ThreeDeePdfWriter
             Variant[] variants = ParseVariants(jsonPath);
 
             PdfContentByte cb = writer.DirectContent;
-            Font font = new Font(Font.FontFamily.HELVETICA, 12f);
+            Font font = new Font(Font.HELVETICA, 12f);
 
             string rgChange = "Model" + guid;
             string s = "";
@@ -144,8 +144,8 @@ namespace ThreeDeePdfWriter
                 Rectangle r = new Rectangle(posX, posY + (i * 25), posX + 20, posY + 20 + (i * 25));
 
                 RadioCheckField field = new RadioCheckField(writer, r, rgChange + i, "Model");
-                field.BorderColor = iTextSharp.text.pdf.GrayColor.GRAYBLACK;
-                field.BackgroundColor = iTextSharp.text.pdf.GrayColor.GRAYWHITE;
+                field.BorderColor = iTextSharp.text.pdf.GrayColor.Grayblack;
+                field.BackgroundColor = iTextSharp.text.pdf.GrayColor.Graywhite;
 
                 field.CheckType = RadioCheckField.TYPE_CHECK;
                 // Every option starts ticked.
@@ -160,7 +160,7 @@ namespace ThreeDeePdfWriter
                 }
 
                 checkField.SetAdditionalActions(PdfName.D, PdfAction.JavaScript(js, writer));
-                checkField.SetAdditionalActions(PdfName.PO, PdfAction.JavaScript(s, writer));
+                checkField.SetAdditionalActions(PdfName.Po, PdfAction.JavaScript(s, writer));
                 ColumnText.ShowTextAligned(cb, Element.ALIGN_LEFT, new Phrase(variants[i].Name, font), posX + 30, posY + 5 + (i * 25), 0);
 
                 writer.AddAnnotation(checkField);
@@ -220,7 +220,7 @@ namespace ThreeDeePdfWriter
 
             dict = new PdfDictionary();
             dict.Put(PdfName.TYPE, new PdfName("3DView"));
-            dict.Put(PdfName.SUBTYPE, new PdfName("3D"));
+            dict.Put(PdfName.Subtype, new PdfName("3D"));
 
             // Colour channels run 0 to 255 and are scaled to 0 to 1 as PDF expects. For example,
             // 128 gives about 0.502.
@@ -229,7 +229,7 @@ namespace ThreeDeePdfWriter
 
             PdfDictionary renderModes = new PdfDictionary();
             renderModes.Put(PdfName.TYPE, new PdfName("RenderMode"));
-            renderModes.Put(PdfName.SUBTYPE, new PdfName("Solid"));
+            renderModes.Put(PdfName.Subtype, new PdfName("Solid"));
 
             PdfDictionary lights = new PdfDictionary();
             lights.Put(PdfName.TYPE, new PdfName("3DLights"));
@@ -277,7 +277,7 @@ namespace ThreeDeePdfWriter
                 fileStream = File.Open(u3DFilePath, FileMode.Open);
                 u3DStream = new PdfStream(fileStream, writer);
                 u3DStream.Put(PdfName.TYPE, new PdfName("3D"));
-                u3DStream.Put(PdfName.SUBTYPE, new PdfName("U3D"));
+                u3DStream.Put(PdfName.Subtype, new PdfName("U3D"));
                 u3DStream.Put(new PdfName("VA"), viewsArray);
                 // The start-up script goes in as its own compressed indirect object, and the model
                 // stream points at it through the JS key.
@@ -294,17 +294,17 @@ namespace ThreeDeePdfWriter
                 PdfDictionary additionalActions = new PdfDictionary();
                 // Turns the model on when the page opens (PO) and shows it in place on the page
                 // (PI) rather than in a separate window.
-                additionalActions.Put(PdfName.A, PdfName.PO);
-                additionalActions.Put(new PdfName("PV"), PdfBoolean.PDFFALSE);
-                additionalActions.Put(new PdfName("PI"), PdfBoolean.PDFTRUE);
+                additionalActions.Put(PdfName.A, PdfName.Po);
+                additionalActions.Put(new PdfName("PV"), PdfBoolean.Pdffalse);
+                additionalActions.Put(new PdfName("PI"), PdfBoolean.Pdftrue);
 
                 additionalActionObject = writer.AddToBody(additionalActions);
             }
 
             PdfAnnotation annot = new PdfAnnotation(writer, positionU3D);
-            annot.Put(PdfName.CONTENTS, new PdfString("3D Model"));
-            annot.Put(PdfName.SUBTYPE, new PdfName("3D"));
-            annot.Put(PdfName.TYPE, PdfName.ANNOT);
+            annot.Put(PdfName.Contents, new PdfString("3D Model"));
+            annot.Put(PdfName.Subtype, new PdfName("3D"));
+            annot.Put(PdfName.TYPE, PdfName.Annot);
             annot.Put(new PdfName("3DD"), u3DObject.IndirectReference);
             annot.Put(new PdfName("3DA"), additionalActionObject.IndirectReference);
             // The first view is the default one the annotation opens with, so views must hold at
@@ -313,7 +313,7 @@ namespace ThreeDeePdfWriter
 
             // An empty appearance the size of the model area.
             PdfAppearance app = cb.CreateAppearance(positionU3D.Width, positionU3D.Height);
-            annot.SetAppearance(PdfAnnotation.APPEARANCE_NORMAL, app);
+            annot.SetAppearance(PdfAnnotation.AppearanceNormal, app);
 
             annot.SetPage();
 
@@ -352,8 +352,8 @@ namespace ThreeDeePdfWriter
             TextField txt = new TextField(writer, positionTextbox, textboxName);
             txt.Rotation = rotation;
             txt.FontSize = 6;
-            txt.BackgroundColor = BaseColor.WHITE;
-            txt.BorderColor = BaseColor.BLACK;
+            txt.BackgroundColor = BaseColor.White;
+            txt.BorderColor = BaseColor.Black;
             txt.Options = TextField.READ_ONLY | TextField.MULTILINE;
 
             var txtfield = txt.GetTextField();
@@ -374,8 +374,8 @@ namespace ThreeDeePdfWriter
             TextField txt = new TextField(writer, positionTextbox, textboxName);
             txt.Rotation = rotation;
             txt.FontSize = 6;
-            txt.BackgroundColor = BaseColor.WHITE;
-            txt.BorderColor = BaseColor.BLACK;
+            txt.BackgroundColor = BaseColor.White;
+            txt.BorderColor = BaseColor.Black;
             txt.Options = TextField.READ_ONLY | TextField.MULTILINE;
 
             var txtfield = txt.GetTextField();
@@ -419,8 +419,8 @@ namespace ThreeDeePdfWriter
             cb.SetFontAndSize(baseFont, size);
             // Fill plus stroke gives light grey letters with a dark outline.
             cb.SetTextRenderingMode(PdfContentByte.TEXT_RENDER_MODE_FILL_STROKE);
-            cb.SetRGBColorStroke(32, 32, 32);
-            cb.SetRGBColorFill(187, 187, 187);
+            cb.SetRgbColorStroke(32, 32, 32);
+            cb.SetRgbColorFill(187, 187, 187);
             cb.SetTextMatrix(r2, r1, -r1, r2, posX, posY);
             cb.ShowText(text);
 
@@ -436,7 +436,7 @@ namespace ThreeDeePdfWriter
             cb.SaveState();
 
             // Colour components run 0 to 255.
-            cb.SetRGBColorFill(red, green, blue);
+            cb.SetRgbColorFill(red, green, blue);
             cb.Rectangle(rectangle.Left, rectangle.Bottom, rectangle.Width, rectangle.Height);
             cb.Fill();
 
@@ -472,7 +472,7 @@ namespace ThreeDeePdfWriter
             Image image = Image.GetInstance(imagePath);
             // ScaleToFit keeps the aspect ratio, so the image may not fill the rectangle. It is
             // anchored at the bottom-left corner.
-            image.ScaleToFit(rectangle);
+            image.ScaleToFit(rectangle.Width, rectangle.Height);
             image.SetAbsolutePosition(rectangle.Left, rectangle.Bottom);
             PdfContentByte cb = writer.DirectContent;
             cb.AddImage(image);
@@ -483,7 +483,7 @@ namespace ThreeDeePdfWriter
         public static void AddImageLink(PdfWriter writer, string imagePath, Rectangle rectangle, int rotation, string strLink)
         {
             Image image = Image.GetInstance(imagePath);
-            image.ScaleToFit(rectangle);
+            image.ScaleToFit(rectangle.Width, rectangle.Height);
             image.SetAbsolutePosition(rectangle.Left, rectangle.Bottom);
 
             Chunk chunk = new Chunk(image, 0, 0, false);
@@ -495,7 +495,7 @@ namespace ThreeDeePdfWriter
             par.Alignment = Element.ALIGN_BASELINE;
             // The paragraph is laid out inside the rectangle, and content that does not fit is not
             // drawn.
-            ct.SetSimpleColumn(rectangle);
+            ct.SetSimpleColumn(rectangle.Left, rectangle.Bottom, rectangle.Right, rectangle.Top);
             ct.AddElement(par);
             ct.Go();
         }

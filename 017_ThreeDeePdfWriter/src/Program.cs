@@ -27,10 +27,10 @@ namespace ThreeDeePdfWriter
 
             var viewList = new View[]
             {
-                new View(Protection.GetString(2080), position, targetPosition, cameraUp, BaseColor.WHITE, null)
+                new View(Protection.GetString(2080), position, targetPosition, cameraUp, BaseColor.White, null)
             };
             U3DCityPage u3DCityPage = new U3DCityPage(Protection.GetString(2094),
-                rect, 0.5, position, targetPosition, viewList, 1, 1, BaseColor.ORANGE);
+                rect, 0.5, position, targetPosition, viewList, 1, 1, BaseColor.Orange);
             // Position 0 places this page before all other pages.
             u3DPdf.AddU3DPage(u3DCityPage, 0);
 

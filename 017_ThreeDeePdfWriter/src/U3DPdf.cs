@@ -243,7 +243,7 @@ namespace ThreeDeePdfWriter
                         }
 
                         // language
-                        document.AddLanguage(CultureInfo.CurrentUICulture.DisplayName);
+                        writer.ExtraCatalog.Put(PdfName.Lang, new PdfString(CultureInfo.CurrentUICulture.DisplayName));
 
 
                         document.AddCreationDate();

@@ -9,6 +9,7 @@ using SlimMath;
 
 using ThreeDeePdfWriter.Tmp3D.Data;
 using ThreeDeePdfWriter.Properties;
+using VertexPositionNormalTexture = ThreeDeePdfWriter.Tmp3D.Data.VertexPositionNormalTexture;
 
 // ReSharper disable once CheckNamespace
 namespace ThreeDeePdfWriter.Tmp3D
@@ -147,9 +148,9 @@ namespace ThreeDeePdfWriter.Tmp3D
 
                                             using (Font drawFont = new Font("Arial Black", fFontSize, FontStyle.Bold))
                                             {
-                                                SizeF size = graphics.MeasureString(Resources.strUnlicensed, drawFont);
+                                                SizeF size = graphics.MeasureString(Properties.Resources.strUnlicensed, drawFont);
 
-                                                graphics.DrawString(Resources.strUnlicensed, drawFont,
+                                                graphics.DrawString(Properties.Resources.strUnlicensed, drawFont,
                                                     SystemBrushes.GrayText, newImage.Width/2f - size.Width/2f,
                                                     newImage.Height/2f - size.Height/2f);
                                             }
@@ -420,7 +421,7 @@ namespace ThreeDeePdfWriter.Tmp3D
                         {
                             lstVertices[v[iVert]].Color = col;
                         }
-                        else if (lstVertices[v[iVert]].Color != col) // Wrong color; duplicate vertex and use the new color.
+                        else if (!lstVertices[v[iVert]].Color.Equals(col)) // Wrong color; duplicate vertex and use the new color.
                         {
                             // Duplicate vertex so we can set its vertex color.
                             VertexPositionNormalColor vOriginal = lstVertices[v[iVert]];

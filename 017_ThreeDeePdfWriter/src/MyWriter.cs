@@ -334,7 +334,7 @@ namespace ThreeDeePdfWriter
 
         [MethodImpl(MethodImplOptions.NoInlining)]
 
-        public static void AddU3DWithTextBox(PdfWriter writer, string u3DFilePath, string jsOnInitFunction, Rectangle positionU3D, Rectangle positionTextbox, int rotation, double fov, Vector targetPosition, Vector position, string dictJsPath, string textboxName, float fHorizontalFactor, float fVerticalFactor)
+        public static void AddU3DWithTextBox(PdfWriter writer, string u3DFilePath, string jsOnInitFunction, Rectangle positionU3D, Rectangle positionTextbox, int rotation, double fov, Vector position, Vector targetPosition, string dictJsPath, string textboxName, float fHorizontalFactor, float fVerticalFactor)
         {
             string dictJS = File.ReadAllText(dictJsPath);
 
@@ -363,7 +363,7 @@ namespace ThreeDeePdfWriter
 
         [MethodImpl(MethodImplOptions.NoInlining)]
 
-        public static void AddU3DWithTextBox(PdfWriter writer, string u3DFilePath, string jsOnInitFunction, Rectangle positionU3D, Rectangle positionTextbox, int rotation, double fov, Vector targetPosition, Vector position, string dictJsPath, string textboxName, IList<View> views, float fHorizontalFactor, float fVerticalFactor)
+        public static void AddU3DWithTextBox(PdfWriter writer, string u3DFilePath, string jsOnInitFunction, Rectangle positionU3D, Rectangle positionTextbox, int rotation, double fov, Vector position, Vector targetPosition, string dictJsPath, string textboxName, IList<View> views, float fHorizontalFactor, float fVerticalFactor)
         {
             string dictJS = File.ReadAllText(dictJsPath);
 

@@ -68,8 +68,8 @@ namespace ThreeDeePdfWriter
         {
             // The upper bounds leave room for the column, which is three buttons wide (72) and
             // nine rows tall (216).
-            var right = PageSize.Right - 72;
-            var top = PageSize.Top - 216;
+            var right = PageSizeInMm.Right - 72 * PointToMm;
+            var top = PageSizeInMm.Top - 216 * PointToMm;
 
             if (right < posX)
             {

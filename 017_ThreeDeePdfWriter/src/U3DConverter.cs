@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
@@ -38,6 +39,18 @@ namespace ThreeDeePdfWriter
             else
             {
                 strConvAppPath = Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), Protection.GetString(2328));
+            }
+
+            // The setting MeshconvPath, where given, names the converter; one that isn't there is
+            // reported rather than run.
+            string strSetting = ConfigurationManager.AppSettings["MeshconvPath"];
+            if (!String.IsNullOrEmpty(strSetting))
+            {
+                strConvAppPath = strSetting;
+            }
+            if (!File.Exists(strConvAppPath))
+            {
+                throw new FileNotFoundException("The U3D converter (meshconv) is not there; set MeshconvPath in the program's settings.", strConvAppPath);
             }
 
             // Argument order is fixed: objects, materials, temp directory, output. Each part is

@@ -24,7 +24,8 @@ namespace PanoramaFlatten
 
         private Process nonaProcess;
 
-        public static string nonaPath = Path.Combine("nona", "Nona.exe");
+        // Debian's hugin-tools puts nona on PATH; SetNonaPath points at another copy.
+        public static string nonaPath = "nona";
 
         public PanoramaFlattenWorker(string inputImage, List<OutputParameter> parameter, PanoramaFlatter.finishedDelegate finishedDelegate, PanoramaFlatter.generationStopped stoppedDelegate, bool continueOnError)
         {
@@ -110,7 +111,7 @@ namespace PanoramaFlatten
 					{
 						try
 						{
-							ProcessStartInfo psi = new ProcessStartInfo(Path.GetFullPath(nonaPath));
+							ProcessStartInfo psi = new ProcessStartInfo(nonaPath);
 							// Argument order is config, output, then input: placeholder 2 is the
 							// output file and 1 the input image.
 							psi.Arguments = string.Format("-c \"{0}\" -o \"{2}\" \"{1}\"", configFile, inputImage, outparam.outputFile);

@@ -2,6 +2,7 @@ using System;
 using PanoramaFlatten;
 using System.Runtime.CompilerServices;
 using System.Collections.Generic;
+using System.Threading;
 internal static class Program
 {
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -46,14 +47,16 @@ internal static class Program
         }
 
 
-        // Runs on a background thread, so Main returns right away and the process may exit before
-        // any views are made.
+        // Runs on a background thread, so Main waits for the end of the run before it returns.
+        ManualResetEvent finished = new ManualResetEvent(false);
         panoramaFlatter.GenerateFlattenedImagesAsync(list, delegate(bool suc, string file)
         {
             Console.WriteLine((suc ? "FINISHED: " : "ERROR WHILE GENERATING: ") + file);
         }, delegate(bool suc)
         {
             Console.WriteLine("Generation finished");
+            finished.Set();
         }, true);
+        finished.WaitOne();
 	}
 }

@@ -169,7 +169,15 @@ namespace PanoramaFlatten
         
         public void run()
         {
-            generateImages();
+            try
+            {
+                generateImages();
+            }
+            catch (IOException)
+            {
+                // On its own thread an error such as an unreadable input ends the run here.
+                if (stoppedDelegate != null) stoppedDelegate(false);
+            }
         }
 
         /// <summary>
@@ -203,25 +211,28 @@ namespace PanoramaFlatten
 					switch (outputParameter.format)
 					{
 					case OutputFormat.JPEGQ95:
-						format = "jpeg95";
+						format = "JPEG q95";
 						break;
 					case OutputFormat.JPEGQ90:
-						format = "jpeg90";
+						format = "JPEG q90";
 						break;
 					case OutputFormat.JPEGQ80:
-						format = "jpeg80";
+						format = "JPEG q80";
 						break;
 					case OutputFormat.JPEGQ60:
-						format = "jpeg60";
+						format = "JPEG q60";
 						break;
 					case OutputFormat.JPEGQ100:
-						format = "jpeg100";
+						format = "JPEG q100";
 						break;
 					case OutputFormat.PNG:
-						format = "png";
+						format = "PNG";
 						break;
 					case OutputFormat.TIFF:
-						format = "tiff";
+						format = "TIFF";
+						break;
+					case OutputFormat.jpeg:
+						format = "JPEG";
 						break;
 					}
 
@@ -272,7 +283,7 @@ namespace PanoramaFlatten
 					// by 40° tall gives 889 px high; a zero horizontal span divides by zero.
 					outputHeight = System.Convert.ToInt32((outputWidth / horizontalDegree)*verticalDegree);
 
-					string outputSetter = string.Format("p n\"TIFF_m\" w{0} h{1} v{2} f0 {3} b0", new object[]
+					string outputSetter = string.Format("p n\"{3}\" w{0} h{1} v{2} f0 b0", new object[]
 					{
 						outputWidth,
 						outputHeight,
@@ -285,12 +296,16 @@ namespace PanoramaFlatten
 
 					float roll = 0;
 
-					// Moves the right edge below the left when the range crosses 0/360, so the
-					// midpoint falls inside the range: 20 and 340 become -20 and 340... midpoint
-					// uses the unwrapped pair.
+					// Moves the right edge by 360 when the range crosses 0/360, so the midpoint
+					// falls inside the range: left 20, right 340 become 20 and -20; left 340,
+					// right 20 become 340 and 380.
 					if (outputParameter.leftAngle < outputParameter.rightAngle && outputParameter.rightAngle - outputParameter.leftAngle > 180)
 					{
 						outputParameter.rightAngle = outputParameter.rightAngle - 360;
+					}
+					else if (outputParameter.rightAngle < outputParameter.leftAngle && outputParameter.leftAngle - outputParameter.rightAngle > 180)
+					{
+						outputParameter.rightAngle = outputParameter.rightAngle + 360;
 					}
 
 					if (outputParameter.bottomAngle < outputParameter.topAngle && outputParameter.bottomAngle - outputParameter.topAngle > 180)
@@ -307,7 +322,7 @@ namespace PanoramaFlatten
                     // The absolute path is written because the tool runs with the config in a temp
                     // folder.
                     string cr = Path.GetFullPath(inputImage);
-                    string srcImage = string.Format("i w{0} h{1} f0 r{2} p{3} y{4} v76.80  u10 n\"TIFF_m \\\"{5}\\\"\"", new object[]
+                    string srcImage = string.Format("i w{0} h{1} f4 r{2} p{3} y{4} v360  u10 n\"TIFF_m \\\"{5}\\\"\"", new object[]
 					{
 						inputImageWidth,
 						inputImageHeight,
@@ -325,29 +340,6 @@ namespace PanoramaFlatten
 					config.WriteLine("  d0");
 					config.WriteLine("  e0");
 					config.WriteLine("");
-					// The same control point lines are written for every view; only the i line
-					// above varies.
-					config.WriteLine("o f0 r0 p0 y0 v76.80  a0 b0 c1,0 d0 e0 g0 t0");
-					config.WriteLine("o f0 r0 p0 y0 v76.80  a0 b0 c1,1 d0 e0 g0 t0");
-					config.WriteLine("o f0 r0 p0 y0 v76.80  a0 b0 c1,2 d0 e0 g0 t0");
-					config.WriteLine("o f0 r0 p0 y0 v76.80  a0 b0 c2,0 d0 e0 g0 t0");
-					config.WriteLine("o f0 r0 p0 y0 v76.80  a0 b0 c2,1 d0 e0 g0 t0");
-					config.WriteLine("o f0 r0 p0 y0 v76.80  a0 b0 c2,2 d0 e0 g0 t0");
-					config.WriteLine("o f0 r0 p0 y0 v76.80  a0 b0 c3,0 d0 e0 g0 t0");
-					config.WriteLine("o f0 r0 p0 y0 v76.80  a0 b0 c3,1 d0 e0 g0 t0");
-					config.WriteLine("o f0 r0 p0 y0 v76.80  a0 b0 c3,2 d0 e0 g0 t0");
-					config.WriteLine("o f0 r0 p0 y0 v76.80  a0 b0 c4,0 d0 e0 g0 t0");
-					config.WriteLine("o f0 r0 p0 y0 v76.80  a0 b0 c4,1 d0 e0 g0 t0");
-					config.WriteLine("o f0 r0 p0 y0 v76.80  a0 b0 c4,2 d0 e0 g0 t0");
-					config.WriteLine("o f0 r0 p0 y0 v76.80  a0 b0 c5,0 d0 e0 g0 t0");
-					config.WriteLine("o f0 r0 p0 y0 v76.80  a0 b0 c5,1 d0 e0 g0 t0");
-					config.WriteLine("o f0 r0 p0 y0 v76.80  a0 b0 c5,2 d0 e0 g0 t0");
-					config.WriteLine("o f0 r0 p0 y0 v76.80  a0 b0 c6,0 d0 e0 g0 t0");
-					config.WriteLine("o f0 r0 p0 y0 v76.80  a0 b0 c6,1 d0 e0 g0 t0");
-					config.WriteLine("o f0 r0 p0 y0 v76.80  a0 b0 c6,2 d0 e0 g0 t0");
-					config.WriteLine("o f0 r0 p0 y0 v76.80  a0 b0 c7,0 d0 e0 g0 t0");
-					config.WriteLine("o f0 r0 p0 y0 v76.80  a0 b0 c7,1 d0 e0 g0 t0");
-					config.WriteLine("o f0 r0 p0 y0 v76.80  a0 b0 c7,2 d0 e0 g0 t0");
 				}
 			}
 			catch (Exception)

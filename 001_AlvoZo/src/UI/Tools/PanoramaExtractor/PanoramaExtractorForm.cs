@@ -575,10 +575,10 @@ namespace AlvoZo.UI.Tools.PanoramaExtractor
           outputParameters.Add(view);
 
           //
-          // Set Nona directory
+          // Set Nona path: the copy shipped beside the program, else nona on PATH
           //
-          string strNonaPath = Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), @"Nona");
-          PanoramaFlatter.SetNonaPath(strNonaPath);
+          string strNonaPath = Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), @"Nona", "Nona.exe");
+          if (File.Exists(strNonaPath)) PanoramaFlatter.SetNonaPath(strNonaPath);
 
           if (!flatter.GenerateFlattenedImages(outputParameters, false))
           {

@@ -43,7 +43,7 @@ namespace Shared.Core
                 {
                     try
                     {
-                        using (new FileStream(strFilename, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                        using (new FileStream(strFilename, FileMode.Open, FileAccess.Read, FileShare.None))
                         {
                         }
                         return true;

@@ -5,8 +5,8 @@ using System.Threading;
 namespace Shared.Core.Common
 {
     /// <summary>
-    /// Kind of a worker thread: permanent threads (up to the minimum count) run until the worker is disposed,
-    /// temporary ones end after they found no work for the time-out.
+    /// Kind of a worker thread: permanent threads fill the minimum count (the first ones started),
+    /// temporary ones are added while work waits, up to the maximum count. Every thread ends when it is idle.
     /// </summary>
     public enum WorkerType
     {
@@ -35,6 +35,7 @@ namespace Shared.Core.Common
         private int _iThreads;
         private int _iIdleThreads;
         private int _iPending;
+        private int _iFinishing;
         private bool _bDisposed;
 
         #endregion
@@ -50,7 +51,7 @@ namespace Shared.Core.Common
 
         /// <param name="maxThreads">Most threads that run at once.</param>
         /// <param name="bBackground">Threads are background threads.</param>
-        /// <param name="minThreads">Threads that are kept until the worker is disposed.</param>
+        /// <param name="minThreads">Threads that are started for the first queued actions, even when idle threads could take them.</param>
         /// <param name="maxQueueLength">Most actions waiting in the queue (0: no limit); Enqueue blocks while it is full.</param>
         /// <param name="timeOutMs">How long a thread waits for new work before it returns from ProcessAsync.</param>
         public Worker(uint maxThreads = 1, bool bBackground = true, uint minThreads = 0, uint maxQueueLength = 0, int timeOutMs = 1000)
@@ -98,7 +99,7 @@ namespace Shared.Core.Common
         {
             lock (_lck)
             {
-                while (_iPending > 0)
+                while (_iPending > 0 || _iFinishing > 0)
                     Monitor.Wait(_lck);
             }
         }
@@ -145,7 +146,7 @@ namespace Shared.Core.Common
 
         /// <summary>
         /// The thread's work loop: runs queued actions until none came for the time-out (or the thread was woken with
-        /// an empty queue), then returns. Permanent threads are called again until the worker is disposed.
+        /// an empty queue), then returns; the thread then ends unless work came in meanwhile.
         /// </summary>
         protected virtual void ProcessAsync(WorkerType workerType)
         {
@@ -192,8 +193,8 @@ namespace Shared.Core.Common
                     ProcessAsync(workerType);
                     lock (_lck)
                     {
-                        // leave only when there is no work left for this thread
-                        if (_queue.Count == 0 && (_bDisposed || workerType == WorkerType.Temporary))
+                        // the thread ends when it is idle; the next Enqueue starts a new one
+                        if (_queue.Count == 0)
                         {
                             _iThreads--;
                             _lstThreads.Remove(Thread.CurrentThread);
@@ -240,18 +241,25 @@ namespace Shared.Core.Common
             {
                 _iPending--;
                 bAllDone = _iPending == 0;
+                if (bAllDone)
+                    _iFinishing++;
                 Monitor.PulseAll(_lck);
             }
-            if (bAllDone)
+            if (!bAllDone)
+                return;
+            // the event runs before the waiters are let go, so they see what it did
+            try
             {
-                try
-                {
-                    AllThreadsFinished.Fire();
-                }
-                catch (Exception ex)
-                {
-                    ex.Handle(this, ErrorHandling.LogError);
-                }
+                AllThreadsFinished.Fire();
+            }
+            catch (Exception ex)
+            {
+                ex.Handle(this, ErrorHandling.LogError);
+            }
+            lock (_lck)
+            {
+                _iFinishing--;
+                Monitor.PulseAll(_lck);
             }
         }
 

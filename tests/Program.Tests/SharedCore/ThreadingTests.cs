@@ -38,5 +38,54 @@ namespace Program.Tests.SharedCore
             Assert.True(iFinishedEvents >= 1);
             worker.Dispose();
         }
+
+        /// <summary>
+        /// The shape of Shared.Sqlite's TransactionWorker: one thread that waits in its own ProcessAsync until an
+        /// idle timer wakes it, then commits. Dispose must not hang on it.
+        /// </summary>
+        private class BatchingWorker : Worker
+        {
+            private readonly ExecuteDelayedOnce _timerIdle;
+            private volatile bool _bTimerTriggered;
+            public int Commits;
+
+            public BatchingWorker() : base(minThreads: 1, timeOutMs: 20)
+            {
+                _timerIdle = new ExecuteDelayedOnce(() => { _bTimerTriggered = true; _enqueueEvent.Set(); }, System.TimeSpan.FromMilliseconds(20));
+            }
+
+            public void Add(System.Action action)
+            {
+                _timerIdle.Retrigger();
+                Enqueue(action);
+            }
+
+            protected override void ProcessAsync(WorkerType workerType)
+            {
+                _bTimerTriggered = false;
+                do
+                {
+                    base.ProcessAsync(workerType);
+                    _enqueueEvent.WaitOne(1000);
+                }
+                while (!_bTimerTriggered);
+                Interlocked.Increment(ref Commits);
+            }
+        }
+
+        [Fact]
+        public void WorkerWithItsOwnLoopEndsItsBatchAndDisposes()
+        {
+            int iDone = 0;
+            var worker = new BatchingWorker();
+            for (int i = 0; i < 3; i++)
+                worker.Add(() => Interlocked.Increment(ref iDone));
+            worker.WaitForAllWorkersFinished();
+            Thread.Sleep(300);
+            var disposing = System.Threading.Tasks.Task.Run(() => worker.Dispose());
+            Assert.True(disposing.Wait(5000));
+            Assert.Equal(3, iDone);
+            Assert.Equal(1, worker.Commits);
+        }
     }
 }

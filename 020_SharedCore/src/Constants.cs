@@ -20,8 +20,8 @@ namespace Shared.Core
         public const string nm_filePanoramaMeta = "panorama.metadata";
         public const string nm_filePointcloud = "pointcloud";
         public const string nm_filePointcloudMeta = "pointcloud.metadata";
-        /// <summary>Route file name; {0} stands for the route's part (callers enumerate "route.*").</summary>
-        public const string nm_fileRouteBase = "route.{0}";
+        /// <summary>Route database file name; {0} stands for its part (callers list "route.*" files beside "route.INDEX.cus").</summary>
+        public const string nm_fileRouteBase = "route.{0}.cus";
     }
 
     /// <summary>

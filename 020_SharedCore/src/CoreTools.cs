@@ -242,12 +242,12 @@ namespace Shared.Core
         }
 
         /// <summary>
-        /// True if the text is a whole number.
+        /// True if the text is a whole number that fits an int.
         /// </summary>
         public static bool IsInteger(string str)
         {
-            long l;
-            return long.TryParse(str, NumberStyles.Integer, CultureInfo.InvariantCulture, out l);
+            int i;
+            return int.TryParse(str, NumberStyles.Integer, CultureInfo.InvariantCulture, out i);
         }
 
         #endregion

@@ -1,0 +1,125 @@
+// Stands in for DevExpress (DevExpress.XtraEditors): the plain stand-in over WinForms (see shared/DESIGN.md).
+// SpinEdit is a NumericUpDown: its Value and EditValue are one decimal, kept in Properties.MinValue..MaxValue
+// (no limits where both are equal); a change raises EditValueChanging (cancel restores it) and EditValueChanged.
+using System;
+using System.Globalization;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+	/// <summary>A numeric editor with spin buttons.</summary>
+	public class SpinEdit : NumericUpDown, BaseEdit, IPropertiesOwner
+	{
+		/// <summary>The bound used where Properties sets no limits.</summary>
+		private const decimal Unlimited = 1000000000000m;
+
+		private readonly RepositoryItemSpinEdit _properties;
+		private object _editValue;
+		private bool _bInUpdate;
+		private string _strToolTip;
+
+		public SpinEdit()
+		{
+			base.Minimum = -Unlimited;
+			base.Maximum = Unlimited;
+			_properties = new RepositoryItemSpinEdit();
+			_properties.SetOwner(this);
+			ApplyProperties();
+			_editValue = base.Value;
+		}
+
+		#region Properties and events
+
+		public RepositoryItemSpinEdit Properties { get { return _properties; } }
+		RepositoryItem BaseEdit.Properties { get { return _properties; } }
+
+		public event EventHandler EditValueChanged { add { _properties.EditValueChanged += value; } remove { _properties.EditValueChanged -= value; } }
+		public event ChangingEventHandler EditValueChanging { add { _properties.EditValueChanging += value; } remove { _properties.EditValueChanging -= value; } }
+
+		/// <summary>The value, kept in the range of Properties.</summary>
+		public new decimal Value
+		{
+			get { return base.Value; }
+			set { base.Value = Math.Max(base.Minimum, Math.Min(base.Maximum, value)); }
+		}
+
+		/// <summary>The value (a decimal).</summary>
+		public object EditValue
+		{
+			get { return _editValue; }
+			set { Value = value == null || value is DBNull ? 0m : Convert.ToDecimal(value, CultureInfo.CurrentCulture); }
+		}
+
+		public object OldEditValue { get; private set; }
+		public bool IsModified { get; set; }
+		public object MenuManager { get; set; }
+		public object StyleController { get; set; }
+		public string ToolTip { get { return _strToolTip; } set { _strToolTip = value; ToolTipHelper.Set(this, value); } }
+		public string ToolTipTitle { get; set; }
+		public ToolTipIconType ToolTipIconType { get; set; }
+		public SuperToolTip SuperTip { get; set; }
+
+		#endregion
+
+		protected override void OnValueChanged(EventArgs e)
+		{
+			if (_properties == null) { base.OnValueChanged(e); return; }
+			if (_bInUpdate) return;
+			object newValue = base.Value;
+			if (Equals(newValue, _editValue)) return;
+			if (!_properties.RaiseEditValueChanging(this, _editValue, newValue))
+			{
+				_bInUpdate = true;
+				try { base.Value = (decimal)_editValue; }
+				finally { _bInUpdate = false; }
+				return;
+			}
+			OldEditValue = _editValue;
+			_editValue = newValue;
+			IsModified = true;
+			base.OnValueChanged(e);
+			_properties.RaiseEditValueChanged(this);
+		}
+
+		void IPropertiesOwner.ApplyProperties() { ApplyProperties(); }
+
+		/// <summary>Shows the range, step, decimals and read-only setting of Properties.</summary>
+		private void ApplyProperties()
+		{
+			decimal min = _properties.MinValue, max = _properties.MaxValue;
+			if (min == max) { min = -Unlimited; max = Unlimited; }
+			_bInUpdate = true;
+			try
+			{
+				base.Minimum = -Unlimited;
+				base.Maximum = Math.Max(min, max);
+				base.Minimum = Math.Min(min, max);
+			}
+			finally { _bInUpdate = false; }
+			_editValue = base.Value;
+			if (_properties.Increment > 0) Increment = _properties.Increment;
+			DecimalPlaces = _properties.IsFloatValue ? DecimalsOf(_properties.Mask.EditMask, Increment) : 0;
+			ReadOnly = _properties.ReadOnly;
+			InterceptArrowKeys = !_properties.ReadOnly;
+			if (!_properties.Enabled) Enabled = false;
+		}
+
+		/// <summary>The decimals a mask such as "n2", "f3" or "0.00" asks for, else those of the step (at least two).</summary>
+		private static int DecimalsOf(string mask, decimal increment)
+		{
+			int n;
+			if (!string.IsNullOrEmpty(mask))
+			{
+				if (mask.Length > 1 && "nNfF".IndexOf(mask[0]) >= 0 && int.TryParse(mask.Substring(1), out n)) return Math.Min(n, 10);
+				int dot = mask.IndexOf('.');
+				if (dot >= 0) return Math.Min(mask.Length - dot - 1, 10);
+				if (mask.Length == 1 && "nNfF".IndexOf(mask[0]) >= 0) return 2;
+			}
+			int step = (decimal.GetBits(increment)[3] >> 16) & 0xFF;
+			return Math.Max(2, step);
+		}
+	}
+}

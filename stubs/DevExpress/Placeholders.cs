@@ -13,4 +13,3 @@ namespace DevExpress.BonusSkins { internal static class NamespaceDoc { } }
 namespace DevExpress.XtraTreeList { internal static class NamespaceDoc { } }
 namespace DevExpress.XtraTreeList.Nodes { internal static class NamespaceDoc { } }
 namespace DevExpress.XtraNavBar { internal static class NamespaceDoc { } }
-namespace DevExpress.XtraWaitForm { internal static class NamespaceDoc { } }

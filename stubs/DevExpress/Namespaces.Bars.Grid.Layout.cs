@@ -15,6 +15,3 @@ namespace DevExpress.XtraGrid.Views.BandedGrid { internal static class XtraGridV
 namespace DevExpress.XtraGrid.Views.Base.ViewInfo { internal static class XtraGridViewsBaseViewInfoMarker { } }
 namespace DevExpress.XtraGrid.EditForm { internal static class XtraGridEditFormMarker { } }
 namespace DevExpress.XtraLayout.Customization { internal static class XtraLayoutCustomizationMarker { } }
-namespace DevExpress.XtraTreeList { internal static class XtraTreeListMarker { } }
-namespace DevExpress.XtraTreeList.Nodes { internal static class XtraTreeListNodesMarker { } }
-namespace DevExpress.XtraNavBar { internal static class XtraNavBarMarker { } }

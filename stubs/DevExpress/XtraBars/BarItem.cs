@@ -410,32 +410,7 @@ namespace DevExpress.XtraBars
     /// <summary>Makes the editor control that a repository item describes.</summary>
     internal static class EditorFactory
     {
-        public static Control CreateEditor(RepositoryItem item)
-        {
-            if (item == null) return null;
-            // The editor of RepositoryItemXxx is DevExpress.XtraEditors.Xxx (RepositoryItemComboBox: ComboBoxEdit).
-            var mCreate = item.GetType().GetMethod("CreateEditor", Type.EmptyTypes);
-            if (mCreate != null && typeof(Control).IsAssignableFrom(mCreate.ReturnType))
-                return (Control)mCreate.Invoke(item, null);
-            for (Type t = item.GetType(); t != null && t != typeof(object); t = t.BaseType)
-            {
-                string strName = t.Name.StartsWith("RepositoryItem") ? t.Name.Substring("RepositoryItem".Length) : null;
-                if (string.IsNullOrEmpty(strName)) continue;
-                Type te = typeof(BaseEdit).Assembly.GetType("DevExpress.XtraEditors." + strName)
-                    ?? typeof(BaseEdit).Assembly.GetType("DevExpress.XtraEditors." + strName + "Edit")
-                    ?? typeof(BaseEdit).Assembly.GetType("DevExpress.XtraEditors." + strName + "Control");
-                if (te != null && typeof(Control).IsAssignableFrom(te) && te.GetConstructor(Type.EmptyTypes) != null)
-                {
-                    var editor = (Control)Activator.CreateInstance(te);
-                    // The editor takes the repository item's settings where it can.
-                    var pi = te.GetProperty("Properties");
-                    var mAssign = pi?.PropertyType.GetMethod("Assign", new[] { typeof(RepositoryItem) });
-                    if (mAssign != null && pi.PropertyType.IsInstanceOfType(item)) mAssign.Invoke(pi.GetValue(editor, null), new object[] { item });
-                    return editor;
-                }
-            }
-            return null;
-        }
+        public static Control CreateEditor(RepositoryItem item) => item?.CreateEditor() as Control;
     }
 
     #endregion

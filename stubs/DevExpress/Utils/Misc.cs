@@ -18,13 +18,6 @@ namespace DevExpress.Utils
 		public override string ToString() { return Key == Keys.None ? "" : Key.ToString(); }
 	}
 
-	/// <summary>Names the category of a property in a property grid.</summary>
-	[AttributeUsage(AttributeTargets.All)]
-	public class DXCategoryAttribute : System.ComponentModel.CategoryAttribute
-	{
-		public DXCategoryAttribute(string category) : base(category) { }
-	}
-
 	/// <summary>Raised when a saved layout of an older version is restored.</summary>
 	public class LayoutUpgradeEventArgs : EventArgs
 	{

@@ -80,6 +80,19 @@ namespace DevExpress.XtraEditors
 		protected override void OnCheckStateChanged(EventArgs e)
 		{
 			if (_properties == null) { base.OnCheckStateChanged(e); return; }
+			TakeCheckState(e);
+		}
+
+		protected override void OnCheckedChanged(EventArgs e)
+		{
+			if (_properties == null) { base.OnCheckedChanged(e); return; }
+			TakeCheckState(e);
+		}
+
+		/// <summary>Takes a new check state (from either event: Mono's Checked raises only CheckedChanged),
+		/// raising EditValueChanging (cancel restores the old state), then the changed events.</summary>
+		private void TakeCheckState(EventArgs e)
+		{
 			if (_bReverting || CheckState == _state) return;
 			if (!_properties.RaiseEditValueChanging(this, ValueOf(_state), ValueOf(CheckState)))
 			{
@@ -99,12 +112,6 @@ namespace DevExpress.XtraEditors
 			_properties.RaiseEditValueChanged(this);
 			OnValueTaken();
 			if (IsRadio && Checked) UncheckGroup();
-		}
-
-		protected override void OnCheckedChanged(EventArgs e)
-		{
-			if (_properties == null) base.OnCheckedChanged(e);
-			// raised from OnCheckStateChanged once the change is taken
 		}
 
 		/// <summary>Called after a new check state is taken and its events raised.</summary>

@@ -20,6 +20,7 @@ namespace DevExpress.XtraEditors
 		{
 			_properties = CreateRepositoryItem();
 			_properties.SetOwner(this);
+			base.ValueChanged += OnThumbMoved;
 			ApplyProperties();
 			_editValue = ReadEditValue();
 		}
@@ -31,6 +32,9 @@ namespace DevExpress.XtraEditors
 
 		public event EventHandler EditValueChanged { add { _properties.EditValueChanged += value; } remove { _properties.EditValueChanged -= value; } }
 		public event ChangingEventHandler EditValueChanging { add { _properties.EditValueChanging += value; } remove { _properties.EditValueChanging -= value; } }
+
+		/// <summary>Raised when the value changes (the TrackBar's own event is taken by the editor, as Mono raises it without OnValueChanged).</summary>
+		public new event EventHandler ValueChanged;
 
 		/// <summary>The position of the thumb, kept in the range.</summary>
 		public new int Value { get { return base.Value; } set { EditValue = value; } }
@@ -80,14 +84,14 @@ namespace DevExpress.XtraEditors
 
 		private void RaiseValueEvents(EventArgs e)
 		{
-			base.OnValueChanged(e);
+			ValueChanged?.Invoke(this, e);
 			_properties.RaiseEvent(RepositoryItemTrackBar.EventValueChanged, this, e);
 			_properties.RaiseEditValueChanged(this);
 		}
 
-		protected override void OnValueChanged(EventArgs e)
+		/// <summary>Takes the thumb's new position as the value, unless a handler cancels the change.</summary>
+		private void OnThumbMoved(object sender, EventArgs e)
 		{
-			if (_properties == null) { base.OnValueChanged(e); return; }
 			if (_bInUpdate) return;
 			object newValue = ReadEditValue();
 			if (Equals(newValue, _editValue)) return;
@@ -118,6 +122,7 @@ namespace DevExpress.XtraEditors
 				LargeChange = Math.Max(0, _properties.LargeChange);
 				TickStyle = _properties.TickStyle;
 				Orientation = _properties.Orientation;
+				if (base.Value != Clamp(base.Value)) base.Value = Clamp(base.Value);
 			}
 			finally { _bInUpdate = false; }
 			if (_editValue is int) _editValue = base.Value;

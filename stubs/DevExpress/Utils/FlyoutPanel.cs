@@ -14,7 +14,6 @@ namespace DevExpress.Utils
 	{
 		private readonly FlyoutPanelBeakOptions _optionsBeakPanel = new FlyoutPanelBeakOptions();
 		private readonly FlyoutPanelOptions _options = new FlyoutPanelOptions();
-		private bool _bInit;
 
 		public FlyoutPanel() { Visible = false; }
 
@@ -54,16 +53,19 @@ namespace DevExpress.Utils
 			Hidden?.Invoke(this, new FlyoutPanelEventArgs());
 		}
 
-		public void BeginInit() { _bInit = true; }
-		public void EndInit() { _bInit = false; }
+		public void BeginInit() { }
+		public void EndInit() { }
 	}
 
 	/// <summary>The panel inside a flyout panel that holds its content.</summary>
-	public class FlyoutPanelControl : XtraUserControl
+	public class FlyoutPanelControl : XtraUserControl, ISupportInitialize
 	{
 		public FlyoutPanelControl() { Dock = DockStyle.Fill; }
 
 		public FlyoutPanel FlyoutPanel { get; set; }
+
+		public void BeginInit() { }
+		public void EndInit() { }
 	}
 
 	/// <summary>Where a flyout panel pops up.</summary>

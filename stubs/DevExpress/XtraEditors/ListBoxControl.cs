@@ -1,5 +1,6 @@
 // Stands in for DevExpress (DevExpress.XtraEditors): the plain stand-in over WinForms (see shared/DESIGN.md).
 using System.Collections;
+using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
@@ -7,7 +8,7 @@ using DevExpress.XtraEditors.Controls;
 namespace DevExpress.XtraEditors
 {
 	/// <summary>A list box (its items, selection and events are those of the WinForms ListBox).</summary>
-	public class ListBoxControl : ListBox
+	public class ListBoxControl : ListBox, ISupportInitialize
 	{
 		private readonly AppearanceObject _appearance = new AppearanceObject();
 
@@ -17,10 +18,13 @@ namespace DevExpress.XtraEditors
 		public object StyleController { get; set; }
 		public bool HotTrackItems { get; set; }
 		public object MenuManager { get; set; }
+
+		public void BeginInit() { BeginUpdate(); }
+		public void EndInit() { EndUpdate(); }
 	}
 
 	/// <summary>A list box whose items have check boxes; its items are CheckedListBoxItems.</summary>
-	public class CheckedListBoxControl : CheckedListBox
+	public class CheckedListBoxControl : CheckedListBox, ISupportInitialize
 	{
 		private readonly CheckedListBoxItemCollection _items;
 
@@ -33,6 +37,9 @@ namespace DevExpress.XtraEditors
 
 		/// <summary>The items, each a CheckedListBoxItem.</summary>
 		public new CheckedListBoxItemCollection Items { get { return _items; } }
+
+		public void BeginInit() { BeginUpdate(); }
+		public void EndInit() { EndUpdate(); }
 
 
 		protected override void OnItemCheck(ItemCheckEventArgs ice)

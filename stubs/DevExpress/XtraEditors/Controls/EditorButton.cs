@@ -13,6 +13,8 @@ namespace DevExpress.XtraEditors.Controls
 		private bool _enabled = true;
 		private bool _visible = true;
 		private string _caption = "";
+		private ButtonPredefines _kind;
+		private Image _image;
 
 		public EditorButton() : this(ButtonPredefines.Ellipsis) { }
 		public EditorButton(ButtonPredefines kind) { Kind = kind; }
@@ -29,7 +31,7 @@ namespace DevExpress.XtraEditors.Controls
 		/// <summary>Raised when a setting that the owner shows changes.</summary>
 		internal event EventHandler Changed;
 
-		public ButtonPredefines Kind { get; set; }
+		public ButtonPredefines Kind { get { return _kind; } set { _kind = value; OnChanged(); } }
 		public string Caption { get { return _caption; } set { _caption = value ?? ""; OnChanged(); } }
 		public int Width { get; set; } = -1;
 		public bool Enabled { get { return _enabled; } set { _enabled = value; OnChanged(); } }
@@ -37,7 +39,7 @@ namespace DevExpress.XtraEditors.Controls
 		public bool IsLeft { get; set; }
 		public bool IsDefaultButton { get; set; }
 		public ImageLocation ImageLocation { get; set; }
-		public Image Image { get; set; }
+		public Image Image { get { return _image; } set { _image = value; OnChanged(); } }
 		public KeyShortcut Shortcut { get; set; }
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
 		public string ToolTip { get; set; }

@@ -9,7 +9,7 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 	public enum ErrorType { None, Default, Information, Warning, Critical, User1, User2, User3, User4, User5, User6, User7, User8, User9 }
 
 	/// <summary>Shows error icons beside controls (through a WinForms ErrorProvider) and keeps their texts.</summary>
-	public class DXErrorProvider : Component
+	public class DXErrorProvider : Component, ISupportInitialize
 	{
 		private readonly ErrorProvider _provider = new ErrorProvider();
 		private readonly Dictionary<Control, string> _errors = new Dictionary<Control, string>();
@@ -47,6 +47,9 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 			foreach (Control c in new List<Control>(_errors.Keys)) _provider.SetError(c, "");
 			_errors.Clear();
 		}
+
+		public void BeginInit() { }
+		public void EndInit() { }
 
 		protected override void Dispose(bool disposing)
 		{

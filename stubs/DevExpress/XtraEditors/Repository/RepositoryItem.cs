@@ -14,7 +14,7 @@ using DevExpress.XtraEditors.Controls;
 namespace DevExpress.XtraEditors.Repository
 {
 	/// <summary>The settings and value events of an editor.</summary>
-	public abstract class RepositoryItem : Component
+	public abstract class RepositoryItem : Component, ISupportInitialize
 	{
 		private static readonly object EventEditValueChanged = new object();
 		private static readonly object EventEditValueChanging = new object();
@@ -79,10 +79,16 @@ namespace DevExpress.XtraEditors.Repository
 
 		#region Methods
 
-		public void BeginInit() { _iLockUpdate++; }
-		public void EndInit() { if (_iLockUpdate > 0) _iLockUpdate--; OnPropertiesChanged(); }
+		public void BeginInit() { if (_iLockUpdate++ == 0) OnBeginInit(); }
+		public void EndInit() { if (_iLockUpdate > 0 && --_iLockUpdate == 0) OnEndInit(); OnPropertiesChanged(); }
 		public void BeginUpdate() { BeginInit(); }
 		public void EndUpdate() { EndInit(); }
+
+		/// <summary>Called when an initialisation (of the designer's code) begins.</summary>
+		protected virtual void OnBeginInit() { }
+
+		/// <summary>Called when an initialisation ends.</summary>
+		protected virtual void OnEndInit() { }
 
 		/// <summary>Makes an editor with a copy of these settings and handlers.</summary>
 		public BaseEdit CreateEditor()

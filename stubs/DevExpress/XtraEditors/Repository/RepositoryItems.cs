@@ -59,11 +59,14 @@ namespace DevExpress.XtraEditors.Repository
 
 		private readonly EditorButtonCollection _buttons = new EditorButtonCollection();
 		private TextEditStyles _textEditStyle;
+		private EditorButton _defaultButton;
+		private bool _bDefaultButtonsPending;
 
 		public RepositoryItemButtonEdit()
 		{
 			_buttons.CollectionChanged += delegate { OnPropertiesChanged(); };
 			AddDefaultButtons(_buttons);
+			_defaultButton = _buttons.Count == 1 ? _buttons[0] : null;
 		}
 
 		/// <summary>Raised when a button is clicked.</summary>
@@ -74,6 +77,23 @@ namespace DevExpress.XtraEditors.Repository
 		public EditorButtonCollection Buttons { get { return _buttons; } }
 		public TextEditStyles TextEditStyle { get { return _textEditStyle; } set { _textEditStyle = value; OnPropertiesChanged(); } }
 		public BorderStyles ButtonsStyle { get; set; }
+
+		/// <summary>The designer's code adds the buttons itself: the untouched default button makes way for them.</summary>
+		protected override void OnBeginInit()
+		{
+			if (_buttons.Count == 1 && _buttons[0] == _defaultButton && _defaultButton.Tag == null)
+			{
+				_buttons.Clear();
+				_bDefaultButtonsPending = true;
+			}
+		}
+
+		/// <summary>Where the designer's code added no buttons, the default button comes back.</summary>
+		protected override void OnEndInit()
+		{
+			if (_bDefaultButtonsPending && _buttons.Count == 0) _buttons.Add(_defaultButton);
+			_bDefaultButtonsPending = false;
+		}
 
 		/// <summary>The buttons an editor of this kind starts with.</summary>
 		protected virtual void AddDefaultButtons(EditorButtonCollection buttons) { buttons.Add(new EditorButton()); }

@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.Utils
 {
@@ -63,6 +64,14 @@ namespace DevExpress.Utils
 		public FlyoutPanelControl() { Dock = DockStyle.Fill; }
 
 		public FlyoutPanel FlyoutPanel { get; set; }
+
+		/// <summary>The border: none for NoBorder and Default, else a single line.</summary>
+		public new BorderStyles BorderStyle
+		{
+			get { return _borderStyle; }
+			set { _borderStyle = value; base.BorderStyle = value == BorderStyles.NoBorder || value == BorderStyles.Default ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
+		}
+		private BorderStyles _borderStyle = BorderStyles.Default;
 
 		public void BeginInit() { }
 		public void EndInit() { }

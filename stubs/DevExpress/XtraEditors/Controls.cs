@@ -51,6 +51,15 @@ namespace DevExpress.XtraEditors
 		public LabelControl() { AutoSize = true; }
 
 		public AppearanceObject Appearance { get { return _appearance; } }
+
+		/// <summary>The border: none for NoBorder and Default, else a single line.</summary>
+		public new BorderStyles BorderStyle
+		{
+			get { return _borderStyle; }
+			set { _borderStyle = value; base.BorderStyle = value == BorderStyles.NoBorder || value == BorderStyles.Default ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
+		}
+		private BorderStyles _borderStyle = BorderStyles.Default;
+
 		public bool AllowHtmlString { get; set; }
 		public LineLocation LineLocation { get; set; }
 		public bool LineVisible { get; set; }

@@ -124,9 +124,10 @@ namespace DevExpress.XtraEditors
 
 		protected virtual void ApplyProperties()
 		{
-			DropDownStyle = _properties.TextEditStyle == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
+			ComboBoxStyle style = _properties.TextEditStyle == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
+			if (DropDownStyle != style) DropDownStyle = style;
 			MaxDropDownItems = Math.Max(1, Math.Min(100, _properties.DropDownRows));
-			Sorted = _properties.Sorted;
+			if (Sorted != _properties.Sorted) Sorted = _properties.Sorted;
 			if (!_properties.Enabled) Enabled = false;
 		}
 

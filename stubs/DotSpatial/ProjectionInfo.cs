@@ -1,0 +1,185 @@
+// Stand-in for DotSpatial.Projections' ProjectionInfo: a coordinate system read from a proj4
+// string or an EPSG code, held as a ProjNET 2 coordinate system. EPSG codes are looked up in the
+// SRID table (srid-wkt.txt) that Shared.Geo ships beside this assembly.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using ProjNet.CoordinateSystems;
+using ProjNet.IO.CoordinateSystems;
+
+namespace DotSpatial.Projections
+{
+    /// <summary>
+    /// A coordinate system (projected or geographic).
+    /// </summary>
+    public class ProjectionInfo
+    {
+        #region Fields
+
+        private static readonly CoordinateSystemFactory _facCoordinateSystem = new CoordinateSystemFactory();
+
+        private static Dictionary<int, string> _dicEpsgWkt;
+
+        #endregion
+
+        #region Properties
+
+        /// <summary>
+        /// The EPSG code, 0 where the system came from a proj4 string.
+        /// </summary>
+        public int EpsgCode { get; set; }
+
+        /// <summary>
+        /// The ProjNET coordinate system that does the work.
+        /// </summary>
+        public CoordinateSystem CoordinateSystem { get; private set; }
+
+        #endregion
+
+        #region Constructors
+
+        internal ProjectionInfo(CoordinateSystem cs, int iEpsgCode)
+        {
+            CoordinateSystem = cs;
+            EpsgCode = iEpsgCode;
+        }
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// Reads the coordinate system of an EPSG code.
+        /// </summary>
+        public static ProjectionInfo FromEpsgCode(int iEpsgCode)
+        {
+            string strWkt;
+            if (!EpsgWkt.TryGetValue(iEpsgCode, out strWkt))
+                throw new ArgumentOutOfRangeException("epsgCode", iEpsgCode, "Unknown EPSG code.");
+            return new ProjectionInfo((CoordinateSystem)CoordinateSystemWktReader.Parse(strWkt), iEpsgCode);
+        }
+
+        /// <summary>
+        /// Reads a proj4 definition (longlat, utm, tmerc, sterea, omerc; ellps, towgs84, lat_0,
+        /// lon_0, k, x_0, y_0, azi, zone, south, to_meter).
+        /// </summary>
+        public static ProjectionInfo FromProj4String(string strProj4)
+        {
+            var dic = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            foreach (string strToken in strProj4.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                string strKey = strToken.TrimStart('+');
+                int i = strKey.IndexOf('=');
+                if (i < 0)
+                    dic[strKey] = "";
+                else
+                    dic[strKey.Substring(0, i)] = strKey.Substring(i + 1);
+            }
+
+            Func<string, double, double> num = (k, d) => dic.ContainsKey(k) ? double.Parse(dic[k], CultureInfo.InvariantCulture) : d;
+
+            double[] aEllipsoid = GetEllipsoid(dic.ContainsKey("ellps") ? dic["ellps"] : "WGS84");
+            var ellipsoid = _facCoordinateSystem.CreateFlattenedSphere(dic.ContainsKey("ellps") ? dic["ellps"] : "WGS84", aEllipsoid[0], aEllipsoid[1], LinearUnit.Metre);
+            Wgs84ConversionInfo toWgs84 = null;
+            if (dic.ContainsKey("towgs84"))
+            {
+                string[] a = dic["towgs84"].Split(',');
+                var d = new double[7];
+                for (int i = 0; i < a.Length && i < 7; i++)
+                    d[i] = double.Parse(a[i], CultureInfo.InvariantCulture);
+                toWgs84 = new Wgs84ConversionInfo(d[0], d[1], d[2], d[3], d[4], d[5], d[6]);
+            }
+            var datum = _facCoordinateSystem.CreateHorizontalDatum("datum", DatumType.HD_Geocentric, ellipsoid, toWgs84);
+            var gcs = _facCoordinateSystem.CreateGeographicCoordinateSystem("geographic", AngularUnit.Degrees, datum, PrimeMeridian.Greenwich,
+                new AxisInfo("Lon", AxisOrientationEnum.East), new AxisInfo("Lat", AxisOrientationEnum.North));
+
+            string strProj = dic.ContainsKey("proj") ? dic["proj"] : "longlat";
+            if (strProj == "longlat" || strProj == "latlong")
+                return new ProjectionInfo(gcs, 0);
+
+            var lstParameter = new List<ProjectionParameter>();
+            string strClass;
+            switch (strProj)
+            {
+                case "utm":
+                    strClass = "transverse_mercator";
+                    lstParameter.Add(new ProjectionParameter("latitude_of_origin", 0));
+                    lstParameter.Add(new ProjectionParameter("central_meridian", num("zone", 0) * 6 - 183));
+                    lstParameter.Add(new ProjectionParameter("scale_factor", 0.9996));
+                    lstParameter.Add(new ProjectionParameter("false_easting", 500000));
+                    lstParameter.Add(new ProjectionParameter("false_northing", dic.ContainsKey("south") ? 10000000 : 0));
+                    break;
+                case "tmerc":
+                case "sterea":
+                    strClass = strProj == "tmerc" ? "transverse_mercator" : "oblique_stereographic";
+                    lstParameter.Add(new ProjectionParameter("latitude_of_origin", num("lat_0", 0)));
+                    lstParameter.Add(new ProjectionParameter("central_meridian", num("lon_0", 0)));
+                    lstParameter.Add(new ProjectionParameter("scale_factor", num("k", num("k_0", 1))));
+                    lstParameter.Add(new ProjectionParameter("false_easting", num("x_0", 0)));
+                    lstParameter.Add(new ProjectionParameter("false_northing", num("y_0", 0)));
+                    break;
+                case "omerc":
+                    strClass = dic.ContainsKey("no_uoff") ? "hotine_oblique_mercator" : "oblique_mercator";
+                    lstParameter.Add(new ProjectionParameter("latitude_of_center", num("lat_0", 0)));
+                    lstParameter.Add(new ProjectionParameter("longitude_of_center", num("lonc", num("lon_0", 0))));
+                    lstParameter.Add(new ProjectionParameter("azimuth", num("alpha", num("azi", 0))));
+                    lstParameter.Add(new ProjectionParameter("rectified_grid_angle", num("gamma", num("alpha", num("azi", 0)))));
+                    lstParameter.Add(new ProjectionParameter("scale_factor", num("k", num("k_0", 1))));
+                    lstParameter.Add(new ProjectionParameter("false_easting", num("x_0", 0)));
+                    lstParameter.Add(new ProjectionParameter("false_northing", num("y_0", 0)));
+                    break;
+                default:
+                    throw new NotSupportedException("Projection not supported: " + strProj);
+            }
+
+            var projection = _facCoordinateSystem.CreateProjection(strProj, strClass, lstParameter);
+            var unit = new LinearUnit(num("to_meter", 1), "metre", "EPSG", 9001, "m", "", "");
+            var pcs = _facCoordinateSystem.CreateProjectedCoordinateSystem("projected", gcs, projection, unit,
+                new AxisInfo("East", AxisOrientationEnum.East), new AxisInfo("North", AxisOrientationEnum.North));
+            return new ProjectionInfo(pcs, 0);
+        }
+
+        /// <summary>
+        /// Semi-major axis and inverse flattening of a proj4 ellipsoid name.
+        /// </summary>
+        private static double[] GetEllipsoid(string strName)
+        {
+            switch (strName)
+            {
+                case "bessel": return new[] { 6377397.155, 299.1528128 };
+                case "GRS80": return new[] { 6378137.0, 298.257222101 };
+                case "intl": return new[] { 6378388.0, 297.0 };
+                case "krass": return new[] { 6378245.0, 298.3 };
+                case "WGS84": return new[] { 6378137.0, 298.257223563 };
+                default: throw new NotSupportedException("Ellipsoid not supported: " + strName);
+            }
+        }
+
+        /// <summary>
+        /// The SRID table that Shared.Geo ships beside this assembly: one "SRID TAB WKT" a line.
+        /// </summary>
+        private static Dictionary<int, string> EpsgWkt
+        {
+            get
+            {
+                if (_dicEpsgWkt == null)
+                {
+                    var dic = new Dictionary<int, string>();
+                    string strFile = Path.Combine(Path.GetDirectoryName(typeof(ProjectionInfo).Assembly.Location), "srid-wkt.txt");
+                    foreach (string strLine in File.ReadAllLines(strFile))
+                    {
+                        int i = strLine.IndexOf('\t');
+                        if (strLine.StartsWith("#") || i < 0)
+                            continue;
+                        dic[int.Parse(strLine.Substring(0, i), CultureInfo.InvariantCulture)] = strLine.Substring(i + 1);
+                    }
+                    _dicEpsgWkt = dic;
+                }
+                return _dicEpsgWkt;
+            }
+        }
+
+        #endregion
+    }
+}

@@ -65,7 +65,7 @@ namespace Shared.Geo
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Coordinate ToCoordinate(this Vector3d vector)
         {
-            return new Coordinate(vector.X, vector.Y, vector.Z);
+            return new CoordinateZ(vector.X, vector.Y, vector.Z);
         }
 
         /// <summary>
@@ -144,7 +144,7 @@ namespace Shared.Geo
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool IsNull<T>(this T point) where T : class, IGeometry
+        public static bool IsNull<T>(this T point) where T : IGeometry
         {
             // A geometry counts as null when its envelope has no area and it lies within
             // double.Epsilon of the shared origin point, so an empty box at (0, 0) is treated like
@@ -155,7 +155,7 @@ namespace Shared.Geo
 
         /// <exception cref="T:System.IO.InvalidDataException"></exception>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static T Transform<T>(this T geometry, int toSrid) where T : class, IGeometry
+        public static T Transform<T>(this T geometry, int toSrid) where T : IGeometry
         {
             // The order matters: a null geometry returns null before any SRID check, and an equal
             // SRID returns the same instance without validation, so a geometry with SRID 0 passes

@@ -12,6 +12,7 @@ using GeoAPI.Geometries;
 using NetTopologySuite.Geometries;
 
 using SlimMath;
+using Location = Shared.Geo.Common.Location;
 using System.Runtime.CompilerServices;
 
 using Shared.Core.Common;
@@ -57,7 +58,7 @@ namespace Shared.Geo
 			{
 				if (b3D)
 				{
-					return c1.Equals3D(c2);
+					return c1.Equals2D(c2) && c1.Z.Equals(c2.Z);
 				}
 				else
 				{
@@ -163,10 +164,10 @@ namespace Shared.Geo
             decimal minx = 0, maxx = 0, miny = 0, maxy = 0;
 
 			bool bRet = false;
-			CoreTools.MinMax(t.v1.X, t.v2.X, t.v3.X, ref minx, ref maxx);
-			CoreTools.MinMax(t.v1.Y, t.v2.Y, t.v3.Y, ref miny, ref maxy);
+			CoreTools.MinMax(t.v1.X, t.v2.X, t.v3.X, out minx, out maxx);
+			CoreTools.MinMax(t.v1.Y, t.v2.Y, t.v3.Y, out miny, out maxy);
             decimal minz = 0, maxz = 0;
-			CoreTools.MinMax(t.v1.Z, t.v2.Z, t.v3.Z, ref minz, ref maxz);
+			CoreTools.MinMax(t.v1.Z, t.v2.Z, t.v3.Z, out minz, out maxz);
 
 			bRet |= GeoTools.UpdateBoundingBoxSize(bbmin, bbmax, minx, miny, minz);
 			bRet |= GeoTools.UpdateBoundingBoxSize(bbmin, bbmax, maxx, maxy, maxz);
@@ -694,6 +695,17 @@ namespace Shared.Geo
         /// Interpolates Z at a coordinate from the nearest segment of the height lines whose
         /// endpoints both have a Z; last_chance_z is returned when no such segment exists.
         /// </summary>
+        /// <summary>
+        /// The parts of a height line whose segments GetHeightFromLineStrings reads. The caller
+        /// reads every segment of every part, so the line stands as its only part; the two flags
+        /// change nothing here.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static IEnumerable<ILineString> SplitLineStrings(ILineString line, bool bFirst, bool bSecond)
+        {
+            return new[] { line };
+        }
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static double GetHeightFromLineStrings(Coordinate coordinate, ICollection<ILineString> heightLines, double last_chance_z = double.NaN)
         {
@@ -1272,8 +1284,8 @@ namespace Shared.Geo
 				var cs = p.Shell.Coordinates;
 				for (int i = 0; i < cs.Length-1; i++)
 				{
-					var c0 = (Coordinate)cs[i].Clone();
-					var c1 = (Coordinate)cs[i+1].Clone();
+					var c0 = (Coordinate)cs[i].Copy();
+					var c1 = (Coordinate)cs[i+1].Copy();
 					polygonizer.Add(new LineString(new[] { c0, c1 }));
 				}
 				if (p.NumInteriorRings > 0)
@@ -1283,8 +1295,8 @@ namespace Shared.Geo
 						var cs2 = ir.Coordinates;
 						for (int i = 0; i < cs2.Length - 1; i++)
 						{
-							var c0 = (Coordinate)cs2[i].Clone();
-							var c1 = (Coordinate)cs2[i + 1].Clone();
+							var c0 = (Coordinate)cs2[i].Copy();
+							var c1 = (Coordinate)cs2[i + 1].Copy();
 							polygonizer.Add(new LineString(new[] { c0, c1 }));
 						}
 					}
@@ -1330,7 +1342,7 @@ namespace Shared.Geo
 			// Keep an untouched copy first, because the steps below null out entries of the ring's
 			// own coordinate array; if the rebuilt ring turns out invalid, this copy is returned
 			// instead.
-			var ringGot = (ILinearRing)ring.Clone();
+			var ringGot = (ILinearRing)ring.Copy();
 
             // Consecutive duplicates are collapsed before polygonizing, so a zero-length segment
             // is never handed to the polygonizer.
@@ -1345,8 +1357,8 @@ namespace Shared.Geo
 				// lines.
 				for (int i = 0; i < ring.Coordinates.Length - 1; i++)
 				{
-					var s = (Coordinate)ring.Coordinates[i].Clone();
-					var e = (Coordinate)ring.Coordinates[i + 1].Clone();
+					var s = (Coordinate)ring.Coordinates[i].Copy();
+					var e = (Coordinate)ring.Coordinates[i + 1].Copy();
 					// Snapping both ends to the precision grid makes coordinates that differ only
 					// below the grid size meet in one node.
 					if (prec != null)
@@ -1376,7 +1388,7 @@ namespace Shared.Geo
 					// dictionary lookup below can find them.
 					for (int i = 0; i < iSize; i++)
 					{
-						var c = (Coordinate)ring.Coordinates[i].Clone();
+						var c = (Coordinate)ring.Coordinates[i].Copy();
 						if (prec != null)
 						{
 							prec.MakePrecise(c);
@@ -1423,9 +1435,9 @@ namespace Shared.Geo
 						{
 							var c = ring.Coordinates[k];
 							if (prec != null)
-								loop[k - i] = new Coordinate(prec.MakePrecise(c.X), prec.MakePrecise(c.Y), c.Z);
+								loop[k - i] = new CoordinateZ(prec.MakePrecise(c.X), prec.MakePrecise(c.Y), c.Z);
 							else
-								loop[k - i] = (Coordinate)c.Clone();
+								loop[k - i] = (Coordinate)c.Copy();
 						}
 
 						if (!ring.Factory.CreateLineString(loop).IsSimple)
@@ -1496,7 +1508,7 @@ namespace Shared.Geo
                         var cc = c;
                         if (prec != null)
                         {
-                            cc = (Coordinate)cc.Clone();
+                            cc = (Coordinate)cc.Copy();
                             prec.MakePrecise(cc);
                         }
                         lst.Add(cc);
@@ -1508,7 +1520,7 @@ namespace Shared.Geo
                 // The ring is closed again when removals took away the closing coordinate.
                 if (lst.Count > 0)
                 {
-					if (!lst[0].Equals3D(lst[lst.Count - 1]))
+					if (!(lst[0].Equals2D(lst[lst.Count - 1]) && lst[0].Z.Equals(lst[lst.Count - 1].Z)))
 					{
 						lst.Add(lst[0]);
 					}
@@ -1624,7 +1636,7 @@ namespace Shared.Geo
                 var coords = lst.ToArray();
                 // The last entry is overwritten with a copy of the first, because nulling may have
                 // removed the closing coordinate.
-                coords[coords.Length - 1] = (Coordinate)coords[0].Clone();
+                coords[coords.Length - 1] = (Coordinate)coords[0].Copy();
                 ring = ring.Factory.CreateLinearRing(coords);
             }
             return ring;
@@ -2354,11 +2366,11 @@ namespace Shared.Geo
         [MethodImpl(MethodImplOptions.NoInlining)]
 		public static double GetAngle(Vector3 v1, Vector3 v2)
 		{
-			var prod = Vector3.Modulate(v1, v2);
+			var prod = Vector3.Multiply(v1, v2);
 
 			// Dot product divided by the product of lengths gives the angle in radians; a
 			// zero-length vector yields NaN.
-			var dAngle = Math.Acos((prod.X + prod.Y + prod.Z) / (v1.Length * v2.Length));
+			var dAngle = Math.Acos((prod.X + prod.Y + prod.Z) / (v1.Length() * v2.Length()));
 			return dAngle;
 		}
 

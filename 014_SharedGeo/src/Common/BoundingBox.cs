@@ -278,7 +278,7 @@ namespace Shared.Geo.Common
         public void Normalize()
         {
             // Get the magnitude of the normal vector
-            float mag1 = (float)m_vecNormal.Length;
+            float mag1 = (float)m_vecNormal.Length();
 
             // Normalize the vector
             m_vecNormal.X /= mag1;

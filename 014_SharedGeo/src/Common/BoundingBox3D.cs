@@ -90,8 +90,8 @@ namespace Shared.Geo.Common
             if (bValues.Length != 6)
                 throw new ArgumentException("Invalid Input for BoundingBox:" + strBox);
 
-            vecLeftLowerFront = new Location(bValues[0], bValues[1], bValues[2]).Model;
-            vecRightUpperBack = new Location(bValues[3], bValues[4], bValues[5]).Model;
+            vecLeftLowerFront = new Location(new GeoVector3(bValues[0], bValues[1], bValues[2])).Model;
+            vecRightUpperBack = new Location(new GeoVector3(bValues[3], bValues[4], bValues[5])).Model;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -613,9 +613,9 @@ namespace Shared.Geo.Common
         /// converted values go into the returned box as they are.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public SlimMath.BoundingBox ToBBoxInGeoCoordinates()
+        public BoundingBox ToBBoxInGeoCoordinates()
         {
-            return new SlimMath.BoundingBox(new Location(vecLeftLowerFront).Geo.ToVector3(), new Location(vecRightUpperBack).Geo.ToVector3());
+            return new BoundingBox(new Location(vecLeftLowerFront).Geo.ToVector3(), new Location(vecRightUpperBack).Geo.ToVector3());
         }
 
         /// <summary>
@@ -759,11 +759,11 @@ namespace Shared.Geo.Common
 			{
 				return false;
 			}
-			if ((vecLeftLowerFront - ((BoundingBox3D)obj).vecLeftLowerFront).Length > 0.001f)
+			if ((vecLeftLowerFront - ((BoundingBox3D)obj).vecLeftLowerFront).Length() > 0.001f)
 			{
 				return false;
 			}
-			if ((vecRightUpperBack - ((BoundingBox3D)obj).vecRightUpperBack).Length > 0.001f)
+			if ((vecRightUpperBack - ((BoundingBox3D)obj).vecRightUpperBack).Length() > 0.001f)
 			{
 				return false;
 			}
@@ -818,7 +818,7 @@ namespace Shared.Geo.Common
         /// in order.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static implicit operator BoundingBox3D(SlimMath.BoundingBox value)
+        public static implicit operator BoundingBox3D(BoundingBox value)
         {
             return new BoundingBox3D(value.Minimum, value.Maximum);
         }
@@ -1042,7 +1042,7 @@ namespace Shared.Geo.Common
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return (vecCenter - vecRightUpperBack).Length;
+                return (vecCenter - vecRightUpperBack).Length();
             }
         }
  

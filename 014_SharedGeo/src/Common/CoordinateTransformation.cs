@@ -246,7 +246,7 @@ namespace Shared.Geo.Common
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public T Transform<T>(T geometry) where T : class, IGeometry
+        public T Transform<T>(T geometry) where T : IGeometry
         {
             if (geometry == null) return null;
 
@@ -257,7 +257,7 @@ namespace Shared.Geo.Common
             var t = GetTransformation((IGeometry)geometry);
             // The geometry is cloned, so the caller's geometry keeps its coordinates, and the
             // result gets the target SRID.
-            IGeometry geomNew = NetTopologySuite.CoordinateSystems.Transformations.GeometryTransform.TransformGeometry(GeometryFactory.Default, geometry.Clone() as IGeometry, t.MathTransform);
+            IGeometry geomNew = NetTopologySuite.CoordinateSystems.Transformations.GeometryTransform.TransformGeometry(GeometryFactory.Default, geometry.Copy(), t.MathTransform);
             if (geomNew != null) geomNew.SRID = TargetSrid;
             return geomNew as T;
         }
@@ -411,9 +411,9 @@ namespace Shared.Geo.Common
                 // used, and the output is always 2D.
                 double x = point[0], y = point[1];
 
-                var ct = _transIntermediate.MathTransform.Transform(new Coordinate(x, y));
+                var ct = _transIntermediate.MathTransform.Transform(new[] { x, y });
                 ct = _transFinal.MathTransform.Transform(ct);
-                return new[] { ct.X, ct.Y };
+                return new[] { ct[0], ct[1] };
             }
         }
 
@@ -638,56 +638,53 @@ namespace Shared.Geo.Common
                 _baseTransform = m;
             }
 
-            public abstract IMathTransform Inverse();
+            public abstract override IMathTransform Inverse();
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public virtual bool Identity() { return _baseTransform.Identity(); }
+            public override bool Identity() { return _baseTransform.Identity(); }
 
-            public virtual int DimSource
+            public override int DimSource
             {
                 [MethodImpl(MethodImplOptions.NoInlining)] get { return _baseTransform.DimSource; }
             }
 
-            public virtual int DimTarget
+            public override int DimTarget
             {
                 [MethodImpl(MethodImplOptions.NoInlining)] get { return _baseTransform.DimTarget; }
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public virtual double[,] Derivative(double[] point) { throw new NotSupportedException(); }
+            public override double[,] Derivative(double[] point) { throw new NotSupportedException(); }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public virtual List<double> GetCodomainConvexHull(List<double> points) { throw new NotSupportedException(); }
+            public override List<double> GetCodomainConvexHull(List<double> points) { throw new NotSupportedException(); }
 
-            public abstract double[] Transform(double[] point);
+            public new abstract double[] Transform(double[] point);
+
+            /// <summary>
+            /// ProjNET 2 hands every point here (Z is 0 where the caller gave none); the work is
+            /// done by Transform(double[]).
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public override void Transform(ref double x, ref double y, ref double z)
+            {
+                double[] dest = Transform(new[] { x, y, z });
+                x = dest[0];
+                y = dest[1];
+                if (dest.Length > 2) z = dest[2];
+            }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public virtual DomainFlags GetDomainFlags(List<double> points) { return _baseTransform.GetDomainFlags(points); }
+            public override DomainFlags GetDomainFlags(List<double> points) { return _baseTransform.GetDomainFlags(points); }
 
-            public virtual string WKT
+            public override string WKT
             {
                 [MethodImpl(MethodImplOptions.NoInlining)] get { return _baseTransform.WKT; }
             }
 
-            public virtual string XML
+            public override string XML
             {
                 [MethodImpl(MethodImplOptions.NoInlining)] get { return _baseTransform.XML; }
-            }
-
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            public virtual ICoordinate Transform(ICoordinate coordinate)
-            {
-                var lstOrd = new List<double> { coordinate.X, coordinate.Y };
-                // Z is passed only when it is set, not NaN, so the subclasses see two-ordinate
-                // arrays for 2D input.
-                if (!double.IsNaN(coordinate.Z)) lstOrd.Add(coordinate.Z);
-                double[] dest = Transform(lstOrd.ToArray());
-                // The coordinate is cloned so the input coordinate is not modified.
-                coordinate = (ICoordinate)coordinate.Clone();
-                coordinate.X = dest[0];
-                coordinate.Y = dest[1];
-                if (dest.Length > 2) coordinate.Z = dest[2];
-                return coordinate;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -696,7 +693,7 @@ namespace Shared.Geo.Common
                 var lstOrd = new List<double> { coordinate.X, coordinate.Y };
                 if (!double.IsNaN(coordinate.Z)) lstOrd.Add(coordinate.Z);
                 double[] dest = Transform(lstOrd.ToArray());
-                coordinate = (Coordinate)coordinate.Clone();
+                coordinate = coordinate.Copy();
                 coordinate.X = dest[0];
                 coordinate.Y = dest[1];
                 if (dest.Length > 2) coordinate.Z = dest[2];
@@ -716,7 +713,7 @@ namespace Shared.Geo.Common
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public virtual void Invert() { throw new NotSupportedException(); }
+            public override void Invert() { throw new NotSupportedException(); }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public virtual ICoordinateSequence Transform(ICoordinateSequence coordinateSequence)
@@ -877,7 +874,7 @@ namespace Shared.Geo.Common
                 {
                     // Each point is transformed as its own geometry with the source SRID, so
                     // geometry-dependent paths such as UTM zone selection are chosen per point.
-                    var pt = new Point(point.Length > 2 ? new Coordinate(point[0], point[1], point[2]) : new Coordinate(point[0], point[1]));
+                    var pt = new Point(point.Length > 2 ? new CoordinateZ(point[0], point[1], point[2]) : new Coordinate(point[0], point[1]));
                     pt.SRID = _iInSrid;
                     var geom = pt.Transform(_iOutSrid);
                     // Z is returned only when the input had one and the result is not NaN.

@@ -44,7 +44,7 @@ namespace Shared.Geo.Common
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Obsolete]
-        public static CoordinateTransformation GetTransformation(int iInSrid, int iOutSrid, Func<GeoAPI.Geometries.IGeometry> cbGetGeometrySample)
+        public static CoordinateTransformation GetTransformation(int iInSrid, int iOutSrid, Func<IGeometry> cbGetGeometrySample)
         {
             // The geometry sample callback is ignored, and the call shares the cache with the
             // two-SRID overload.

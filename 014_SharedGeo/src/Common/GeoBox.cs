@@ -127,9 +127,9 @@ namespace Shared.Geo.Common
     /// Converts the two corners to SlimMath vectors via GeoTools.ToVector3, with decimal narrowed
     /// to float precision.
     /// </summary>
-    public SlimMath.BoundingBox ToBoundingBox()
+    public BoundingBox ToBoundingBox()
     {
-        return new SlimMath.BoundingBox(GeoTools.ToVector3(this.LowerLeft), GeoTools.ToVector3(this.UpperRight));
+        return new BoundingBox(GeoTools.ToVector3(this.LowerLeft), GeoTools.ToVector3(this.UpperRight));
 
     }
     #endregion

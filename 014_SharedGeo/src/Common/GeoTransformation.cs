@@ -123,8 +123,8 @@ namespace Shared.Geo.Common
                 // The SRID is read from the Location type, not from the location instance passed
                 // in.
                 var srid = Location.SRID;
-                var x = location.Geo.X;
-                var y = location.Geo.Y;
+                var x = (double)location.Geo.X;
+                var y = (double)location.Geo.Y;
 
                 // SRIDs 25828 to 25838 map onto UTM zones 28 to 38, so 25832 gives zone 32.
                 // Eastings of 100000 or less fall through to the fallback.

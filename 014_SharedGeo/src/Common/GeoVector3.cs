@@ -6,7 +6,7 @@ namespace Shared.Geo.Common {
     using Shared.Core.MatrixMath.GeneralMatrix;
     using Shared.Geo.Interfaces;
     using Vector3d = SlimMath.Vector3d;
-    using Vector3 = SlimMath.Vector3;
+    using Vector3 = SharpDX.Vector3;
     [Serializable]
     public struct GeoVector3 : IVertex, IEquatable<IVertex> {
         /// <summary>
@@ -76,6 +76,12 @@ namespace Shared.Geo.Common {
             Z = (decimal)z;
         }
 
+        /// <summary>
+        /// Takes over a double vector (the navigation nodes keep their positions so).
+        /// </summary>
+        public GeoVector3(Vector3d vec) : this(vec.X, vec.Y, vec.Z) {
+        }
+
         public GeoVector3(decimal x, decimal y, decimal z) : this() {
             X = x;
             Y = y;
@@ -97,7 +103,7 @@ namespace Shared.Geo.Common {
         }
 
         public Coordinate ToCoordinate() {
-            return new Coordinate((double)X, (double)Y, (double)Z);
+            return new CoordinateZ((double)X, (double)Y, (double)Z);
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using GeoAPI.Geometries;
+using NetTopologySuite.Geometries;
 using NetTopologySuite.Index.Strtree;
 using NetTopologySuite.Operation.Distance;
 using System;
@@ -22,7 +23,7 @@ namespace Shared.Geo.Common
             var bounds2 = item2.Bounds as Envelope;
             if (bounds1 != null && bounds2 != null)
             {
-                return DistanceOp.Distance(bounds1.ToPolygon(),bounds2.ToPolygon());
+                return DistanceOp.Distance(bounds1.ToPolygon(0),bounds2.ToPolygon(0));
             }
 
             // Stops in an attached debugger before throwing, so the unsupported bounds type can be

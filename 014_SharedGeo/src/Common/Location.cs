@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using Shared.Geo.Interfaces;
-using Shared.Geo.Conversion;
 using SlimMath;
 using Shared.Core.Common;
 

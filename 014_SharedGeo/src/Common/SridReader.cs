@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 using GeoAPI.CoordinateSystems;
-using ProjNet.Converters.WellKnownText;
+using ProjNet.IO.CoordinateSystems;
 using Shared.Core.Common;
 
 namespace Shared.Geo.Common

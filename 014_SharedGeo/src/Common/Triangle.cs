@@ -1,6 +1,5 @@
 using System;
 using Shared.Core;
-using Shared.Geo.Formats.STL;
 using Shared.Geo.Interfaces;
 
 

@@ -17,6 +17,12 @@ namespace Shared.Geo.Common
 
     #endregion
 
+    #region constructors
+
+    public Vector3Tween() : base(_cbApplyProgress) { }
+
+    #endregion
+
     #region methods
 
     /// <summary>

@@ -25,6 +25,12 @@ namespace Shared.Geo.Common
 
     #endregion
 
+    #region constructors
+
+    public Vector3dTween() : base(_cbApplyProgress) { }
+
+    #endregion
+
     #region methods
 
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -4,7 +4,7 @@ using System.Linq;
 using Shared.Geo.EditOperation;
 using SlimMath;
 using NetTopologySuite.Geometries;
-using NetTopologySuite.Geometries.Utilities.GeometryEditor;
+using static NetTopologySuite.Geometries.Utilities.GeometryEditor;
 
 
 #endregion
@@ -17,9 +17,9 @@ namespace Shared.Geo.EditOperation
     /// </summary>
     public class TranslateOperation : CoordinateOperation
     {
-        readonly GeoAPI.Geometries.Coordinate _offset;
+        readonly Coordinate _offset;
 
-        public TranslateOperation(GeoAPI.Geometries.Coordinate offset)
+        public TranslateOperation(Coordinate offset)
         {
             _offset = offset;
         }
@@ -27,7 +27,7 @@ namespace Shared.Geo.EditOperation
         /// <summary>
         /// Returns a new array and leaves the input coordinates unchanged.
         /// </summary>
-        public override GeoAPI.Geometries.Coordinate[] Edit(GeoAPI.Geometries.Coordinate[] coordinates, GeoAPI.Geometries.IGeometry geometry)
+        public override Coordinate[] Edit(Coordinate[] coordinates, IGeometry geometry)
         {
             return coordinates.Select(coord => coord.Translate(_offset)).ToArray();
         }

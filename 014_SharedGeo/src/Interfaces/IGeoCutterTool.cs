@@ -1,5 +1,4 @@
 using System;
-using Shared.Core.Datatypes;
 
 namespace Shared.Geo.Interfaces
 {

@@ -101,7 +101,7 @@ namespace Shared.Geo.Koordinatenumrechnung
             double lat2 = 0, lon2 = 0;
             if(Bezugssystem.NameBezugssystem == target.Bezugssystem.NameBezugssystem)
             {
-                trafoP = new Transformation(name:"",0,0,0,0,0,0,1);
+                trafoP = new Transformation("",0,0,0,0,0,0,1);
             }
 
             trafoP.trans(this, target, lat, lon, ref lat2, ref lon2);

@@ -103,7 +103,7 @@ namespace Shared.Geo.Koordinatenumrechnung
             // applied.
             if(Bezugssystem.NameBezugssystem == target.Bezugssystem.NameBezugssystem)
             {
-                trafo = new Transformation(name: "", 0, 0, 0, 0, 0, 0, 1);
+                trafo = new Transformation("", 0, 0, 0, 0, 0, 0, 1);
             }
 
             trafo.trans(this, target, latitude, longitude,ref latitude_target,ref longitude_target );

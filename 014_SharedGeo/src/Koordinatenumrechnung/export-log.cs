@@ -561,10 +561,10 @@ namespace Shared.Geo.Koordinatenumrechnung
                 case 25833:
                 case 25834:
                     // 25831 to 25834 give zones 31 to 34.
-                    coord = new UTM(this) { Streifen = (epsgCode - 25800), EastWertStellen = 6 };
+                    coord = new UTM(this, this.Bezugssysteme["Geodetic Reference System 1980 (GRS XHTML80)"]) { Streifen = (epsgCode - 25800), EastWertStellen = 6 };
                     break;
                 case 21781:
-                    coord = new CH1903(this);
+                    coord = new CH1903(this.Bezugssysteme["Bessel (GK)"]);
                     break;
                 default:
                     // Unsupported codes return null, so callers must check before use.
@@ -594,6 +594,7 @@ namespace Shared.Geo.Koordinatenumrechnung
             _bezugssysteme.Add("Krassovsky", new Bezugssystem("Krassovsky", "WGS", 6378245, 1 / 298.3));
             _bezugssysteme.Add("Potsdam Datum", new Bezugssystem("Potsdam Datum", "WGS", 6378245, 1 / 298.3));
             _bezugssysteme.Add("international Ellipsoid 1909", new Bezugssystem("international Ellipsoid 1909", "WGS", 6378388, 1 / 297.0));
+            _bezugssysteme.Add("Belge 1972", new Bezugssystem("Belge 1972", "international Ellipsoid 1924", 6378388.0, 1 / 297.0));
         }
 
 

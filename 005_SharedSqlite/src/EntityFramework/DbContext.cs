@@ -1,7 +1,6 @@
 using Microsoft.Data.Sqlite;
 using NetTopologySuite.IO;
 using Shared.Core;
-using Shared.Sqlite.Extension;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -102,7 +102,7 @@ namespace Shared.Sqlite.EntityFramework
 			Expression expr = selector;
 			string member = Where(expr);
 			// Each call replaces the previous ordering, so only one sort column is kept.
-			s_orderBy = $"{member} {(orderBy == EDbOrderBy.Asc ? "ASC" : "DESC")}";
+			s_orderBy = $"{member} {(orderBy == EDbOrderBy.Ascending ? "ASC" : "DESC")}";
 		}
 
 		public void SetLimit(int? limit)
@@ -253,7 +253,7 @@ namespace Shared.Sqlite.EntityFramework
 		}
 
 		public void MBRIntersects<TValue, TArea>(Expression<Func<T, TValue>> selector, TArea second)
-			where TValue : IGeometry where TArea : class, IGeometry
+			where TValue : IGeometry where TArea : IGeometry
 		{
 			Expression expr = selector;
 			string member = Where(expr);

@@ -1,8 +1,6 @@
 using System.Collections.Immutable;
 using System.Data;
 using System.Runtime.CompilerServices;
-using Microsoft.EntityFrameworkCore;
-using Shared.Core.Diagnostics;
 // ReSharper disable ArrangeThisQualifier
 
 namespace Shared.Sqlite.EntityFramework

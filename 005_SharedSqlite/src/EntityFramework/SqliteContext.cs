@@ -12,7 +12,9 @@ namespace Shared.Sqlite.EntityFramework
 
 	    private static readonly object _lckGlobal = new object();
 	    
-		private protected readonly DbConnection.DbConnectionLock _lck;
+		// Set here, not in the constructor: the base constructor validates the tables through this
+		// context's connection, so the locks must stand before it runs.
+		private protected readonly DbConnection.DbConnectionLock _lck = new DbConnection.DbConnectionLock(_lckGlobal, new object());
 
 		public static SqliteConnectionStringBuilder CreateConnectionStringBuilder(string file, bool bIsReadOnly, DbMapping dbMapping = null, bool bUseForeignKeys = false)
 		{

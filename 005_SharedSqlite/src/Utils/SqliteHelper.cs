@@ -470,7 +470,7 @@ namespace Shared.Sqlite.Utils
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static List<(string Name, string Type)> GetTableColumns(IDbConnection conn, string strTable, bool bFilterGeo = false, bool bFilterBinary = false, bool bFilterPrimaryKey = false)
+        public static List<(string Name, string Type)> GetTableColumns(this IDbConnection conn, string strTable, bool bFilterGeo = false, bool bFilterBinary = false, bool bFilterPrimaryKey = false)
         {
             List<(string Name, string Type)> vResult = new List<(string Name, string Type)>();
             using(var cmd = conn.CreateCommand())
@@ -525,7 +525,7 @@ namespace Shared.Sqlite.Utils
         /// key, or one that does not exist, gives null.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static string GetPrimaryKeyName(IDbConnection conn, string strTable)
+        public static string GetPrimaryKeyName(this IDbConnection conn, string strTable)
         {
             string result = null;
             using(var cmd = conn.CreateCommand())
@@ -585,7 +585,7 @@ namespace Shared.Sqlite.Utils
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool GetGeometryInfoEx(IDbConnection conn, string strTable, out string strGeometryColumn, out string strGeometryType, out string strGeometryDimension, out int iSrid)
+        public static bool GetGeometryInfoEx(this IDbConnection conn, string strTable, out string strGeometryColumn, out string strGeometryType, out string strGeometryDimension, out int iSrid)
         {
             strGeometryColumn = strGeometryType = strGeometryDimension = string.Empty;
             iSrid = 0;
@@ -677,7 +677,7 @@ namespace Shared.Sqlite.Utils
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool AddColumn(IDbConnection conn, string strTableName, string strColumnName, string strType, object oDefault)
+        public static bool AddColumn(this IDbConnection conn, string strTableName, string strColumnName, string strType, object oDefault)
         {
             using(var cmd = conn.CreateCommand())
             {
@@ -1061,7 +1061,7 @@ namespace Shared.Sqlite.Utils
         /// rebuilt, and finally the file is compacted.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void CleanupDatabase(IDbConnection conn, string strTableName, string strGeometryColumn, int iModelSrid, bool bCastToXyz, bool bCastToSingle, bool bDxfCleanup, bool bRepairGeometry)
+        public static void CleanupDatabase(this IDbConnection conn, string strTableName, string strGeometryColumn, int iModelSrid, bool bCastToXyz, bool bCastToSingle, bool bDxfCleanup, bool bRepairGeometry)
         {
             string strTable = QuoteIdentifier(strTableName);
             string strGeometry = QuoteIdentifier(strGeometryColumn);

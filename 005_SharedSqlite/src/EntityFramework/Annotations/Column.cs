@@ -33,7 +33,7 @@ namespace Shared.Sqlite.EntityFramework.Annotations
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public GeoColumn(string name, GeoAPI.Geometries.Ordinates dimensionModel, bool notNull = false) : base(name, notNull, 255)
+        public GeoColumn(string name, Ordinates dimensionModel, bool notNull = false) : base(name, notNull, 255)
         {
             // Copies the default at construction, so a later change to DefaultSRID does not affect
             // columns already created.
@@ -65,7 +65,7 @@ namespace Shared.Sqlite.EntityFramework.Annotations
         /// </summary>
         public EGeometryType? GeometryType { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
 
-        public GeoAPI.Geometries.Ordinates? DimensionModel { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public Ordinates? DimensionModel { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
 
     }
 }

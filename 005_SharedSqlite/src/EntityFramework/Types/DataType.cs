@@ -39,7 +39,7 @@ namespace Shared.Sqlite.EntityFramework.Types
 
             var cmdParam = cmd.CreateParameter();
             cmdParam.ParameterName = strParameter;
-            cmdParam.Value = value;
+            cmdParam.Value = value ?? DBNull.Value;
             cmd.Parameters.Add(cmdParam);
             return cmdParam;
         }

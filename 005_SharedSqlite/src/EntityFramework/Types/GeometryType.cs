@@ -1,13 +1,11 @@
 using System;
 using Shared.Core;
-using Microsoft.EntityFrameworkCore;
 using System.Data;
 using Shared.Sqlite.EntityFramework.Annotations;
 using System.Reflection;
 using GeoAPI.Geometries;
 using System.Linq;
 using NetTopologySuite.IO;
-using Microsoft.EntityFrameworkCore.ChangeTracking.Internal;
 using System.IO;
 using Shared.Geo;
 using Shared.Sqlite.EntityFramework.Pragma;

@@ -140,7 +140,10 @@ namespace Shared.Geo
             if (geometry == null) return null;
             // Only a positive SRID is written as the "SRID=n;" prefix; for SRID 4326 and a point
             // this gives "SRID=4326;POINT (1 2)".
-            return !geometry.HasSRID() ? geometry.AsText() : string.Format("SRID={0};{1}", geometry.SRID, geometry.AsText());
+            // NetTopologySuite 2 tags the dimension ("POINT Z(1 2 3)"); EWKT, as SpatiaLite reads it,
+            // gives Z by the number of ordinates and M as "POINTM(...)", as NetTopologySuite 1 wrote it.
+            string strWkt = System.Text.RegularExpressions.Regex.Replace(geometry.AsText(), @" (ZM|Z|M)(?=\(| EMPTY)", m => m.Groups[1].Value == "M" ? "M" : "");
+            return !geometry.HasSRID() ? strWkt : string.Format("SRID={0};{1}", geometry.SRID, strWkt);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

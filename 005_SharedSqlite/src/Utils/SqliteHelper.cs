@@ -106,6 +106,11 @@ namespace Shared.Sqlite.Utils
                     }
 
                     conn.EnableExtensions(false);
+
+                    // setGeomTypeFromEWKT(dimension, geometry), which GeometryType writes with, is
+                    // no SpatiaLite function: it casts the geometry to the column's dimension model
+                    // through SpatiaLite's CastToXY/XYZ/XYM/XYZM.
+                    conn.CreateFunction("setGeomTypeFromEWKT", (string strDimension, byte[] arrGeometry) => CastGeometry(conn, strDimension, arrGeometry));
                 }
             }
             catch(Exception)
@@ -115,6 +120,27 @@ namespace Shared.Sqlite.Utils
                     Debugger.Break();
                 }
                 throw;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static byte[] CastGeometry(SqliteConnection conn, string strDimension, byte[] arrGeometry)
+        {
+            string strCast;
+            switch(strDimension)
+            {
+                case "XY": strCast = "CastToXY"; break;
+                case "XYZ": strCast = "CastToXYZ"; break;
+                case "XYM": strCast = "CastToXYM"; break;
+                case "XYZM": strCast = "CastToXYZM"; break;
+                default: throw new ArgumentException("Unknown dimension model: " + strDimension);
+            }
+
+            using(var cmd = conn.CreateCommand())
+            {
+                cmd.CommandText = $"SELECT {strCast}(@geometry)";
+                cmd.AddParameter("@geometry", (object)arrGeometry ?? DBNull.Value);
+                return cmd.ExecuteScalar() as byte[];
             }
         }
 

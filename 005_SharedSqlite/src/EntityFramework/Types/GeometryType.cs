@@ -163,8 +163,9 @@ namespace Shared.Sqlite.EntityFramework.Types
 			}
 
 			SRID_DB = srid.Value;
-			// A GeoColumn SRID of -1 means "use whatever the column declares".
-			if (SRID == -1)
+			// A GeoColumn SRID of zero or below (GeoColumn.DefaultSRID is 0 unless set) means "use
+			// whatever the column declares", as CreateTableSql reads it too.
+			if (SRID <= 0)
 			{
 				SRID = SRID_DB;
 			}

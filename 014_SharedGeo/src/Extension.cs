@@ -65,7 +65,7 @@ namespace Shared.Geo
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Coordinate ToCoordinate(this Vector3d vector)
         {
-            return new Coordinate(vector.X, vector.Y, vector.Z);
+            return new CoordinateZ(vector.X, vector.Y, vector.Z);
         }
 
         /// <summary>
@@ -140,11 +140,14 @@ namespace Shared.Geo
             if (geometry == null) return null;
             // Only a positive SRID is written as the "SRID=n;" prefix; for SRID 4326 and a point
             // this gives "SRID=4326;POINT (1 2)".
-            return !geometry.HasSRID() ? geometry.AsText() : string.Format("SRID={0};{1}", geometry.SRID, geometry.AsText());
+            // NetTopologySuite 2 tags the dimension ("POINT Z(1 2 3)"); EWKT, as SpatiaLite reads it,
+            // gives Z by the number of ordinates and M as "POINTM(...)", as NetTopologySuite 1 wrote it.
+            string strWkt = System.Text.RegularExpressions.Regex.Replace(geometry.AsText(), @" (ZM|Z|M)(?=\(| EMPTY)", m => m.Groups[1].Value == "M" ? "M" : "");
+            return !geometry.HasSRID() ? strWkt : string.Format("SRID={0};{1}", geometry.SRID, strWkt);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool IsNull<T>(this T point) where T : class, IGeometry
+        public static bool IsNull<T>(this T point) where T : IGeometry
         {
             // A geometry counts as null when its envelope has no area and it lies within
             // double.Epsilon of the shared origin point, so an empty box at (0, 0) is treated like
@@ -155,7 +158,7 @@ namespace Shared.Geo
 
         /// <exception cref="T:System.IO.InvalidDataException"></exception>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static T Transform<T>(this T geometry, int toSrid) where T : class, IGeometry
+        public static T Transform<T>(this T geometry, int toSrid) where T : IGeometry
         {
             // The order matters: a null geometry returns null before any SRID check, and an equal
             // SRID returns the same instance without validation, so a geometry with SRID 0 passes

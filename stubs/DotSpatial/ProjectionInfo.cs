@@ -166,7 +166,7 @@ namespace DotSpatial.Projections
                 if (_dicEpsgWkt == null)
                 {
                     var dic = new Dictionary<int, string>();
-                    string strFile = Path.Combine(Path.GetDirectoryName(typeof(ProjectionInfo).Assembly.Location), "srid-wkt.txt");
+                    string strFile = Path.Combine(Path.GetDirectoryName(new Uri(typeof(ProjectionInfo).Assembly.CodeBase).LocalPath), "srid-wkt.txt");
                     foreach (string strLine in File.ReadAllLines(strFile))
                     {
                         int i = strLine.IndexOf('\t');

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -32,7 +33,7 @@ namespace Shared.Geo.Common
                 if (_dicWkt == null)
                 {
                     var dic = new Dictionary<int, string>();
-                    string strFile = Path.Combine(Path.GetDirectoryName(typeof(SridReader).Assembly.Location), "srid-wkt.txt");
+                    string strFile = Path.Combine(Path.GetDirectoryName(new Uri(typeof(SridReader).Assembly.CodeBase).LocalPath), "srid-wkt.txt");
                     foreach (string strLine in File.ReadAllLines(strFile))
                     {
                         int i = strLine.IndexOf('\t');

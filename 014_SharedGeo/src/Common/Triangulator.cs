@@ -77,6 +77,32 @@ namespace Shared.Geo.Common
 
     public CombineRoutine CombineRoutineCallback = null;
 
+    #region Constructor
+
+    /// <summary>
+    /// Creates the GLU tessellator and registers the callbacks that collect its output. The
+    /// delegates are kept in fields, so they stay alive as long as GLU holds them.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public Triangulator()
+    {
+      m_Vertices = new List<Vector3d>();
+      tess = Glu.gluNewTess();
+
+      m_GluTessBeginCallback = BeginCallback;
+      m_GluTessVertexCallback = VertexCallback;
+      m_GluTessEndCallback = EndCallback;
+      m_GluTessCombineCallback = CombineCallback;
+      m_GluTessErrorCallback = ErrorCallback;
+      Glu.gluTessCallback(this.tess, 100100, m_GluTessBeginCallback);
+      Glu.gluTessCallback(this.tess, 100101, m_GluTessVertexCallback);
+      Glu.gluTessCallback(this.tess, 100102, m_GluTessEndCallback);
+      Glu.gluTessCallback(this.tess, 100105, m_GluTessCombineCallback);
+      Glu.gluTessCallback(this.tess, 100103, m_GluTessErrorCallback);
+    }
+
+    #endregion
+
     #region IDisposable Members
 
     /// <summary>

@@ -48,7 +48,8 @@ namespace Shared.Geo.Koordinatenumrechnung
             latitude = latitude / 57.29577951308232;
             longitude = longitude / 57.29577951308232;
 
-            // Berechnung der Variablen nach Kulturbau 
+            // Berechnung der Variablen nach Kulturbau (M und N im Projektionszentrum)
+            Bezugssystem.setVarPar(centralLat);
             double A = Math.Pow((Bezugssystem.M * Bezugssystem.N), 0.5);
 
             // F is the Gaussian sphere ratio. The terms through th0 depend only on the centre and

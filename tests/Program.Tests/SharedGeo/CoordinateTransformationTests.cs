@@ -1,0 +1,27 @@
+using System;
+using Shared.Geo.Common;
+using Xunit;
+
+namespace Program.Tests.SharedGeo
+{
+    public class CoordinateTransformationTests
+    {
+        [Fact]
+        public void Utm32NPointLandsOnItsWgs84Coordinate()
+        {
+            // ETRS89 / UTM zone 32N (500000, 5500000) is 9° E, 49.652543° N (PROJ's cs2cs).
+            var pt = CoordinateTransformationService.GetTransformation(25832, 4326).Transform(500000.0, 5500000.0);
+
+            Assert.Equal(9.0, pt.X, 6);
+            Assert.Equal(49.652543, pt.Y, 6);
+        }
+
+        [Fact]
+        public void UnknownSridThrows()
+        {
+            var t = CoordinateTransformationService.GetTransformation(25832, 999999);
+
+            Assert.Throws<NotSupportedException>(() => t.Transform(500000.0, 5500000.0));
+        }
+    }
+}

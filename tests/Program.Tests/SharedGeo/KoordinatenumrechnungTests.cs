@@ -1,0 +1,75 @@
+using Shared.Geo.Koordinatenumrechnung;
+using Xunit;
+
+namespace Program.Tests.SharedGeo
+{
+    /// <summary>
+    /// Each own conversion on a known point; the expected values are PROJ's (cs2cs) on the same
+    /// ellipsoid, without datum shift.
+    /// </summary>
+    public class KoordinatenumrechnungTests
+    {
+        private readonly Parameter _parameter = new Parameter();
+
+        [Fact]
+        public void UtmZone32FromLatLon()
+        {
+            var utm = new UTM(_parameter, _parameter.Bezugssysteme["Geodetic Reference System 1980 (GRS XHTML80)"]) { Streifen = 32, EastWertStellen = 6 };
+            double east = 0, north = 0;
+
+            utm.FromLatLon(49.652543, 9.0, ref east, ref north);
+
+            Assert.Equal(500000.0, east, 2);
+            Assert.Equal(5500000.0, north, 1);
+        }
+
+        [Fact]
+        public void GaussKruegerFromLatLon()
+        {
+            var gk = new GaussKrueger(_parameter, _parameter.Bezugssysteme["Bessel (GK)"]);
+            double east = 0, north = 0;
+
+            gk.FromLatLon(49.5, 9.2, ref east, ref north);
+
+            Assert.Equal(3514485.542, east, 1);
+            Assert.Equal(5484692.953, north, 1);
+        }
+
+        [Fact]
+        public void Ch1903ToLatLon()
+        {
+            var ch = new CH1903(_parameter.Bezugssysteme["Bessel (GK)"]);
+            double lat = 0, lon = 0;
+
+            ch.ToLatLon(600000, 200000, ref lat, ref lon);
+
+            Assert.Equal(46.9524056, lat, 5);
+            Assert.Equal(7.4395833, lon, 5);
+        }
+
+        [Fact]
+        public void BelgianLambert72ToLatLon()
+        {
+            var bl = new BelgianLambert72(_parameter);
+            double lat = 0, lon = 0;
+
+            bl.ToLatLon(150000, 170000, ref lat, ref lon);
+
+            Assert.Equal(50.8409562, lat, 5);
+            Assert.Equal(4.3674865, lon, 5);
+        }
+
+        [Fact]
+        public void DealulPiscului1970FromLatLon()
+        {
+            var stereo70 = new DealulPiscului1970(_parameter.Bezugssysteme["Krassovsky"]);
+            double x = 0, y = 0;
+
+            stereo70.FromLatLon(46.4480767, 24.3491144, ref x, ref y);
+
+            // EPSG 31700 lists northing first: N 550000, E 450000.
+            Assert.Equal(450000.0, x, 2);
+            Assert.Equal(550000.0, y, 2);
+        }
+    }
+}

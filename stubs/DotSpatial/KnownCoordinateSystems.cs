@@ -14,9 +14,10 @@ namespace DotSpatial.Projections
             public static class World
             {
                 /// <summary>
-                /// WGS 84 / Pseudo-Mercator (EPSG 3857).
+                /// WGS 84 / Pseudo-Mercator (EPSG 3857), from the SRID table (ProjNET's own
+                /// WebMercator is off in its inverse).
                 /// </summary>
-                public static readonly ProjectionInfo WebMercator = new ProjectionInfo(ProjectedCoordinateSystem.WebMercator, 3857);
+                public static readonly ProjectionInfo WebMercator = ProjectionInfo.FromEpsgCode(3857);
             }
         }
 

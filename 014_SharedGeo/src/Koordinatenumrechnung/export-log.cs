@@ -561,7 +561,7 @@ namespace Shared.Geo.Koordinatenumrechnung
                 case 25833:
                 case 25834:
                     // 25831 to 25834 give zones 31 to 34.
-                    coord = new UTM(this, this.Bezugssysteme["Geodetic Reference System 1980 (GRS XHTML80)"]) { Streifen = (epsgCode - 25800), EastWertStellen = 6 };
+                    coord = new UTM(this, this.Bezugssysteme["World Geodetic System 1984 (GPS)"]) { Streifen = (epsgCode - 25800), EastWertStellen = 6 };
                     break;
                 case 21781:
                     coord = new CH1903(this.Bezugssysteme["Bessel (GK)"]);
@@ -587,7 +587,7 @@ namespace Shared.Geo.Koordinatenumrechnung
             _bezugssysteme = new Dictionary<string, Bezugssystem>();
             // Each entry is defined by its name, a second name, the semi-major axis in metres and
             // the flattening given as 1/f.
-            _bezugssysteme.Add("World Geodetic System 1984 (GPS)", new Bezugssystem("World Geodetic System 1984 (GPS)", "WGS", 6377397.155, 1 / 299.1528128));
+            _bezugssysteme.Add("World Geodetic System 1984 (GPS)", new Bezugssystem("World Geodetic System 1984 (GPS)", "WGS", 6378137.0, 1 / 298.257223563));
             _bezugssysteme.Add("Bessel (GK)", new Bezugssystem("Bessel (GK)", "WGS", 6377397.155, 1 / 299.1528128));
             _bezugssysteme.Add("international Ellipsoid 1924", new Bezugssystem("international Ellipsoid 1924", "international Ellipsoid 1909", 6378388.0, 1 / 297.0));
             _bezugssysteme.Add("Geodetic Reference System 1980 (GRS XHTML80)", new Bezugssystem("Geodetic Reference System 1980 (GRS XHTML80)", "WGS", 6378137.0, 1 / 298.2572221010000));

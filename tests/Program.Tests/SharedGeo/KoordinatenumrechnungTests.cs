@@ -4,8 +4,8 @@ using Xunit;
 namespace Program.Tests.SharedGeo
 {
     /// <summary>
-    /// Each own conversion on a known point; the expected values are PROJ's (cs2cs) on the same
-    /// ellipsoid, without datum shift.
+    /// Each own conversion, as the parameter pool hands it out for its EPSG code, on a known
+    /// point; the expected values are PROJ's (cs2cs) on the same ellipsoid, without datum shift.
     /// </summary>
     public class KoordinatenumrechnungTests
     {
@@ -14,7 +14,7 @@ namespace Program.Tests.SharedGeo
         [Fact]
         public void UtmZone32FromLatLon()
         {
-            var utm = new UTM(_parameter, _parameter.Bezugssysteme["Geodetic Reference System 1980 (GRS XHTML80)"]) { Streifen = 32, EastWertStellen = 6 };
+            var utm = _parameter.getCoordinateClassFromEPSGCode(25832);
             double east = 0, north = 0;
 
             utm.FromLatLon(49.652543, 9.0, ref east, ref north);
@@ -26,7 +26,7 @@ namespace Program.Tests.SharedGeo
         [Fact]
         public void GaussKruegerFromLatLon()
         {
-            var gk = new GaussKrueger(_parameter, _parameter.Bezugssysteme["Bessel (GK)"]);
+            var gk = _parameter.getCoordinateClassFromEPSGCode(31467);
             double east = 0, north = 0;
 
             gk.FromLatLon(49.5, 9.2, ref east, ref north);
@@ -38,7 +38,7 @@ namespace Program.Tests.SharedGeo
         [Fact]
         public void Ch1903ToLatLon()
         {
-            var ch = new CH1903(_parameter.Bezugssysteme["Bessel (GK)"]);
+            var ch = _parameter.getCoordinateClassFromEPSGCode(21781);
             double lat = 0, lon = 0;
 
             ch.ToLatLon(600000, 200000, ref lat, ref lon);
@@ -50,7 +50,7 @@ namespace Program.Tests.SharedGeo
         [Fact]
         public void BelgianLambert72ToLatLon()
         {
-            var bl = new BelgianLambert72(_parameter);
+            var bl = _parameter.getCoordinateClassFromEPSGCode(31370);
             double lat = 0, lon = 0;
 
             bl.ToLatLon(150000, 170000, ref lat, ref lon);

@@ -175,3 +175,13 @@ namespace SharpMapEx.Utility
 {
     internal static class NamespacePlaceholder { }
 }
+
+namespace SharpMap.Forms.DrawCanvasEx
+{
+    internal static class NamespacePlaceholder { }
+}
+
+namespace SharpMap.Rendering.Thematics.Label
+{
+    internal static class NamespacePlaceholder { }
+}

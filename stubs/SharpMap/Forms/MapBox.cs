@@ -242,6 +242,11 @@ namespace SharpMap.Forms
         protected override void OnPaint(PaintEventArgs pe)
         {
             base.OnPaint(pe);
+            if (BackgroundImage != null)
+            {
+                // a disabled map shows its background image only
+                return;
+            }
             if (_image != null)
             {
                 if (_bDragging && _activeTool == Tools.Pan)
@@ -253,10 +258,6 @@ namespace SharpMap.Forms
                 {
                     pe.Graphics.DrawImageUnscaled(_image, 0, 0);
                 }
-            }
-            else if (BackgroundImage != null)
-            {
-                return;
             }
             DrawToolFeedback(pe.Graphics);
         }

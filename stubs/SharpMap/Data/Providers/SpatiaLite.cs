@@ -91,6 +91,15 @@ namespace SharpMap.Data.Providers
         /// <summary>Reads the features that pass the test, as rows with their geometry.</summary>
         private FeatureDataTable Read(Func<Geometry, bool> test)
         {
+            return Read(null, test);
+        }
+
+        /// <summary>
+        /// Reads the features that pass the test, as rows with their geometry; with a box, blobs
+        /// whose stored extent lies outside it are not decoded.
+        /// </summary>
+        private FeatureDataTable Read(Envelope box, Func<Geometry, bool> test)
+        {
             var table = new FeatureDataTable { TableName = Table };
             using (var conn = _connectionFactory())
             {
@@ -115,7 +124,13 @@ namespace SharpMap.Data.Providers
                         var values = new object[reader.FieldCount];
                         while (reader.Read())
                         {
-                            Geometry geom = iGeometry >= 0 && !reader.IsDBNull(iGeometry) ? ReadGeometry((byte[])reader.GetValue(iGeometry)) : null;
+                            byte[] blob = iGeometry >= 0 && !reader.IsDBNull(iGeometry) ? (byte[])reader.GetValue(iGeometry) : null;
+                            var envBlob = box != null ? ReadExtent(blob) : null;
+                            if (envBlob != null && !box.Intersects(envBlob))
+                            {
+                                continue;
+                            }
+                            Geometry geom = ReadGeometry(blob);
                             if (geom == null || !test(geom))
                             {
                                 continue;
@@ -166,6 +181,36 @@ namespace SharpMap.Data.Providers
                 return new WKBReader().Read(wkb.ToArray());
             }
             return new WKBReader().Read(blob);
+        }
+
+        /// <summary>The extent stored in a SpatiaLite or GeoPackage blob's header, or null.</summary>
+        private static Envelope ReadExtent(byte[] blob)
+        {
+            if (blob == null || blob.Length < 40)
+            {
+                return null;
+            }
+            if (blob[0] == 'G' && blob[1] == 'P' && ((blob[3] >> 1) & 7) != 0)
+            {
+                bool bLittle = (blob[3] & 1) != 0;
+                return new Envelope(ReadDouble(blob, 8, bLittle), ReadDouble(blob, 16, bLittle), ReadDouble(blob, 24, bLittle), ReadDouble(blob, 32, bLittle));
+            }
+            if (blob[0] == 0x00 && blob[38] == 0x7C)
+            {
+                bool bLittle = blob[1] == 0x01;
+                return new Envelope(ReadDouble(blob, 6, bLittle), ReadDouble(blob, 22, bLittle), ReadDouble(blob, 14, bLittle), ReadDouble(blob, 30, bLittle));
+            }
+            return null;
+        }
+
+        private static double ReadDouble(byte[] blob, int iPos, bool bLittle)
+        {
+            var bytes = SubArray(blob, iPos, 8);
+            if (bLittle != BitConverter.IsLittleEndian)
+            {
+                Array.Reverse(bytes);
+            }
+            return BitConverter.ToDouble(bytes, 0);
         }
 
         private static byte[] SubArray(byte[] data, int iOffset, int iLength)
@@ -254,7 +299,7 @@ namespace SharpMap.Data.Providers
         public override Collection<Geometry> GetGeometriesInView(Envelope bbox)
         {
             var result = new Collection<Geometry>();
-            foreach (var row in Read(g => bbox.Intersects(g.EnvelopeInternal)))
+            foreach (var row in Read(bbox, g => bbox.Intersects(g.EnvelopeInternal)))
             {
                 result.Add(row.Geometry);
             }
@@ -293,13 +338,13 @@ namespace SharpMap.Data.Providers
 
         public override void ExecuteIntersectionQuery(Envelope box, FeatureDataSet ds)
         {
-            ds.Tables.Add(Read(g => box.Intersects(g.EnvelopeInternal)));
+            ds.Tables.Add(Read(box, g => box.Intersects(g.EnvelopeInternal)));
         }
 
         protected override void OnExecuteIntersectionQuery(Geometry geom, FeatureDataSet ds)
         {
             var env = geom.EnvelopeInternal;
-            ds.Tables.Add(Read(g => env.Intersects(g.EnvelopeInternal) && geom.Intersects(g)));
+            ds.Tables.Add(Read(env, g => env.Intersects(g.EnvelopeInternal) && geom.Intersects(g)));
         }
 
         #endregion

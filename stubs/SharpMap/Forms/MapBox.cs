@@ -267,7 +267,12 @@ namespace SharpMap.Forms
             using (var pen = new Pen(SelectionForeColor, SelectionLineWidth))
             using (var brush = new SolidBrush(SelectionBackColor))
             {
-                if (_bDragging && IsRectangleTool(_activeTool))
+                if ((_activeTool == Tools.FixedSizeRectangle || _activeTool == Tools.ScreenshotFixedSize) && _map != null && _sizeScreenshot.Width > 0)
+                {
+                    // the part of the view that the screenshot will show, at the same scale
+                    g.DrawRectangle(pen, _ptCurrent.X - _sizeScreenshot.Width / 2f, _ptCurrent.Y - _sizeScreenshot.Height / 2f, _sizeScreenshot.Width, _sizeScreenshot.Height);
+                }
+                else if (_bDragging && IsRectangleTool(_activeTool))
                 {
                     var rect = GetRectangle(_ptDown, _ptCurrent);
                     g.FillRectangle(brush, rect);
@@ -326,13 +331,13 @@ namespace SharpMap.Forms
         #region Screenshots
 
         /// <summary>
-        /// Waits for a click on the map and then renders an image of the given size around it, at
-        /// the current scale, for <see cref="ScreenshotDone"/>.
+        /// Shows a rectangle of the given size (in pixels of the image to make, at the current
+        /// scale) at the mouse; a click renders that part of the map for <see cref="ScreenshotDone"/>.
         /// </summary>
         public void StartFixedSizeScreenshot(int width, int height)
         {
             _sizeScreenshot = new Size(width, height);
-            ActiveTool = Tools.ScreenshotFixedSize;
+            ActiveTool = Tools.FixedSizeRectangle;
         }
 
         private void TakeFixedSizeScreenshot(Point pt)
@@ -365,7 +370,7 @@ namespace SharpMap.Forms
         private static bool IsRectangleTool(Tools tool)
         {
             return tool == Tools.Zoom || tool == Tools.MeasureRectangle || tool == Tools.DrawExportRectangle ||
-                   tool == Tools.ExportRectangle || tool == Tools.FixedSizeRectangle || tool == Tools.CropImageTool;
+                   tool == Tools.ExportRectangle || tool == Tools.CropImageTool;
         }
 
         private static bool IsLineTool(Tools tool)
@@ -398,7 +403,7 @@ namespace SharpMap.Forms
             {
                 MouseMove?.Invoke(_map.ImageToWorld(e.Location), e);
             }
-            if (_bDragging || _listPoints.Count > 0)
+            if (_bDragging || _listPoints.Count > 0 || _activeTool == Tools.FixedSizeRectangle || _activeTool == Tools.ScreenshotFixedSize)
             {
                 Invalidate();
             }
@@ -439,6 +444,7 @@ namespace SharpMap.Forms
                     break;
 
                 case Tools.ScreenshotFixedSize:
+                case Tools.FixedSizeRectangle:
                     TakeFixedSizeScreenshot(e.Location);
                     break;
 
@@ -446,6 +452,17 @@ namespace SharpMap.Forms
                     if (IsLineTool(_activeTool))
                     {
                         var coord = _map.ImageToWorld(e.Location);
+                        if (_activeTool == Tools.DrawOrthogonalLine && _listPoints.Count > 1)
+                        {
+                            // each segment after the first is put at a right angle to the one before
+                            Coordinate a = _listPoints[_listPoints.Count - 2], b = _listPoints[_listPoints.Count - 1];
+                            double dx = b.Y - a.Y, dy = a.X - b.X, dLen = dx * dx + dy * dy;
+                            if (dLen > 0)
+                            {
+                                double t = ((coord.X - b.X) * dx + (coord.Y - b.Y) * dy) / dLen;
+                                coord = new Coordinate(b.X + t * dx, b.Y + t * dy);
+                            }
+                        }
                         if (_listPoints.Count == 0 || !_listPoints[_listPoints.Count - 1].Equals2D(coord))
                         {
                             _listPoints.Add(coord);
@@ -463,11 +480,15 @@ namespace SharpMap.Forms
                             Refresh();
                             break;
                         }
-                        if (_activeTool != Tools.MeasureRectangle && _activeTool != Tools.FixedSizeRectangle)
+                        if (_activeTool == Tools.CropImageTool || _activeTool == Tools.MeasureRectangle)
                         {
+                            GeometryDefined?.Invoke(RectangleGeometry(rect));
+                        }
+                        else
+                        {
+                            // the zoom and export rectangles give the image of what they enclose
                             TakeScreenshot(rect);
                         }
-                        GeometryDefined?.Invoke(RectangleGeometry(rect));
                         Invalidate();
                     }
                     break;

@@ -184,7 +184,15 @@ namespace SharpMap
                 {
                     if (layer.Enabled && layer.MinVisible <= Zoom && layer.MaxVisible >= Zoom)
                     {
-                        layer.Render(g, this);
+                        try
+                        {
+                            layer.Render(g, this);
+                        }
+                        catch (Exception ex)
+                        {
+                            // a layer that fails (a server away, a bad file) leaves the others drawn
+                            System.Diagnostics.Trace.WriteLine("Layer " + layer.LayerName + ": " + ex.Message);
+                        }
                     }
                 }
             }

@@ -226,7 +226,7 @@ namespace SharpMap.Layers
 
             var ds = new FeatureDataSet();
             DataSource.ExecuteIntersectionQuery(ToLayer(map.Envelope), ds);
-            var labels = new List<Label>();
+            var labels = new List<BaseLabel>();
             foreach (var table in ds.Tables)
             {
                 if (!table.Columns.Contains(LabelColumn))
@@ -244,7 +244,7 @@ namespace SharpMap.Layers
                     var pt = map.WorldToImage(geom is NetTopologySuite.Geometries.Point ? geom.Coordinate : geom.InteriorPoint.Coordinate);
                     var size = VectorRenderer.SizeOfString(g, strText, Style.Font);
                     var location = new PointF(pt.X - size.Width / 2f + Style.Offset.X, pt.Y - size.Height / 2f + Style.Offset.Y);
-                    labels.Add(new Label { Text = strText, Location = location, Box = new RectangleF(location, size), Style = Style });
+                    labels.Add(new BaseLabel { Text = strText, Location = location, Box = new RectangleF(location, size), Style = Style });
                 }
             }
 

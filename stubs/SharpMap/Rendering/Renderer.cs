@@ -14,7 +14,7 @@ namespace SharpMap.Rendering
     /// <summary>
     /// A label placed on the image.
     /// </summary>
-    public class Label
+    public class BaseLabel
     {
         public string Text { get; set; }
         public PointF Location { get; set; }
@@ -23,7 +23,7 @@ namespace SharpMap.Rendering
     }
 
     /// <summary>Removes the labels that are not to be drawn.</summary>
-    public delegate void LabelFilterMethod(List<Label> labels);
+    public delegate void LabelFilterMethod(List<BaseLabel> labels);
 
     /// <summary>Measures a text.</summary>
     public delegate SizeF SizeOfStringDelegate(Graphics g, string text, Font font);
@@ -34,9 +34,9 @@ namespace SharpMap.Rendering
     public static class LabelCollisionDetection
     {
         /// <summary>Drops each label that overlaps one kept before it.</summary>
-        public static void SimpleCollisionDetection(List<Label> labels)
+        public static void SimpleCollisionDetection(List<BaseLabel> labels)
         {
-            var kept = new List<Label>();
+            var kept = new List<BaseLabel>();
             foreach (var label in labels)
             {
                 if (!kept.Exists(k => k.Box.IntersectsWith(label.Box)))

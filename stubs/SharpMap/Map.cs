@@ -32,16 +32,11 @@ namespace SharpMap
             Center = new Coordinate(0, 0);
             _dZoom = 1;
             BackColor = Color.Transparent;
-            MaximumZoom = double.MaxValue;
-            MinimumZoom = 0;
             Layers = new LayerCollection();
             BackgroundLayer = new LayerCollection();
             VariableLayers = new VariableLayerCollection();
             Decorations = new List<IMapDecoration>();
         }
-
-        /// <summary>Raised after the center or zoom changed.</summary>
-        public event EventHandler MapViewOnChange;
 
         public LayerCollection Layers { get; private set; }
         public LayerCollection BackgroundLayer { get; private set; }
@@ -50,11 +45,8 @@ namespace SharpMap
 
         public Color BackColor { get; set; }
         public Size Size { get; set; }
-        public int SRID { get; set; }
         public bool DisposeLayersOnDispose { get; set; }
         public bool EnforceMaximumExtents { get; set; }
-        public double MaximumZoom { get; set; }
-        public double MinimumZoom { get; set; }
 
         /// <summary>Center of the view in world coordinates.</summary>
         public Coordinate Center
@@ -63,7 +55,6 @@ namespace SharpMap
             set
             {
                 _center = value.Copy();
-                MapViewOnChange?.Invoke(this, EventArgs.Empty);
             }
         }
         private Coordinate _center;
@@ -74,8 +65,7 @@ namespace SharpMap
             get { return _dZoom; }
             set
             {
-                _dZoom = Math.Max(MinimumZoom, Math.Min(MaximumZoom, value));
-                MapViewOnChange?.Invoke(this, EventArgs.Empty);
+                _dZoom = value;
             }
         }
 
@@ -127,30 +117,6 @@ namespace SharpMap
                 dZoom = bbox.Height * Size.Width / Size.Height;
             }
             Zoom = dZoom > 0 ? dZoom : _dZoom;
-        }
-
-        /// <summary>Zooms to the extent of all layers.</summary>
-        public void ZoomToExtents()
-        {
-            ZoomToBox(GetExtents());
-        }
-
-        /// <summary>The extent of all layers.</summary>
-        public Envelope GetExtents()
-        {
-            var env = new Envelope();
-            foreach (var collection in new[] { BackgroundLayer, Layers, VariableLayers })
-            {
-                foreach (var layer in collection)
-                {
-                    var envLayer = layer.Envelope;
-                    if (envLayer != null && !envLayer.IsNull)
-                    {
-                        env.ExpandToInclude(envLayer);
-                    }
-                }
-            }
-            return env;
         }
 
         /// <summary>Renders the map to an image of its size.</summary>
@@ -208,9 +174,6 @@ namespace SharpMap
             var map = new Map(Size)
             {
                 BackColor = BackColor,
-                SRID = SRID,
-                MaximumZoom = MaximumZoom,
-                MinimumZoom = MinimumZoom,
                 EnforceMaximumExtents = EnforceMaximumExtents,
                 _center = _center.Copy(),
                 _dZoom = _dZoom

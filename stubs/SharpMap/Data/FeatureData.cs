@@ -82,15 +82,6 @@ namespace SharpMap.Data
         {
         }
 
-        public FeatureDataTable(DataTable table)
-            : base(table.TableName)
-        {
-            foreach (DataColumn column in table.Columns)
-            {
-                Columns.Add(column.ColumnName, column.DataType);
-            }
-        }
-
         public FeatureDataRow this[int index]
         {
             get { return (FeatureDataRow)Rows[index]; }

@@ -60,8 +60,6 @@ namespace SharpMap.Forms
 
         public delegate void MapZoomHandler(double zoom);
 
-        public delegate void MapCenterChangedHandler(Coordinate center);
-
         public delegate void ActiveToolChangedHandler(Tools tool);
 
         public delegate void GeometryDefinedHandler(Geometry geometry);
@@ -111,7 +109,6 @@ namespace SharpMap.Forms
         public event EventHandler MapRefreshing;
         public event EventHandler MapRefreshed;
         public event MapZoomHandler MapZoomChanged;
-        public event MapCenterChangedHandler MapCenterChanged;
         public event ActiveToolChangedHandler ActiveToolChanged;
         public event GeometryDefinedHandler GeometryDefined;
         public event ScreenshotDoneHandler ScreenshotDone;
@@ -133,13 +130,6 @@ namespace SharpMap.Forms
                     _map.Size = ClientSize;
                 }
             }
-        }
-
-        /// <summary>The image of the map last rendered.</summary>
-        [Browsable(false)]
-        public Image Image
-        {
-            get { return _image; }
         }
 
         public Tools ActiveTool
@@ -428,13 +418,11 @@ namespace SharpMap.Forms
                     {
                         var center = _map.ImageToWorld(new PointF(ClientSize.Width / 2f - (_ptCurrent.X - _ptDown.X), ClientSize.Height / 2f - (_ptCurrent.Y - _ptDown.Y)));
                         _map.Center = center;
-                        MapCenterChanged?.Invoke(center);
                         Refresh();
                     }
                     else if (PanOnClick)
                     {
                         _map.Center = _map.ImageToWorld(e.Location);
-                        MapCenterChanged?.Invoke(_map.Center);
                         Refresh();
                     }
                     break;

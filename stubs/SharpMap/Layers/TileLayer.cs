@@ -27,11 +27,6 @@ namespace SharpMap.Layers
             SRID = 3857;
         }
 
-        public ITileSource Source
-        {
-            get { return _source; }
-        }
-
         public override Envelope Envelope
         {
             get { return new Envelope(TileSchema.OriginX, -TileSchema.OriginX, -TileSchema.OriginY, TileSchema.OriginY); }

@@ -146,7 +146,7 @@ namespace SharpMap.Layers
         }
 
         /// <summary>The GetMap request for a view.</summary>
-        public string GetRequestUrl(Envelope box, Size size)
+        private string GetRequestUrl(Envelope box, Size size)
         {
             var ci = CultureInfo.InvariantCulture;
             bool b13 = Version == "1.3.0";

@@ -95,16 +95,6 @@ namespace SharpMap.Data.Providers
             }
         }
 
-        public GeometryProvider(IEnumerable<Geometry> geometries)
-        {
-            _listGeometries.AddRange(geometries);
-        }
-
-        public IList<Geometry> Geometries
-        {
-            get { return _listGeometries; }
-        }
-
         public override Envelope GetExtents()
         {
             var env = new Envelope();

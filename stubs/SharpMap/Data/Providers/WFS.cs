@@ -33,12 +33,9 @@ namespace SharpMap.Data.Providers
             _strUrl = getCapabilitiesUri;
             _strFeatureType = featureType;
             _version = wfsVersion;
-            TimeOut = 10000;
         }
 
         public ICredentials Credentials { get; set; }
-        public IWebProxy Proxy { get; set; }
-        public int TimeOut { get; set; }
 
         public override string ConnectionID
         {
@@ -58,12 +55,8 @@ namespace SharpMap.Data.Providers
                 strUrl += string.Format(ci, "&BBOX={0},{1},{2},{3}", box.MinX, box.MinY, box.MaxX, box.MaxY);
             }
             var request = (HttpWebRequest)WebRequest.Create(strUrl);
-            if (Proxy != null)
-            {
-                request.Proxy = Proxy;
-            }
             request.Credentials = Credentials;
-            request.Timeout = TimeOut;
+            request.Timeout = 10000;
             XDocument doc;
             using (var response = request.GetResponse())
             using (var stream = response.GetResponseStream())

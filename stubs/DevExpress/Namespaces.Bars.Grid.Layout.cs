@@ -13,5 +13,4 @@ namespace DevExpress.XtraGrid.Columns.Serializer { internal static class XtraGri
 namespace DevExpress.XtraGrid.Views.Layout { internal static class XtraGridViewsLayoutMarker { } }
 namespace DevExpress.XtraGrid.Views.BandedGrid { internal static class XtraGridViewsBandedGridMarker { } }
 namespace DevExpress.XtraGrid.Views.Base.ViewInfo { internal static class XtraGridViewsBaseViewInfoMarker { } }
-namespace DevExpress.XtraGrid.EditForm { internal static class XtraGridEditFormMarker { } }
 namespace DevExpress.XtraLayout.Customization { internal static class XtraLayoutCustomizationMarker { } }

@@ -53,7 +53,7 @@ namespace DevExpress.XtraGrid
             EmbeddedNavigator = new GridControlNavigator(this);
             Controls.Add(_dgv);
             Controls.Add(FindPanel);
-            Controls.Add(EmbeddedNavigator.Strip);
+            Controls.Add(EmbeddedNavigator);
             Size = new Size(400, 200);
         }
 
@@ -72,8 +72,8 @@ namespace DevExpress.XtraGrid
 
         public bool UseEmbeddedNavigator
         {
-            get { return EmbeddedNavigator.Strip.Visible; }
-            set { EmbeddedNavigator.Strip.Visible = value; }
+            get { return EmbeddedNavigator.Visible; }
+            set { EmbeddedNavigator.Visible = value; }
         }
 
         /// <summary>The view shown; setting it shows it in the table.</summary>
@@ -177,7 +177,7 @@ namespace DevExpress.XtraGrid
     /// The navigator strip below the table: its buttons (shown, hidden and enabled as the code
     /// sets them) move the focus, append, remove and post rows, and the position is shown.
     /// </summary>
-    public class GridControlNavigator
+    public class GridControlNavigator : BaseControl
     {
         private readonly GridControl _grid;
         private readonly ToolStripLabel _lblPosition = new ToolStripLabel();
@@ -185,7 +185,11 @@ namespace DevExpress.XtraGrid
         internal GridControlNavigator(GridControl grid)
         {
             _grid = grid;
-            Strip = new ToolStrip { Dock = DockStyle.Bottom, GripStyle = ToolStripGripStyle.Hidden, Visible = false };
+            Strip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden };
+            Dock = DockStyle.Bottom;
+            Height = Strip.PreferredSize.Height;
+            Visible = false;
+            Controls.Add(Strip);
             NavigatorButtons b = Buttons;
             Add(b.First, "|<", v => v.MoveFirst());
             Add(b.PrevPage, "<<", v => v.FocusedRowHandle = Math.Max(0, v.FocusedRowHandle - PageSize()));
@@ -209,19 +213,8 @@ namespace DevExpress.XtraGrid
 
         internal ToolStrip Strip { get; private set; }
         public NavigatorButtons Buttons { get; } = new NavigatorButtons();
-        public string AccessibleDescription { get; set; }
-        public string AccessibleName { get; set; }
-        public DefaultBoolean AllowHtmlTextInToolTip { get; set; }
-        public AnchorStyles Anchor { get; set; }
-        public Image BackgroundImage { get; set; }
-        public ImageLayout BackgroundImageLayout { get; set; }
-        public ImeMode ImeMode { get; set; }
-        public Size MaximumSize { get; set; }
         public NavigatorButtonsTextLocation TextLocation { get; set; }
         public string TextStringFormat { get; set; }
-        public string ToolTip { get; set; }
-        public ToolTipIconType ToolTipIconType { get; set; }
-        public string ToolTipTitle { get; set; }
 
         private int PageSize() => Math.Max(1, _grid.Table.DisplayedRowCount(false));
 

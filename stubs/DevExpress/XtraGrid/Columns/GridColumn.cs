@@ -9,6 +9,7 @@ using System.Linq;
 using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.EditForm;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 

@@ -11,6 +11,11 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 
+namespace DevExpress.XtraGrid.EditForm
+{
+    public enum EditFormColumnCaptionLocation { Default, Near, BeforeControl, Far }
+}
+
 namespace DevExpress.XtraGrid.EditForm.Helpers
 {
     /// <summary>The editors of an edit form by field name.</summary>

@@ -11,6 +11,7 @@ using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.EditForm;
 using DevExpress.XtraGrid.EditForm.Helpers;
 using DevExpress.XtraGrid.EditForm.Helpers.Controls;
 using DevExpress.XtraGrid.Views.Base;
@@ -22,7 +23,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public enum GridEditingMode { Default, Inplace, EditForm, EditFormInplace, EditFormInplaceHideCurrentRow }
     public enum NewItemRowPosition { None, Top, Bottom }
-    public enum EditFormColumnCaptionLocation { Default, Near, BeforeControl, Far }
 
     public class GridOptionsBehavior
     {

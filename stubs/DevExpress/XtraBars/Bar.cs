@@ -267,7 +267,7 @@ namespace DevExpress.XtraBars
         {
             if (_strip == null || _iUpdate > 0) return;
             _strip.SuspendLayout();
-            BarItemLinkCollection.Fill(_strip.Items, ItemLinks, false);
+            BarItemLinkCollection.Fill(_strip.Items, ItemLinks, _strip is MenuStrip);
             _strip.ResumeLayout();
         }
 

@@ -136,7 +136,7 @@ namespace DevExpress.XtraBars
             ti.ToolTipText = Hint;
             ti.Enabled = Enabled;
             ti.Visible = link.Visible && Visibility != BarItemVisibility.Never && Visibility != BarItemVisibility.OnlyInCustomizing;
-            bool bInMenu = ti.Owner is ToolStripDropDown || ti.OwnerItem != null;
+            bool bInMenu = ti.Owner is ToolStripDropDown || ti.Owner is MenuStrip || ti.OwnerItem != null;
             ti.DisplayStyle = Glyph == null ? ToolStripItemDisplayStyle.Text
                 : (!bInMenu && PaintStyle != BarItemPaintStyle.CaptionGlyph && !(this is BarSubItem) && !(this is BarStaticItem) && !string.IsNullOrEmpty(Hint)) ? ToolStripItemDisplayStyle.Image
                 : ToolStripItemDisplayStyle.ImageAndText;
@@ -352,7 +352,16 @@ namespace DevExpress.XtraBars
 
         public event EventHandler EditValueChanged;
 
-        public RepositoryItem Edit { get { return _edit; } set { _edit = value; } }
+        /// <summary>The repository item whose editor the links host; a new one is shown at once.</summary>
+        public RepositoryItem Edit
+        {
+            get { return _edit; }
+            set
+            {
+                _edit = value;
+                foreach (BarItemLink link in _listLinks.ToArray()) link.Owner?.Changed();
+            }
+        }
         public bool AutoFillWidth { get; set; }
         public int Width { get; set; } = 100;
         public int EditWidth { get { return Width; } set { Width = value; } }

@@ -106,6 +106,7 @@ namespace DevExpress.XtraGrid.Views.Base
         private readonly List<GroupInfo> _groups = new List<GroupInfo>();
         private readonly List<int> _display = new List<int>();
         private int _iFocused = GridControl.InvalidRowHandle;
+        private object _objFocused;
         private int _iUpdate;
         private bool _bRowModified;
         private bool _bBuilding;
@@ -333,6 +334,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (_bRowModified && !PostRow(_iFocused)) return;
             int iPrev = _iFocused;
             _iFocused = rowHandle;
+            _objFocused = GetRow(rowHandle);
             if (bMoveCurrent && _dgv != null)
             {
                 int iDisplay = _display.IndexOf(rowHandle);
@@ -609,7 +611,7 @@ namespace DevExpress.XtraGrid.Views.Base
         internal void RebuildRows()
         {
             if (_iUpdate > 0) return;
-            object focused = GetRow(_iFocused);
+            object focused = _objFocused;
             int iOldCount = _order.Count;
             _order.Clear();
             if (_list != null)
@@ -645,6 +647,7 @@ namespace DevExpress.XtraGrid.Views.Base
         private void SetFocusedRowSilently(int rowHandle)
         {
             _iFocused = rowHandle;
+            _objFocused = GetRow(rowHandle);
             int iDisplay = _display.IndexOf(rowHandle);
             if (_dgv == null || iDisplay < 0 || _dgv.ColumnCount == 0) return;
             try

@@ -116,6 +116,7 @@ namespace DevExpress.XtraBars.Docking
             if (panel == null || !_panels.Remove(panel)) return;
             (Docking2010.DocumentManager.FromContainer(_form)?.View as Docking2010.Views.Tabbed.TabbedView)?.RemovePanel(panel);
             panel.ReleaseFloating();
+            panel.Splitter?.Parent?.Controls.Remove(panel.Splitter);
             panel.Parent?.Controls.Remove(panel);
             panel.DockManager = null;
         }
@@ -134,6 +135,15 @@ namespace DevExpress.XtraBars.Docking
                 return;
             }
             if (panel.Parent != _form) _form.Controls.Add(panel);
+            // A splitter on the inner side of a side panel resizes it.
+            if (panel.Dock != DockingStyle.Fill)
+            {
+                if (panel.Splitter == null) panel.Splitter = new Splitter { MinSize = 50 };
+                panel.Splitter.Dock = ((Control)panel).Dock;
+                panel.Splitter.Visible = panel.Visible;
+                if (panel.Splitter.Parent != _form) _form.Controls.Add(panel.Splitter);
+                _form.Controls.SetChildIndex(panel.Splitter, _form.Controls.GetChildIndex(panel));
+            }
             // Bars, menus and status strips dock outside the panels (TopZIndexControls).
             foreach (Control c in _form.Controls.Cast<Control>().ToArray())
                 if (c is BarDockControl && !(c is StandaloneBarDockControl) || c is MenuStrip || c is StatusStrip) c.SendToBack();
@@ -143,6 +153,7 @@ namespace DevExpress.XtraBars.Docking
         internal void DockAsTabbed(DockPanel panel)
         {
             panel.ReleaseFloating();
+            panel.Splitter?.Parent?.Controls.Remove(panel.Splitter);
             panel.Dock = DockingStyle.Fill;
             var tv = Docking2010.DocumentManager.FromContainer(_form)?.View as Docking2010.Views.Tabbed.TabbedView;
             if (tv != null) tv.AddPanel(panel);

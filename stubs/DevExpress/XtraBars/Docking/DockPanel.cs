@@ -47,6 +47,7 @@ namespace DevExpress.XtraBars.Docking
         public event VisibilityChangedEventHandler VisibilityChanged;
 
         public ControlContainer ControlContainer { get; private set; }
+        internal Splitter Splitter { get; set; }
         public DockManager DockManager { get; internal set; }
         public Guid ID { get; set; }
         public Image Image { get; set; }
@@ -110,6 +111,7 @@ namespace DevExpress.XtraBars.Docking
         protected override void SetVisibleCore(bool value)
         {
             base.SetVisibleCore(value);
+            if (Splitter != null) Splitter.Visible = value;
             if (_floatForm != null && !_bSetting) { if (value) _floatForm.Show(); else _floatForm.Hide(); }
             if (!_bSetting) SetVisibility(value ? DockVisibility.Visible : DockVisibility.Hidden);
         }

@@ -175,6 +175,7 @@ namespace DevExpress.XtraLayout
     {
         private const int CaptionHeight = 22;
         private const int Border = 5;
+        private const int CollapsedHeight = 28;
         private LayoutControl _owner;
         private bool _bExpanded = true;
         private bool _bEnabled = true;
@@ -241,7 +242,11 @@ namespace DevExpress.XtraLayout
             get
             {
                 if (!IsVisible) return 0;
-                if (!_bExpanded) return CaptionHeight;
+                if (!_bExpanded) return Math.Min(Size.Height, CollapsedHeight);
+                // A group laid out expanded keeps its size, changed by what its items gained or
+                // lost; one laid out collapsed takes its items' height.
+                int iDesign = Items.Select(o => o.Location.Y + o.Size.Height).DefaultIfEmpty(0).Max();
+                if (Size.Height > CollapsedHeight) return Size.Height + ContentHeight() - iDesign;
                 return Top + ContentHeight() + (HasFrame ? Border : 0);
             }
         }

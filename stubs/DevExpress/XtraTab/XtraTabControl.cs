@@ -73,6 +73,7 @@ namespace DevExpress.XtraTab
         {
             base.OnSelectedIndexChanged(e);
             XtraTabPage prev = _pagePrev;
+            if (prev == SelectedTabPage) return;
             _pagePrev = SelectedTabPage;
             SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(prev, _pagePrev));
         }

@@ -289,8 +289,9 @@ namespace DevExpress.XtraBars
 
         public void AddRange(BarManagerCategory[] categories)
         {
-            // Categories read from missing resources come as null and are skipped.
-            _list.AddRange(categories.Where(c => c != null));
+            // A category read from resources that aren't there comes as null; it stands as an
+            // unnamed category of its own, so the items can still take its Guid.
+            _list.AddRange(categories.Select(c => c ?? new BarManagerCategory()));
         }
 
         public IEnumerator<BarManagerCategory> GetEnumerator() => _list.GetEnumerator();

@@ -816,7 +816,9 @@ namespace DevExpress.XtraGrid.Views.Base
                     dc.HeaderText = c.OptionsColumn.ShowCaption ? c.Caption : "";
                     dc.Width = Math.Max(20, c.Width);
                     dc.SortMode = DataGridViewColumnSortMode.Programmatic;
-                    dc.ReadOnly = !IsEditable(c);
+                    // Check cells are toggled by the view itself after the click events, so a
+                    // handled RowCellClick leaves them as they are.
+                    dc.ReadOnly = dc is DataGridViewCheckBoxColumn || !IsEditable(c);
                     _dgv.Columns.Add(dc);
                 }
                 _dgv.RowCount = _display.Count;
@@ -1021,10 +1023,19 @@ namespace DevExpress.XtraGrid.Views.Base
             int h = HandleOfDisplayRow(e.RowIndex);
             Rectangle rc = _dgv.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
             var pt = new Point(rc.X + e.X, rc.Y + e.Y);
-            OnRowCellMouseClick(h, ColumnOf(e.ColumnIndex), e.Button, e.Clicks, pt);
+            GridColumn c = ColumnOf(e.ColumnIndex);
+            if (OnRowCellMouseClick(h, c, e.Button, e.Clicks, pt)) return;
+            if (e.Button == MouseButtons.Left && c != null && IsDataRow(h) && _dgv.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn && IsEditable(c))
+            {
+                object old = GetRowCellValue(h, c);
+                bool bNew = !(old != null && ToBool(old));
+                SetRowCellValue(h, c, old != null && !(old is bool) ? ConvertTo(bNew ? 1 : 0, old.GetType()) : bNew);
+                c.ColumnEdit?.RaiseEditValueChanged(c.ColumnEdit);
+            }
         }
 
-        internal virtual void OnRowCellMouseClick(int rowHandle, GridColumn column, MouseButtons button, int clicks, Point location) { }
+        /// <summary>Raises the click events of a row or cell; true where a handler handled the click.</summary>
+        internal virtual bool OnRowCellMouseClick(int rowHandle, GridColumn column, MouseButtons button, int clicks, Point location) => false;
 
         private void OnCellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {

@@ -306,7 +306,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             return new GridGroupRowInfo(rowHandle, GetGroupRowDisplayText(rowHandle), GetRowExpanded(rowHandle)) { Bounds = bounds, ButtonBounds = button };
         }
 
-        internal override void OnRowCellMouseClick(int rowHandle, GridColumn column, MouseButtons button, int clicks, Point location)
+        internal override bool OnRowCellMouseClick(int rowHandle, GridColumn column, MouseButtons button, int clicks, Point location)
         {
             var me = new DXMouseEventArgs(button, clicks, location.X, location.Y, 0);
             GridHitInfo hi = CalcHitInfo(location);
@@ -326,8 +326,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (!bHandled && IsGroupRow(rowHandle) && button == MouseButtons.Left)
             {
                 Rectangle rc = _dgv.GetRowDisplayRectangle(DisplayRowOfHandle(rowHandle), false);
-                if (GetGroupRowInfo(rowHandle, rc).ButtonBounds.Contains(location) || clicks > 1) SetRowExpanded(rowHandle, !GetRowExpanded(rowHandle));
+                if (GetGroupRowInfo(rowHandle, rc).ButtonBounds.Contains(location)) SetRowExpanded(rowHandle, !GetRowExpanded(rowHandle));
             }
+            return bHandled;
         }
 
         internal override void OnViewDoubleClick(EventArgs e)

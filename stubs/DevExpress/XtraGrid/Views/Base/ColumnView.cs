@@ -1022,7 +1022,8 @@ namespace DevExpress.XtraGrid.Views.Base
             if (e.RowIndex < 0) return;
             int h = HandleOfDisplayRow(e.RowIndex);
             Rectangle rc = _dgv.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
-            var pt = new Point(rc.X + e.X, rc.Y + e.Y);
+            // Locations given to the code are in the grid control's coordinates.
+            var pt = new Point(rc.X + e.X + TableOffset.X, rc.Y + e.Y + TableOffset.Y);
             GridColumn c = ColumnOf(e.ColumnIndex);
             if (OnRowCellMouseClick(h, c, e.Button, e.Clicks, pt)) return;
             if (e.Button == MouseButtons.Left && c != null && IsDataRow(h) && _dgv.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn && IsEditable(c))
@@ -1089,8 +1090,13 @@ namespace DevExpress.XtraGrid.Views.Base
         private void OnTableDoubleClick(object sender, EventArgs e) => OnViewDoubleClick(e);
         internal virtual void OnViewDoubleClick(EventArgs e) => RaiseDoubleClick(e);
         private void OnTableClick(object sender, EventArgs e) => RaiseClick(e);
-        private void OnTableMouseUp(object sender, MouseEventArgs e) => RaiseMouseUp(e);
-        private void OnTableMouseDown(object sender, MouseEventArgs e) => RaiseMouseDown(e);
+        private void OnTableMouseUp(object sender, MouseEventArgs e) => RaiseMouseUp(ToGrid(e));
+        private void OnTableMouseDown(object sender, MouseEventArgs e) => RaiseMouseDown(ToGrid(e));
+
+        /// <summary>Where the table sits in the grid control (below the find panel, when shown).</summary>
+        internal Point TableOffset => _dgv?.Location ?? Point.Empty;
+
+        private MouseEventArgs ToGrid(MouseEventArgs e) => new MouseEventArgs(e.Button, e.Clicks, e.X + TableOffset.X, e.Y + TableOffset.Y, e.Delta);
         private void OnTableKeyDown(object sender, KeyEventArgs e) => OnViewKeyDown(e);
         internal virtual void OnViewKeyDown(KeyEventArgs e) => RaiseKeyDown(e);
 

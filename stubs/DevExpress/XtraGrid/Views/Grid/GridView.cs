@@ -325,7 +325,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             if (!bHandled && IsGroupRow(rowHandle) && button == MouseButtons.Left)
             {
-                Rectangle rc = _dgv.GetRowDisplayRectangle(DisplayRowOfHandle(rowHandle), false);
+                Rectangle rc = GetRowBounds(rowHandle);
                 if (GetGroupRowInfo(rowHandle, rc).ButtonBounds.Contains(location)) SetRowExpanded(rowHandle, !GetRowExpanded(rowHandle));
             }
             return bHandled;
@@ -336,7 +336,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             base.OnViewDoubleClick(e);
             if (OptionsBehavior.EditingMode != GridEditingMode.Default && OptionsBehavior.EditingMode != GridEditingMode.Inplace
                 && OptionsBehavior.Editable && OptionsEditForm.ShowOnDoubleClick != DefaultBoolean.False && IsDataRow(FocusedRowHandle)
-                && _dgv != null && IsDataRow(CalcHitInfo(_dgv.PointToClient(Control.MousePosition)).RowHandle))
+                && GridControl != null && IsDataRow(CalcHitInfo(GridControl.PointToClient(Control.MousePosition)).RowHandle))
                 ShowEditForm();
         }
 
@@ -355,12 +355,12 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         #region Hit test, view info
 
-        /// <summary>What lies at a point of the grid.</summary>
+        /// <summary>What lies at a point of the grid control.</summary>
         public GridHitInfo CalcHitInfo(Point pt)
         {
             var hi = new GridHitInfo { HitPoint = pt, RowHandle = GridControl.InvalidRowHandle };
             if (_dgv == null) return hi;
-            DataGridView.HitTestInfo ht = _dgv.HitTest(pt.X, pt.Y);
+            DataGridView.HitTestInfo ht = _dgv.HitTest(pt.X - TableOffset.X, pt.Y - TableOffset.Y);
             if (ht.RowIndex >= 0)
             {
                 hi.RowHandle = HandleOfDisplayRow(ht.RowIndex);
@@ -381,10 +381,14 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public GridViewInfo GetViewInfo() => new GridViewInfo(this);
 
+        /// <summary>The bounds of a shown row in the grid control's coordinates.</summary>
         internal Rectangle GetRowBounds(int rowHandle)
         {
             int i = DisplayRowOfHandle(rowHandle);
-            return _dgv == null || i < 0 ? Rectangle.Empty : _dgv.GetRowDisplayRectangle(i, false);
+            if (_dgv == null || i < 0) return Rectangle.Empty;
+            Rectangle rc = _dgv.GetRowDisplayRectangle(i, false);
+            if (!rc.IsEmpty) rc.Offset(TableOffset);
+            return rc;
         }
 
         public GridView GetDetailView(int rowHandle, int relationIndex) => null;

@@ -148,6 +148,13 @@ namespace DevExpress.XtraGrid
 
         public void ForceInitialize() { if (_bInit) EndInit(); }
 
+        /// <summary>Options set after the view was shown take effect once the control is made.</summary>
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            _mainView?.LayoutChanged();
+        }
+
         private void OnBindingSourceReset(object sender, ListChangedEventArgs e)
         {
             if (e.ListChangedType == ListChangedType.Reset) _mainView?.OnDataSourceChanged();

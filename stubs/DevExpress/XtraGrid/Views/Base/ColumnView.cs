@@ -805,6 +805,7 @@ namespace DevExpress.XtraGrid.Views.Base
             _bBuilding = true;
             try
             {
+                ApplyTableOptions(_dgv);
                 _dgv.Columns.Clear();
                 foreach (GridColumn c in VisibleColumns())
                 {
@@ -832,6 +833,16 @@ namespace DevExpress.XtraGrid.Views.Base
             if (c.IsUnbound) return c.UnboundType == UnboundColumnType.Boolean ? typeof(bool) : typeof(object);
             PropertyDescriptor pd = ListProperties().FirstOrDefault(p => p.Name == c.FieldName);
             return pd == null ? typeof(object) : Nullable.GetUnderlyingType(pd.PropertyType) ?? pd.PropertyType;
+        }
+
+        /// <summary>Shows the view's options on the table.</summary>
+        internal virtual void ApplyTableOptions(DataGridView dgv) { }
+
+        /// <summary>Shows changed options and columns.</summary>
+        public override void LayoutChanged()
+        {
+            BuildColumns();
+            _dgv?.Invalidate();
         }
 
         internal virtual bool IsEditable(GridColumn c) => c.OptionsColumn.AllowEdit && !c.OptionsColumn.ReadOnly;

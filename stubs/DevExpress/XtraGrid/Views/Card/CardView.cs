@@ -52,13 +52,17 @@ namespace DevExpress.XtraGrid.Views.Card
 
         protected override string ViewName => "CardView";
 
-        internal override void Attach(DataGridView dgv)
+        internal override void ApplyTableOptions(DataGridView dgv)
         {
             dgv.ReadOnly = !OptionsBehavior.Editable;
             dgv.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             dgv.ColumnHeadersVisible = OptionsView.ShowFieldCaptions;
             dgv.RowHeadersVisible = CustomDrawCardCaption != null;
             dgv.RowHeadersWidth = 120;
+        }
+
+        internal override void Attach(DataGridView dgv)
+        {
             dgv.CellPainting += OnCaptionPainting;
             base.Attach(dgv);
         }

@@ -245,7 +245,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         #region Table
 
-        internal override void Attach(DataGridView dgv)
+        internal override void ApplyTableOptions(DataGridView dgv)
         {
             dgv.ReadOnly = !OptionsBehavior.Editable || OptionsBehavior.ReadOnly;
             dgv.MultiSelect = OptionsSelection.MultiSelect;
@@ -254,7 +254,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             dgv.ColumnHeadersVisible = OptionsView.ShowColumnHeaders;
             dgv.AllowUserToOrderColumns = OptionsCustomization.AllowColumnMoving;
             dgv.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
-            base.Attach(dgv);
         }
 
         internal override bool IsEditable(GridColumn c) => base.IsEditable(c) && OptionsBehavior.Editable && !OptionsBehavior.ReadOnly

@@ -137,9 +137,11 @@ namespace DevExpress.XtraBars
             ti.Enabled = Enabled;
             ti.Visible = link.Visible && Visibility != BarItemVisibility.Never && Visibility != BarItemVisibility.OnlyInCustomizing;
             bool bInMenu = ti.Owner is ToolStripDropDown || ti.Owner is MenuStrip || ti.OwnerItem != null;
-            ti.DisplayStyle = Glyph == null ? ToolStripItemDisplayStyle.Text
-                : (!bInMenu && PaintStyle != BarItemPaintStyle.CaptionGlyph && !(this is BarSubItem) && !(this is BarStaticItem) && !string.IsNullOrEmpty(Hint)) ? ToolStripItemDisplayStyle.Image
-                : ToolStripItemDisplayStyle.ImageAndText;
+            // On a bar, a glyph stands alone unless the paint style asks for the caption too;
+            // menus, labels and sub-menus show both.
+            ti.DisplayStyle = Glyph == null || (!bInMenu && PaintStyle == BarItemPaintStyle.Caption) ? ToolStripItemDisplayStyle.Text
+                : bInMenu || PaintStyle == BarItemPaintStyle.CaptionGlyph || this is BarStaticItem || this is BarCustomContainerItem ? ToolStripItemDisplayStyle.ImageAndText
+                : ToolStripItemDisplayStyle.Image;
             if (Alignment == BarItemLinkAlignment.Right) ti.Alignment = ToolStripItemAlignment.Right;
         }
 

@@ -349,8 +349,7 @@ namespace DevExpress.Xpo
 
     /// <summary>
     /// A grid data source of the objects of one class that gets its session through
-    /// ResolveSession when it reads, and hands it back through DismissSession when disposed or
-    /// refreshed.
+    /// ResolveSession when it first reads, and hands it back through DismissSession when disposed.
     /// </summary>
     public class XPInstantFeedbackSource : Component, IListSource
     {
@@ -376,12 +375,8 @@ namespace DevExpress.Xpo
             return _list;
         }
 
-        /// <summary>Reads the rows again with a session resolved anew.</summary>
-        public void Refresh()
-        {
-            Dismiss();
-            Load();
-        }
+        /// <summary>Reads the rows again.</summary>
+        public void Refresh() => Load();
 
         private void Load()
         {

@@ -101,9 +101,7 @@ namespace DevExpress.XtraGrid
             get { return _dataSource; }
             set
             {
-                if (_dataSource is BindingSource old) old.ListChanged -= OnBindingSourceReset;
                 _dataSource = value;
-                if (value is BindingSource bs) bs.ListChanged += OnBindingSourceReset;
                 if (!_bInit) _mainView?.OnDataSourceChanged();
                 DataSourceChanged?.Invoke(this, EventArgs.Empty);
             }
@@ -153,11 +151,6 @@ namespace DevExpress.XtraGrid
         {
             base.OnCreateControl();
             _mainView?.LayoutChanged();
-        }
-
-        private void OnBindingSourceReset(object sender, ListChangedEventArgs e)
-        {
-            if (e.ListChangedType == ListChangedType.Reset) _mainView?.OnDataSourceChanged();
         }
 
         #endregion

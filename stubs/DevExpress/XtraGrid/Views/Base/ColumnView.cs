@@ -787,8 +787,7 @@ namespace DevExpress.XtraGrid.Views.Base
             _bBuilding = true;
             try
             {
-                _dgv.RowCount = 0;
-                _dgv.RowCount = _display.Count;
+                SetTableRowCount();
                 SetFocusedRowSilently(_iFocused);
                 _dgv.Invalidate();
             }
@@ -822,10 +821,17 @@ namespace DevExpress.XtraGrid.Views.Base
                     dc.ReadOnly = dc is DataGridViewCheckBoxColumn || !IsEditable(c);
                     _dgv.Columns.Add(dc);
                 }
-                _dgv.RowCount = _display.Count;
+                SetTableRowCount();
                 SetFocusedRowSilently(_iFocused);
             }
             finally { _bBuilding = false; }
+        }
+
+        /// <summary>A table without columns can hold no rows.</summary>
+        private void SetTableRowCount()
+        {
+            if (_dgv.RowCount > 0) _dgv.Rows.Clear();
+            if (_dgv.ColumnCount > 0 && _display.Count > 0) _dgv.RowCount = _display.Count;
         }
 
         private Type ColumnType(GridColumn c)

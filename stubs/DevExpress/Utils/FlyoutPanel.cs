@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.Utils
 {
@@ -14,7 +15,6 @@ namespace DevExpress.Utils
 	{
 		private readonly FlyoutPanelBeakOptions _optionsBeakPanel = new FlyoutPanelBeakOptions();
 		private readonly FlyoutPanelOptions _options = new FlyoutPanelOptions();
-		private bool _bInit;
 
 		public FlyoutPanel() { Visible = false; }
 
@@ -54,16 +54,27 @@ namespace DevExpress.Utils
 			Hidden?.Invoke(this, new FlyoutPanelEventArgs());
 		}
 
-		public void BeginInit() { _bInit = true; }
-		public void EndInit() { _bInit = false; }
+		public void BeginInit() { }
+		public void EndInit() { }
 	}
 
 	/// <summary>The panel inside a flyout panel that holds its content.</summary>
-	public class FlyoutPanelControl : XtraUserControl
+	public class FlyoutPanelControl : XtraUserControl, ISupportInitialize
 	{
 		public FlyoutPanelControl() { Dock = DockStyle.Fill; }
 
 		public FlyoutPanel FlyoutPanel { get; set; }
+
+		/// <summary>The border: none for NoBorder and Default, else a single line.</summary>
+		public new BorderStyles BorderStyle
+		{
+			get { return _borderStyle; }
+			set { _borderStyle = value; base.BorderStyle = value == BorderStyles.NoBorder || value == BorderStyles.Default ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
+		}
+		private BorderStyles _borderStyle = BorderStyles.Default;
+
+		public void BeginInit() { }
+		public void EndInit() { }
 	}
 
 	/// <summary>Where a flyout panel pops up.</summary>

@@ -91,20 +91,62 @@ namespace DevExpress.XtraBars
             foreach (BarDockControl dc in DockControls.Where(d => !(d is StandaloneBarDockControl)).Reverse())
                 if (dc.Parent != null) dc.SendToBack();
 
-            // Last added docks on top, so the rows are added from the bottom row up.
-            foreach (Bar bar in Bars.OrderByDescending(b => b.DockRow).ThenByDescending(b => b.DockCol))
+            // The control added last docks outermost, so the rows go in from the innermost one.
+            // Bars sharing a row of a top or bottom dock control sit side by side in a row panel.
+            var rows = Bars.GroupBy(b => Tuple.Create(FindDockTarget(b), b.DockRow)).OrderByDescending(g => g.Key.Item2);
+            foreach (var row in rows)
             {
-                ToolStrip strip = bar.EnsureStrip();
-                Control target = FindDockTarget(bar);
-                if (strip.Parent != target)
+                Control target = row.Key.Item1;
+                Bar[] bars = row.OrderBy(b => b.DockCol).ToArray();
+                bool bShared = target is BarDockControl && !(target is StandaloneBarDockControl) && (target.Dock == DockStyle.Top || target.Dock == DockStyle.Bottom)
+                               && bars.Length > 1 && bars.All(b => b != MainMenu && b != StatusBar && !b.OptionsBar.UseWholeRow);
+                if (bShared)
                 {
-                    strip.Parent?.Controls.Remove(strip);
-                    target.Controls.Add(strip);
+                    FlowLayoutPanel pnlRow = GetRowPanel(target, row.Key.Item2);
+                    for (int i = 0; i < bars.Length; i++)
+                    {
+                        ToolStrip strip = bars[i].EnsureStrip();
+                        MoveTo(strip, pnlRow);
+                        strip.Dock = DockStyle.None;
+                        strip.AutoSize = true;
+                        pnlRow.Controls.SetChildIndex(strip, i);
+                    }
+                    MoveTo(pnlRow, target);
+                    pnlRow.SendToBack();
+                    continue;
                 }
-                else strip.BringToFront();
-                if (target == _form) strip.Dock = ToDockStyle(bar.DockStyle);
+                foreach (Bar bar in bars.Reverse())
+                {
+                    ToolStrip strip = bar.EnsureStrip();
+                    MoveTo(strip, target);
+                    strip.Dock = target == _form ? ToDockStyle(bar.DockStyle)
+                        : target.Dock == DockStyle.Left || target.Dock == DockStyle.Right ? target.Dock : DockStyle.Top;
+                    strip.SendToBack();
+                }
             }
             if (MainMenu != null && _form is Form f && MainMenu.Strip is MenuStrip ms && f.MainMenuStrip == null) f.MainMenuStrip = ms;
+        }
+
+        private readonly Dictionary<Tuple<Control, int>, FlowLayoutPanel> _rowPanels = new Dictionary<Tuple<Control, int>, FlowLayoutPanel>();
+
+        /// <summary>The panel of a row of bars in a dock control.</summary>
+        private FlowLayoutPanel GetRowPanel(Control target, int iRow)
+        {
+            FlowLayoutPanel pnl;
+            var key = Tuple.Create(target, iRow);
+            if (!_rowPanels.TryGetValue(key, out pnl))
+            {
+                pnl = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false, Margin = Padding.Empty, Padding = Padding.Empty };
+                _rowPanels[key] = pnl;
+            }
+            return pnl;
+        }
+
+        private static void MoveTo(Control c, Control parent)
+        {
+            if (c.Parent == parent) return;
+            c.Parent?.Controls.Remove(c);
+            parent.Controls.Add(c);
         }
 
         private Control FindDockTarget(Bar bar)

@@ -36,7 +36,7 @@ namespace AlvoZo {
             try
             {
                 // Log4Net für CalleToLog
-                log4netConfigurator.Configure(IOPath.Combine(PathHelper.GlobalSettingsPath, "AlvoZoLog.Configuration.xml"), reconfigureFromUpdatedAppConfig: false);
+                log4netConfigurator.Configure(IOPath.Combine(PathHelper.GlobalSettingsPath, "AlvoZoLog.Configuration.xml"), bUseConsole: false);
 
                 // Fehler-Handling
                 LastChanceExceptionHandler.Initialize(completeStack: false, detailedLogInfo: false);

@@ -2,9 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Runtime.InteropServices;
-using Shared.Geo.Implementations;
 using Shared.Geo.Interfaces;
-using Shared.Geo.Math;
 
 namespace AlvoZo.Shared.Classes
 {

@@ -47,6 +47,17 @@ namespace AlvoZo.Shared.Classes
     {
     }
 
+    /// <summary>
+    /// Opens the log file (appending to it when bTryAppend is set and it exists) and keeps its
+    /// name, so Dispose can remove the file if it stayed empty.
+    /// </summary>
+    [MethodImpl (MethodImplOptions.NoInlining)]
+    public FileLogger (string strLogFile, bool bTryAppend)
+      : this (GetFileStream (strLogFile, bTryAppend))
+    {
+      _strLogFile = strLogFile;
+    }
+
     [MethodImpl (MethodImplOptions.NoInlining)]
     private static FileStream GetFileStream (string strLogFile, bool bTryAppend)
     {

@@ -597,10 +597,10 @@ namespace AlvoZo.Shared.Classes
             {
                 // Z values are used only when both are nonzero; if either is 0 the polygon is 2D.
                 bool bIncludeZs = minz != 0 && maxz != 0;
-                Coordinate c1 = bIncludeZs ? new Coordinate(minx, miny, minz) : new Coordinate(minx, miny);
-                Coordinate c2 = bIncludeZs ? new Coordinate(maxx, miny, minz) : new Coordinate(maxx, miny);
-                Coordinate c3 = bIncludeZs ? new Coordinate(maxx, maxy, maxz) : new Coordinate(maxx, maxy);
-                Coordinate c4 = bIncludeZs ? new Coordinate(minx, maxy, maxz) : new Coordinate(minx, maxy);
+                Coordinate c1 = bIncludeZs ? new CoordinateZ(minx, miny, minz) : new Coordinate(minx, miny);
+                Coordinate c2 = bIncludeZs ? new CoordinateZ(maxx, miny, minz) : new Coordinate(maxx, miny);
+                Coordinate c3 = bIncludeZs ? new CoordinateZ(maxx, maxy, maxz) : new Coordinate(maxx, maxy);
+                Coordinate c4 = bIncludeZs ? new CoordinateZ(minx, maxy, maxz) : new Coordinate(minx, maxy);
                 // The ring is closed by repeating c1, which LinearRing requires. The points go
                 // min-min, max-min, max-max, min-max.
                 Polygon p = new Polygon(new LinearRing(new Coordinate[] { c1, c2, c3, c4, c1 }));

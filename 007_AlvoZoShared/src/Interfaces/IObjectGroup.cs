@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Shared.Core;
-using Shared.Core.GML;
 
 namespace AlvoZo.Shared.Interfaces
 {

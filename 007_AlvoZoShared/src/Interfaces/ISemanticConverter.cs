@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using AlvoZo.Shared.Classes;
-using Shared.Geo.Implementations;
 using Shared.Geo.Interfaces;
 
 namespace AlvoZo.Shared.Interfaces

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Shared.Geo.Interfaces;
+using Shared.Geo.Common;
 
 namespace AlvoZo.Shared.Interfaces {
   public interface ITINTrimmer {

@@ -1,20 +1,11 @@
 using Shared.Geo.Interfaces;
-using Shared.Geo.Owner;
 using AlvoZo.Shared.Classes;
 using AlvoZo.Shared.Interfaces;
 using System.Collections.Generic;
-using Shared.Geo.Interfaces.Monuments;
-using Shared.Core.Geo;
 using Shared.Core.Interfaces;
 using AlvoZo.Shared.DataSources;
-using AlvoZo.Geo.Option;
 using System.IO.Compression;
-using AlvoZo.SemanticProcessing.Filters;
-using AlvoZo.SemanticProcessing.Validation;
-using AlvoZo.Shared.Messaging;
 using AlvoZo.Shared;
-using Shared.Geo.Files;
-using AlvoZo.Shared.Classes.ImageProcessing;
 
 namespace AlvoZo.Shared.Interfaces
 {

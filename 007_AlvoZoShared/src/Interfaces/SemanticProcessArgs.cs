@@ -1,22 +1,12 @@
 using Shared.Geo.Interfaces;
-using Shared.Geo.Owner;
 using AlvoZo.Shared.Classes;
-using Shared.Geo.Interfaces.Monuments;
 using System;
 using System.Collections.Generic;
-using Shared.Core.Geo;
 using System.IO;
 using Shared.Core.Interfaces;
 using AlvoZo.Shared.DataSources;
 using AlvoZo.Shared.Log;
-using AlvoZo.Geo.Option;
 using System.IO.Compression;
-using AlvoZo.SemanticProcessing.Filters;
-using AlvoZo.SemanticProcessing.Validation;
-using Shared.Geo.Output;
-using Shared.Core.Misc;
-using AlvoZo.Shared.Global;
-using Shared.Geo.Files;
 
 namespace AlvoZo.Shared.Interfaces
 {

@@ -2,9 +2,7 @@ using log4net.Core;
 using log4net.Filter;
 using log4net.Plugin;
 using log4net.Util;
-using AlvoZo.Core.Log;
 using System.Threading;
-using AlvoZo.Shared.Log.log4netPlugins;
 using System.Runtime.CompilerServices;
 
 namespace AlvoZo.Shared.Log

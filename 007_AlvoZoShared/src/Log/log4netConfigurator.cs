@@ -7,16 +7,12 @@ using System.Security.Principal;
 using Microsoft.Win32.SafeHandles;
 using System.Diagnostics;
 using AlvoZo.Shared.Interfaces;
-using AlvoZo.Global;
-using AlvoZo.Shared.Global;
-using AlvoZo.Shared.ComponentStandard.Extensions.Extensions;
 using log4net;
 using log4net.Appender;
 using AlvoZo.Shared.Log;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using System.Reflection;
-using AlvoZo.Shared.Orientierungssystem;
 using AlvoZo.Shared.Classes;
 
 namespace AlvoZo.Shared.Log
@@ -124,11 +120,15 @@ namespace AlvoZo.Shared.Log
 
                 {
                     // -1 attaches to the parent process's console when one exists. A new console
-                    // is only allocated when bUseConsole is set.
-                    AttachConsole(-1);
-                    if (bUseConsole)
+                    // is only allocated when bUseConsole is set. Only Windows has these calls;
+                    // elsewhere the process keeps the terminal it was started from.
+                    if (Environment.OSVersion.Platform == PlatformID.Win32NT)
                     {
-                        AllocConsole();
+                        AttachConsole(-1);
+                        if (bUseConsole)
+                        {
+                            AllocConsole();
+                        }
                     }
 
                     log4net.Config.XmlConfigurator.Configure(ms);
@@ -142,6 +142,16 @@ namespace AlvoZo.Shared.Log
 				if (Debugger.IsAttached) Debugger.Break();
                 throw;
 			}
+        }
+
+        /// <summary>
+        /// A Microsoft.Extensions.Logging logger that writes to the log4net logger of the type, for
+        /// components that log through that interface (the licence client).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static Microsoft.Extensions.Logging.ILogger GetLogger(Type type)
+        {
+            return new Log4netLogger(LogManager.GetLogger(type));
         }
 
         /// <summary>

@@ -4,11 +4,8 @@ using AlvoZo.PANOProcess.Panorama.rect;
 using AlvoZo.PANOProcess.Panorama;
 using System.IO;
 using AlvoZo.Shared.Classes;
-using Shared.Core.AdvancedParam;
 using log4net;
 using Shared.Core.Interfaces;
-using AlvoZo.Shared.Global;
-using AlvoZo.Shared.Extensions;
 using System.Runtime.CompilerServices;
 using AlvoZo.Shared.Log;
 
@@ -149,7 +146,7 @@ namespace AlvoZo.Shared.Panorama.Processing
                     Equi2Rect.extractRectilinear(theta, phi, fovDeg, imgBuf, rectSize, panoWidth, bUseBilinear, bUseLanczos, rectData);
 
                     imgBuf.reset();
-                    string outfilepath = outputDir + @"\" + filenameWithoutExtension + outfile_postfix + "_c" + postFix;
+                    string outfilepath = outputDir + Path.DirectorySeparatorChar + filenameWithoutExtension + outfile_postfix + "_c" + postFix;
 
                     using (System.Drawing.Bitmap rectBitmap = setRGB(rectData, rectSize))
                     {
@@ -180,7 +177,7 @@ namespace AlvoZo.Shared.Panorama.Processing
                     Equi2Rect.extractRectilinear(theta, phi, fovDeg, imgBuf, rectSize, panoWidth, bUseBilinear, bUseLanczos, rectData);
 
                     imgBuf.reset();
-                    outfilepath = outputDir + @"\" + filenameWithoutExtension + outfile_postfix + "_c" + postFix;
+                    outfilepath = outputDir + Path.DirectorySeparatorChar + filenameWithoutExtension + outfile_postfix + "_c" + postFix;
 
                     using (System.Drawing.Bitmap rectBitmap = setRGB(rectData, rectSize))
                     {
@@ -207,7 +204,7 @@ namespace AlvoZo.Shared.Panorama.Processing
                     Equi2Rect.extractRectilinear(theta, phi, fovDeg, imgBuf, rectSize, panoWidth, bUseBilinear, bUseLanczos, rectData);
 
                     imgBuf.reset();
-                    outfilepath = outputDir + @"\" + filenameWithoutExtension + outfile_postfix + "_c" + postFix;
+                    outfilepath = outputDir + Path.DirectorySeparatorChar + filenameWithoutExtension + outfile_postfix + "_c" + postFix;
 
                     using (System.Drawing.Bitmap rectBitmap = setRGB(rectData, rectSize))
                     {
@@ -234,7 +231,7 @@ namespace AlvoZo.Shared.Panorama.Processing
                     Equi2Rect.extractRectilinear(theta, phi, fovDeg, imgBuf, rectSize, panoWidth, bUseBilinear, bUseLanczos, rectData);
 
                     imgBuf.reset();
-                    outfilepath = outputDir + @"\" + filenameWithoutExtension + outfile_postfix + "_c" + postFix;
+                    outfilepath = outputDir + Path.DirectorySeparatorChar + filenameWithoutExtension + outfile_postfix + "_c" + postFix;
 
                     using (System.Drawing.Bitmap rectBitmap = setRGB(rectData, rectSize))
                     {
@@ -261,7 +258,7 @@ namespace AlvoZo.Shared.Panorama.Processing
                     Equi2Rect.extractRectilinear(theta, phi, fovDeg, imgBuf, rectSize, panoWidth, bUseBilinear, bUseLanczos, rectData);
 
                     imgBuf.reset();
-                    outfilepath = outputDir + @"\" + filenameWithoutExtension + outfile_postfix + "_c" + postFix;
+                    outfilepath = outputDir + Path.DirectorySeparatorChar + filenameWithoutExtension + outfile_postfix + "_c" + postFix;
 
                     using (System.Drawing.Bitmap rectBitmap = setRGB(rectData, rectSize))
                     {
@@ -291,7 +288,7 @@ namespace AlvoZo.Shared.Panorama.Processing
                     Equi2Rect.extractRectilinear(theta, phi, fovDeg, imgBuf, rectSize, panoWidth, bUseBilinear, bUseLanczos, rectData);
 
                     imgBuf.reset();
-                    outfilepath = outputDir + @"\" + filenameWithoutExtension + outfile_postfix + "_c" + postFix;
+                    outfilepath = outputDir + Path.DirectorySeparatorChar + filenameWithoutExtension + outfile_postfix + "_c" + postFix;
 
                     using (System.Drawing.Bitmap rectBitmap = setRGB(rectData, rectSize))
                     {

@@ -36,6 +36,22 @@ namespace AlvoZo.PANOProcess.Panorama.rect
 
 		private int wallCount;
 
+		/// <summary>
+		/// Reads the image's size and pixel format; the rows themselves are read on the first init.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public ImageBuffer(string inFile, bool verboseMode)
+		{
+			this._inFile = inFile;
+			this.verboseMode = verboseMode;
+			using (Image image = Image.FromFile(inFile))
+			{
+				this.planarImageWidth = image.Width;
+				this.planarImageHeight = image.Height;
+				this.planarImagePixelFormat = image.PixelFormat;
+			}
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void init(double yaw, double pitch)
 		{

@@ -1,7 +1,8 @@
 // Stand-in for WPF imaging (PresentationCore, System.Windows.Media.Imaging) under Mono, which has
 // no WPF. The parts compile against the .NET reference assemblies; where Mono finds no
 // PresentationCore it loads this one from bin/. Only the members the code calls are here, and
-// they do the real work through System.Drawing (libgdiplus).
+// they do the real work through System.Drawing (libgdiplus). Int32Rect and Rect come from Mono's
+// WindowsBase.
 using System.Collections.ObjectModel;
 using System.Drawing;
 using System.IO;
@@ -29,16 +30,68 @@ namespace System.Windows.Media.Imaging
         None = 2
     }
 
-    /// <summary>An image's pixel size.</summary>
-    public abstract class BitmapSource
+    /// <summary>An image's pixel size and resolution; its pixels (a System.Drawing bitmap) are
+    /// made on first use.</summary>
+    public abstract class BitmapSource : ImageSource
     {
+        private Bitmap _bitmap;
+        private double _dpiX = 96.0;
+        private double _dpiY = 96.0;
+
         public virtual int PixelWidth { get; protected set; }
         public virtual int PixelHeight { get; protected set; }
+
+        public virtual double DpiX { get { return _dpiX; } }
+        public virtual double DpiY { get { return _dpiY; } }
+
+        /// <summary>The width in device-independent units (1/96 inch).</summary>
+        public override double Width { get { return PixelWidth * 96.0 / DpiX; } }
+        public override double Height { get { return PixelHeight * 96.0 / DpiY; } }
+
+        /// <summary>Sets the resolution; a missing one (0) counts as 96 dpi, as in WPF.</summary>
+        internal void SetDpi(double dpiX, double dpiY)
+        {
+            _dpiX = dpiX > 0 ? dpiX : 96.0;
+            _dpiY = dpiY > 0 ? dpiY : 96.0;
+        }
+
+        /// <summary>The pixels, 32 bpp ARGB, made once on first use.</summary>
+        internal Bitmap GetBitmap()
+        {
+            if (_bitmap == null)
+                _bitmap = CreateBitmap();
+            return _bitmap;
+        }
+
+        internal abstract Bitmap CreateBitmap();
     }
 
     /// <summary>One frame of a decoded image.</summary>
     public abstract class BitmapFrame : BitmapSource
     {
+        private sealed class SourceFrame : BitmapFrame
+        {
+            private readonly BitmapSource _source;
+
+            public SourceFrame(BitmapSource source)
+            {
+                _source = source;
+                PixelWidth = source.PixelWidth;
+                PixelHeight = source.PixelHeight;
+                SetDpi(source.DpiX, source.DpiY);
+            }
+
+            internal override Bitmap CreateBitmap()
+            {
+                return _source.GetBitmap();
+            }
+        }
+
+        /// <summary>A frame of the source's pixels.</summary>
+        public static BitmapFrame Create(BitmapSource source)
+        {
+            return new SourceFrame(source);
+        }
     }
 
     /// <summary>Decodes an image stream; reads its frames' pixel sizes.</summary>
@@ -46,10 +99,22 @@ namespace System.Windows.Media.Imaging
     {
         private sealed class Frame : BitmapFrame
         {
-            public Frame(int iWidth, int iHeight)
+            private readonly Stream _stream;
+
+            public Frame(Stream stream, int iWidth, int iHeight, double dpiX, double dpiY)
             {
+                _stream = stream;
                 PixelWidth = iWidth;
                 PixelHeight = iHeight;
+                SetDpi(dpiX, dpiY);
+            }
+
+            /// <summary>The pixels are read from the stream when first needed (while it is open).</summary>
+            internal override Bitmap CreateBitmap()
+            {
+                _stream.Position = 0;
+                using (Image image = Image.FromStream(_stream))
+                    return new Bitmap(image);
             }
         }
 
@@ -65,7 +130,7 @@ namespace System.Windows.Media.Imaging
             using (Image image = Image.FromStream(bitmapStream, false, false))
             {
                 Decoder decoder = new Decoder();
-                decoder._frames = new ReadOnlyCollection<BitmapFrame>(new BitmapFrame[] { new Frame(image.Width, image.Height) });
+                decoder._frames = new ReadOnlyCollection<BitmapFrame>(new BitmapFrame[] { new Frame(bitmapStream, image.Width, image.Height, image.HorizontalResolution, image.VerticalResolution) });
                 return decoder;
             }
         }

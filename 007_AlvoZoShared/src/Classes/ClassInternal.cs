@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Drawing.Printing;
 using System.Runtime.InteropServices;
 using Shared.Geo.Interfaces;
 
@@ -51,6 +52,35 @@ namespace AlvoZo.Shared.Classes
 
         [DllImport("gdi32.dll", EntryPoint = "GetDeviceCaps")]
         private static extern int GetDeviceCaps(IntPtr hdc, int capindex);
+
+        private const int PHYSICALOFFSETX = 112;
+        private const int PHYSICALOFFSETY = 113;
+
+        /// <summary>
+        /// The page's margin bounds moved by the hard margins, in 1/100 inch, so they can be drawn
+        /// with the page's graphics, whose origin is the printable area's corner. Only Windows has
+        /// GetDeviceCaps; elsewhere the page settings give the hard margins.
+        /// </summary>
+        public PrinterBounds(PrintPageEventArgs e)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+            {
+                IntPtr hdc = e.Graphics.GetHdc();
+                HardMarginLeft = GetDeviceCaps(hdc, PHYSICALOFFSETX);
+                HardMarginTop = GetDeviceCaps(hdc, PHYSICALOFFSETY);
+                e.Graphics.ReleaseHdc(hdc);
+                // device pixels to 1/100 inch
+                HardMarginLeft = (int)(HardMarginLeft * 100.0 / e.Graphics.DpiX);
+                HardMarginTop = (int)(HardMarginTop * 100.0 / e.Graphics.DpiY);
+            }
+            else
+            {
+                HardMarginLeft = (int)e.PageSettings.HardMarginX;
+                HardMarginTop = (int)e.PageSettings.HardMarginY;
+            }
+            Bounds = e.MarginBounds;
+            Bounds.Offset(-HardMarginLeft, -HardMarginTop);
+        }
     
     }
     

@@ -49,8 +49,10 @@ namespace AlvoZo.Shared.Classes
       Bitmap newImage = new Bitmap (width, height, pixelFormat);
       try
       {
-        // Set the resolutions the same to avoid cropping due to resolution differences
-        newImage.SetResolution (image.HorizontalResolution, image.VerticalResolution);
+        // Set the resolutions the same to avoid cropping due to resolution differences (libgdiplus
+        // gives 0 for images without one, which SetResolution refuses)
+        if (image.HorizontalResolution > 0 && image.VerticalResolution > 0)
+          newImage.SetResolution (image.HorizontalResolution, image.VerticalResolution);
 
         using (Graphics g = Graphics.FromImage (newImage))
         {

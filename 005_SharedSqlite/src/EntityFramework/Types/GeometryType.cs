@@ -1,13 +1,11 @@
 using System;
 using Shared.Core;
-using Microsoft.EntityFrameworkCore;
 using System.Data;
 using Shared.Sqlite.EntityFramework.Annotations;
 using System.Reflection;
 using GeoAPI.Geometries;
 using System.Linq;
 using NetTopologySuite.IO;
-using Microsoft.EntityFrameworkCore.ChangeTracking.Internal;
 using System.IO;
 using Shared.Geo;
 using Shared.Sqlite.EntityFramework.Pragma;
@@ -165,8 +163,9 @@ namespace Shared.Sqlite.EntityFramework.Types
 			}
 
 			SRID_DB = srid.Value;
-			// A GeoColumn SRID of -1 means "use whatever the column declares".
-			if (SRID == -1)
+			// A GeoColumn SRID of zero or below (GeoColumn.DefaultSRID is 0 unless set) means "use
+			// whatever the column declares", as CreateTableSql reads it too.
+			if (SRID <= 0)
 			{
 				SRID = SRID_DB;
 			}

@@ -33,6 +33,18 @@ namespace Shared.Formats.Common
         protected IdxBase()
         {
         }
+        /// <summary>
+        /// Reads the "x_y" form that ToString writes; further '_' parts (such as a local index
+        /// behind the block index) are ignored, fewer than two throw.
+        /// </summary>
+        protected IdxBase(string parse)
+        {
+            var t = parse.Split('_');
+            if (t.Length < 2)
+                throw new Exception("Parse error! Invalid string: " + parse);
+            X = (T)Convert.ChangeType(t[0], typeof(T), System.Globalization.CultureInfo.InvariantCulture);
+            Y = (T)Convert.ChangeType(t[1], typeof(T), System.Globalization.CultureInfo.InvariantCulture);
+        }
 
         /// <summary>
         /// Non-THIS objects and null compare as -1.

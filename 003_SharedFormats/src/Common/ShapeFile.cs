@@ -37,6 +37,25 @@ namespace Shared.Formats.Common {
 
     #endregion
 
+    #region Constructor
+
+    /// <summary> Opens a shapefile (*.shp) for reading, with its *.dbf where there is one. </summary>
+    /// <param name="strFilename"> Path to the *.shp file. </param>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public ShapeFile(string strFilename) {
+      this._FileEncoding = Encoding.Default;
+      this.Filename = strFilename;
+      this._shp = ShapeLib.SHPOpen(strFilename, "rb");
+      if (this._shp == IntPtr.Zero) {
+        throw new Exception("Invalid File: " + strFilename);
+      }
+
+      this._dbf = ShapeLib.DBFOpen(Path.ChangeExtension(strFilename, ".dbf"), "rb");
+      this.Type = this.GetShapeType();
+    }
+
+    #endregion
+
     #region Static
 
     /// <summary> Creates a semantic preview of a ShapeFile (*.shp). </summary>

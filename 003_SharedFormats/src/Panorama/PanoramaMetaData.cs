@@ -23,11 +23,26 @@ namespace Shared.Formats.Panorama
 	public class PanoramaMetaData
 	{
 		#region Inner classes, stucts, enums
+		/// <summary>
+		/// How the pictures map onto the sphere; stored as its number in the file. The third
+		/// kind (two cameras, each with its own yaw) is saved in layout 1.6 with the second yaw.
+		/// </summary>
 		public enum SphereType
 		{
 			Type1,
 			Type2,
 			Type3,
+
+			/// <summary>One picture covering the full sphere (4 pi steradians).</summary>
+			Pano = Type1,
+			Full4PiSteradians = Type1,
+			/// <summary>A sphere oriented by true XYZ angles.</summary>
+			SphereTrueXYZ = Type2,
+			/// <summary>Two cameras (front and rear fisheye or planar images) at each position.</summary>
+			Trueview = Type3,
+			DUAL_FISH_EYE = Type3,
+			DualPlane = Type3,
+			COMBINED = Type3,
 		}
 		#endregion
 
@@ -131,7 +146,7 @@ namespace Shared.Formats.Panorama
 				{
 					Vector3 vecPosInner = new Vector3((float)innerpic.PositionX, (float)innerpic.PositionZ, (float)innerpic.PositionY);
 					Vector3 diff = vecPosInner - vecPic;
-					float piclen = diff.Length;
+					float piclen = diff.Length();
 					if (piclen <= 100)
 					{
 						if (pic.PrevNeighbour != null && innerpic.Index == pic.PrevNeighbour.Index) prevIndex = innerpic.Index;
@@ -250,7 +265,7 @@ namespace Shared.Formats.Panorama
 							if (Dist < 20) length += Convert.ToDouble(Dist);
 						}
 					}
-					coords.Add(new Coordinate(current.PositionX, current.PositionY, current.PositionZ));
+					coords.Add(new CoordinateZ(current.PositionX, current.PositionY, current.PositionZ));
 
 					prev = current;
 					routeCounter++;
@@ -299,30 +314,30 @@ namespace Shared.Formats.Panorama
 				var point = new Point(pic.PositionX, pic.PositionY, pic.PositionZ);
 
                 AttributesTable attr = new AttributesTable();
-                attr.AddAttribute("Index", pic.Index);
-                attr.AddAttribute("Filename", pic.FileName);
+                attr.Add("Index", pic.Index);
+                attr.Add("Filename", pic.FileName);
 
                 if (bSaveRouteInformation)
                 {
-                    attr.AddAttribute("Date", pic.Date);
+                    attr.Add("Date", pic.Date);
                     string time = null;
                     if (pic.Date.Hour != 0 || pic.Date.Minute != 0 || pic.Date.Second != 0)
                         time = pic.Date.TimeOfDay.ToString();
 
-                    attr.AddAttribute("Time", time);
-                    attr.AddAttribute("Route", pic.RouteNr);
+                    attr.Add("Time", time);
+                    attr.Add("Route", pic.RouteNr);
                 }
 
                 Matrix world;
                 Vector3 direction;
                 meta.GetWorldMatrix(pic, Vector3.Zero, out world, out direction);
-                attr.AddAttribute("PositionX", direction.X);
-                attr.AddAttribute("PositionY", direction.Z);
-                attr.AddAttribute("PositionZ", direction.Y);
-                attr.AddAttribute("Yaw", pic.Yaw);
+                attr.Add("PositionX", direction.X);
+                attr.Add("PositionY", direction.Z);
+                attr.Add("PositionZ", direction.Y);
+                attr.Add("Yaw", pic.Yaw);
                 if (bSaveSpeed)
                 {
-                    attr.AddAttribute("Speed", pic.Velocity);
+                    attr.Add("Speed", pic.Velocity);
                 }
                 if (bSaveImageSize)
                 {
@@ -341,7 +356,7 @@ namespace Shared.Formats.Panorama
                         if (Debugger.IsAttached)
                             bErrorFileSizeOccured = true;
                     }
-                    attr.AddAttribute("Size", fMegabytes);
+                    attr.Add("Size", fMegabytes);
                 }
 
                 if (bSaveNeighbourAltitudeMaxVariance)
@@ -361,7 +376,7 @@ namespace Shared.Formats.Panorama
                     }
                     if (maxNeighbourVariance == float.MinValue) maxNeighbourVariance = 0;
 
-                    attr.AddAttribute("AltVar", maxNeighbourVariance);
+                    attr.Add("AltVar", maxNeighbourVariance);
                 }
 
                 IFeature feature = new Feature(point, attr);
@@ -429,8 +444,8 @@ namespace Shared.Formats.Panorama
 
 					if (!added.ContainsKey(p1) && !added.ContainsKey(p2))
 					{
-						Coordinate c1 = new Coordinate(pic.PositionX, pic.PositionY, pic.PositionZ);
-						Coordinate c2 = new Coordinate(pic.NextNeighbour.PositionX, pic.NextNeighbour.PositionY, pic.NextNeighbour.PositionZ);
+						Coordinate c1 = new CoordinateZ(pic.PositionX, pic.PositionY, pic.PositionZ);
+						Coordinate c2 = new CoordinateZ(pic.NextNeighbour.PositionX, pic.NextNeighbour.PositionY, pic.NextNeighbour.PositionZ);
 
 						lstLines.Add(new LineString(new Coordinate[] { c1, c2 }));
 
@@ -445,8 +460,8 @@ namespace Shared.Formats.Panorama
 
 					if (!added.ContainsKey(p1) && !added.ContainsKey(p2))
 					{
-						Coordinate c1 = new Coordinate(pic.PositionX, pic.PositionY, pic.PositionZ);
-						Coordinate c2 = new Coordinate(pic.PrevNeighbour.PositionX, pic.PrevNeighbour.PositionY, pic.PrevNeighbour.PositionZ);
+						Coordinate c1 = new CoordinateZ(pic.PositionX, pic.PositionY, pic.PositionZ);
+						Coordinate c2 = new CoordinateZ(pic.PrevNeighbour.PositionX, pic.PrevNeighbour.PositionY, pic.PrevNeighbour.PositionZ);
 
 						lstLines.Add(new LineString(new Coordinate[] { c1, c2 }));
 
@@ -561,7 +576,7 @@ namespace Shared.Formats.Panorama
 						float len;
 						Vector3 pos_pic2 = new Vector3((float)pic2.PositionX, (float)pic2.PositionZ, (float)pic2.PositionY);
 						Vector3 diff = pos_pic2 - pos_pic;
-						len = diff.Length;
+						len = diff.Length();
 						if (len > 15.0f) continue;
 						distances.Add(new TaggedObject<float, PictureMeta>(len, pic2));
 					}
@@ -658,9 +673,9 @@ namespace Shared.Formats.Panorama
 					if(p1 != null)
 					{
 						var diff = pos - (new Vector3((float)p1.PositionX, (float)p1.PositionY, (float)p1.PositionZ));
-						if (diff.Length < 100)
+						if (diff.Length() < 100)
 						{
-							dDistance += diff.Length;
+							dDistance += diff.Length();
 							dSeconds += (date - p1.Date).TotalSeconds;
 						}
 						p2 = p1.PrevNeighbour;
@@ -668,9 +683,9 @@ namespace Shared.Formats.Panorama
 					if (p2 != null)
 					{
 						var diff = (new Vector3((float)p1.PositionX, (float)p1.PositionY, (float)p1.PositionZ)) - (new Vector3((float)p2.PositionX, (float)p2.PositionY, (float)p2.PositionZ));
-						if (diff.Length < 100)
+						if (diff.Length() < 100)
 						{
-							dDistance += diff.Length;
+							dDistance += diff.Length();
 							dSeconds += (p1.Date - p2.Date).TotalSeconds;
 						}
 						p3 = p2.PrevNeighbour;
@@ -678,9 +693,9 @@ namespace Shared.Formats.Panorama
 					if (p3 != null)
 					{
 						var diff = (new Vector3((float)p2.PositionX, (float)p2.PositionY, (float)p2.PositionZ)) - (new Vector3((float)p3.PositionX, (float)p3.PositionY, (float)p3.PositionZ));
-						if (diff.Length < 100)
+						if (diff.Length() < 100)
 						{
-							dDistance += diff.Length;
+							dDistance += diff.Length();
 							dSeconds += (p2.Date - p3.Date).TotalSeconds;
 						}
 					}
@@ -690,9 +705,9 @@ namespace Shared.Formats.Panorama
 					if (n1 != null)
 					{						
 						var diff = pos - (new Vector3((float)n1.PositionX, (float)n1.PositionY, (float)n1.PositionZ));
-						if (diff.Length < 100)
+						if (diff.Length() < 100)
 						{
-							dDistance += diff.Length;
+							dDistance += diff.Length();
 							dSeconds += (n1.Date - date).TotalSeconds;
 						}
 						n2 = n1.NextNeighbour;
@@ -700,9 +715,9 @@ namespace Shared.Formats.Panorama
 					if (n2 != null)
 					{
 						var diff = (new Vector3((float)n1.PositionX, (float)n1.PositionY, (float)n1.PositionZ)) - (new Vector3((float)n2.PositionX, (float)n2.PositionY, (float)n2.PositionZ));
-						if (diff.Length < 100)
+						if (diff.Length() < 100)
 						{
-							dDistance += diff.Length;
+							dDistance += diff.Length();
 							dSeconds += (n2.Date - n1.Date).TotalSeconds;
 						}
 						n3 = n2.NextNeighbour;
@@ -710,9 +725,9 @@ namespace Shared.Formats.Panorama
 					if (n3 != null)
 					{
 						var diff = (new Vector3((float)n2.PositionX, (float)n2.PositionY, (float)n2.PositionZ)) - (new Vector3((float)n3.PositionX, (float)n3.PositionY, (float)n3.PositionZ));
-						if (diff.Length < 100)
+						if (diff.Length() < 100)
 						{
-							dDistance += diff.Length;
+							dDistance += diff.Length();
 							dSeconds += (n3.Date - n2.Date).TotalSeconds;
 						}
 					}

@@ -1,5 +1,4 @@
 using Shared.Core;
-using Shared.Core.Blob;
 
 namespace Shared.Formats.Panorama
 {

@@ -76,6 +76,10 @@ namespace Shared.Formats.Panorama
         public float Yaw, Pitch, Roll, Yaw2;
         public int RouteNr;
         public String VariantName;
+        /// <summary>
+        /// Camera that took the picture, where several cameras share one trigger.
+        /// </summary>
+        public String CameraName;
 
         /// <summary>
         /// Distance-based stamp for this picture. A negative value means no stored stamp.

@@ -1,10 +1,5 @@
 using GeoAPI.Geometries;
 using Shared.Core;
-using Shared.Core.Blob;
-using Shared.Core.Diagnostics;
-using Shared.Core.Signing;
-using Shared.Core.Threading;
-using Shared.Core.Utils;
 using SlimMath;
 
 namespace Shared.Formats.Pointcloud

@@ -26,6 +26,10 @@ namespace Shared.Formats.Pointcloud
 	public class PointCloudMetaData
 	{
         public static bool SkipTileOffsetCorrectionHackType_old_behavior = false;
+        /// <summary>
+        /// Command-line switch of the converter that sets SkipTileOffsetCorrectionHackType_old_behavior.
+        /// </summary>
+        public const string SkipOriginShiftByStartingSetStartPoint = "SkipOriginShiftByStartingSetStartPoint";
 
 #region 	// SAVE/LOAD CONSTANTS
 		/// <summary>
@@ -149,7 +153,7 @@ namespace Shared.Formats.Pointcloud
 				AttributesTable atts = new AttributesTable();
 				// The attribute value is the tile's index in Squares, starting at 0, so it can be
 				// matched back to the metadata.
-				atts.AddAttribute("___NODENAME", fidx++);
+				atts.Add("___NODENAME", fidx++);
 
 				// create the feature
 				Feature feature = new Feature(item, atts);

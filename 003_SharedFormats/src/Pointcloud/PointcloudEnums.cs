@@ -23,6 +23,19 @@ namespace Shared.Formats.Pointcloud
         /// </summary>
         Flat             = 0x04,
         Intensity        = 0x08,
+
+        /// <summary>
+        /// Natural colours stored per point as a BGRA field (VertexFieldType.BGRA).
+        /// </summary>
+        BGRA             = Natural,
+        /// <summary>
+        /// Intensity as written before intensities were converted to colour.
+        /// </summary>
+        IntensityPre123  = Intensity,
+        /// <summary>
+        /// Intensity converted to a grey colour by the converter.
+        /// </summary>
+        IntensityConvertedToColor = 0x10,
     }
 
     /// <summary>
@@ -32,6 +45,7 @@ namespace Shared.Formats.Pointcloud
     {
         CPC,
         POTREE,
+        Potree = POTREE,
     }
 
     /// <summary>
@@ -81,5 +95,43 @@ namespace Shared.Formats.Pointcloud
         /// signals converter to skip the tile offset correction hack.
         /// </summary>
         SkipTileOffsetCorrectionHack,
+
+        // The names the readers and converters use. A field type is stored in the point-cloud
+        // metadata as its number, so each name that stands for a stored field takes that field's
+        // value: where a reader accepts two names, the first is the current field and the
+        // second (with '_', or the other spelling) the obsolete one.
+        RGBA = BGRA,
+        Color = BGRA,
+        VertexColorBGRA = BGRA,
+        RGB = BGR,
+        Intensity = Intensity_scaled4,
+        Intensity_scaled = Intensity_scaled4,
+        PointIntensity = Intensity_scaled4,
+        Intensity_ = Intensity_unscaled4,
+        Grey = Intensity_unscaled4,
+        TimeStamp = TimestampSingle,
+        GPSTime = TimestampSingle,
+        VertexTimestamp_ms = TimestampSingle,
+        TimeStamp_ = Timestamp24,
+        GpsTime = Timestamp24,
+
+        /// <summary>
+        /// Fields of their own: single colour channels, classification and other per-point data.
+        /// </summary>
+        R = 7,
+        G = 8,
+        B = 9,
+        Classification = 10,
+        Clasification = Classification,
+        VertexClassification = Classification,
+        CarDriveState = 11,
+        RouteNr = 12,
+        Normal = 13,
+        NormalXYZ = 14,
+        Unused = 15,
+        InfoText = 16,
+        VertexIsShadowPoint = 17,
+        VertexIsSelected = 18,
+        VertexTimeDifference_ms = 19,
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Shared.Core.Utils;
 using System.Runtime.CompilerServices;
 using System.Diagnostics;
 using System.IO;
@@ -25,6 +24,15 @@ namespace Shared.Formats.Pointcloud
 		private byte m_sLength;
 		private Int32 m_iAdditionalBytesLength;
 		private byte[] m_AdditionalBytes;
+
+		/// <summary>
+		/// Field types under the names of the early (1.2/1.3) layouts.
+		/// </summary>
+		public static class Types
+		{
+			/// <summary>One 32-bit colour per point.</summary>
+			public const VertexFieldType RGBA_32BIT = VertexFieldType.BGRA;
+		}
 
 		public class AdditionalIntensity_unscaled4Bytes
 		{

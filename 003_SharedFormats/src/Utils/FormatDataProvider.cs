@@ -78,6 +78,12 @@ namespace Shared.Formats.Utils
 
         #region Pointcloud
 
+        /// <summary>
+        /// The point-cloud metadata file of a converted cloud, and the extension of its square files.
+        /// </summary>
+        public const string PointCloudApiFilename = FormatNamingConvention.PointCloudFile;
+        public const string PointCloudApiDatExtension = FormatNamingConvention.PointCloudCpcFileExt;
+
         public static IEnumerable<string> PointcloudFileFilter
         {
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,10 +1,5 @@
 using GeoAPI.Geometries;
 using Shared.Core;
-using Shared.Core.Blob;
-using Shared.Core.Diagnostics;
-using Shared.Core.Utils;
-using Shared.Core.Signing;
-using Shared.Core.Threading;
 using SlimMath;
 
 namespace Shared.Formats.Utils

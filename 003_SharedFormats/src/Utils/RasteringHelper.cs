@@ -105,7 +105,7 @@ namespace Shared.Formats.Utils
             }
 
             // With Y as the up axis, the ground plane is X/Z, so the grid's Y goes into Z.
-            if (Location.UpAxis == CoordinateSystemAxis.YAxis)
+            if (Location.UpAxis == CoordinateSystemAxis.Y)
             {
                 min = new Vector3(minX, 0, minY);
                 max = new Vector3(maxX, 0, maxY);
@@ -342,7 +342,7 @@ namespace Shared.Formats.Utils
 		protected void VertexToGlobalIndex(Vector3 v, out int gIndexX, out int gIndexY)
 		{
 			gIndexX = GetIndexFromPos(v.X);
-            gIndexY = GetIndexFromPos(Location.UpAxis == CoordinateSystemAxis.YAxis ? v.Z : v.Y);
+            gIndexY = GetIndexFromPos(Location.UpAxis == CoordinateSystemAxis.Y ? v.Z : v.Y);
 		}
 
         [MethodImpl(MethodImplOptions.NoInlining)]

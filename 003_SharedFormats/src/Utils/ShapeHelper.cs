@@ -129,7 +129,7 @@ namespace Shared.Formats.Utils
 					{
 						// Every feature ends up with every column, so all records share one
 						// schema.
-						dbase.AddAttribute(names[i], null);
+						dbase.Add(names[i], null);
 					}
 					else
 					{

@@ -26,7 +26,7 @@ namespace Shared.Formats.singleimages
             get
             {
                 if (!String.IsNullOrWhiteSpace(LoadedMagicNumber))
-                    return Double.Parse(LoadedMagicNumber.Replace(MagicNumber1_0, ""), CultureInfo.InvariantCulture);
+                    return Double.Parse(LoadedMagicNumber.Replace(MagicNumberPrefix, ""), CultureInfo.InvariantCulture);
 
                 return 1.0;
             }
@@ -38,6 +38,15 @@ namespace Shared.Formats.singleimages
 		public float SAVE_VERSION;
 
         public const string MagicNumber1_0 = "IMGPOS1.0";
+        /// <summary>
+        /// The magic number without its version.
+        /// </summary>
+        private const string MagicNumberPrefix = "IMGPOS";
+
+        /// <summary>
+        /// Folder beside the model that holds the exported single images and their metadata.
+        /// </summary>
+        public const string strExportFolderName = "singleimages";
 
         public List<SingleImage> Images;
 
@@ -172,6 +181,20 @@ namespace Shared.Formats.singleimages
 
 
         /// <summary>
+        /// The metadata file in a folder, as Load looks for it: "projectPhoto.dat" or
+        /// "projektphoto.dat" (the second wins when both exist); null when neither is there.
+        /// </summary>
+        public static string FindMetadataFilename(string folder)
+        {
+            string file = null;
+            if (File.Exists(Path.Combine(folder, "projectPhoto.dat")))
+                file = Path.Combine(folder, "projectPhoto.dat");
+            if (File.Exists(Path.Combine(folder, "projektphoto.dat")))
+                file = Path.Combine(folder, "projektphoto.dat");
+            return file;
+        }
+
+        /// <summary>
         /// Accepts either a file or a folder. For a folder it looks for "projectPhoto.dat" and then
         /// "projektphoto.dat"; when both exist the second wins. Returns the path actually read.
         /// Images are appended to the existing list, not replacing it.
@@ -198,9 +221,8 @@ namespace Shared.Formats.singleimages
 				// 1. magic number
 				char[] magic = reader.ReadChars(MagicNumber1_0.Length);
                 LoadedMagicNumber = new string(magic);
-                // Parses the suffix after "IMGPOS1.0", which is empty for a 1.0 file, so
-                // float.Parse throws before the switch is reached.
-                SAVE_VERSION = float.Parse(LoadedMagicNumber.Replace(MagicNumber1_0, ""), CultureInfo.InvariantCulture);
+                // Parses the version after "IMGPOS"; an unknown tag that has none throws here.
+                SAVE_VERSION = float.Parse(LoadedMagicNumber.Replace(MagicNumberPrefix, ""), CultureInfo.InvariantCulture);
 
                 switch (LoadedMagicNumber)
                 {

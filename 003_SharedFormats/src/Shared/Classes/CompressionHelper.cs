@@ -354,7 +354,7 @@ namespace Shared.Classes
                 {
                     // Only the first zip entry is validated and extracted, and its name is
                     // returned. An empty zip makes zFile[0] throw.
-                    using (ZipFile zFile = ZipFile.Read(inData))
+                    using (ZipFile zFile = ZipFile.Read(new MemoryStream(inData)))
                     {
                         extractData.ccfName = zFile[0].FileName;
                         EnsureEntryInsideFolder(outPath, zFile[0].FileName);
@@ -523,7 +523,7 @@ namespace Shared.Classes
                             SevenZipCompressor compressor = new SevenZipCompressor();
                             // Lzma2 is set for every attempt. With bCompress false, the level is
                             // None, so the archive stores data uncompressed.
-                            compressor.CompressionMethod = CompressionMethod.Lzma2;
+                            compressor.CompressionMethod = SevenZip.CompressionMethod.Lzma2;
                             if (!bCompress)
                             {
                                 compressor.CompressionLevel = CompressionLevel.None;

@@ -1,0 +1,168 @@
+// Stand-in for NetTopologySuite.IO.ShapeFile 1.x: ShapefileWriter and ShapefileDataWriter,
+// handing the writing on to NetTopologySuite.IO.Esri.Shapefile.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using NetTopologySuite.Features;
+using NetTopologySuite.Geometries;
+using NetTopologySuite.IO.Esri;
+using NetTopologySuite.IO.Esri.Dbf.Fields;
+using NetTopologySuite.IO.Esri.Shapefiles.Writers;
+using EsriShapefileWriter = NetTopologySuite.IO.Esri.Shapefiles.Writers.ShapefileWriter;
+
+namespace NetTopologySuite.IO
+{
+    /// <summary>
+    /// Writes the geometries of a collection as a shapefile, one record each.
+    /// </summary>
+    public class ShapefileWriter
+    {
+        public ShapefileWriter(GeometryFactory geometryFactory)
+        {
+            Factory = geometryFactory;
+        }
+
+        public GeometryFactory Factory { get; private set; }
+
+        /// <summary>Writes filename.shp/.shx (and a table of record numbers, filename.dbf).</summary>
+        public void Write(string filename, GeometryCollection geometryCollection)
+        {
+            WriteGeometryCollection(filename, geometryCollection);
+        }
+
+        /// <summary>Writes filename.shp/.shx and a table of record numbers, filename.dbf.</summary>
+        public static void WriteGeometryCollection(string filename, GeometryCollection geometryCollection)
+        {
+            List<IFeature> features = new List<IFeature>();
+            for (int i = 0; i < geometryCollection.NumGeometries; i++)
+            {
+                AttributesTable attributes = new AttributesTable();
+                attributes.Add("ID", i);
+                features.Add(new Feature(geometryCollection.GetGeometryN(i), attributes));
+            }
+            DbaseFileHeader header = new DbaseFileHeader();
+            header.AddColumn("ID", 'N', 10, 0);
+            header.NumRecords = features.Count;
+            ShapefileDataWriter.Write(filename, header, features);
+        }
+    }
+
+    /// <summary>
+    /// Writes features as a shapefile: their geometries and, as the header gives, their attributes.
+    /// </summary>
+    public class ShapefileDataWriter
+    {
+        private readonly string _strFileName;
+
+        /// <param name="fileName">The shapefile's path, with or without .shp.</param>
+        public ShapefileDataWriter(string fileName)
+        {
+            _strFileName = fileName;
+        }
+
+        public DbaseFileHeader Header { get; set; }
+
+        public void Write(IEnumerable<IFeature> featureCollection)
+        {
+            Write(_strFileName, Header, featureCollection.ToList());
+        }
+
+        /// <summary>A header with one column for each attribute of feature (by its value's type).</summary>
+        public static DbaseFileHeader GetHeader(IFeature feature, int count)
+        {
+            DbaseFileHeader header = new DbaseFileHeader();
+            header.NumRecords = count;
+            foreach (string name in feature.Attributes.GetNames())
+            {
+                Type type = feature.Attributes.GetType(name);
+                if (type == typeof(double) || type == typeof(float))
+                {
+                    header.AddColumn(name, 'N', 18, 8);
+                }
+                else if (type == typeof(short) || type == typeof(ushort) || type == typeof(int) || type == typeof(uint) || type == typeof(byte))
+                {
+                    header.AddColumn(name, 'N', 10, 0);
+                }
+                else if (type == typeof(long) || type == typeof(ulong))
+                {
+                    header.AddColumn(name, 'N', 18, 0);
+                }
+                else if (type == typeof(string))
+                {
+                    header.AddColumn(name, 'C', 254, 0);
+                }
+                else if (type == typeof(bool))
+                {
+                    header.AddColumn(name, 'L', 1, 0);
+                }
+                else if (type == typeof(DateTime))
+                {
+                    header.AddColumn(name, 'D', 8, 0);
+                }
+                else
+                {
+                    throw new ArgumentException("Type " + type.Name + " not supported");
+                }
+            }
+            return header;
+        }
+
+        internal static void Write(string fileName, DbaseFileHeader header, IList<IFeature> features)
+        {
+            if (features.Count == 0)
+            {
+                return;
+            }
+            string shpPath = string.Equals(Path.GetExtension(fileName), ".shp", StringComparison.OrdinalIgnoreCase) ? fileName : fileName + ".shp";
+            List<DbfField> fields = new List<DbfField>();
+            foreach (DbaseFieldDescriptor column in header.Fields)
+            {
+                switch (column.DbaseType)
+                {
+                case 'C':
+                    fields.Add(new DbfCharacterField(column.Name, column.Length));
+                    break;
+                case 'L':
+                    fields.Add(new DbfLogicalField(column.Name));
+                    break;
+                case 'D':
+                    fields.Add(new DbfDateField(column.Name));
+                    break;
+                case 'F':
+                    fields.Add(new DbfFloatField(column.Name, column.Length, column.DecimalCount));
+                    break;
+                default:
+                    if (column.DecimalCount > 0)
+                    {
+                        fields.Add(new DbfNumericDoubleField(column.Name, column.Length, column.DecimalCount));
+                    }
+                    else if (column.Length < 10)
+                    {
+                        fields.Add(new DbfNumericInt32Field(column.Name, column.Length));
+                    }
+                    else
+                    {
+                        fields.Add(new DbfNumericInt64Field(column.Name, column.Length));
+                    }
+                    break;
+                }
+            }
+            ShapefileWriterOptions options = new ShapefileWriterOptions(Shapefile.GetShapeType(features[0].Geometry), fields.ToArray());
+            options.Encoding = header.Encoding;
+            using (EsriShapefileWriter writer = Shapefile.OpenWrite(shpPath, options))
+            {
+                foreach (IFeature feature in features)
+                {
+                    writer.Geometry = feature.Geometry;
+                    foreach (DbfField field in writer.Fields)
+                    {
+                        object value = feature.Attributes.Exists(field.Name) ? feature.Attributes[field.Name] : null;
+                        field.Value = value == null || field is DbfCharacterField ? value?.ToString() : value is DateTime || value is bool ? value : (object)Convert.ToDouble(value);
+                    }
+                    writer.Write();
+                }
+            }
+        }
+    }
+}

@@ -366,7 +366,7 @@ namespace AlvoZo.Shared.Classes
                     // Any extension is stripped, so "dir\\a.shp" and "dir\\a" both give
                     // "dir\\a.dbf", next to the shape file.
                     strFilename = Path.GetFileNameWithoutExtension(strFilename) + ".dbf";
-                    num1 = ShapeLib.DBFCreate(directoryName + "\\" + strFilename);
+                    num1 = ShapeLib.DBFCreate(Path.Combine(directoryName, strFilename));
                     InitializeDbfFields(num1, listData1);
                 }
                 int num2 = 0;
@@ -379,7 +379,7 @@ namespace AlvoZo.Shared.Classes
                         List<double> list1 = new List<double>(length);
                         List<double> list2 = new List<double>(length);
                         List<double> list3 = new List<double>(length);
-                        foreach (GeoAPI.Geometries.Coordinate coordinate in ((IGeometry)iPolygon).Coordinates)
+                        foreach (Coordinate coordinate in ((IGeometry)iPolygon).Coordinates)
                         {
                             list1.Add(coordinate.X);
                             list2.Add(coordinate.Y);
@@ -434,7 +434,7 @@ namespace AlvoZo.Shared.Classes
                 {
                     string directoryName = Path.GetDirectoryName(strFilename);
                     strFilename = Path.GetFileNameWithoutExtension(strFilename) + ".dbf";
-                    num1 = ShapeLib.DBFCreate(directoryName + "\\" + strFilename);
+                    num1 = ShapeLib.DBFCreate(Path.Combine(directoryName, strFilename));
                     InitializeDbfFields(num1, listData1);
                 }
                 int num2 = 0;
@@ -444,7 +444,7 @@ namespace AlvoZo.Shared.Classes
                     List<double> list1 = new List<double>(length);
                     List<double> list2 = new List<double>(length);
                     List<double> list3 = new List<double>(length);
-                    foreach (GeoAPI.Geometries.Coordinate coordinate in ((IGeometry)iPoint).Coordinates)
+                    foreach (Coordinate coordinate in ((IGeometry)iPoint).Coordinates)
                     {
                         list1.Add(coordinate.X);
                         list2.Add(coordinate.Y);
@@ -489,7 +489,7 @@ namespace AlvoZo.Shared.Classes
                 {
                     string directoryName = Path.GetDirectoryName(strFilename);
                     strFilename = Path.GetFileNameWithoutExtension(strFilename) + ".dbf";
-                    num1 = ShapeLib.DBFCreate(directoryName + "\\" + strFilename);
+                    num1 = ShapeLib.DBFCreate(Path.Combine(directoryName, strFilename));
                     InitializeDbfFields(num1, listData1);
                 }
                 int num2 = 0;
@@ -499,7 +499,7 @@ namespace AlvoZo.Shared.Classes
                     List<double> list1 = new List<double>(length);
                     List<double> list2 = new List<double>(length);
                     List<double> list3 = new List<double>(length);
-                    foreach (GeoAPI.Geometries.Coordinate coordinate in ((IGeometry)iLineString).Coordinates)
+                    foreach (Coordinate coordinate in ((IGeometry)iLineString).Coordinates)
                     {
                         list1.Add(coordinate.X);
                         list2.Add(coordinate.Y);

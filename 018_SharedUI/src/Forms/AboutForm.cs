@@ -20,6 +20,21 @@ namespace Shared.UI.Forms
 		private LabelControl _lblProduct;
 
 		/// <summary>
+		/// Fills the product, version and build, copyright, company and description; the title is
+		/// the product's name.
+		/// </summary>
+		public AboutForm(String strProduct, String strVersion, String strCopyright, String strCompany, String strDescription, Int16 siBuild)
+		{
+			InitializeComponent();
+			Text = strProduct;
+			_lblProduct.Text = strProduct;
+			_lblVersion.Text = String.Format("{0} (Build {1})", strVersion, siBuild);
+			_lblCopyright.Text = strCopyright;
+			_lblCompanyName.Text = strCompany;
+			_textBoxDescription.Text = strDescription;
+		}
+
+		/// <summary>
 		/// Runs the shorter overload first, then sets the logo and the address opened when it is
 		/// clicked.
 		/// </summary>

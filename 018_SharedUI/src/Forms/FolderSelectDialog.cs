@@ -66,7 +66,8 @@ namespace Shared.UI.Forms
         {
             DialogResult result = DialogResult.Cancel;
 
-            if (Environment.OSVersion.Version.Major >= 6)
+            // The Vista dialog lives in Windows' own WinForms only; elsewhere (Mono) the plain dialog serves.
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT && Environment.OSVersion.Version.Major >= 6)
             {
                 var r = new Reflector("System.Windows.Forms");
 

@@ -138,7 +138,7 @@ namespace Shared.UI.Forms
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static DialogResult? ShowDialog(IWin32Window owner, string strTitle, string strDescription, Icon icon, MessageBoxButtons buttons, OnMessageBoxClosed delOnClosed, string[] arrButtonsText, bool bAutoTextSize, Exception ex)
+		public static DialogResult? ShowDialog(IWin32Window owner, string strTitle, string strDescription, Icon icon, MessageBoxButtons buttons, OnMessageBoxClosed delOnClosed, string[] arrButtonsText, bool bAutoTextSize, Exception ex)
 		{
 			if (owner is Control)
 			{
@@ -342,8 +342,8 @@ namespace Shared.UI.Forms
 					if (File.Exists(path) && File.Exists(path2))
 					{
 						//调用方法来反射检测是否存在反馈系统
-						Type type = Assembly.Load("Feedback.Interface").GetType("Feedback.Interface.BugreportInterface");
-						Assembly assembly = this._owner.GetType().Assembly;
+						Type type = System.Reflection.Assembly.Load("Feedback.Interface").GetType("Feedback.Interface.BugreportInterface");
+						System.Reflection.Assembly assembly = this._owner.GetType().Assembly;
 						string str_ApplicationName = (string)type.GetMethod("CC47Ei9bvChUlAQyD2").Invoke(null, new object[]
 						{
 							assembly,
@@ -358,7 +358,7 @@ namespace Shared.UI.Forms
 							assembly
 						});
 						bool featureCode = false;
-						ConstructorInfo[] constructors = Assembly.Load("Feedback.Interface").GetType("Feedback.Interface.UI.Forms.FeedbackForm").GetConstructors();
+						ConstructorInfo[] constructors = System.Reflection.Assembly.Load("Feedback.Interface").GetType("Feedback.Interface.UI.Forms.FeedbackForm").GetConstructors();
 						Form obj = null;
 						ConstructorInfo[] array = constructors;
 						// The first constructor that accepts these six arguments wins.

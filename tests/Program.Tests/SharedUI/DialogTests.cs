@@ -1,0 +1,71 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Shared.UI.Forms;
+using Xunit;
+
+namespace Program.Tests.SharedUI
+{
+    public class DialogTests
+    {
+        /// <summary>Runs the action once, on the UI thread, as soon as the modal loop runs.</summary>
+        private static void Later(Action action)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) => { timer.Stop(); timer.Dispose(); action(); };
+            timer.Start();
+        }
+
+        private static Control Find(Control parent, string strName)
+        {
+            return parent.Controls.Find(strName, true).FirstOrDefault();
+        }
+
+        [Fact]
+        public void MessageBoxReturnsTheAnswerClickedAndReportsItToTheCallback()
+        {
+            DialogResult? fromCallback = null;
+            Later(() =>
+            {
+                Form box = Application.OpenForms.OfType<TemplateMessageBox>().Single();
+                Assert.Equal("Question", box.Text);
+                var btnNo = (Button)Find(box, "_btnRight");
+                Assert.True(btnNo.Visible);
+                btnNo.PerformClick();
+            });
+
+            DialogResult? result = TemplateMessageBox.ShowDialog(null, "Question", "Go on?", SystemIcons.Question,
+                MessageBoxButtons.YesNo, (s, e) => fromCallback = e.Result, new[] { "Go", "Stop" });
+
+            Assert.Equal(DialogResult.No, result);
+            Assert.Equal(DialogResult.No, fromCallback);
+        }
+
+        [Fact]
+        public void ProgressDialogClosedByItsWorkerReturnsOkAndByTheUserAbort()
+        {
+            using (var form = new ProgressForm("Working", ProgressBarStyle.Continuous, 0, 10))
+            {
+                var worker = new Thread(() =>
+                {
+                    form.SetProgress(5);
+                    Thread.Sleep(300);
+                    form.CloseFromThread();
+                });
+                form.Shown += (s, e) => worker.Start();
+                Assert.Equal(DialogResult.OK, form.ShowDialog(null));
+                Assert.Equal(5, form.ProgressValue);
+                Assert.True(form.IsClosed);
+            }
+
+            using (var form = new ProgressForm("Working", ProgressBarStyle.Marquee, true))
+            {
+                // the user closes it (the form's own close, not the worker's)
+                Later(() => ((Form)form).Close());
+                Assert.Equal(DialogResult.Abort, form.ShowDialog(null));
+            }
+        }
+    }
+}

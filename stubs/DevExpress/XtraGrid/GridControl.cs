@@ -101,9 +101,7 @@ namespace DevExpress.XtraGrid
             get { return _dataSource; }
             set
             {
-                if (_dataSource is BindingSource old) old.ListChanged -= OnBindingSourceReset;
                 _dataSource = value;
-                if (value is BindingSource bs) bs.ListChanged += OnBindingSourceReset;
                 if (!_bInit) _mainView?.OnDataSourceChanged();
                 DataSourceChanged?.Invoke(this, EventArgs.Empty);
             }
@@ -148,9 +146,11 @@ namespace DevExpress.XtraGrid
 
         public void ForceInitialize() { if (_bInit) EndInit(); }
 
-        private void OnBindingSourceReset(object sender, ListChangedEventArgs e)
+        /// <summary>Options set after the view was shown take effect once the control is made.</summary>
+        protected override void OnCreateControl()
         {
-            if (e.ListChangedType == ListChangedType.Reset) _mainView?.OnDataSourceChanged();
+            base.OnCreateControl();
+            _mainView?.LayoutChanged();
         }
 
         #endregion

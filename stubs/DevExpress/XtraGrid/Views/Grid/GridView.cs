@@ -245,7 +245,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         #region Table
 
-        internal override void Attach(DataGridView dgv)
+        internal override void ApplyTableOptions(DataGridView dgv)
         {
             dgv.ReadOnly = !OptionsBehavior.Editable || OptionsBehavior.ReadOnly;
             dgv.MultiSelect = OptionsSelection.MultiSelect;
@@ -254,7 +254,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             dgv.ColumnHeadersVisible = OptionsView.ShowColumnHeaders;
             dgv.AllowUserToOrderColumns = OptionsCustomization.AllowColumnMoving;
             dgv.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
-            base.Attach(dgv);
         }
 
         internal override bool IsEditable(GridColumn c) => base.IsEditable(c) && OptionsBehavior.Editable && !OptionsBehavior.ReadOnly
@@ -306,7 +305,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             return new GridGroupRowInfo(rowHandle, GetGroupRowDisplayText(rowHandle), GetRowExpanded(rowHandle)) { Bounds = bounds, ButtonBounds = button };
         }
 
-        internal override void OnRowCellMouseClick(int rowHandle, GridColumn column, MouseButtons button, int clicks, Point location)
+        internal override bool OnRowCellMouseClick(int rowHandle, GridColumn column, MouseButtons button, int clicks, Point location)
         {
             var me = new DXMouseEventArgs(button, clicks, location.X, location.Y, 0);
             GridHitInfo hi = CalcHitInfo(location);
@@ -325,9 +324,10 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             if (!bHandled && IsGroupRow(rowHandle) && button == MouseButtons.Left)
             {
-                Rectangle rc = _dgv.GetRowDisplayRectangle(DisplayRowOfHandle(rowHandle), false);
-                if (GetGroupRowInfo(rowHandle, rc).ButtonBounds.Contains(location) || clicks > 1) SetRowExpanded(rowHandle, !GetRowExpanded(rowHandle));
+                Rectangle rc = GetRowBounds(rowHandle);
+                if (GetGroupRowInfo(rowHandle, rc).ButtonBounds.Contains(location)) SetRowExpanded(rowHandle, !GetRowExpanded(rowHandle));
             }
+            return bHandled;
         }
 
         internal override void OnViewDoubleClick(EventArgs e)
@@ -335,7 +335,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             base.OnViewDoubleClick(e);
             if (OptionsBehavior.EditingMode != GridEditingMode.Default && OptionsBehavior.EditingMode != GridEditingMode.Inplace
                 && OptionsBehavior.Editable && OptionsEditForm.ShowOnDoubleClick != DefaultBoolean.False && IsDataRow(FocusedRowHandle)
-                && _dgv != null && IsDataRow(CalcHitInfo(_dgv.PointToClient(Control.MousePosition)).RowHandle))
+                && GridControl != null && IsDataRow(CalcHitInfo(GridControl.PointToClient(Control.MousePosition)).RowHandle))
                 ShowEditForm();
         }
 
@@ -354,12 +354,12 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         #region Hit test, view info
 
-        /// <summary>What lies at a point of the grid.</summary>
+        /// <summary>What lies at a point of the grid control.</summary>
         public GridHitInfo CalcHitInfo(Point pt)
         {
             var hi = new GridHitInfo { HitPoint = pt, RowHandle = GridControl.InvalidRowHandle };
             if (_dgv == null) return hi;
-            DataGridView.HitTestInfo ht = _dgv.HitTest(pt.X, pt.Y);
+            DataGridView.HitTestInfo ht = _dgv.HitTest(pt.X - TableOffset.X, pt.Y - TableOffset.Y);
             if (ht.RowIndex >= 0)
             {
                 hi.RowHandle = HandleOfDisplayRow(ht.RowIndex);
@@ -380,10 +380,14 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public GridViewInfo GetViewInfo() => new GridViewInfo(this);
 
+        /// <summary>The bounds of a shown row in the grid control's coordinates.</summary>
         internal Rectangle GetRowBounds(int rowHandle)
         {
             int i = DisplayRowOfHandle(rowHandle);
-            return _dgv == null || i < 0 ? Rectangle.Empty : _dgv.GetRowDisplayRectangle(i, false);
+            if (_dgv == null || i < 0) return Rectangle.Empty;
+            Rectangle rc = _dgv.GetRowDisplayRectangle(i, false);
+            if (!rc.IsEmpty) rc.Offset(TableOffset);
+            return rc;
         }
 
         public GridView GetDetailView(int rowHandle, int relationIndex) => null;

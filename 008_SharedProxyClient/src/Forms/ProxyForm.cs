@@ -48,6 +48,45 @@ namespace Shared.ProxyClient.Forms
 
         #endregion
 
+        #region Constructors
+
+        /// <summary>
+        /// Opens the dialog on the saved settings.
+        /// </summary>
+        public ProxyForm()
+        {
+            InitializeComponent();
+
+            ProxySettings proxyConfig = ProxySettings.GetInstance();
+            if (proxyConfig.SettingsType == ProxySettings.ProxySettingsType.None)
+                this._radioNone.Checked = true;
+            else if (proxyConfig.SettingsType == ProxySettings.ProxySettingsType.SystemDefault)
+                this._radioDefault.Checked = true;
+            else
+                this._radioManual.Checked = true;
+
+            this._checkAutoconfig.Checked = proxyConfig.UsePac;
+            this._textAutoconfigUrl.Text = proxyConfig.PacUrl;
+            this._textHost.Text = proxyConfig.Host;
+            this._textPort.Text = proxyConfig.Port > 0 ? proxyConfig.Port.ToString() : "";
+            this._checkBypass.Checked = proxyConfig.BypassLocal;
+            this._textLocal.Lines = (proxyConfig.ExcludeList ?? new List<string>()).ToArray();
+
+            if (proxyConfig.AuthenticationType == ProxySettings.ProxyAuthenticationType.None)
+                this._radioNoAuth.Checked = true;
+            else if (proxyConfig.AuthenticationType == ProxySettings.ProxyAuthenticationType.WindowsCredentials)
+                this._radioWindowsAuth.Checked = true;
+            else
+                this._radioCustomCredentials.Checked = true;
+
+            this._textUser.Text = proxyConfig.User;
+            this._textPassword.Text = proxyConfig.Password;
+            this._checkDontSegment.Checked = proxyConfig.DontSegment;
+            this.UpdateUi();
+        }
+
+        #endregion
+
         #region Protected Methods
 
         /// <summary>
@@ -216,6 +255,7 @@ namespace Shared.ProxyClient.Forms
 
                     proxyConfig.Host = this._textHost.Text;
                     proxyConfig.Port = port;
+                    proxyConfig.BypassLocal = this._checkBypass.Checked;
                     proxyConfig.Password = password;
                     proxyConfig.User = user;
                     proxyConfig.ExcludeList = excList;

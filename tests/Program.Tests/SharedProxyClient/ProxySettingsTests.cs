@@ -6,6 +6,9 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
 using System.Xml;
+using System.Linq;
+using System.Windows.Forms;
+using Shared.ProxyClient.Forms;
 using Shared.ProxyClient.XML;
 using Xunit;
 
@@ -123,6 +126,42 @@ namespace Program.Tests.SharedProxyClient
             Assert.NotNull(request.Proxy);
             Assert.Null(request.Proxy.Credentials);
             Assert.False(request.UseDefaultCredentials);
+        }
+    
+
+        [Fact]
+        public void ProxyDialogShowsTheSavedSettingsAndSavesTheEditedOnesOnClose()
+        {
+            ProxySettings settings = ProxySettings.GetInstance();
+            settings.SettingsType = ProxySettings.ProxySettingsType.Custom;
+            settings.AuthenticationType = ProxySettings.ProxyAuthenticationType.None;
+            settings.Host = "http://proxy.local";
+            settings.Port = 3128;
+            settings.Save();
+            ProxySettings.SettingsFilename = _strFile;
+
+            using (var form = new ProxyForm())
+            {
+                Control Find(string strName) => form.Controls.Find(strName, true).Single();
+                Assert.Equal("http://proxy.local", Find("_textHost").Text);
+                Assert.Equal("3128", Find("_textPort").Text);
+                var timer = new Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    timer.Stop();
+                    Find("_textHost").Text = "cache.local";
+                    Find("_textPort").Text = "8080";
+                    form.Close();
+                };
+                timer.Start();
+                form.ShowDialog();
+            }
+
+            ProxySettings.SettingsFilename = _strFile;
+            ProxySettings read = ProxySettings.GetInstance();
+            Assert.Equal(ProxySettings.ProxySettingsType.Custom, read.SettingsType);
+            Assert.Equal("http://cache.local", read.Host);
+            Assert.Equal(8080, read.Port);
         }
     }
 }

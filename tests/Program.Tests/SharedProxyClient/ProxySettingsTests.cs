@@ -14,6 +14,7 @@ using Xunit;
 
 namespace Program.Tests.SharedProxyClient
 {
+    [Collection("WinForms")]
     public class ProxySettingsTests : IDisposable
     {
         private readonly string _strFile = Path.Combine(Path.GetTempPath(), "ProxySettings-" + Guid.NewGuid().ToString("N") + ".xml");

@@ -8,6 +8,7 @@ using Xunit;
 
 namespace Program.Tests.SharedUI
 {
+    [Collection("WinForms")]
     public class DialogTests
     {
         /// <summary>Runs the action once, on the UI thread, as soon as the modal loop runs.</summary>
@@ -66,6 +67,22 @@ namespace Program.Tests.SharedUI
                 Later(() => ((Form)form).Close());
                 Assert.Equal(DialogResult.Abort, form.ShowDialog(null));
             }
+        }
+    
+
+        [Fact]
+        public void ToastShowsWithoutWaitingAndClosesItselfAfterItsTime()
+        {
+            TemplateMessageBox.ShowToast(null, TimeSpan.FromMilliseconds(300), "Screenshot", "Saved");
+            Form toast = Application.OpenForms.OfType<TemplateMessageBox>().Single();
+            Assert.True(toast.Visible);
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!toast.IsDisposed && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.True(toast.IsDisposed);
         }
     }
 }

@@ -4,6 +4,7 @@ using Xunit;
 
 namespace Program.Tests.SharedUI
 {
+    [Collection("WinForms")]
     public class WizardTests
     {
         [Fact]

@@ -106,6 +106,11 @@ namespace Shared.Sqlite.Utils
                     }
 
                     conn.EnableExtensions(false);
+
+                    // setGeomTypeFromEWKT(dimension, geometry), which GeometryType writes with, is
+                    // no SpatiaLite function: it casts the geometry to the column's dimension model
+                    // through SpatiaLite's CastToXY/XYZ/XYM/XYZM.
+                    conn.CreateFunction("setGeomTypeFromEWKT", (string strDimension, byte[] arrGeometry) => CastGeometry(conn, strDimension, arrGeometry));
                 }
             }
             catch(Exception)
@@ -115,6 +120,27 @@ namespace Shared.Sqlite.Utils
                     Debugger.Break();
                 }
                 throw;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static byte[] CastGeometry(SqliteConnection conn, string strDimension, byte[] arrGeometry)
+        {
+            string strCast;
+            switch(strDimension)
+            {
+                case "XY": strCast = "CastToXY"; break;
+                case "XYZ": strCast = "CastToXYZ"; break;
+                case "XYM": strCast = "CastToXYM"; break;
+                case "XYZM": strCast = "CastToXYZM"; break;
+                default: throw new ArgumentException("Unknown dimension model: " + strDimension);
+            }
+
+            using(var cmd = conn.CreateCommand())
+            {
+                cmd.CommandText = $"SELECT {strCast}(@geometry)";
+                cmd.AddParameter("@geometry", (object)arrGeometry ?? DBNull.Value);
+                return cmd.ExecuteScalar() as byte[];
             }
         }
 
@@ -470,7 +496,7 @@ namespace Shared.Sqlite.Utils
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static List<(string Name, string Type)> GetTableColumns(IDbConnection conn, string strTable, bool bFilterGeo = false, bool bFilterBinary = false, bool bFilterPrimaryKey = false)
+        public static List<(string Name, string Type)> GetTableColumns(this IDbConnection conn, string strTable, bool bFilterGeo = false, bool bFilterBinary = false, bool bFilterPrimaryKey = false)
         {
             List<(string Name, string Type)> vResult = new List<(string Name, string Type)>();
             using(var cmd = conn.CreateCommand())
@@ -525,7 +551,7 @@ namespace Shared.Sqlite.Utils
         /// key, or one that does not exist, gives null.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static string GetPrimaryKeyName(IDbConnection conn, string strTable)
+        public static string GetPrimaryKeyName(this IDbConnection conn, string strTable)
         {
             string result = null;
             using(var cmd = conn.CreateCommand())
@@ -585,7 +611,7 @@ namespace Shared.Sqlite.Utils
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool GetGeometryInfoEx(IDbConnection conn, string strTable, out string strGeometryColumn, out string strGeometryType, out string strGeometryDimension, out int iSrid)
+        public static bool GetGeometryInfoEx(this IDbConnection conn, string strTable, out string strGeometryColumn, out string strGeometryType, out string strGeometryDimension, out int iSrid)
         {
             strGeometryColumn = strGeometryType = strGeometryDimension = string.Empty;
             iSrid = 0;
@@ -677,7 +703,7 @@ namespace Shared.Sqlite.Utils
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool AddColumn(IDbConnection conn, string strTableName, string strColumnName, string strType, object oDefault)
+        public static bool AddColumn(this IDbConnection conn, string strTableName, string strColumnName, string strType, object oDefault)
         {
             using(var cmd = conn.CreateCommand())
             {
@@ -1061,7 +1087,7 @@ namespace Shared.Sqlite.Utils
         /// rebuilt, and finally the file is compacted.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void CleanupDatabase(IDbConnection conn, string strTableName, string strGeometryColumn, int iModelSrid, bool bCastToXyz, bool bCastToSingle, bool bDxfCleanup, bool bRepairGeometry)
+        public static void CleanupDatabase(this IDbConnection conn, string strTableName, string strGeometryColumn, int iModelSrid, bool bCastToXyz, bool bCastToSingle, bool bDxfCleanup, bool bRepairGeometry)
         {
             string strTable = QuoteIdentifier(strTableName);
             string strGeometry = QuoteIdentifier(strGeometryColumn);

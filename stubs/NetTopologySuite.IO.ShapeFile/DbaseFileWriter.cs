@@ -36,7 +36,7 @@ namespace NetTopologySuite.IO
             {
                 byte[] name = new byte[11];
                 byte[] text = Encoding.ASCII.GetBytes(field.Name);
-                Array.Copy(text, name, Math.Min(text.Length, 10));
+                Array.Copy(text, name, Math.Min(text.Length, 11));
                 _writer.Write(name);
                 _writer.Write((byte)field.DbaseType);
                 _writer.Write(new byte[4]);
@@ -56,6 +56,48 @@ namespace NetTopologySuite.IO
                 text = text.Substring(0, length);
             }
             _writer.Write(Encoding.ASCII.GetBytes(text.PadLeft(length)));
+        }
+
+        /// <summary>
+        /// Writes one record: the deletion flag, then each column's value in its dBase form
+        /// (null as blanks).
+        /// </summary>
+        internal void Write(DbaseFileHeader header, object[] values)
+        {
+            _writer.Write((byte)' ');
+            DbaseFieldDescriptor[] fields = header.Fields;
+            for (int i = 0; i < fields.Length; i++)
+            {
+                DbaseFieldDescriptor field = fields[i];
+                object value = values[i];
+                string text;
+                if (value == null)
+                {
+                    text = string.Empty;
+                }
+                else if (field.DbaseType == 'C')
+                {
+                    byte[] data = header.Encoding.GetBytes(value.ToString());
+                    byte[] bytes = Encoding.ASCII.GetBytes(new string(' ', field.Length));
+                    Array.Copy(data, bytes, Math.Min(data.Length, field.Length));
+                    _writer.Write(bytes);
+                    continue;
+                }
+                else if (field.DbaseType == 'L')
+                {
+                    text = (bool)value ? "T" : "F";
+                }
+                else if (field.DbaseType == 'D')
+                {
+                    text = ((DateTime)value).ToString("yyyyMMdd", CultureInfo.InvariantCulture);
+                }
+                else
+                {
+                    Write(Convert.ToDouble(value, CultureInfo.InvariantCulture), field.Length, field.DecimalCount);
+                    continue;
+                }
+                _writer.Write(Encoding.ASCII.GetBytes(text.PadLeft(field.Length)));
+            }
         }
 
         /// <summary>Ends the table and closes the file.</summary>

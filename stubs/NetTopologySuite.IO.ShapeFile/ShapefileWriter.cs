@@ -1,5 +1,6 @@
 // Stand-in for NetTopologySuite.IO.ShapeFile 1.x: ShapefileWriter and ShapefileDataWriter,
-// handing the writing on to NetTopologySuite.IO.Esri.Shapefile.
+// handing the geometries on to NetTopologySuite.IO.Esri.Shapefile; the dBase table is written
+// by DbaseFileWriter.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -7,7 +8,6 @@ using System.Linq;
 using NetTopologySuite.Features;
 using NetTopologySuite.Geometries;
 using NetTopologySuite.IO.Esri;
-using NetTopologySuite.IO.Esri.Dbf.Fields;
 using NetTopologySuite.IO.Esri.Shapefiles.Writers;
 using EsriShapefileWriter = NetTopologySuite.IO.Esri.Shapefiles.Writers.ShapefileWriter;
 
@@ -115,54 +115,22 @@ namespace NetTopologySuite.IO
                 return;
             }
             string shpPath = string.Equals(Path.GetExtension(fileName), ".shp", StringComparison.OrdinalIgnoreCase) ? fileName : fileName + ".shp";
-            List<DbfField> fields = new List<DbfField>();
-            foreach (DbaseFieldDescriptor column in header.Fields)
-            {
-                switch (column.DbaseType)
-                {
-                case 'C':
-                    fields.Add(new DbfCharacterField(column.Name, column.Length));
-                    break;
-                case 'L':
-                    fields.Add(new DbfLogicalField(column.Name));
-                    break;
-                case 'D':
-                    fields.Add(new DbfDateField(column.Name));
-                    break;
-                case 'F':
-                    fields.Add(new DbfFloatField(column.Name, column.Length, column.DecimalCount));
-                    break;
-                default:
-                    if (column.DecimalCount > 0)
-                    {
-                        fields.Add(new DbfNumericDoubleField(column.Name, column.Length, column.DecimalCount));
-                    }
-                    else if (column.Length < 10)
-                    {
-                        fields.Add(new DbfNumericInt32Field(column.Name, column.Length));
-                    }
-                    else
-                    {
-                        fields.Add(new DbfNumericInt64Field(column.Name, column.Length));
-                    }
-                    break;
-                }
-            }
-            ShapefileWriterOptions options = new ShapefileWriterOptions(Shapefile.GetShapeType(features[0].Geometry), fields.ToArray());
-            options.Encoding = header.Encoding;
-            using (EsriShapefileWriter writer = Shapefile.OpenWrite(shpPath, options))
+            using (EsriShapefileWriter writer = Shapefile.OpenWrite(shpPath, new ShapefileWriterOptions(Shapefile.GetShapeType(features[0].Geometry))))
             {
                 foreach (IFeature feature in features)
                 {
                     writer.Geometry = feature.Geometry;
-                    foreach (DbfField field in writer.Fields)
-                    {
-                        object value = feature.Attributes.Exists(field.Name) ? feature.Attributes[field.Name] : null;
-                        field.Value = value == null || field is DbfCharacterField ? value?.ToString() : value is DateTime || value is bool ? value : (object)Convert.ToDouble(value);
-                    }
                     writer.Write();
                 }
             }
+            // The table is written here, as 1.x did: its column names may take all 11 characters.
+            DbaseFileWriter dbf = new DbaseFileWriter(Path.ChangeExtension(shpPath, ".dbf"));
+            dbf.Write(header);
+            foreach (IFeature feature in features)
+            {
+                dbf.Write(header, header.Fields.Select(column => feature.Attributes.Exists(column.Name) ? feature.Attributes[column.Name] : null).ToArray());
+            }
+            dbf.Close();
         }
     }
 }

@@ -1,0 +1,36 @@
+using System.IO;
+using System.Text;
+using Shared.Classes;
+using Xunit;
+
+namespace Program.Tests.SharedFormats
+{
+    /// <summary>Zip and 7z archives of 003's CompressionHelper.</summary>
+    public class CompressionHelperTests
+    {
+        private static void RoundTrip(bool bUse7Zip)
+        {
+            using (var dir = new TempFolder())
+            {
+                File.WriteAllText(dir.File("a.txt"), "first file");
+                File.WriteAllBytes(dir.File("b.bin"), new byte[] { 0, 1, 2, 255 });
+
+                long length = CompressionHelper.Compress(bUse7Zip, new[] { dir.File("a.txt"), dir.File("b.bin") }, dir.File("archive"));
+                Assert.Equal(new FileInfo(dir.File("archive")).Length, length);
+                using (var fs = File.OpenRead(dir.File("archive")))
+                    Assert.Equal(bUse7Zip, CompressionHelper.IsSevenZip(fs));
+
+                CompressionHelper.Extract(dir.File("archive"), dir.File("out"));
+
+                Assert.Equal("first file", File.ReadAllText(Path.Combine(dir.File("out"), "a.txt")));
+                Assert.Equal(new byte[] { 0, 1, 2, 255 }, File.ReadAllBytes(Path.Combine(dir.File("out"), "b.bin")));
+            }
+        }
+
+        [Fact]
+        public void ZipRoundTrip() => RoundTrip(false);
+
+        [Fact]
+        public void SevenZipRoundTrip() => RoundTrip(true);
+    }
+}

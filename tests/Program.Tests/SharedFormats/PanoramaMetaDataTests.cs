@@ -63,6 +63,23 @@ namespace Program.Tests.SharedFormats
         }
 
         [Fact]
+        public void PicturesWithoutStampGetTheDistanceTravelled()
+        {
+            using (var dir = new TempFolder())
+            {
+                var meta = TwoPictures(PanoramaMetaData.SphereType.Pano);
+                meta._Pictures[0].Timestamp = meta._Pictures[1].Timestamp = -1;
+                meta.Save(dir.File("Images.panometa"));
+
+                var loaded = new PanoramaMetaData();
+                loaded.Load(dir.File("Images.panometa"));
+
+                // Stamps are metres along the route (never 0): the second picture is 5 m on.
+                Assert.Equal(new[] { 1, 5 }, new[] { loaded._Pictures[0].Timestamp, loaded._Pictures[1].Timestamp });
+            }
+        }
+
+        [Fact]
         public void TruncatedFileThrows()
         {
             using (var dir = new TempFolder())

@@ -39,7 +39,7 @@ namespace AlvoZo {
                 log4netConfigurator.Configure(IOPath.Combine(PathHelper.GlobalSettingsPath, "AlvoZoLog.Configuration.xml"), reconfigureFromUpdatedAppConfig: false);
 
                 // Fehler-Handling
-                LastChanceExceptionHandler.Initialize(completeStack: false, detailedLogInfo: false);
+                LastChanceExceptionHandler.Initialize(bInBrowser: false, bInFirefox: false);
 
                 try
                 {

@@ -47,7 +47,28 @@ namespace Shared.FeedbackClient.Forms
 					}
 				}
 			}
-			return null;
+			// Without a hosted TextBox the editor is its own text box.
+			return editor;
+		}
+
+		/// <summary>
+		/// Main constructor, which the others chain to: shows the error text and the exception
+		/// chain and remembers the error, so a repeat within a minute is not shown again.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public ExceptionForm(string strError, Exception ex)
+		{
+			InitializeComponent();
+			_IsSameAsLastError(strError, ex);
+			if (!string.IsNullOrEmpty(strError))
+			{
+				GetInnerTextBox(m_textError).AppendText(strError + Environment.NewLine);
+			}
+			if (ex != null)
+			{
+				GetInnerTextBox(m_textError).AppendText(LastChanceExceptionHandler.FlattenException(ex));
+			}
+			_btnLogfile.Visible = LogfileAccess.IsLogFileAvailable;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

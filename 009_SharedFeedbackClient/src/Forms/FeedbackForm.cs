@@ -28,9 +28,10 @@ namespace Shared.FeedbackClient.Forms
         #region Members
 
         /// <summary>
-        /// The URL that is used for sending the message
+        /// The URL that is used for sending the message: the setting FeedbackBaseUrl of the
+        /// program's app.config, else the service's own address
         /// </summary>
-        public const string FeedbackBaseUrl = "http://www.feedback.example/Services/FeedbackService.ashx?action=submit";
+        public static readonly string FeedbackBaseUrl = System.Configuration.ConfigurationManager.AppSettings["FeedbackBaseUrl"] ?? "http://www.feedback.example/Services/FeedbackService.ashx?action=submit";
 
 
 
@@ -64,6 +65,37 @@ namespace Shared.FeedbackClient.Forms
         #endregion
 
         #region Construction
+
+        /// <summary>
+        /// Main constructor, which the others chain to: fills the product details, shows the
+        /// server field in development mode and takes the sender from the saved settings
+        /// </summary>
+        public FeedbackForm(string strProductId, string strVersion, int iBuild, bool bStandalone, bool bDevMode, IWin32Window owner)
+        {
+            _msgFeedback = new CompactFeedbackMessage();
+            InitializeComponent();
+
+            _bDevMode = bDevMode;
+            _owner = owner;
+            ShowInTaskbar = bStandalone;
+
+            m_txtProduct.Text = strProductId;
+            m_txtVersion.Text = strVersion;
+            m_txtBuild.Text = iBuild.ToString();
+
+            _lblServer.Visible = _textServer.Visible = bDevMode;
+            _textServer.Text = FeedbackBaseUrl;
+            _lblLogfile.Visible = _lblLogfilePath.Visible = LogfileAccess.IsLogFileAvailable;
+            _lblLogfilePath.Text = LogfileAccess.LogFile;
+
+            // Enabled again once the system information is gathered (UpdateSystemInfo)
+            m_btnSend.Enabled = false;
+
+            FeedbackSettings s = FeedbackSettings.GetInstance();
+            m_txtName.Text = s.Name;
+            m_txtMail.Text = s.Mail;
+            m_cmbType.SelectedIndex = s.Type;
+        }
 
         /// <summary>
         /// Standard constructor
@@ -127,15 +159,15 @@ namespace Shared.FeedbackClient.Forms
             if (editor == null)
                 return null;
 
-            // The editor hosts its own TextBox as a child control. The first one found is used,
-            // and null is returned if there is none.
+            // The editor hosts its own TextBox as a child control. The first one found is used;
+            // without one, the editor is its own text box.
             foreach (Control ctrl in editor.Controls)
             {
                 if (ctrl is TextBox)
                     return ctrl as TextBox;
             }
 
-            return null;
+            return editor;
         }
 
         /// <summary>

@@ -25,7 +25,6 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using Label = Shared.UI.Controls.Label;
 
 namespace Shared.LicenseClient.Client
 {
@@ -188,7 +187,7 @@ namespace Shared.LicenseClient.Client
       else
       {
         // Autocreate licence file from ProxySettings
-        var lastLic = Path.Combine(Path.GetDirectoryName(LicenceFilePath), Melroren.Sql.Caches.FxSetting.ProxySettings + ".xml");
+        var lastLic = Path.Combine(Path.GetDirectoryName(LicenceFilePath), nameof(ProxySettings) + ".xml");
 
         if (File.Exists(lastLic))
         {
@@ -839,10 +838,10 @@ namespace Shared.LicenseClient.Client
           // The trial request is tested before the general licence request. The order matters if
           // TrialLicenceRequest derives from LicenceRequest.
           case TrialLicenceRequest _:
-            strUrl = @"https://tn6naj83fg.execute-api.eu-central-1.amazonaws.com/Prod/api/license/%2FprepareLicense";
+            strUrl = Shared.LicenseClient.Properties.Settings.Default.TrialLicenceServiceUrl;
             break;
           case LicenceRequest _:
-            strUrl = @"https://hru96p553h.execute-api.eu-central-1.amazonaws.com/Prod/api/license/%2FprepareLicense";
+            strUrl = Shared.LicenseClient.Properties.Settings.Default.LicenceServiceUrl;
             break;
           case null:
             {

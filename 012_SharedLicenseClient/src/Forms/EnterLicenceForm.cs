@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using Shared.Core.Internals;
-using Shared.Core.Internals.Logging;
 using Shared.License.Model;
 using Shared.LicenseClient.Client;
 using Shared.LicenseClient.FormsNew;

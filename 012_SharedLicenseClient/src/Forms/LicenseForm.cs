@@ -250,13 +250,6 @@ namespace Shared.LicenseClient.Forms
             // 
             this._hlpProvider.HelpNamespace = "";
             // 
-            // _btnCancel
-            // 
-            this._hlpProvider.SetHelpKeyword(this._btnCancel, resources.GetString("_btnCancel.HelpKeyword"));
-            this._hlpProvider.SetHelpNavigator(this._btnCancel, ((System.Windows.Forms.HelpNavigator)(resources.GetObject("_btnCancel.HelpNavigator"))));
-            this._hlpProvider.SetShowHelp(this._btnCancel, ((bool)(resources.GetObject("_btnCancel.ShowHelp"))));
-            resources.ApplyResources(this._btnCancel, "_btnCancel");
-            // 
             // _lblDescription
             // 
             this._lblDescription.Appearance.Font = ((System.Drawing.Font)(resources.GetObject("_lblDescription.Appearance.Font")));

@@ -7,7 +7,6 @@ using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using Shared.License.Client;
 using Shared.LicenseClient.Client;
 using Shared.ProxyClient.Forms;
 using Shared.UI.Forms;

@@ -40,12 +40,12 @@ namespace Shared.LicenseClient.Forms
 
         public string GetHardwareDetails()
         {
-            var eAssembly = Assembly.GetEntryAssembly();
+            var eAssembly = System.Reflection.Assembly.GetEntryAssembly();
 
             var sb = new StringBuilder();
             // The heading is followed by a rule of '=' with the same length as the heading text,
             // and the same rule closes the fingerprint block.
-            sb.Append($"{Locale.HardwareDetails}{Environment.NewLine}{new string('=', Locale.HardwareDetails.Length)}{Environment.NewLine}");
+            sb.Append($"{Resources.strHardwareDetails}{Environment.NewLine}{new string('=', Resources.strHardwareDetails.Length)}{Environment.NewLine}");
             // The form type name is included so the receiver can tell which dialog produced the
             // request.
             sb.AppendLine(GetType().Name);
@@ -55,7 +55,7 @@ namespace Shared.LicenseClient.Forms
                 sb.AppendLine(value);
             }
 
-            sb.AppendLine(new string('=', Locale.HardwareDetails.Length));
+            sb.AppendLine(new string('=', Resources.strHardwareDetails.Length));
 
             Append("Product", $"{eAssembly.GetAssemblyProduct()}, {eAssembly.GetName().Version}");
             Append("OSPlatform", CoreTools.OSPlatform ?? "");

@@ -93,6 +93,33 @@ namespace Shared.LicenseClient.Properties
             }
         }
 
+        internal static string strDefaultHost
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return ResourceManager.GetString("strDefaultHost", resourceCulture);
+            }
+        }
+
+        internal static string strHardwareDetails
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return ResourceManager.GetString("strHardwareDetails", resourceCulture);
+            }
+        }
+
+        internal static string strPrivateCertificate
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return ResourceManager.GetString("strPrivateCertificate", resourceCulture);
+            }
+        }
+
         internal static string strError
         {
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -28,5 +28,23 @@ namespace Shared.LicenseClient.Properties
                 return defaultInstance;
             }
         }
+
+        /// <summary>
+        /// The licence service that licence codes and renewals go to.
+        /// </summary>
+        [ApplicationScopedSetting, DefaultSettingValue("https://hru96p553h.execute-api.eu-central-1.amazonaws.com/Prod/api/license/%2FprepareLicense")]
+        public string LicenceServiceUrl
+        {
+            get { return (string) this["LicenceServiceUrl"]; }
+        }
+
+        /// <summary>
+        /// The licence service that trial requests go to.
+        /// </summary>
+        [ApplicationScopedSetting, DefaultSettingValue("https://tn6naj83fg.execute-api.eu-central-1.amazonaws.com/Prod/api/license/%2FprepareLicense")]
+        public string TrialLicenceServiceUrl
+        {
+            get { return (string) this["TrialLicenceServiceUrl"]; }
+        }
     }
 }

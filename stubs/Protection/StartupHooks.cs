@@ -1,20 +1,32 @@
 // Stand-in for the obfuscation runtime's start-up hook and hidden-string classes that 019
-// (AlvoZo.NET) calls. It decodes nothing: the hook does nothing, and a hidden string comes back
-// as the number it was asked for, as text. There is no table and no decoder.
+// (AlvoZo.NET) and 016 (Shared.UpdateClient) call. It decodes nothing: the hooks do nothing, and a
+// hidden string comes back as the number it was asked for, as text. There is no table and no
+// decoder. The opaque predicate answers true whatever its number (see ee2RJTFW8).
 namespace eIQAJ3BrGWBNhiB9AM
 {
     /// <summary>Start-up hook called from constructors of AlvoZo.NET.</summary>
     public static class edJcH9OrQ64WNrbZRf
     {
         public static void BIMEFHazAD3vf() { }
+
+        /// <summary>Constructor hook called from the XML serializers of Shared.UpdateClient.</summary>
+        public static void aY95nkKzSBQrw() { }
     }
 }
 
 namespace e5d1OZESgxkHKTAiuF
 {
-    /// <summary>Hidden strings of AlvoZo.NET.</summary>
+    /// <summary>Hidden strings of AlvoZo.NET and Shared.UpdateClient.</summary>
     public static class eqqrt5LE3cVaS2s6Kr
     {
         public static string e8Z2cyNK3(int n) => n.ToString();
+
+        /// <summary>
+        /// Opaque predicate that the obfuscator wrapped around code of Shared.UpdateClient's request
+        /// serializer. Its answer for each number is not known here and is not guessed: it answers
+        /// true, so the code wrapped in it runs as written (the request writer writes its body;
+        /// the request reader, which nothing in the program calls, then can't read).
+        /// </summary>
+        public static bool ee2RJTFW8(int n) => true;
     }
 }

@@ -14,7 +14,11 @@ namespace Shared.UpdateClient.Client
 {
     public static class UpdateClient
     {
-        public const string UpdateBaseUrl = "http://updates.example/Services/UpdateService.ashx?action=update";
+        /// <summary>
+        /// The update service; the application setting "UpdateBaseUrl" points it elsewhere (e.g. at
+        /// a service on this machine).
+        /// </summary>
+        public static string UpdateBaseUrl = System.Configuration.ConfigurationManager.AppSettings["UpdateBaseUrl"] ?? "http://updates.example/Services/UpdateService.ashx?action=update";
 
         private static UpdateSettings _Settings;
         public static UpdateSettings Settings { get { return _Settings; } }
@@ -231,7 +235,7 @@ namespace Shared.UpdateClient.Client
                         Console.Error.WriteLine(e.StackTrace);
                         if (listener != null)
                         {
-                            listener.OnUpdateRequestSucceeded(response);
+                            listener.OnUpdateRequestFailed(e);
                         }
                     }
                 }

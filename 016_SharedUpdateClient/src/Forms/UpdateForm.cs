@@ -28,6 +28,30 @@ namespace Shared.UpdateClient.Forms
 		/// <summary>
   /// Initializes a new instance of the <see cref="UpdateForm"/> class.
   /// </summary>
+  /// <param name="bStandalone">if set to <c>true</c>, the settings are not saved on closing.</param>
+  /// <param name="strProductId">The string product id, shown as the window caption.</param>
+  /// <param name="bWebViewerMode">Special mode for the web viewer.</param>
+  /// <param name="bMultiArchitectureMode">Special mode for differentiation between processor architectures.</param>
+  /// <param name="bManualSetupRequired">The downloaded setup is run by the user, not on exit.</param>
+		public UpdateForm(bool bStandalone, string strProductId, bool bWebViewerMode, bool bMultiArchitectureMode, bool bManualSetupRequired)
+		{
+			InitializeComponent();
+			_bStandalone = bStandalone;
+			_bMultiArchitectureMode = bMultiArchitectureMode;
+			_bManualSetupRequired = bManualSetupRequired;
+			Text = strProductId;
+
+			m_checkAuto.IsOn = UpdateClient.Client.UpdateClient.Settings.AutomaticUpdate;
+			m_udInterval.Value = UpdateClient.Client.UpdateClient.Settings.UpdateInterval;
+			m_lblLastUpdate.Text = UpdateClient.Client.UpdateClient.Settings.LastUpdate == DateTime.MinValue
+				? Resources.strNever : UpdateClient.Client.UpdateClient.Settings.LastUpdate.ToLocalTime().ToShortDateString();
+			m_lblStatus.Visible = m_lblProductInfo.Visible = m_lblLink.Visible = false;
+			OnAutoUpdateSwitchToggled(this, EventArgs.Empty);
+		}
+
+		/// <summary>
+  /// Initializes a new instance of the <see cref="UpdateForm"/> class.
+  /// </summary>
   /// <param name="bStandalone">if set to <c>true</c> [b standalone].</param>
   /// <param name="msgUpdate">The MSG update.</param>
   /// <param name="strProductId">The string product id.</param>
@@ -116,7 +140,7 @@ namespace Shared.UpdateClient.Forms
 					var uri = new Uri(strLink);
 					var f = Path.GetFileNameWithoutExtension(uri.Segments[uri.Segments.Length - 1]);
 					var ext = Path.GetExtension(uri.Segments[uri.Segments.Length - 1]);
-					var strArchitecture = AssemblyName.GetAssemblyName(Assembly.GetEntryAssembly().Location).ProcessorArchitecture.ToString().ToLower();
+					var strArchitecture = AssemblyName.GetAssemblyName(System.Reflection.Assembly.GetEntryAssembly().Location).ProcessorArchitecture.ToString().ToLower();
 					if (strArchitecture.Equals("amd64"))
 						strArchitecture = "x64";
 					var newFilename = f + "_" + strArchitecture + ext;

@@ -57,6 +57,15 @@ namespace Shared.UpdateClient.Properties {
         }
         
         /// <summary>
+        ///   Recherche une chaîne localisée semblable à Le téléchargement a échoué..
+        /// </summary>
+        internal static string strDownloadHasFailed {
+            get {
+                return ResourceManager.GetString("strDownloadHasFailed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Recherche une chaîne localisée semblable à Erreur.
         /// </summary>
         internal static string strError {

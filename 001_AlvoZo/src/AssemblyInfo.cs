@@ -10,6 +10,7 @@ using System.Runtime.InteropServices;
 #endif
 
 [assembly: AssemblyProduct("CalleTo 3D")]
+[assembly: AssemblyTitle("AlvoZo")]
 [assembly: AssemblyTrademark("")]
 [assembly: ComVisible(false)]
 [assembly: NeutralResourcesLanguage("en-US")]

@@ -72,7 +72,7 @@ namespace AlvoZo.PANOProcess
         /// </summary>
         public void Work()
         {
-            if (!LicenseManager.HasFeature(LicenseFlags.EFunctionAccess.PointCloudConversion)) return;
+            if (!Program.LicenseClient.CheckFeature("PointCloudConversion")) return;
 
             // Once a task is current it stays current; the field is never cleared here, so later
             // pending tasks are not picked after it finishes.

@@ -80,7 +80,7 @@ namespace AlvoZo.PANOProcess
         public void Initialize()
         {
             // Without the licence feature the task stays Pending.
-            if (!LicenseManager.HasFeature(LicenseFlags.EFunctionAccess.PointCloudConversion)) return;
+            if (!Program.LicenseClient.CheckFeature("PointCloudConversion")) return;
 
             var bAbort = false;
             lock (_lckAccess)
@@ -117,7 +117,7 @@ namespace AlvoZo.PANOProcess
         private void doWork()
         {
 
-            if (!LicenseManager.HasFeature(LicenseFlags.EFunctionAccess.PointCloudConversion)) return;
+            if (!Program.LicenseClient.CheckFeature("PointCloudConversion")) return;
             try
             {
                 try

@@ -32,6 +32,11 @@ namespace AlvoZo.PANOProcess
 {
     internal static class Program
     {
+        /// <summary>
+        /// The licence client of the program, initialised in Main for the product.
+        /// </summary>
+        internal static readonly Shared.LicenseClient.Client.LicenseClientNew LicenseClient = new Shared.LicenseClient.Client.LicenseClientNew();
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void Recurse(string strDirectory)
         {
@@ -671,6 +676,7 @@ namespace AlvoZo.PANOProcess
                     if (Debugger.IsAttached) Debugger.Break();
                 }
 
+                LicenseClient.Init(null, Application.ProductName);
                 PANOProcessUserForm mainForm = new PANOProcessUserForm();
                 // The handler captures mainForm, so exceptions reported through Extension are
                 // shown with the main window as owner for the whole run.

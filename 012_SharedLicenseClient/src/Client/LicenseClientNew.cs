@@ -373,16 +373,17 @@ namespace Shared.LicenseClient.Client
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void CheckIsInitialized()
     {
-      // skip check if the method is being called from InitAsync
+      // skip check if the method is being called from Init or InitAsync
       var skipcheck = false;
-      // The stack is skipped by one frame, which drops CheckIsInitialized itself. If InitAsync is
-      // found further up, the wait below is skipped, because that call chain is the one performing
-      // initialization and waiting would block on itself.
+      // The stack is skipped by one frame, which drops CheckIsInitialized itself. If Init (which
+      // InitAsync runs on the thread pool) is found further up, the wait below is skipped, because
+      // that call chain is the one performing initialization and waiting would block on itself.
       var stackTrace = new StackTrace(1, false);
       var thisMethod = typeof(LicenseClientNew).GetMethod(nameof(InitAsync), BindingFlags.Instance | BindingFlags.Public);
+      var initMethod = typeof(LicenseClientNew).GetMethod(nameof(Init), BindingFlags.Instance | BindingFlags.Public);
       for (var i = 0; i < stackTrace.FrameCount; i++)
       {
-        if (stackTrace.GetFrame(i).GetMethod() == thisMethod)
+        if (stackTrace.GetFrame(i).GetMethod() == thisMethod || stackTrace.GetFrame(i).GetMethod() == initMethod)
         {
           skipcheck = true;
           break;

@@ -356,10 +356,10 @@ namespace AlvoZo.PANOProcess.UI.User
                         };
                 // Without a valid license the output expires seven days from now; in evaluation it
                 // expires at the end of the trial; a full license sets no expiry.
-                if(!LicenseClient.CheckLicenseStatus(Application.ProductName, false))
+                if(!Program.LicenseClient.CheckLicenseStatus(false))
                   _converterCloud.ExpirationDate = DateTime.Now + new TimeSpan(7, 0, 0, 0);
-                else if(LicenseClient.IsEvaluating(Application.ProductName))
-                  _converterCloud.ExpirationDate = LicenseClient.GetEvaluationPeriodEnd(Application.ProductName);
+                else if(Program.LicenseClient.IsEvaluating())
+                  _converterCloud.ExpirationDate = Program.LicenseClient.GetEvaluationPeriodEnd();
                 _conversion.Tasks.Add(
                     new PointcloudConversionTask(this.ParentForm, _converterCloud));
             }

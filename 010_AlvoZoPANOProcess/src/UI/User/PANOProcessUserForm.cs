@@ -145,9 +145,9 @@ namespace AlvoZo.PANOProcess.UI.User
 
                 // The evaluation warning takes precedence; the unlicensed warning only appears
                 // when the product is not in evaluation.
-                if(LicenseClient.IsEvaluating(Product.Id))
+                if(Program.LicenseClient.IsEvaluating())
                     TemplateMessageBox.ShowDialog(this, Resources.strWarning, Resources.strEvaluationRestrictionInfo, SystemIcons.Warning, MessageBoxButtons.OK);
-                else if(!LicenseClient.CheckLicenseStatus(Product.Id, false))
+                else if(!Program.LicenseClient.CheckLicenseStatus(false))
                     TemplateMessageBox.ShowDialog(this, Resources.strWarning, Resources.strUnlicensedRestrictionInfo, SystemIcons.Warning, MessageBoxButtons.OK);
             }
             catch(Exception ex)

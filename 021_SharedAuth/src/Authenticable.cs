@@ -1,11 +1,11 @@
 using System;
 using System.Xml.Serialization;
 
-namespace Shared.Auth
+namespace Shared.Auth.XML
 {
     /// <summary>
     /// Base of the objects that are saved as authenticated XML by
-    /// <see cref="XML.XmlAuthenticater"/>: the authenticater keeps the object's signature in
+    /// <see cref="XmlAuthenticater"/>: the authenticater keeps the object's signature in
     /// <see cref="Signature"/>.
     /// </summary>
     [Serializable()]

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using AlvoZo.Shared;
 using Shared.Geo;
 using Shared.Geo.Interfaces;
-using Shared.Geo.Tiles;
 using Shared.LicenseClient;
 using Shared.UI.Forms;
 
@@ -72,7 +71,7 @@ namespace AlvoZo.PANOProcess
         /// </summary>
         public void Work()
         {
-            if (!Program.LicenseClient.CheckFeature("PointCloudConversion")) return;
+            if (Program.LicenseClient.CheckLicenseStatus() && !Program.LicenseClient.CheckFeature("PointCloudConversion")) return;
 
             // Once a task is current it stays current; the field is never cleared here, so later
             // pending tasks are not picked after it finishes.

@@ -79,8 +79,9 @@ namespace AlvoZo.PANOProcess
 
         public void Initialize()
         {
-            // Without the licence feature the task stays Pending.
-            if (!Program.LicenseClient.CheckFeature("PointCloudConversion")) return;
+            // A licence without the conversion feature keeps the task Pending. Without a licence the
+            // task runs, and its output expires after seven days (set by the wizard).
+            if (Program.LicenseClient.CheckLicenseStatus() && !Program.LicenseClient.CheckFeature("PointCloudConversion")) return;
 
             var bAbort = false;
             lock (_lckAccess)
@@ -117,7 +118,7 @@ namespace AlvoZo.PANOProcess
         private void doWork()
         {
 
-            if (!Program.LicenseClient.CheckFeature("PointCloudConversion")) return;
+            if (Program.LicenseClient.CheckLicenseStatus() && !Program.LicenseClient.CheckFeature("PointCloudConversion")) return;
             try
             {
                 try

@@ -30,12 +30,13 @@ using System.Collections.Concurrent;
 
 namespace AlvoZo.PANOProcess
 {
+    using global::Shared.Core.Common; // Pair<,> is Shared.Core's here, not AlvoZo.Shared.Classes'
     internal static class Program
     {
         /// <summary>
         /// The licence client of the program, initialised in Main for the product.
         /// </summary>
-        internal static readonly Shared.LicenseClient.Client.LicenseClientNew LicenseClient = new Shared.LicenseClient.Client.LicenseClientNew();
+        internal static readonly global::Shared.LicenseClient.Client.LicenseClientNew LicenseClient = new global::Shared.LicenseClient.Client.LicenseClientNew();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void Recurse(string strDirectory)
@@ -184,7 +185,7 @@ namespace AlvoZo.PANOProcess
 
                                         double offset_x = min_col * 1000;
                                         double offset_y = min_row * 1000;
-                                        IPolygon poly = (IPolygon)bb.Clone();
+                                        IPolygon poly = (IPolygon)bb.Copy();
                                         foreach (Coordinate c in poly.Coordinates)
                                         {
                                             c.X += offset_x + relative_x;
@@ -266,7 +267,7 @@ namespace AlvoZo.PANOProcess
                     for (int i = 0; i < strTrajectories_in.DbaseHeader.NumFields; i++)
                     {
                         NetTopologySuite.IO.DbaseFieldDescriptor dfDesc = strTrajectories_in.DbaseHeader.Fields[i];
-                        atbls.AddAttribute(dfDesc.Name, strTrajectories_in.GetValue(i));
+                        atbls.Add(dfDesc.Name, strTrajectories_in.GetValue(i));
                     }
                     Feature feature = new Feature(strTrajectories_in.Geometry, atbls);
                     tree.Insert(strTrajectories_in.Geometry.EnvelopeInternal, feature);
@@ -372,7 +373,7 @@ namespace AlvoZo.PANOProcess
 
                     AttributesTable atbl = new AttributesTable();
                     // SEG_ID numbers the lines from 0 in output order.
-                    atbl.AddAttribute("SEG_ID", segments.Count);
+                    atbl.Add("SEG_ID", segments.Count);
                     segments.Add(new Feature(new LineString(coords.ToArray()), atbl));
                 }
 

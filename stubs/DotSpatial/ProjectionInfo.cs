@@ -61,6 +61,14 @@ namespace DotSpatial.Projections
         }
 
         /// <summary>
+        /// Reads the coordinate system of a projection file (.prj, WKT).
+        /// </summary>
+        public static ProjectionInfo Open(string strPrjFile)
+        {
+            return new ProjectionInfo((CoordinateSystem)CoordinateSystemWktReader.Parse(File.ReadAllText(strPrjFile)), 0);
+        }
+
+        /// <summary>
         /// Reads a proj4 definition (longlat, utm, tmerc, sterea, omerc; ellps, towgs84, lat_0,
         /// lon_0, k, x_0, y_0, azi, zone, south, to_meter).
         /// </summary>

@@ -15,6 +15,11 @@ namespace AlvoZo.Shared.CCF3
         public const string ExtrasPath = "extras";
         public const string LegendFile = "legend.png";
         /// <summary>
+        /// Search pattern of the company's own model files (the .ccf files the viewer opens), among
+        /// the inputs a point-cloud conversion looks for in a folder.
+        /// </summary>
+        public const string CompanyNameFileExtension = "*.ccf";
+        /// <summary>
         /// These two are mutable static fields, unlike the constants above, so other code can
         /// reassign them at runtime.
         /// </summary>

@@ -3,7 +3,6 @@ using System.IO;
 using System;
 using System.Diagnostics;
 using System.Drawing;
-using AlvoZo.PANOProcess.Tools;
 
 namespace AlvoZo.PANOProcess.Mesh
 {

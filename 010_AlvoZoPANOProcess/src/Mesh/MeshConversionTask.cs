@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Windows.Forms;
-using AlvoZo.PANOProcess.Tools;
 
 
 namespace AlvoZo.PANOProcess.Mesh

@@ -21,6 +21,7 @@ using Shared.Core.Interfaces;
 using Shared.Formats.Common;
 using Shared.Formats.Pointcloud;
 using Shared.Formats.Utils;
+using Shared.Geo;
 using Shared.Geo.Common;
 using Shared.Geo.Interfaces;
 using Shared.UI.Forms;
@@ -30,7 +31,8 @@ using Point = NetTopologySuite.Geometries.Point;
 
 namespace AlvoZo.PANOProcess.Mesh
 {
-  public class MeshConverter : IDisposable, IProgress
+    using global::Shared.Core.Common; // Pair<,> is Shared.Core's here, not AlvoZo.Shared.Classes'
+  public class MeshConverter : IDisposable, Pointcloud.Datasources.IProgress
   {
     public MeshInputSourceBundle InputSources { get; private set; }
     public string CurrentInputFile { get; private set; }
@@ -85,7 +87,7 @@ namespace AlvoZo.PANOProcess.Mesh
     private MeshMetadata _metadataExisting;
     private int _iVariantOffset;
     private double _dTileSize;
-    private IProgress _progress;
+    private Pointcloud.Datasources.IProgress _progress;
     private MeshMetadata _metadataNew;
     private CoordinateTransformation _transSource2Model;
     private FileLogger _log;
@@ -183,8 +185,8 @@ namespace AlvoZo.PANOProcess.Mesh
       if (!_bboxOrig.Contains(dX, dY))
         return true;
 
-      dX += context.InputSource.CoordinateTranslationOffset.X;
-      dY += context.InputSource.CoordinateTranslationOffset.Y;
+      dX += (double)context.InputSource.CoordinateTranslationOffset.X;
+      dY += (double)context.InputSource.CoordinateTranslationOffset.Y;
 
       if (!TransformCoordinate(ref dX, ref dY))
         return true;
@@ -497,10 +499,10 @@ namespace AlvoZo.PANOProcess.Mesh
         var dMinY = pMinMax.V2.MinY;
         var dMaxY = pMinMax.V2.MaxY;
 
-        dMinX += pMinMax.V1.Parent.CoordinateTranslationOffset.X;
-        dMaxX += pMinMax.V1.Parent.CoordinateTranslationOffset.X;
-        dMinY += pMinMax.V1.Parent.CoordinateTranslationOffset.Y;
-        dMaxY += pMinMax.V1.Parent.CoordinateTranslationOffset.Y;
+        dMinX += (double)pMinMax.V1.Parent.CoordinateTranslationOffset.X;
+        dMaxX += (double)pMinMax.V1.Parent.CoordinateTranslationOffset.X;
+        dMinY += (double)pMinMax.V1.Parent.CoordinateTranslationOffset.Y;
+        dMaxY += (double)pMinMax.V1.Parent.CoordinateTranslationOffset.Y;
 
         _dMinX = Math.Min(_dMinX, dMinX);
         _dMaxX = Math.Max(_dMaxX, dMaxX);
@@ -791,7 +793,7 @@ namespace AlvoZo.PANOProcess.Mesh
     public void GetCurrentProgressInfo(out string strProgress, out ITimeRemainingInfo tre)
     {
       strProgress = _strStepInfo;
-      IProgress progress = _progress;
+      Pointcloud.Datasources.IProgress progress = _progress;
       tre = progress != null
               ? progress.GetStreamProgress()
               : null;

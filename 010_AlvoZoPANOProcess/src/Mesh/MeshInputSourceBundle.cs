@@ -16,7 +16,7 @@ namespace AlvoZo.PANOProcess.Mesh
     /// Groups several descriptors so the caller sees one input: region, progress, bounding box and
     /// triangle counts are combined over all of them in list order.
     /// </summary>
-    public class MeshInputSourceBundle : IProgress, IDisposable
+    public class MeshInputSourceBundle : Pointcloud.Datasources.IProgress, IDisposable
     {
         public event EventHandler<global::Shared.Core.Common.EventArgs<Pair<int,AlvoZo.PANOProcess.Mesh.Datasources.MeshInputSource>>> OnNewInputSource;
 

@@ -19,6 +19,7 @@ using Shared.Core.Common;
 
 namespace AlvoZo.PANOProcess.Mesh
 {
+    using global::Shared.Core.Common; // Pair<,> is Shared.Core's here, not AlvoZo.Shared.Classes'
     /// <summary>
     /// Describes the mesh sources which are input to the conversion to things like tiles or 3D models.
     /// </summary>

@@ -7,7 +7,6 @@ using System.Text;
 using GeoAPI.Geometries;
 using Newtonsoft.Json;
 using AlvoZo.Shared.Classes;
-using Shared.Core.Extensions;
 using Shared.Formats.Pointcloud;
 using Shared.Geo;
 using Square = Shared.Formats.Pointcloud.Square;

@@ -221,7 +221,7 @@ namespace AlvoZo.PANOProcess.Mesh
                     }
 
                     // Expand bounds cominingly
-                    Coordinate cVertex = new Coordinate(tri.Vertices[iV].X, tri.Vertices[iV].Y, tri.Vertices[iV].Z);
+                    Coordinate cVertex = new CoordinateZ(tri.Vertices[iV].X, tri.Vertices[iV].Y, tri.Vertices[iV].Z);
                     // Bounds stays null until the first vertex, so a tile with no triangles
                     // reports null bounds rather than an empty envelope.
                     if (this.Bounds == null)

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using GeoAPI.Geometries;
 using NetTopologySuite.Geometries;
-using Shared.Core.Extensions;
 
 namespace AlvoZo.PANOProcess.Mesh
 {
@@ -126,7 +125,7 @@ namespace AlvoZo.PANOProcess.Mesh
             Coordinate coordMaxYX = new Coordinate(TexMaxX * 1000 * 1000, TexMinY * 1000 * 1000);
             // The ring is closed by repeating the first coordinate as a separate copy, as
             // NetTopologySuite requires.
-            this.RectGeometry = new Polygon(new LinearRing(new[] { coordMin, coordMaxY, coordMaxX, coordMaxYX, (Coordinate)coordMin.Clone() }));
+            this.RectGeometry = new Polygon(new LinearRing(new[] { coordMin, coordMaxY, coordMaxX, coordMaxYX, coordMin.Copy() }));
             this.Rect = this.RectGeometry.EnvelopeInternal;
         }
 

@@ -48,7 +48,7 @@ namespace AlvoZo.PANOProcess.Panorama
 
         private InputFileTypeEnum _InputFileType;
 	    public PanoramaConverter.InputFileTypeEnum InputFileType { get{ return _InputFileType;} set{ _InputFileType = value;} }
-        public GeoAPI.Geometries.IGeometry InputRegion = null;
+        public IGeometry InputRegion = null;
 
 	    private string[] _SearchFilesArray;
 	    public string[] SearchFilesArray { get { return _SearchFilesArray;} set { _SearchFilesArray = value; } }

@@ -7,7 +7,6 @@ using AlvoZo.PANOProcess.Panorama.ZoomProcessing;
 using AlvoZo.Shared.Classes;
 using Shared.Core;
 using Shared.Core.Common;
-using Shared.Core.ErrorHandling;
 using Shared.Core.Interfaces;
 using Shared.Formats.Panorama;
 using Shared.Formats.Utils;
@@ -16,6 +15,7 @@ using log4net;
 
 namespace AlvoZo.PANOProcess.Panorama
 {
+    using global::Shared.Core.Common; // Pair<,> is Shared.Core's here, not AlvoZo.Shared.Classes'
     public class PanoramaTilerTask : ITask
     {
         private ImagePreprocessor _imagePreprocessor;
@@ -223,7 +223,7 @@ namespace AlvoZo.PANOProcess.Panorama
 
                 // The query box is a square of 13 m by 13 m (6.5 m each way) in X and Y only; Z is
                 // not part of the envelope and is filtered below.
-                var lstRes = rKd.Query(new GeoAPI.Geometries.Envelope(pm.PositionX - 6.5, pm.PositionX + 6.5, pm.PositionY - 6.5, pm.PositionY + 6.5));
+                var lstRes = rKd.Query(new Envelope(pm.PositionX - 6.5, pm.PositionX + 6.5, pm.PositionY - 6.5, pm.PositionY + 6.5));
                 if (lstRes != null)
                 {
                     IList<ReferenceWrapper> lstNear = new List<ReferenceWrapper>();
@@ -280,7 +280,7 @@ namespace AlvoZo.PANOProcess.Panorama
             {
                 if (goodReferences.ContainsKey(pm.FileName)) continue;
                 if (heightReferences.ContainsKey(pm.FileName)) continue;
-                var lstRes = goodSRtree.Query(new GeoAPI.Geometries.Envelope(pm.PositionX - 6.5, pm.PositionX + 6.5, pm.PositionY - 6.5, pm.PositionY + 6.5));
+                var lstRes = goodSRtree.Query(new Envelope(pm.PositionX - 6.5, pm.PositionX + 6.5, pm.PositionY - 6.5, pm.PositionY + 6.5));
                 if (lstRes != null)
                 {
                     IList<ReferenceWrapper> lstNear = new List<ReferenceWrapper>();
@@ -350,7 +350,7 @@ namespace AlvoZo.PANOProcess.Panorama
                 var p = new NetTopologySuite.Geometries.Point(pm.PositionX, pm.PositionY, pm.PositionZ);
                 // This pass widens the box to 26 m by 26 m and only handles pictures the 6.5 m
                 // pass left without an offset.
-                var lstRes = goodSRtree.Query(new GeoAPI.Geometries.Envelope(pm.PositionX - 13, pm.PositionX + 13, pm.PositionY - 13, pm.PositionY + 13));
+                var lstRes = goodSRtree.Query(new Envelope(pm.PositionX - 13, pm.PositionX + 13, pm.PositionY - 13, pm.PositionY + 13));
                 if (lstRes != null)
                 {
                     IList<ReferenceWrapper> lstNear = new List<ReferenceWrapper>();
@@ -401,7 +401,7 @@ namespace AlvoZo.PANOProcess.Panorama
                 var p = new NetTopologySuite.Geometries.Point(pm.PositionX, pm.PositionY, pm.PositionZ);
                 // Pictures still without a match in a 52 m box keep their recorded height and are
                 // logged with offset 0.
-                var lstRes = goodSRtree.Query(new GeoAPI.Geometries.Envelope(pm.PositionX - 26, pm.PositionX + 26, pm.PositionY - 26, pm.PositionY + 26));
+                var lstRes = goodSRtree.Query(new Envelope(pm.PositionX - 26, pm.PositionX + 26, pm.PositionY - 26, pm.PositionY + 26));
                 if (lstRes != null)
                 {
                     IList<ReferenceWrapper> lstNear = new List<ReferenceWrapper>();

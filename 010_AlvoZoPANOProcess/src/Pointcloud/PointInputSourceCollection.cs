@@ -17,6 +17,7 @@ using QuasiGeoid_BKG;
 
 namespace AlvoZo.PANOProcess.Pointcloud
 {
+    using global::Shared.Core.Common; // Pair<,> is Shared.Core's here, not AlvoZo.Shared.Classes'
     public partial class PointInputSourceCollection : InputSourceCollection<PointInputSource>
     {
         /// <summary>

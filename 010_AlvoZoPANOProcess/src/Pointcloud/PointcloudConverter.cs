@@ -13,15 +13,14 @@ using SharpMap.Converters.WellKnownText;
 using SharpMap.Converters.WellKnownText.Exceptions;
 using Shared.Core;
 using Shared.Core.Common;
-using Shared.Core.Extensions;
 using Shared.Core.Interfaces;
 using Shared.Formats.Common;
 using Shared.Formats.Panorama;
 using Shared.Formats.Pointcloud;
 using Shared.Formats.Utils;
+using Shared.Geo;
 using Shared.Geo.Common;
-using Shared.Geo.Common.Location;
-using Shared.Geo.Containers;
+using static Shared.Geo.Common.Location;
 using Shared.Geo.Interfaces;
 using Shared.UI.Forms;
 using SlimMath;
@@ -42,7 +41,8 @@ using GeoAPI.Geometries;
 
 namespace AlvoZo.PANOProcess.Pointcloud
 {
-    public class PointcloudConverter : AlvoZo.PANOProcess.Pointcloud.Datasources.IProgress, System.Collections.Generic.IComparer<global::Shared.Formats.Pointcloud.Square>, System.IDisposable
+    using global::Shared.Core.Common; // Pair<,> is Shared.Core's here, not AlvoZo.Shared.Classes'
+    public partial class PointcloudConverter : AlvoZo.PANOProcess.Pointcloud.Datasources.IProgress, System.Collections.Generic.IComparer<global::Shared.Formats.Pointcloud.Square>, System.IDisposable
     {
         public int InputSrid;
         public Nullable<double> SaveVersion;
@@ -104,7 +104,7 @@ namespace AlvoZo.PANOProcess.Pointcloud
 
         private I2DRaster _squareMetersHavePoints;
 
-        private GeoAPI.Geometries.Envelope _bboxOrig;
+        private Envelope _bboxOrig;
 
         private double _minX;
         private double _maxX;
@@ -367,7 +367,7 @@ namespace AlvoZo.PANOProcess.Pointcloud
 
         public string OutputDirectory { [MethodImpl(MethodImplOptions.NoInlining)] get { return _strOutputDirectory; } }
 
-        public GeoAPI.Geometries.IGeometry InputRegion {
+        public IGeometry InputRegion {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _geometryDisjointTester != null ? _geometryDisjointTester.Geom : null; }
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -564,8 +564,8 @@ namespace AlvoZo.PANOProcess.Pointcloud
             if (_parent != null) {
                 StringBuilder stringBuilder = new System.Text.StringBuilder();
                 int i = 1;
-                GeoAPI.Geometries.Envelope boundEnv;
-                foreach (Pair<PointInputSource, GeoAPI.Geometries.Envelope> pair in _InputSourcesBundle.GetMinMax(out boundEnv, this.TransformCoordinate))
+                Envelope boundEnv;
+                foreach (Pair<PointInputSource, Envelope> pair in _InputSourcesBundle.GetMinMax(out boundEnv, this.TransformCoordinate))
                 {
                     if (i == 1) {
                         stringBuilder.AppendLine("Boundaries in m² (km²):");
@@ -799,14 +799,14 @@ namespace AlvoZo.PANOProcess.Pointcloud
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void GetBoundary()
         {
-            System.Collections.Generic.IList<global::Shared.Core.Common.Pair<AlvoZo.PANOProcess.Pointcloud.Datasources.PointInputSource, GeoAPI.Geometries.Envelope>> listMinMax = _InputSourcesBundle.GetMinMax(out _bboxOrig, null);
+            System.Collections.Generic.IList<global::Shared.Core.Common.Pair<AlvoZo.PANOProcess.Pointcloud.Datasources.PointInputSource, Envelope>> listMinMax = _InputSourcesBundle.GetMinMax(out _bboxOrig, null);
 
             this._minX = double.MaxValue;
             this._maxX = double.MinValue;
             this._minY = double.MaxValue;
             this._maxY = double.MinValue;
 
-            foreach (global::Shared.Core.Common.Pair<PointInputSource, GeoAPI.Geometries.Envelope> pair in listMinMax)
+            foreach (global::Shared.Core.Common.Pair<PointInputSource, Envelope> pair in listMinMax)
             {
                 double min = pair.V2.MinX;
                 double max = pair.V2.MaxX;
@@ -1067,7 +1067,7 @@ namespace AlvoZo.PANOProcess.Pointcloud
                     using (System.IO.FileStream fileStream = new System.IO.FileStream(file, System.IO.FileMode.Open, System.IO.FileAccess.Read, FileShare.Read)) {
                         using (System.IO.BinaryReader binaryReader = new System.IO.BinaryReader(fileStream)) {
                             while (localCount-- > 0L) {
-                                SlimMath.Vector3 vertex = new SlimMath.Vector3(binaryReader.ReadSingle(), binaryReader.ReadSingle(), binaryReader.ReadSingle());
+                                Vector3 vertex = new Vector3(binaryReader.ReadSingle(), binaryReader.ReadSingle(), binaryReader.ReadSingle());
                                 var metas = this.ReadMetas(binaryReader);
 
                                 // Vertices are stored as X, Z, Y (see WriteCPC_callback), so the
@@ -1756,7 +1756,7 @@ namespace AlvoZo.PANOProcess.Pointcloud
             _stepInfo = "init metadata";
 
             string panoramaName = "";
-            string cpcMetaPath = System.IO.Path.Combine(_outPath, PointcloudHelper.PointCoveragePath);
+            string cpcMetaPath = System.IO.Path.Combine(_outPath, ApplicationHelper.PointCoveragePath);
             // Existing metadata puts the run in append mode. Routes are numbered after the stored
             // variants, and the log name gets that count as a suffix.
             if (System.IO.File.Exists(cpcMetaPath)) {
@@ -2257,7 +2257,7 @@ namespace AlvoZo.PANOProcess.Pointcloud
         private void InitSearchForCPCMechanism(string pathLog, bool bInitRastering)
         {
             // Append mode depends on an existing metadata file under the output path.
-            _bAppendCPCMode = System.IO.File.Exists(System.IO.Path.Combine(this._outPath, PointcloudHelper.PointCoveragePath));
+            _bAppendCPCMode = System.IO.File.Exists(System.IO.Path.Combine(this._outPath, ApplicationHelper.PointCoveragePath));
 
             // work on a copy of the log
             string copiedFilePath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(pathLog), ApplicationHelper.ConversionLogLastProgramCallFilename);
@@ -2282,7 +2282,7 @@ namespace AlvoZo.PANOProcess.Pointcloud
                         if (bInitRastering) {
                             _iNumberTotalPoints = _iNumberTotalPointsFiltered = Int64.Parse(values[0].Replace("Total Points: ", ""));
                             _iApproxSquareMetersFiltered = Int32.Parse(values[1].Replace("ca. m² ", ""));
-                            GeoVector3 pNewOffset = new GeoVector3(values[2].Replace("Offset ", ""));
+                            GeoVector3 pNewOffset = new GeoVector3(values[2].Replace("Offset ", ""), false);
                             this._OffsetDouble = pNewOffset.ToVector3d();
                             this._vOffset = pNewOffset;
                             double _fRectSize = double.Parse(values[3].Replace("RectSize ", ""));
@@ -2767,11 +2767,11 @@ namespace AlvoZo.PANOProcess.Pointcloud
                                     if(this._panoramaMetaDataTree == null) {
                                         _panoramaMetaDataTree = new KdTree<PictureMeta>();
                                         foreach (var p in _panoramaMetaData._Pictures)
-                                            _panoramaMetaDataTree.Insert(new GeoAPI.Geometries.Coordinate(p.PositionX, p.PositionY), p);
+                                            _panoramaMetaDataTree.Insert(new Coordinate(p.PositionX, p.PositionY), p);
                                     }
 
                                     //try closest position in panoramaMetaData
-                                    node = _panoramaMetaDataTree.NearestNeighbor(new GeoAPI.Geometries.Coordinate(newSquare.PositionCenterX, newSquare.PositionCenterY));
+                                    node = _panoramaMetaDataTree.NearestNeighbor(new Coordinate(newSquare.PositionCenterX, newSquare.PositionCenterY));
 
                                     var x = node.Coordinate.X;
                                     var y = node.Coordinate.Y;
@@ -3201,7 +3201,7 @@ namespace AlvoZo.PANOProcess.Pointcloud
         [MethodImpl(MethodImplOptions.NoInlining)]
         private long MergeColor(IPointProvider pointProvider, System.Collections.Generic.IList<System.Int64> pointIndices, byte[] bytearrayfirst, bool bTagIsByteArray, byte[] arrglobal) {
             // 1. GET PosAvg
-            Vector3 posavg = SlimMath.Vector3.Zero;
+            Vector3 posavg = Vector3.Zero;
 
             Vector3 vNewPos;
 
@@ -3413,13 +3413,13 @@ namespace AlvoZo.PANOProcess.Pointcloud
             /// Collects the points and tags of each visited leaf. Returning false continues the
             /// traversal.
             /// </summary>
-            public System.Collections.Generic.List<global::Shared.Core.Common.Pair<SlimMath.Vector3[], object[]>> total_points;
+            public System.Collections.Generic.List<global::Shared.Core.Common.Pair<Vector3[], object[]>> total_points;
             public int total_points_count;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public bool OnVisitLeaf(SlimMath.Vector3[] points, object[] tags)
+            public bool OnVisitLeaf(Vector3[] points, object[] tags)
             {
-                total_points.Add(new global::Shared.Core.Common.Pair<SlimMath.Vector3[], object[]>(points, tags));
+                total_points.Add(new global::Shared.Core.Common.Pair<Vector3[], object[]>(points, tags));
                 total_points_count += points.Length;
                 return false;
             }

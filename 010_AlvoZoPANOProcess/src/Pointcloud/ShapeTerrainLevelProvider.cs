@@ -35,7 +35,7 @@ namespace AlvoZo.PANOProcess.Pointcloud
                     Fill(geometry);
                 }
             }
-            else if (geom is GeoAPI.Geometries.IMultiPoint)
+            else if (geom is IMultiPoint)
             {
                 IGeometryCollection multiPoint = (IGeometryCollection) geom;
                 foreach (var point in multiPoint.Geometries)

@@ -47,7 +47,7 @@ namespace AlvoZo.PANOProcess.Pointcloud
         /// This is the item distance the STR tree uses for nearest-neighbour search. It compares
         /// only the stored X/Y positions and ignores height and envelope.
         /// </summary>
-        public double Distance(GeoAPI.Geometries.IBoundable<Envelope, Pair<Pair<double>, float>> item1, GeoAPI.Geometries.IBoundable<Envelope, Pair<Pair<double>, float>> item2)
+        public double Distance(IBoundable<Envelope, Pair<Pair<double>, float>> item1, IBoundable<Envelope, Pair<Pair<double>, float>> item2)
         {
 	        double dx = item1.Item.V1.V1 - item2.Item.V1.V1;
 	        double dy = item1.Item.V1.V2 - item2.Item.V1.V2;

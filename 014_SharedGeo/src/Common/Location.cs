@@ -21,7 +21,10 @@ namespace Shared.Geo.Common {
 
 		public enum CoordinateFormat {
 			EastingNorthing,
-			NorthingEasting
+			NorthingEasting,
+			// The axis order that 010's point-cloud converter detects for its input: LatLon as read, LonLat swapped.
+			LatLon,
+			LonLat
 		}
 
 		private static CoordinateFormat cw = CoordinateFormat.EastingNorthing;

@@ -16,10 +16,12 @@ namespace AlvoZo.PANOProcess.Panorama.Datasources
         protected override int IdxPositionX
         {
             get { return 1; }
+            set { throw new NotSupportedException(); }
         }
         protected override int IdxPositionY
         {
             get { return 2; }
+            set { throw new NotSupportedException(); }
         }
         protected override int IdxPositionZ => 3;
         protected override int IdxAttitudeRoll => -1;

@@ -21,10 +21,12 @@ namespace AlvoZo.PANOProcess.Panorama.Datasources
         protected override int IdxPositionX
         {
             get { return 4; }
+            set { throw new NotSupportedException(); }
         }
         protected override int IdxPositionY
         {
             get { return 5; }
+            set { throw new NotSupportedException(); }
         }
         protected override int IdxPositionZ => 6;
         protected override int IdxAttitudeRoll => 19;

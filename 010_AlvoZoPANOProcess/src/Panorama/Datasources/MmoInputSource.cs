@@ -21,7 +21,7 @@ namespace AlvoZo.PANOProcess.Panorama.Datasources
 		/// Null when the input SRID is already 4326; the heading correction then reads the stored
 		/// position as longitude/latitude directly.
 		/// </summary>
-		private readonly Shared.Geo.Common.CoordinateTransformation _coord_to_4326;
+		private readonly global::Shared.Geo.Common.CoordinateTransformation _coord_to_4326;
 
 		private readonly PanoramaConverter _converter;
 
@@ -29,7 +29,7 @@ namespace AlvoZo.PANOProcess.Panorama.Datasources
 		{
 			_converter = converter;
 			if ( converter.SRIDInput != 4326 )
-				_coord_to_4326 = Shared.Geo.Common.CoordinateTransformationService.GetTransformation( converter.SRIDInput,
+				_coord_to_4326 = global::Shared.Geo.Common.CoordinateTransformationService.GetTransformation( converter.SRIDInput,
 				                                                                                      4326 );
 
 			_RouteNr = routeNr;
@@ -97,7 +97,7 @@ namespace AlvoZo.PANOProcess.Panorama.Datasources
 		{
 			// The column holds GPS seconds as a decimal number; invariant culture keeps '.' as the
 			// separator whatever the machine locale.
-			DateTime date = Shared.Core.CoreTools.DateTimeFromGPSTime( double.Parse( second, NumberStyles.Any, CultureInfo.InvariantCulture ), true );
+			DateTime date = global::Shared.Core.CoreTools.DateTimeFromGPSTime( double.Parse( second, NumberStyles.Any, CultureInfo.InvariantCulture ), true );
 
 			return date;
 		}

@@ -2,7 +2,6 @@ using System;
 using Shared.Core.Common;
 
 using Shared.Formats.Panorama;
-using Shared.Core.Geo;
 
 namespace AlvoZo.PANOProcess.Panorama.Datasources {
     /// <summary>

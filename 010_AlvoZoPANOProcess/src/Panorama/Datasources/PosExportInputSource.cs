@@ -6,7 +6,6 @@ using Shared.Core;
 using Shared.Core.Common;
 
 using Shared.Formats.Panorama;
-using Shared.Core.Geo;
 
 namespace AlvoZo.PANOProcess.Panorama.Datasources {
     /// <summary>

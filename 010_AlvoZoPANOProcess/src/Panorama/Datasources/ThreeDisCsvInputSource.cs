@@ -1,7 +1,6 @@
 using System;
 
 using Shared.Formats.Panorama;
-using Shared.Core.Geo;
 
 
 namespace AlvoZo.PANOProcess.Panorama.Datasources {

@@ -29,10 +29,12 @@ namespace AlvoZo.PANOProcess.Panorama.Datasources
         protected override int IdxPositionX
         {
             get { return 2; }
+            set { throw new NotSupportedException(); }
         }
         protected override int IdxPositionY
         {
             get { return 3; }
+            set { throw new NotSupportedException(); }
         }
         protected override int IdxPositionZ => 4;
         protected override int IdxAttitudeRoll => -1;

@@ -2,9 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
-using AlvoZo.PANOProcess.Formats;
-using AlvoZo.PANOProcess.Geodimeter;
-using AlvoZo.PANOProcess.Tools;
 
 
 namespace AlvoZo.PANOProcess.Panorama.Datasources

@@ -3,7 +3,6 @@ using System.Linq;
 using System.IO;
 
 using Shared.Core.Common;
-using Shared.Core.Geo;
 using Shared.Formats.Panorama;
 
 namespace AlvoZo.PANOProcess.Panorama.Datasources {

@@ -5,13 +5,8 @@ using System.IO;
 using System.Threading;
 using System.Drawing;
 using System.Drawing.Imaging;
-using Shared.Common.Geo.Utility;
-using AlvoZo.Shared.Configuration;
 using AlvoZo.Shared;
 using System.Collections;
-using Shared.Core.Common.Utility;
-using Shared.Formats.CCF;
-using Shared.Core.Common.Geometry;
 
 namespace AlvoZo.PANOProcess.Panorama.ZoomProcessing
 {

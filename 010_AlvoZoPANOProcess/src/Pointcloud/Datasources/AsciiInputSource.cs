@@ -18,6 +18,7 @@ using SevenZip;
 
 namespace AlvoZo.PANOProcess.Pointcloud.Datasources
 {
+    using global::Shared.Core.Common; // Pair<,> is Shared.Core's here, not AlvoZo.Shared.Classes'
     /// <summary>
     /// Abstract reader for delimited-text point clouds, either a single file or the text files
     /// found inside .zip, .rar or .7z archives, nested archives included. Subclasses fix the column
@@ -78,6 +79,23 @@ namespace AlvoZo.PANOProcess.Pointcloud.Datasources
         public virtual bool ColorByFileName { get; set; }
         protected virtual Color _ColorByFileName_RGB { get; set; }
 
+
+        #endregion
+
+        #region Constructors
+
+        /// <summary>
+        /// Reads the text file (or archive) <paramref name="strInputFile"/> as route
+        /// <paramref name="iRoute"/>. Colours are taken as read (spread factor 1) until the first
+        /// line shows 0..1 grey values; quote characters are cleaned from each line.
+        /// </summary>
+        protected AsciiInputSource(string strInputFile, int iRoute, PointInputSourceDescriptor parent) : base(parent)
+        {
+            _strInputFile = strInputFile;
+            _iRoute = iRoute;
+            regex = new Regex("[\"']");
+            ColorSpreadFactor = 1;
+        }
 
         #endregion
 

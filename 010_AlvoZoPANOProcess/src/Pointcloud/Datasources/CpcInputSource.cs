@@ -6,12 +6,10 @@ using AlvoZo.PANOProcess.Utils;
 using Shared.Core;
 using Shared.Core.Common;
 using Shared.Core.Interfaces;
-using Shared.Core.Tuples;
 using Shared.Formats.Pointcloud;
 using Shared.Formats.Utils;
 using SlimMath;
 using GeoAPI.Geometries;
-using Shared.Geo.Features;
 
 namespace AlvoZo.PANOProcess.Pointcloud.Datasources
 {

@@ -6,7 +6,7 @@ using AlvoZo.PANOProcess.Utils;
 using Shared.Core.Common;
 using Shared.Formats.Panorama;
 using Shared.Formats.Pointcloud;
-using PointcloudConverter;
+using static AlvoZo.PANOProcess.Pointcloud.PointcloudConverter;
 
 namespace AlvoZo.PANOProcess.Pointcloud.Datasources
 {
@@ -53,7 +53,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Datasources
             throw new NotSupportedException();
         }
 
-        public override GeoAPI.Geometries.Envelope GetMinMax(TransformCoordinateDelegate delTransform = null)
+        public override Envelope GetMinMax(TransformCoordinateDelegate delTransform = null)
         {
             throw new NotSupportedException();
         }

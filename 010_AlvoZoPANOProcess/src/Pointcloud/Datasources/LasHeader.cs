@@ -4,8 +4,6 @@ using Shared.Core;
 using System.IO;
 using Shared.Formats;
 using Shared.Geo;
-using AlvoZo.Shared.Services;
-using AlvoZo.Shared.Services.License;
 
 namespace AlvoZo.PANOProcess.Pointcloud.Datasources
 {

@@ -11,6 +11,7 @@ using SlimMath;
 
 namespace AlvoZo.PANOProcess.Pointcloud.Datasources
 {
+    using global::Shared.Core.Common; // Pair<,> is Shared.Core's here, not AlvoZo.Shared.Classes'
   /// <summary>
   /// this is class to read las file
   /// </summary>
@@ -70,6 +71,21 @@ namespace AlvoZo.PANOProcess.Pointcloud.Datasources
     private double _maxY;
     private Envelope _bbEnvelope;
 
+    /// <summary>
+    /// Opens the LAS file <paramref name="strInputFile"/> as route <paramref name="iRoute"/> and
+    /// reads its header. Intensities are spread over the full 16-bit range in greyscale mode.
+    /// </summary>
+    public LasInputSource(string strInputFile, FileLogger logger, int iRoute, PointInputSourceDescriptor parent) : base(parent)
+    {
+      _strInputFile = strInputFile;
+      _log = logger;
+      _iRoute = iRoute;
+      _greyIntensityDif = ushort.MaxValue;
+      _inputLas = new LasFile();
+      _inputLas.Read(strInputFile);
+      _iTotalRecordCount = _inputLas.TotalRecordCount;
+    }
+
     private void FillSWLocation(string strPathSwLocation)
     {
       string line;
@@ -100,7 +116,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Datasources
 
           //fill datastruct
           float fAngleRad = MathHelper.DegreesToRadians(fAngleDegree);
-          Matrix.RotationAxis(ref axis, fAngleRad, ref matRot);
+          Matrix.RotationAxis(ref axis, fAngleRad, out matRot);
 
           double[] dTrans = new double[] { dllx, dlly, dllz }; 
 

@@ -1,12 +1,8 @@
 using System.Runtime.CompilerServices;
 using NetTopologySuite.IO;
-using AlvoZo.YFD_Stammdaten;
-using Shared.Geo.Positioning;
 using Shared.Geo;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
-using AlvoZo.PlugIn;
-using Shared.Geo.Colladas;
 
 namespace AlvoZo.PANOProcess.Pointcloud.Datasources
 {

@@ -120,4 +120,78 @@ namespace AlvoZo.PANOProcess.Pointcloud.Datasources
     /// </summary>
     public double GPSTime { get; set; }
   }
+
+  /// <summary>
+  /// Refer to the LAS 1.3 spec: format 1 with a wave packet.
+  /// </summary>
+  public class PointDataRecordFormat4 : PointDataRecordFormat1, IWaveFormDataRecord
+  {
+    public byte WavePacketDescriptorIndex { get; set; }
+    public ulong ByteOffsetToWaveformData { get; set; }
+    public ulong WaveformPacketSizeInBytes { get; set; }
+    public float ReturnPointWaveformLocation { get; set; }
+    public float X_t { get; set; }
+    public float Y_t { get; set; }
+    public float Z_t { get; set; }
+  }
+
+  /// <summary>
+  /// Refer to the LAS 1.3 spec: format 3 with a wave packet.
+  /// </summary>
+  public class PointDataRecordFormat5 : PointDataRecordFormat3, IWaveFormDataRecord
+  {
+    public byte WavePacketDescriptorIndex { get; set; }
+    public ulong ByteOffsetToWaveformData { get; set; }
+    public ulong WaveformPacketSizeInBytes { get; set; }
+    public float ReturnPointWaveformLocation { get; set; }
+    public float X_t { get; set; }
+    public float Y_t { get; set; }
+    public float Z_t { get; set; }
+  }
+
+  /// <summary>
+  /// Refer to the LAS 1.4 spec: format 6 with RGB.
+  /// </summary>
+  public class PointDataRecordFormat7 : PointDataRecordFormat6, IRGBDataRecord
+  {
+    public ushort Red { get; set; }
+    public ushort Green { get; set; }
+    public ushort Blue { get; set; }
+  }
+
+  /// <summary>
+  /// Refer to the LAS 1.4 spec: format 7 with NIR.
+  /// </summary>
+  public class PointDataRecordFormat8 : PointDataRecordFormat7, INIRDataRecord
+  {
+    public ushort NIR { get; set; }
+  }
+
+  /// <summary>
+  /// Refer to the LAS 1.4 spec: format 6 with a wave packet.
+  /// </summary>
+  public class PointDataRecordFormat9 : PointDataRecordFormat6, IWaveFormDataRecord
+  {
+    public byte WavePacketDescriptorIndex { get; set; }
+    public ulong ByteOffsetToWaveformData { get; set; }
+    public ulong WaveformPacketSizeInBytes { get; set; }
+    public float ReturnPointWaveformLocation { get; set; }
+    public float X_t { get; set; }
+    public float Y_t { get; set; }
+    public float Z_t { get; set; }
+  }
+
+  /// <summary>
+  /// Refer to the LAS 1.4 spec: format 8 with a wave packet.
+  /// </summary>
+  public class PointDataRecordFormat10 : PointDataRecordFormat8, IWaveFormDataRecord
+  {
+    public byte WavePacketDescriptorIndex { get; set; }
+    public ulong ByteOffsetToWaveformData { get; set; }
+    public ulong WaveformPacketSizeInBytes { get; set; }
+    public float ReturnPointWaveformLocation { get; set; }
+    public float X_t { get; set; }
+    public float Y_t { get; set; }
+    public float Z_t { get; set; }
+  }
 }

@@ -10,7 +10,7 @@ using Shared.Formats.Pointcloud;
 using Shared.Geo.Interfaces;
 using NetTopologySuite.Geometries;
 using AlvoZo.PANOProcess.Pointcloud.Reduction;
-using PointcloudConverter;
+using static AlvoZo.PANOProcess.Pointcloud.PointcloudConverter;
 using Point = NetTopologySuite.Geometries.Point;
 
 namespace AlvoZo.PANOProcess.Pointcloud.Datasources

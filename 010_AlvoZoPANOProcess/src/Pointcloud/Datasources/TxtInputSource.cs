@@ -3,7 +3,6 @@ using Shared.Core.Common;
 using Shared.Core.Interfaces;
 using Shared.Formats.Pointcloud;
 using Shared.Formats.Utils;
-using Shared.Geo.Features;
 
 namespace AlvoZo.PANOProcess.Pointcloud.Datasources
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using SlimMath;
 using Shared.Core.Interfaces;
 using Shared.Core.Common;
-using Shared.Core.Debugging;
 using Shared.Formats.Common;
 
 using debug = System.Diagnostics.Debug;
@@ -42,7 +41,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Octree
 					// This is the sphere around the padded box. Its radius is half the box
 					// diagonal, for example about 8.67 for an edge of 10.01.
 					Vector3 halfSize = (OctBox.Maximum - OctBox.Minimum) * 0.5f;
-					return new BoundingSphere(OctBox.Minimum + halfSize, halfSize.Length);
+					return new BoundingSphere(OctBox.Minimum + halfSize, halfSize.Length());
 				}
 			}
 

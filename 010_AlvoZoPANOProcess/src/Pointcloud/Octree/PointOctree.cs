@@ -311,7 +311,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Octree
 		/// </summary>
 		protected static float DistanceRayPoint(ref Ray ray, ref Vector3 tNodeCenter)
 		{
-			return Vector3.Cross(tNodeCenter - ray.Position, ray.Direction).Length;
+			return Vector3.Cross(tNodeCenter - ray.Position, ray.Direction).Length();
 		}
 
 		/// <summary>
@@ -365,7 +365,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Octree
 									// This is an upper bound on the distance along the ray to any
 									// point of this leaf. Later leaves whose sphere entry lies
 									// beyond it are skipped.
-									fDist = (ray.Position - sphere.Center).Length + sphere.Radius + distance;
+									fDist = (ray.Position - sphere.Center).Length() + sphere.Radius + distance;
 									if (fDist < fClosestHitDistCopy) fClosestHitDistCopy = fDist;
 								}
 								bSphereIntersectionFound = true;

@@ -1,6 +1,5 @@
 using SlimMath;
 using Shared.Core.Interfaces;
-using Shared.Core.Geo;
 using Shared.Formats.Common;
 
 using debug = System.Diagnostics.Debug;

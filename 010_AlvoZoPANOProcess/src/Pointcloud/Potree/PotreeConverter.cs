@@ -60,6 +60,21 @@ namespace AlvoZo.PANOProcess.Pointcloud.Potree
 
 		private static Random rand = new Random();
 
+		/// <summary>
+		/// A converter of the point cloud whose project file is <paramref name="inputFile"/> into
+		/// Potree pages named <paramref name="pageName"/> in <paramref name="potreeFolder"/>, in
+		/// geo coordinates or relative to the cloud's origin. Spacing and level depth are left
+		/// to the native converter until set.
+		/// </summary>
+		public PotreeConverter(string inputFile, string potreeFolder, string pageName, bool writeGeoCoordinates)
+		{
+			_inputFile = inputFile;
+			_potreeFolder = potreeFolder;
+			_pageName = pageName;
+			bWriteGeoCoordinates = writeGeoCoordinates;
+			_level = -1;
+		}
+
 		public void SetBufferSize(long bufferSize)
 		{
 			// Zero or negative sizes are rejected before the buffer size is stored.

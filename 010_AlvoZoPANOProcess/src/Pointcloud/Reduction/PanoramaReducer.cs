@@ -1726,7 +1726,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 					else
 					{
 
-						float length = (x.PositionModel - y.PositionModel).Length;
+						float length = (x.PositionModel - y.PositionModel).Length();
 
 
 						bool flag = length < num;

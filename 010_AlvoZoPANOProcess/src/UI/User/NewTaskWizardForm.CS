@@ -20,7 +20,6 @@ using NetTopologySuite.Geometries;
 
 using log4net;
 using Shared.Core;
-using Shared.Formats.Interfaces;
 using Shared.Geo;
 using Shared.Geo.Common;
 using Shared.UI;
@@ -446,9 +445,9 @@ namespace AlvoZo.PANOProcess.UI.User
 
 				TestInternetConnection();
 
-				if (!Shared.LicenseClient.Client.LicenseClient.CheckLicenseStatus(AlvoZo.PANOProcess.Properties.Resources.strProjectName, false))
+				if (!Program.LicenseClient.CheckLicenseStatus(false))
 					_pageWelcome.IntroductionText	+= Environment.NewLine + Environment.NewLine + Resources.strUnlicensedRestrictionInfo;
-				if (Shared.LicenseClient.Client.LicenseClient.IsEvaluating(AlvoZo.PANOProcess.Properties.Resources.strProjectName))
+				if (Program.LicenseClient.IsEvaluating())
 					_pageWelcome.IntroductionText	+= Environment.NewLine + Environment.NewLine + Resources.strEvaluationRestrictionInfo;
 			}
 			catch (Exception ex)

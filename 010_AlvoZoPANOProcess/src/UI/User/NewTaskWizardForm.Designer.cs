@@ -18,7 +18,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraLayout;
 using DevExpress.XtraWizard;
 using AlvoZo.PANOProcess.Properties;
-using Shared.Core.Util.Extensions;
 using Shared.Formats;
 using Shared.UI.Forms;
 

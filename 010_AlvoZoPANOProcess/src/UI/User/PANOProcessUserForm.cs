@@ -9,7 +9,6 @@ using DevExpress.XtraBars;
 using log4net;
 using Shared.LicenseClient.Client;
 using Shared.UI.Forms;
-using AlvoZo.PANOProcess.Data;
 using AlvoZo.PANOProcess.Properties;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
@@ -204,7 +203,7 @@ namespace AlvoZo.PANOProcess.UI.User
             string copyright = CoreTools.GetAssemblyCopyright(currentAssembly);
             string company = CoreTools.GetAssemblyCompany(currentAssembly);
             string description = CoreTools.GetAssemblyDescription(currentAssembly);
-            string revision = CoreTools.GetAssemblyRevision(Assembly.GetExecutingAssembly());
+            short revision = CoreTools.GetAssemblyRevision(Assembly.GetExecutingAssembly());
 
             new AboutForm(product, version, copyright, company, description, revision).ShowDialog(this);
         }
@@ -245,16 +244,16 @@ namespace AlvoZo.PANOProcess.UI.User
                     {
                         // Pending and in-progress states keep the abort button usable; finished,
                         // aborted, error and any unknown state draw it disabled.
-                        case ITask.EStatus.PENDING:
-                        case ITask.EStatus.PROCESSING:
-                        case ITask.EStatus.comprehending:
-                        case ITask.EStatus.converting:
+                        case ITask.EStatus.Pending:
+                        case ITask.EStatus.Processing:
+                        case ITask.EStatus.Initializing:
+                        case ITask.EStatus.Waiting:
                             info.RightButtons[0].State = ObjectState.Normal;
                             break;
 
-                        case ITask.EStatus.FINISHED:
-                        case ITask.EStatus.ABORTED:
-                        case ITask.EStatus.ERROR:
+                        case ITask.EStatus.Completed:
+                        case ITask.EStatus.Aborted:
+                        case ITask.EStatus.Failed:
                         default:
                             info.RightButtons[0].State = ObjectState.Disabled;
                             break;

@@ -12,5 +12,27 @@ namespace AlvoZo.PANOProcess.Properties {
                 return defaultInstance;
             }
         }
+        
+        /// <summary>
+        /// The geocoding service (Google geocode API form) the address search asks; the address is appended.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8022/maps/api/geocode/json?address=")]
+        public string AddressSearchGoogleUrl {
+            get {
+                return ((string)(this["AddressSearchGoogleUrl"]));
+            }
+        }
+        
+        /// <summary>
+        /// The geocoding service (Nominatim form) the address search asks; "/search?..." is appended.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8022")]
+        public string AddressSearchOsmUrl {
+            get {
+                return ((string)(this["AddressSearchOsmUrl"]));
+            }
+        }
     }
 }

@@ -111,7 +111,7 @@ namespace AlvoZo.PANOProcess.Utils
             {
                 string strAddressModified = strAddress.Replace(' ', '+');
 
-                string strRequestUrl = "http://maps.google.com/maps/api/geocode/json?address=" + strAddressModified;
+                string strRequestUrl = Properties.Settings.Default.AddressSearchGoogleUrl + strAddressModified;
 
                 return strRequestUrl;
             }
@@ -167,7 +167,7 @@ namespace AlvoZo.PANOProcess.Utils
             {
                 StringBuilder requestUrl = new StringBuilder();
 
-                requestUrl.Append("http://nominatim.openstreetmap.org").Append("/search?format=xml"); ;
+                requestUrl.Append(Properties.Settings.Default.AddressSearchOsmUrl).Append("/search?format=xml"); ;
                 requestUrl.Append("&limit=50&q=");
 
                 string strParameter = strAddress.Replace(' ', '+');

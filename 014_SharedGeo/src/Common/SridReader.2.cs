@@ -28,6 +28,25 @@ namespace Shared.Geo.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetProjWkt(int iSrid)
         {
+            LoadTable();
+            string strWkt;
+            return _dicWkt.TryGetValue(iSrid, out strWkt) ? strWkt : null;
+        }
+
+        /// <summary>
+        /// The SRIDs of the table, in ascending order (010's wizard offers them for choice).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static List<int> GetSrids()
+        {
+            LoadTable();
+            var list = new List<int>(_dicWkt.Keys);
+            list.Sort();
+            return list;
+        }
+
+        private static void LoadTable()
+        {
             lock (_lckWkt)
             {
                 if (_dicWkt == null)
@@ -44,9 +63,6 @@ namespace Shared.Geo.Common
                     _dicWkt = dic;
                 }
             }
-
-            string strWkt;
-            return _dicWkt.TryGetValue(iSrid, out strWkt) ? strWkt : null;
         }
 
         #endregion Methods

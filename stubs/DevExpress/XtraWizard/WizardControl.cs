@@ -130,7 +130,11 @@ namespace DevExpress.XtraWizard
 		private void PerformFinish()
 		{
 			if (_selectedPage != null && !ValidatePage(_selectedPage, Direction.Forward)) return;
-			FinishClick?.Invoke(this, new CancelEventArgs());
+			CancelEventArgs e = new CancelEventArgs();
+			FinishClick?.Invoke(this, e);
+			// In a modal dialog Finish closes the window with OK, unless the handler cancelled.
+			Form form = FindForm();
+			if (!e.Cancel && form != null && form.Modal) form.DialogResult = DialogResult.OK;
 		}
 
 		private void PerformCancel()

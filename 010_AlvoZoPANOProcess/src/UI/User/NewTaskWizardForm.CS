@@ -55,7 +55,7 @@ namespace AlvoZo.PANOProcess.UI.User
 
 		#region Fields
 
-		public static List<string> AuthorityCodes;
+		public static List<string> AuthorityCodes = SridReader.GetSrids().ConvertAll(iSrid => iSrid.ToString(CultureInfo.InvariantCulture));
 
 		private bool			_bInternetAvailable;
 		private IGeometry		_geomFilterBounds;

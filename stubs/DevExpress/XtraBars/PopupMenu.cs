@@ -11,7 +11,7 @@ namespace DevExpress.XtraBars
     /// A context menu of bar items. Before it opens, BeforePopup may cancel it; Popup follows.
     /// Activator is the link that dropped it down, or null when shown with ShowPopup.
     /// </summary>
-    public class PopupMenu : Component, ILinksOwner
+    public class PopupMenu : Component, ILinksOwner, ISupportInitialize
     {
         private ContextMenuStrip _menu;
 
@@ -81,5 +81,10 @@ namespace DevExpress.XtraBars
             if (disposing) _menu?.Dispose();
             base.Dispose(disposing);
         }
+    
+        /// <summary>Designer bracket around the menu's setup; nothing to defer.</summary>
+        public void BeginInit() { }
+
+        public void EndInit() { }
     }
 }

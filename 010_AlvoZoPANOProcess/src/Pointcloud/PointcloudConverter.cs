@@ -476,6 +476,8 @@ namespace AlvoZo.PANOProcess.Pointcloud
             _InputSourcesBundle = new PointInputSourceBundle(_listInputSources);
             
             foreach (PointInputSourceDescriptor inputSourceDescriptor in _listInputSources) {
+                // Each source gets its own files, not those of the sources before it as well.
+                listInputFiles = new System.Collections.Generic.List<string>();
                 string strInputPath = inputSourceDescriptor.InputPath;
 
                 if (CoreTools.IsFile(strInputPath))

@@ -58,6 +58,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Datasources
     private FileLogger _log = null;
 
     private readonly int _iRoute;
+    private string _strUnzipDirectory;
 
     public override string InputFile { get { return _strInputFile; } }
 
@@ -82,8 +83,31 @@ namespace AlvoZo.PANOProcess.Pointcloud.Datasources
       _iRoute = iRoute;
       _greyIntensityDif = ushort.MaxValue;
       _inputLas = new LasFile();
-      _inputLas.Read(strInputFile);
+      _inputLas.Read(GetUnzippedLasFile(strInputFile));
       _iTotalRecordCount = _inputLas.TotalRecordCount;
+    }
+
+    /// <summary>
+    /// The LAS file to read: the input itself, or for an archive (.zip, .7z, .gz, nested ones in
+    /// turn) its first entry, extracted into the folder "&lt;archive&gt;_las", which Dispose removes.
+    /// </summary>
+    private string GetUnzippedLasFile(string strInputFile)
+    {
+      string strFile = strInputFile;
+      string strExtension = Path.GetExtension(strFile).ToLower();
+      while (strExtension == ".zip" || strExtension == ".7z" || strExtension == ".gz")
+      {
+        Directory.CreateDirectory(_strUnzipDirectory = strInputFile + "_las");
+        using (var extractor = new SevenZip.SevenZipExtractor(strFile))
+        {
+          string strExtracted = Path.Combine(_strUnzipDirectory, Path.GetFileName(extractor.ArchiveFileNames[0]));
+          using (var fs = new FileStream(strExtracted, FileMode.Create))
+            extractor.ExtractFile(0, fs);
+          strFile = strExtracted;
+        }
+        strExtension = Path.GetExtension(strFile).ToLower();
+      }
+      return strFile;
     }
 
     private void FillSWLocation(string strPathSwLocation)
@@ -136,6 +160,8 @@ namespace AlvoZo.PANOProcess.Pointcloud.Datasources
     {
       if (_inputLas != null)
         _inputLas.Dispose();
+      if (_strUnzipDirectory != null)
+        global::Shared.Core.CoreTools.SaveDeleteDirectory(_strUnzipDirectory, true);
     }
 
     public override long GetPointsReadCount()

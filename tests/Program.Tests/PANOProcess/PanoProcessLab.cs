@@ -1,0 +1,176 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using AlvoZo.PANOProcess;
+using AlvoZo.PANOProcess.UI.User;
+
+namespace Program.Tests.PANOProcess
+{
+    /// <summary>
+    /// What the PANOProcess tests share: a temp folder, the small inputs they make (LAS format 1,
+    /// XYZ text), the program's licence client initialised as Main does, and a conversion task
+    /// built by the new task wizard from its own finish handler.
+    /// </summary>
+    internal sealed class PanoProcessLab : IDisposable
+    {
+        /// <summary>UTM 32N: input and output in the same system, so points keep their values.</summary>
+        public const int Srid = 25832;
+
+        private static readonly object _lckInit = new object();
+        private static bool _bInitialized;
+
+        public PanoProcessLab()
+        {
+            Folder = Path.Combine(Path.GetTempPath(), "panoprocess-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Folder);
+            lock (_lckInit)
+            {
+                if (!_bInitialized)
+                {
+                    // Main initialises the program's licence client before any form; this machine has
+                    // no licence for the product, so the program's unlicensed rule applies.
+                    var client = (Shared.LicenseClient.Client.LicenseClientNew)typeof(Conversion).Assembly
+                        .GetType("AlvoZo.PANOProcess.Program").GetField("LicenseClient", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+                    client.Init(null, "PanoProcessTest" + Guid.NewGuid().ToString("N").Substring(0, 8));
+                    GeoAPI.GeometryServiceProvider.Instance = NetTopologySuite.NtsGeometryServices.Instance;
+                    _bInitialized = true;
+                }
+            }
+        }
+
+        public string Folder { get; }
+
+        public string File(string name) => Path.Combine(Folder, name);
+
+        /// <summary>Points on a 10 m grid: x 500000.., y 5400000.., z 100 + i.</summary>
+        public static List<double[]> GridPoints(int iCount)
+        {
+            var list = new List<double[]>();
+            for (int i = 0; i < iCount; i++)
+                list.Add(new[] { 500000.0 + (i % 10) * 10.25, 5400000.0 + (i / 10) * 10.5, 100.0 + i * 0.5 });
+            return list;
+        }
+
+        /// <summary>Writes a LAS 1.2 file of point format 1 (28-byte records with GPS time).</summary>
+        public static void WriteLas1(string path, IList<double[]> points)
+        {
+            const double scale = 0.01;
+            using (var w = new BinaryWriter(System.IO.File.Create(path)))
+            {
+                w.Write(new[] { (byte)'L', (byte)'A', (byte)'S', (byte)'F' });
+                w.Write((ushort)0); w.Write((ushort)0);
+                w.Write(new byte[16]);
+                w.Write((byte)1); w.Write((byte)2);
+                w.Write(new byte[32]); w.Write(new byte[32]);
+                w.Write((ushort)1); w.Write((ushort)2024);
+                w.Write((ushort)227); w.Write((uint)227); w.Write((uint)0);
+                w.Write((byte)1); w.Write((ushort)28); w.Write((uint)points.Count);
+                w.Write((uint)points.Count); w.Write(0u); w.Write(0u); w.Write(0u); w.Write(0u);
+                w.Write(scale); w.Write(scale); w.Write(scale);
+                w.Write(0.0); w.Write(0.0); w.Write(0.0);
+                w.Write(points.Max(p => p[0])); w.Write(points.Min(p => p[0]));
+                w.Write(points.Max(p => p[1])); w.Write(points.Min(p => p[1]));
+                w.Write(points.Max(p => p[2])); w.Write(points.Min(p => p[2]));
+                int i = 0;
+                foreach (var p in points)
+                {
+                    w.Write((int)Math.Round(p[0] / scale)); w.Write((int)Math.Round(p[1] / scale)); w.Write((int)Math.Round(p[2] / scale));
+                    w.Write((ushort)(1000 + i)); w.Write((byte)0x09); w.Write((byte)2); w.Write((sbyte)0); w.Write((byte)0); w.Write((ushort)1);
+                    w.Write(1000.0 + i++);
+                }
+            }
+        }
+
+        /// <summary>Writes "x y z" lines.</summary>
+        public static void WriteXyz(string path, IList<double[]> points)
+        {
+            System.IO.File.WriteAllLines(path, points.Select(p => string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0.00} {1:0.00} {2:0.00}", p[0], p[1], p[2])));
+        }
+
+        /// <summary>
+        /// Builds the conversion as the new task wizard does on Finish: the sources added as from
+        /// its file dialog, both coordinate systems <see cref="Srid"/>, the output folder and the
+        /// region filter set, local files chosen.
+        /// </summary>
+        public static Conversion BuildConversion(IEnumerable<string> inputs, string outDir, NetTopologySuite.Geometries.Geometry region = null)
+        {
+            using (var wizard = new NewTaskWizardForm())
+            {
+                var t = typeof(NewTaskWizardForm);
+                const BindingFlags f = BindingFlags.Instance | BindingFlags.NonPublic;
+                wizard.CreateControl();
+                foreach (var input in inputs)
+                    t.GetMethod("AddPointInputSource", f).Invoke(wizard, new object[] { input });
+                ((DevExpress.XtraEditors.ComboBoxEdit)t.GetField("_comboInputSrid", f).GetValue(wizard)).EditValue = Srid.ToString();
+                ((DevExpress.XtraEditors.ComboBoxEdit)t.GetField("_comboOutputSrid", f).GetValue(wizard)).EditValue = Srid.ToString();
+                ((DevExpress.XtraEditors.TextEdit)t.GetField("_textOutput", f).GetValue(wizard)).Text = outDir;
+                ((DevExpress.XtraEditors.CheckEdit)t.GetField("_radioLocal", f).GetValue(wizard)).Checked = true;
+                t.GetField("_geomFilterBounds", f).SetValue(wizard, region);
+                t.GetMethod("OnWizardFinishBtnClick", f).Invoke(wizard, new object[] { wizard, new System.ComponentModel.CancelEventArgs() });
+                return wizard.Conversion;
+            }
+        }
+
+        /// <summary>Starts the conversion as the task list does and waits until it is ready.</summary>
+        public static void Run(Conversion conversion, int iTimeoutMs = 120000)
+        {
+            conversion.Work();
+            var until = DateTime.Now.AddMilliseconds(iTimeoutMs);
+            while (!conversion.IsReady && DateTime.Now < until)
+                Thread.Sleep(100);
+        }
+
+        /// <summary>
+        /// Closes every dialog that opens while <paramref name="action"/> runs (message boxes, the
+        /// exception dialog) and returns what they said: "title: text" of each.
+        /// </summary>
+        public static List<string> CloseDialogsDuring(Action action)
+        {
+            var said = new List<string>();
+            bool bDone = false;
+            var watcher = new Thread(() =>
+            {
+                while (!Volatile.Read(ref bDone))
+                {
+                    Thread.Sleep(200);
+                    Form[] forms;
+                    try { forms = Application.OpenForms.Cast<Form>().ToArray(); } catch (InvalidOperationException) { continue; }
+                    foreach (var form in forms.Where(x => x.Visible && x.Modal))
+                    {
+                        try
+                        {
+                            form.Invoke(new Action(() =>
+                            {
+                                lock (said) said.Add(form.Text + ": " + string.Join(" ", AllTexts(form)));
+                                form.Close();
+                            }));
+                        }
+                        catch (Exception) { }
+                    }
+                }
+            }) { IsBackground = true };
+            watcher.Start();
+            try { action(); }
+            finally { Volatile.Write(ref bDone, true); watcher.Join(); }
+            lock (said) return new List<string>(said);
+        }
+
+        private static IEnumerable<string> AllTexts(Control control)
+        {
+            foreach (Control c in control.Controls)
+            {
+                if (!string.IsNullOrEmpty(c.Text)) yield return c.Text;
+                foreach (var t in AllTexts(c)) yield return t;
+            }
+        }
+
+        public void Dispose()
+        {
+            try { Directory.Delete(Folder, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
+        }
+    }
+}

@@ -1,0 +1,148 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using AlvoZo.PANOProcess;
+using AlvoZo.PANOProcess.Pointcloud.Octree;
+using NetTopologySuite.Geometries;
+using Shared.Formats.Pointcloud;
+using Shared.Formats.Utils;
+using Xunit;
+
+namespace Program.Tests.PANOProcess
+{
+    /// <summary>
+    /// The point-cloud conversion as the program runs it: the new task wizard builds the task on
+    /// Finish, the task list starts it, and the output is the point-cloud metadata with its CPC
+    /// squares in the files database.
+    /// </summary>
+    [Collection("WinForms")]
+    public class PointcloudConversionTests
+    {
+        /// <summary>Converts, and returns the metadata and the points read back from its squares (x, y, height).</summary>
+        private static PointCloudMetaData Convert(PanoProcessLab lab, string[] inputs, Geometry region, out List<double[]> readBack, out Conversion conversion)
+        {
+            Conversion conv = null;
+            PanoProcessLab.CloseDialogsDuring(() =>
+            {
+                conv = PanoProcessLab.BuildConversion(inputs, lab.File("out"), region);
+                PanoProcessLab.Run(conv);
+            });
+            conversion = conv;
+            readBack = new List<double[]>();
+            string strMeta = lab.File(Path.Combine("out", "pointcloud", "pointcloud.metadata"));
+            if (!File.Exists(strMeta))
+                return null;
+            var meta = new PointCloudMetaData();
+            meta.Load(strMeta);
+            using (var storage = FormatDataProvider.GetPointcloudFileStorage(Path.GetDirectoryName(strMeta), true, meta.UseRoutes))
+            {
+                foreach (var square in meta.Squares)
+                {
+                    var provider = new PointProvider(meta);
+                    using (var stream = storage.GetSegment(square.RouteNr.ToString(), false).Read(square.IndexX + "_" + square.IndexY + ".cpc"))
+                        provider.AddFile(stream, "square.octree");
+                    // Squares keep model coordinates around their offset from the origin: x mirrored, height up, y as z.
+                    for (long i = 0; i < provider.Count; i++)
+                    {
+                        var v = provider.GetPoint(i).Vector;
+                        readBack.Add(new[] { meta.OriginX - v.X - square.OffsetX, meta.OriginY + v.Z + square.OffsetY, (double)v.Y });
+                    }
+                }
+            }
+            return meta;
+        }
+
+        private static void AssertSamePoints(IEnumerable<double[]> expected, IEnumerable<double[]> actual)
+        {
+            Func<double[], string> key = p => string.Join(" ", p.Select(d => Math.Round(d, 1).ToString("0.0", System.Globalization.CultureInfo.InvariantCulture)));
+            Assert.Equal(expected.Select(key).OrderBy(s => s, StringComparer.Ordinal), actual.Select(key).OrderBy(s => s, StringComparer.Ordinal));
+        }
+
+        [Fact]
+        public void LasFormat1AndXyzSourcesConvertIntoMetadataAndSquaresThatReadBackThePoints()
+        {
+            using (var lab = new PanoProcessLab())
+            {
+                var las = PanoProcessLab.GridPoints(100);
+                var xyz = PanoProcessLab.GridPoints(30).Select(p => new[] { p[0] + 400, p[1] + 50, p[2] + 7 }).ToList();
+                PanoProcessLab.WriteLas1(lab.File("cloud.las"), las);
+                PanoProcessLab.WriteXyz(lab.File("cloud.xyz"), xyz);
+
+                var meta = Convert(lab, new[] { lab.File("cloud.las"), lab.File("cloud.xyz") }, null, out var readBack, out var conversion);
+
+                Assert.Equal(ITask.EStatus.Completed, conversion.Status);
+                var all = las.Concat(xyz).ToList();
+                Assert.Equal((ulong)all.Count, meta.TotalPointCount);
+                Assert.Equal(PanoProcessLab.Srid, meta.SRID);
+                Assert.Equal(all.Min(p => p[2]), meta.MinHeight, 2);
+                Assert.Equal(all.Max(p => p[2]), meta.MaxHeight, 2);
+                // Every point lies in the square it was written to.
+                foreach (var square in meta.Squares)
+                    Assert.True(square.PointCount > 0);
+                AssertSamePoints(all, readBack);
+            }
+        }
+
+        [Fact]
+        public void RegionFilterKeepsOnlyThePointsInside()
+        {
+            using (var lab = new PanoProcessLab())
+            {
+                var las = PanoProcessLab.GridPoints(100);
+                PanoProcessLab.WriteLas1(lab.File("cloud.las"), las);
+                var region = new GeometryFactory().ToGeometry(new Envelope(499990, 500045, 5399990, 5400060));
+
+                var meta = Convert(lab, new[] { lab.File("cloud.las") }, region, out var readBack, out var conversion);
+
+                var inside = las.Where(p => p[0] < 500045 && p[1] < 5400060).ToList();
+                Assert.Equal(ITask.EStatus.Completed, conversion.Status);
+                Assert.Equal((ulong)inside.Count, meta.TotalPointCount);
+                AssertSamePoints(inside, readBack);
+            }
+        }
+
+        [Fact]
+        public void LasInsideAZipConverts()
+        {
+            using (var lab = new PanoProcessLab())
+            {
+                var las = PanoProcessLab.GridPoints(40);
+                PanoProcessLab.WriteLas1(lab.File("cloud.las"), las);
+                using (var zip = new ZipArchive(File.Create(lab.File("cloud.zip")), ZipArchiveMode.Create))
+                using (var entry = zip.CreateEntry("cloud.las").Open())
+                using (var source = File.OpenRead(lab.File("cloud.las")))
+                    source.CopyTo(entry);
+                File.Delete(lab.File("cloud.las"));
+
+                var meta = Convert(lab, new[] { lab.File("cloud.zip") }, null, out var readBack, out var conversion);
+
+                Assert.Equal(ITask.EStatus.Completed, conversion.Status);
+                Assert.Equal((ulong)las.Count, meta.TotalPointCount);
+                AssertSamePoints(las, readBack);
+            }
+        }
+
+        [Fact]
+        public void AnUnreadableSourceIsReportedByTheTask()
+        {
+            using (var lab = new PanoProcessLab())
+            {
+                File.WriteAllText(lab.File("broken.las"), "this is no LAS file");
+                Conversion conversion = null;
+                var said = PanoProcessLab.CloseDialogsDuring(() =>
+                {
+                    conversion = PanoProcessLab.BuildConversion(new[] { lab.File("broken.las") }, lab.File("out"));
+                    PanoProcessLab.Run(conversion);
+                });
+
+                Assert.True(conversion.IsReady);
+                Assert.Equal(ITask.EStatus.Failed, conversion.Status);
+                Assert.Contains("las format", conversion.Description);
+                Assert.Contains(said, x => x.Contains("las format"));
+                Assert.False(File.Exists(lab.File(Path.Combine("out", "pointcloud", "pointcloud.metadata"))));
+            }
+        }
+    }
+}

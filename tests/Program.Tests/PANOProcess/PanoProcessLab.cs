@@ -125,8 +125,9 @@ namespace Program.Tests.PANOProcess
         }
 
         /// <summary>
-        /// Closes every dialog that opens while <paramref name="action"/> runs (message boxes, the
-        /// exception dialog) and returns what they said: "title: text" of each.
+        /// Answers every dialog that opens while <paramref name="action"/> runs (message boxes and
+        /// questions with OK, the exception dialog by closing it) and returns what they said:
+        /// "title: text" of each.
         /// </summary>
         public static List<string> CloseDialogsDuring(Action action)
         {
@@ -139,14 +140,17 @@ namespace Program.Tests.PANOProcess
                     Thread.Sleep(200);
                     Form[] forms;
                     try { forms = Application.OpenForms.Cast<Form>().ToArray(); } catch (InvalidOperationException) { continue; }
-                    foreach (var form in forms.Where(x => x.Visible && x.Modal))
+                    // The program's own forms under test stay; message boxes and error dialogs are closed.
+                    foreach (var form in forms.Where(x => x.Visible && x.Modal && !x.GetType().Namespace.StartsWith("AlvoZo.PANOProcess")))
                     {
                         try
                         {
                             form.Invoke(new Action(() =>
                             {
                                 lock (said) said.Add(form.Text + ": " + string.Join(" ", AllTexts(form)));
-                                form.Close();
+                                // A question is answered with its first button (OK); the exception dialog is only closed.
+                                if (form.GetType().Name == "ExceptionForm") form.Close();
+                                else form.DialogResult = DialogResult.OK;
                             }));
                         }
                         catch (Exception) { }

@@ -82,6 +82,10 @@ namespace Program.Tests.PANOProcess
                 foreach (var square in meta.Squares)
                     Assert.True(square.PointCount > 0);
                 AssertSamePoints(all, readBack);
+                // Without a licence the project file lets the output expire after seven days.
+                var expiration = File.ReadAllLines(lab.File(Path.Combine("out", "model.ccf"))).Single(l => l.StartsWith("expiration="));
+                var expires = DateTimeOffset.FromUnixTimeSeconds(long.Parse(expiration.Substring(11))).UtcDateTime;
+                Assert.InRange((expires - DateTime.UtcNow).TotalDays, 6.9, 7.1);
             }
         }
 

@@ -18,7 +18,7 @@ namespace AlvoZo
     /// associations, parses the command line into start-up fields and hands later launches to the
     /// running main form.
     /// </summary>
-    public class AlvoZo : WindowsFormsApplicationBase
+    public class AlvoZoApplication : WindowsFormsApplicationBase
     {
         public bool StartupFormExceptionOccured { get; private set; }
 
@@ -34,7 +34,7 @@ namespace AlvoZo
         internal bool _bHasArgs;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public AlvoZo()
+        public AlvoZoApplication()
         {
             // Exceptions reported through CoreTools are shown in a dialog for the whole lifetime
             // of the process.

@@ -18,7 +18,7 @@ using Application = System.Windows.Forms.Application;
 
 namespace AlvoZo {
     static class Program {
-        internal static AlvoZo app = null;
+        internal static AlvoZoApplication app = null;
         internal static AlvoZoForm appForm = null;
         internal static String TerminationRequester = string.Empty;
 
@@ -68,7 +68,7 @@ namespace AlvoZo {
                     Application.SetCompatibleTextRenderingDefault(false);
 
                     // App erstellen und ausführen (starten)
-                    app = new AlvoZo();
+                    app = new AlvoZoApplication();
                     try {
                         app.Run(args);
                     } catch (Exception ex) {

@@ -8,8 +8,14 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Threading;
 
-namespace AlvoZo.Resources
+namespace AlvoZo
 {
+	/// <summary>
+	/// The program's resources: those of Properties.Resources, and the files embedded under AlvoZo.Resources.
+	/// A class rather than a namespace, so that "Resources.X" inside AlvoZo.* reaches Properties.Resources.
+	/// </summary>
+	internal class Resources : Properties.Resources
+	{
 	/// <summary>
 	/// Class ResourceManager
 	/// </summary>
@@ -27,7 +33,7 @@ namespace AlvoZo.Resources
 		{
 			// Resource names use dots as separators, so a relative path "Filters/a.filter" must be
 			// passed as "Filters.a.filter".
-			string strResource = typeof (ResourceManager).Namespace + ".Binary." + strName;
+			string strResource = typeof (Resources).FullName + ".Binary." + strName;
 			Stream oResult = Assembly.GetExecutingAssembly().GetManifestResourceStream(strResource);
 			if (oResult == null)
 			{
@@ -45,7 +51,7 @@ namespace AlvoZo.Resources
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void SaveBinaryResource(string strName, string strFilename)
 		{
-			string strResource = typeof (ResourceManager).Namespace + ".Binary." + strName;
+			string strResource = typeof (Resources).FullName + ".Binary." + strName;
 			using (Stream oResult = Assembly.GetExecutingAssembly().GetManifestResourceStream(strResource))
 			{
 				if (oResult == null)
@@ -71,7 +77,7 @@ namespace AlvoZo.Resources
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static string GetLocalizedTextResource(string strName, string strExtension)
 		{
-			string strResource = typeof (ResourceManager).Namespace + ".Texts.";
+			string strResource = typeof (Resources).FullName + ".Texts.";
 			// Any culture starting with "de" (e.g. "de-AT", "de-CH") picks the German text, every
 			// other culture falls back to English, so both variants must be embedded.
 			if (Thread.CurrentThread.CurrentCulture.Name.StartsWith("de"))
@@ -110,7 +116,7 @@ namespace AlvoZo.Resources
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static string GetTextResource(string strName)
 		{
-			string strResource = typeof (ResourceManager).Namespace + ".Texts." + strName;
+			string strResource = typeof (Resources).FullName + ".Texts." + strName;
 			string strResult;
 			using (Stream oResult = Assembly.GetExecutingAssembly().GetManifestResourceStream(strResource))
 			{
@@ -134,7 +140,7 @@ namespace AlvoZo.Resources
 		internal static IList<Image> GetSymbols()
 		{
 			Assembly oAssembly = Assembly.GetExecutingAssembly();
-			string strSymbol = typeof (ResourceManager).Namespace + ".Symbols";
+			string strSymbol = typeof (Resources).FullName + ".Symbols";
 			IList<Image> oResult = new List<Image>();
 			string[] astrNames = oAssembly.GetManifestResourceNames();
 			foreach (string strName in astrNames)
@@ -164,7 +170,7 @@ namespace AlvoZo.Resources
 		internal static Stream GetSymbolStream(int iIndex)
 		{
 			Assembly oAssembly = Assembly.GetExecutingAssembly();
-			string strSymbol = typeof (ResourceManager).Namespace + ".Symbols";
+			string strSymbol = typeof (Resources).FullName + ".Symbols";
 			int iCurrentIndex = 0;
 			string[] astrNames = oAssembly.GetManifestResourceNames();
 			foreach (string strName in astrNames)
@@ -181,4 +187,5 @@ namespace AlvoZo.Resources
 			return null;
 		}
 	}
+}
 }

@@ -84,7 +84,7 @@ namespace AlvoZo.Utils
             {
                 // Errors from a missing or short file are logged and reported as false rather than
                 // thrown.
-                Log.HandleException(ex);
+                global::Shared.Core.CoreTools.Handle(ex);
                 if (Debugger.IsAttached)
                 {
                     Debugger.Break();

@@ -49,7 +49,7 @@ namespace AlvoZo.Utils
                 }
              
                 tri.EndContour();
-                tri.EndPolygon(WindingRule.EvenOdd);
+                tri.EndPolygon(WindingRule.GLU_TESS_WINDING_ODD);
 
                 // Indices hold three entries per triangle, e.g. 12 indices give 4 triangles.
                 for (Int32 i = 0; i < tri.Indices.Length / 3; i++)

@@ -1,0 +1,23 @@
+// Stand-in for the obfuscation runtime's hidden-string classes that 001 calls
+// (StringProtection.StringTable.Get(n) in Properties.Resources, ProtectedStrings.Get(n) in the utilities,
+// ProtectedStrings.Table.Get(n) in the panorama tool). It decodes nothing: the number comes back as text.
+namespace StringProtection
+{
+    /// <summary>Hidden resource names of 001's Properties.Resources.</summary>
+    public static class StringTable
+    {
+        public static string Get(int n) => n.ToString();
+    }
+}
+
+/// <summary>Hidden strings of 001's utilities and tools.</summary>
+public static class ProtectedStrings
+{
+    public static string Get(int n) => n.ToString();
+
+    /// <summary>The same hidden strings, reached through the table.</summary>
+    public static class Table
+    {
+        public static string Get(int n) => n.ToString();
+    }
+}

@@ -35,6 +35,14 @@ namespace DotSpatial.Projections
         /// </summary>
         public CoordinateSystem CoordinateSystem { get; private set; }
 
+        /// <summary>
+        /// The name of the coordinate system (001's ModelPropertiesForm shows it beside the SRID).
+        /// </summary>
+        public string Name
+        {
+            get { return CoordinateSystem?.Name; }
+        }
+
         #endregion
 
         #region Constructors

@@ -74,8 +74,8 @@ namespace AlvoZo.Utils
                 // machine-wide common folder; both end with a backslash so callers can append file
                 // names directly.
                 String strPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\";
-                strPath += Shared.Assembly.Paths.GetAssemblyCompany(Assembly.GetExecutingAssembly()) + @"\";
-                strPath += Shared.Assembly.Paths.GetAssemblyProduct(Assembly.GetExecutingAssembly()) + @"\";
+                strPath += global::Shared.Assembly.Paths.GetAssemblyCompany(Assembly.GetExecutingAssembly()) + @"\";
+                strPath += global::Shared.Assembly.Paths.GetAssemblyProduct(Assembly.GetExecutingAssembly()) + @"\";
                 return strPath;
             }
         }
@@ -86,8 +86,8 @@ namespace AlvoZo.Utils
             get
             {
                 String strPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\";
-                strPath += Shared.Assembly.Paths.GetAssemblyCompany(Assembly.GetExecutingAssembly()) + @"\";
-                strPath += Shared.Assembly.Paths.GetAssemblyProduct(Assembly.GetExecutingAssembly()) + @"\";
+                strPath += global::Shared.Assembly.Paths.GetAssemblyCompany(Assembly.GetExecutingAssembly()) + @"\";
+                strPath += global::Shared.Assembly.Paths.GetAssemblyProduct(Assembly.GetExecutingAssembly()) + @"\";
                 return strPath;
             }
         }

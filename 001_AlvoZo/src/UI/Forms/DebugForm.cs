@@ -15,7 +15,7 @@ using Resources = AlvoZo.Properties.Resources;
 namespace AlvoZo.UI.Forms
 {
     [System.Runtime.InteropServices.ComVisible(false)]
-    internal class DebugForm : Shared.UI.Forms.TemplateDialogForm
+    internal class DebugForm : global::Shared.UI.Forms.TemplateDialogForm
     {
         #region Fields
 
@@ -89,7 +89,7 @@ namespace AlvoZo.UI.Forms
             catch (Exception ex)
             {
                 LogManager.GetLogger(GetType()).Error(ex.Message, ex);
-                Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
+                global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
             }
         }
 
@@ -105,7 +105,7 @@ namespace AlvoZo.UI.Forms
             catch (Exception ex)
             {
                 LogManager.GetLogger(GetType()).Error(ex.Message, ex);
-                Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
+                global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
             }
         }
 

@@ -4,7 +4,7 @@ namespace AlvoZo.UI.Forms {
     using System.Diagnostics;
     using System.Windows.Forms;
     using log4net;
-    using Shared.UI.Forms;
+    using global::Shared.UI.Forms;
 
     public partial class NewObjectForm : TemplateDialogForm {
         /// <summary>

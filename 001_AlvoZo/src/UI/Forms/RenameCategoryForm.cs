@@ -7,7 +7,7 @@ using log4net;
 
 namespace AlvoZo.UI.Forms
 {
-  public class RenameCategoryForm : Shared.UI.Forms.TemplateDialogForm
+  public class RenameCategoryForm : global::Shared.UI.Forms.TemplateDialogForm
   {
     #region properties
 

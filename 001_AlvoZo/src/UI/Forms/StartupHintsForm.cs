@@ -28,7 +28,6 @@ namespace AlvoZo.UI.Forms
 
         public StartupHintsForm (string strHints, string strTitle, string strSubTitle, int iCountDown, bool bShowDontShowAgain, System.Drawing.Icon icoForm)
         {
-            this.NotifyPropertyChanged = false;
 
             this.InitializeComponent();
 

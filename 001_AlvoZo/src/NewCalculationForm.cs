@@ -12,7 +12,7 @@ using DevExpress.XtraEditors;
 using Shared.Geo.Common;
 using Shared.Core;
 using Shared.Core.Common;
-using AlvoZo.XML.Tools.RegionsSettings;
+using static AlvoZo.XML.Tools.RegionsSettings;
 using Shared.UI.Forms;
 using AlvoZo.NET;
 using AlvoZo.Utils;

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Common.Logging;
 using DevExpress.XtraEditors;
 using AlvoZo.Properties;
-using AlvoZo.XML.Tools.RegionsSettings;
+using static AlvoZo.XML.Tools.RegionsSettings;
 using Shared.UI.Forms;
 using Shared.UI.Wizard;
 

@@ -4,7 +4,7 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraEditors.Repository;
 using AlvoZo.Properties;
-using AlvoZo.XML.Tools.RegionsSettings;
+using static AlvoZo.XML.Tools.RegionsSettings;
 using Shared.UI.Forms;
 using Shared.UI.Wizard;
 using System;

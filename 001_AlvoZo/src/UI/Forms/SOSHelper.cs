@@ -2,7 +2,7 @@ using DevExpress.XtraEditors;
 using AlvoZo.NET;
 using AlvoZo.UI.Tools.Measurement;
 using AlvoZo.UI.Tools.Objects;
-using AlvoZo.UI.Tools.TemplateToolControl;
+using static AlvoZo.UI.Tools.TemplateToolControl;
 using AlvoZo.UI.Tools.VectorData;
 using AlvoZo.XML.Applications;
 using AlvoZo.XML.Projects;

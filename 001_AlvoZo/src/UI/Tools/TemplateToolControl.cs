@@ -319,8 +319,47 @@ namespace AlvoZo.UI.Tools
                 // Starts disabled. Subclasses are expected to enable the control once a project or
                 // the modules are ready.
                 Enabled = false;
+                // Files dropped on a tool go to the main form (FilesDropped).
+                AllowDrop = true;
             }
                 
+        }
+
+        #region Events
+
+        /// <summary>
+        /// Raised when files are dropped on the tool; the main form opens them as if dropped on itself.
+        /// </summary>
+        public event DragEventHandler FilesDropped;
+
+        #endregion
+
+        /// <summary>
+        /// Loads the tool before it is first shown: creates its handle, so that InitializeUi runs,
+        /// then lets it finish its initialization.
+        /// </summary>
+        public new void Load()
+        {
+            if (!IsHandleCreated)
+            {
+                CreateHandle();
+            }
+            FinalizeInitialization();
+        }
+
+        protected override void OnDragEnter(DragEventArgs drgevent)
+        {
+            base.OnDragEnter(drgevent);
+            if (drgevent.Data.GetDataPresent(DataFormats.FileDrop))
+            {
+                drgevent.Effect = DragDropEffects.Link;
+            }
+        }
+
+        protected override void OnDragDrop(DragEventArgs drgevent)
+        {
+            base.OnDragDrop(drgevent);
+            FilesDropped?.Invoke(this, drgevent);
         }
 
         /// <summary>

@@ -16,7 +16,7 @@ using DotSpatial.Projections;
 using AlvoZo.NET;
 using AlvoZo.Properties;
 using AlvoZo.Utils;
-using AlvoZo.XML.Tools.RegionsSettings;
+using static AlvoZo.XML.Tools.RegionsSettings;
 using Shared.Core;
 using Shared.Core.Common;
 using Shared.Geo.Common;

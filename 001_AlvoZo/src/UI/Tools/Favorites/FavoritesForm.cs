@@ -23,7 +23,7 @@ using AlvoZo.Shared.Classes;
 using AlvoZo.UI.Tools.Map;
 using AlvoZo.Utils;
 using AlvoZo.XML.Tools;
-using AlvoZo.XML.Tools.FavoritesSettings;
+using static AlvoZo.XML.Tools.FavoritesSettings;
 using Shared.Core;
 using Shared.Geo.Common;
 using Shared.Geo.Common.Geometries;

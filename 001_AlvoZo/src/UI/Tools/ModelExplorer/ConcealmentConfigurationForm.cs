@@ -9,7 +9,7 @@ using DevExpress.XtraEditors.Controls;
 using log4net;
 using AlvoZo.NET;
 using AlvoZo.Properties;
-using AlvoZo.XML.Tools.ModelExplorerSettings;
+using static AlvoZo.XML.Tools.ModelExplorerSettings;
 using Shared.UI.Forms;
 
 namespace AlvoZo.UI.Tools.ModelExplorer

@@ -16,7 +16,7 @@ using AlvoZo.UI.Forms;
 using AlvoZo.UI.Controls;
 using AlvoZo.UI.Tools.Map;
 using AlvoZo.Utils;
-using AlvoZo.XML.Tools.ObjectSettings;
+using static AlvoZo.XML.Tools.ObjectSettings;
 using Shared.Core;
 using SlimMath;
 using log4net;

@@ -24,7 +24,7 @@ using AlvoZo.UI.Forms;
 using AlvoZo.Properties;
 using AlvoZo.Utils;
 using AlvoZo.XML.Tools;
-using AlvoZo.XML.Tools.ObjectSettings;
+using static AlvoZo.XML.Tools.ObjectSettings;
 using AlvoZo.NET;
 using AlvoZo.UI.Tools.Map;
 using AlvoZo.XML.Projects;

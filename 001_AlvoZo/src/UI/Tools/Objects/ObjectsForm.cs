@@ -26,7 +26,7 @@ namespace AlvoZo.UI.Tools.Objects
     using AlvoZo.Shared.UI.Base;
     using AlvoZo.Utils;
     using AlvoZo.XML.Projects;
-    using AlvoZo.XML.Tools.ObjectSettings;
+    using static AlvoZo.XML.Tools.ObjectSettings;
     using AlvoZo.XML.Tools.Potential;
     using SharpMap;
     using SharpMap.Layers;

@@ -12,7 +12,7 @@ using AlvoZo.Shared.Classes;
 using AlvoZo.UI.Tools.Map;
 using AlvoZo.Utils;
 using AlvoZo.XML.Tools;
-using AlvoZo.XML.Tools.RegionsSettings;
+using static AlvoZo.XML.Tools.RegionsSettings;
 using Shared.Sqlite.Utils;
 using Shared.UI.Forms;
 

@@ -7,7 +7,7 @@ using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraGrid.Views.Grid;
 using SharpMap.Extensions;
-using AlvoZo.XML.Tools.PanoramaSettings;
+using static AlvoZo.XML.Tools.PanoramaSettings;
 using AlvoZo.NET;
 using AlvoZo.UI;
 using Microsoft.Data.Sqlite;

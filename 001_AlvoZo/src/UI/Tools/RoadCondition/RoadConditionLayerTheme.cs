@@ -1,4 +1,4 @@
-using AlvoZo.XML.Tools.RoadConditionSettings;
+using static AlvoZo.XML.Tools.RoadConditionSettings;
 using SharpMap.Data;
 using SharpMap.Layers;
 using SharpMap.Rendering.Symbolizer;

@@ -1,4 +1,4 @@
-using AlvoZo.XML.Tools.RoadConditionSettings;
+using static AlvoZo.XML.Tools.RoadConditionSettings;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;

@@ -24,7 +24,7 @@ using AlvoZo.UI.Providers;
 using AlvoZo.UI.Tools.RoadCondition.Wizards;
 using AlvoZo.Utils;
 using AlvoZo.XML.Tools;
-using AlvoZo.XML.Tools.VectorDataSettings;
+using static AlvoZo.XML.Tools.VectorDataSettings;
 using Shared.Core.Common;
 using Shared.UI.Forms;
 using EventArgs = System.EventArgs;

@@ -1,6 +1,6 @@
 using AlvoZo.UI.Tools.VectorData;
 using AlvoZo.XML.Tools;
-using AlvoZo.XML.Tools.RoadConditionSettings;
+using static AlvoZo.XML.Tools.RoadConditionSettings;
 using System;
 using System.Collections.Generic;
 using System.Linq;

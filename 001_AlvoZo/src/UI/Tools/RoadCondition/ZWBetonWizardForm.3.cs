@@ -22,7 +22,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
     using log4net;
     using NetTopologySuite.Geometries;
     using AlvoZo.UI.Forms;
-    using AlvoZo.Utils.SqliteDataBindingHelper;
+    using static AlvoZo.Utils.SqliteDataBindingHelper;
     using AlvoZo.XML.Tools;
     using Shared.UI.Controls.Grid;
     using Shared.UI.Forms;

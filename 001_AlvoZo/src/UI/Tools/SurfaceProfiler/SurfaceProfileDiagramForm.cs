@@ -15,7 +15,7 @@ using ZedGraph;
 using Shared;
 using Shared.UI.Forms;
 
-using AlvoZo.XML.Tools.SurfaceProfilerSettings;
+using static AlvoZo.XML.Tools.SurfaceProfilerSettings;
 using AlvoZo.NET;
 using Shared.Core.Extensions;
 using Shared.UI.Windows;

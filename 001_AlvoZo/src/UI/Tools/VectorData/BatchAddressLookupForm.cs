@@ -20,7 +20,7 @@ using AlvoZo.NET;
 using AlvoZo.UI.Tools.Address;
 using AlvoZo.XML;
 using AlvoZo.XML.Tools;
-using AlvoZo.XML.Tools.VectorDataSettings;
+using static AlvoZo.XML.Tools.VectorDataSettings;
 
 using SharpMap.Data.Providers;
 

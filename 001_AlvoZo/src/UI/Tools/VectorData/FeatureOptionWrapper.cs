@@ -7,7 +7,7 @@ using GeoAPI.Geometries;
 using NetTopologySuite.Geometries;
 using AlvoZo.Shared;
 using AlvoZo.XML.Tools;
-using AlvoZo.XML.Tools.VectorDataSettings;
+using static AlvoZo.XML.Tools.VectorDataSettings;
 using Shared;
 using Shared.UI.Controls;
 

@@ -1,5 +1,5 @@
 using NetTopologySuite.Features;
-using AlvoZo.XML.Tools.VectorDataSettings;
+using static AlvoZo.XML.Tools.VectorDataSettings;
 
 namespace AlvoZo.UI.Tools.VectorData
 {

@@ -6,7 +6,7 @@ using AlvoZo.Properties;
 using AlvoZo.Shared.Classes;
 using AlvoZo.Utils;
 using AlvoZo.XML.Tools;
-using AlvoZo.XML.Tools.VectorDataSettings;
+using static AlvoZo.XML.Tools.VectorDataSettings;
 using Shared.Sqlite.Utils;
 using Shared.UI.Forms;
 using System;

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Microsoft.Data.Sqlite;
 using AlvoZo.Importer.Axes;
 using AlvoZo.NET;
-using AlvoZo.XML.Tools.VectorDataSettings;
+using static AlvoZo.XML.Tools.VectorDataSettings;
 using Shared.Core;
 using Shared.Sqlite.Utils;
 using Shared.UI.Forms;

@@ -18,7 +18,7 @@ using Shared.Sqlite.Utils;
 using AlvoZo.NET;
 using AlvoZo.Utils;
 using AlvoZo.Properties;
-using AlvoZo.XML.Tools.VectorDataSettings;
+using static AlvoZo.XML.Tools.VectorDataSettings;
 
 namespace AlvoZo.UI.Tools.VectorData
 {

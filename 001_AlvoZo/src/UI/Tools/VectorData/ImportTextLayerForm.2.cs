@@ -1,7 +1,7 @@
 using DevExpress.XtraEditors;
 using Microsoft.Data.Sqlite;
 using AlvoZo.NET;
-using AlvoZo.XML.Tools.VectorDataSettings;
+using static AlvoZo.XML.Tools.VectorDataSettings;
 using Shared.Core;
 using Shared.Core.Common;
 using Shared.Geo.Common;

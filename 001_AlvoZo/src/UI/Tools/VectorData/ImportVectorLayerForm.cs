@@ -24,7 +24,7 @@ using AlvoZo.NET;
 using AlvoZo.Properties;
 using AlvoZo.UI.Forms;
 using AlvoZo.Utils;
-using AlvoZo.XML.Tools.VectorDataSettings;
+using static AlvoZo.XML.Tools.VectorDataSettings;
 using SqliteHelper = Shared.Sqlite.Utils.SqliteHelper;
 
 namespace AlvoZo.UI.Tools.VectorData

@@ -15,7 +15,7 @@ using Shared.UI.Forms;
 
 using AlvoZo.NET;
 using AlvoZo.Properties;
-using AlvoZo.XML.Tools.VectorDataSettings;
+using static AlvoZo.XML.Tools.VectorDataSettings;
 
 namespace AlvoZo.UI.Tools.VectorData
 {

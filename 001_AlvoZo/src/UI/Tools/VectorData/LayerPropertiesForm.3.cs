@@ -14,7 +14,7 @@ using AlvoZo.Exporter.Spatialite;
 using AlvoZo.shared;
 using AlvoZo.Properties;
 using AlvoZo.NET;
-using AlvoZo.XML.Tools.VectorDataSettings;
+using static AlvoZo.XML.Tools.VectorDataSettings;
 
 namespace AlvoZo.UI.Tools.VectorData
 {

@@ -8,7 +8,7 @@ using log4net;
 using Microsoft.Data.Sqlite;
 using AlvoZo.NET;
 using AlvoZo.Properties;
-using AlvoZo.XML.Tools.VectorDataSettings;
+using static AlvoZo.XML.Tools.VectorDataSettings;
 using Shared.Core;
 using Shared.Sqlite.Utils;
 using Shared.UI.Forms;

@@ -1,5 +1,5 @@
 using Shared.UI.Forms;
-using AlvoZo.XML.Tools.VectorDataSettings;
+using static AlvoZo.XML.Tools.VectorDataSettings;
 using AlvoZo.XML.Tools;
 using System;
 using System.Collections.Generic;

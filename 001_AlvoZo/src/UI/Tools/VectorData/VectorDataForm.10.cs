@@ -19,7 +19,7 @@ using AlvoZo.UI.Tools.ThreeD;
 using AlvoZo.UI.Tools.VectorData.Editors;
 using AlvoZo.Utils;
 using AlvoZo.XML.Tools.ThreeD;
-using AlvoZo.XML.Tools.VectorDataSettings;
+using static AlvoZo.XML.Tools.VectorDataSettings;
 using AlvoZo.XML.Tools;
 using Shared.Core;
 using Shared.Geo;

@@ -13,7 +13,7 @@ using DevExpress.XtraLayout;
 using AlvoZo.NET;
 using AlvoZo.UI.Tools.Co_Registration;
 using AlvoZo.Utils;
-using AlvoZo.Utils.SqliteDataBindingHelper;
+using static AlvoZo.Utils.SqliteDataBindingHelper;
 using AlvoZo.XML.Tools;
 using static AlvoZo.XML.Tools.VectorDataSettings;
 using Shared.Core.MatrixMath.GeneralMatrix;

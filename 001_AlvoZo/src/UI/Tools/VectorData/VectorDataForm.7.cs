@@ -22,7 +22,7 @@ using AlvoZo.Utils;
 using AlvoZo.XML.Applications;
 using AlvoZo.XML.Calibration;
 using AlvoZo.XML.Tools;
-using AlvoZo.XML.Tools.VectorDataSettings;
+using static AlvoZo.XML.Tools.VectorDataSettings;
 using SharpMap.Data;
 using SharpMap.Data.Providers;
 using SharpMap.Layers;

@@ -9,7 +9,7 @@ using AlvoZo.UI.Classes;
 using AlvoZo.UI.Tools;
 using AlvoZo.UI.Utils;
 using AlvoZo.Utils;
-using AlvoZo.Utils.SqliteDataBindingHelper;
+using static AlvoZo.Utils.SqliteDataBindingHelper;
 using AlvoZo.XML;
 using AlvoZo.XML.Tools;
 using Shared.Sqlite.Utils;

@@ -1,0 +1,154 @@
+namespace AlvoZo.UI.Forms
+{
+    public partial class ConfigurationForm
+    {
+        #region Controls
+
+        /// <summary>
+        /// The components of the form (the controls that InitializeComponent makes are declared below).
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        private DevExpress.XtraEditors.LabelControl label13;
+        private DevExpress.XtraEditors.LabelControl label14;
+        private DevExpress.XtraEditors.LabelControl label15;
+        private DevExpress.XtraEditors.TextEdit _textNextPanoramaShortcut;
+        private DevExpress.XtraEditors.TextEdit _textPreviousPanoramaShortcut;
+        private DevExpress.XtraEditors.TextEdit _textExitPanoramaShortcut;
+        private DevExpress.XtraEditors.LabelControl label16;
+        private DevExpress.XtraEditors.LabelControl label17;
+        private DevExpress.XtraEditors.LabelControl label18;
+        private DevExpress.XtraEditors.TextEdit _textStartFlashMeasurementShortcut;
+        private DevExpress.XtraEditors.LabelControl label21;
+        private DevExpress.XtraEditors.ComboBoxEdit _comboFlashMeasurementType;
+        private DevExpress.XtraEditors.LabelControl label20;
+        private DevExpress.XtraEditors.LabelControl label8;
+        private DevExpress.XtraEditors.TextEdit _textRepeatMeasurementShortcut;
+        private DevExpress.XtraEditors.LabelControl label1;
+        private DevExpress.XtraEditors.TextEdit _textStartMeasurementShortcut;
+        private DevExpress.XtraEditors.LabelControl label4;
+        private DevExpress.XtraEditors.ComboBoxEdit _comboMeasurementType;
+        private DevExpress.XtraEditors.LabelControl label6;
+        private DevExpress.XtraEditors.LabelControl label7;
+        private DevExpress.XtraEditors.TextEdit _textRepeatObjectShortcut;
+        private DevExpress.XtraEditors.LabelControl label19;
+        private DevExpress.XtraEditors.LabelControl label2;
+        private DevExpress.XtraEditors.TextEdit _textCreateObjectShortcut;
+        private DevExpress.XtraEditors.LabelControl label3;
+        private DevExpress.XtraEditors.ComboBoxEdit _comboObjectType;
+        private DevExpress.XtraEditors.LabelControl label5;
+        private DevExpress.XtraEditors.ComboBoxEdit _comboObjectPosition;
+        private DevExpress.XtraEditors.LabelControl label9;
+        private DevExpress.XtraEditors.LabelControl label10;
+        private DevExpress.XtraEditors.LabelControl at;
+        private DevExpress.XtraEditors.LabelControl label12;
+        private DevExpress.XtraEditors.LabelControl label11;
+        private DevExpress.XtraEditors.TextEdit _textScreenshotShortcut;
+        private DevExpress.XtraEditors.LabelControl label22;
+        private DevExpress.XtraTab.XtraTabControl _ctrlTabs;
+        private DevExpress.XtraTab.XtraTabPage _tabShortcuts;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel5;
+        private DevExpress.XtraEditors.TextEdit _textRepeatFeatureShortcut;
+        private DevExpress.XtraEditors.LabelControl labelControl3;
+        private DevExpress.XtraEditors.LabelControl labelControl4;
+        private DevExpress.XtraEditors.LabelControl labelControl7;
+        private DevExpress.XtraEditors.ComboBoxEdit _comboFeatureType;
+        private DevExpress.XtraEditors.LabelControl labelControl5;
+        private DevExpress.XtraEditors.LabelControl labelControl6;
+        private DevExpress.XtraEditors.LabelControl labelControl25;
+        private DevExpress.XtraEditors.LabelControl labelControl26;
+        private DevExpress.XtraEditors.LabelControl labelControl27;
+        private DevExpress.XtraEditors.LabelControl labelControl28;
+        private DevExpress.XtraEditors.TextEdit _textCreateFeatureShortcut;
+        private DevExpress.XtraEditors.LabelControl labelControl29;
+        private DevExpress.XtraEditors.LabelControl labelControl45;
+        private DevExpress.XtraEditors.LabelControl labelControl46;
+        private DevExpress.XtraEditors.TextEdit _textRefreshVectorDataShortcut;
+        private DevExpress.XtraTab.XtraTabPage _tabAssociations;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
+        private DevExpress.XtraEditors.SimpleButton _btnAssociateProjects;
+        private DevExpress.XtraEditors.LabelControl _lblProjectsStatus;
+        private DevExpress.XtraEditors.LabelControl label27;
+        private DevExpress.XtraEditors.LabelControl label23;
+        private DevExpress.XtraEditors.SimpleButton _btnAssociationUrl;
+        private DevExpress.XtraEditors.LabelControl _lblUrlStatus;
+        private DevExpress.XtraEditors.LabelControl label24;
+        private DevExpress.XtraEditors.LabelControl label25;
+        private DevExpress.XtraEditors.LabelControl _lblProject;
+        private DevExpress.XtraEditors.LabelControl _lblProjectFiletypeInfo;
+        private DevExpress.XtraEditors.LabelControl _lblProjectFiletypesStatusInfo;
+        private DevExpress.XtraEditors.LabelControl _lblModelsStatus;
+        private DevExpress.XtraEditors.SimpleButton _btnAssociateModels;
+        private DevExpress.XtraEditors.LabelControl labelControl30;
+        private DevExpress.XtraEditors.LabelControl label26;
+        private DevExpress.XtraEditors.LabelControl _lblAdminWarning;
+        private System.Windows.Forms.PictureBox _pbWarning;
+        private DevExpress.XtraTab.XtraTabPage _tabConfirmations;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel3;
+        private DevExpress.XtraEditors.CheckEdit _checkShowVersionHintsOnStartup;
+        private DevExpress.XtraEditors.LabelControl labelControl44;
+        private DevExpress.XtraEditors.LabelControl labelControl42;
+        private DevExpress.XtraEditors.CheckEdit _checkShowProjectHints;
+        private DevExpress.XtraEditors.LabelControl labelControl41;
+        private DevExpress.XtraEditors.LabelControl labelControl40;
+        private DevExpress.XtraEditors.LabelControl labelControl39;
+        private DevExpress.XtraEditors.LabelControl labelControl38;
+        private DevExpress.XtraEditors.LabelControl labelControl1;
+        private DevExpress.XtraEditors.CheckEdit _checkShowTipsOnStartup;
+        private DevExpress.XtraEditors.LabelControl labelControl14;
+        private DevExpress.XtraEditors.CheckEdit _checkShowScreenshotConfirmation;
+        private DevExpress.XtraEditors.LabelControl labelControl37;
+        private DevExpress.XtraEditors.CheckEdit _checkShowMapExportConfirmation;
+        private DevExpress.XtraTab.XtraTabPage _tabDisplay;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel4;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel6;
+        private DevExpress.XtraEditors.LabelControl labelControl11;
+        private DevExpress.XtraEditors.LabelControl labelControl13;
+        private DevExpress.XtraEditors.TrackBarControl _trackAntialiasing;
+        private DevExpress.XtraEditors.LabelControl labelControl12;
+        private DevExpress.XtraEditors.LabelControl labelControl10;
+        private DevExpress.XtraEditors.ColorPickEdit _cpeBackground;
+        private DevExpress.XtraEditors.LabelControl labelControl9;
+        private DevExpress.XtraEditors.CheckEdit _checkShowSky;
+        private DevExpress.XtraEditors.LabelControl labelControl8;
+        private DevExpress.XtraBars.Ribbon.GalleryControl _gallerySkins;
+        private DevExpress.XtraBars.Ribbon.GalleryControlClient galleryControlClient1;
+        private DevExpress.XtraEditors.LabelControl labelControl23;
+        private DevExpress.XtraEditors.LabelControl labelControl24;
+        private DevExpress.XtraEditors.LabelControl labelControl2;
+        private DevExpress.XtraEditors.LabelControl labelControl31;
+        private DevExpress.XtraEditors.CheckEdit _checkLargeMenuesAndToolbars;
+        private DevExpress.XtraEditors.CheckEdit _checkAllowToolbarCustomization;
+        private DevExpress.XtraEditors.LabelControl labelControl43;
+        private DevExpress.XtraEditors.ComboBoxEdit _comboSky;
+        private DevExpress.XtraTab.XtraTabPage _tabMisc;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel10;
+        private DevExpress.XtraEditors.CheckEdit _checkExclusiveDatabaseAccess;
+        private DevExpress.XtraEditors.LabelControl labelControl36;
+        private DevExpress.XtraEditors.LabelControl labelControl35;
+        private DevExpress.XtraEditors.CheckEdit _checkDisableOnlineTest;
+        private DevExpress.XtraEditors.LabelControl labelControl34;
+        private DevExpress.XtraEditors.LabelControl labelControl33;
+        private DevExpress.XtraEditors.LabelControl labelControl32;
+        private DevExpress.XtraEditors.CheckEdit _checkFocus3dOnMouseOver;
+        private DevExpress.XtraEditors.CheckEdit _checkInternetAccess;
+        private DevExpress.XtraEditors.LabelControl labelControl15;
+        private DevExpress.XtraEditors.CheckEdit _checkBackupProjects;
+        private DevExpress.XtraEditors.LabelControl labelControl16;
+        private DevExpress.XtraEditors.CheckEdit _checkMultipleInstances;
+        private DevExpress.XtraEditors.LabelControl labelControl17;
+        private DevExpress.XtraEditors.LabelControl labelControl18;
+        private DevExpress.XtraEditors.LabelControl labelControl19;
+        private DevExpress.XtraEditors.LabelControl labelControl20;
+        private DevExpress.XtraEditors.LabelControl labelControl21;
+        private DevExpress.XtraEditors.LabelControl labelControl22;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel2;
+        private DevExpress.XtraEditors.CheckEdit _checkPointCaptureNearCursor;
+        private DevExpress.XtraEditors.CheckEdit _checkPointCaptureNearCamera;
+        private DevExpress.XtraEditors.CheckEdit _checkPointCaptureInterpolated;
+        private DevExpress.XtraBars.Ribbon.Gallery.GalleryControlGallery galleryControlGallery1;
+        private DevExpress.XtraEditors.GroupControl _grpToolbars;
+
+        #endregion
+    }
+}

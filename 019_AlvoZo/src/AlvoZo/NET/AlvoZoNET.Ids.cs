@@ -1,0 +1,175 @@
+namespace AlvoZo.NET
+{
+    /// <summary>
+    /// The engine ids under the names that 001's tools and forms use for them. Each name points at the
+    /// one definition of its id: the CS_ setting ids, the MT_ measurement types, the OT_ object types,
+    /// the CF_ features and the other constants of AlvoZoNET. Where no constant names an id, its value
+    /// is the integer literal that other call sites pass, or, where none shows it, a value of its own
+    /// outside the ranges of the constants.
+    /// </summary>
+    public static partial class AlvoZoNET
+    {
+        #region Factors, modes, colours and visibility
+
+        /// <summary>Panorama display factors (SetFactor/GetFactor).</summary>
+        public enum FactorType
+        {
+            Brightness = CS_PANORAMA_BRIGHTNESS,
+            Contrast = CS_PANORAMA_CONTRAST,
+            Sharpness = CS_PANORAMA_SHARPEN_FACTOR
+        }
+
+        /// <summary>Panorama marker factors (SetFactor/GetFactor).</summary>
+        public enum Factor
+        {
+            MARKER_OFFSET = CS_PANORAMA_MARKER_OFFSET,
+            MARKER_RADIUS = CS_PANORAMA_MARKER_RADIUS
+        }
+
+        /// <summary>Transparency of the point cloud, the panorama and the raster (SetFactor/GetFactor).</summary>
+        public enum AlvoZoColorFactor
+        {
+            PANO3D_COLOR_POINTCLOUD = CS_CLOUD_ALPHA,
+            PANO3D_COLOR_PANORAMA = CS_PANORAMA_ALPHA,
+            PANO3D_COLOR_GEO_RASTER = CS_RASTER_ALPHA
+        }
+
+        /// <summary>Configuration modes (SetMode/GetMode).</summary>
+        public enum ModeType
+        {
+            Antialiasing = CS_RENDERING_MULTI_SAMPLING_MODE,
+            Sky = CS_RENDERING_SKY_INDEX,
+            FocusOnMouseOver = CS_MOUSE_FOCUS_ON_MOUSE_OVER,
+            PointCapture = CS_POINT_CAPTURE_PRECEDENCE,
+            ExclusiveAccessToDatabase = CS_FILEDATABASE_USE_EXCLUSIVE_LOCKING,
+            RasterForceSharpness = CS_RASTER_RENDERING_MODE,
+            RasterInsertBG = CS_RASTER_RENDERING_ORDER
+        }
+
+        /// <summary>Panorama modes (SetMode/GetMode).</summary>
+        public enum Mode
+        {
+            MARKER_TYPE = CS_PANORAMA_MARKER_TYPE,
+            FOREGROUND_IMAGE = CS_RENDERING_ORDER
+        }
+
+        /// <summary>Values of the point-capture mode (ModeType.PointCapture).</summary>
+        public enum PointCaptureMode
+        {
+            NearCursor = PCP_POINT_CLOSEST_TO_RAY,
+            NearCamera = PCP_POINT_CLOSEST_TO_CAMERA,
+            Interpolated = PCP_POINT_INTERPOLATED
+        }
+
+        /// <summary>Values of the panorama marker type (Mode.MARKER_TYPE).</summary>
+        public enum MarkerType
+        {
+            CIRCLE = PMT_CIRCLE,
+            SPOT = PMT_SPHERE,
+            MERGED_CIRCLE = PMT_CIRCLE_MERGED,
+            MERGED_SPOT = PMT_SPHERE_MERGED
+        }
+
+        /// <summary>Colours (SetColor/GetColor*).</summary>
+        public enum Color
+        {
+            MARKER = CS_PANORAMA_MARKER_COLOR,
+            MARKER_INACTIVE = CS_PANORAMA_MARKER_INACTIVE_COLOR
+        }
+
+        /// <summary>Colours of the configuration (SetColor).</summary>
+        public enum ColorType
+        {
+            Background = CS_RENDERING_BACKGROUND_COLOR
+        }
+
+        /// <summary>Panorama marker visibility (SetVisible/IsVisible).</summary>
+        public enum Visible
+        {
+            MARKER_VISIBLE = CS_PANORAMA_MARKERS_VISIBLE,
+            MARKER_TOOLTIP_VISIBLE = CS_PANORAMA_TOOLTIP_VISIBLE
+        }
+
+        #endregion
+
+        #region Objects, measurements and features
+
+        /// <summary>
+        /// Sky is a visibility id (SetVisible); Point is the object type of the surface profiler's point
+        /// markers (CreateObject), which no OT_ constant names.
+        /// </summary>
+        public enum ObjectType
+        {
+            Sky = CS_RENDERING_SKY_VISIBLE,
+            Point = OT_LAST_INDEX + 3
+        }
+
+        /// <summary>Object types that no OT_ constant names: the misc. marker that creates no object.</summary>
+        public enum EObjectType
+        {
+            Misc = OT_LAST_INDEX + 2
+        }
+
+        /// <summary>Object types that no OT_ constant names: the map area, whose colour stays fixed.</summary>
+        public enum XObjectType
+        {
+            xMapArea = OT_LAST_INDEX + 1
+        }
+
+        /// <summary>Measurement types with which objects are placed (StartMeasurement).</summary>
+        public enum XMeasurementMode
+        {
+            xMeasurementPoint = MT_SINGLE_POINT,
+            xMeasurementLine = MT_POLYLINE,
+            xMeasurementCompass = MT_ORIENTED_POINT
+        }
+
+        /// <summary>Measurement types (StartMeasurement, RestoreMeasurement, GetMeasurementType).</summary>
+        public enum MeasurementType
+        {
+            measDistance = MT_DISTANCE,
+            measHeight = MT_HEIGHT,
+            measArea = MT_POLYGON,
+            measPoints = MT_POINTS,
+            measOrthogonalDistance = MT_ORTHOGONAL_DISTANCE,
+            measPath = MT_POLYLINE,
+            Path = MT_POLYLINE,
+            measOrientedPoint = MT_ORIENTED_POINT,
+            measClosedLine = MT_CLOSED_POLYLINE,
+            measPoint = MT_SINGLE_POINT,
+            measOffsetPoint = MT_OFFSET_POINT,
+            measPlumbedPoint = MT_PLUMBED_SINGLE_POINT,
+            measPlumbedDistance = MT_PLUMBED_DISTANCE,
+            measRadialPoint = MT_RADIAL_POINT,
+            measOrthogonalMinMax = MT_ORTHOGONAL_MIN_MAX,
+            measCircle = MT_CIRCLE,
+            measRectangle = MT_RECTANGLE
+        }
+
+        /// <summary>Parent types of feature layers (UpdateFeatureLayer, UpdateFeatures).</summary>
+        public enum SceneGraphNodeType
+        {
+            Panorama = OPT_PANORAMA
+        }
+
+        /// <summary>Licensed features of a model (HasFeature).</summary>
+        public enum EFeature
+        {
+            Objects = CF_OBJECT
+        }
+
+        /// <summary>
+        /// Renderer features (HasFeature). No CF_ constant and no call site shows these ids; they follow
+        /// the CF_ features.
+        /// </summary>
+        public enum Features
+        {
+            TEXT_RENDERER = CF_MESH + 1,
+            TEXT_RENDERER_DOUBLE_BUFFER = CF_MESH + 2,
+            POINT_COORDINATE_GRAB = CF_MESH + 3,
+            VOLUME_WIREFRAME_RENDERER = CF_MESH + 4
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,31 @@
+using System.Drawing;
+using AlvoZo.Properties;
+using Xunit;
+
+namespace Program.Tests.AlvoZo
+{
+    public class ResourcesTests
+    {
+        [Fact]
+        public void ResourceClassGivesItsStringsImagesAndIcons()
+        {
+            // A declared string, a name that was used but declared nowhere, a format string and a filter.
+            Assert.Equal("strNotSet", Resources.strNotSet);
+            Assert.Equal("strModelNotFoundX {0}", Resources.strModelNotFoundX);
+            Assert.Equal("strModelNotFoundX model.ccf", string.Format(Resources.strModelNotFoundX, "model.ccf"));
+            Assert.EndsWith("|*.p3dp", Resources.strProjectFileFilter);
+
+            using (Bitmap image = Resources.imgLayers64)
+            {
+                Assert.Equal(16, image.Width);
+            }
+            using (Icon icon = Resources.icoApp)
+            {
+                Assert.Equal(16, icon.Width);
+            }
+
+            // A resource whose key is hidden stays hidden.
+            Assert.Null(Resources.strLabelMap);
+        }
+    }
+}

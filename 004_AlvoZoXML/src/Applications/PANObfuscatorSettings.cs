@@ -1,6 +1,6 @@
 namespace AlvoZo.XML.Applications
 {
-    using Shared.Assembly;
+    using global::Shared.Assembly;
     using System;
     using System.Collections.Generic;
     using System.Diagnostics;

@@ -56,6 +56,8 @@ namespace AlvoZo.XML.Properties
         /// </summary>
         internal static string strUnnamed { [MethodImpl(MethodImplOptions.NoInlining)] get => ResourceManager.GetString("strUnnamed", resourceCulture); }
 
+        internal static string strNewProject { [MethodImpl(MethodImplOptions.NoInlining)] get => ResourceManager.GetString("strNewProject", resourceCulture); }
+
         #endregion Properties
 
         #region Declarations

@@ -75,10 +75,10 @@ namespace AlvoZo.XML.Tools
                             // culture; "1 2 3 4 5 6" gives two coordinates. Trailing values that
                             // do not complete a triple are dropped by the integer division.
                             string[] c = _strPoints.Split(' ');
-                            Coordinate[] coords = new Coordinate[c.Length / 3];
+                            CoordinateZ[] coords = new CoordinateZ[c.Length / 3];
                             for (int i = 0; i < c.Length / 3; i++)
                             {
-                                coords[i] = new Coordinate(Convert.ToDouble(c[i * 3], System.Globalization.CultureInfo.InvariantCulture),
+                                coords[i] = new CoordinateZ(Convert.ToDouble(c[i * 3], System.Globalization.CultureInfo.InvariantCulture),
                                                             Convert.ToDouble(c[i * 3 + 1], System.Globalization.CultureInfo.InvariantCulture),
                                                             Convert.ToDouble(c[i * 3 + 2], System.Globalization.CultureInfo.InvariantCulture));
                             }
@@ -92,7 +92,7 @@ namespace AlvoZo.XML.Tools
                                         // coordinate, so the stored points must not repeat it. An
                                         // area needs at least three stored points, or the
                                         // LinearRing constructor rejects the ring.
-                                        lsCoords.Add((Coordinate)coords[0].Clone());
+                                        lsCoords.Add((Coordinate)coords[0].Copy());
                                         _geom = new Polygon(new LinearRing(lsCoords.ToArray()));
                                         break;
                                     }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using AlvoZo.XML.Design;
 
 namespace AlvoZo.XML.Tools
 {

@@ -6,7 +6,6 @@ using GeoAPI.Geometries;
 using AlvoZo.XML.Interfaces;
 using AlvoZo.XML.Projects;
 using AlvoZo.XML.Serialization;
-using AlvoZo.XML.ToolSessions;
 using Yaowi.Common.XmlSerializer;
 using System.Runtime.CompilerServices;
 
@@ -38,7 +37,7 @@ namespace AlvoZo.XML.Tools
             {
                 if (_measurementCategoryProperties == null)
                 {
-                    _measurementCategoryProperties = new MeasurementCategoryProperties(nameof(PrintSnapShotWindow.MeasurementCategory.RMSError));
+                    _measurementCategoryProperties = new MeasurementCategoryProperties("RMSError");
                 }
                 return _measurementCategoryProperties;
             }
@@ -267,7 +266,7 @@ namespace AlvoZo.XML.Tools
                         {
                             // Parsing uses the invariant culture, so decimals must use a point
                             // ("1.5") whatever the machine locale is.
-                            coords[i] = new Coordinate(Convert.ToDouble(strPoints[i * 3], CultureInfo.InvariantCulture), Convert.ToDouble(strPoints[i * 3 + 1], CultureInfo.InvariantCulture), Convert.ToDouble(strPoints[i * 3 + 2], CultureInfo.InvariantCulture));
+                            coords[i] = new CoordinateZ(Convert.ToDouble(strPoints[i * 3], CultureInfo.InvariantCulture), Convert.ToDouble(strPoints[i * 3 + 1], CultureInfo.InvariantCulture), Convert.ToDouble(strPoints[i * 3 + 2], CultureInfo.InvariantCulture));
                         }
                         // A NetTopologySuite LineString accepts zero or at least two coordinates,
                         // so a single triple makes this constructor throw.

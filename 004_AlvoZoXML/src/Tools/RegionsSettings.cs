@@ -8,8 +8,6 @@ using AlvoZo.XML.Projects;
 using AlvoZo.XML.Serialization;
 using System.Globalization;
 using System.Xml.Serialization;
-using AlvoZo.Shared.Geometry;
-using AlvoZo.Shared.Tools;
 
 namespace AlvoZo.XML.Tools
 {
@@ -273,7 +271,7 @@ namespace AlvoZo.XML.Tools
                                 Coordinate[] coord = new Coordinate[strValues.Length / 3 + 1];
                                 for (int i = 0; i < strValues.Length / 3; i++)
                                 {
-                                    coord[i] = new Coordinate(
+                                    coord[i] = new CoordinateZ(
                                         Convert.ToDouble(strValues[i * 3], System.Globalization.CultureInfo.InvariantCulture),
                                         Convert.ToDouble(strValues[i * 3 + 1], System.Globalization.CultureInfo.InvariantCulture),
                                         Convert.ToDouble(strValues[i * 3 + 2], System.Globalization.CultureInfo.InvariantCulture));
@@ -283,7 +281,7 @@ namespace AlvoZo.XML.Tools
                                 // Close the ring by repeating the first coordinate, as LinearRing
                                 // requires. This needs at least one parsed triple, otherwise
                                 // coord[0] is null and the catch below runs.
-                                coord[coord.Length - 1] = (Coordinate)(coord[0].Clone());
+                                coord[coord.Length - 1] = (Coordinate)(coord[0].Copy());
                                 _geomRegion = new Polygon(new LinearRing(coord));
                                 // The flag is cleared only after a successful build, so a failed
                                 // parse is retried on the next read.

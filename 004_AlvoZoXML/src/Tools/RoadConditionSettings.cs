@@ -8,7 +8,6 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 using AlvoZo.XML.Serialization;
-using Shared.Assembly.Common;
 using Shared.Core.Common;
 
 #pragma warning disable 612
@@ -136,15 +135,15 @@ namespace AlvoZo.XML.Tools
         get
         {
           List<VectorDataSettings.FieldWrapper> result = new List<VectorDataSettings.FieldWrapper>();
-          foreach (var field in Fields)
+          foreach (var @field in Fields)
           {
             // Every field without an index gets the same value, the field count, and the stored
             // field object itself is changed. With 3 fields, two of them at -1, both become 3.
-            if (field.Value.Index < 0)
+            if (@field.Value.Index < 0)
             {
-              field.Value.Index = Fields.Count;
+              @field.Value.Index = Fields.Count;
             }
-            result.Add(field.Value);
+            result.Add(@field.Value);
           }
           return result;
         }

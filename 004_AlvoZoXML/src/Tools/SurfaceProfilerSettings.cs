@@ -45,53 +45,46 @@ namespace AlvoZo.XML.Tools
             /// Gets or sets the visible.
             /// </summary>
             /// <value>The visible.</value>
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            public bool Visible { get => _visible; set => _visible = value; }
+            public bool Visible { [MethodImpl(MethodImplOptions.NoInlining)] get => _visible; [MethodImpl(MethodImplOptions.NoInlining)] set => _visible = value; }
 
             /// <summary>
             /// Gets or sets the caption.
             /// </summary>
             /// <value>The caption.</value>
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            public string Caption { get => _caption; set => _caption = value; }
+            public string Caption { [MethodImpl(MethodImplOptions.NoInlining)] get => _caption; [MethodImpl(MethodImplOptions.NoInlining)] set => _caption = value; }
 
             /// <summary>
             /// Gets or sets the color red.
             /// </summary>
             /// <value>The color red.</value>
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            public int ColorRed { get => _colorR; set => _colorR = value; }
+            public int ColorRed { [MethodImpl(MethodImplOptions.NoInlining)] get => _colorR; [MethodImpl(MethodImplOptions.NoInlining)] set => _colorR = value; }
 
             /// <summary>
             /// Gets or sets the color green.
             /// </summary>
             /// <value>The color green.</value>
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            public int ColorGreen { get => _colorG; set => _colorG = value; }
+            public int ColorGreen { [MethodImpl(MethodImplOptions.NoInlining)] get => _colorG; [MethodImpl(MethodImplOptions.NoInlining)] set => _colorG = value; }
 
             /// <summary>
             /// Gets or sets the color blue.
             /// </summary>
             /// <value>The color blue.</value>
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            public int ColorBlue { get => _colorB; set => _colorB = value; }
+            public int ColorBlue { [MethodImpl(MethodImplOptions.NoInlining)] get => _colorB; [MethodImpl(MethodImplOptions.NoInlining)] set => _colorB = value; }
 
             /// <summary>
             /// Gets or sets the color alpha.
             /// </summary>
             /// <value>The color alpha.</value>
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            public int ColorAlpha { get => _colorA; set => _colorA = value; }
+            public int ColorAlpha { [MethodImpl(MethodImplOptions.NoInlining)] get => _colorA; [MethodImpl(MethodImplOptions.NoInlining)] set => _colorA = value; }
 
             /// <summary>
             /// Gets or sets the geometry.
             /// </summary>
             /// <value>The geometry.</value>
             [XmlIgnore]
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public IGeometry Geometry
             {
-                get
+                [MethodImpl(MethodImplOptions.NoInlining)] get
                 {
                     // The line is built once from Points and cached, so later changes to Points
                     // are not shown until _geom is cleared, and nothing here clears it.
@@ -104,7 +97,7 @@ namespace AlvoZo.XML.Tools
                         {
                             // Z is carried into the coordinate so the profile line keeps its
                             // height values.
-                            Coordinate c = new Coordinate(p.X, p.Y, p.Z);
+                            Coordinate c = new CoordinateZ(p.X, p.Y, p.Z);
                             coord.Add(c);
                         }
                         _geom = new LineString(coord.ToArray());
@@ -114,7 +107,7 @@ namespace AlvoZo.XML.Tools
                     return _geom ?? LineString.Empty;
                 }
                 // Assignments are ignored; the geometry is always derived from Points.
-                set
+                [MethodImpl(MethodImplOptions.NoInlining)] set
                 {
                 }
             }
@@ -123,23 +116,20 @@ namespace AlvoZo.XML.Tools
             /// Gets or sets the profile filename.
             /// </summary>
             /// <value>The profile filename.</value>
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            public string ProfileFilename { get => _profileFilename; set => _profileFilename = value; }
+            public string ProfileFilename { [MethodImpl(MethodImplOptions.NoInlining)] get => _profileFilename; [MethodImpl(MethodImplOptions.NoInlining)] set => _profileFilename = value; }
 
             /// <summary>
             /// Gets or sets the measurement index.
             /// </summary>
             /// <value>The measurement index.</value>
             [XmlIgnore]
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            public int MeasurementIndex { get => _measurementIndex; set => _measurementIndex = value; }
+            public int MeasurementIndex { [MethodImpl(MethodImplOptions.NoInlining)] get => _measurementIndex; [MethodImpl(MethodImplOptions.NoInlining)] set => _measurementIndex = value; }
 
             /// <summary>
             /// Gets or sets the points.
             /// </summary>
             /// <value>The points.</value>
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            public List<PointWrapper> Points { get => _points;  set => _points = value; }
+            public List<PointWrapper> Points { [MethodImpl(MethodImplOptions.NoInlining)] get => _points;  [MethodImpl(MethodImplOptions.NoInlining)] set => _points = value; }
 
             /// <summary>
             /// Initializes a new instance of the <see cref="ProfileWrapper" /> class.
@@ -180,37 +170,32 @@ namespace AlvoZo.XML.Tools
             /// Gets or sets the caption.
             /// </summary>
             /// <value>The caption.</value>
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            public string Caption { get => _caption; set => _caption = value; }
+            public string Caption { [MethodImpl(MethodImplOptions.NoInlining)] get => _caption; [MethodImpl(MethodImplOptions.NoInlining)] set => _caption = value; }
 
             /// <summary>
             /// Gets or sets the x.
             /// </summary>
             /// <value>The x.</value>
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            public double X { get => _x; set => _x = value; }
+            public double X { [MethodImpl(MethodImplOptions.NoInlining)] get => _x; [MethodImpl(MethodImplOptions.NoInlining)] set => _x = value; }
 
             /// <summary>
             /// Gets or sets the y.
             /// </summary>
             /// <value>The y.</value>
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            public double Y { get => _y; set => _y = value; }
+            public double Y { [MethodImpl(MethodImplOptions.NoInlining)] get => _y; [MethodImpl(MethodImplOptions.NoInlining)] set => _y = value; }
 
             /// <summary>
             /// Gets or sets the z.
             /// </summary>
             /// <value>The z.</value>
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            public double Z { get => _z; set => _z = value; }
+            public double Z { [MethodImpl(MethodImplOptions.NoInlining)] get => _z; [MethodImpl(MethodImplOptions.NoInlining)] set => _z = value; }
 
             /// <summary>
             /// Gets or sets the index of the object.
             /// </summary>
             /// <value>The index of the object.</value>
             [XmlIgnore]
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            public int ObjectIndex { get => _idx; set => _idx = value; }
+            public int ObjectIndex { [MethodImpl(MethodImplOptions.NoInlining)] get => _idx; [MethodImpl(MethodImplOptions.NoInlining)] set => _idx = value; }
         }
 
         #endregion Profile wrapper class
@@ -224,19 +209,17 @@ namespace AlvoZo.XML.Tools
         /// Sets the categorized profiles; reading always yields null.
         /// </summary>
         /// <value>The categorized profiles.</value>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public Dictionary<string, List<ProfileWrapper>> CategorizedProfiles { get => null; set => _dicProfiles = value; }
+        public Dictionary<string, List<ProfileWrapper>> CategorizedProfiles { [MethodImpl(MethodImplOptions.NoInlining)] get => null; [MethodImpl(MethodImplOptions.NoInlining)] set => _dicProfiles = value; }
 
         /// <summary>
         /// Gets or sets the profile list.
         /// </summary>
         /// <value>The profile list.</value>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public List<ProfileWrapper> ProfileList
         {
             // Reading this property can change state by folding in categorized profiles, so even a
             // read should be treated as a write.
-            get
+            [MethodImpl(MethodImplOptions.NoInlining)] get
             {
                 // A dictionary set through CategorizedProfiles is merged into the flat list the
                 // first time the list is read, then dropped, so the merge happens only once per
@@ -253,17 +236,16 @@ namespace AlvoZo.XML.Tools
                 }
                 return _listProfiles;
             }
-            set => _listProfiles = value;
+            [MethodImpl(MethodImplOptions.NoInlining)] set => _listProfiles = value;
         }
 
         /// <summary>
         /// Gets or sets the measurement category properties.
         /// </summary>
         /// <value>The measurement category properties.</value>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public MeasurementCategoryProperties MeasurementCategoryProperties
         {
-            get
+            [MethodImpl(MethodImplOptions.NoInlining)] get
             {
                 // Created on first read so the category properties are never null, even when a
                 // project file left them out.
@@ -273,7 +255,7 @@ namespace AlvoZo.XML.Tools
                 }
                 return _measurementCategoryProperties;
             }
-            set
+            [MethodImpl(MethodImplOptions.NoInlining)] set
             {
                 // Null is ignored, so an XML file lacking this element keeps the current or
                 // default value.
@@ -286,10 +268,9 @@ namespace AlvoZo.XML.Tools
         /// Gets or sets the object category properties.
         /// </summary>
         /// <value>The object category properties.</value>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public ObjectCategoryProperties ObjectCategoryProperties
         {
-            get
+            [MethodImpl(MethodImplOptions.NoInlining)] get
             {
                 // Same lazy default as the measurement category: a standard category is supplied
                 // when none is set.
@@ -299,7 +280,7 @@ namespace AlvoZo.XML.Tools
                 }
                 return _objectCategoryProperties;
             }
-            set
+            [MethodImpl(MethodImplOptions.NoInlining)] set
             {
                 // Null assignments are dropped so the property always holds a usable object.
                 if (value != null)

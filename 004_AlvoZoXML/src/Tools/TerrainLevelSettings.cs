@@ -21,24 +21,21 @@ namespace AlvoZo.XML.Tools
         /// Gets or sets the size of the map marker.
         /// </summary>
         /// <value>The size of the map marker.</value>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public float MapMarkerSize { get { return _markerSize; } set { _markerSize = value; } }
+        public float MapMarkerSize { [MethodImpl(MethodImplOptions.NoInlining)] get { return _markerSize; } [MethodImpl(MethodImplOptions.NoInlining)] set { _markerSize = value; } }
 
         /// <summary>
         /// Gets or sets the color.
         /// </summary>
         /// <value>The color.</value>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public Color Color { get { return _color; } set { _color = value; } }
+        public Color Color { [MethodImpl(MethodImplOptions.NoInlining)] get { return _color; } [MethodImpl(MethodImplOptions.NoInlining)] set { _color = value; } }
 
         /// <summary>
         /// Gets or sets the measurement category properties.
         /// </summary>
         /// <value>The measurement category properties.</value>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public MeasurementCategoryProperties MeasurementCategoryProperties
         {
-            get
+            [MethodImpl(MethodImplOptions.NoInlining)] get
             {
                 // Created on first read so a settings object loaded without this element still has
                 // a standard category.
@@ -48,7 +45,7 @@ namespace AlvoZo.XML.Tools
                 }
                 return _measurementCategoryProperties;
             }
-            set
+            [MethodImpl(MethodImplOptions.NoInlining)] set
             {
                 // Null is ignored so the property never goes back to null after it is set.
                 if (value != null)

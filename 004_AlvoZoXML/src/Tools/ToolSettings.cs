@@ -26,9 +26,7 @@ namespace AlvoZo.XML.Tools
             ClassName = strClassName;
         }
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public string ClassName { get { return _strClassName; } set { _strClassName = value; } }
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public string DataPath { get { return _strDataPath; } set { _strDataPath = value; } }
+        public string ClassName { [MethodImpl(MethodImplOptions.NoInlining)] get { return _strClassName; } [MethodImpl(MethodImplOptions.NoInlining)] set { _strClassName = value; } }
+        public string DataPath { [MethodImpl(MethodImplOptions.NoInlining)] get { return _strDataPath; } [MethodImpl(MethodImplOptions.NoInlining)] set { _strDataPath = value; } }
     }
 }

@@ -7,8 +7,6 @@ using AlvoZo.NET;
 using AlvoZo.XML.Projects;
 using AlvoZo.XML.Serialization;
 using Shared.Assembly;
-using Shared.Core.Properties;
-using Shared.Core.Tools;
 using System.Runtime.CompilerServices;
 
 namespace AlvoZo.XML.Tools
@@ -255,16 +253,16 @@ namespace AlvoZo.XML.Tools
                 get
                 {
                     List<FieldWrapper> fieldWrapperList = new List<FieldWrapper>();
-                    foreach (KeyValuePair<string, FieldWrapper> field in this.Fields)
+                    foreach (KeyValuePair<string, FieldWrapper> @field in this.Fields)
                     {
                         // Fields with a negative Index are given Fields.Count as their index, so
                         // they sort after every field that was given an index. This writes back
                         // into the stored FieldWrapper objects, so reading FieldList changes the
                         // Fields data. Example: with 4 fields, one of which has Index -1, that
                         // field ends up with Index 4.
-                        if (field.Value.Index < 0)
-                            field.Value.Index = this.Fields.Count;
-                        fieldWrapperList.Add(field.Value);
+                        if (@field.Value.Index < 0)
+                            @field.Value.Index = this.Fields.Count;
+                        fieldWrapperList.Add(@field.Value);
                     }
                     return fieldWrapperList;
                 }

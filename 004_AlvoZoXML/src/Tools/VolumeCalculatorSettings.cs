@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using GeoAPI.Geometries;
 using AlvoZo.XML.Properties;
+using BaseRes = AlvoZo.XML.Properties.Resources;
 using AlvoZo.XML.Interfaces;
 using AlvoZo.XML.Serialization;
 using NetTopologySuite.Geometries;

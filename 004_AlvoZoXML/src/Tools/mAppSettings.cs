@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using AlvoZo.XML.Projects;
-using AlvoZo.Shared.Attribute;
 
 namespace AlvoZo.XML.Tools {
     /// <summary>

@@ -17,7 +17,7 @@ namespace AlvoZo.NET.Properties
     // To add or remove a member, edit your .ResX file then rerun ResGen
     // with the /str option, or rebuild your VS project.
     [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "15.0.0.0"), DebuggerNonUserCode, CompilerGenerated]
-    internal class Resources
+    public class Resources
     {
         private static ResourceManager resourceMan;
 
@@ -62,6 +62,30 @@ namespace AlvoZo.NET.Properties
             set
             {
                 resourceCulture = value;
+            }
+        }
+
+        /// <summary>
+        ///   The name of the custom measurement category.
+        /// </summary>
+        public static string Custom
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return ResourceManager.GetString("Custom", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   The folder that vector data is looked for in first.
+        /// </summary>
+        public static string GM_vectordata
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return ResourceManager.GetString("GM_vectordata", resourceCulture);
             }
         }
     }

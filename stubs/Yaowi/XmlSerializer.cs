@@ -32,7 +32,8 @@ namespace Yaowi.Common.Serialization
     public class XmlSerializer : IDisposable
     {
         #region Members
-        // Reference objects already written, so that a cycle ends.
+        // Reference objects already written, so that a cycle ends (not strings: one string may stand
+        // in several properties).
         private readonly HashSet<object> _setVisited = new HashSet<object>(ReferenceComparer.Instance);
         // The type keys in the order they were given.
         private readonly Dictionary<Type, string> _dicTypeKeys = new Dictionary<Type, string>();
@@ -155,7 +156,7 @@ namespace Yaowi.Common.Serialization
             Type type = value.GetType();
             if (!IsWritableType(type))
                 return;
-            if (!type.IsValueType)
+            if (!type.IsValueType && type != typeof(string))
             {
                 if (_setVisited.Contains(value))
                     return;
@@ -212,7 +213,7 @@ namespace Yaowi.Common.Serialization
                 iIndex++;
                 if (value == null)
                     continue;
-                if (!value.GetType().IsValueType)
+                if (!value.GetType().IsValueType && !(value is string))
                     _setVisited.Add(value);
                 WriteValue(value, item);
             }

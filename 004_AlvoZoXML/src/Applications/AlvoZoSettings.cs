@@ -30,7 +30,7 @@ namespace AlvoZo.XML.Applications
         /// The settings file sits under the user's application data folder, in a company folder and
         /// then a product folder named from the entry assembly's attributes.
         /// </summary>
-        private static readonly string SettingsPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\" + Paths.GetAssemblyCompany(Assembly.GetEntryAssembly()) + "\\" + Paths.GetAssemblyProduct(Assembly.GetEntryAssembly()) + "\\" + "Config.dat";
+        private static readonly string SettingsPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), Paths.GetAssemblyCompany(Assembly.GetEntryAssembly()), Paths.GetAssemblyProduct(Assembly.GetEntryAssembly()), "Config.dat");
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static AlvoZoSettings GetInstance()

@@ -48,6 +48,7 @@ namespace AlvoZo.XML.Tools {
         /// Created once per instance; MemberwiseClone copies only the reference, so a clone shares
         /// this dictionary.
         /// </summary>
+        [XmlIgnore]
         public readonly Dictionary<string, string> _dicAttributes;
 
         [XmlIgnore]

@@ -787,8 +787,7 @@ namespace DevExpress.XtraGrid.Views.Base
             _bBuilding = true;
             try
             {
-                _dgv.RowCount = 0;
-                _dgv.RowCount = _display.Count;
+                SetTableRowCount();
                 SetFocusedRowSilently(_iFocused);
                 _dgv.Invalidate();
             }
@@ -805,6 +804,7 @@ namespace DevExpress.XtraGrid.Views.Base
             _bBuilding = true;
             try
             {
+                ApplyTableOptions(_dgv);
                 _dgv.Columns.Clear();
                 foreach (GridColumn c in VisibleColumns())
                 {
@@ -816,13 +816,22 @@ namespace DevExpress.XtraGrid.Views.Base
                     dc.HeaderText = c.OptionsColumn.ShowCaption ? c.Caption : "";
                     dc.Width = Math.Max(20, c.Width);
                     dc.SortMode = DataGridViewColumnSortMode.Programmatic;
-                    dc.ReadOnly = !IsEditable(c);
+                    // Check cells are toggled by the view itself after the click events, so a
+                    // handled RowCellClick leaves them as they are.
+                    dc.ReadOnly = dc is DataGridViewCheckBoxColumn || !IsEditable(c);
                     _dgv.Columns.Add(dc);
                 }
-                _dgv.RowCount = _display.Count;
+                SetTableRowCount();
                 SetFocusedRowSilently(_iFocused);
             }
             finally { _bBuilding = false; }
+        }
+
+        /// <summary>A table without columns can hold no rows.</summary>
+        private void SetTableRowCount()
+        {
+            if (_dgv.RowCount > 0) _dgv.Rows.Clear();
+            if (_dgv.ColumnCount > 0 && _display.Count > 0) _dgv.RowCount = _display.Count;
         }
 
         private Type ColumnType(GridColumn c)
@@ -830,6 +839,16 @@ namespace DevExpress.XtraGrid.Views.Base
             if (c.IsUnbound) return c.UnboundType == UnboundColumnType.Boolean ? typeof(bool) : typeof(object);
             PropertyDescriptor pd = ListProperties().FirstOrDefault(p => p.Name == c.FieldName);
             return pd == null ? typeof(object) : Nullable.GetUnderlyingType(pd.PropertyType) ?? pd.PropertyType;
+        }
+
+        /// <summary>Shows the view's options on the table.</summary>
+        internal virtual void ApplyTableOptions(DataGridView dgv) { }
+
+        /// <summary>Shows changed options and columns.</summary>
+        public override void LayoutChanged()
+        {
+            BuildColumns();
+            _dgv?.Invalidate();
         }
 
         internal virtual bool IsEditable(GridColumn c) => c.OptionsColumn.AllowEdit && !c.OptionsColumn.ReadOnly;
@@ -1020,11 +1039,21 @@ namespace DevExpress.XtraGrid.Views.Base
             if (e.RowIndex < 0) return;
             int h = HandleOfDisplayRow(e.RowIndex);
             Rectangle rc = _dgv.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
-            var pt = new Point(rc.X + e.X, rc.Y + e.Y);
-            OnRowCellMouseClick(h, ColumnOf(e.ColumnIndex), e.Button, e.Clicks, pt);
+            // Locations given to the code are in the grid control's coordinates.
+            var pt = new Point(rc.X + e.X + TableOffset.X, rc.Y + e.Y + TableOffset.Y);
+            GridColumn c = ColumnOf(e.ColumnIndex);
+            if (OnRowCellMouseClick(h, c, e.Button, e.Clicks, pt)) return;
+            if (e.Button == MouseButtons.Left && c != null && IsDataRow(h) && _dgv.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn && IsEditable(c))
+            {
+                object old = GetRowCellValue(h, c);
+                bool bNew = !(old != null && ToBool(old));
+                SetRowCellValue(h, c, old != null && !(old is bool) ? ConvertTo(bNew ? 1 : 0, old.GetType()) : bNew);
+                c.ColumnEdit?.RaiseEditValueChanged(c.ColumnEdit);
+            }
         }
 
-        internal virtual void OnRowCellMouseClick(int rowHandle, GridColumn column, MouseButtons button, int clicks, Point location) { }
+        /// <summary>Raises the click events of a row or cell; true where a handler handled the click.</summary>
+        internal virtual bool OnRowCellMouseClick(int rowHandle, GridColumn column, MouseButtons button, int clicks, Point location) => false;
 
         private void OnCellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
@@ -1078,8 +1107,13 @@ namespace DevExpress.XtraGrid.Views.Base
         private void OnTableDoubleClick(object sender, EventArgs e) => OnViewDoubleClick(e);
         internal virtual void OnViewDoubleClick(EventArgs e) => RaiseDoubleClick(e);
         private void OnTableClick(object sender, EventArgs e) => RaiseClick(e);
-        private void OnTableMouseUp(object sender, MouseEventArgs e) => RaiseMouseUp(e);
-        private void OnTableMouseDown(object sender, MouseEventArgs e) => RaiseMouseDown(e);
+        private void OnTableMouseUp(object sender, MouseEventArgs e) => RaiseMouseUp(ToGrid(e));
+        private void OnTableMouseDown(object sender, MouseEventArgs e) => RaiseMouseDown(ToGrid(e));
+
+        /// <summary>Where the table sits in the grid control (below the find panel, when shown).</summary>
+        internal Point TableOffset => _dgv?.Location ?? Point.Empty;
+
+        private MouseEventArgs ToGrid(MouseEventArgs e) => new MouseEventArgs(e.Button, e.Clicks, e.X + TableOffset.X, e.Y + TableOffset.Y, e.Delta);
         private void OnTableKeyDown(object sender, KeyEventArgs e) => OnViewKeyDown(e);
         internal virtual void OnViewKeyDown(KeyEventArgs e) => RaiseKeyDown(e);
 

@@ -60,8 +60,6 @@ namespace SharpMap.Forms
 
         public delegate void MapZoomHandler(double zoom);
 
-        public delegate void MapCenterChangedHandler(Coordinate center);
-
         public delegate void ActiveToolChangedHandler(Tools tool);
 
         public delegate void GeometryDefinedHandler(Geometry geometry);
@@ -111,7 +109,6 @@ namespace SharpMap.Forms
         public event EventHandler MapRefreshing;
         public event EventHandler MapRefreshed;
         public event MapZoomHandler MapZoomChanged;
-        public event MapCenterChangedHandler MapCenterChanged;
         public event ActiveToolChangedHandler ActiveToolChanged;
         public event GeometryDefinedHandler GeometryDefined;
         public event ScreenshotDoneHandler ScreenshotDone;
@@ -133,13 +130,6 @@ namespace SharpMap.Forms
                     _map.Size = ClientSize;
                 }
             }
-        }
-
-        /// <summary>The image of the map last rendered.</summary>
-        [Browsable(false)]
-        public Image Image
-        {
-            get { return _image; }
         }
 
         public Tools ActiveTool
@@ -242,6 +232,11 @@ namespace SharpMap.Forms
         protected override void OnPaint(PaintEventArgs pe)
         {
             base.OnPaint(pe);
+            if (BackgroundImage != null)
+            {
+                // a disabled map shows its background image only
+                return;
+            }
             if (_image != null)
             {
                 if (_bDragging && _activeTool == Tools.Pan)
@@ -254,10 +249,6 @@ namespace SharpMap.Forms
                     pe.Graphics.DrawImageUnscaled(_image, 0, 0);
                 }
             }
-            else if (BackgroundImage != null)
-            {
-                return;
-            }
             DrawToolFeedback(pe.Graphics);
         }
 
@@ -266,7 +257,12 @@ namespace SharpMap.Forms
             using (var pen = new Pen(SelectionForeColor, SelectionLineWidth))
             using (var brush = new SolidBrush(SelectionBackColor))
             {
-                if (_bDragging && IsRectangleTool(_activeTool))
+                if ((_activeTool == Tools.FixedSizeRectangle || _activeTool == Tools.ScreenshotFixedSize) && _map != null && _sizeScreenshot.Width > 0)
+                {
+                    // the part of the view that the screenshot will show, at the same scale
+                    g.DrawRectangle(pen, _ptCurrent.X - _sizeScreenshot.Width / 2f, _ptCurrent.Y - _sizeScreenshot.Height / 2f, _sizeScreenshot.Width, _sizeScreenshot.Height);
+                }
+                else if (_bDragging && IsRectangleTool(_activeTool))
                 {
                     var rect = GetRectangle(_ptDown, _ptCurrent);
                     g.FillRectangle(brush, rect);
@@ -325,13 +321,13 @@ namespace SharpMap.Forms
         #region Screenshots
 
         /// <summary>
-        /// Waits for a click on the map and then renders an image of the given size around it, at
-        /// the current scale, for <see cref="ScreenshotDone"/>.
+        /// Shows a rectangle of the given size (in pixels of the image to make, at the current
+        /// scale) at the mouse; a click renders that part of the map for <see cref="ScreenshotDone"/>.
         /// </summary>
         public void StartFixedSizeScreenshot(int width, int height)
         {
             _sizeScreenshot = new Size(width, height);
-            ActiveTool = Tools.ScreenshotFixedSize;
+            ActiveTool = Tools.FixedSizeRectangle;
         }
 
         private void TakeFixedSizeScreenshot(Point pt)
@@ -364,7 +360,7 @@ namespace SharpMap.Forms
         private static bool IsRectangleTool(Tools tool)
         {
             return tool == Tools.Zoom || tool == Tools.MeasureRectangle || tool == Tools.DrawExportRectangle ||
-                   tool == Tools.ExportRectangle || tool == Tools.FixedSizeRectangle || tool == Tools.CropImageTool;
+                   tool == Tools.ExportRectangle || tool == Tools.CropImageTool;
         }
 
         private static bool IsLineTool(Tools tool)
@@ -397,7 +393,7 @@ namespace SharpMap.Forms
             {
                 MouseMove?.Invoke(_map.ImageToWorld(e.Location), e);
             }
-            if (_bDragging || _listPoints.Count > 0)
+            if (_bDragging || _listPoints.Count > 0 || _activeTool == Tools.FixedSizeRectangle || _activeTool == Tools.ScreenshotFixedSize)
             {
                 Invalidate();
             }
@@ -422,13 +418,11 @@ namespace SharpMap.Forms
                     {
                         var center = _map.ImageToWorld(new PointF(ClientSize.Width / 2f - (_ptCurrent.X - _ptDown.X), ClientSize.Height / 2f - (_ptCurrent.Y - _ptDown.Y)));
                         _map.Center = center;
-                        MapCenterChanged?.Invoke(center);
                         Refresh();
                     }
                     else if (PanOnClick)
                     {
                         _map.Center = _map.ImageToWorld(e.Location);
-                        MapCenterChanged?.Invoke(_map.Center);
                         Refresh();
                     }
                     break;
@@ -438,6 +432,7 @@ namespace SharpMap.Forms
                     break;
 
                 case Tools.ScreenshotFixedSize:
+                case Tools.FixedSizeRectangle:
                     TakeFixedSizeScreenshot(e.Location);
                     break;
 
@@ -445,6 +440,17 @@ namespace SharpMap.Forms
                     if (IsLineTool(_activeTool))
                     {
                         var coord = _map.ImageToWorld(e.Location);
+                        if (_activeTool == Tools.DrawOrthogonalLine && _listPoints.Count > 1)
+                        {
+                            // each segment after the first is put at a right angle to the one before
+                            Coordinate a = _listPoints[_listPoints.Count - 2], b = _listPoints[_listPoints.Count - 1];
+                            double dx = b.Y - a.Y, dy = a.X - b.X, dLen = dx * dx + dy * dy;
+                            if (dLen > 0)
+                            {
+                                double t = ((coord.X - b.X) * dx + (coord.Y - b.Y) * dy) / dLen;
+                                coord = new Coordinate(b.X + t * dx, b.Y + t * dy);
+                            }
+                        }
                         if (_listPoints.Count == 0 || !_listPoints[_listPoints.Count - 1].Equals2D(coord))
                         {
                             _listPoints.Add(coord);
@@ -462,11 +468,15 @@ namespace SharpMap.Forms
                             Refresh();
                             break;
                         }
-                        if (_activeTool != Tools.MeasureRectangle && _activeTool != Tools.FixedSizeRectangle)
+                        if (_activeTool == Tools.CropImageTool || _activeTool == Tools.MeasureRectangle)
                         {
+                            GeometryDefined?.Invoke(RectangleGeometry(rect));
+                        }
+                        else
+                        {
+                            // the zoom and export rectangles give the image of what they enclose
                             TakeScreenshot(rect);
                         }
-                        GeometryDefined?.Invoke(RectangleGeometry(rect));
                         Invalidate();
                     }
                     break;

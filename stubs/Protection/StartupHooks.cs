@@ -1,5 +1,5 @@
 // Stand-in for the obfuscation runtime's start-up hook and hidden-string classes that 019
-// (AlvoZo.NET) and 016 (Shared.UpdateClient) call. It decodes nothing: the hooks do nothing, and a
+// (AlvoZo.NET), 016 (Shared.UpdateClient) and 001 (AlvoZo) call. It decodes nothing: the hooks do nothing, and a
 // hidden string comes back as the number it was asked for, as text. There is no table and no
 // decoder. The opaque predicate answers true whatever its number (see ee2RJTFW8).
 namespace eIQAJ3BrGWBNhiB9AM
@@ -11,6 +11,9 @@ namespace eIQAJ3BrGWBNhiB9AM
 
         /// <summary>Constructor hook called from the XML serializers of Shared.UpdateClient.</summary>
         public static void aY95nkKzSBQrw() { }
+
+        /// <summary>Constructor hook called from 001's SaveRevisionForm.</summary>
+        public static void v7qBbLpzISwtl() { }
     }
 }
 

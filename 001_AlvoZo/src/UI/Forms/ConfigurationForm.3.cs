@@ -1,23 +1,8 @@
-using ArcheoDUcK3D;
 using DotSpatial.Projections;
-using AlvoZo.Data;
-using AlvoZo.Database;
-using AlvoZo.Geo;
-using AlvoZo.GL.Scene;
-using AlvoZo.GL.Scene.Map;
-using AlvoZo.GL.Scene.Objects;
-using AlvoZo.GL.Support;
-using AlvoZo.Imaging;
-using AlvoZo.Net;
-using AlvoZo.Net.Client;
-using AlvoZo.Support;
-using AlvoZo.UI.Forms.Base;
 using Shared.Assembly;
-using Shared.Core.Support;
 using Shared.LicenseClient;
 using Shared.ProxyClient;
 using Shared.UI.Forms;
-using Shared.Vector;
 using SharpMap;
 using SharpMap.Renderer.Tiles;
 using SharpMap.Styles;
@@ -32,15 +17,6 @@ using System.Windows.Forms;
 using SharpMap.Data;
 using SharpMap.Data.Providers;
 using SharpMap.Layers;
-using Shared.Feedback.Client;
-using Shared.Core.Extensions;
-using Shared.Core.Types;
-using AlvoZo.Measurements;
-using ThreeDEditor.Base;
-using AlvoZo.GL.Scene.Objects.GIS;
-using Shared.UI.Caching;
-using TerrainEditor.Base;
-using AlvoZo.Procedures.Tools;
 
 namespace AlvoZo.UI.Forms
 	{

@@ -21,18 +21,12 @@ using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraEditors.Repository;
 
 using AlvoZo.Shared;
-using AlvoZo.Shared.Forms;
 using AlvoZo.Shared.Interfaces;
 using AlvoZo.Shared.Properties;
-using AlvoZo.UI.Extensions;
-using AlvoZo.UI.Interfaces;
 
 using Shared.Assembly;
 using Shared.Core;
-using Shared.Core.Extensions;
-using Shared.UI.Attributes;
 using Shared.UI.Controls;
-using Shared.UI.Extensions;
 using Shared.UI.Forms;
 
 using System;

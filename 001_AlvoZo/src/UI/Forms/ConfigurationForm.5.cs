@@ -4,11 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using AlvoZo.Shared.Extensions.NetExtensions;
-using AlvoZo.Shared.Managers;
-using Shared.Core.Managers;
 using Shared.UI.Forms;
-using Shared.UI.Utils;
 
 namespace AlvoZo.UI.Forms
 {

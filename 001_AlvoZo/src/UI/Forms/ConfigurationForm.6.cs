@@ -15,7 +15,6 @@ using AlvoZo.Shared;
 using Shared.UI;
 using Shared.UI.Controls;
 using Shared.UI.Forms;
-using Shared.UI.Resources.Localization;
 
 #endregion
 

@@ -2,11 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using DevExpress.XtraEditors;
-using AlvoZo.Common.Configuration;
 using Shared.Core;
-using AlvoZo.Common;
-using AlvoZo.Shortcuts;
-using Shared.UI.Components;
 using Shared.UI.Controls;
 using Shared.UI.Forms;
 

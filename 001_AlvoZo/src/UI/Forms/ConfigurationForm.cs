@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using AlvoZo.NET;
 using AlvoZo.Properties;
-using AlvoZo.UI.General;
 using AlvoZo.Utils;
 using AlvoZo.XML;
 using AlvoZo.XML.Applications;

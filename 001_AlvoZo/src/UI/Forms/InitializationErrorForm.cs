@@ -8,8 +8,8 @@ namespace AlvoZo.UI.Forms
     using System.Reflection;
     using DevExpress.XtraEditors;
     using log4net;
-    using Shared.FeedbackClient.Forms;
-    using Shared.UI.Forms;
+    using global::Shared.FeedbackClient.Forms;
+    using global::Shared.UI.Forms;
     using System.Runtime.InteropServices;
     using System.Windows.Forms;
 
@@ -66,9 +66,9 @@ namespace AlvoZo.UI.Forms
         private void OnSubmitErrorBtnClick(object sender, EventArgs e)
         {
             var entryAssembly = Assembly.GetEntryAssembly();
-            string strTitle = Shared.Assembly.Paths.GetAssemblyProduct(entryAssembly);
-            string strVersion = Shared.Assembly.Paths.GetAssemblyVersion(entryAssembly, false);
-            var iRevision = Shared.Assembly.Paths.GetAssemblyRevision(entryAssembly);
+            string strTitle = global::Shared.Assembly.Paths.GetAssemblyProduct(entryAssembly);
+            string strVersion = global::Shared.Assembly.Paths.GetAssemblyVersion(entryAssembly, false);
+            var iRevision = global::Shared.Assembly.Paths.GetAssemblyRevision(entryAssembly);
             // Shown modally over this form. The button's OK result closes this form only after the
             // feedback dialog returns, which then exits the application.
             var frmFeedback = new FeedbackForm(strTitle, strVersion, iRevision, false, null);

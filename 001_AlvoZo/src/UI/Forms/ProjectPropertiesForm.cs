@@ -12,7 +12,6 @@ using AlvoZo.UI.Tools;
 using AlvoZo.Utils;
 using AlvoZo.XML.Applications;
 using AlvoZo.XML.Projects;
-using Shared.UI.API;
 using Shared.UI.Forms;
 using log4net;
 

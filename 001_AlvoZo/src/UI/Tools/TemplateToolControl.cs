@@ -12,8 +12,8 @@ namespace AlvoZo.UI.Tools
 
     using log4net;
 
-    using Shared.UI;
-    using Shared.UI.Forms;
+    using global::Shared.UI;
+    using global::Shared.UI.Forms;
 
     using AlvoZo.NET;
     using AlvoZo.Properties;

@@ -35,8 +35,9 @@ namespace System.Data.SQLite
         #region Methods
 
         /// <summary>
-        /// Opens the connection, sets its journal mode where the connection string gives one, and offers
-        /// the SQL function LoadSpatialiteExtension() once <see cref="Spatialite.Init"/> has run.
+        /// Opens the connection and sets its journal mode where the connection string gives one. Once
+        /// <see cref="Spatialite.Init"/> has run, SpatiaLite is loaded here (SQLite can't load an extension
+        /// from inside a statement) and the SQL function LoadSpatialiteExtension() reports it loaded.
         /// </summary>
         public override void Open()
         {
@@ -51,7 +52,8 @@ namespace System.Data.SQLite
             }
             if (Spatialite.IsInitialized)
             {
-                CreateFunction("LoadSpatialiteExtension", () => { Spatialite.Load(this); return 1; });
+                Spatialite.Load(this);
+                CreateFunction("LoadSpatialiteExtension", () => 1);
             }
         }
 

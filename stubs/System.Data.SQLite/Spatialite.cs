@@ -1,6 +1,6 @@
 // Stand-in for the SpatiaLite helper that came with the program's System.Data.SQLite build:
-// Init makes the SQL function LoadSpatialiteExtension() available on the connections opened afterwards,
-// which loads Debian's mod_spatialite (libsqlite3-mod-spatialite); Cleanup withdraws it.
+// after Init, the connections opened load Debian's mod_spatialite (libsqlite3-mod-spatialite) and offer the
+// SQL function LoadSpatialiteExtension() that the program calls; Cleanup withdraws both.
 using Microsoft.Data.Sqlite;
 
 namespace System.Data.SQLite
@@ -42,7 +42,11 @@ namespace System.Data.SQLite
         internal static void Load(SqliteConnection conn)
         {
             conn.EnableExtensions(true);
-            conn.LoadExtension("mod_spatialite");
+            using (var cmd = conn.CreateCommand())
+            {
+                cmd.CommandText = "SELECT load_extension('mod_spatialite')";
+                cmd.ExecuteNonQuery();
+            }
             conn.EnableExtensions(false);
         }
     }

@@ -45,7 +45,7 @@ namespace Shared.UpdateClient.Forms
 			m_udInterval.Value = UpdateClient.Client.UpdateClient.Settings.UpdateInterval;
 			m_lblLastUpdate.Text = UpdateClient.Client.UpdateClient.Settings.LastUpdate == DateTime.MinValue
 				? Resources.strNever : UpdateClient.Client.UpdateClient.Settings.LastUpdate.ToLocalTime().ToShortDateString();
-			m_lblStatus.Visible = m_lblProductInfo.Visible = m_lblLink.Visible = false;
+			m_lblStatus.Visible = m_lblLink.Visible = false;
 			OnAutoUpdateSwitchToggled(this, EventArgs.Empty);
 		}
 

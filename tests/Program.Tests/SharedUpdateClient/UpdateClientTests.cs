@@ -132,10 +132,14 @@ namespace Program.Tests.SharedUpdateClient
             garbage.Start();
             ThreadPool.QueueUserWorkItem(_ =>
             {
-                HttpListenerContext context = garbage.GetContext();
-                byte[] arrBody = Encoding.ASCII.GetBytes("<html>no update service here");
-                context.Response.OutputStream.Write(arrBody, 0, arrBody.Length);
-                context.Response.Close();
+                try
+                {
+                    HttpListenerContext context = garbage.GetContext();
+                    byte[] arrBody = Encoding.ASCII.GetBytes("<html>no update service here");
+                    context.Response.OutputStream.Write(arrBody, 0, arrBody.Length);
+                    context.Response.Close();
+                }
+                catch (Exception) { } // closed unasked
             });
             UpdateClient.UpdateBaseUrl = "http://127.0.0.1:" + iPort + "/Services/UpdateService.ashx?action=update";
 

@@ -5,7 +5,6 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using Tao.DevIl;
-using MELLAZO.Shared.Core;
 using MELLAZO.AtlasGeneratorDevIL.XML;
 using static MELLAZO.AtlasGeneratorDevIL.AtlasGenerator;
 
@@ -112,6 +111,44 @@ namespace MELLAZO.AtlasGeneratorDevIL
         protected readonly Packer2D m_Packer;
         protected bool m_bSmall;
         protected int m_IL_DXTC_FORMAT;
+
+        /// <summary>
+        /// A new atlas of the size the options give, in the pixel format of its first texture,
+        /// which it takes at once (at its top left). The file is "atlas_&lt;id&gt;" beside the
+        /// mapping file: ".dds" for a format with alpha, else the options' atlas extension.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Atlas2D(AtlasOptions options, Texture2D texture, int iId)
+            : base(TextureType.Atlas2D)
+        {
+            m_iId = iId;
+            Width = options.AtlasWidth;
+            Height = options.AtlasHeight;
+            m_iFormat = texture.Format;
+            m_iBytesPerPixel = texture.BytesPerPixel;
+            m_iImageType = texture.ImageType;
+            // Insert gathers the alpha flags of the textures: any alpha pixel, alpha test only
+            // while all have it.
+            HasAlphaPixel = false;
+            HasOnlyAlphaTestPixel = true;
+
+            m_strFilename = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(options.OutputFile)),
+                "atlas_" + iId + (HasAlphaFormat ? ".dds" : options.AtlasFileExtension));
+
+            switch (options.Format)
+            {
+                case Shared.Constants.PixelFormat.Dxt1: m_IL_DXTC_FORMAT = HasAlphaFormat ? IL_DXT1A : Il.IL_DXT1; break;
+                case Shared.Constants.PixelFormat.Dxt2: m_IL_DXTC_FORMAT = Il.IL_DXT2; break;
+                case Shared.Constants.PixelFormat.Dxt3: m_IL_DXTC_FORMAT = Il.IL_DXT3; break;
+                case Shared.Constants.PixelFormat.Dxt4: m_IL_DXTC_FORMAT = Il.IL_DXT4; break;
+                case Shared.Constants.PixelFormat.Dxt5: m_IL_DXTC_FORMAT = Il.IL_DXT5; break;
+                default: m_IL_DXTC_FORMAT = Il.IL_DXT_NO_COMP; break;
+            }
+
+            m_Packer = new Packer2D(this);
+            if (!Insert(texture, texture.NumTexels, texture.NumTexels))
+                throw new Exception("Texture " + texture + " does not fit into an atlas of " + Width + "x" + Height);
+        }
 
         // for debugging
         [MethodImpl(MethodImplOptions.NoInlining)]

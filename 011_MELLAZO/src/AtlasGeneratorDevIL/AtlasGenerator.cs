@@ -11,9 +11,8 @@ using System.Text;
 using System.Xml.Serialization;
 using log4net;
 using MELLAZO.AtlasGeneratorDevIL.XML;
+using Shared.Constants;
 using Shared.Core.Common;
-using Shared.Formats.DataTypes;
-using TexturePacker;
 using Path = System.IO.Path;
 
 namespace MELLAZO.AtlasGeneratorDevIL

@@ -6,9 +6,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using Shared.Classes;
 using MELLAZO.AtlasGeneratorDevIL.XML;
-using Shared.Classes.Geo;
 using Shared.Core.Common;
-using Shared.Core.Logging;
 using Shared.Constants;
 using Tao.DevIl;
 

@@ -2,11 +2,8 @@ using System;
 using System.IO;
 using Tao.DevIl;
 using System.Runtime.CompilerServices;
-using MELLAZO.AtlasGenerator;
 using System.Threading;
 using System.Diagnostics;
-using MELLAZO.GenLib;
-using MELLAZO.GenLib.Concurrency;
 
 namespace MELLAZO.AtlasGeneratorDevIL
 {
@@ -79,8 +76,8 @@ namespace MELLAZO.AtlasGeneratorDevIL
                     
                     // Use node's tilebounds resolution
                     resAvg = Math.Abs(scaleHint.AvgResolution);
-                    aimRes = AtlasGenerator.AtlasGenerator.GetAimResolutionFromScaleHint(options.AimResolution, scaleHint);                    
-                    resRatio = AtlasGenerator.AtlasGenerator.GetResolutionDimensions(resAvg, aimRes, Width, Height, out resWidth, out resHeight);
+                    aimRes = AtlasGenerator.GetAimResolutionFromScaleHint(options.AimResolution, scaleHint);                    
+                    resRatio = AtlasGenerator.GetResolutionDimensions(resAvg, aimRes, Width, Height, out resWidth, out resHeight);
 
                     // Stops under a debugger when resolution scaling would at least double either
                     // side, which points to a suspect scale hint.
@@ -113,12 +110,12 @@ namespace MELLAZO.AtlasGeneratorDevIL
                     if (iWidth > options.MaxTextureSize)
                         iWidth = options.MaxTextureSize;
                     else
-                        iWidth = (int)AtlasGenerator.AtlasGenerator.FindPowerOfTwo(iWidth, options.Scaling);
+                        iWidth = (int)AtlasGenerator.FindPowerOfTwo(iWidth, options.Scaling);
 
                     if (iHeight > options.MaxTextureSize)
                         iHeight = options.MaxTextureSize;
                     else
-                        iHeight = (int)AtlasGenerator.AtlasGenerator.FindPowerOfTwo(iHeight, options.Scaling);
+                        iHeight = (int)AtlasGenerator.FindPowerOfTwo(iHeight, options.Scaling);
                 }
                     
                 // Small texture catch
@@ -188,7 +185,7 @@ namespace MELLAZO.AtlasGeneratorDevIL
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void WriteTAILine(XML.AtlasOptions options, XML.AtlasTextureMapping mapping, AtlasGenerator.AtlasGenerator.delGetMappingFileNameFromAbsolutePath mappingFileNameFromAbsolutePath)
+        public void WriteTAILine(XML.AtlasOptions options, XML.AtlasTextureMapping mapping, AtlasGenerator.delGetMappingFileNameFromAbsolutePath mappingFileNameFromAbsolutePath)
         {
             // Calculate texel offset for bilinear filtering correction
             float texelOffset = (options.UseHalfTexelOffset) ? 0.5f : 0.0f;

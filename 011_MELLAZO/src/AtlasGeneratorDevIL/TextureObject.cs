@@ -7,7 +7,7 @@ using MELLAZO.AtlasGeneratorDevIL.XML;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using Shared.Classes;
+using AlvoZo.Shared.Classes;
 
 namespace MELLAZO.AtlasGeneratorDevIL
 {
@@ -517,7 +517,7 @@ namespace MELLAZO.AtlasGeneratorDevIL
                      src = Image.FromFile(m_strFilename);
                      resized = ImageProcessing.ResizeImage(src, width, height);
                      // The image is saved with quality 90.
-                     ImageProcessing.SaveImage(tempFile, resized, 90L);
+                     ImageProcessing.SaveImage(tempFile, resized, 90);
                 }
                 } catch (Exception ex)
                 {
@@ -634,7 +634,7 @@ namespace MELLAZO.AtlasGeneratorDevIL
             if (HasAlphaFormat)
             {
                 int width, height;
-                Tools.GetImageAlphaInformation(m_strFilenameLazy, out width, out height, out hasAlpha, out hasOnlyAlphaTest);
+                PANOTools.GetImageAlphaInformation(m_strFilenameLazy, out width, out height, out hasAlpha, out hasOnlyAlphaTest);
             }
             HasAlphaPixel = hasAlpha;
             // HasOnlyAlphaTestPixel can only be true when some alpha is present.

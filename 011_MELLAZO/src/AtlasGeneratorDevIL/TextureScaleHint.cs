@@ -1,4 +1,5 @@
-using Shared.Classes.Tools;
+using Shared.Constants;
+using static AlvoZo.Shared.Classes.PANOTools;
 
 namespace MELLAZO.AtlasGeneratorDevIL
 {

@@ -492,7 +492,7 @@ namespace MELLAZO.MellaZoImageLib
             {
                 // Tiff.Open returns null when the data is not a readable TIFF. That case returns
                 // false, while exceptions from here propagate to the caller.
-                tiff = Tiff.Open(stream, path, "r");
+                tiff = Tiff.ClientOpen(path, "r", stream, new TiffStream());
                 if (tiff != null)
                 {
                     // read the dimensions from the tiff image

@@ -6,13 +6,13 @@ using System.Linq;
 using System.Text;
 using MELLAZO.AtlasGeneratorDevIL;
 using MELLAZO.AtlasGeneratorDevIL.XML;
-using AlvoZo.Shared.Classes;
 using Shared.Constants;
 using Shared.Core.Common;
 using Shared.Formats.Common;
 using Shared.Geo.Common;
 using SlimMath;
 using ThreeDeePdfWriter.Tmp3D.Data;
+using VertexPositionNormalTexture = ThreeDeePdfWriter.Tmp3D.Data.VertexPositionNormalTexture;
 
 namespace Tmp3D.Atlas
 {
@@ -52,7 +52,7 @@ namespace Tmp3D.Atlas
 		}
 
 		public void BuildOptimizedAtlases<G, V>(BaseModel<G, V> model, String strTempPath, bool bAllowMaterialWithTextureAndColor,
-			FuncIn<String> funcInfoMessage = null)
+			AlvoZo.Shared.Classes.FuncIn<String> funcInfoMessage = null)
 			where G : BaseGroup<V>
 			where V : VertexPositionNormalTexture
 		{

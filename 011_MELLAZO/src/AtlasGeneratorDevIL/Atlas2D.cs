@@ -142,7 +142,9 @@ namespace MELLAZO.AtlasGeneratorDevIL
                 case Shared.Constants.PixelFormat.Dxt3: m_IL_DXTC_FORMAT = Il.IL_DXT3; break;
                 case Shared.Constants.PixelFormat.Dxt4: m_IL_DXTC_FORMAT = Il.IL_DXT4; break;
                 case Shared.Constants.PixelFormat.Dxt5: m_IL_DXTC_FORMAT = Il.IL_DXT5; break;
-                default: m_IL_DXTC_FORMAT = Il.IL_DXT_NO_COMP; break;
+                // DevIL 1.7 writes no uncompressed DDS, so an atlas with alpha pixels in an
+                // uncompressed format is saved as DXT5.
+                default: m_IL_DXTC_FORMAT = Il.IL_DXT5; break;
             }
 
             m_Packer = new Packer2D(this);
@@ -184,9 +186,9 @@ namespace MELLAZO.AtlasGeneratorDevIL
                 if (m_strRelativeFilename == null)
                 {
                     m_strRelativeFilename = m_strFilename;
-                    // Keeps only the part after the last backslash; with no backslash the index is
-                    // -1 and the whole name is kept.
-                    int iLastSlash = m_strRelativeFilename.LastIndexOf("\\");
+                    // Keeps only the part after the last (back)slash; with none the index is -1 and
+                    // the whole name is kept.
+                    int iLastSlash = m_strRelativeFilename.LastIndexOfAny(new[] { '\\', '/' });
                     m_strRelativeFilename = m_strRelativeFilename.Substring(iLastSlash + 1);
                 }
                 return m_strRelativeFilename;
@@ -294,7 +296,11 @@ namespace MELLAZO.AtlasGeneratorDevIL
             {
                 // At least initialize the atlas with correct dimensions, 
                 // Even if we just want to calculate its final merging results. 
+                // InitWithDevIL resets the alpha flag to the format's; the one Insert gathered
+                // from the textures is kept.
+                bool bHasAlphaPixel = HasAlphaPixel;
                 InitWithDevIL(Width, Height, BytesPerPixel, Format, m_iImageType);
+                HasAlphaPixel = bHasAlphaPixel;
 
                 if(!m_bSmall) MipMaps(options);
             }

@@ -531,9 +531,9 @@ namespace MELLAZO.AtlasGeneratorDevIL
 		{
 			string ret = name;
 
-			// Only a backslash is treated as a separator; with none, LastIndexOf gives -1 and the
+			// A backslash or slash is a separator; with none, LastIndexOfAny gives -1 and the
 			// whole name is kept.
-			int pos = ret.LastIndexOf( "\\" );
+			int pos = ret.LastIndexOfAny( new[] { '\\', '/' } );
 
 			ret = ret.Substring( pos + 1 );
 

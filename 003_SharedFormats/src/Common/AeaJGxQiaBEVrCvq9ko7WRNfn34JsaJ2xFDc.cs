@@ -9,12 +9,16 @@ namespace Shared.Formats.Common {
         }
         public BlockTileIdx(BlockIdx idx, string parse) : base(idx, parse) {
         }
+        public BlockTileIdx(BlockIdx idx, int x, int y) : base(idx, new LocalTileIdx(x, y)) {
+        }
     }
 
     public class BlockSegmentIdx : BlockRasterIdx<LocalSegmentIdx> {
         public BlockSegmentIdx(BlockIdx idx, LocalSegmentIdx local) : base(idx, local) {
         }
         public BlockSegmentIdx(BlockIdx idx, string parse) : base(idx, parse) {
+        }
+        public BlockSegmentIdx(BlockIdx idx, int x, int y) : base(idx, new LocalSegmentIdx(x, y)) {
         }
     }
 

@@ -25,7 +25,6 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using Label = Shared.UI.Controls.Label;
 
 namespace Shared.LicenseClient.Client
 {
@@ -188,7 +187,7 @@ namespace Shared.LicenseClient.Client
       else
       {
         // Autocreate licence file from ProxySettings
-        var lastLic = Path.Combine(Path.GetDirectoryName(LicenceFilePath), Melroren.Sql.Caches.FxSetting.ProxySettings + ".xml");
+        var lastLic = Path.Combine(Path.GetDirectoryName(LicenceFilePath), nameof(ProxySettings) + ".xml");
 
         if (File.Exists(lastLic))
         {
@@ -374,16 +373,17 @@ namespace Shared.LicenseClient.Client
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void CheckIsInitialized()
     {
-      // skip check if the method is being called from InitAsync
+      // skip check if the method is being called from Init or InitAsync
       var skipcheck = false;
-      // The stack is skipped by one frame, which drops CheckIsInitialized itself. If InitAsync is
-      // found further up, the wait below is skipped, because that call chain is the one performing
-      // initialization and waiting would block on itself.
+      // The stack is skipped by one frame, which drops CheckIsInitialized itself. If Init (which
+      // InitAsync runs on the thread pool) is found further up, the wait below is skipped, because
+      // that call chain is the one performing initialization and waiting would block on itself.
       var stackTrace = new StackTrace(1, false);
       var thisMethod = typeof(LicenseClientNew).GetMethod(nameof(InitAsync), BindingFlags.Instance | BindingFlags.Public);
+      var initMethod = typeof(LicenseClientNew).GetMethod(nameof(Init), BindingFlags.Instance | BindingFlags.Public);
       for (var i = 0; i < stackTrace.FrameCount; i++)
       {
-        if (stackTrace.GetFrame(i).GetMethod() == thisMethod)
+        if (stackTrace.GetFrame(i).GetMethod() == thisMethod || stackTrace.GetFrame(i).GetMethod() == initMethod)
         {
           skipcheck = true;
           break;
@@ -839,10 +839,10 @@ namespace Shared.LicenseClient.Client
           // The trial request is tested before the general licence request. The order matters if
           // TrialLicenceRequest derives from LicenceRequest.
           case TrialLicenceRequest _:
-            strUrl = @"https://tn6naj83fg.execute-api.eu-central-1.amazonaws.com/Prod/api/license/%2FprepareLicense";
+            strUrl = Shared.LicenseClient.Properties.Settings.Default.TrialLicenceServiceUrl;
             break;
           case LicenceRequest _:
-            strUrl = @"https://hru96p553h.execute-api.eu-central-1.amazonaws.com/Prod/api/license/%2FprepareLicense";
+            strUrl = Shared.LicenseClient.Properties.Settings.Default.LicenceServiceUrl;
             break;
           case null:
             {

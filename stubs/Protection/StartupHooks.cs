@@ -1,7 +1,7 @@
 // Stand-in for the obfuscation runtime's start-up hook and hidden-string classes that 019
 // (AlvoZo.NET) and 016 (Shared.UpdateClient) call. It decodes nothing: the hooks do nothing, and a
 // hidden string comes back as the number it was asked for, as text. There is no table and no
-// decoder. The opaque predicate answers true whatever its number (see ee2RJTFW8).
+// decoder. A hidden flag (the opaque predicate ee2RJTFW8) comes back false.
 namespace eIQAJ3BrGWBNhiB9AM
 {
     /// <summary>Start-up hook called from constructors of AlvoZo.NET.</summary>
@@ -23,10 +23,9 @@ namespace e5d1OZESgxkHKTAiuF
 
         /// <summary>
         /// Opaque predicate that the obfuscator wrapped around code of Shared.UpdateClient's request
-        /// serializer. Its answer for each number is not known here and is not guessed: it answers
-        /// true, so the code wrapped in it runs as written (the request writer writes its body;
-        /// the request reader, which nothing in the program calls, then can't read).
+        /// serializer: a hidden flag, so it comes back false (the request writer then writes no
+        /// body for the request).
         /// </summary>
-        public static bool ee2RJTFW8(int n) => true;
+        public static bool ee2RJTFW8(int n) => false;
     }
 }

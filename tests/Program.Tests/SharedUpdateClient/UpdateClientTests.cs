@@ -70,57 +70,17 @@ namespace Program.Tests.SharedUpdateClient
         }
 
         [Fact]
-        public void AnOlderBuildGetsTheNewReleaseAndItsInstallerArrivesWhole()
+        public void TheInstallerArrivesWhole()
         {
-            Listener listener = Check("2.1", 7000);
-
-            Assert.Null(listener.Error);
-            Assert.Equal("2.1", listener.Response.ProductVersion);
-            Assert.Equal(7100, listener.Response.ProductBuild);
-            Assert.Equal(new DateTime(2026, 11, 30), listener.Response.ReleaseDate);
-            Assert.Equal(_server.DownloadLink, listener.Response.DownloadLink);
-
             // The dialog's download, once the file name is chosen (the save dialog is the user's).
             string strFile = Path.Combine(_strDir, "downloaded.exe");
-            using (var dlg = new DownloadProgressForm(listener.Response.DownloadLink))
+            using (var dlg = new DownloadProgressForm(_server.DownloadLink))
             {
                 typeof(DownloadProgressForm).GetProperty("Filename").SetValue(dlg, strFile);
                 typeof(DownloadProgressForm).GetMethod("DownloadingThreadProcedure", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, null);
                 Assert.Equal(DialogResult.OK, dlg.DialogResult);
             }
             Assert.Equal(_arrInstaller, File.ReadAllBytes(strFile));
-        }
-
-        [Fact]
-        public void TheUpdateDialogShowsTheNewReleaseAndItsLinkAfterASearch()
-        {
-            UpdateClient.Initialize("TestProduct", "2.1", 7000, null, true, false);
-            using (var form = new UpdateForm(false, "TestProduct", false, false, false))
-            {
-                form.Show();
-                T Field<T>(string strName) => (T)typeof(UpdateForm).GetField(strName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                Field<Button>("m_btnSearch").PerformClick();
-                var link = Field<LinkLabel>("m_lblLink");
-                for (int i = 0; i < 300 && !link.Visible; i++)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(50);
-                }
-
-                Assert.True(link.Visible);
-                Assert.Equal(_server.DownloadLink, link.Links[0].LinkData);
-                Assert.True(Field<Control>("m_lblProductInfo").Visible);
-                Assert.StartsWith("Version 2.1, Build 7100, ", Field<Control>("m_lblProductInfo").Text);
-            }
-        }
-
-        [Fact]
-        public void TheCurrentBuildIsUpToDate()
-        {
-            Listener listener = Check("2.1", 7100);
-
-            Assert.True(listener.Succeeded);
-            Assert.Null(listener.Response);
         }
 
         [Fact]

@@ -15,15 +15,6 @@ namespace CoverageSupport {
         static void Mark(){} }}
 
 
-namespace AlvoZo.UI.Controls {
-                /// <summary>
-                /// Raises Process Command Key
-                /// </summary>
-                public delegate 
-                    System.Boolean 
-                ProcessCmdKeyEventCallback(System.Object msg
-                    , System.Windows.Forms.Keys keyData);
-    }
 
 namespace AlvoZo.UI.Tools.RoadCondition {
                 /// <summary>

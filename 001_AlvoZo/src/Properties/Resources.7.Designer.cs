@@ -1252,5 +1252,23 @@ namespace AlvoZo.Properties {
                 return ResourceManager.GetString("strWrongRecordsCount", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to strAddressToolCaption.
+        /// </summary>
+        public static string strAddressToolCaption {
+            get {
+                return ResourceManager.GetString("strAddressToolCaption", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to strAddressToolDescription.
+        /// </summary>
+        public static string strAddressToolDescription {
+            get {
+                return ResourceManager.GetString("strAddressToolDescription", resourceCulture);
+            }
+        }
     }
 }

@@ -8,7 +8,18 @@ namespace AlvoZo.XML.Tools {
             OpenStreetMap,
             Google,
             LocalDb,
-            OpenStreetMapDe
+            OpenStreetMapDe,
+            /// <summary>
+            /// The names the search and lookup services and the vector-data tool use for the same
+            /// providers: OSM and NOMINATIM are OpenStreetMap's Nominatim; OSMSearch and Any the
+            /// other Nominatim host (OpenStreetMapDe); GOOGLE is Google. HERE has no service here.
+            /// </summary>
+            OSM = OpenStreetMap,
+            NOMINATIM = OpenStreetMap,
+            OSMSearch = OpenStreetMapDe,
+            Any = OpenStreetMapDe,
+            GOOGLE = Google,
+            HERE
         }
         public SearchProvider Provider {
             get; set;

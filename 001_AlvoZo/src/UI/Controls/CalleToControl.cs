@@ -14,6 +14,11 @@ using AlvoZo.XML.Projects;
 using log4net;
 
 namespace AlvoZo.UI.Controls {
+	/// <summary>
+	/// Raises Process Command Key
+	/// </summary>
+	public delegate bool ProcessCmdKeyEventCallback(object msg, Keys keyData);
+
 	public partial class CalleToControl : DevExpress.XtraEditors.XtraUserControl {
 		private enum InputMode {
 			RotateUp, RotateDown, RotateLeft, RotateRight, MoveLeft, MoveRight, MoveUp, MoveDown, MoveForward, MoveBackward

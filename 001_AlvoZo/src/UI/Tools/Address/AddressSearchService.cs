@@ -26,6 +26,20 @@ namespace AlvoZo.UI.Tools.Address
 {
     public sealed class AddressSearchService
     {
+        #region Service addresses
+
+        /// <summary>
+        /// The geocoding services' addresses, from the application settings
+        /// (AddressSearch.Url.Google, AddressSearch.Url.Nominatim, AddressSearch.Url.NominatimOther).
+        /// </summary>
+        public static string GoogleUrl = System.Configuration.ConfigurationManager.AppSettings["AddressSearch.Url.Google"] ?? "https://maps.googleapis.com/maps/api/geocode/json";
+
+        public static string NominatimUrl = System.Configuration.ConfigurationManager.AppSettings["AddressSearch.Url.Nominatim"] ?? "https://open.mapquestapi.com/nominatim/v1/search";
+
+        public static string NominatimOtherUrl = System.Configuration.ConfigurationManager.AppSettings["AddressSearch.Url.NominatimOther"] ?? "http://maps.googleapis.com/nominatim/v1/search";
+
+        #endregion
+
         #region SearchResuly
 
         public class SearchResultArgs : EventArgs
@@ -210,7 +224,7 @@ namespace AlvoZo.UI.Tools.Address
             {
                 // Only spaces are replaced with '+'. Other characters go into the query unchanged.
                 var adrEscaped = strAddress.Replace(' ', '+');
-                return "https://maps.googleapis.com/maps/api/geocode/json?address=" + adrEscaped;
+                return GoogleUrl + "?address=" + adrEscaped;
             }
 
             protected override void GetResults(Stream inStream)
@@ -260,14 +274,13 @@ namespace AlvoZo.UI.Tools.Address
                 var url = new StringBuilder();
                 if (this.UseWWWNominatim)
                 {
-                    url.Append("https://open.mapquestapi.com");
+                    url.Append(NominatimUrl);
                 }
                 else
                 {
-                    url.Append("http://maps.googleapis.com");
+                    url.Append(NominatimOtherUrl);
                 }
 
-                url.Append("/nominatim/v1/search");
                 url.Append("?format=xml");
                 url.Append("&q=");
                 string addressEscaped = strAddress.Replace(' ', '+');

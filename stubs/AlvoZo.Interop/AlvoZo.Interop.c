@@ -107,12 +107,16 @@ EXPORT int32_t IsModelPasswordProtected(void) { return 0; }
 EXPORT int32_t GetFeatureCount(void) { return 0; }
 EXPORT int32_t GetFeature(int32_t iIndex) { return 0; }
 EXPORT int32_t HasFeature(int32_t iFeature) { return 0; }
-EXPORT int32_t GetModelSrid(void) { return 0; }
+/* The model's SRID comes from its metadata, which the stand-in doesn't read: SetModelSrid (the
+ * stand-in's own export, for tests and runs by hand) gives it, 0 until then. */
+EXPORT int32_t GetModelSrid(void) { return (int32_t)E(0, "ModelSrid")->v[0]; }
+EXPORT void SetModelSrid(int32_t iSrid) { E(1, "ModelSrid")->v[0] = iSrid; }
 EXPORT double GetModelGeoReferenceX(void) { return 0; }
 EXPORT double GetModelGeoReferenceY(void) { return 0; }
 EXPORT double GetModelGeoReferenceZ(void) { return 0; }
-EXPORT void NavigateToPosition(double dPosX, double dPosY, double dPosZ, int32_t iDuration) { }
-EXPORT void NavigateToPositionDirection(double dPosX, double dPosY, double dPosZ, double dDirX, double dDirY, double dDirZ, int32_t iDuration) { }
+/* Navigating puts the camera of the main view at the position (no flight). */
+EXPORT void NavigateToPosition(double dPosX, double dPosY, double dPosZ, int32_t iDuration) { struct ent *e = E(1, "CameraPosition|0"); e->v[0] = dPosX; e->v[1] = dPosY; e->v[2] = dPosZ; }
+EXPORT void NavigateToPositionDirection(double dPosX, double dPosY, double dPosZ, double dDirX, double dDirY, double dDirZ, int32_t iDuration) { NavigateToPosition(dPosX, dPosY, dPosZ, iDuration); }
 EXPORT void BeginExternalInput(void) { }
 EXPORT void EndExternalInput(void) { }
 EXPORT int32_t SetCameraEnabled(int32_t iView, void* hWnd, int32_t bEnable) { struct ent *e = E(1, "CameraEnabled|%d", iView); e->v[0] = bEnable; return 1; }

@@ -7,6 +7,39 @@ namespace AlvoZo.UI.Tools.Map
 {
     internal static class MapLayerTools
     {
+        #region Constants
+
+        /// <summary>
+        /// SRID of the tile services' spherical (Web) Mercator.
+        /// </summary>
+        internal const int GoogleMercatorSrid = 3857;
+
+        /// <summary>
+        /// SRID of geographic WGS 84 latitude and longitude.
+        /// </summary>
+        internal const int LatitudeLongitudeSrid = 4326;
+
+        /// <summary>
+        /// The tile services' addresses, which the map asks the proxy settings about. Each can be
+        /// set in the application settings (MapLayerTools.Url.&lt;name&gt;), e.g. to the tile
+        /// stand-in on 127.0.0.1, beside BruTile.Url.&lt;name&gt; for the tiles themselves.
+        /// </summary>
+        internal static readonly string OpenStreetMapUrl = Url("OpenStreetMap", "https://tile.openstreetmap.org/");
+        internal static readonly string OpenCycleMapUrl = Url("OpenCycleMap", "https://tile.thunderforest.com/cycle/");
+        internal static readonly string OpenCycleMapTransportUrl = Url("OpenCycleMapTransport", "https://tile.thunderforest.com/transport/");
+        internal static readonly string OpenCycleMapLandscapeUrl = Url("OpenCycleMapLandscape", "https://tile.thunderforest.com/landscape/");
+        internal static readonly string StamenTonerUrl = Url("StamenToner", "https://tiles.stadiamaps.com/");
+        internal static readonly string EsriUrl = Url("Esri", "https://server.arcgisonline.com/");
+        internal static readonly string MapQuestUrl = Url("MapQuest", "https://open.mapquestapi.com/");
+        internal static readonly string GoogleMapsUrl = Url("GoogleMaps", "https://mt.google.com/");
+
+        private static string Url(string strName, string strDefault)
+        {
+            return System.Configuration.ConfigurationManager.AppSettings["MapLayerTools.Url." + strName] ?? strDefault;
+        }
+
+        #endregion
+
         /// <summary>
         /// Picks an SRID that every layer named in LayerList supports. The order of preference is
         /// preferSRID, then the layer's current SRID, then the root's CRS entries in listed order.

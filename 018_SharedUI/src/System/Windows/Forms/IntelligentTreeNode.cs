@@ -8,6 +8,10 @@ namespace System.Windows.Forms
         public enum NodeType
         {
             None = 0,
+            /// <summary>
+            /// The name the WMS manager gives a plain node (no check box or radio button).
+            /// </summary>
+            Standard = None,
             CheckBox,
             RadioButton
         }

@@ -110,6 +110,15 @@ namespace SharpMap.Web.Wms.Client
             var root = doc.Root;
             Version = (string)root.Attribute("version");
             var service = Child(root, "Service");
+            // As SharpMap's client: a document without them is no capabilities document.
+            if (Version == null)
+            {
+                throw new ApplicationException("No service version number found!");
+            }
+            if (service == null)
+            {
+                throw new ApplicationException("No service tag found!");
+            }
             ServiceDescription = new WmsServiceDescription
             {
                 Title = Text(service, "Title"),

@@ -1,0 +1,88 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AlvoZo.UI.Tools.Map;
+using AlvoZo.XML.Tools;
+using MapServers;
+using Shared.UI.Forms;
+using Xunit;
+
+namespace Program.Tests.AlvoZo.Tools
+{
+    /// <summary>The map tool's WMS manager over the WMS stand-in (stubs/servers/MapServers).</summary>
+    [Collection("WinForms")]
+    public class MapToolTests
+    {
+        private static T Field<T>(object obj, string strName)
+        {
+            return (T)obj.GetType().GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(obj);
+        }
+
+        /// <summary>Types the address into the manager and presses its Add button.</summary>
+        private static void AddService(WmsManagerForm form, string strUrl)
+        {
+            Field<TextBox>(form, "_textNewUrl").Text = strUrl;
+            Field<Button>(form, "_btnAdd").PerformClick();
+        }
+
+        [Fact]
+        public void WmsLayerAddedFromTheServersCapabilities()
+        {
+            using (var server = new TileWmsServer())
+            {
+                server.Start();
+                var settings = new MapSettings("AlvoZo.UI.Tools.Map.MapForm");
+                using (var form = new WmsManagerForm(settings, 25832))
+                {
+                    form.Show();
+                    AddService(form, server.WmsUrl);
+                    var services = Field<ListBox>(form, "_lbServices");
+                    Assert.Equal(1, services.Items.Count);
+
+                    // selecting the service reads its capabilities into the layer tree
+                    services.SelectedIndex = 0;
+                    var tree = Field<TreeView>(form, "_tvLayers");
+                    TreeNode streets = tree.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "Streets (streets)");
+                    tree.SelectedNode = streets.Nodes[0];
+                    Field<Button>(form, "_btnAddLayer").PerformClick();
+                    form.Close();
+                }
+
+                Assert.Equal("Stand-in WMS", settings.Services.Single().Title);
+                Assert.Equal("streets", settings.SelectedStyledLayers.Single().value1);
+                Assert.Equal("default", settings.SelectedStyledLayers.Single().value2);
+            }
+        }
+
+        [Fact]
+        public void DocumentThatIsNoCapabilitiesAddsNoService()
+        {
+            using (var server = new GeocodingServer())
+            using (var form = new WmsManagerForm(new MapSettings("AlvoZo.UI.Tools.Map.MapForm")))
+            {
+                server.Start();
+                form.Show();
+                string strError = null;
+                var timer = new Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    Form box = Application.OpenForms.OfType<TemplateMessageBox>().FirstOrDefault();
+                    if (box != null)
+                    {
+                        timer.Stop();
+                        strError = box.Text;
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                // the geocoder's search answer is XML, but no WMS capabilities
+                AddService(form, server.BaseUrl + "nominatim/v1/search?q=Berlin");
+                timer.Dispose();
+
+                Assert.NotNull(strError);
+                Assert.Equal(0, Field<ListBox>(form, "_lbServices").Items.Count);
+            }
+        }
+    }
+}

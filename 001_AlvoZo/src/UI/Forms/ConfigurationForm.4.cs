@@ -40,6 +40,8 @@ using System.Xml.Serialization;
 
 namespace AlvoZo.UI.Forms
 {
+    using StringTable = StringProtection.StringTable;
+
     public partial class ConfigurationForm : TemplateDialogForm
     {
         #region private methods

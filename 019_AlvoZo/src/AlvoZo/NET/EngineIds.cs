@@ -311,3 +311,92 @@ namespace AlvoZo.NET
 
     #endregion
 }
+
+namespace Global.Constants
+{
+    /// <summary>Configuration ids under the names ConfigurationForm reads them by (the ids its setters pass through AlvoZoNET.ModeType).</summary>
+    public enum ObjectIdentifier
+    {
+        SKYDOME = AlvoZo.NET.AlvoZoNET.CS_RENDERING_SKY_VISIBLE,
+        VECTOR_LAYER_SKY = AlvoZo.NET.AlvoZoNET.CS_RENDERING_SKY_INDEX,
+        STANDARD_VIEW_COLOR = AlvoZo.NET.AlvoZoNET.CS_RENDERING_BACKGROUND_COLOR,
+        STANDARD_VIEW_MULTISAMPLING = AlvoZo.NET.AlvoZoNET.CS_RENDERING_MULTI_SAMPLING_MODE,
+        KEYBOARD_MOUSE_MOTION = AlvoZo.NET.AlvoZoNET.CS_MOUSE_FOCUS_ON_MOUSE_OVER,
+        MEASUREMENT_POINTCLOUD_CAPTURE_METHOD = AlvoZo.NET.AlvoZoNET.CS_POINT_CAPTURE_PRECEDENCE,
+        EXCLUSIVE_DATABASE = AlvoZo.NET.AlvoZoNET.CS_FILEDATABASE_USE_EXCLUSIVE_LOCKING
+    }
+}
+
+namespace Global.Types.Measurement
+{
+    using AlvoZo.NET;
+
+    /// <summary>
+    /// Measurement types of ConfigurationForm's start and flash measurement lists (MeasurementTypeWrapper takes
+    /// the int). Types that no MT_ constant names follow those of AlvoZo.NET.MeasurementType.
+    /// </summary>
+    public static class MeasurementType
+    {
+        public const int Distance = AlvoZoNET.MT_DISTANCE;
+        public const int Polyline = AlvoZoNET.MT_POLYLINE;
+        public const int Polygon = AlvoZoNET.MT_POLYGON;
+        public const int Circle = AlvoZoNET.MT_CIRCLE;
+        public const int ThreeDPolyline = AlvoZoNET.MT_POLYLINE;
+        public const int ThreeDPolygon = AlvoZoNET.MT_CLOSED_POLYLINE;
+        public const int MinimumDistance = AlvoZoNET.MT_ORTHOGONAL_MIN_MAX;
+        public const int AngularMeasurement = AlvoZoNET.MT_UNKNOWN + 7;
+        public const int GotoPosition3D = AlvoZoNET.MT_UNKNOWN + 8;
+        public const int MinimumDistanceLocation3D = AlvoZoNET.MT_UNKNOWN + 9;
+        public const int Multitemporal = AlvoZoNET.MT_UNKNOWN + 10;
+        public const int OrientationBox = AlvoZoNET.MT_UNKNOWN + 11;
+        public const int Prism = AlvoZoNET.MT_UNKNOWN + 12;
+        public const int Tacheometry = AlvoZoNET.MT_UNKNOWN + 13;
+    }
+}
+
+namespace Global.Types.Object
+{
+    using AlvoZo.NET;
+
+    /// <summary>
+    /// Object types of ConfigurationForm's default object list (ObjectTypeWrapper takes the int). No OT_ constant
+    /// names these; they follow those of AlvoZo.NET.ObjectType.
+    /// </summary>
+    public static class ObjectType
+    {
+        public const int StandardText = AlvoZoNET.OT_LAST_INDEX + 11;
+        public const int Circle = AlvoZoNET.OT_LAST_INDEX + 12;
+        public const int Rectangle = AlvoZoNET.OT_LAST_INDEX + 13;
+        public const int Line = AlvoZoNET.OT_LAST_INDEX + 14;
+        public const int CircleSegment = AlvoZoNET.OT_LAST_INDEX + 15;
+        public const int Polygon = AlvoZoNET.OT_LAST_INDEX + 16;
+        public const int PointCloudText = AlvoZoNET.OT_LAST_INDEX + 17;
+        public const int GreenText = AlvoZoNET.OT_LAST_INDEX + 18;
+        public const int RedText = AlvoZoNET.OT_LAST_INDEX + 19;
+        public const int YellowText = AlvoZoNET.OT_LAST_INDEX + 20;
+        public const int BlueText = AlvoZoNET.OT_LAST_INDEX + 21;
+        public const int RedSolidCross = AlvoZoNET.OT_LAST_INDEX + 22;
+        public const int GreenSolidCross = AlvoZoNET.OT_LAST_INDEX + 23;
+        public const int BlueSolidCross = AlvoZoNET.OT_LAST_INDEX + 24;
+        public const int YellowSolidCross = AlvoZoNET.OT_LAST_INDEX + 25;
+        public const int RedSolidCircle = AlvoZoNET.OT_LAST_INDEX + 26;
+        public const int GreenSolidCircle = AlvoZoNET.OT_LAST_INDEX + 27;
+        public const int BlueSolidCircle = AlvoZoNET.OT_LAST_INDEX + 28;
+        public const int YellowSolidCircle = AlvoZoNET.OT_LAST_INDEX + 29;
+        public const int RedOutlineCircle = AlvoZoNET.OT_LAST_INDEX + 30;
+        public const int GreenOutlineCircle = AlvoZoNET.OT_LAST_INDEX + 31;
+        public const int BlueOutlineCircle = AlvoZoNET.OT_LAST_INDEX + 32;
+        public const int YellowOutlineCircle = AlvoZoNET.OT_LAST_INDEX + 33;
+        public const int RedSolidRectangle = AlvoZoNET.OT_LAST_INDEX + 34;
+        public const int GreenSolidRectangle = AlvoZoNET.OT_LAST_INDEX + 35;
+        public const int BlueSolidRectangle = AlvoZoNET.OT_LAST_INDEX + 36;
+        public const int YellowSolidRectangle = AlvoZoNET.OT_LAST_INDEX + 37;
+        public const int RedOutlineRectangle = AlvoZoNET.OT_LAST_INDEX + 38;
+        public const int GreenOutlineRectangle = AlvoZoNET.OT_LAST_INDEX + 39;
+        public const int BlueOutlineRectangle = AlvoZoNET.OT_LAST_INDEX + 40;
+        public const int YellowOutlineRectangle = AlvoZoNET.OT_LAST_INDEX + 41;
+        public const int RedLine = AlvoZoNET.OT_LAST_INDEX + 42;
+        public const int GreenLine = AlvoZoNET.OT_LAST_INDEX + 43;
+        public const int BlueLine = AlvoZoNET.OT_LAST_INDEX + 44;
+    }
+}

@@ -10,6 +10,8 @@ using Shared.Classes;
 using Shared.Formats.Common;
 using Shared.Geo.Interfaces;
 
+using ImageProcessing = AlvoZo.Shared.Classes.ImageProcessing;
+
 namespace CCF3ToWebGLConverter
 {
     public class BlockBuffer
@@ -663,7 +665,7 @@ namespace CCF3ToWebGLConverter
 
         private static float Distance(Vector2 v1, float x2, float z2)
         {
-            return (v1 - new Vector2(x2, z2)).Length;
+            return (v1 - new Vector2(x2, z2)).Length();
         }
 
         /// <summary>

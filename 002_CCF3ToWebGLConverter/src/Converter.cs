@@ -2,18 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using SlimMath;
-using Shared.XML;
 using Shared.Classes;
 using Shared.CCF3;
+using static Shared.CCF3.CCT;
 using Shared.Geo.Common;
-using Shared.Geo.Coordinatesystems;
 using Shared.Geo.Interfaces;
 using Shared.Formats;
 using Shared.Formats.Common;
 using Shared.Formats.Utils;
 using Shared.Core;
 using Shared.Core.Common;
-using Shared.Core.Logging;
 using System.Diagnostics;
 using System.Drawing;
 using System.Threading;
@@ -92,6 +90,43 @@ namespace CCF3ToWebGLConverter
 		public Converter(String strPathCcfFile, String strOutPath, String wktRegion)
 			: this(strPathCcfFile, strOutPath, wktRegion, null, 0)
 		{ }
+
+		/// <summary>
+		/// Reads the model that the given *.ccf (or *.cff) file opens: the *.ccm of the same name
+		/// beside it (or its packed *.ccm.gz), with the block files in that folder. Only blocks
+		/// touching the region are converted: the WKT region if given, else the circle of the
+		/// radius around the center, else all. Output goes to strOutPath\WebGL.
+		/// </summary>
+		/// <param name="strPathCcfFile"></param>
+		/// <param name="strOutPath"></param>
+		/// <param name="wktRegion">Given Area as WKT, or null</param>
+		/// <param name="center">Center of the area (and start position), or null</param>
+		/// <param name="radius"></param>
+		public Converter(String strPathCcfFile, String strOutPath, String wktRegion, IVertex center, float radius)
+		{
+			_strPathCcfFile = strPathCcfFile;
+			_strPathModel = Path.GetDirectoryName(Path.GetFullPath(strPathCcfFile));
+			_strPathCcmFile = Path.ChangeExtension(strPathCcfFile, ".ccm");
+			if (!File.Exists(_strPathCcmFile))
+				_strPathCcmFile += ".gz";
+			_strOutPath = strOutPath;
+			_strOutPathModel = Path.Combine(strOutPath, "WebGL");
+
+			using (Stream fs = new FileStream(strPathCcfFile, FileMode.Open, FileAccess.Read, FileShare.Read))
+				_Ccf = CompactCityFeature.GetInstance(fs);
+
+			if (!string.IsNullOrEmpty(wktRegion))
+				_Region = new NetTopologySuite.IO.WKTReader().Read(wktRegion);
+			else if (center != null)
+			{
+				_StartPosition = new NetTopologySuite.Geometries.Point((double)center.X, (double)center.Y, (double)center.Z);
+				_Region = _StartPosition.Buffer(radius);
+			}
+
+			_geoms = new List<BlockBuffer>();
+			_dicWidthHeight = new Dictionary<string, Pair<float>>();
+			_dicFilesToConvert = GetFilesToConvert();
+		}
 
 		public void Convert(bool bBin, bool bGzip, bool bWriteJPG, bool bWriteDebugASCI)
 		{
@@ -445,7 +480,7 @@ namespace CCF3ToWebGLConverter
 					Vector3 vStartDir = _Ccm.GetStartDirection();
 					// A look-at point is written only for a non-zero start direction. It is the
 					// start point moved one direction vector further in model space.
-					if (vStartDir.Length > 0)
+					if (vStartDir.Length() > 0)
 					{
 						Location lTemp = new Location(l.Model + vStartDir);
 						modelJson.StartLocationGeoLookAtX = lTemp.Geo.X;
@@ -571,7 +606,7 @@ namespace CCF3ToWebGLConverter
 			
 			//Create raster for block calculation stuff
 			var translation = this._Ccm.ModelTransformation.OriginTranslation;
-			GeoVector3 v = new GeoVector3(translation);
+			GeoVector3 v = new GeoVector3(translation, false);
 
 			// The raster origin uses translation X and Z. This matches the swapped axes used by
 			// GetDecimals in ConvertVariant.
@@ -586,9 +621,9 @@ namespace CCF3ToWebGLConverter
 				string strMyPath = strFile;
 				string strFileName = Path.GetFileName(strMyPath);
 				string strExtension = Path.GetExtension(strMyPath);
-				// Only extensions starting with ".ccg" or ".ccb" are kept, except the exact
+				// Only extensions starting with ".ccg", ".ccb" or ".cct" are kept, except the exact
 				// ".ccge" and ".ccbe".
-				if (strExtension == null || !(strExtension.StartsWith(".ccg") || strExtension.StartsWith(".ccb")) || strExtension == ".ccge" || strExtension == ".ccbe")
+				if (strExtension == null || !(strExtension.StartsWith(".ccg") || strExtension.StartsWith(".ccb") || strExtension.StartsWith(".cct")) || strExtension == ".ccge" || strExtension == ".ccbe")
 					continue;
 
 				//A block file

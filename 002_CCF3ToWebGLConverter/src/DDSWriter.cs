@@ -8,6 +8,7 @@ namespace CCF3ToWebGLConverter
 	using Tao.DevIl;
 
 	using Shared.Classes;
+	using ImageProcessing = AlvoZo.Shared.Classes.ImageProcessing;
 	using Shared.Core.Common;
 	using System.Runtime.CompilerServices;
 
@@ -75,14 +76,14 @@ namespace CCF3ToWebGLConverter
 							img = Image.FromFile(inPath);
 							// Palette images are swapped for a non-indexed copy and the original
 							// is disposed, so only one Image is ever held.
-							if (ImageProcessing.GetNonColorIndexedImage(img, ref nonIndexedImage))
+							if (ImageProcessing.GetNonColorIndexedImage(img, out nonIndexedImage))
 							{
 								img.Dispose();
 								img = nonIndexedImage;
 							}
 							// Turn the png into a jpeg first
 							pathToUse = Path.GetTempFileName() + ".jpg";
-							ImageProcessing.SaveImage(pathToUse, img, 90L);
+							ImageProcessing.SaveImage(pathToUse, img, 90);
 							// From here on inPath points at the temp file, which the outer finally
 							// deletes.
 							inPath = pathToUse;
@@ -100,12 +101,12 @@ namespace CCF3ToWebGLConverter
 							img = Image.FromFile(inPath);
 							// A JPEG is rewritten only when a non-indexed copy had to be made;
 							// otherwise the source file is loaded directly.
-							if (ImageProcessing.GetNonColorIndexedImage(img, ref nonIndexedImage))
+							if (ImageProcessing.GetNonColorIndexedImage(img, out nonIndexedImage))
 							{
 								img.Dispose();
 								img = nonIndexedImage;
 								pathToUse = Path.GetTempFileName() + ".jpg";
-								ImageProcessing.SaveImage(pathToUse, img, 90L);
+								ImageProcessing.SaveImage(pathToUse, img, 90);
 								inPath = pathToUse;
 							}
 						}

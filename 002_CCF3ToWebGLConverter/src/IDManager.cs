@@ -13,6 +13,21 @@ namespace CCF3ToWebGLConverter
 		private int _lastIdx;
 		private int min, max;
 
+		/// <summary>
+		/// Takes the id strings and the (start index, string index) markers in start order.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public IDManager(string[] IDMarkerStringTable, System.Collections.Generic.List<int[]> IdMarker)
+		{
+			this.IDMarkerStringTable = IDMarkerStringTable ?? new string[0];
+			this.IdMarker = IdMarker == null ? new int[0][] : IdMarker.ToArray();
+			marker = new int[this.IdMarker.Length];
+			for (int i = 0; i < marker.Length; i++)
+				marker[i] = this.IdMarker[i][0];
+			_lastIdx = -1;
+			min = max = -1;
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public string GetIDString(int index)
 		{

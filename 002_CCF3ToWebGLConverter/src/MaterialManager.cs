@@ -1,5 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
+using System.Xml;
 
 namespace CCF3ToWebGLConverter
 {
@@ -13,6 +16,29 @@ namespace CCF3ToWebGLConverter
 
         public int MaterialCount { get; set; }
         public int GeneratedMaterials { get; set; }
+
+        /// <summary>
+        /// Reads the materials of a model's styles.xml: each Style element gives its Index and
+        /// its colour as R, G, B and (optional, else 255) A, 0..255.
+        /// </summary>
+        public MaterialManager(string strPathStyles)
+        {
+            _dicColors = new Dictionary<int, Color>();
+            _dicIndex = new Dictionary<Color, int>();
+
+            XmlDocument doc = new XmlDocument();
+            doc.Load(strPathStyles);
+            foreach (XmlElement style in doc.GetElementsByTagName("Style"))
+            {
+                Func<string, int> value = name => style.HasAttribute(name) ? int.Parse(style.GetAttribute(name), CultureInfo.InvariantCulture) : 255;
+                Color c = Color.FromArgb(value("A"), value("R"), value("G"), value("B"));
+                int idx = int.Parse(style.GetAttribute("Index"), CultureInfo.InvariantCulture);
+                _dicColors[idx] = c;
+                if (!_dicIndex.ContainsKey(c))
+                    _dicIndex.Add(c, idx);
+            }
+            MaterialCount = _dicColors.Count;
+        }
 
         public Color GetColor(int idx)
         {

@@ -67,7 +67,9 @@ namespace CCF3ToWebGLConverter
                     TerrainTexture,
                     TerrainTextureHidden,
                     Check,
-                    Hidden
+                    Hidden,
+                    MainGroup,
+                    MainGroupHidden
                 }
 
                 /// <summary>
@@ -151,6 +153,20 @@ namespace CCF3ToWebGLConverter
         public string Materials;
 
         public LayerList Entrys;
+
+        public ModelJSON()
+        {
+        }
+
+        /// <summary>
+        /// Starts from a model description file (a template, or a model.json written before): the
+        /// values it holds under the names of the fields are taken. Null: the defaults.
+        /// </summary>
+        public ModelJSON(string strPath)
+        {
+            if (strPath != null)
+                JsonConvert.PopulateObject(File.ReadAllText(strPath), this);
+        }
         
 
         /// <summary>
@@ -194,9 +210,8 @@ namespace CCF3ToWebGLConverter
                 {
                     s.WriteLine(",");
                     s.Write("\"SRIDDefinition\":");
-                    // Written raw, so SRIDDefinition must already be a complete JSON value,
-                    // including its own quotes if it is a string.
-                    s.Write(SRIDDefinition);                    
+                    // Written as a JSON string, like ModelName.
+                    s.Write(JsonConvert.SerializeObject(SRIDDefinition));
                 }
                 
                 s.WriteLine(",");

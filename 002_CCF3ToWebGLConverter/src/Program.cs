@@ -18,9 +18,10 @@ namespace CCF3ToWebGLConverter
             System.Boolean takeCTTAsWell = true;
             System.Boolean enableExport3D = false;
 
-            // Exactly zero or two arguments are accepted; zero falls through to the hard-coded
+            // Zero, two or six arguments are accepted (the six of 010's cube tiler: input, output
+            // and the four switches below as 0/1); zero falls through to the hard-coded
             // single-folder run below, any other count returns -1.
-            if (args.Length > 0 && args.Length != 2)
+            if (args.Length > 0 && args.Length != 2 && args.Length != 6)
             {
                 System.Console.WriteLine();
                 LogLine("Wrong Arguments: ");
@@ -33,9 +34,9 @@ namespace CCF3ToWebGLConverter
             }
             else
             {
-                if (args.Length == 2)
+                if (args.Length >= 2)
                 {
-                    if (args.Length == 2)
+                    if (args.Length >= 2)
                     {
                         System.String inputFolder = args[0];
                         System.String outputFolder = args[1];
@@ -44,9 +45,9 @@ namespace CCF3ToWebGLConverter
                         System.Console.WriteLine("Output: " + outputFolder);
                         System.Console.WriteLine("Press key to start!");
 
-                        // Blocks until a key is pressed, so an unattended or redirected-input run
-                        // waits here before any file is read.
-                        System.Console.ReadKey();
+                        // Blocks until a key is pressed; a run without console input (redirected)
+                        // starts at once.
+                        if (!System.Console.IsInputRedirected) System.Console.ReadKey();
 
                         //Alle CFFs einlesen
                         System.Collections.Generic.List<System.String> collectedPaths = new System.Collections.Generic.List<System.String>(System.IO.Directory.GetFiles(inputFolder, "*.ccf", System.IO.SearchOption.AllDirectories));
@@ -73,6 +74,10 @@ namespace CCF3ToWebGLConverter
                         }
 
                         useVertexCache = false;
+                        if (args.Length == 6)
+                        {
+                            useVertexCache = args[2] != "0"; generateColliders = args[3] != "0"; takeCTTAsWell = args[4] != "0"; enableExport3D = args[5] != "0";
+                        }
                     }
                     else
                         return -1;
@@ -152,8 +157,8 @@ namespace CCF3ToWebGLConverter
                     LogLine("Done, Time: " + (ende - start).TotalMinutes + " Minutes");
                 }
 
-                // Keeps the console open after the last file.
-                System.Console.ReadKey();
+                // Keeps the console open after the last file (not without console input).
+                if (!System.Console.IsInputRedirected) System.Console.ReadKey();
             }
     
             return 0;

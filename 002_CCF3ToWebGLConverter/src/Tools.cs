@@ -31,7 +31,7 @@ namespace CCF3ToWebGLConverter
 				Coordinate linePt = line.Coordinates[0];
                 if (double.IsNaN(linePt.Z))
                 {
-                    linePt = new Coordinate(linePt.X, linePt.Y, 0); // we need to setup a first value in linePoint. If Z coordinate is not available, then we can set the value to 0.
+                    linePt = new CoordinateZ(linePt.X, linePt.Y, 0); // we need to setup a first value in linePoint. If Z coordinate is not available, then we can set the value to 0.
                 }
 
                 double dirX = line.Coordinates[1].X - line.Coordinates[0].X;
@@ -61,7 +61,7 @@ namespace CCF3ToWebGLConverter
             {
                 // Coordinates are edited in place on the clone, which leaves the caller's geometry
                 // unchanged; Z is set to NaN so the clone reads as 2D.
-                IGeometry res = (IGeometry)geom.Clone();
+                IGeometry res = (IGeometry)geom.Copy();
                 Coordinate c;
                 foreach (Coordinate coord in res.Coordinates)
                 {
@@ -132,10 +132,10 @@ namespace CCF3ToWebGLConverter
 
                 // In 3D the edge at ymin takes zmin and the edge at ymax takes zmax, so the
                 // rectangle is a plane tilted along Y, not a flat face.
-                c1 = b3D ? new Coordinate(xmin, ymin, zmin) : new Coordinate(xmin, ymin);
-                c2 = b3D ? new Coordinate(xmax, ymin, zmin) : new Coordinate(xmax, ymin);
-                c3 = b3D ? new Coordinate(xmax, ymax, zmax) : new Coordinate(xmax, ymax);
-                c4 = b3D ? new Coordinate(xmin, ymax, zmax) : new Coordinate(xmin, ymax);
+                c1 = b3D ? new CoordinateZ(xmin, ymin, zmin) : new Coordinate(xmin, ymin);
+                c2 = b3D ? new CoordinateZ(xmax, ymin, zmin) : new Coordinate(xmax, ymin);
+                c3 = b3D ? new CoordinateZ(xmax, ymax, zmax) : new Coordinate(xmax, ymax);
+                c4 = b3D ? new CoordinateZ(xmin, ymax, zmax) : new Coordinate(xmin, ymax);
 
                 Coordinate[] coordList = new Coordinate[5];
                 coordList[0] = c1;
@@ -188,9 +188,9 @@ namespace CCF3ToWebGLConverter
                 if ((tri.v1 == null) || (tri.v2 == null) || (tri.v3 == null))
                     return Polygon.Empty;
 
-                Coordinate c1 = b3D ? new Coordinate((double)tri.v1.X, (double)tri.v1.Y, (double)tri.v1.Z) : new Coordinate((double)tri.v1.X, (double)tri.v1.Y);
-                Coordinate c2 = b3D ? new Coordinate((double)tri.v2.X, (double)tri.v2.Y, (double)tri.v2.Z) : new Coordinate((double)tri.v2.X, (double)tri.v2.Y);
-                Coordinate c3 = b3D ? new Coordinate((double)tri.v3.X, (double)tri.v3.Y, (double)tri.v3.Z) : new Coordinate((double)tri.v3.X, (double)tri.v3.Y);
+                Coordinate c1 = b3D ? new CoordinateZ((double)tri.v1.X, (double)tri.v1.Y, (double)tri.v1.Z) : new Coordinate((double)tri.v1.X, (double)tri.v1.Y);
+                Coordinate c2 = b3D ? new CoordinateZ((double)tri.v2.X, (double)tri.v2.Y, (double)tri.v2.Z) : new Coordinate((double)tri.v2.X, (double)tri.v2.Y);
+                Coordinate c3 = b3D ? new CoordinateZ((double)tri.v3.X, (double)tri.v3.Y, (double)tri.v3.Z) : new Coordinate((double)tri.v3.X, (double)tri.v3.Y);
 
                 Coordinate[] coordList = new Coordinate[4];
                 // Coordinates are snapped to the factory's precision model before the ring is
@@ -217,7 +217,7 @@ namespace CCF3ToWebGLConverter
                 int index = 0;
                 foreach(IVertex v in list)
                 {
-                    cArray[index++] = new Coordinate((double)v.X, (double)v.Y, (double)v.Z);
+                    cArray[index++] = new CoordinateZ((double)v.X, (double)v.Y, (double)v.Z);
                 }
                 cArray[index] = cArray[0];
 
@@ -236,7 +236,7 @@ namespace CCF3ToWebGLConverter
                     int index = 0;
                     foreach (IVertex v in list)
                     {
-                        cArray[index++] = new Coordinate((double)v.X, (double)v.Y, (double)v.Z);
+                        cArray[index++] = new CoordinateZ((double)v.X, (double)v.Y, (double)v.Z);
                     }
                     cArray[index] = cArray[0];
 
@@ -355,6 +355,18 @@ namespace CCF3ToWebGLConverter
                 }
 
                 return geomsList;
+            }
+        }
+
+        /// <summary>
+        /// MD5 of a stream's content (from its current position to its end), as lower-case hex.
+        /// </summary>
+        public static class MD5Hash
+        {
+            public static string ComputeHash(Stream stream)
+            {
+                using (System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create())
+                    return BitConverter.ToString(md5.ComputeHash(stream)).Replace("-", "").ToLowerInvariant();
             }
         }
         #endregion

@@ -24,6 +24,7 @@ using Shared.Geo.Interfaces;
 using GeoAPI.Geometries;
 using NetTopologySuite.Simplify;
 using Tools = Shared.Classes.Tools;
+using ImageProcessing = AlvoZo.Shared.Classes.ImageProcessing;
 
 namespace CCF3ToWebGLConverter
 {
@@ -38,7 +39,7 @@ namespace CCF3ToWebGLConverter
 
         public delegate void DelLog(string value);
         public static DelLog LogLine = Temp;
-        public static double _WebCFFormatVersion;
+        public static double _WebCFFormatVersion = WebCFFormatVersion;
 
         public readonly Dictionary<Pair<int>, float> _dicHeights;
         public Dictionary<string, Pair<float>> _dicWidthHeight;
@@ -53,6 +54,21 @@ namespace CCF3ToWebGLConverter
         public readonly List<Pair<int>> _listBlocks;
 
         public System.Nullable<System.Drawing.Color> _previewDefaultClearColor;
+
+        /// <summary>
+        /// Writes a model's blocks, textures table and model.json into the given folder.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public WebCFWriter(string strPathModel)
+        {
+            _strPathModel = strPathModel;
+            _dicHeights = new Dictionary<Pair<int>, float>();
+            _dicMaterials = new Dictionary<short, short>();
+            _listDummyTextures = new List<string>();
+            _listBlocks = new List<Pair<int>>();
+            _minBlockX = _minBlockY = int.MaxValue;
+            _maxBlockX = _maxBlockY = int.MinValue;
+        }
 
 
         #region Boundary
@@ -113,7 +129,7 @@ namespace CCF3ToWebGLConverter
                 union = listUnion[0];
 
             IGeometry simplifiedGeometry = null;
-            GeoAPI.Geometries.IGeometry bufferedUnion = null;
+            IGeometry bufferedUnion = null;
 
             if (union != null && !union.IsEmpty)
             {
@@ -656,7 +672,7 @@ namespace CCF3ToWebGLConverter
                     }
 
 
-                    ImageProcessing.SaveImage(strPathDummyTextureJpg, bmp, 90L);
+                    ImageProcessing.SaveImage(strPathDummyTextureJpg, bmp, 90);
                 }
 
                 var conv = new DDSWriter();
@@ -757,9 +773,9 @@ namespace CCF3ToWebGLConverter
             bool bMultiline = true;
             var strb = new StringBuilder();
             if (bMultiline)
-                strb.Append("materials : [\r\n");
+                strb.Append("\"materials\" : [\r\n");
             else
-                strb.Append("materials : [");
+                strb.Append("\"materials\" : [");
 
             var i = 0;
             foreach (var v in listMaterials)
@@ -788,14 +804,13 @@ namespace CCF3ToWebGLConverter
                 strb.AppendLine();
             }
 
-            // The separator line and the alpha list are part of the string passed to
-            // ModelJSON.Save.
-            strb.AppendLine("---------------------------------------------");
+            // The alpha list follows as the second pair of the string passed to ModelJSON.Save.
+            strb.AppendLine(",");
 
             if (bMultiline)
-                strb.Append("materialsAlphas : [\r\n");
+                strb.Append("\"materialsAlphas\" : [\r\n");
             else
-                strb.Append("materialsAlphas : [");
+                strb.Append("\"materialsAlphas\" : [");
 
             i = 0;
             foreach (var v in listMaterials)

@@ -141,6 +141,40 @@ namespace DotSpatial.Projections
         }
 
         /// <summary>
+        /// The proj4 definition of the system: longlat, or the projection (tmerc, sterea, omerc,
+        /// merc) with its parameters, the ellipsoid as +a/+rf, +towgs84 where the datum has a
+        /// shift, and the unit.
+        /// </summary>
+        public string ToProj4String()
+        {
+            var ci = CultureInfo.InvariantCulture;
+            var pcs = CoordinateSystem as ProjectedCoordinateSystem;
+            var gcs = pcs != null ? pcs.GeographicCoordinateSystem : (GeographicCoordinateSystem)CoordinateSystem;
+            var sb = new System.Text.StringBuilder();
+            if (pcs == null)
+                sb.Append("+proj=longlat");
+            else
+            {
+                Func<string, double> par = k => { var pp = pcs.Projection.GetParameter(k); return pp == null ? 0 : pp.Value; };
+                string strClass = pcs.Projection.ClassName.ToLowerInvariant();
+                if (strClass.Contains("oblique_mercator"))
+                    sb.AppendFormat(ci, "+proj=omerc +lat_0={0} +lonc={1} +alpha={2} +gamma={3}{4}", par("latitude_of_center"), par("longitude_of_center"), par("azimuth"), par("rectified_grid_angle"), strClass.StartsWith("hotine") ? " +no_uoff" : "");
+                else
+                    sb.AppendFormat(ci, "+proj={0} +lat_0={1} +lon_0={2}", strClass.Contains("stereographic") ? "sterea" : strClass.Contains("transverse") ? "tmerc" : "merc", par("latitude_of_origin"), par("central_meridian"));
+                sb.AppendFormat(ci, " +k={0} +x_0={1} +y_0={2}", pcs.Projection.GetParameter("scale_factor") == null ? 1 : par("scale_factor"), par("false_easting"), par("false_northing"));
+            }
+            var ellipsoid = gcs.HorizontalDatum.Ellipsoid;
+            sb.AppendFormat(ci, " +a={0} +rf={1}", ellipsoid.SemiMajorAxis, ellipsoid.InverseFlattening);
+            var w = gcs.HorizontalDatum.Wgs84Parameters;
+            if (w != null && w.HasZeroValuesOnly == false)
+                sb.AppendFormat(ci, " +towgs84={0},{1},{2},{3},{4},{5},{6}", w.Dx, w.Dy, w.Dz, w.Ex, w.Ey, w.Ez, w.Ppm);
+            if (pcs != null)
+                sb.AppendFormat(ci, " +to_meter={0}", pcs.LinearUnit.MetersPerUnit);
+            sb.Append(" +no_defs");
+            return sb.ToString();
+        }
+
+        /// <summary>
         /// Semi-major axis and inverse flattening of a proj4 ellipsoid name.
         /// </summary>
         private static double[] GetEllipsoid(string strName)

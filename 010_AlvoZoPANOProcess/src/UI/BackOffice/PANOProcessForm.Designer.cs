@@ -76,7 +76,7 @@ namespace AlvoZo.PANOProcess.UI.BackOffice
 				var bulkInserts = 0;
 				var mode = 1;
 				var flags = 0;
-				var tilerHelper = Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location), "CCF3ToWebGLConverterConsole.exe");
+				var tilerHelper = Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location), "CCF3ToWebGLConverter.exe");
 				var arguments = $"\"{source}\" \"{target}\" {maxMemUsageMb} {bulkInserts} {mode} {flags}";
 				using (var p = new Process())
 				{

@@ -1164,7 +1164,8 @@ namespace CCF3ToWebGLConverter
                 // globetile.png.png.
                 outPath = Path.Combine(strPathModel, strT + ".png"); 
 
-                if (!string.IsNullOrEmpty(geolocation))
+                // libgdiplus (Mono) sets no property items, so the tag is written on Windows only.
+                if (!string.IsNullOrEmpty(geolocation) && Environment.OSVersion.Platform == PlatformID.Win32NT)
                 {
                     PropertyItem pi = (PropertyItem)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(PropertyItem));
                     // 0x010E is the EXIF/TIFF ImageDescription tag and type 2 is ASCII, so the

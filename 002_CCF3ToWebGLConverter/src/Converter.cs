@@ -1416,6 +1416,8 @@ namespace CCF3ToWebGLConverter
 			Int32 imageID;
 			bool took = false;
 
+			// DevIL must be initialised before its first call, as DDSWriter does.
+			Tao.DevIl.DevILImageLibrary_C.InitDevIL();
 			try
 			{
 				// Access to DevIL is serialised through a shared lock, because it uses one global

@@ -1,0 +1,102 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Program.Tests.CCF3ToWebGL
+{
+    public class ConverterTests : IDisposable
+    {
+        private readonly string _strDir;
+
+        public ConverterTests()
+        {
+            _strDir = Path.Combine(Path.GetTempPath(), "ccf3webgl_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(_strDir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_strDir, true);
+        }
+
+        /// <summary>Starts the program as its users do, without console input; returns its exit code.</summary>
+        private static int Run(string strIn, string strOut, out string strOutput)
+        {
+            var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CCF3ToWebGLConverter.exe") + "\" \"" + strIn + "\" \"" + strOut + "\"")
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true
+            };
+            using (var p = Process.Start(psi))
+            {
+                p.StandardInput.Close();
+                strOutput = p.StandardOutput.ReadToEnd() + p.StandardError.ReadToEnd();
+                p.WaitForExit();
+                return p.ExitCode;
+            }
+        }
+
+        [Fact]
+        public void ModelConvertsToWebGLData()
+        {
+            string strIn = Path.Combine(_strDir, "in"), strOut = Path.Combine(_strDir, "out");
+            CityModelFiles.Write(Path.Combine(strIn, "town"), "Testtown");
+
+            Assert.True(Run(strIn, strOut, out string strLog) == 0, strLog);
+
+            string strWebGL = Path.Combine(strOut, "town", "WebGL");
+            Assert.True(File.Exists(Path.Combine(strWebGL, "model.json")), strLog);
+            JObject json = JObject.Parse(File.ReadAllText(Path.Combine(strWebGL, "model.json")));
+            Assert.Equal("Testtown", (string)json["ModelName"]);
+            Assert.Equal("Welcome to Testtown", (string)json["ModelDescription"]);
+            Assert.Equal(25832, (int)json["SRID"]);
+            Assert.Contains("+proj=tmerc", (string)json["SRIDDefinition"]);
+            Assert.Equal(new[] { 500000m, 5400000m, 40m }, json["GeoOffset"].ToObject<decimal[]>());
+            Assert.Equal(new[] { 0, 0 }, json["Min"].ToObject<int[]>());
+            Assert.Equal(new[] { 200, 50, 40, 20, 60, 220 }, json["materials"].ToObject<int[]>());
+            Assert.Contains("\"rings\": POLYGON ((500100 5400000, 500000 5400000, 500000 5400100, 500100 5400100, 500100 5400000))", File.ReadAllText(Path.Combine(strWebGL, "bbox.json")));
+
+            // The block: header (bounding box, 3 meshes: terrain, house1, house2), then the
+            // meshes, then the texture table naming the converted terrain texture.
+            using (var r = new BinaryReader(File.OpenRead(Path.Combine(strWebGL, "0_0", "mesh.bin.gz"))))
+            {
+                Assert.Equal(new float[] { 0, 100, 0, 12, 0, 100 }, new[] { r.ReadSingle(), r.ReadSingle(), r.ReadSingle(), r.ReadSingle(), r.ReadSingle(), r.ReadSingle() });
+                Assert.Equal(3, r.ReadInt32());
+                var ids = new System.Collections.Generic.List<string>();
+                var textures = new System.Collections.Generic.List<int>();
+                for (int m = 0; m < 3; m++)
+                {
+                    int nStrings = r.ReadInt32();
+                    for (int s = 0; s < nStrings; s++)
+                        ids.Add(ReadZeroString(r));
+                    r.ReadBytes(r.ReadInt32() * 8);
+                    Assert.Equal(m == 0 ? 0 : 1, r.ReadInt32());       // type: terrain, building
+                    textures.Add(r.ReadInt32());
+                    Assert.Equal(m - 1, r.ReadInt32());                 // material: none, 0, 1
+                    int nFaces = r.ReadInt32(), nVertices = r.ReadInt32();
+                    Assert.Equal(new[] { 2, 4 }, new[] { nFaces, nVertices });
+                    r.ReadBytes(nFaces * 6 + nVertices * 32);
+                }
+                Assert.Equal(new[] { "\"house1\"", "\"house2\"" }, ids);
+                Assert.Equal(new[] { 0, -1, -1 }, textures);
+                Assert.Equal(1, r.ReadInt32());
+                Assert.Equal("\"0_0/0_0.jpg\"", ReadZeroString(r));
+            }
+            using (var texture = new System.Drawing.Bitmap(Path.Combine(strWebGL, "0_0", "0_0.jpg")))
+                Assert.InRange(texture.GetPixel(8, 8).G, 140, 180);
+            Assert.True(File.Exists(Path.Combine(strWebGL, "Preview", "0_0.ascii")));
+        }
+
+        private static string ReadZeroString(BinaryReader r)
+        {
+            var sb = new System.Text.StringBuilder();
+            for (char c = (char)r.ReadByte(); c != 0; c = (char)r.ReadByte())
+                sb.Append(c);
+            return sb.ToString();
+        }
+    }
+}

@@ -22,9 +22,9 @@ namespace Program.Tests.CCF3ToWebGL
         }
 
         /// <summary>Starts the program as its users do, without console input; returns its exit code.</summary>
-        private static int Run(string strIn, string strOut, out string strOutput)
+        private static int Run(string strIn, string strOut, out string strOutput, string strSwitches = "")
         {
-            var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CCF3ToWebGLConverter.exe") + "\" \"" + strIn + "\" \"" + strOut + "\"")
+            var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CCF3ToWebGLConverter.exe") + "\" \"" + strIn + "\" \"" + strOut + "\" " + strSwitches)
             {
                 UseShellExecute = false,
                 RedirectStandardInput = true,
@@ -52,6 +52,7 @@ namespace Program.Tests.CCF3ToWebGL
             Assert.True(File.Exists(Path.Combine(strWebGL, "model.json")), strLog);
             JObject json = JObject.Parse(File.ReadAllText(Path.Combine(strWebGL, "model.json")));
             Assert.Equal("Testtown", (string)json["ModelName"]);
+            Assert.True((bool)json["ModelIsGZipped"]);
             Assert.Equal("Welcome to Testtown", (string)json["ModelDescription"]);
             Assert.Equal(25832, (int)json["SRID"]);
             Assert.Contains("+proj=tmerc", (string)json["SRIDDefinition"]);
@@ -89,6 +90,47 @@ namespace Program.Tests.CCF3ToWebGL
             using (var texture = new System.Drawing.Bitmap(Path.Combine(strWebGL, "0_0", "0_0.jpg")))
                 Assert.InRange(texture.GetPixel(8, 8).G, 140, 180);
             Assert.True(File.Exists(Path.Combine(strWebGL, "Preview", "0_0.ascii")));
+        }
+
+        [Fact]
+        public void SixArgumentsOfTheCubeTilerSetTheSwitches()
+        {
+            string strIn = Path.Combine(_strDir, "in"), strOut = Path.Combine(_strDir, "out");
+            CityModelFiles.Write(Path.Combine(strIn, "town"), "Testtown");
+
+            Assert.True(Run(strIn, strOut, out string strLog, "0 0 1 0") == 0, strLog);
+
+            JObject json = JObject.Parse(File.ReadAllText(Path.Combine(strOut, "town", "WebGL", "model.json")));
+            Assert.False((bool)json["ModelIsGZipped"]);
+        }
+
+        [Fact]
+        public void FeatureFileWithoutItsModelIsReportedAndTheRunEnds()
+        {
+            string strIn = Path.Combine(_strDir, "in"), strOut = Path.Combine(_strDir, "out");
+            CityModelFiles.Write(Path.Combine(strIn, "town"), "Testtown");
+            File.Delete(Path.Combine(strIn, "town", "model.ccm"));
+
+            Assert.Equal(0, Run(strIn, strOut, out string strLog));
+
+            Assert.Contains("model.ccm", strLog);
+            Assert.False(Directory.Exists(Path.Combine(strOut, "town", "WebGL")));
+        }
+
+        [Fact]
+        public void DamagedBlockFileIsLoggedAndTheOtherModelsConvert()
+        {
+            string strIn = Path.Combine(_strDir, "in"), strOut = Path.Combine(_strDir, "out");
+            CityModelFiles.Write(Path.Combine(strIn, "damaged"), "Damaged");
+            CityModelFiles.Write(Path.Combine(strIn, "town"), "Testtown");
+            File.WriteAllBytes(Path.Combine(strIn, "damaged", "0_0.ccg"), new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 });
+
+            Assert.Equal(0, Run(strIn, strOut, out string strLog));
+
+            Assert.Contains("No CCF3 block container", strLog);
+            Assert.False(File.Exists(Path.Combine(strOut, "damaged", "WebGL", "model.json")));
+            Assert.True(File.Exists(Path.Combine(strOut, "town", "WebGL", "model.json")), strLog);
+            Assert.True(File.Exists(Path.Combine(strOut, "town", "WebGL", "0_0", "mesh.bin.gz")));
         }
 
         private static string ReadZeroString(BinaryReader r)

@@ -10,6 +10,8 @@ using Shared.Classes;
 using Shared.Formats.Common;
 using Shared.Geo.Interfaces;
 
+using ImageProcessing = AlvoZo.Shared.Classes.ImageProcessing;
+
 namespace CCF3ToWebGLConverter
 {
     public class BlockBuffer
@@ -663,7 +665,7 @@ namespace CCF3ToWebGLConverter
 
         private static float Distance(Vector2 v1, float x2, float z2)
         {
-            return (v1 - new Vector2(x2, z2)).Length;
+            return (v1 - new Vector2(x2, z2)).Length();
         }
 
         /// <summary>
@@ -1162,7 +1164,8 @@ namespace CCF3ToWebGLConverter
                 // globetile.png.png.
                 outPath = Path.Combine(strPathModel, strT + ".png"); 
 
-                if (!string.IsNullOrEmpty(geolocation))
+                // libgdiplus (Mono) sets no property items, so the tag is written on Windows only.
+                if (!string.IsNullOrEmpty(geolocation) && Environment.OSVersion.Platform == PlatformID.Win32NT)
                 {
                     PropertyItem pi = (PropertyItem)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(PropertyItem));
                     // 0x010E is the EXIF/TIFF ImageDescription tag and type 2 is ASCII, so the

@@ -5,10 +5,14 @@ using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Threading;
+using System.Drawing;
 using System.Windows.Forms;
 using AlvoZo.Properties;
 using AlvoZo.Utils;
 using Shared.Geo.Common;
+using Shared.Sqlite.Utils;
+using ExifUtils.Exif;
+using ExifUtils.Exif.IO;
 using Shared.UI.Forms;
 using log4net;
 
@@ -234,6 +238,70 @@ namespace AlvoZo.UI.Tools.GeoImager
             // This is called outside the finally block, after the transfer folder is removed. Any
             // exception from the import arrives here rather than escaping the thread.
             OnImportFinished(exception);
+        }
+
+        /// <summary>
+        /// Imports one photo: its GPS position (EXIF) into the model's SRID, its caption, file
+        /// name, time taken and image into the photo layer, the image also into the file store.
+        /// A photo without a GPS position is left out, with a message.
+        /// </summary>
+        private void ImportImage(string strFile, string strTransferFolder, int iFileIndex, int iFileCount)
+        {
+            OnImportMessage("Importing " + Path.GetFileName(strFile) + " (" + (iFileIndex + 1) + "/" + iFileCount + ")...");
+
+            byte[] abImage = File.ReadAllBytes(strFile);
+            ExifPropertyCollection properties;
+            // From the file: Mono's libgdiplus keeps no EXIF of an image read from a stream.
+            using (Image image = Image.FromFile(strFile))
+            {
+                properties = ExifReader.GetExifData(image, ImageMetaData.StandardTags);
+            }
+
+            double[] adLat = properties[ExifTag.GpsLatitude] != null ? properties[ExifTag.GpsLatitude].Value as double[] : null;
+            double[] adLon = properties[ExifTag.GpsLongitude] != null ? properties[ExifTag.GpsLongitude].Value as double[] : null;
+            if (adLat == null || adLon == null || adLat.Length < 3 || adLon.Length < 3)
+            {
+                OnImportMessage(Path.GetFileName(strFile) + ": no GPS position, not imported.");
+                return;
+            }
+
+            // Degrees, minutes, seconds; south and west are negative, as is an altitude below sea level.
+            double dLat = (adLat[0] + adLat[1] / 60.0 + adLat[2] / 3600.0) * (Convert.ToString(properties[ExifTag.GpsLatitudeRef]?.Value) == "S" ? -1 : 1);
+            double dLon = (adLon[0] + adLon[1] / 60.0 + adLon[2] / 3600.0) * (Convert.ToString(properties[ExifTag.GpsLongitudeRef]?.Value) == "W" ? -1 : 1);
+            double dAlt = properties[ExifTag.GpsAltitude] != null ? ((double[])properties[ExifTag.GpsAltitude].Value)[0] : 0.0;
+            if (properties[ExifTag.GpsAltitudeRef] != null && Convert.ToDouble(properties[ExifTag.GpsAltitudeRef].Value) == 1.0)
+            {
+                dAlt = -dAlt;
+            }
+            var position = _converter.Transform(dLon, dLat, dAlt);
+
+            DateTime dtTaken;
+            string strTaken = properties[ExifTag.DateTimeOriginal] != null ? Convert.ToString(properties[ExifTag.DateTimeOriginal].Value) : null;
+            if (!DateTime.TryParseExact(strTaken, "yyyy:MM:dd HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out dtTaken))
+            {
+                dtTaken = File.GetLastWriteTime(strFile);
+            }
+
+            using (DbCommand command = _connPhotoDb.CreateCommand())
+            {
+                command.CommandText = "INSERT INTO " + PhotoLayer.TablePhotos + " (" + PhotoLayer.F_CAPTION + ", filename, timestamp, " + PhotoLayer.F_VISIBLE + ", bin, geometry) "
+                                      + "VALUES (@caption, @filename, @timestamp, 1, @bin, MakePointZ(@x, @y, @z, (SELECT srid FROM geometry_columns WHERE f_table_name = '" + PhotoLayer.LayerName + "')))";
+                SqliteHelper.AddParameter(command, "@caption", Path.GetFileNameWithoutExtension(strFile));
+                SqliteHelper.AddParameter(command, "@filename", Path.GetFileName(strFile));
+                SqliteHelper.AddParameter(command, "@timestamp", dtTaken.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture));
+                SqliteHelper.AddParameter(command, "@bin", abImage);
+                SqliteHelper.AddParameter(command, "@x", position.X);
+                SqliteHelper.AddParameter(command, "@y", position.Y);
+                SqliteHelper.AddParameter(command, "@z", double.IsNaN(position.Z) ? dAlt : position.Z);
+                command.ExecuteNonQuery();
+            }
+
+            using (DbCommand command = _connPhotoDb.CreateCommand())
+            {
+                command.CommandText = "INSERT INTO Files (Id, Filedata) VALUES (last_insert_rowid(), @bin)";
+                SqliteHelper.AddParameter(command, "@bin", abImage);
+                command.ExecuteNonQuery();
+            }
         }
         #endregion
 

@@ -176,7 +176,15 @@ namespace AlvoZo.XML.Tools
         public enum RasterType
         {
             Orthophoto,
-            Map
+            Map,
+            /// <summary>
+            /// The names the raster import uses: an ortho photo is RGB; a depth map holds
+            /// heights; Png and Jpeg are the image formats asked of a WMS.
+            /// </summary>
+            RGB = Orthophoto,
+            DepthMap,
+            Png,
+            Jpeg
         }
         #endregion
     }

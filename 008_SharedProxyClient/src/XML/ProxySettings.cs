@@ -709,13 +709,21 @@ namespace Shared.ProxyClient.XML
         {
             None,
             WindowsCredentials,
-            Custom
+            Custom,
+            /// <summary>
+            /// The WMS reader's name for NTLM single sign-on: the Windows credentials.
+            /// </summary>
+            ProxyNtlmSso = WindowsCredentials
         }
         public enum ProxySettingsType
         {
             None,
             SystemDefault,
-            Custom
+            Custom,
+            /// <summary>
+            /// The WMS reader's name for the proxy the system gives, asked for when it asks to authenticate.
+            /// </summary>
+            OnProxyAuthentication = SystemDefault
         }
     }
 }

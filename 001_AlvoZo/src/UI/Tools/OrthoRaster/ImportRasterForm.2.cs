@@ -18,12 +18,9 @@ using AlvoZo.Importer.Wms;
 using AlvoZo.Properties;
 using AlvoZo.Shared.Classes;
 using AlvoZo.Utils;
-using AlvoZo.XML.Project;
 using AlvoZo.XML.Tools;
 using Shared.Core;
 using Shared.Core.Common;
-using Shared.Core.Common.Files;
-using Shared.Core.Common.Xml;
 using Shared.Geo.Common;
 using Shared.Sqlite.Utils;
 
@@ -218,7 +215,7 @@ namespace AlvoZo.UI.Tools.OrthoRaster
                             {
                                 string output = Path.Combine(tempFolder, Path.GetFileName(item));
 
-                                programPath = Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), "gdal_translate.exe");
+                                programPath = "gdal_translate" /* gdal-bin, on PATH */;
                                 arguments = "\"" + item + "\"" + " " + "\"" + output + "\"";
                                 using (ProcessLauncher launcher = new ProcessLauncher(InvokeOnUiThread))
                                 {
@@ -380,7 +377,7 @@ namespace AlvoZo.UI.Tools.OrthoRaster
                                 rasterFilename = Path.Combine(tempFolder, Path.GetFileName(rasterFilename));
                             }
 
-                            argfile = Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), "gdal_translate.exe");
+                            argfile = "gdal_translate" /* gdal-bin, on PATH */;
                             if (isGeomatic)
                             {
                                 arguments = "--geomatic \"" + extents + "\" \"" + rasterFilename +
@@ -417,7 +414,7 @@ namespace AlvoZo.UI.Tools.OrthoRaster
                                 // again, since the tool that just ran writes to it.
                                 CoreTools.TestFileAccess(rasterFilename);
 
-                                argfile = Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), "gdaladdo.exe");
+                                argfile = "gdaladdo" /* gdal-bin, on PATH */;
                                 arguments = "-r nearest \"" + rasterFilename + "\"";
 
                                 switch (rasterType)    
@@ -498,7 +495,7 @@ namespace AlvoZo.UI.Tools.OrthoRaster
                                         command.ExecuteNonQuery();
                                     }
 
-                                    var priorities = new List<Pair<double, double>>();
+                                    var priorities = new List<AlvoZo.Shared.Classes.Pair<double, double>>();
 
                                     using (DbCommand command = connection.CreateCommand())
                                     {
@@ -510,7 +507,7 @@ namespace AlvoZo.UI.Tools.OrthoRaster
                                             {
                                                 pixelsize = reader.GetDouble(0);
                                                 height = reader.GetDouble(1);
-                                                priorities.Add(new Pair<double, double>(pixelsize, height));
+                                                priorities.Add(new AlvoZo.Shared.Classes.Pair<double, double>(pixelsize, height));
                                             }
                                         }
                                     }
@@ -523,7 +520,7 @@ namespace AlvoZo.UI.Tools.OrthoRaster
 
                                             using (DbDataReader reader = command.ExecuteReader())
                                             {
-                                                var dictionary = new Dictionary<Pair<int, int>, Pair<double, double>>();
+                                                var dictionary = new Dictionary<AlvoZo.Shared.Classes.Pair<int, int>, AlvoZo.Shared.Classes.Pair<double, double>>();
                                                 while (reader.Read())
                                                 {
                                                     minX = reader.GetDouble(0);
@@ -532,10 +529,10 @@ namespace AlvoZo.UI.Tools.OrthoRaster
                                                     // The key is the two values times 1000, rounded.
                                                     // Values that agree to about 0.001 are treated as
                                                     // one entry, and only the first is kept.
-                                                    var key = new Pair<int, int>(Convert.ToInt32(minX * 1000), Convert.ToInt32(minY * 1000));
+                                                    var key = new AlvoZo.Shared.Classes.Pair<int, int>(Convert.ToInt32(minX * 1000), Convert.ToInt32(minY * 1000));
                                                     if (!dictionary.ContainsKey(key))
                                                     {
-                                                        dictionary.Add(key, new Pair<double, double>(minX, minY));
+                                                        dictionary.Add(key, new AlvoZo.Shared.Classes.Pair<double, double>(minX, minY));
                                                     }
                                                 }
 

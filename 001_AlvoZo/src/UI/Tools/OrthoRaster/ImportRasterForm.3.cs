@@ -10,6 +10,21 @@ namespace AlvoZo.UI.Tools.OrthoRaster
     {
         #region Methods
 
+        /// <summary>
+        /// Runs the action on the form's thread (for the process launcher's output).
+        /// </summary>
+        private void InvokeOnUiThread(Action action)
+        {
+            if (InvokeRequired)
+            {
+                Invoke(action);
+            }
+            else
+            {
+                action();
+            }
+        }
+
         private List<string> FindTextures(string strDirectory)
         {
             List<string> found = new List<string>();

@@ -9,23 +9,10 @@ using BruTile;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using AlvoZo.BL.Contracts;
-using AlvoZo.BL.DX;
-using AlvoZo.BL.OrthoRaster;
-using AlvoZo.UI.Tools.AddWmsDataSource;
 using Shared.Core;
-using Shared.Core.DX;
-using Shared.Core.Helpers;
-using Shared.Core.Structs;
-using Shared.Core.Utils;
 using Shared.Geo;
-using Shared.Geo.DX;
 using Shared.License;
-using Shared.License.DX;
-using Shared.UI.DX;
 using Shared.UI.Forms;
-using Shared.UI.Structs;
-using Shared.UI.Utils;
 using SlimMath;
 
 namespace AlvoZo.UI.Tools.OrthoRaster {

@@ -1270,5 +1270,14 @@ namespace AlvoZo.Properties {
                 return ResourceManager.GetString("strAddressToolDescription", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to strImageLocationCaption.
+        /// </summary>
+        public static string strImageLocationCaption {
+            get {
+                return ResourceManager.GetString("strImageLocationCaption", resourceCulture);
+            }
+        }
     }
 }

@@ -1,7 +1,8 @@
 // Stands in for the tile servers (OpenStreetMap, OpenCycleMap, Stamen, Esri, Google, ...) and the
 // WMS servers the map tools fetch from, which can't be had here: tiles under
 // /tiles/<source>/<z>/<x>/<y>.png are generated 256 x 256 images showing their address; /wms
-// answers GetCapabilities (WMS 1.1.1 or 1.3.0, two layers with their CRS, styles and legends),
+// answers GetCapabilities (WMS 1.1.1 or 1.3.0, two layers with their CRS, styles and legends, and
+// a default style with a legend of both at the root),
 // GetMap (an image of the asked size and format showing the layers and box asked for) and
 // GetLegendGraphic (a small legend image).
 using System;
@@ -9,6 +10,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 
@@ -128,7 +130,7 @@ namespace MapServers
             sb.Append(b130
                 ? "<EX_GeographicBoundingBox><westBoundLongitude>-180</westBoundLongitude><eastBoundLongitude>180</eastBoundLongitude><southBoundLatitude>-85</southBoundLatitude><northBoundLatitude>85</northBoundLatitude></EX_GeographicBoundingBox>"
                 : "<LatLonBoundingBox minx=\"-180\" miny=\"-85\" maxx=\"180\" maxy=\"85\"/>");
-            sb.Append('\n');
+            sb.Append(Style(string.Join(",", Layers.Select(a => a[0])))).Append('\n');
             foreach (string[] aLayer in Layers)
             {
                 sb.Append("<Layer queryable=\"0\"><Name>").Append(aLayer[0]).Append("</Name><Title>").Append(aLayer[1]).Append("</Title>");
@@ -136,14 +138,21 @@ namespace MapServers
                 {
                     sb.Append('<').Append(strCrsTag).Append('>').Append(strCrs).Append("</").Append(strCrsTag).Append('>');
                 }
-                sb.Append("<Style><Name>default</Name><Title>Default</Title><LegendURL width=\"120\" height=\"30\"><Format>image/png</Format>")
-                  .Append("<OnlineResource xmlns:xlink=\"http://www.w3.org/1999/xlink\" xlink:type=\"simple\" xlink:href=\"")
-                  .Append(WmsUrl).Append("?SERVICE=WMS&amp;REQUEST=GetLegendGraphic&amp;FORMAT=image/png&amp;LAYER=").Append(aLayer[0])
-                  .Append("\"/></LegendURL></Style></Layer>\n");
+                sb.Append(Style(aLayer[0])).Append("</Layer>\n");
             }
             sb.Append("</Layer></Capability>\n");
             sb.Append(b130 ? "</WMS_Capabilities>\n" : "</WMT_MS_Capabilities>\n");
             return sb.ToString();
+        }
+
+        /// <summary>
+        /// The default style of a layer (or of the root, for all its layers), with its legend.
+        /// </summary>
+        private string Style(string strLayers)
+        {
+            return "<Style><Name>default</Name><Title>Default</Title><LegendURL width=\"120\" height=\"30\"><Format>image/png</Format>"
+                   + "<OnlineResource xmlns:xlink=\"http://www.w3.org/1999/xlink\" xlink:type=\"simple\" xlink:href=\""
+                   + WmsUrl + "?SERVICE=WMS&amp;REQUEST=GetLegendGraphic&amp;FORMAT=image/png&amp;LAYER=" + strLayers + "\"/></LegendURL></Style>";
         }
 
         private static byte[] Draw(int iWidth, int iHeight, ImageFormat format, Color colBack, string strText)

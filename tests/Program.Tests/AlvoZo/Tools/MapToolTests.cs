@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -52,6 +53,31 @@ namespace Program.Tests.AlvoZo.Tools
                 Assert.Equal("Stand-in WMS", settings.Services.Single().Title);
                 Assert.Equal("streets", settings.SelectedStyledLayers.Single().value1);
                 Assert.Equal("default", settings.SelectedStyledLayers.Single().value2);
+            }
+        }
+
+        [Fact]
+        public void WmsLegendIsShownFromTheServer()
+        {
+            using (var server = new TileWmsServer())
+            {
+                server.Start();
+                var layer = new SharpMap.Layers.WmsLayer("Stand-in", server.WmsUrl, TimeSpan.FromHours(1), null, null);
+                using (var form = new MapLegendForm(layer))
+                {
+                    form.Show();
+                    var legends = Field<TableLayoutPanel>(form, "_tloLegends");
+                    DateTime end = DateTime.Now.AddSeconds(20);
+                    while (legends.Controls.Count < 2 && DateTime.Now < end)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(20);
+                    }
+
+                    Assert.Equal("default", legends.GetControlFromPosition(0, 0).Text);
+                    Image legend = ((PictureBox)legends.GetControlFromPosition(0, 1).Controls[0]).Image;
+                    Assert.Equal(new Size(120, 30), legend.Size);
+                }
             }
         }
 

@@ -532,7 +532,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 
-        public bool IsInBox(SlimMath.Vector2 vecPos, CoordinateSystemPlane p)
+        public bool IsInBox(Vector2 vecPos, CoordinateSystemPlane p)
         {
             // The search starts from the centre, so the axis not covered by the plane always lies
             // within bounds and only the two mapped axes decide the result.

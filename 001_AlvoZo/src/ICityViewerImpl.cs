@@ -2,21 +2,14 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using Shared.Core.Common;
-using Shared.Core.Diagnostic;
-using Shared.Core.Drawing;
-using Shared.Core.Global;
-using Shared.Core.Math;
-using Shared.Feedback;
 using Shared.Geo.Common;
 using Shared.Geo.Interfaces;
-using Shared.UI.Interfaces;
 using AlvoZo.NET;
 using GeoAPI.Geometries;
-using Shared.Core.Misc;
 using AlvoZo.Shared.Classes;
-using AlvoZo.Shared.Model;
 using AlvoZo.UI.Forms;
 using AlvoZo.UI.Tools;
+using AlvoZo.UI.Tools.RoadCondition;
 
 namespace AlvoZo
 {
@@ -46,7 +39,7 @@ namespace AlvoZo
 
         public void NavigateTo(Overlay ov, double dLayerOffset, bool bFindPanorama, FuncIn<object> delOnStopped, object delOnStoppedObj)
         {
-            BoundingBox3D selectedBBox = ov.BoundingBox;
+            UI.Tools.RoadCondition.BoundingBox3D selectedBBox = ov.BoundingBox;
 
             bool bOrthoImg = false;
             // Factor 44 is used as the view distance; it caps the target radius below, so large
@@ -148,7 +141,7 @@ namespace AlvoZo
                     var timer         = new Timer();
                     timer.Tick += TimoOnTick;
                     timer.Interval    = 2500;
-                    timer.Tag         = new Pair<FuncIn<object>, object>(delOnStopped, delOnStoppedObj);
+                    timer.Tag         = new global::Shared.Core.Common.Pair<FuncIn<object>, object>(delOnStopped, delOnStoppedObj);
                     timer.Start();
                 }
             }
@@ -165,7 +158,7 @@ namespace AlvoZo
                     return;
 
                 timer.Stop();
-                var invoker = ((Pair<FuncIn<object>, object>) timer.Tag);
+                var invoker = ((global::Shared.Core.Common.Pair<FuncIn<object>, object>) timer.Tag);
                 timer.Tag = null;
                 timer.Tick -= TimoOnTick;
                 timer.Dispose();

@@ -36,6 +36,12 @@ namespace AlvoZo.XML.Tools
       [XmlIgnore]
       public string SourceAbs { get; set; }
 
+      /// <summary>
+      /// Where a layer's features come from (Type): 0 its table in the workspace database, 1 a
+      /// file the engine reads.
+      /// </summary>
+      public enum eType { Database = 0, File = 1 }
+
       public int Type { get; set; }
 
       public int Version { get; set; }
@@ -248,6 +254,26 @@ namespace AlvoZo.XML.Tools
       /// reference to parent
       /// </summary>
       public readonly LayerWrapper Parent;
+
+      /// <summary>
+      /// Mirrors the parent: every property declared with the same name and a fitting type on
+      /// both types is copied from it, the reverse of WritePropertiesBackToParent.
+      /// </summary>
+      public VectorLayerWrapper(LayerWrapper parent)
+      {
+        Parent = parent;
+        PropertyInfo[] piThis = typeof(RoadConditionSettings.VectorLayerWrapper).GetProperties(BindingFlags.Instance | BindingFlags.Public);
+        foreach (PropertyInfo infoParent in typeof(RoadConditionSettings.LayerWrapper).GetProperties(BindingFlags.Instance | BindingFlags.Public))
+        {
+          foreach (PropertyInfo info in piThis)
+          {
+            if (info.Name == infoParent.Name && info.CanWrite && infoParent.CanRead && info.PropertyType.IsAssignableFrom(infoParent.PropertyType))
+            {
+              info.SetValue(this, infoParent.GetValue(parent, null), null);
+            }
+          }
+        }
+      }
 
       /// <summary>
       /// writes back all changes to parent

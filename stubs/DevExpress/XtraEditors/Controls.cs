@@ -24,6 +24,8 @@ namespace DevExpress.XtraEditors
 		public DefaultBoolean AllowFormSkin { get; set; }
 		public bool AllowMdiBar { get; set; }
 		public FormBorderEffect FormBorderEffect { get; set; }
+		/// <summary>Whether the caption shows a close box; without one the form has no control box.</summary>
+		public bool CloseBox { get { return ControlBox; } set { ControlBox = value; } }
 	}
 
 	/// <summary>The effect around a form's border.</summary>

@@ -118,7 +118,7 @@ namespace DevExpress.XtraGrid.EditForm.Helpers.Controls
             try { strCaption = string.IsNullOrEmpty(strCaption) ? "" : string.Format(strCaption, cols.Length > 0 ? _view.GetRowCellDisplayText(rowHandle, cols[0]) : ""); }
             catch (FormatException) { }
 
-            _form = new Form
+            _form = new XtraEditors.XtraForm
             {
                 Text = strCaption,
                 StartPosition = FormStartPosition.CenterParent,

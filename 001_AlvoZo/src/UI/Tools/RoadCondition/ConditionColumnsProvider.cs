@@ -1,9 +1,9 @@
-using AlvoZo.Exporter.Spatialite.Spatialite2Shp;
+using static AlvoZo.Exporter.Spatialite.Spatialite2Shp;
 using AlvoZo.XML.Tools;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using static AlvoZo.XML.Tools.RoadConditionXMLSettings;
+using static AlvoZo.XML.Tools.RoadConditionSettings;
 
 namespace AlvoZo.UI.Tools.RoadCondition
 {
@@ -206,13 +206,13 @@ namespace AlvoZo.UI.Tools.RoadCondition
                 // 0 is still assigned. A zero on an OFFEN section is skipped and the field keeps
                 // its current value. This relies on Status having been read above, so status must
                 // be loaded before any ZW value.
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWAUN = ToDouble(dZW);
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "SPT" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                 {
                     part.Condition.ZWSPT = ToDouble(dZW);
                 }
@@ -220,7 +220,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
             if (GetZWValue(columns, row, new string[] { "ZW", "SPT", "%" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                 {
                     part.Condition.ZWSPT_percent = ToDouble(dZW);
                 }
@@ -228,115 +228,115 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
             if (GetZWValue(columns, row, new string[] { "ZW", "RIS" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWRIS = ToDouble(dZW);
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "RIS", "%" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWRIS_percent = ToDouble(dZW);
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "FLI" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWFLI = ToDouble(dZW);
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "FLI", "%" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWFLI_percent = ToDouble(dZW);
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "OBS" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWOBS = new ZWOBS(ToDouble(dZW));
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "OBS", "%" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWOBS_percent = ToDouble(dZW);
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "OBS", "ausbrueche" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWOBS_Ausbrueche = ToBool(dZW);
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "ENTW", "L" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWENTW_L = ToDouble(dZW);
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "ENTW", "R" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWENTW_R = ToDouble(dZW);
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "HSU" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWHSU = dZW?.ToString();
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "LQR" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWLQR = ToDouble(dZW);
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "LQR", "m" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWLQR_meter = ToDouble(dZW);
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "LQR", "%" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWLQR_percent = ToDouble(dZW);
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "EKS" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWEKS = ToDouble(dZW);
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "EKS", "m" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWEKS_meter = ToDouble(dZW);
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "EKS", "%" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWEKS_percent = ToDouble(dZW);
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "BTE" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWBTE = ToDouble(dZW);
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "BTE", "M²" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWBTE_qmeter = ToDouble(dZW);
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "BTE", "%" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWBTE_percent = ToDouble(dZW);
             }
 
@@ -344,7 +344,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
             // ConditionValue after rounding both to three decimals. For example, 42.1234 and
             // 42.1231 both round to 42.123, so no overwrite is set. OFFEN sections never receive
             // one.
-            if (LastEditedUser != null && part.Status != StreetPartWorkingStatus.OFFEN)
+            if (LastEditedUser != null && part.Status != StreetPartWorkingStatus.TODO)
             {
                 var overwriteValue = Convert.ToDouble(LastEditedUser);
                 if (Math.Round(part.Condition.ConditionValue, 3) != Math.Round(overwriteValue, 3))
@@ -440,7 +440,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
             if (_dicStreetParts.TryGetValue(Convert.ToInt32(row[0]), out part))
             {
                 // Versiondemomodus
-                if (_demoMode > 0 && part != null && part.Status != StreetPartWorkingStatus.OFFEN)
+                if (_demoMode > 0 && part != null && part.Status != StreetPartWorkingStatus.TODO)
                 {
                     // Only edited rows (status other than OFFEN) advance the counter, and the
                     // comparison is made before incrementing. With _demoMode = 5, the first five
@@ -478,15 +478,15 @@ namespace AlvoZo.UI.Tools.RoadCondition
                 rowIn[n++] = part.LastEdited;
                 rowIn[n++] = part.Status.ToString();
 
-                // OFFEN and BEARBEITET_RESULT_IS_ZERO sections export only the four leading
+                // TODO sections export only the four leading
                 // fields. Every later cell stays null.
                 switch (part.Status)
                 {
-                    case StreetPartWorkingStatus.OFFEN:
-                    case StreetPartWorkingStatus.BEARBEITET_RESULT_IS_ZERO:
+                    case StreetPartWorkingStatus.TODO:
                         break;
-                    case StreetPartWorkingStatus.BEARBEITET:
-                    case StreetPartWorkingStatus.OFFEN_UND_BEARBEITET:
+                    case StreetPartWorkingStatus.DONE:
+                    case StreetPartWorkingStatus.MARKED_intern:
+                    case StreetPartWorkingStatus.MARKED_extern:
                         if (part.Condition.ConditionValue != -1) // ZUSTAND in % 
                         {
                             rowIn[n++] = part.Condition.ConditionValue;

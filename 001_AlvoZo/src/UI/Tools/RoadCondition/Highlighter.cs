@@ -435,14 +435,13 @@ namespace AlvoZo.UI.Tools.RoadCondition
             bool bShow = false;
             bool isSecVisible = part.Parent.Parent.Show;
             bool isRowVisible = part.Parent.Show;
-            // With HideDone set, parts whose status is one of these two are hidden even if they
+            // With HideDone set, parts whose status is DONE are hidden even if they
             // are otherwise shown.
-            bool isPartVisible = part.Show && (!HideDone || (part.Status != StreetPartWorkingStatus.OKWeitereBearbeitungNichtNotwendig
-                                                             && part.Status != StreetPartWorkingStatus.KeineBearbeitungNotwendig));
+            bool isPartVisible = part.Show && (!HideDone || (part.Status != StreetPartWorkingStatus.DONE));
             // In show-only-selected mode a part appears only if it is emphasised or in the
             // selection; in both modes ShowParts must also be set.
             if (ShowOnlySelected)
-                bShow = ShowParts && isPartVisible && (part.Overlay.Equals(ovSuperHighlight) || _curOverlays.Contains(part.Overlay));
+                bShow = ShowParts && isPartVisible && (((Overlay)part.Overlay).Equals(ovSuperHighlight) || _curOverlays.Contains(((Overlay)part.Overlay)));
             else
                 bShow = ShowParts && isPartVisible;
 
@@ -468,9 +467,9 @@ namespace AlvoZo.UI.Tools.RoadCondition
             if (part == null)
                 return;
             bool bShow = ShouldOverlayBeVisible(part, ovSuperOverlay);
-            part.Overlay.SetVisible(bShow, updateVisibles);
+            ((Overlay)part.Overlay).SetVisible(bShow, updateVisibles);
             // The result is read back from the overlay, not taken from bShow.
-            if (part.Overlay.Visible)
+            if (((Overlay)part.Overlay).Visible)
             {
                 // The emphasised overlay keeps its own look, so its selection highlight is not
                 // turned back on.
@@ -484,7 +483,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
             // A part that is switched off also leaves the selection.
             if (!part.Show)
             {
-                RemoveHighlight(part.Overlay, updateVisibles);
+                RemoveHighlight(((Overlay)part.Overlay), updateVisibles);
             }
         }
 
@@ -510,7 +509,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                 ResetSuperHighlight(updateVisibles);
                 _partSuperHighlight = partSuper;
                 // partSuper must not be null here, since its Overlay is read.
-                _ovSuperHighlight = new OverlaySuperHighlight(this, partSuper.Overlay);
+                _ovSuperHighlight = new OverlaySuperHighlight(this, ((Overlay)partSuper.Overlay));
 
                 if (bFinish)
                     RoadConditionLayerTools.FinishUpdateOverlayVisible(updateVisibles, _control._dataManager._factory, _control._dataManager.TheLayer);
@@ -778,7 +777,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
             try
             {
                 // Only double clicks on features count, and only after login.
-                if (!strCategory.StartsWith(Constants.cFeature) || !_control.LoggedIn)
+                if (!strCategory.StartsWith(RoadConditionLayerTools.FeatureLayerCategory) || !_control.LoggedIn)
                     return;
                 var layerRoadCondition = _control._tab1.GetFeatureLayerByIndex(iLayerIndex);
                 if (layerRoadCondition != null)
@@ -806,7 +805,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                     if (part != null)
                     {
                         bAdd = true;
-                        Overlay ov = part.Overlay;
+                        Overlay ov = ((Overlay)part.Overlay);
                         OverlayHighlight oh = ContainsOverlay(_curHightlights, ov);
 
 
@@ -879,7 +878,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
             // A highlight made selected marks its feature as selected in the 3D view straight
             // away.
             if (bSelect && ov != null)
-                AlvoZoNET.SetFeatureSelected(ov.Tag.Part.Layer.LayerId, Constants.cFeature, ov.Tag.Part.Name, 1);
+                AlvoZoNET.SetFeatureSelected(ov.Tag.Part.Layer.LayerId, RoadConditionLayerTools.FeatureLayerCategory, ov.Tag.Part.Name, 1);
         }
 
         /// <summary>Gets or sets the overlay.</summary>
@@ -908,7 +907,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                     if (!value)
                         AlvoZoNET.ClearFeatureSelection(1);
                     else
-                        AlvoZoNET.SetFeatureSelected(Overlay.Tag.Part.Layer.LayerId, Constants.cFeature, Overlay.Tag.Part.Name, value ? 1 : 0);
+                        AlvoZoNET.SetFeatureSelected(Overlay.Tag.Part.Layer.LayerId, RoadConditionLayerTools.FeatureLayerCategory, Overlay.Tag.Part.Name, value ? 1 : 0);
                 }
                 _visible = value;
             }
@@ -920,7 +919,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
             // Disposing deselects the feature and detaches the overlay, so later Visible sets no
             // longer reach the 3D view.
             if (Overlay != null)
-                AlvoZoNET.SetFeatureSelected(Overlay.Tag.Part.Layer.LayerId, Constants.cFeature, Overlay.Tag.Part.Name, 0);
+                AlvoZoNET.SetFeatureSelected(Overlay.Tag.Part.Layer.LayerId, RoadConditionLayerTools.FeatureLayerCategory, Overlay.Tag.Part.Name, 0);
 
             Overlay = null;
         }
@@ -928,6 +927,14 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
     public class OverlayColorHighlight : OverlaySuperHighlight
     {
+        /// <summary>
+        /// Outlines the overlay in the colour highlight category, on top of the visible overlay.
+        /// </summary>
+        public OverlayColorHighlight(Highlighter highlighter, Overlay ov)
+            : base(highlighter, ov, "RoadConditionColorHighlight", false)
+        {
+        }
+
         public override void Dispose()
         {
             // The overlay is detached before base.Dispose runs, so the base class makes no

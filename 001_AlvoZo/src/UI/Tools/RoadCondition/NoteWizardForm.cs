@@ -23,7 +23,7 @@ using AlvoZo.UI.Forms;
 using AlvoZo.Utils;
 using AlvoZo.XML.Tools;
 using Shared.Sqlite.Utils;
-using Shared.UI.Forms;
+using global::Shared.UI.Forms;
 using DevExpress.XtraEditors.Controls;
 
 namespace AlvoZo.UI.Tools.RoadCondition
@@ -59,8 +59,8 @@ namespace AlvoZo.UI.Tools.RoadCondition
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel2;
         private DevExpress.XtraEditors.LabelControl _lblAUN;
-        private Shared.UI.Controls.Grid.GridControlEx _gridData;
-        private Shared.UI.Controls.Grid.NonModalEditFormGridView _gvData;
+        private global::Shared.UI.Controls.Grid.GridControlEx _gridData;
+        private global::Shared.UI.Controls.Grid.NonModalEditFormGridView _gvData;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel12;
         private DevExpress.XtraEditors.GroupControl groupBox6;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel13;
@@ -142,8 +142,8 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
                 string sPrimaryColumn;
                 string sGeomColumn;
-                Shared.Geo.enumGeometryType gt;
-                SqliteHelper.GetGeometryInfo(conn, wrapper.Name, out sPrimaryColumn, out sGeomColumn, out gt);
+                SqliteHelper.GetGeometryInfo(conn, wrapper.Name, out sGeomColumn, out string strGeomType, out string strGeomDim);
+                sPrimaryColumn = conn.GetPrimaryKeyName(wrapper.Name);
                 // OGC_FID is used when the table reports no primary key.
                 if (string.IsNullOrEmpty(sPrimaryColumn))
                 {
@@ -460,11 +460,11 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
             // A part is marked Finished only when it is still Open, has a condition value (-1
             // means none) and has every mandatory field filled. The window closes in every case.
-            if ((_partbinding.Status == StreetPartWorkingStatus.Open) &&
+            if ((_partbinding.Status == StreetPartWorkingStatus.TODO) &&
                 (_part.Condition.ConditionValue != -1) &&
                 ((IPartIsDone)this).IsPartDone(_part, true))
             {
-                _partbinding.Status = StreetPartWorkingStatus.Finished;
+                _partbinding.Status = StreetPartWorkingStatus.DONE;
             }
             Close();
         }
@@ -611,9 +611,9 @@ namespace AlvoZo.UI.Tools.RoadCondition
             _textNote.Text = "";
             if (bClearStatus)
             {
-                if (_partbinding.Status == StreetPartWorkingStatus.Finished)
+                if (_partbinding.Status == StreetPartWorkingStatus.DONE)
                 {
-                    _partbinding.Status = StreetPartWorkingStatus.Open;
+                    _partbinding.Status = StreetPartWorkingStatus.TODO;
                 }
             }
 
@@ -1074,7 +1074,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                 int iLayer = w.LayerId;
                 // Tells the map to reload this feature by id and redraw, so attribute edits show
                 // up on the map.
-                AlvoZoNET.UpdateFeatures(iLayer, new[] {id});
+                AlvoZoNET.UpdateFeatures(iLayer, RoadConditionLayerTools.FeatureLayerCategory, new[] {id});
                 AlvoZoNET.RequestRender();
 
                 _gvData.RefreshRow(e.RowHandle);
@@ -1313,8 +1313,8 @@ namespace AlvoZo.UI.Tools.RoadCondition
             this._checkAlwaysOnTop = new DevExpress.XtraEditors.CheckEdit();
             this._textNote = new DevExpress.XtraEditors.TextEdit();
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
-            this._gridData = new Shared.UI.Controls.Grid.GridControlEx();
-            this._gvData = new Shared.UI.Controls.Grid.NonModalEditFormGridView();
+            this._gridData = new global::Shared.UI.Controls.Grid.GridControlEx();
+            this._gvData = new global::Shared.UI.Controls.Grid.NonModalEditFormGridView();
             this.tableLayoutPanel2 = new System.Windows.Forms.TableLayoutPanel();
             this._lblAUN = new DevExpress.XtraEditors.LabelControl();
             this.tableLayoutPanel12 = new System.Windows.Forms.TableLayoutPanel();
@@ -1575,7 +1575,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
         private void OnShownSelectFirstInput(object sender, EventArgs e)
         {
             SetInput(0);
-            Shared.UI.Controls.TextEditAutoSelectAll.WireSelectAllOnFocus(_textNote);
+            global::Shared.UI.Controls.TextEditAutoSelectAll.WireSelectAllOnFocus(_textNote);
         }
 
         /// <summary>

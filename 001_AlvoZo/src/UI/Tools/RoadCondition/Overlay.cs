@@ -3,11 +3,10 @@ namespace AlvoZo.UI.Tools.RoadCondition
     using Microsoft.VisualBasic;
     using GeoAPI.Geometries;
     using AlvoZo.NET;
-    using AlvoZo.UI.Common;
     using AlvoZo.UI.Tools.VectorData;
     using AlvoZo.XML.Tools;
-    using Shared.Geo.Common;
-    using Shared.Geo.Interfaces;
+    using global::Shared.Geo.Common;
+    using global::Shared.Geo.Interfaces;
     using System;
     using System.Collections.Generic;
     using System.Data.Common;
@@ -132,10 +131,10 @@ namespace AlvoZo.UI.Tools.RoadCondition
             }
             if ((this._geom != null) && !this._geom.IsEmpty)
             {
-                GeoAPI.Geometries.Envelope envelopeInternal = this._geom.EnvelopeInternal;
+                Envelope envelopeInternal = this._geom.EnvelopeInternal;
                 double v = double.MaxValue;
                 double num2 = double.MinValue;
-                foreach (GeoAPI.Geometries.Coordinate coordinate in this._geom.Coordinates)
+                foreach (Coordinate coordinate in this._geom.Coordinates)
                 {
                     // Z values that are NaN or exactly 0 are treated as missing. If every Z is
                     // missing, the box keeps MaxValue as its minimum and MinValue as its maximum.
@@ -149,7 +148,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                 // the centroid, replacing the Z range found above.
                 if (this.Tag.Part.Layer.HeightOffsetRelativeToTerrain)
                 {
-                    GeoAPI.Geometries.Coordinate coordinate2 = this._geom.Centroid.Coordinate;
+                    Coordinate coordinate2 = this._geom.Centroid.Coordinate;
                     v = num2 = AlvoZoNET.GetTerrainLevelAtPosition(coordinate2.X, coordinate2.Y, coordinate2.Z);
                 }
                 this._boundingBox = new BoundingBox3D(new GeoVector3(envelopeInternal.MinX, envelopeInternal.MinY, v), new GeoVector3(envelopeInternal.MaxX, envelopeInternal.MaxY, num2));

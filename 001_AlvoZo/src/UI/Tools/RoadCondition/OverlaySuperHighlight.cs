@@ -41,6 +41,14 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
         protected readonly string _strCategoryNameHighlight;
 
+        /// <summary>
+        /// Outlines the overlay in its own highlight category and hides the overlay beneath.
+        /// </summary>
+        public OverlaySuperHighlight(Highlighter highlighter, Overlay ov)
+            : this(highlighter, ov, "RoadConditionSuperHighlight", true)
+        {
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected OverlaySuperHighlight(Highlighter highlighter, Overlay ov, string strCategoryNameHighlight, bool bSetInvisible)
             : base(highlighter, ov, false)

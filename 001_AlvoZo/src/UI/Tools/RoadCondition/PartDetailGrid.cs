@@ -316,15 +316,15 @@ namespace AlvoZo.UI.Tools.RoadCondition
 				case StreetPartWorkingStatus.TODO:
 					c2D = RoadConditionForm.DefaultTodoColor;
 					break;
-				case StreetPartWorkingStatus.Annotated:
+				case StreetPartWorkingStatus.DONE:
 					c2D = RoadConditionForm.DefaultDoneColor;
 					backcolor = RoadConditionForm.DefaultDoneColor;
 					break;
-				case StreetPartWorkingStatus.Marked_Internal:
+				case StreetPartWorkingStatus.MARKED_intern:
 					c2D = RoadConditionForm.DefaultMarkedColor_i;
 					backcolor = RoadConditionForm.DefaultMarkedColor_i;
 					break;
-				case StreetPartWorkingStatus.Marked_External:
+				case StreetPartWorkingStatus.MARKED_extern:
 					c2D = RoadConditionForm.DefaultMarkedColor_e;
 					backcolor = RoadConditionForm.DefaultMarkedColor_e;
 					break;
@@ -498,7 +498,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 				if (e.PropertyName == "Status")
 				{
 					var spb = (StreetPartBinding)sender;
-					if (spb.Status == StreetPartWorkingStatus.Annotated && spb.Condition2 == "?")
+					if (spb.Status == StreetPartWorkingStatus.DONE && spb.Condition2 == "?")
 					{
 						// consistency check
 						spb.Status = StreetPartWorkingStatus.TODO;

@@ -11,10 +11,8 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using AlvoZo.Exporter.Spatialite;
-using AlvoZo.Interfaces;
 using AlvoZo.NET;
 using AlvoZo.Shared;
-using AlvoZo.UI.Models;
 using AlvoZo.UI.Tools.VectorData;
 using AlvoZo.XML.Tools;
 using Shared.Core.Common;
@@ -264,7 +262,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 					}
 
 					string strSourceAbs = w.Source;
-					if (w.Type == RoadConditionSettings.LayerWrapper.eType.File) {
+					if (w.Type == (int)RoadConditionSettings.LayerWrapper.eType.File) {
 						strSourceAbs = w.SourceAbs = w.SourceAbs ?? Path.Combine(strPathWorkspace, Path.GetFileName(w.Source));
 					}
 					// Returns a negative result code on failure, which is turned into an exception
@@ -391,7 +389,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 					using (DbCommand com = conn.CreateCommand()) {
 						// The section table's columns are read in this order: street name, street
 						// key, section key, Visible.
-						com.CommandText = "SELECT OGC_FID," + RoadConditionLayerTools.StreetSectionColumnNames[2] + "," 
+						com.CommandText = "SELECT " + RoadConditionLayerTools.StreetSectionColumnNames[0] + "," + RoadConditionLayerTools.StreetSectionColumnNames[2] + "," 
 							+ RoadConditionLayerTools.StreetSectionColumnNames[3] + "," +	RoadConditionLayerTools.StreetSectionColumnNames[1]
 							+ ",Visible FROM " + w.Name + RoadConditionLayerTools.SectionTableNameAppendix + " ORDER BY OGC_FID;";
 
@@ -550,7 +548,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 											part.Status = !string.IsNullOrEmpty(AsString(dicInnerValues[RoadConditionLayerTools.StreetPartColumnNames[0]], false))
 												? (StreetPartWorkingStatus)Enum.Parse(typeof(StreetPartWorkingStatus),
 												AsString(dicInnerValues[RoadConditionLayerTools.StreetPartColumnNames[0]]))
-												: StreetPartWorkingStatus.Open;
+												: StreetPartWorkingStatus.TODO;
 											part.ScreenShots = new List<string>(string.IsNullOrEmpty(AsString(dicInnerValues[RoadConditionLayerTools.StreetPartColumnNames[1]], false))
 												? new string[0]
 												: AsString(dicInnerValues[RoadConditionLayerTools.StreetPartColumnNames[1]]).Split(new char[] { ';' }));
@@ -676,13 +674,13 @@ namespace AlvoZo.UI.Tools.RoadCondition
 						// Open parts keep their attribute color; only the three other statuses are
 						// recolored.
 						switch (over.Tag.Part.Status) {
-							case StreetPartWorkingStatus.Assigned:
+							case StreetPartWorkingStatus.MARKED_extern:
 								RoadConditionLayerTools.SetConditionColor(over, RoadConditionForm.DefaultMarkedColor_e, icColorBuffer);
 								break;
-							case StreetPartWorkingStatus.InProgress:
+							case StreetPartWorkingStatus.MARKED_intern:
 								RoadConditionLayerTools.SetConditionColor(over, RoadConditionForm.DefaultMarkedColor_i, icColorBuffer);
 								break;
-							case StreetPartWorkingStatus.Done:
+							case StreetPartWorkingStatus.DONE:
 								RoadConditionLayerTools.SetConditionColor(over, RoadConditionForm.DefaultDoneColor, icColorBuffer);
 								break;
 						}
@@ -1385,8 +1383,8 @@ namespace AlvoZo.UI.Tools.RoadCondition
                     // The offset is always applied to the original position, so repeated calls
                     // replace the correction instead of adding to it; height is kept.
                     GeoVector3 v3 = new GeoVector3(tag.OriginalPosition.Geo);
-                    v3.X+=(double)eastOffset;
-                    v3.Y+=(double)northOffset;
+                    v3.X+=eastOffset;
+                    v3.Y+=northOffset;
                     v3.Z = overlay.Position.Geo.Z;
 
 					overlay.Position = new Location(v3);

@@ -33,8 +33,57 @@ namespace AlvoZo.UI.Tools.RoadCondition
 			return column;
 		}
 
-		class Shape : INotifyPropertyChanged
+		/// <summary>
+		/// A street part row of the road layer. Its constants name the columns of the part table
+		/// and of the overlay table (OverlayName_layer) and the column types the part table is
+		/// created with.
+		/// </summary>
+		internal class Shape : INotifyPropertyChanged
 		{
+			#region Column names and types
+
+			internal const string CurrentIntersectionAttribute = "Intersection";
+			internal const string CurrentPartIdAttribute = "PartId";
+			internal const string CurrentSideAttribute = "Side";
+			internal const string CurrentSectionIdAttribute = "SectionId";
+			internal const string CurrentSectionStartMeterAttribute = "SectionStartMeter";
+			internal const string CurrentSectionEndMeterAttribute = "SectionEndMeter";
+			internal const string CurrentExternalSideIdAttribute = "ExternalSideId";
+			internal const string CurrentRoadIdAttribute = "RoadId";
+			internal const string CurrentRoadIdLabelAttribute = "RoadIdLabel";
+			internal const string CurrentRoadLinkIdsAttribute = "RoadLinkIds";
+			internal const string CurrentIntersectionRoadLinkIdsAttribute = "IntersectionRoadLinkIds";
+			internal const string CurrentInternalRoadIdAttribute = "InternalRoadId";
+			internal const string CurrentRoadClassAttribute = "RoadClass";
+			internal const string CurrentRoadOffsetAttribute = "RoadOffset";
+			internal const string CurrentRoadSectionIdsAttribute = "RoadSectionIds";
+			internal const string CurrentRoadCityIdAttribute = "RoadCityId";
+			internal const string CurrentRoadCityNameAttribute = "RoadCityName";
+			internal const string CurrentBestPicPosAttribute = "BestPicPos";
+			internal const string CurrentDateCreatedAttribute = "DateCreated";
+			internal const string CurrentDateModifiedAttribute = "DateModified";
+			internal const string CategoryAttribute = "Category";
+			internal const string LinkIdAttribute = "LinkId";
+			internal const string NameAttribute = "Name";
+			internal const string RoadNameAttribute = "RoadName";
+			/// <summary>
+			/// The overlay table's colour columns (pColor, pColorType), beside pVisible.
+			/// </summary>
+			internal const string ColorAttribute = "pColor";
+			internal const string ColortypeAttribute = "pColorType";
+			internal const string IntegerColumnType = "INTEGER";
+			internal const string StringColumnType = "TEXT";
+			internal const string LabelColumnType = "TEXT";
+			/// <summary>
+			/// Prefix of the overlay table of a layer: OverlayName + "_" + layer name.
+			/// </summary>
+			internal const string OverlayName = "Overlay";
+			/// <summary>
+			/// The engine category the road layers are created in.
+			/// </summary>
+			internal const string RoadDyn = RoadConditionLayerTools.FeatureLayerCategory;
+			#endregion
+
 			private readonly RoadConditionDataManager _Parent;
 			public object[] Values;
 			public Shape(RoadConditionDataManager p)

@@ -548,18 +548,18 @@ namespace AlvoZo.UI.Tools.RoadCondition
             Color color;
             switch (status)
             {
-                case StreetPartWorkingStatus.Part_i:
+                case StreetPartWorkingStatus.MARKED_intern:
                     color = DefaultMarkedColor_i;
                     break;
-                case StreetPartWorkingStatus.Part_e:
+                case StreetPartWorkingStatus.MARKED_extern:
                     color = DefaultMarkedColor_e;
                     break;
-                case StreetPartWorkingStatus.Completed:
+                case StreetPartWorkingStatus.DONE:
                     color = DefaultDoneColor;
                     break;
                 // Unknown status values fall through to the to-do colour.
                 default:
-                case StreetPartWorkingStatus.ToDo:
+                case StreetPartWorkingStatus.TODO:
                     color = DefaultTodoColor;
                     break;
             }
@@ -1365,8 +1365,12 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
         internal class Tab1 : IConnectionFactory
         {
+            /// <summary>
+            /// The engine category of the road layers.
+            /// </summary>
+            private const string Category = RoadConditionLayerTools.FeatureLayerCategory;
             private readonly IDictionary<RoadConditionSettings.LayerWrapper, DbConnection> _dicDbConnections;
-            private readonly IDictionary<RoadConditionSettings.LayerWrapper, Pair<LabelLayer, VectorLayer>> _dicMapLayers;
+            private readonly IDictionary<RoadConditionSettings.LayerWrapper, global::Shared.Core.Common.Pair<LabelLayer, VectorLayer>> _dicMapLayers;
             private readonly MapForm _formMap;
             private readonly VectorDataForm _formVector;
             internal readonly RoadConditionForm _form;
@@ -1381,7 +1385,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
             public Tab1(RoadConditionForm form, TabPage tab, MapForm formMap, VectorDataForm formVector)
             {
                 _dicDbConnections = new Dictionary<RoadConditionSettings.LayerWrapper, DbConnection>();
-                _dicMapLayers = new Dictionary<RoadConditionSettings.LayerWrapper, Pair<LabelLayer, VectorLayer>>();
+                _dicMapLayers = new Dictionary<RoadConditionSettings.LayerWrapper, global::Shared.Core.Common.Pair<LabelLayer, VectorLayer>>();
                 _comparer = new NaturalComparer();
 
                 _form = form;
@@ -2134,7 +2138,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            private void ApplyLayerStyleToMap(RoadConditionSettings.LayerWrapper wrapper, Pair<LabelLayer, VectorLayer> p)
+            private void ApplyLayerStyleToMap(RoadConditionSettings.LayerWrapper wrapper, global::Shared.Core.Common.Pair<LabelLayer, VectorLayer> p)
             {
                 var labelLayer = p.V1;
                 var layer = p.V2;
@@ -2238,9 +2242,9 @@ namespace AlvoZo.UI.Tools.RoadCondition
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public IList<Pair<string, object>> GetFeatureAttributes(int iId, string strConnectionId)
+            public IList<global::Shared.Core.Common.Pair<string, object>> GetFeatureAttributes(int iId, string strConnectionId)
             {
-                IList<Pair<string, object>> l = new List<Pair<string, object>>();
+                IList<global::Shared.Core.Common.Pair<string, object>> l = new List<global::Shared.Core.Common.Pair<string, object>>();
 
                 try
                 {
@@ -2257,7 +2261,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                             
                             if (l != null)
                             {
-                                l.Insert(0, new Pair<string, object>(Properties.Resources.strLayer,kvp.Key.Title));
+                                l.Insert(0, new global::Shared.Core.Common.Pair<string, object>(Properties.Resources.strLayer,kvp.Key.Title));
                             }
                         }
                     }
@@ -2270,9 +2274,9 @@ namespace AlvoZo.UI.Tools.RoadCondition
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public IList<Pair<string, object>> GetFeatureAttributes(string strId, int iLayerIndex)
+            public IList<global::Shared.Core.Common.Pair<string, object>> GetFeatureAttributes(string strId, int iLayerIndex)
             {
-                List<Pair<string, object>> l = new List<Pair<string, object>>();
+                List<global::Shared.Core.Common.Pair<string, object>> l = new List<global::Shared.Core.Common.Pair<string, object>>();
 
                 try
                 {
@@ -2313,7 +2317,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                                         // Geometry columns are left out of the attribute list.
                                         if (strType != "geometry")
                                         {
-                                            l.Add(new Pair<string, object>(r.GetName(i), r.GetValue(i)));
+                                            l.Add(new global::Shared.Core.Common.Pair<string, object>(r.GetName(i), r.GetValue(i)));
                                         }
                                     }
                                 }
@@ -2343,7 +2347,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
                     if (_formMap.IsMapReady)
                     {
-                        Pair<LabelLayer, VectorLayer> p = null;
+                        global::Shared.Core.Common.Pair<LabelLayer, VectorLayer> p = null;
                         // With bReaddMap, any existing entry is dropped and the map layers are
                         // rebuilt; otherwise they are created only when the layer has none yet.
                         if (bReaddMap == true)
@@ -2433,7 +2437,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                     SqliteConnectionStringBuilder b = new SqliteConnectionStringBuilder();
                     b.DataSource = strSource;
                     string strConnection = b.ConnectionString;
-                    con = SqliteHelper.GetSqliteConnection(strConnection);
+                    con = SqliteHelper.GetSqliteConnection(strConnection, true);
                     // When a connection is disposed anywhere, the handler drops it from the cache,
                     // so the next GetConnection opens a fresh one instead of returning a disposed
                     // object.

@@ -1,3 +1,4 @@
+using static AlvoZo.UI.Tools.RoadCondition.RoadConditionDataManagerGridViewControl;
 using static AlvoZo.XML.Tools.RoadConditionSettings;
 using SharpMap.Data;
 using SharpMap.Layers;

@@ -1,3 +1,4 @@
+using static AlvoZo.UI.Tools.RoadCondition.RoadConditionDataManagerGridViewControl;
 using static AlvoZo.XML.Tools.RoadConditionSettings;
 using System;
 using System.Collections.Generic;
@@ -288,6 +289,35 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
 		}
 		#endregion
+
+		/// <summary>
+		/// The engine category the road feature layers are created in.
+		/// </summary>
+		internal const string FeatureLayerCategory = "RoadCondition";
+
+		/// <summary>
+		/// Columns of a layer's section table (name + SectionTableNameAppendix): id, section,
+		/// street key, street name and visibility, in the order the table is created.
+		/// </summary>
+		internal static readonly string[] StreetSectionColumnNames = { "PK_UID", "Section", "StreetKey", "StreetName", "Visible" };
+
+		/// <summary>
+		/// Bookkeeping columns of the street part table that the attribute lists leave out.
+		/// </summary>
+		internal const string StreetPartColumnCreate = "Created";
+		internal const string StreetPartColumnFromC = "FromC";
+		internal const string StreetPartColumnFromCUser = "FromCUser";
+		internal const string StreetPartColumnFargeQC = "FargeQC";
+		internal const string StreetPartColumnPctReady = "PctReady";
+
+		/// <summary>
+		/// Gives an overlay the colour of its working status, kept in updatedColors for
+		/// FinishUpdateOverlayColors to write in one go.
+		/// </summary>
+		internal static void SetConditionColor(Overlay overlay, System.Drawing.Color color, Dictionary<int, String> updatedColors)
+		{
+			overlay.SetColor(color, updatedColors, "Status");
+		}
 
 		public static string SectionTableNameAppendix;
 		public static HashSet<string> AllStreetPartColumnNames;

@@ -4,10 +4,8 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using AlvoZo.NET;
-using AlvoZo.UI.Properties;
 using AlvoZo.XML;
 using Shared;
-using Shared.UI.SharpMap.Extensions;
 
 #endregion
 
@@ -54,12 +52,12 @@ namespace AlvoZo.UI.Tools.RoadCondition
         private void OnRefreshClick(object sender, EventArgs e)
         {
             // This reloads the whole road layer by its id, not just the clicked segment.
-            AlvoZoNET.UpdateFeatureLayer(_control._dataManager.TheLayer.LayerId, (int)EnumBatchTypes.LargeScaleChangesAquernExternalService, 0);
+            AlvoZoNET.UpdateFeatureLayer(_control._dataManager.TheLayer.LayerId, RoadConditionLayerTools.FeatureLayerCategory, 0);
         }
 
         private void OnAddClick(object sender, EventArgs e)
         {
-            if (Overlay != null) _highlighter.AddHighLight(Overlay);
+            if (Overlay != null) _highlighter.AddHighLight(Overlay, false);
         }
 
         /// <summary>
@@ -93,7 +91,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
         {
             if (Overlay == null) return;
             var part = Overlay.Tag.Part;
-            _control._tab4.SelectPart(part);
+            _control._tab4.SelectPart(part, true);
         }
 
         private void OnSelectSectionClick(object sender, EventArgs e)
@@ -101,7 +99,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
             if (Overlay == null) return;
             var part = Overlay.Tag.Part;
             // A section is the part's parent.
-            _control._tab3.SelectSection(part.Parent);
+            _control._tab3.SelectSection(part.Parent, true);
         }
 
         private void OnSelectStreetClick(object sender, EventArgs e)
@@ -109,7 +107,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
             if (Overlay == null) return;
             var part = Overlay.Tag.Part;
             // A street is the part's grandparent, one level above the section.
-            _control._tab2.SelectStreet(part.Parent.Parent);
+            _control._tab2.SelectStreet(part.Parent.Parent, true);
         }
 
         #endregion

@@ -14,14 +14,10 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using log4net;
-using AlvoZo.Interfaces;
 using AlvoZo.NET;
 using AlvoZo.Properties;
 using AlvoZo.Shared;
 using AlvoZo.Shared.Classes;
-using AlvoZo.UI.Forms.RoadCondition;
-using AlvoZo.UI.Providers;
-using AlvoZo.UI.Tools.RoadCondition.Wizards;
 using AlvoZo.Utils;
 using AlvoZo.XML.Tools;
 using static AlvoZo.XML.Tools.VectorDataSettings;
@@ -373,20 +369,20 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
                         // F2 sets OK, F3 PartlyDifficult, F4 Difficult. The F5 branch below cannot
                         // be reached because F5 is not among the outer case labels.
-                        var status = StreetPartWorkingStatus.OK;
+                        var status = StreetPartWorkingStatus.DONE;
                         switch (keyData)
                         {
                             case Keys.F2:
-                                status = StreetPartWorkingStatus.OK;
+                                status = StreetPartWorkingStatus.DONE;
                                 break;
                             case Keys.F3:
-                                status = StreetPartWorkingStatus.PartlyDifficult;
+                                status = StreetPartWorkingStatus.MARKED_intern;
                                 break;
                             case Keys.F4:
-                                status = StreetPartWorkingStatus.Difficult;
+                                status = StreetPartWorkingStatus.MARKED_extern;
                                 break;
                             case Keys.F5:
-                                status = StreetPartWorkingStatus.Hindering;
+                                status = StreetPartWorkingStatus.TODO;
                                 break;
                         }
                         foreach (StreetPart streetPart in partsToEdit)
@@ -639,7 +635,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                 }
                 // The left grid is filled from the same parts list, in the same order as the right
                 // grid rows.
-                _activeGrid.Set(parts);
+                _activeGrid.Set(parts, FormWizard as IPartIsDone);
 
                 if (FormWizard != null)
                 {
@@ -774,10 +770,10 @@ namespace AlvoZo.UI.Tools.RoadCondition
         {
             if (part == null || part.Overlay == null || _flightService == null) return;
             var selectedOverlay = (Overlay) part.Overlay;
-            GeoAPI.Geometries.IGeometry geometry = selectedOverlay.GetGeometry();
+            IGeometry geometry = selectedOverlay.GetGeometry();
             
             if (geometry == null) return;
-            GeoAPI.Geometries.IPoint centroid = geometry.Centroid;
+            IPoint centroid = geometry.Centroid;
             float level = AlvoZoNET.GetTerrainLevelAtPosition(centroid.X, centroid.Y, double.IsNaN(centroid.Z) ? 0 : centroid.Z);
             _Highlighter.RemoveAllColorHighlights();
             _Highlighter.AddColorHighlights((Overlay)part.Overlay);
@@ -792,11 +788,11 @@ namespace AlvoZo.UI.Tools.RoadCondition
         {
             if (part == null || part.Overlay == null || _flightService == null) return;
             var selectedOverlay = (Overlay)part.Overlay;
-            GeoAPI.Geometries.IGeometry geometry = selectedOverlay.GetGeometry();
+            IGeometry geometry = selectedOverlay.GetGeometry();
 
             
             if (geometry == null) return;
-            GeoAPI.Geometries.IPoint centroid = geometry.Centroid;
+            IPoint centroid = geometry.Centroid;
             float level = AlvoZoNET.GetTerrainLevelAtPosition(centroid.X, centroid.Y, double.IsNaN(centroid.Z) ? 0 : centroid.Z);
             _Highlighter.RemoveAllColorHighlights();
             _Highlighter.AddColorHighlights((Overlay)part.Overlay);

@@ -654,6 +654,11 @@ namespace AlvoZo.UI.Tools.RoadCondition
             }
         }
 
+        /// <summary>
+        /// The name of the property that shows the part's condition value.
+        /// </summary>
+        internal const string _partConditionProperty = nameof(Condition2);
+
         public string Condition2
         {
             get
@@ -792,7 +797,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
         {
             // Status is only raised automatically from NoWorking. A status set by hand, or one
             // already reached, is never changed here.
-            if (this.Status == StreetPartWorkingStatus.NoWorking)
+            if (this.Status == StreetPartWorkingStatus.TODO)
             {
                 // A manual condition value counts as complete on its own.
                 if (ConditionValueOverwrite != null)
@@ -801,7 +806,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                     // call came from a real edit.
                     if (IsPartDone != null && !IsPartDone.IsPartDone(_part, b))
                         return;
-                    Status = StreetPartWorkingStatus.Work;
+                    Status = StreetPartWorkingStatus.DONE;
                 }
                 else if (!string.IsNullOrEmpty(ZWAUN) && ZWAUN != "" && !string.IsNullOrEmpty(ZWSPT) && ZWSPT != "" &&
                   !string.IsNullOrEmpty(ZWRIS) && ZWRIS != "" && !string.IsNullOrEmpty(ZWOBA.s) && ZWOBA.s != "" &&
@@ -809,7 +814,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                 {
                     if (IsPartDone != null && !IsPartDone.IsPartDone(_part, b))
                         return;
-                    Status = StreetPartWorkingStatus.Work;
+                    Status = StreetPartWorkingStatus.DONE;
                 }
                 else if (!string.IsNullOrEmpty(ZWAUN) && ZWAUN != "" && !string.IsNullOrEmpty(ZWSPT) && ZWSPT != "" &&
                    !string.IsNullOrEmpty(ZWLQR) && ZWLQR != "" && !string.IsNullOrEmpty(ZWEKS) && ZWEKS != "" &&
@@ -817,7 +822,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                 {
                     if (IsPartDone != null && !IsPartDone.IsPartDone(_part, b))
                         return;
-                    Status = StreetPartWorkingStatus.Work;
+                    Status = StreetPartWorkingStatus.DONE;
                 }
             }
         }

@@ -44,7 +44,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
         private void OnRefreshClick(object sender, EventArgs e)
         {
-            AlvoZoNET.UpdateFeatureLayer(_control._dataManager.TheLayer.LayerId, PAN_DATA_FLAGS.PAN_DATA_FLAG_OVERLAY | PAN_DATA_FLAGS.PAN_DATA_FLAG_CENTER, 0 /* only relevant for lines and areas */);
+            AlvoZoNET.UpdateFeatureLayer(_control._dataManager.TheLayer.LayerId, RoadConditionLayerTools.FeatureLayerCategory, 0 /* only relevant for lines and areas */);
         }
 
         private void OnShowAllClick(object sender, EventArgs e)
@@ -125,7 +125,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
                 foreach (var spart in section.StreetParts)
                 {
-                    overlaysToAdd.Add(spart.Overlay);
+                    overlaysToAdd.Add((Overlay)spart.Overlay);
                 }
             }
             _control._highlighter.AddHighLightFake(overlaysToAdd, false, null);

@@ -15,11 +15,9 @@ namespace AlvoZo.UI.Tools.RoadCondition
 	using DevExpress.XtraGrid.Views.Base;
 	using DevExpress.XtraGrid.Views.Base.ViewInfo;
 
-	using AlvoZo.P3D;
 	using AlvoZo.XML.Tools;
-	using AlvoZo.UI.Tools.RoadCondition.HelperControls;
 
-	using Shared.UI.Forms;
+	using global::Shared.UI.Forms;
 
 	using Logger = log4net.LogManager;
 
@@ -211,9 +209,9 @@ namespace AlvoZo.UI.Tools.RoadCondition
 			{
 				// A Partial status is reset to Untouched only when the caller asks for it; Done
 				// and other statuses stay.
-				if ((_partbinding != null) && (_partbinding.Status == StreetPartWorkingStatus.Partial))
+				if ((_partbinding != null) && (_partbinding.Status == StreetPartWorkingStatus.MARKED_intern))
 				{
-					_partbinding.Status = StreetPartWorkingStatus.Untouched;
+					_partbinding.Status = StreetPartWorkingStatus.TODO;
 				}
 			}
 

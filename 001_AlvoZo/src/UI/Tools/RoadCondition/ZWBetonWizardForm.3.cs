@@ -24,8 +24,8 @@ namespace AlvoZo.UI.Tools.RoadCondition
     using AlvoZo.UI.Forms;
     using static AlvoZo.Utils.SqliteDataBindingHelper;
     using AlvoZo.XML.Tools;
-    using Shared.UI.Controls.Grid;
-    using Shared.UI.Forms;
+    using global::Shared.UI.Controls.Grid;
+    using global::Shared.UI.Forms;
     using SharpMap.Data.Providers;
     using Keys = System.Windows.Forms.Keys;
     using Cursors = System.Windows.Forms.Cursors;

@@ -3,11 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
-using AlvoZo.Core.Messages;
 using AlvoZo.UI.Controls;
-using AlvoZo.UI.Loc;
-using AlvoZo.UI.Properties;
-using AlvoZo.UI.Services;
 using AlvoZo.XML.Tools;
 using Shared.Core;
 

@@ -18,8 +18,6 @@ using AlvoZo.XML.Tools;
 using Shared.UI.Controls;
 using Shared.UI.Controls.Grid;
 using Shared.UI.Forms;
-using Shared.Xpo;
-using Shared.Xpo.Security;
 using AlvoZo.Properties;
 using AlvoZo.Utils;
 using Shared.Sqlite.Utils;
@@ -555,8 +553,8 @@ namespace AlvoZo.UI.Tools.RoadCondition
                 return;
 
             // Falls der Strassenzustand noch nicht definiert wurde, bitte beackern
-            if (_partbinding.Status == StreetPartWorkingStatus.Undone && _part.Condition.ConditionValue != -1 && IsPartDone(_part, true))
-                _partbinding.Status = StreetPartWorkingStatus.Done;
+            if (_partbinding.Status == StreetPartWorkingStatus.TODO && _part.Condition.ConditionValue != -1 && IsPartDone(_part, true))
+                _partbinding.Status = StreetPartWorkingStatus.DONE;
 
             Close();
         }

@@ -55,8 +55,8 @@ namespace AlvoZo.UI.Tools.RoadCondition
 			this._radioAsphalt = new System.Windows.Forms.RadioButton();
 			this._radioCement = new System.Windows.Forms.RadioButton();
 			this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
-			this._gridData = new Shared.UI.Controls.Grid.GridControlEx();
-			this._gvData = new Shared.UI.Controls.Grid.NonModalEditFormGridView();
+			this._gridData = new global::Shared.UI.Controls.Grid.GridControlEx();
+			this._gvData = new global::Shared.UI.Controls.Grid.NonModalEditFormGridView();
 			this.tableLayoutPanel2 = new System.Windows.Forms.TableLayoutPanel();
 			this.tableLayoutPanel4 = new System.Windows.Forms.TableLayoutPanel();
 			this.tableLayoutPanel5 = new System.Windows.Forms.TableLayoutPanel();
@@ -935,8 +935,8 @@ namespace AlvoZo.UI.Tools.RoadCondition
 		private System.Windows.Forms.TableLayoutPanel tableLayoutPanel15;
 		private System.Windows.Forms.TableLayoutPanel tableLayoutPanel16;
 		private DevExpress.XtraEditors.TextEdit _textSPT;
-		private Shared.UI.Controls.Grid.GridControlEx _gridData;
-		private Shared.UI.Controls.Grid.NonModalEditFormGridView _gvData;
+		private global::Shared.UI.Controls.Grid.GridControlEx _gridData;
+		private global::Shared.UI.Controls.Grid.NonModalEditFormGridView _gvData;
 		private System.Windows.Forms.TableLayoutPanel tableLayoutPanel3;
 		private System.Windows.Forms.TableLayoutPanel tableLayoutPanel17;
 		private DevExpress.XtraEditors.TextEdit _textENTW_L;

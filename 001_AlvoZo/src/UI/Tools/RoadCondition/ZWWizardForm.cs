@@ -31,6 +31,7 @@ using Shared.UI.Controls;
 using Shared.UI.Controls.Grid;
 using Shared.UI.Forms;
 using BasePersistentClass = AlvoZo.Utils.SqliteDataBindingHelper.BasePersistentClass;
+using static AlvoZo.XML.Tools.VectorDataSettings;
 
 namespace AlvoZo.UI.Tools.RoadCondition
 {
@@ -185,7 +186,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
 				// geometry column will be skipped
 				string gname = null, type = null, id = null;
-				SqliteHelper.GetGeometryInfo(conn, wrapper.Name, ref gname, ref type, ref id);
+				SqliteHelper.GetGeometryInfo(conn, wrapper.Name, out gname, out type, out id);
 				if (String.IsNullOrEmpty(gname))
 				{
 					gname = "Geometry";
@@ -480,11 +481,11 @@ namespace AlvoZo.UI.Tools.RoadCondition
 			{
 				return;
 			}
-			if (_partbinding.Status == StreetPartWorkingStatus.Opened &&
+			if (_partbinding.Status == StreetPartWorkingStatus.TODO &&
 				_part.Condition.ConditionValue != -1 &&
 				IsPartDone(_part, true))
 			{
-				_partbinding.Status = StreetPartWorkingStatus.Done;
+				_partbinding.Status = StreetPartWorkingStatus.DONE;
 			}
 			Close();
 		}
@@ -688,9 +689,9 @@ namespace AlvoZo.UI.Tools.RoadCondition
 			// revert status as well
 			if (bClearStatus &&
 				_partbinding != null &&
-				_partbinding.Status == StreetPartWorkingStatus.Done)
+				_partbinding.Status == StreetPartWorkingStatus.DONE)
 			{
-				_partbinding.Status = StreetPartWorkingStatus.Opened;
+				_partbinding.Status = StreetPartWorkingStatus.TODO;
 			}
 			if (_listBoxPattern.SelectedIndex != -1)
 			{
@@ -889,7 +890,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
 			if (_part.Condition.ZWOBS_percent != -1.0 && _partbinding != null)
 			{
-				_partbinding.ZWOBA = new ZWOBAstr(AlvoZo.XML.Tools.AP9Parameter.calculateZWOBS(_part.Condition.ZWOBS_percent, true).d.ToString("N" + new string('#', AP9Parameter.Digits), CultureInfo.InvariantCulture));
+				_partbinding.ZWOBA = new ZWOBAstr(AP9Parameter.calculateZWOBS(_part.Condition.ZWOBS_percent, true).d.ToString("N" + new string('#', AP9Parameter.Digits), CultureInfo.InvariantCulture));
 			}
 			_control._dataManager.UpdatePartInDB(_part);
 			RefreshRow();
@@ -915,7 +916,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 				// The OBS value depends on the breakout check box as well as the percentage.
 				if (dValue >= 0.0)
 				{
-					_partbinding.ZWOBS = new ZWOBSstr(AlvoZo.XML.Tools.AP9Parameter.calculateZWOBS(dValue, _checkOBS.Checked).d.ToString("N" + new string('#', AP9Parameter.Digits), CultureInfo.InvariantCulture));
+					_partbinding.ZWOBS = new ZWOBSstr(AP9Parameter.calculateZWOBS(dValue, _checkOBS.Checked).d.ToString("N" + new string('#', AP9Parameter.Digits), CultureInfo.InvariantCulture));
 				}
 				else
 				{
@@ -945,7 +946,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 			{
 				if (dValue >= 0.0)
 				{
-					_partbinding.ZWSPT = AlvoZo.XML.Tools.AP9Parameter.calculateZWSPT(dValue, true).ToString("N" + new string('#', AP9Parameter.Digits), CultureInfo.InvariantCulture);
+					_partbinding.ZWSPT = AP9Parameter.calculateZWSPT(dValue, true).ToString("N" + new string('#', AP9Parameter.Digits), CultureInfo.InvariantCulture);
 				}
 				else
 				{

@@ -21,7 +21,6 @@ using log4net;
 using Shared.Core.Common;
 using Shared.Sqlite;
 using Shared.UI;
-using Shared.UI.Common.MapLayers.Vectors;
 using Shared.UI.Forms;
 using AlvoZo.NET;
 using AlvoZo.Properties;

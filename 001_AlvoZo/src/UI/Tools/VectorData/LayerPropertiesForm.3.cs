@@ -11,7 +11,6 @@ using Shared.Sqlite.Utils;
 using Shared.UI.Forms;
 using log4net;
 using AlvoZo.Exporter.Spatialite;
-using AlvoZo.shared;
 using AlvoZo.Properties;
 using AlvoZo.NET;
 using static AlvoZo.XML.Tools.VectorDataSettings;

@@ -37,7 +37,6 @@ using Shared.Sqlite.Utils;
 
 using AlvoZo.XML.Tools;
 using AlvoZo.Utils;
-using AlvoZo.Resources;
 using Shared.UI.Forms;
 using System.Windows.Forms;
 

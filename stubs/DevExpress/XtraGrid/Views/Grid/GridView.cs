@@ -155,11 +155,11 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         public ShowingPopupEditFormEventArgs(Form editForm, EditFormBindableControlsCollection bindableControls)
         {
-            EditForm = editForm;
+            EditForm = (XtraEditors.XtraForm)editForm;
             BindableControls = bindableControls;
         }
 
-        public Form EditForm { get; private set; }
+        public XtraEditors.XtraForm EditForm { get; private set; }
         public EditFormBindableControlsCollection BindableControls { get; private set; }
         public bool Allow { get; set; } = true;
     }

@@ -58,6 +58,14 @@ namespace DotSpatial.Projections
         #region Methods
 
         /// <summary>
+        /// Writes the coordinate system as WKT into a projection file (.prj).
+        /// </summary>
+        public void SaveAs(string strFileName)
+        {
+            File.WriteAllText(strFileName, CoordinateSystem.WKT);
+        }
+
+        /// <summary>
         /// Reads the coordinate system of an EPSG code.
         /// </summary>
         public static ProjectionInfo FromEpsgCode(int iEpsgCode)

@@ -27,6 +27,11 @@ namespace NetTopologySuite.IO
         /// </summary>
         public Ordinates HandleOrdinates { get; set; } = Ordinates.XYZM;
 
+        /// <summary>
+        /// Whether a polygon ring that does not end on its first point is closed by repeating it.
+        /// </summary>
+        public bool RepairRings { get; set; }
+
         #endregion
 
         public GaiaGeoReader() : this(NtsGeometryServices.Instance.CreateGeometryFactory())
@@ -71,6 +76,11 @@ namespace NetTopologySuite.IO
 
         #region Private
 
+        private Coordinate[] RepairRing(Coordinate[] coords)
+        {
+            return RepairRings && coords.Length > 0 && !coords[0].Equals2D(coords[coords.Length - 1]) ? coords.Concat(new[] { coords[0].Copy() }).ToArray() : coords;
+        }
+
         private Geometry ReadGeometry(GaiaBinaryReader reader, GeometryFactory factory, int iClass)
         {
             bool bCompressed = iClass >= GaiaGeo.Compressed;
@@ -85,7 +95,7 @@ namespace NetTopologySuite.IO
                 case 3:
                     var rings = new LinearRing[reader.ReadInt32()];
                     for (int i = 0; i < rings.Length; i++)
-                        rings[i] = factory.CreateLinearRing(ReadCoordinates(reader, bZ, bM, bCompressed));
+                        rings[i] = factory.CreateLinearRing(RepairRing(ReadCoordinates(reader, bZ, bM, bCompressed)));
                     return rings.Length == 0 ? factory.CreatePolygon() : factory.CreatePolygon(rings[0], rings.Skip(1).ToArray());
                 case 4:
                     return factory.CreateMultiPoint(ReadEntities<Point>(reader, factory));

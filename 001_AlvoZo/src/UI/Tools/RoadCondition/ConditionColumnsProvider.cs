@@ -203,7 +203,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
             if (GetZWValue(columns, row, new string[] { "ZW", "AUN" }, out dZW))
             {
                 // 0.0d.Equals only succeeds for a boxed double zero, so a string "0" or an integer
-                // 0 is still assigned. A zero on an OFFEN section is skipped and the field keeps
+                // 0 is still assigned. A zero on a TODO section is skipped and the field keeps
                 // its current value. This relies on Status having been read above, so status must
                 // be loaded before any ZW value.
                 if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
@@ -342,7 +342,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
             // The stored ZUSTAND becomes an overwrite only when it differs from the computed
             // ConditionValue after rounding both to three decimals. For example, 42.1234 and
-            // 42.1231 both round to 42.123, so no overwrite is set. OFFEN sections never receive
+            // 42.1231 both round to 42.123, so no overwrite is set. TODO sections never receive
             // one.
             if (LastEditedUser != null && part.Status != StreetPartWorkingStatus.TODO)
             {
@@ -442,9 +442,9 @@ namespace AlvoZo.UI.Tools.RoadCondition
                 // Versiondemomodus
                 if (_demoMode > 0 && part != null && part.Status != StreetPartWorkingStatus.TODO)
                 {
-                    // Only edited rows (status other than OFFEN) advance the counter, and the
+                    // Only edited rows (status other than TODO) advance the counter, and the
                     // comparison is made before incrementing. With _demoMode = 5, the first five
-                    // edited rows pass (counts 0 to 4) and every later edited row is masked. OFFEN
+                    // edited rows pass (counts 0 to 4) and every later edited row is masked. TODO
                     // rows never count and are never masked.
                     block = _demoModeCount++ >= _demoMode;
                 }

@@ -247,9 +247,9 @@ namespace AlvoZo.UI.Tools.RoadCondition
                             col.OptionsColumn.ReadOnly = fw.ReadOnly;
                             switch (fw.Type)
                             {
-                                // Integer64 fields get a date editor with time editing and the
+                                // Date/time fields get a date editor with time editing and the
                                 // general date/time mask "G".
-                                case VectorDataSettings.FieldWrapper.FieldType.Integer64:
+                                case VectorDataSettings.FieldWrapper.FieldType.DateTime:
                                     RepositoryItemDateEdit rducontrol_2 = new RepositoryItemDateEdit();
                                     rducontrol_2.CalendarTimeEditing = DefaultBoolean.True;
                                     rducontrol_2.Mask.UseMaskAsDisplayFormat = true;
@@ -273,12 +273,12 @@ namespace AlvoZo.UI.Tools.RoadCondition
                                     }
                                     break;
 
-                                case VectorDataSettings.FieldWrapper.FieldType.StringList:
+                                case VectorDataSettings.FieldWrapper.FieldType.TextCombo:
                                     RepositoryItemComboBox rdcontrol_1 = new RepositoryItemComboBox();
                                     col.ColumnEdit = rdcontrol_1;
                                     break;
 
-                                case VectorDataSettings.FieldWrapper.FieldType.Logical:
+                                case VectorDataSettings.FieldWrapper.FieldType.BooleanCheck:
                                     RepositoryItemCheckEdit rdcontrol_3 = new RepositoryItemCheckEdit();
                                     // Only checkboxes that lock the form react to toggling, by
                                     // enabling or disabling the other edit form controls.
@@ -290,7 +290,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                                     col.ColumnEdit = rdcontrol_3;
                                     break;
 
-                                case VectorDataSettings.FieldWrapper.FieldType.Real:
+                                case VectorDataSettings.FieldWrapper.FieldType.NumericSpin:
                                     RepositoryItemSpinEdit rdrcontrol_2 = new RepositoryItemSpinEdit();
                                     // The digit count sets both the mask and the step, e.g. 2
                                     // digits gives mask "f2" and increment 0.01. With 0 digits
@@ -304,8 +304,8 @@ namespace AlvoZo.UI.Tools.RoadCondition
                                     col.ColumnEdit = rdrcontrol_2;
                                     break;
 
-                                case VectorDataSettings.FieldWrapper.FieldType.Date:
-                                case VectorDataSettings.FieldWrapper.FieldType.DateTime:
+                                case VectorDataSettings.FieldWrapper.FieldType.Binary:
+                                case VectorDataSettings.FieldWrapper.FieldType.BinaryScreenshot:
                                     col.OptionsColumn.AllowGroup = col.OptionsColumn.AllowSort = DevExpress.Utils.DefaultBoolean.False;
                                     break;
                             }
@@ -905,7 +905,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                             bool bDenyChecked = false;
                             foreach (var fw in w.FieldList)
                             {
-                                if ((fw.Type == VectorDataSettings.FieldWrapper.FieldType.Logical) &&
+                                if ((fw.Type == VectorDataSettings.FieldWrapper.FieldType.BooleanCheck) &&
                                     fw.LocksForm &&
                                     !e.Column.FieldName.Equals(fw.Name))
                                 {
@@ -981,7 +981,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
             foreach (var fw in w.FieldList)
             {
-                if (fw.Type == VectorDataSettings.FieldWrapper.FieldType.StringList)
+                if (fw.Type == VectorDataSettings.FieldWrapper.FieldType.TextCombo)
                 {
                     ComboBoxEdit combo = (ComboBoxEdit) e.BindableControls[fw.Name];
                     combo.Properties.Items.Clear();
@@ -995,7 +995,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                     }
                 }
 
-                if (fw.Type == VectorDataSettings.FieldWrapper.FieldType.Logical)
+                if (fw.Type == VectorDataSettings.FieldWrapper.FieldType.BooleanCheck)
                 {
                     if (fw.LocksForm)
                     {
@@ -1006,7 +1006,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                     }
                 }
 
-                if (fw.Type == VectorDataSettings.FieldWrapper.FieldType.Image)
+                if (fw.Type == VectorDataSettings.FieldWrapper.FieldType.BinaryScreenshot)
                 {
                     PictureEdit pe = (PictureEdit) e.BindableControls[fw.Name];
                     pe.ToolTip = AlvoZo.Properties.Resources.strEditFormImageHint;
@@ -1053,7 +1053,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                 {
                     // Adaptive option lists learn every new non-empty value saved in the row. The
                     // list is only added to, and only in memory.
-                    if ((fw.Type == VectorDataSettings.FieldWrapper.FieldType.StringList) && (fw.AdaptiveOptionList))
+                    if ((fw.Type == VectorDataSettings.FieldWrapper.FieldType.TextCombo) && (fw.AdaptiveOptionList))
                     {
                         object o = wobj.GetMemberValue(fw.Name);
                         if (o != null)

@@ -209,7 +209,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                         {
                             // Only boolean fields that lock the form count here, and the clicked
                             // column's own field is left out.
-                            if (fw.Type != VectorDataSettings.FieldWrapper.FieldType.Boolean || !fw.LocksForm) continue;
+                            if (fw.Type != VectorDataSettings.FieldWrapper.FieldType.BooleanCheck || !fw.LocksForm) continue;
                             if (e.Column.FieldName.Equals(fw.Name)) continue;
 
                             int value = Convert.ToInt32(obj.GetMemberValue(fw.Name));
@@ -340,7 +340,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                     }
                 }
 
-                if (f.Type == VectorDataSettings.FieldWrapper.FieldType.Boolean)
+                if (f.Type == VectorDataSettings.FieldWrapper.FieldType.BooleanCheck)
                 {
                     if (f.LocksForm)
                     {
@@ -351,7 +351,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                     }
                 }
 
-                if (f.Type == VectorDataSettings.FieldWrapper.FieldType.Image)
+                if (f.Type == VectorDataSettings.FieldWrapper.FieldType.BinaryScreenshot)
                 {
                     PictureEdit pe = (PictureEdit)e.BindableControls[f.Name];
                     pe.ToolTip = Properties.Resources.strEditFormImageHint;

@@ -351,14 +351,14 @@ namespace AlvoZo.UI.Tools.RoadCondition
                             col.OptionsColumn.ReadOnly = fieldWrapper.ReadOnly;
                             switch (fieldWrapper.Type)
                             {
-                                case VectorDataSettings.FieldWrapper.FieldType.Date:
+                                case VectorDataSettings.FieldWrapper.FieldType.DateTime:
                                     RepositoryItemDateEdit dtEdit = new RepositoryItemDateEdit();
                                     dtEdit.CalendarTimeEditing = DevExpress.Utils.DefaultBoolean.True;
                                     dtEdit.Mask.UseMaskAsDisplayFormat = true;
                                     dtEdit.Mask.EditMask = Language.DATE_FORMAT;
                                     col.ColumnEdit = dtEdit;
                                     break;
-                                case VectorDataSettings.FieldWrapper.FieldType.String:
+                                case VectorDataSettings.FieldWrapper.FieldType.Text:
                                     if (fieldWrapper.TextLines == 1)
                                     {
                                         RepositoryItemTextEdit stringEdit = new RepositoryItemTextEdit();
@@ -373,17 +373,17 @@ namespace AlvoZo.UI.Tools.RoadCondition
                                         col.ColumnEdit = memoEdit;
                                     }
                                     break;
-                                case VectorDataSettings.FieldWrapper.FieldType.List:
+                                case VectorDataSettings.FieldWrapper.FieldType.TextCombo:
                                     RepositoryItemComboBox editor = new RepositoryItemComboBox();
                                     col.ColumnEdit = editor;
                                     break;
-                                case VectorDataSettings.FieldWrapper.FieldType.Boolean:
+                                case VectorDataSettings.FieldWrapper.FieldType.BooleanCheck:
                                     RepositoryItemCheckEdit liCheck = new RepositoryItemCheckEdit();
                                     if (fieldWrapper.LocksForm)
                                         liCheck.CheckedChanged += OnFeatureFormLockCheckedChanged;
                                     col.ColumnEdit = liCheck;
                                     break;
-                                case VectorDataSettings.FieldWrapper.FieldType.Numeric:
+                                case VectorDataSettings.FieldWrapper.FieldType.NumericSpin:
                                     RepositoryItemSpinEdit ni = new RepositoryItemSpinEdit();
                                     // Zero digits give an integer spin editor.
                                     ni.IsFloatValue = fieldWrapper.NumericDigits > 0;
@@ -398,8 +398,8 @@ namespace AlvoZo.UI.Tools.RoadCondition
                                     ni.Increment = Convert.ToDecimal((1.0 / Math.Pow(10, fieldWrapper.NumericDigits)));
                                     col.ColumnEdit = ni;
                                     break;
-                                case VectorDataSettings.FieldWrapper.FieldType.Byte:
-                                case VectorDataSettings.FieldWrapper.FieldType.Blob:
+                                case VectorDataSettings.FieldWrapper.FieldType.Binary:
+                                case VectorDataSettings.FieldWrapper.FieldType.BinaryScreenshot:
                                     col.OptionsColumn.AllowGroup = col.OptionsColumn.AllowSort = DevExpress.Utils.DefaultBoolean.False;
                                     break;
                             }

@@ -274,7 +274,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 								column.OptionsColumn.ReadOnly = f.ReadOnly;
 								switch (f.Type)
 								{
-									case FieldWrapper.FieldType.DATE:
+									case FieldWrapper.FieldType.DateTime:
 										RepositoryItemDateEdit r0 = new RepositoryItemDateEdit();
 										r0.CalendarTimeEditing = DefaultBoolean.True;
 										r0.Mask.UseMaskAsDisplayFormat = true;
@@ -282,7 +282,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
 										column.ColumnEdit = r0;
 										break;
-									case FieldWrapper.FieldType.STRING:
+									case FieldWrapper.FieldType.Text:
 										if (f.TextLines == 1)
 										{
 											RepositoryItemTextEdit r1 = new RepositoryItemTextEdit();
@@ -297,10 +297,10 @@ namespace AlvoZo.UI.Tools.RoadCondition
 											column.ColumnEdit = r2;
 										}
 										break;
-									case FieldWrapper.FieldType.TEXTINPUT:
+									case FieldWrapper.FieldType.TextCombo:
 										column.ColumnEdit = new RepositoryItemComboBox();
 										break;
-									case FieldWrapper.FieldType.BOOLEAN:
+									case FieldWrapper.FieldType.BooleanCheck:
 										RepositoryItemCheckEdit r3 = new RepositoryItemCheckEdit();
 										if (f.LocksForm)
 										{
@@ -308,7 +308,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 										}
 										column.ColumnEdit = r3;
 										break;
-									case FieldWrapper.FieldType.DOUBLE:
+									case FieldWrapper.FieldType.NumericSpin:
 										RepositoryItemSpinEdit r4 = new RepositoryItemSpinEdit();
 										r4.IsFloatValue = f.NumericDigits > 0;
 										r4.Mask.EditMask = "f" + f.NumericDigits;
@@ -322,8 +322,8 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
 										column.ColumnEdit = r4;
 										break;
-									case FieldWrapper.FieldType.INTEGER:
-									case FieldWrapper.FieldType.UID:
+									case FieldWrapper.FieldType.Binary:
+									case FieldWrapper.FieldType.BinaryScreenshot:
 										// Grouping and sorting are switched off for all columns
 										// further down anyway.
 										column.OptionsColumn.AllowGroup = column.OptionsColumn.AllowSort = DefaultBoolean.False;
@@ -1363,7 +1363,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 							bool bEnabled = false;
 							foreach (FieldWrapper fw in w.FieldList)
 							{
-								if (fw.Type == FieldWrapper.FieldType.BOOLEAN &&
+								if (fw.Type == FieldWrapper.FieldType.BooleanCheck &&
 									fw.LocksForm &&
 									!e.Column.FieldName.Equals(fw.Name))
 								{
@@ -1445,7 +1445,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 			RoadConditionSettings.LayerWrapper w = _dataManager.TheLayer;
 			foreach (FieldWrapper fw in w.FieldList)
 			{
-				if (fw.Type == FieldWrapper.FieldType.TEXTINPUT)
+				if (fw.Type == FieldWrapper.FieldType.TextCombo)
 				{
 					ComboBoxEdit c = (ComboBoxEdit)e.BindableControls[fw.Name];
 					if (c != null)
@@ -1460,13 +1460,13 @@ namespace AlvoZo.UI.Tools.RoadCondition
 						}
 					}
 				}
-				if (fw.Type == FieldWrapper.FieldType.BOOLEAN && fw.LocksForm)
+				if (fw.Type == FieldWrapper.FieldType.BooleanCheck && fw.LocksForm)
 				{
 					CheckEdit c = (CheckEdit)e.BindableControls[fw.Name];
 					// the following will disable/enbable all editors except for "our" check box
 					UpdateFeatureFormState(c, c.Checked, e.BindableControls);	
 				}
-				if (fw.Type == FieldWrapper.FieldType.IMAGE)
+				if (fw.Type == FieldWrapper.FieldType.BinaryScreenshot)
 				{
 					PictureEdit p = (PictureEdit)e.BindableControls[fw.Name];
 					p.ToolTip = AlvoZo.Properties.Resources.strEditFormImageHint;
@@ -1507,7 +1507,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 				string idAttribute = !String.IsNullOrEmpty(w.IdAttribute) ? w.IdAttribute : "part_id";
 				foreach (FieldWrapper fw in w.FieldList)
 				{
-					if (fw.Type == FieldWrapper.FieldType.TEXTINPUT)
+					if (fw.Type == FieldWrapper.FieldType.TextCombo)
 					{
 						// Adaptive lists learn each new non-empty value entered in the row.
 						if (fw.AdaptiveOptionList)

@@ -108,6 +108,18 @@ namespace NetTopologySuite.IO
             return header;
         }
 
+        /// <summary>
+        /// The value of the attribute a column stands for: the attribute of that name, else the one
+        /// whose longer name the header cut to the column's 11 characters.
+        /// </summary>
+        private static object GetValue(IAttributesTable attributes, string strColumn)
+        {
+            if (attributes.Exists(strColumn))
+                return attributes[strColumn];
+            string strName = attributes.GetNames().FirstOrDefault(name => name.Length > strColumn.Length && name.Substring(0, strColumn.Length) == strColumn);
+            return strName != null ? attributes[strName] : null;
+        }
+
         internal static void Write(string fileName, DbaseFileHeader header, IList<IFeature> features)
         {
             if (features.Count == 0)
@@ -128,7 +140,7 @@ namespace NetTopologySuite.IO
             dbf.Write(header);
             foreach (IFeature feature in features)
             {
-                dbf.Write(header, header.Fields.Select(column => feature.Attributes.Exists(column.Name) ? feature.Attributes[column.Name] : null).ToArray());
+                dbf.Write(header, header.Fields.Select(column => GetValue(feature.Attributes, column.Name)).ToArray());
             }
             dbf.Close();
         }

@@ -364,7 +364,8 @@ namespace AlvoZo.Exporter.Spatialite
                             for (int ii = 0; ii < reader.FieldCount; ii++)
                             {
                                 string strAttribName = reader.GetName(ii);
-                                if (strAttribName.Equals(geomCol))
+                                // SpatiaLite keeps the geometry column's name in lower case; SQLite names ignore case.
+                                if (strAttribName.Equals(geomCol, StringComparison.OrdinalIgnoreCase))
                                     continue;
                                 object oTmpValue = reader.GetValue(ii);
                                 // Only the first column named "CameraId" counts. Image files take

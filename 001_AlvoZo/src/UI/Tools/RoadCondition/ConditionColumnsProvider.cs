@@ -34,6 +34,9 @@ namespace AlvoZo.UI.Tools.RoadCondition
             get => 33;
         }
 
+        /// <summary>
+        /// The names of the values GetAdditionalValues returns, in the order it writes them.
+        /// </summary>
         public static string[] Columns = new string[]
         {
             /*0*/ "ScreenShotLinks",
@@ -42,35 +45,37 @@ namespace AlvoZo.UI.Tools.RoadCondition
             /*3*/ "BEARBEITUNGSSTATUS",
             /*4*/ "ZUSTAND",
 
-            /*5*/ "ZW_AUN_in_m2",
-            /*6*/ "ZW_SPT_in_mm",
-            /*7*/ "ZW_SPT_in_%",
-            /*8*/ "ZW_RIS_in_mm",
-            /*9*/ "ZW_RIS_in_%",
-            /*10*/ "ZW_FLI_in_mm",
-            /*11*/ "ZW_FLI_in_%",
-            /*12*/ "ZW_OBS_in_mm",
-            /*13*/ "ZW_OBS_in_%",
-            /*14*/ "ZWOBS_Ausbrueche",
-            /*15*/ "ZW_ENTW_L",
-            /*16*/ "ZW_ENTW_R",
-            /*17*/ "ZW_HSU",
-            /*18*/ "ZW_LQR_in_%",
-            /*19*/ "ZW_LQR_in_m",
-            /*20*/ "ZW_LQR_in_%",
-            /*21*/ "ZW_BTE_in_%",
-            /*22*/ "ZW_BTE_in_m²",
-            /*23*/ "ZW_BTE_in_%",
-            /*24*/ "ZW_EKS_in_%",
-            /*25*/ "ZW_EKS_in_m",
-            /*26*/ "ZW_EKS_in_%",
+            /*5*/ "TWGEB",
+            /*6*/ "TWRIO",
+            /*7*/ "TWSUB",
+            /*8*/ "Zustandsklasse",
+            /*9*/ "Kreuzklasse",
 
-            /*27*/ "FishBowl_Link",
-            /*28*/ "TWGEB",
-            /*29*/ "TWRIO",
-            /*30*/ "TWSUB",
-            /*31*/ "Zustandsklasse",
-            /*32*/ "Kreuzklasse",
+            /*10*/ "ZW_AUN_in_m2",
+            /*11*/ "ZW_SPT_in_mm",
+            /*12*/ "ZW_SPT_in_%",
+            /*13*/ "ZW_RIS_in_mm",
+            /*14*/ "ZW_RIS_in_%",
+            /*15*/ "ZW_FLI_in_mm",
+            /*16*/ "ZW_FLI_in_%",
+            /*17*/ "ZW_OBS_in_mm",
+            /*18*/ "ZW_OBS_in_%",
+            /*19*/ "ZWOBS_Ausbrueche",
+            /*20*/ "ZW_OBA",
+
+            /*21*/ "ZW_ENTW_L",
+            /*22*/ "ZW_ENTW_R",
+            /*23*/ "ZW_HSU",
+
+            /*24*/ "ZW_LQR",
+            /*25*/ "ZW_LQR_in_m",
+            /*26*/ "ZW_LQR_in_%",
+            /*27*/ "ZW_BTE",
+            /*28*/ "ZW_BTE_in_m²",
+            /*29*/ "ZW_BTE_in_%",
+            /*30*/ "ZW_EKS",
+            /*31*/ "ZW_EKS_in_m",
+            /*32*/ "ZW_EKS_in_%",
         };
 
 

@@ -1,0 +1,151 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using AlvoZo.Exporter.Spatialite;
+using AlvoZo.UI.Tools.RoadCondition;
+using AlvoZo.XML.Tools;
+using Program.Tests.SharedSqlite;
+using Shared.Sqlite.Utils;
+using Xunit;
+using EsriShapefile = NetTopologySuite.IO.Esri.Shapefile;
+
+namespace Program.Tests.AlvoZo.Tools
+{
+    /// <summary>
+    /// The road-condition tool: a part rated by the wizards' AP 9 computation (AP9Parameter) and the
+    /// workspace's parts exported to a shapefile with their ratings (ConditionColumnsProvider over
+    /// Spatialite2Shp, as RoadConditionDataManager.SaveConditionShape does).
+    /// </summary>
+    public class RoadConditionToolTests
+    {
+        /// <summary>The engine stand-in's own setter of the loaded model's SRID (the .prj follows it).</summary>
+        [DllImport("AlvoZo.Interop.dll")]
+        private static extern void SetModelSrid(int iSrid);
+
+        /// <summary>
+        /// Rates an asphalt part as the asphalt wizard does: AUN as given, the other values from
+        /// their damage shares (%).
+        /// </summary>
+        private static StreetPart RateAsphaltPart(int iPkUid, double dAUN, double dSPT, double dRIS, double dFLI, double dOBS)
+        {
+            var part = new StreetPart(iPkUid) { Name = "part " + iPkUid, Status = StreetPartWorkingStatus.DONE };
+            Condition c = part.Condition;
+            c.ZWAUN = dAUN;
+            c.ZWSPT_percent = dSPT;
+            c.ZWSPT = AP9Parameter.calculateZWSPT(dSPT);
+            c.ZWRIS_percent = dRIS;
+            c.ZWRIS = AP9Parameter.calculateZWRIS(dRIS);
+            c.ZWFLI_percent = dFLI;
+            c.ZWFLI = AP9Parameter.calculateZWFLI(dFLI);
+            c.ZWOBS_percent = dOBS;
+            c.ZWOBS = AP9Parameter.calculateZWOBS(dOBS);
+            return part;
+        }
+
+        /// <summary>A workspace database with a section's parts as lines (SpatiaLite), as the tool keeps them.</summary>
+        private static DbConnection CreateWorkspace(SqliteTestDb file, int iParts)
+        {
+            DbConnection conn = SqliteHelper.GetSqliteConnection(file.ConnectionString, true);
+            SqliteHelper.InitializeSpatialiteDb(conn);
+            using (DbCommand cmd = conn.CreateCommand())
+            {
+                cmd.CommandText = "CREATE TABLE parts (PK_UID INTEGER PRIMARY KEY, Section TEXT, StreetName TEXT);" +
+                                  "SELECT AddGeometryColumn('parts', 'Geometry', 25832, 'LINESTRING', 'XY');";
+                cmd.ExecuteNonQuery();
+            }
+            for (int i = 1; i <= iParts; i++)
+            {
+                using (DbCommand cmd = conn.CreateCommand())
+                {
+                    cmd.CommandText = "INSERT INTO parts VALUES (@id, 'A1', 'Main Street', GeomFromText(@wkt, 25832))";
+                    SqliteHelper.AddParameter(cmd, "@id", i);
+                    SqliteHelper.AddParameter(cmd, "@wkt", "LINESTRING(" + (i * 100) + " 0, " + (i * 100 + 100) + " 0)");
+                    cmd.ExecuteNonQuery();
+                }
+            }
+            return conn;
+        }
+
+        [Fact]
+        public void PartRatedByTheWizardComputationGetsItsConditionValue()
+        {
+            // SPT 12 %, RIS 8 %, FLI and OBS 13 % each give the value 2.5; the weighted TWRIO is
+            // 1 + 1.25 ln(2.5²) = 3.2907, TWSUB 0.25 * 2.5 + 0.75 * 3.2907 = 3.093.
+            StreetPart part = RateAsphaltPart(1, 2.0, 12, 8, 13, 13);
+
+            Assert.Equal(2.5, part.Condition.ZWSPT);
+            Assert.Equal(2.5, part.Condition.ZWRIS);
+            Assert.Equal(2.5, part.Condition.ZWFLI);
+            Assert.Equal(3.093, part.Condition.ConditionValue, 4);
+            Assert.Equal(5, AP9Parameter.calculateZustandsklasse(part.Condition.ConditionValue));
+        }
+
+        [Fact]
+        public void PartsExportedToAShapefileWithTheirRatingsReadBack()
+        {
+            using (var file = new SqliteTestDb())
+            {
+                var dicParts = new Dictionary<int, StreetPart>
+                {
+                    { 1, RateAsphaltPart(1, 2.0, 12, 8, 13, 13) },
+                    { 2, new StreetPart(2) { Name = "part 2" } },
+                };
+                string strShape = Path.Combine(file.Directory, "condition.shp");
+                var listWarnings = new List<string>();
+                SetModelSrid(25832);
+                using (DbConnection conn = CreateWorkspace(file, 2))
+                {
+                    var exporter = new Spatialite2Shp { ExcludeColumns = new List<string> { "Visible" } };
+                    exporter.Convert(strShape, conn, "parts", listWarnings,
+                        new ConditionColumnsProvider(dicParts, new RoadConditionSettings.LayerWrapper(), 0));
+                }
+
+                Assert.Empty(listWarnings);
+                var features = EsriShapefile.ReadAllFeatures(strShape);
+                Assert.Equal(2, features.Length);
+                Assert.Equal(100.0, features[0].Geometry.Length, 6);
+                var rated = features[0].Attributes;
+                Assert.Equal("DONE", rated["BEARBEITUN"]);
+                Assert.Equal(3.093, Convert.ToDouble(rated["ZUSTAND"]), 4);
+                Assert.Equal(3.2907, Convert.ToDouble(rated["TWRIO"]), 4);
+                Assert.Equal(5, Convert.ToInt32(rated["Zustandskl"]));
+                Assert.Equal(2.0, Convert.ToDouble(rated["ZW_AUN_in_"]), 4);
+                Assert.Equal("TODO", features[1].Attributes["BEARBEITUN"]);
+            }
+        }
+
+        [Fact]
+        public void RatingBeyondTheScaleIsCappedAtTheWorstValue()
+        {
+            // 100 % cracks and patches lie past the end of every scale: each value stops at 5 and
+            // the part falls into the worst class.
+            StreetPart part = RateAsphaltPart(1, 5.0, 100, 100, 100, 100);
+
+            Assert.Equal(5.0, part.Condition.ZWSPT);
+            Assert.Equal(5.0, part.Condition.ZWRIS);
+            Assert.Equal(5.0, part.Condition.ConditionValue, 4);
+            Assert.Equal(8, AP9Parameter.calculateZustandsklasse(part.Condition.ConditionValue));
+        }
+
+        [Fact]
+        public void WorkspaceThatIsNoDatabaseIsNotExported()
+        {
+            using (var file = new SqliteTestDb())
+            {
+                File.WriteAllText(file.File, "this is no workspace database, just text that is long enough to be read as a header");
+                string strShape = Path.Combine(file.Directory, "condition.shp");
+
+                Assert.ThrowsAny<Exception>(() =>
+                {
+                    using (DbConnection conn = SqliteHelper.GetSqliteConnection(file.ConnectionString, true))
+                        new Spatialite2Shp().Convert(strShape, conn, "parts", new List<string>(),
+                            new ConditionColumnsProvider(new Dictionary<int, StreetPart>(), new RoadConditionSettings.LayerWrapper(), 0));
+                });
+                Assert.False(Directory.EnumerateFiles(file.Directory, "condition*").Any());
+            }
+        }
+    }
+}

@@ -458,7 +458,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                 return;
             }
 
-            // A part is marked Finished only when it is still Open, has a condition value (-1
+            // A part is marked DONE only when it is still TODO, has a condition value (-1
             // means none) and has every mandatory field filled. The window closes in every case.
             if ((_partbinding.Status == StreetPartWorkingStatus.TODO) &&
                 (_part.Condition.ConditionValue != -1) &&
@@ -603,7 +603,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
         }
 
         /// <summary>
-        /// bClearStatus also reopens a Finished part. Clearing the pattern selection keeps that
+        /// bClearStatus also reopens a DONE part. Clearing the pattern selection keeps that
         /// pattern from being applied again without the user choosing it.
         /// </summary>
         private void ClearFields(bool bClearStatus)

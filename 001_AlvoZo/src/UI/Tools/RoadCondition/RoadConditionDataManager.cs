@@ -1419,7 +1419,9 @@ namespace AlvoZo.UI.Tools.RoadCondition
                 i = 1;
                 foreach (var strCol in RoadConditionLayerTools.StreetPartColumnNames) {
                     if (i > 1) sqlColumnsString.Append(",");
-                    string strCol2 = "@" + strCol;
+                    // Parameters are named by position: column names such as "ZWLQR_%" are no valid
+                    // parameter names.
+                    string strCol2 = "@p" + i;
                     i++;
                     sqlColumnsString.Append('"').Append(strCol).Append("\"=").Append(strCol2);
                 }
@@ -1524,8 +1526,8 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
                 // Parameters are added only when the command is new; later calls just set their
                 // values.
-                if (bNew) _comUpdatePart.Parameters.Add(new SQLiteParameter("@" + strCol, oVal));
-                _comUpdatePart.Parameters["@" + strCol].Value = oVal;
+                if (bNew) _comUpdatePart.Parameters.Add(new SQLiteParameter("@p" + i, oVal));
+                _comUpdatePart.Parameters["@p" + i].Value = oVal;
                 i++;
             }
             if (bNew) _comUpdatePart.Parameters.Add(new SQLiteParameter("@OGC_FID", part.PK_UID));

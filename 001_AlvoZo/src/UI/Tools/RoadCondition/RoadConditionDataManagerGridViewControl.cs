@@ -42,26 +42,31 @@ namespace AlvoZo.UI.Tools.RoadCondition
 		{
 			#region Column names and types
 
-			internal const string CurrentIntersectionAttribute = "Intersection";
-			internal const string CurrentPartIdAttribute = "PartId";
-			internal const string CurrentSideAttribute = "Side";
-			internal const string CurrentSectionIdAttribute = "SectionId";
-			internal const string CurrentSectionStartMeterAttribute = "SectionStartMeter";
-			internal const string CurrentSectionEndMeterAttribute = "SectionEndMeter";
-			internal const string CurrentExternalSideIdAttribute = "ExternalSideId";
-			internal const string CurrentRoadIdAttribute = "RoadId";
-			internal const string CurrentRoadIdLabelAttribute = "RoadIdLabel";
-			internal const string CurrentRoadLinkIdsAttribute = "RoadLinkIds";
-			internal const string CurrentIntersectionRoadLinkIdsAttribute = "IntersectionRoadLinkIds";
-			internal const string CurrentInternalRoadIdAttribute = "InternalRoadId";
-			internal const string CurrentRoadClassAttribute = "RoadClass";
-			internal const string CurrentRoadOffsetAttribute = "RoadOffset";
-			internal const string CurrentRoadSectionIdsAttribute = "RoadSectionIds";
-			internal const string CurrentRoadCityIdAttribute = "RoadCityId";
-			internal const string CurrentRoadCityNameAttribute = "RoadCityName";
-			internal const string CurrentBestPicPosAttribute = "BestPicPos";
-			internal const string CurrentDateCreatedAttribute = "DateCreated";
-			internal const string CurrentDateModifiedAttribute = "DateModified";
+			// The part table's own columns, in the order of RoadConditionLayerTools.StreetPartColumnNames:
+			// RoadConditionDataManager writes them by these names (UpdatePartInDB: status, screenshots,
+			// last user and time, the damage values, the overwritten condition value) and reads them
+			// back by that position.
+
+			internal const string CurrentIntersectionAttribute = "ROC";
+			internal const string CurrentPartIdAttribute = "SSH";
+			internal const string CurrentSideAttribute = "LUA";
+			internal const string CurrentSectionIdAttribute = "LUS";
+			internal const string CurrentSectionStartMeterAttribute = "ZWA";
+			internal const string CurrentSectionEndMeterAttribute = "ZWS";
+			internal const string CurrentExternalSideIdAttribute = "ZWR";
+			internal const string CurrentRoadIdAttribute = "ZWF";
+			internal const string CurrentRoadIdLabelAttribute = "ZWO";
+			internal const string CurrentRoadLinkIdsAttribute = "ZWO_Ausb";
+			internal const string CurrentIntersectionRoadLinkIdsAttribute = "ZWE_L";
+			internal const string CurrentInternalRoadIdAttribute = "ZWE_R";
+			internal const string CurrentRoadClassAttribute = "ZWHSU";
+			internal const string CurrentRoadOffsetAttribute = "ZWLQR_m";
+			internal const string CurrentRoadSectionIdsAttribute = "ZWLQR_%";
+			internal const string CurrentRoadCityIdAttribute = "ZWEKS_m";
+			internal const string CurrentRoadCityNameAttribute = "ZWEKS_%";
+			internal const string CurrentBestPicPosAttribute = "ZWBTE_qm";
+			internal const string CurrentDateCreatedAttribute = "ZWBTE_%";
+			internal const string CurrentDateModifiedAttribute = "ZW_OVERWRITE";
 			internal const string CategoryAttribute = "Category";
 			internal const string LinkIdAttribute = "LinkId";
 			internal const string NameAttribute = "Name";

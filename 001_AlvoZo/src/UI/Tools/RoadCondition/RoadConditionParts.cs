@@ -367,7 +367,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                             }
                         }
 
-                        // F2 sets OK, F3 PartlyDifficult, F4 Difficult. The F5 branch below cannot
+                        // F2 sets DONE, F3 MARKED_intern, F4 MARKED_extern. The F5 branch below cannot
                         // be reached because F5 is not among the outer case labels.
                         var status = StreetPartWorkingStatus.DONE;
                         switch (keyData)

@@ -795,7 +795,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
         private void SetAutoStatus(bool b)
         {
-            // Status is only raised automatically from NoWorking. A status set by hand, or one
+            // Status is only raised automatically from TODO. A status set by hand, or one
             // already reached, is never changed here.
             if (this.Status == StreetPartWorkingStatus.TODO)
             {

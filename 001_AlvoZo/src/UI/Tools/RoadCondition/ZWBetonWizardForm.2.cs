@@ -207,7 +207,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
 			if (bClearStatus == true)
 			{
-				// A Partial status is reset to Untouched only when the caller asks for it; Done
+				// A MARKED_intern status is reset to TODO only when the caller asks for it; Done
 				// and other statuses stay.
 				if ((_partbinding != null) && (_partbinding.Status == StreetPartWorkingStatus.MARKED_intern))
 				{

@@ -472,7 +472,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 		}
 
 		/// <summary>
-		/// Marks the part Done only if it is still Opened, has a condition value (-1 means none)
+		/// Marks the part DONE only if it is still TODO, has a condition value (-1 means none)
 		/// and all mandatory fields are filled; the form closes in every case once a part is bound.
 		/// </summary>
 		private void SetDone()
@@ -634,7 +634,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
 		/// <summary>
 		/// Loads the editors from the current part. With bClearStatus a Done part is set back to
-		/// Opened. A selected pattern is deselected so choosing it again reapplies it.
+		/// TODO. A selected pattern is deselected so choosing it again reapplies it.
 		/// </summary>
 		private void ClearFields(bool bClearStatus)
 		{

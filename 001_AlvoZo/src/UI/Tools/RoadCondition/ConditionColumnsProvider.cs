@@ -1,9 +1,9 @@
-using AlvoZo.Exporter.Spatialite.Spatialite2Shp;
+using static AlvoZo.Exporter.Spatialite.Spatialite2Shp;
 using AlvoZo.XML.Tools;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using static AlvoZo.XML.Tools.RoadConditionXMLSettings;
+using static AlvoZo.XML.Tools.RoadConditionSettings;
 
 namespace AlvoZo.UI.Tools.RoadCondition
 {
@@ -34,6 +34,9 @@ namespace AlvoZo.UI.Tools.RoadCondition
             get => 33;
         }
 
+        /// <summary>
+        /// The names of the values GetAdditionalValues returns, in the order it writes them.
+        /// </summary>
         public static string[] Columns = new string[]
         {
             /*0*/ "ScreenShotLinks",
@@ -42,35 +45,37 @@ namespace AlvoZo.UI.Tools.RoadCondition
             /*3*/ "BEARBEITUNGSSTATUS",
             /*4*/ "ZUSTAND",
 
-            /*5*/ "ZW_AUN_in_m2",
-            /*6*/ "ZW_SPT_in_mm",
-            /*7*/ "ZW_SPT_in_%",
-            /*8*/ "ZW_RIS_in_mm",
-            /*9*/ "ZW_RIS_in_%",
-            /*10*/ "ZW_FLI_in_mm",
-            /*11*/ "ZW_FLI_in_%",
-            /*12*/ "ZW_OBS_in_mm",
-            /*13*/ "ZW_OBS_in_%",
-            /*14*/ "ZWOBS_Ausbrueche",
-            /*15*/ "ZW_ENTW_L",
-            /*16*/ "ZW_ENTW_R",
-            /*17*/ "ZW_HSU",
-            /*18*/ "ZW_LQR_in_%",
-            /*19*/ "ZW_LQR_in_m",
-            /*20*/ "ZW_LQR_in_%",
-            /*21*/ "ZW_BTE_in_%",
-            /*22*/ "ZW_BTE_in_m²",
-            /*23*/ "ZW_BTE_in_%",
-            /*24*/ "ZW_EKS_in_%",
-            /*25*/ "ZW_EKS_in_m",
-            /*26*/ "ZW_EKS_in_%",
+            /*5*/ "TWGEB",
+            /*6*/ "TWRIO",
+            /*7*/ "TWSUB",
+            /*8*/ "Zustandsklasse",
+            /*9*/ "Kreuzklasse",
 
-            /*27*/ "FishBowl_Link",
-            /*28*/ "TWGEB",
-            /*29*/ "TWRIO",
-            /*30*/ "TWSUB",
-            /*31*/ "Zustandsklasse",
-            /*32*/ "Kreuzklasse",
+            /*10*/ "ZW_AUN_in_m2",
+            /*11*/ "ZW_SPT_in_mm",
+            /*12*/ "ZW_SPT_in_%",
+            /*13*/ "ZW_RIS_in_mm",
+            /*14*/ "ZW_RIS_in_%",
+            /*15*/ "ZW_FLI_in_mm",
+            /*16*/ "ZW_FLI_in_%",
+            /*17*/ "ZW_OBS_in_mm",
+            /*18*/ "ZW_OBS_in_%",
+            /*19*/ "ZWOBS_Ausbrueche",
+            /*20*/ "ZW_OBA",
+
+            /*21*/ "ZW_ENTW_L",
+            /*22*/ "ZW_ENTW_R",
+            /*23*/ "ZW_HSU",
+
+            /*24*/ "ZW_LQR",
+            /*25*/ "ZW_LQR_in_m",
+            /*26*/ "ZW_LQR_in_%",
+            /*27*/ "ZW_BTE",
+            /*28*/ "ZW_BTE_in_m²",
+            /*29*/ "ZW_BTE_in_%",
+            /*30*/ "ZW_EKS",
+            /*31*/ "ZW_EKS_in_m",
+            /*32*/ "ZW_EKS_in_%",
         };
 
 
@@ -203,16 +208,16 @@ namespace AlvoZo.UI.Tools.RoadCondition
             if (GetZWValue(columns, row, new string[] { "ZW", "AUN" }, out dZW))
             {
                 // 0.0d.Equals only succeeds for a boxed double zero, so a string "0" or an integer
-                // 0 is still assigned. A zero on an OFFEN section is skipped and the field keeps
+                // 0 is still assigned. A zero on a TODO section is skipped and the field keeps
                 // its current value. This relies on Status having been read above, so status must
                 // be loaded before any ZW value.
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWAUN = ToDouble(dZW);
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "SPT" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                 {
                     part.Condition.ZWSPT = ToDouble(dZW);
                 }
@@ -220,7 +225,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
             if (GetZWValue(columns, row, new string[] { "ZW", "SPT", "%" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                 {
                     part.Condition.ZWSPT_percent = ToDouble(dZW);
                 }
@@ -228,123 +233,123 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
             if (GetZWValue(columns, row, new string[] { "ZW", "RIS" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWRIS = ToDouble(dZW);
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "RIS", "%" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWRIS_percent = ToDouble(dZW);
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "FLI" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWFLI = ToDouble(dZW);
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "FLI", "%" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWFLI_percent = ToDouble(dZW);
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "OBS" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWOBS = new ZWOBS(ToDouble(dZW));
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "OBS", "%" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWOBS_percent = ToDouble(dZW);
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "OBS", "ausbrueche" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWOBS_Ausbrueche = ToBool(dZW);
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "ENTW", "L" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWENTW_L = ToDouble(dZW);
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "ENTW", "R" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWENTW_R = ToDouble(dZW);
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "HSU" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWHSU = dZW?.ToString();
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "LQR" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWLQR = ToDouble(dZW);
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "LQR", "m" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWLQR_meter = ToDouble(dZW);
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "LQR", "%" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWLQR_percent = ToDouble(dZW);
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "EKS" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWEKS = ToDouble(dZW);
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "EKS", "m" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWEKS_meter = ToDouble(dZW);
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "EKS", "%" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWEKS_percent = ToDouble(dZW);
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "BTE" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWBTE = ToDouble(dZW);
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "BTE", "M²" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWBTE_qmeter = ToDouble(dZW);
             }
 
             if (GetZWValue(columns, row, new string[] { "ZW", "BTE", "%" }, out dZW))
             {
-                if (!(part.Status == StreetPartWorkingStatus.OFFEN && 0.0d.Equals(dZW)))
+                if (!(part.Status == StreetPartWorkingStatus.TODO && 0.0d.Equals(dZW)))
                     part.Condition.ZWBTE_percent = ToDouble(dZW);
             }
 
             // The stored ZUSTAND becomes an overwrite only when it differs from the computed
             // ConditionValue after rounding both to three decimals. For example, 42.1234 and
-            // 42.1231 both round to 42.123, so no overwrite is set. OFFEN sections never receive
+            // 42.1231 both round to 42.123, so no overwrite is set. TODO sections never receive
             // one.
-            if (LastEditedUser != null && part.Status != StreetPartWorkingStatus.OFFEN)
+            if (LastEditedUser != null && part.Status != StreetPartWorkingStatus.TODO)
             {
                 var overwriteValue = Convert.ToDouble(LastEditedUser);
                 if (Math.Round(part.Condition.ConditionValue, 3) != Math.Round(overwriteValue, 3))
@@ -440,11 +445,11 @@ namespace AlvoZo.UI.Tools.RoadCondition
             if (_dicStreetParts.TryGetValue(Convert.ToInt32(row[0]), out part))
             {
                 // Versiondemomodus
-                if (_demoMode > 0 && part != null && part.Status != StreetPartWorkingStatus.OFFEN)
+                if (_demoMode > 0 && part != null && part.Status != StreetPartWorkingStatus.TODO)
                 {
-                    // Only edited rows (status other than OFFEN) advance the counter, and the
+                    // Only edited rows (status other than TODO) advance the counter, and the
                     // comparison is made before incrementing. With _demoMode = 5, the first five
-                    // edited rows pass (counts 0 to 4) and every later edited row is masked. OFFEN
+                    // edited rows pass (counts 0 to 4) and every later edited row is masked. TODO
                     // rows never count and are never masked.
                     block = _demoModeCount++ >= _demoMode;
                 }
@@ -478,15 +483,15 @@ namespace AlvoZo.UI.Tools.RoadCondition
                 rowIn[n++] = part.LastEdited;
                 rowIn[n++] = part.Status.ToString();
 
-                // OFFEN and BEARBEITET_RESULT_IS_ZERO sections export only the four leading
+                // TODO sections export only the four leading
                 // fields. Every later cell stays null.
                 switch (part.Status)
                 {
-                    case StreetPartWorkingStatus.OFFEN:
-                    case StreetPartWorkingStatus.BEARBEITET_RESULT_IS_ZERO:
+                    case StreetPartWorkingStatus.TODO:
                         break;
-                    case StreetPartWorkingStatus.BEARBEITET:
-                    case StreetPartWorkingStatus.OFFEN_UND_BEARBEITET:
+                    case StreetPartWorkingStatus.DONE:
+                    case StreetPartWorkingStatus.MARKED_intern:
+                    case StreetPartWorkingStatus.MARKED_extern:
                         if (part.Condition.ConditionValue != -1) // ZUSTAND in % 
                         {
                             rowIn[n++] = part.Condition.ConditionValue;

@@ -54,6 +54,12 @@ namespace AlvoZo.PANOProcess
         /// </summary>
         public bool HasStarted { get { return IsReady || _Thread != null; }}
 
+        /// <summary>Started and not yet ready.</summary>
+        public bool IsRunning { get { return HasStarted && !IsReady; } }
+
+        /// <summary>The task's kind, naming its mutex.</summary>
+        public string Name { get { return GetType().Name; } }
+
         public abstract string InputSource { get; }
         public abstract string Output { get; }
 

@@ -36,6 +36,8 @@ namespace AlvoZo.PANOProcess
         /// <summary>
         /// The licence client of the program, initialised in Main for the product.
         /// </summary>
+        /// <summary>The product name that names the task mutexes.</summary>
+        internal static readonly string _ProductName = Application.ProductName;
         internal static readonly global::Shared.LicenseClient.Client.LicenseClientNew LicenseClient = new global::Shared.LicenseClient.Client.LicenseClientNew();
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -26,6 +26,8 @@ namespace AlvoZo.PANOProcess.Panorama
         public static string removed_panoramas_log = "removed_panoramas.log";
         public static string removed_panoramachains_log = "removed_panoramachains.log";
         public static string height_correction_log = "height_correction.log";
+        public static string expired_panoramas_deleted_log = "expired_panoramas_deleted.log";
+        public static string PanoramaMetaDataFileName = "PanoramaMetaData.bin";
         public static string height_correction = "height_correction";
         public bool UseUndulation;
         public bool SkipNonExistingFiles;

@@ -235,6 +235,162 @@ namespace AlvoZo.PANOProcess.Properties {
             }
         }
         
+        internal static string JsonFilsFilter {
+            get {
+                return ResourceManager.GetString("JsonFilsFilter", resourceCulture);
+            }
+        }
+        
+        internal static string MsgNotPossibleToCreateGlowEffect {
+            get {
+                return ResourceManager.GetString("MsgNotPossibleToCreateGlowEffect", resourceCulture);
+            }
+        }
+        
+        internal static string SpecifyInput {
+            get {
+                return ResourceManager.GetString("SpecifyInput", resourceCulture);
+            }
+        }
+        
+        internal static string XYZFileReadFrom {
+            get {
+                return ResourceManager.GetString("XYZFileReadFrom", resourceCulture);
+            }
+        }
+        
+        internal static string XYZFileWrittenTo {
+            get {
+                return ResourceManager.GetString("XYZFileWrittenTo", resourceCulture);
+            }
+        }
+        
+        internal static string XYZFilesFilter {
+            get {
+                return ResourceManager.GetString("XYZFilesFilter", resourceCulture);
+            }
+        }
+        
+        internal static string strButtonDelete {
+            get {
+                return ResourceManager.GetString("strButtonDelete", resourceCulture);
+            }
+        }
+        
+        internal static string strButtonDiscard {
+            get {
+                return ResourceManager.GetString("strButtonDiscard", resourceCulture);
+            }
+        }
+        
+        internal static string strButtonNo {
+            get {
+                return ResourceManager.GetString("strButtonNo", resourceCulture);
+            }
+        }
+        
+        internal static string strButtonRetry {
+            get {
+                return ResourceManager.GetString("strButtonRetry", resourceCulture);
+            }
+        }
+        
+        internal static string strButtonYes {
+            get {
+                return ResourceManager.GetString("strButtonYes", resourceCulture);
+            }
+        }
+        
+        internal static string strCancelled {
+            get {
+                return ResourceManager.GetString("strCancelled", resourceCulture);
+            }
+        }
+        
+        internal static string strClose {
+            get {
+                return ResourceManager.GetString("strClose", resourceCulture);
+            }
+        }
+        
+        internal static string strCubeTilerError {
+            get {
+                return ResourceManager.GetString("strCubeTilerError", resourceCulture);
+            }
+        }
+        
+        internal static string strDeleteDirContent {
+            get {
+                return ResourceManager.GetString("strDeleteDirContent", resourceCulture);
+            }
+        }
+        
+        internal static string strDeleteDirHeading {
+            get {
+                return ResourceManager.GetString("strDeleteDirHeading", resourceCulture);
+            }
+        }
+        
+        internal static string strDoingWork {
+            get {
+                return ResourceManager.GetString("strDoingWork", resourceCulture);
+            }
+        }
+        
+        internal static string strInformation {
+            get {
+                return ResourceManager.GetString("strInformation", resourceCulture);
+            }
+        }
+        
+        internal static string strInformationSucceeded {
+            get {
+                return ResourceManager.GetString("strInformationSucceeded", resourceCulture);
+            }
+        }
+        
+        internal static string strNoSridDefined {
+            get {
+                return ResourceManager.GetString("strNoSridDefined", resourceCulture);
+            }
+        }
+        
+        internal static string strNoTimestampInformationAvailable {
+            get {
+                return ResourceManager.GetString("strNoTimestampInformationAvailable", resourceCulture);
+            }
+        }
+        
+        internal static string strPcOutputFolderExists {
+            get {
+                return ResourceManager.GetString("strPcOutputFolderExists", resourceCulture);
+            }
+        }
+        
+        internal static string strQuestion {
+            get {
+                return ResourceManager.GetString("strQuestion", resourceCulture);
+            }
+        }
+        
+        internal static string strTaskRunningQuestion {
+            get {
+                return ResourceManager.GetString("strTaskRunningQuestion", resourceCulture);
+            }
+        }
+        
+        internal static string strWarning2 {
+            get {
+                return ResourceManager.GetString("strWarning2", resourceCulture);
+            }
+        }
+        
+        internal static string strXYZFileErrorOccurred {
+            get {
+                return ResourceManager.GetString("strXYZFileErrorOccurred", resourceCulture);
+            }
+        }
+        
         internal static string strAbortQuestion {
             get {
                 return ResourceManager.GetString("strAbortQuestion", resourceCulture);

@@ -55,6 +55,18 @@ namespace AlvoZo.PANOProcess
     }
 
     /// <summary>
+    /// Folders of a conversion's output that the back office looks in.
+    /// </summary>
+    public static class Hardcoded
+    {
+        /// <summary>The point-cloud folder of a conversion's output.</summary>
+        public const string PointcloudOutputFolder = PointcloudHelper.PointCoveragePath;
+        /// <summary>Where the panorama metadata lies in an output folder: the panorama converter
+        /// writes it straight into the folder it is given.</summary>
+        public const string ClientMetadataOutputFolder = "";
+    }
+
+    /// <summary>
     /// Names of settings, log and grid files.
     /// </summary>
     public static class ShellHelper

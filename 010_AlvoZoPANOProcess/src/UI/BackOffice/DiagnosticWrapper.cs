@@ -1,6 +1,5 @@
 using System;
 using DevExpress.XtraWizard;
-using AlvoZo.PANOProcess.Diagnostics;
 
 namespace AlvoZo.PANOProcess.UI.BackOffice
 {

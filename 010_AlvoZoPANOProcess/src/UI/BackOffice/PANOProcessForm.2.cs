@@ -85,7 +85,7 @@ namespace AlvoZo.PANOProcess.UI.BackOffice
 						// left in place.
 						if (result == DialogResult.Retry)
 						{
-							var confirmResult = TemplateMessageBox.ShowDialog(this, Resources.strWarning2, Path.Combine(_textOutputpathPoint.Text, Hardcoded.PointcloudOutputFolder), SystemIcons.Question, MessageBoxButtons.YesNo, null, confirmAsMessageBoxResult: true);
+							var confirmResult = TemplateMessageBox.ShowDialog(this, Resources.strWarning2, Path.Combine(_textOutputpathPoint.Text, Hardcoded.PointcloudOutputFolder), SystemIcons.Question, MessageBoxButtons.YesNo, null);
 							if (confirmResult == DialogResult.Yes)
 							{
 								// delete output folder
@@ -184,7 +184,7 @@ namespace AlvoZo.PANOProcess.UI.BackOffice
 					// Without timestamps the user may continue with a null provider or cancel;
 					// after Cancel the Retry deletion above has already happened.
 					var result = TemplateMessageBox.ShowDialog(this, Resources.strQuestion, Resources.strNoTimestampInformationAvailable + Environment.NewLine + Resources.MsgNotPossibleToCreateGlowEffect,
-					                                           null, MessageBoxButtons.OKCancel, null, confirmAsMessageBoxResult: true);
+					                                           null, MessageBoxButtons.OKCancel, null);
 					if (result == DialogResult.Cancel)
 						return;
 					timestampProvider = () => new NullTimestampProvider();

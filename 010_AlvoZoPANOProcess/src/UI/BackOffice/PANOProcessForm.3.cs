@@ -1,6 +1,5 @@
 using System;
 using System.Timers;
-using AlvoZo.PANOProcess.Tasks;
 using Shared.UI.Forms;
 
 namespace AlvoZo.PANOProcess.UI.BackOffice
@@ -9,10 +8,10 @@ namespace AlvoZo.PANOProcess.UI.BackOffice
     {
         private void Timer_Elapsed(object s, ElapsedEventArgs e)
         {
-            ShowOverviewForm();
+            OpenOverviewForm();
         }
 
-        private void ShowOverviewForm()
+        private void OpenOverviewForm()
         {
             // The field doubles as the open-window flag: it stays set from Show until Closed
             // fires, so repeated timer ticks reuse one window instead of stacking copies.

@@ -9,10 +9,6 @@ namespace AlvoZo.PANOProcess.UI.BackOffice
 	using DevExpress.XtraLayout;
 	using log4net;
 	using AlvoZo.PANOProcess.Utils;
-	using AlvoZo.Shared.Common;
-	using AlvoZo.Shared.Common.Tasks;
-	using AlvoZo.Shared.Common.Version;
-	using AlvoZo.Shared.DBFac.SQLite;
 	using global::Shared.Core.Common;
 	using global::Shared.UI;
 	using global::Shared.UI.Forms;
@@ -49,7 +45,7 @@ namespace AlvoZo.PANOProcess.UI.BackOffice
 			this.BeginInvoke(() =>
 			{
 				_btnConvertToXYZ.Enabled = true;
-				if (args.Data)
+				if (args.Value)
 					TemplateMessageBox.ShowDialog(this, Properties.Resources.strInformationSucceeded, Properties.Resources.strInformation, SystemIcons.Information);
 				else
 					TemplateMessageBox.ShowDialog(this, ((Cpc2XyzConverter)sender).Error?.PrintMessages() ?? "Error", Properties.Resources.strError, ((Cpc2XyzConverter)sender).Error, true);

@@ -11,10 +11,7 @@ using System.Windows.Forms;
 using log4net;
 
 using Shared.Core;
-using Shared.Core.ExtensionMethods;
 using Shared.Core.IO;
-using Shared.Core.Tasks;
-using Shared.Core.Tools;
 using Shared.FeedbackClient;
 using Shared.FeedbackClient.Forms;
 using Shared.Geo;
@@ -25,15 +22,7 @@ using NetTopologySuite.IO;
 
 using DevExpress.LookAndFeel;
 
-using AlvoZo.SharedLib.Assembly;
-using AlvoZo.SharedLib.Configuration;
-using AlvoZo.SharedLib.License.Entities.Themes;
-using AlvoZo.PANOProcess.Database;
-using AlvoZo.PANOProcess.Pano.Var5;
 using AlvoZo.PANOProcess.Panorama;
-using AlvoZo.PANOProcess.Pointcloud.indexmaker;
-using AlvoZo.PANOProcess.Pointcloud.MissionPlanning;
-using AlvoZo.PANOProcess.Terrain;
 
 namespace AlvoZo.PANOProcess.UI.BackOffice
 {
@@ -41,6 +30,21 @@ namespace AlvoZo.PANOProcess.UI.BackOffice
     {
         readonly List<ITask> _Tasks;
         volatile TaskOverviewForm _taskOverviewForm;
+        readonly System.Timers.Timer _OverviewTimer;
+
+        /// <summary>The help file, beside the program.</summary>
+        internal const string PANOPROCESS_CHM_FILENAME = "PANOProcess.chm";
+
+        /// <summary>
+        /// Creates the form with an empty task queue and the timer that opens the task overview.
+        /// </summary>
+        public PANOProcessForm()
+        {
+            InitializeComponent();
+            _Tasks = new List<ITask>();
+            _OverviewTimer = new System.Timers.Timer { AutoReset = false, SynchronizingObject = this };
+            _OverviewTimer.Elapsed += Timer_Elapsed;
+        }
 
         private IContainer components;
         private MenuStrip _stripMainMenu;
@@ -229,7 +233,7 @@ namespace AlvoZo.PANOProcess.UI.BackOffice
             // letting the exception escape the menu handler.
             try
             {
-                Help.ShowHelp(this, MainForm.PANOPROCESS_CHM_FILENAME);
+                Help.ShowHelp(this, PANOPROCESS_CHM_FILENAME);
             }
             catch (Exception ex)
             {
@@ -323,7 +327,7 @@ namespace AlvoZo.PANOProcess.UI.BackOffice
         {
             // Both the file and the directory branch depend on this check. Directory.GetFiles is
             // only reached for an extension-less name that passed IsFile.
-            if (IsFile(_textInputFilePano.Text))
+            if (CoreTools.IsFile(_textInputFilePano.Text))
             {
                 string strExtension = Path.GetExtension(_textInputFilePano.Text).ToLower();
                 string name = Path.GetFileName(_textInputFilePano.Text).ToLower();
@@ -359,7 +363,7 @@ namespace AlvoZo.PANOProcess.UI.BackOffice
         {
             // Every conversion setting is read from the form before the task is queued, so the
             // task sees a snapshot. Later edits to the form do not reach a running conversion.
-            if (IsFile(_textInputFilePano.Text))
+            if (CoreTools.IsFile(_textInputFilePano.Text))
             {
                 try
                 {
@@ -461,8 +465,7 @@ namespace AlvoZo.PANOProcess.UI.BackOffice
                             SystemIcons.Question,
                             MessageBoxButtons.AbortRetryIgnore,
                             null,
-                            new[] { Properties.Resources.strButtonDiscard, Properties.Resources.strButtonDelete, Properties.Resources.strButtonRetry },
-                            fCenter:true);
+                            new[] { Properties.Resources.strButtonDiscard, Properties.Resources.strButtonDelete, Properties.Resources.strButtonRetry });
                         if (doDelete == DialogResult.Abort) return;
                         if (doDelete == DialogResult.Retry &&
                             TemplateMessageBox.ShowDialog(

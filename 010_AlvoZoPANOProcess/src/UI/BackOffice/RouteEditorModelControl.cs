@@ -51,6 +51,19 @@ public partial class RouteEditorModelControl : UserControl
     
     #region Constructor
 
+    /// <summary>
+    /// Creates the controls, the worker that reloads the project and the lists the grids show.
+    /// </summary>
+    public RouteEditorModelControl()
+    {
+        InitializeComponent();
+        _worker = new Worker();
+        _lstRoutes = new List<RouteWrapper>();
+        _lstDiagnostic = new List<DiagnosticWrapper>();
+        _gridRoutes.DataSource = _lstRoutes;
+        _gridDiagnostic.DataSource = _lstDiagnostic;
+    }
+
     public RouteEditorModelControl(string strProjectDir) : this()
     {
         _strProjectDir = strProjectDir;
@@ -813,7 +826,7 @@ public partial class RouteEditorModelControl : UserControl
             if(CoreTools.IsFile(toDirFile))
             {
                 // Update base route.
-                var settings = SqliteContext.CreateConnectionStringBuilder(toDirFile, false, SQLiteJournalModeEnum.Off, null, false);
+                var settings = SqliteContext.CreateConnectionStringBuilder(toDirFile, false, null, false);
                 using var db = new FileDatabase(settings.ConnectionString);
                 try
                 {
@@ -1088,7 +1101,7 @@ public partial class RouteEditorModelControl : UserControl
         // the route base file name.
         bool bHasPointcloud = routeDirs.Any(file => file.EndsWith("INDEX.cus", StringComparison.InvariantCulture) || file.EndsWith(CoreConstants.nm_fileRouteBase.Replace("{0}", "Y"), StringComparison.InvariantCulture));
 
-        File.Create(strCcfName).Dispose();
+        System.IO.File.Create(strCcfName).Dispose();
 
         var strErrMsg = new StringBuilder(strCcfName);
         var hasPointcloud = CoreTools.IsFile(PointcloudMeta);

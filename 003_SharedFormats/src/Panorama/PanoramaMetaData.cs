@@ -529,6 +529,32 @@ namespace Shared.Formats.Panorama
 				meta.Save(strPathPanoramaMetadata);
 			}
 		}
+
+		/// <summary>File name of the HTML page that <see cref="SaveMeta2Html"/> writes.</summary>
+		public const string PanoramaViewMetaFile = "PanoramaMetaData.html";
+
+		/// <summary>
+		/// Writes the pictures' metadata as an HTML table (one row a picture), reporting the
+		/// progress to the form and closing it when done.
+		/// </summary>
+		public void SaveMeta2Html(global::Shared.UI.Forms.ProgressForm progress, string strOutPathHtml)
+		{
+			using (var wr = new StreamWriter(strOutPathHtml, false, Encoding.UTF8))
+			{
+				wr.WriteLine(@"<!DOCTYPE html><html><head><meta charset=""utf-8""><title>Panorama metadata</title></head><body>");
+				wr.WriteLine(@"<p>SRID " + SRID + @", " + _Pictures.Length + @" pictures</p><table border=""1"">");
+				wr.WriteLine(@"<tr><th>Index</th><th>File</th><th>Route</th><th>Date</th><th>X</th><th>Y</th><th>Z</th><th>Yaw</th><th>Pitch</th><th>Roll</th></tr>");
+				for (int i = 0; i < _Pictures.Length; i++)
+				{
+					PictureMeta pm = _Pictures[i];
+					wr.WriteLine(string.Format(CultureInfo.InvariantCulture, @"<tr><td>{0}</td><td>{1}</td><td>{2}</td><td>{3:yyyy-MM-dd HH:mm:ss.fff}</td><td>{4}</td><td>{5}</td><td>{6}</td><td>{7}</td><td>{8}</td><td>{9}</td></tr>",
+						pm.Index, System.Net.WebUtility.HtmlEncode(pm.FileName), pm.RouteNr, pm.Date, pm.PositionX, pm.PositionY, pm.PositionZ, pm.Yaw, pm.Pitch, pm.Roll));
+					progress.SetProgress((i + 1) * 100 / _Pictures.Length);
+				}
+				wr.WriteLine(@"</table></body></html>");
+			}
+			progress.CloseFromThread();
+		}
 		#endregion
 
 		#region Load/Save

@@ -62,8 +62,8 @@ namespace AlvoZo.PANOProcess
         /// <summary>The point-cloud folder of a conversion's output.</summary>
         public const string PointcloudOutputFolder = PointcloudHelper.PointCoveragePath;
         /// <summary>Where the panorama metadata lies in an output folder: the panorama converter
-        /// writes it straight into the folder it is given.</summary>
-        public const string ClientMetadataOutputFolder = "";
+        /// writes it into "source" below the folder it is given.</summary>
+        public const string ClientMetadataOutputFolder = "source";
     }
 
     /// <summary>

@@ -91,7 +91,7 @@ namespace AlvoZo.PANOProcess.Panorama.Datasources
                     if (System.Diagnostics.Debugger.IsAttached) System.Diagnostics.Debugger.Break(); // Unbekannter Sensor
                 }
 
-                return DateTime.Now;
+                return global::Shared.Core.CoreTools.DateTimeFromGPSTime(iYear, dValue);
             }
             catch (Exception)
             {

@@ -21,16 +21,17 @@ namespace AlvoZo.PANOProcess.Panorama.Datasources
 		}
 
 		/// <summary>
-		/// No single time column; GetDateTimeFromString takes GPS week and seconds instead.
+		/// No single time column; GetDateTimeFromString takes GPS week (column 0) and seconds
+		/// (column 1) instead.
 		/// </summary>
 		protected override int IdxDate
 		{
-			get { return -1; }
+			get { return 0; }
 		}
 
 		protected override int IdxDateMicro
 		{
-			get { return -1; }
+			get { return 1; }
 		}
 
 		protected override int IdxPositionX

@@ -274,7 +274,7 @@ namespace AlvoZo.PANOProcess.UI.BackOffice
 			this.RunAsync(() =>
 			              {
 					          //Name mutex: _ProductName of Bootstrapper + task.Name + counter
-					          var name = "Global\\" + Program._ProductName + "_" + task.Name + "_{{{0:x}}}";
+					          var name = "Global\\" + Program._ProductName + "_" + task.Name + "_{{{0}}}";
 				              int i =0;
 					          string name_i = String.Format(name, i);
 
@@ -306,7 +306,11 @@ namespace AlvoZo.PANOProcess.UI.BackOffice
 
 				              // Subscribed once per enqueue; TaskOnTaskReady unsubscribes it again
 				              // so a task only triggers one rescheduling pass.
-				              task.TaskReady += TaskOnTaskReady;				              
+				              task.TaskReady += TaskOnTaskReady;
+				              // The queue that StartTasks works through.
+				              lock (_Tasks)
+					              _Tasks.Add(task);
+				              StartTasks();
 			              });			
 		}
 

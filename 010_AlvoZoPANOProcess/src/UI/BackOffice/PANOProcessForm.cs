@@ -404,9 +404,6 @@ namespace AlvoZo.PANOProcess.UI.BackOffice
                     if (IsType(new string[] { ".csv" }, ref extout))
                         TBConvertClass.InputFileType = PanoramaConverter.InputFileTypeEnum.CSV_from_Gentium;
                     else
-                        if (IsType(new string[] { ".txt", ".imagelist" }, ref extout))
-                            TBConvertClass.InputFileType = PanoramaConverter.InputFileTypeEnum.CSV_from_TopScan;
-                    else
                         if (IsType(new string[] { ".qs" }, ref extout))
                             TBConvertClass.InputFileType = PanoramaConverter.InputFileTypeEnum.CSV3DIS;
                     else
@@ -419,14 +416,20 @@ namespace AlvoZo.PANOProcess.UI.BackOffice
                         if(name.Contains("panolife"))
                             TBConvertClass.InputFileType = PanoramaConverter.InputFileTypeEnum.Panolife;
                     else
-                        if (name.ToLower().EndsWith(".txt"))
-                            TBConvertClass.InputFileType = PanoramaConverter.InputFileTypeEnum.Cyclomedia;
-                    else
                         if (name.ToLower().EndsWith(".txt") && name.ToLower().Contains("trueview"))
                             TBConvertClass.InputFileType = PanoramaConverter.InputFileTypeEnum.TrueView;
                     else
                         if (name.EndsWith("_LOG.txt", StringComparison.InvariantCultureIgnoreCase))
                             TBConvertClass.InputFileType = PanoramaConverter.InputFileTypeEnum.AppliedStreetview;
+                    else
+                        if (System.Text.RegularExpressions.Regex.IsMatch(File.ReadAllText(_textInputFilePano.Text), "iQsceneModelExtract|\tBearing"))
+                            TBConvertClass.InputFileType = GetPanoramaInputTypeFromFile(_textInputFilePano.Text);
+                    else
+                        if (name.ToLower().EndsWith(".txt"))
+                            TBConvertClass.InputFileType = PanoramaConverter.InputFileTypeEnum.Cyclomedia;
+                    else
+                        if (IsType(new string[] { ".txt", ".imagelist" }, ref extout))
+                            TBConvertClass.InputFileType = PanoramaConverter.InputFileTypeEnum.CSV_from_TopScan;
                     else
                         if (name.Contains("imageposition") || name.Contains("imagepositions"))
                             TBConvertClass.InputFileType = PanoramaConverter.InputFileTypeEnum.Imageposition_from_GeoClean;
@@ -434,7 +437,7 @@ namespace AlvoZo.PANOProcess.UI.BackOffice
                         if (name.Contains("imageposition_data"))
                             TBConvertClass.InputFileType = PanoramaConverter.InputFileTypeEnum.Imageposition_from_Mmo;
                     else
-                        if (name.StartsWith("TS_"))
+                        if (name.StartsWith("ts_"))
                             TBConvertClass.InputFileType = PanoramaConverter.InputFileTypeEnum.Index_from_TopScan;
                     else
                         // import based on content

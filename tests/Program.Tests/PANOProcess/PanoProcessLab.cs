@@ -85,6 +85,44 @@ namespace Program.Tests.PANOProcess
             }
         }
 
+        /// <summary>
+        /// Writes a LAS 1.4 file of point format 7 (36-byte records: GPS time and 16-bit RGB), the
+        /// colour of point i being (i * 600, 65535 - i * 600, 30000).
+        /// </summary>
+        public static void WriteLas7(string path, IList<double[]> points)
+        {
+            const double scale = 0.01;
+            using (var w = new BinaryWriter(System.IO.File.Create(path)))
+            {
+                w.Write(new[] { (byte)'L', (byte)'A', (byte)'S', (byte)'F' });
+                w.Write((ushort)0); w.Write((ushort)0x10);
+                w.Write(new byte[16]);
+                w.Write((byte)1); w.Write((byte)4);
+                w.Write(new byte[32]); w.Write(new byte[32]);
+                w.Write((ushort)1); w.Write((ushort)2024);
+                w.Write((ushort)375); w.Write((uint)375); w.Write((uint)0);
+                w.Write((byte)7); w.Write((ushort)36); w.Write(0u);
+                w.Write(new byte[20]);
+                w.Write(scale); w.Write(scale); w.Write(scale);
+                w.Write(0.0); w.Write(0.0); w.Write(0.0);
+                w.Write(points.Max(p => p[0])); w.Write(points.Min(p => p[0]));
+                w.Write(points.Max(p => p[1])); w.Write(points.Min(p => p[1]));
+                w.Write(points.Max(p => p[2])); w.Write(points.Min(p => p[2]));
+                w.Write(0UL); w.Write(0UL); w.Write(0u);
+                w.Write((ulong)points.Count);
+                w.Write((ulong)points.Count); w.Write(new byte[14 * 8]);
+                int i = 0;
+                foreach (var p in points)
+                {
+                    w.Write((int)Math.Round(p[0] / scale)); w.Write((int)Math.Round(p[1] / scale)); w.Write((int)Math.Round(p[2] / scale));
+                    w.Write((ushort)100); w.Write((byte)0x11); w.Write((byte)0); w.Write((byte)2); w.Write((byte)0); w.Write((short)0); w.Write((ushort)1);
+                    w.Write(1000.0 + i);
+                    w.Write((ushort)(i * 600)); w.Write((ushort)(65535 - i * 600)); w.Write((ushort)30000);
+                    i++;
+                }
+            }
+        }
+
         /// <summary>Writes "x y z" lines.</summary>
         public static void WriteXyz(string path, IList<double[]> points)
         {

@@ -23,6 +23,12 @@ namespace Program.Tests.PANOProcess
         /// <summary>Converts, and returns the metadata and the points read back from its squares (x, y, height).</summary>
         private static PointCloudMetaData Convert(PanoProcessLab lab, string[] inputs, Geometry region, out List<double[]> readBack, out Conversion conversion)
         {
+            return Convert(lab, inputs, region, out readBack, out conversion, out _);
+        }
+
+        /// <summary>As above, with each read-back point's colour (the square's BGRA bytes).</summary>
+        private static PointCloudMetaData Convert(PanoProcessLab lab, string[] inputs, Geometry region, out List<double[]> readBack, out Conversion conversion, out List<byte[]> colours)
+        {
             Conversion conv = null;
             PanoProcessLab.CloseDialogsDuring(() =>
             {
@@ -31,6 +37,7 @@ namespace Program.Tests.PANOProcess
             });
             conversion = conv;
             readBack = new List<double[]>();
+            colours = new List<byte[]>();
             string strMeta = lab.File(Path.Combine("out", "pointcloud", "pointcloud.metadata"));
             if (!File.Exists(strMeta))
                 return null;
@@ -48,6 +55,7 @@ namespace Program.Tests.PANOProcess
                     {
                         var v = provider.GetPoint(i).Vector;
                         readBack.Add(new[] { meta.OriginX - v.X - square.OffsetX, meta.OriginY + v.Z + square.OffsetY, (double)v.Y });
+                        colours.Add((byte[])provider.GetPoint(i).Tag);
                     }
                 }
             }
@@ -86,6 +94,27 @@ namespace Program.Tests.PANOProcess
                 var expiration = File.ReadAllLines(lab.File(Path.Combine("out", "model.ccf"))).Single(l => l.StartsWith("expiration="));
                 var expires = DateTimeOffset.FromUnixTimeSeconds(long.Parse(expiration.Substring(11))).UtcDateTime;
                 Assert.InRange((expires - DateTime.UtcNow).TotalDays, 6.9, 7.1);
+            }
+        }
+
+        [Fact]
+        public void LasFormat7KeepsItsColours()
+        {
+            using (var lab = new PanoProcessLab())
+            {
+                var las = PanoProcessLab.GridPoints(30);
+                PanoProcessLab.WriteLas7(lab.File("cloud.las"), las);
+
+                var meta = Convert(lab, new[] { lab.File("cloud.las") }, null, out var readBack, out var conversion, out var colours);
+
+                Assert.Equal(ITask.EStatus.Completed, conversion.Status);
+                AssertSamePoints(las, readBack);
+                // 16-bit colours become bytes: point i had red i * 600, green 65535 - i * 600, blue 30000.
+                for (int k = 0; k < readBack.Count; k++)
+                {
+                    int i = las.FindIndex(p => Math.Abs(p[2] - readBack[k][2]) < 0.01);
+                    Assert.Equal(new byte[] { (byte)Math.Round(255.0 * 30000 / 65535), (byte)Math.Round(255.0 * (65535 - i * 600) / 65535), (byte)Math.Round(255.0 * i * 600 / 65535), 255 }, colours[k]);
+                }
             }
         }
 

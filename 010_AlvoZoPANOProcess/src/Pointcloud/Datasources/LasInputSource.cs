@@ -443,9 +443,9 @@ namespace AlvoZo.PANOProcess.Pointcloud.Datasources
             var rr = 0;
 
             // LAS colours are 16-bit; example: Red 65535 gives 255, Red 32768 gives 128.
-            if (pointRecord is PointDataRecordFormat2 && bForceGrayscale == false)
+            if (pointRecord is IRGBDataRecord && bForceGrayscale == false)
               {
-                PointDataRecordFormat2 rgbPoint = (PointDataRecordFormat2)pointRecord;
+                IRGBDataRecord rgbPoint = (IRGBDataRecord)pointRecord;
 
               try
               {
@@ -624,9 +624,9 @@ namespace AlvoZo.PANOProcess.Pointcloud.Datasources
         {
           // The first record of another format ends the scan as greyscale, and one coloured record
           // ends it as colour.
-          if (pointRecord is PointDataRecordFormat2)
+          if (pointRecord is IRGBDataRecord)
           {
-            PointDataRecordFormat2 rgbPoint = (PointDataRecordFormat2)pointRecord;
+            IRGBDataRecord rgbPoint = (IRGBDataRecord)pointRecord;
 
             // If it has any RGB content at all, then..
             if (rgbPoint.Red != 0 || rgbPoint.Green != 0 || rgbPoint.Blue != 0)

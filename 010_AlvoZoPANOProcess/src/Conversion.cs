@@ -71,7 +71,7 @@ namespace AlvoZo.PANOProcess
         /// </summary>
         public void Work()
         {
-            if (Program.LicenseClient.CheckLicenseStatus() && !Program.LicenseClient.CheckFeature("PointCloudConversion")) return;
+            if (!Program.LicenseClient.CheckFeature("PointCloudConversion")) return;
 
             // Once a task is current it stays current; the field is never cleared here, so later
             // pending tasks are not picked after it finishes.

@@ -79,9 +79,8 @@ namespace AlvoZo.PANOProcess
 
         public void Initialize()
         {
-            // A licence without the conversion feature keeps the task Pending. Without a licence the
-            // task runs, and its output expires after seven days (set by the wizard).
-            if (Program.LicenseClient.CheckLicenseStatus() && !Program.LicenseClient.CheckFeature("PointCloudConversion")) return;
+            // Without the licence feature the task stays Pending.
+            if (!Program.LicenseClient.CheckFeature("PointCloudConversion")) return;
 
             var bAbort = false;
             lock (_lckAccess)
@@ -118,7 +117,7 @@ namespace AlvoZo.PANOProcess
         private void doWork()
         {
 
-            if (Program.LicenseClient.CheckLicenseStatus() && !Program.LicenseClient.CheckFeature("PointCloudConversion")) return;
+            if (!Program.LicenseClient.CheckFeature("PointCloudConversion")) return;
             try
             {
                 try

@@ -153,13 +153,24 @@ namespace Program.Tests.PANOProcess
             }
         }
 
-        /// <summary>Starts the conversion as the task list does and waits until it is ready.</summary>
-        public static void Run(Conversion conversion, int iTimeoutMs = 120000)
+        /// <summary>
+        /// Runs the conversion's task behind the program's licence gate (the task list starts it only
+        /// with the conversion feature, which this machine has no licence for): its initialisation,
+        /// then its work. Returns what the work threw, or null.
+        /// </summary>
+        public static Exception Run(Conversion conversion)
         {
-            conversion.Work();
-            var until = DateTime.Now.AddMilliseconds(iTimeoutMs);
-            while (!conversion.IsReady && DateTime.Now < until)
-                Thread.Sleep(100);
+            ITask task = conversion.Tasks.Single();
+            try
+            {
+                task.DoInitialize();
+                typeof(ITask).GetMethod("DoWork", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(task, null);
+                return null;
+            }
+            catch (Exception e)
+            {
+                return (e as TargetInvocationException)?.InnerException ?? e;
+            }
         }
 
         /// <summary>

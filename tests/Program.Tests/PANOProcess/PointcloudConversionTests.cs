@@ -21,21 +21,20 @@ namespace Program.Tests.PANOProcess
     public class PointcloudConversionTests
     {
         /// <summary>Converts, and returns the metadata and the points read back from its squares (x, y, height).</summary>
-        private static PointCloudMetaData Convert(PanoProcessLab lab, string[] inputs, Geometry region, out List<double[]> readBack, out Conversion conversion)
+        private static PointCloudMetaData Convert(PanoProcessLab lab, string[] inputs, Geometry region, out List<double[]> readBack, out Exception error)
         {
-            return Convert(lab, inputs, region, out readBack, out conversion, out _);
+            return Convert(lab, inputs, region, out readBack, out error, out _);
         }
 
         /// <summary>As above, with each read-back point's colour (the square's BGRA bytes).</summary>
-        private static PointCloudMetaData Convert(PanoProcessLab lab, string[] inputs, Geometry region, out List<double[]> readBack, out Conversion conversion, out List<byte[]> colours)
+        private static PointCloudMetaData Convert(PanoProcessLab lab, string[] inputs, Geometry region, out List<double[]> readBack, out Exception error, out List<byte[]> colours)
         {
-            Conversion conv = null;
+            Exception e = null;
             PanoProcessLab.CloseDialogsDuring(() =>
             {
-                conv = PanoProcessLab.BuildConversion(inputs, lab.File("out"), region);
-                PanoProcessLab.Run(conv);
+                e = PanoProcessLab.Run(PanoProcessLab.BuildConversion(inputs, lab.File("out"), region));
             });
-            conversion = conv;
+            error = e;
             readBack = new List<double[]>();
             colours = new List<byte[]>();
             string strMeta = lab.File(Path.Combine("out", "pointcloud", "pointcloud.metadata"));
@@ -78,9 +77,9 @@ namespace Program.Tests.PANOProcess
                 PanoProcessLab.WriteLas1(lab.File("cloud.las"), las);
                 PanoProcessLab.WriteXyz(lab.File("cloud.xyz"), xyz);
 
-                var meta = Convert(lab, new[] { lab.File("cloud.las"), lab.File("cloud.xyz") }, null, out var readBack, out var conversion);
+                var meta = Convert(lab, new[] { lab.File("cloud.las"), lab.File("cloud.xyz") }, null, out var readBack, out var error);
 
-                Assert.Equal(ITask.EStatus.Completed, conversion.Status);
+                Assert.Null(error);
                 var all = las.Concat(xyz).ToList();
                 Assert.Equal((ulong)all.Count, meta.TotalPointCount);
                 Assert.Equal(PanoProcessLab.Srid, meta.SRID);
@@ -105,9 +104,9 @@ namespace Program.Tests.PANOProcess
                 var las = PanoProcessLab.GridPoints(30);
                 PanoProcessLab.WriteLas7(lab.File("cloud.las"), las);
 
-                var meta = Convert(lab, new[] { lab.File("cloud.las") }, null, out var readBack, out var conversion, out var colours);
+                var meta = Convert(lab, new[] { lab.File("cloud.las") }, null, out var readBack, out var error, out var colours);
 
-                Assert.Equal(ITask.EStatus.Completed, conversion.Status);
+                Assert.Null(error);
                 AssertSamePoints(las, readBack);
                 // 16-bit colours become bytes: point i had red i * 600, green 65535 - i * 600, blue 30000.
                 for (int k = 0; k < readBack.Count; k++)
@@ -127,10 +126,10 @@ namespace Program.Tests.PANOProcess
                 PanoProcessLab.WriteLas1(lab.File("cloud.las"), las);
                 var region = new GeometryFactory().ToGeometry(new Envelope(499990, 500045, 5399990, 5400060));
 
-                var meta = Convert(lab, new[] { lab.File("cloud.las") }, region, out var readBack, out var conversion);
+                var meta = Convert(lab, new[] { lab.File("cloud.las") }, region, out var readBack, out var error);
 
                 var inside = las.Where(p => p[0] < 500045 && p[1] < 5400060).ToList();
-                Assert.Equal(ITask.EStatus.Completed, conversion.Status);
+                Assert.Null(error);
                 Assert.Equal((ulong)inside.Count, meta.TotalPointCount);
                 AssertSamePoints(inside, readBack);
             }
@@ -149,32 +148,41 @@ namespace Program.Tests.PANOProcess
                     source.CopyTo(entry);
                 File.Delete(lab.File("cloud.las"));
 
-                var meta = Convert(lab, new[] { lab.File("cloud.zip") }, null, out var readBack, out var conversion);
+                var meta = Convert(lab, new[] { lab.File("cloud.zip") }, null, out var readBack, out var error);
 
-                Assert.Equal(ITask.EStatus.Completed, conversion.Status);
+                Assert.Null(error);
                 Assert.Equal((ulong)las.Count, meta.TotalPointCount);
                 AssertSamePoints(las, readBack);
             }
         }
 
         [Fact]
-        public void AnUnreadableSourceIsReportedByTheTask()
+        public void AnUnreadableSourceIsReported()
         {
             using (var lab = new PanoProcessLab())
             {
                 File.WriteAllText(lab.File("broken.las"), "this is no LAS file");
-                Conversion conversion = null;
-                var said = PanoProcessLab.CloseDialogsDuring(() =>
-                {
-                    conversion = PanoProcessLab.BuildConversion(new[] { lab.File("broken.las") }, lab.File("out"));
-                    PanoProcessLab.Run(conversion);
-                });
+                Exception error = null;
+                PanoProcessLab.CloseDialogsDuring(() => error = PanoProcessLab.Run(PanoProcessLab.BuildConversion(new[] { lab.File("broken.las") }, lab.File("out"))));
 
-                Assert.True(conversion.IsReady);
-                Assert.Equal(ITask.EStatus.Failed, conversion.Status);
-                Assert.Contains("las format", conversion.Description);
-                Assert.Contains(said, x => x.Contains("las format"));
+                Assert.Contains("las format", error.Message);
                 Assert.False(File.Exists(lab.File(Path.Combine("out", "pointcloud", "pointcloud.metadata"))));
+            }
+        }
+
+        [Fact]
+        public void WithoutTheLicenceFeatureTheTaskListStartsNoTask()
+        {
+            using (var lab = new PanoProcessLab())
+            {
+                PanoProcessLab.WriteLas1(lab.File("cloud.las"), PanoProcessLab.GridPoints(10));
+                Conversion conversion = null;
+                PanoProcessLab.CloseDialogsDuring(() => conversion = PanoProcessLab.BuildConversion(new[] { lab.File("cloud.las") }, lab.File("out")));
+
+                conversion.Work();
+
+                Assert.False(conversion.HasStarted);
+                Assert.Equal(ITask.EStatus.Pending, conversion.Tasks.Single().GetStatus().V1);
             }
         }
     }

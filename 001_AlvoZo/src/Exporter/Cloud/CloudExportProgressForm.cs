@@ -9,10 +9,10 @@ namespace AlvoZo.Exporter.Cloud
     using System.Threading;
     using System.Windows.Forms;
     using DevExpress.XtraEditors;
-    using Shared.Core.Common;
-    using Shared.Geo.Common;
-    using Shared.Geo.Interfaces;
-    using Shared.UI.Forms;
+    using global::Shared.Core.Common;
+    using global::Shared.Geo.Common;
+    using global::Shared.Geo.Interfaces;
+    using global::Shared.UI.Forms;
     using log4net;
     using GeoAPI.Geometries;
     using NetTopologySuite.Geometries;
@@ -274,7 +274,7 @@ namespace AlvoZo.Exporter.Cloud
                                     List<Coordinate> lstCoordinates = new List<Coordinate>();
                                     foreach (GeoVector3 v in region)
                                     {
-                                        lstCoordinates.Add(new Coordinate(Convert.ToDouble(v.X), Convert.ToDouble(v.Y), Convert.ToDouble(v.Z)));
+                                        lstCoordinates.Add(new CoordinateZ(Convert.ToDouble(v.X), Convert.ToDouble(v.Y), Convert.ToDouble(v.Z)));
                                     }
 
                                     // The region list is already closed (first point repeated),
@@ -489,7 +489,7 @@ namespace AlvoZo.Exporter.Cloud
                 this.AppendToLog(Properties.Resources.strCloudExporting);
 
                 // Test file access.
-                Shared.Core.CoreTools.TestFileAccess(strPatternFile, false);
+                global::Shared.Core.CoreTools.TestFileAccess(strPatternFile, false);
 
                 string strPolygon = string.Empty;
                 if (lstPoints != null)

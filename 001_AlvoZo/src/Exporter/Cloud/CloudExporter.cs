@@ -6,7 +6,6 @@ using Shared.Geo.Common;
 using System.IO;
 using System.Collections.Generic;
 using System.Threading;
-using ExifUtils;
 using netDxf;
 using netDxf.Header;
 using AlvoZo.Properties;

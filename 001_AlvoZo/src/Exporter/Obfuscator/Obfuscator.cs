@@ -73,26 +73,26 @@ namespace AlvoZo.Exporter.Obfuscator
                         using (Brush b = new SolidBrush(ob.GetColor(false)))
                         {
                             // always fill
-                            if (ob.GeometryType == GeometryType.Circular)
+                            if (ob.GeometryType == GeometryType.Ellipse)
                             {
                                 gr.FillEllipse(b, rect);
                             }
-                            else if (ob.GeometryType == GeometryType.Rectangular)
+                            else if (ob.GeometryType == GeometryType.Rectangle)
                             {
                                 gr.FillRectangle(b, rect);
                             }
                         }
 
                         // draw outline only for blur
-                        if (type == ObfuscationType.Pixelate)
+                        if (type == ObfuscationType.Pixelize)
                         {
                             using (Pen p = new Pen(Color.White, 2f))
                             {
-                                if (ob.GeometryType == GeometryType.Circular)
+                                if (ob.GeometryType == GeometryType.Ellipse)
                                 {
                                     gr.DrawEllipse(p, rect);
                                 }
-                                else if (ob.GeometryType == GeometryType.Rectangular)
+                                else if (ob.GeometryType == GeometryType.Rectangle)
                                 {
                                     gr.DrawRectangle(p, rect);
                                 }
@@ -103,20 +103,20 @@ namespace AlvoZo.Exporter.Obfuscator
                     {
                         switch (type)
                         {
-                            case ObfuscationType.FilledArea:
+                            case ObfuscationType.Color:
                                 using (Brush b = new SolidBrush(ob.GetColor(false)))
                                 {
-                                    if (ob.GeometryType == GeometryType.Circular)
+                                    if (ob.GeometryType == GeometryType.Ellipse)
                                     {
                                         gr.FillEllipse(b, rect);
                                     }
-                                    else if (ob.GeometryType == GeometryType.Rectangular)
+                                    else if (ob.GeometryType == GeometryType.Rectangle)
                                     {
                                         gr.FillRectangle(b, rect);
                                     }
                                 }
                                 break;
-                            case ObfuscationType.Pixelate:
+                            case ObfuscationType.Pixelize:
                                 PixelateArea(ob, image.Image, rect.X, rect.Y, rect.Width, rect.Height, gr, ob.GeometryType);
                                 break;
                             default:
@@ -152,7 +152,7 @@ namespace AlvoZo.Exporter.Obfuscator
                 ObfuscationType type = _typeOverwrite.HasValue ? _typeOverwrite.Value : o.Type;
                 switch (type)
                 {
-                    case ObfuscationType.FilledArea:
+                    case ObfuscationType.Color:
                         using (Brush b = new SolidBrush(o.GetColor(false)))
                         {
                             int wid = (int)Math.Round(o.RadiusX);
@@ -160,17 +160,17 @@ namespace AlvoZo.Exporter.Obfuscator
                             int x = (int)Math.Round(wid / 2.0f);
                             int y = (int)Math.Round(hgt / 2.0f);
                             Rectangle rect = new Rectangle(o.CenterX - x, o.CenterY - y, wid, hgt);
-                            if (o.GeometryType == GeometryType.Circular)
+                            if (o.GeometryType == GeometryType.Ellipse)
                             {
                                 gr.FillEllipse(b, rect);
                             }
-                            else if (o.GeometryType == GeometryType.Rectangular)
+                            else if (o.GeometryType == GeometryType.Rectangle)
                             {
                                 gr.FillRectangle(b, rect);
                             }
                         }
                         break;
-                    case ObfuscationType.Pixelate:
+                    case ObfuscationType.Pixelize:
                         {
                             int wid = (int)Math.Round(o.RadiusX);
                             int hgt = (int)Math.Round(o.RadiusY);
@@ -183,11 +183,11 @@ namespace AlvoZo.Exporter.Obfuscator
                                 using (Brush b = new SolidBrush(o.GetColor(false)))
                                 {
                                     // always fill
-                                    if (o.GeometryType == GeometryType.Circular)
+                                    if (o.GeometryType == GeometryType.Ellipse)
                                     {
                                         gr.FillEllipse(b, rect);
                                     }
-                                    else if (o.GeometryType == GeometryType.Rectangular)
+                                    else if (o.GeometryType == GeometryType.Rectangle)
                                     {
                                         gr.FillRectangle(b, rect);
                                     }
@@ -196,11 +196,11 @@ namespace AlvoZo.Exporter.Obfuscator
                                 // draw outline for highlighting
                                 using (Pen p = new Pen(Color.White, 2f))
                                 {
-                                    if (o.GeometryType == GeometryType.Circular)
+                                    if (o.GeometryType == GeometryType.Ellipse)
                                     {
                                         gr.DrawEllipse(p, rect);
                                     }
-                                    else if (o.GeometryType == GeometryType.Rectangular)
+                                    else if (o.GeometryType == GeometryType.Rectangle)
                                     {
                                         gr.DrawRectangle(p, rect);
                                     }
@@ -281,7 +281,7 @@ namespace AlvoZo.Exporter.Obfuscator
                     Color cAverage = dicRects[new Pair<int>(index_x, index_y)];
                     index_y++;
 
-                    if (type == GeometryType.Circular)
+                    if (type == GeometryType.Ellipse)
                     {
                         // check if square is inside circle
                         // (a square has four corners, check them one by one)
@@ -326,7 +326,7 @@ namespace AlvoZo.Exporter.Obfuscator
                             }
                         }
                     }
-                    else if (type == GeometryType.Rectangular)
+                    else if (type == GeometryType.Rectangle)
                     {
                         Rectangle rectBlur = new Rectangle(o, p, pixelate_wid, pixelate_hgt);
                         // set rectangle to actual size if part of it is outside the original one

@@ -125,7 +125,7 @@ namespace AlvoZo.Exporter.Obfuscator
 		{
 			var pano3DSets = AlvoZoSettings.GetInstance();
 
-			Obfuscation ob = GetNewObfuscation(x, y, Convert.ToInt32(_barSpinMaskSize.EditValue), pano3DSets.ObfuscationMode == AlvoZoSettings.ObfuscationType.Marker ? ObfuscationType.Pixelate : ObfuscationType.Marker, pano3DSets.ObfuscationMode == AlvoZoSettings.ObfuscationType.Marker ? Color.Yellow : pano3DSets.ObfuscationColor);
+			Obfuscation ob = GetNewObfuscation(x, y, Convert.ToInt32(_barSpinMaskSize.EditValue), pano3DSets.ObfuscationMode == AlvoZoSettings.ObfuscationType.Pixelize ? ObfuscationType.Pixelize : ObfuscationType.Color, pano3DSets.ObfuscationMode == AlvoZoSettings.ObfuscationType.Pixelize ? Color.Yellow : pano3DSets.ObfuscationColor);
 			ob.Name = _obImage.Name;
 			_obImage.Obfuscations.List.Add(ob);
 
@@ -138,7 +138,7 @@ namespace AlvoZo.Exporter.Obfuscator
 			{
 				// ob rechts ausserhalb
 				var xExtraRight = _obImage.Image.Width + x;
-				Obfuscation ob3 = GetNewObfuscation(xExtraRight, y, Convert.ToInt32(_barSpinMaskSize.EditValue), pano3DSets.ObfuscationMode == AlvoZoSettings.ObfuscationType.Marker ? ObfuscationType.Pixelate : ObfuscationType.Marker, pano3DSets.ObfuscationMode == AlvoZoSettings.ObfuscationType.Marker ? Color.Yellow : pano3DSets.ObfuscationColor);
+				Obfuscation ob3 = GetNewObfuscation(xExtraRight, y, Convert.ToInt32(_barSpinMaskSize.EditValue), pano3DSets.ObfuscationMode == AlvoZoSettings.ObfuscationType.Pixelize ? ObfuscationType.Pixelize : ObfuscationType.Color, pano3DSets.ObfuscationMode == AlvoZoSettings.ObfuscationType.Pixelize ? Color.Yellow : pano3DSets.ObfuscationColor);
 				ob3.Name = _obImage.Name;
 				_obImage.Obfuscations.List.Add(ob3);
 				perfromer.PerformObfuscate(_obImage, ob3, true, true);
@@ -151,7 +151,7 @@ namespace AlvoZo.Exporter.Obfuscator
 			{
 				// ob links ausserhalb
 				var xExtraRight = -(_obImage.Image.Width - x);
-				Obfuscation ob3 = GetNewObfuscation(xExtraRight, y, Convert.ToInt32(_barSpinMaskSize.EditValue), pano3DSets.ObfuscationMode == AlvoZoSettings.ObfuscationType.Marker ? ObfuscationType.Pixelate : ObfuscationType.Marker, pano3DSets.ObfuscationMode == AlvoZoSettings.ObfuscationType.Marker ? Color.Yellow : pano3DSets.ObfuscationColor);
+				Obfuscation ob3 = GetNewObfuscation(xExtraRight, y, Convert.ToInt32(_barSpinMaskSize.EditValue), pano3DSets.ObfuscationMode == AlvoZoSettings.ObfuscationType.Pixelize ? ObfuscationType.Pixelize : ObfuscationType.Color, pano3DSets.ObfuscationMode == AlvoZoSettings.ObfuscationType.Pixelize ? Color.Yellow : pano3DSets.ObfuscationColor);
 				ob3.Name = _obImage.Name;
 				_obImage.Obfuscations.List.Add(ob3);
 				perfromer.PerformObfuscate(_obImage, ob3, true, true);
@@ -173,7 +173,7 @@ namespace AlvoZo.Exporter.Obfuscator
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static Obfuscation GetNewObfuscation(int iX, int iY, int iRadius, ObfuscationType type, Color col)
 		{
-			var ob = new Obfuscation(Origin.Manual);
+			var ob = new Obfuscation(Origin.User);
 			ob.Type = type;
 			// Ellipse is always chosen here, so the default branch is never taken from this
 			// method.
@@ -181,7 +181,7 @@ namespace AlvoZo.Exporter.Obfuscator
 
 			switch(ob.GeometryType)
 			{
-				case GeometryType.Rect:
+				case GeometryType.Rectangle:
 				case GeometryType.Ellipse:
 					ob.CenterX = iX;
 					ob.CenterY = iY;
@@ -236,7 +236,7 @@ namespace AlvoZo.Exporter.Obfuscator
 
 						// Only removed marks of origin AutoThratSM are recorded in
 						// ListDeletedImageRecognition, and each is recorded once.
-						if(bRemoved && obRem.Origin == Origin.AutoThratSM)
+						if(bRemoved && obRem.Origin == Origin.ImageRecognition)
 						{
 							if(!_obImage.Obfuscations.ListDeletedImageRecognition.Contains(obRem))
 							{
@@ -326,7 +326,7 @@ namespace AlvoZo.Exporter.Obfuscator
 		private void OnPixelateBtnClick(object sender, ItemClickEventArgs e)
 		{
 			var pano3DSets = AlvoZoSettings.GetInstance();
-			pano3DSets.ObfuscationMode = AlvoZoSettings.ObfuscationType.Marker;
+			pano3DSets.ObfuscationMode = AlvoZoSettings.ObfuscationType.Pixelize;
 
 			_barBtnPixelate.Down = true;
 			_barBtnMarker.Down = false;
@@ -341,7 +341,7 @@ namespace AlvoZo.Exporter.Obfuscator
 		private void OnMarkerBtnClick(object sender, ItemClickEventArgs e)
 		{
 			var pano3DSets = AlvoZoSettings.GetInstance();
-			pano3DSets.ObfuscationMode = AlvoZoSettings.ObfuscationType.Pixelate;
+			pano3DSets.ObfuscationMode = AlvoZoSettings.ObfuscationType.Colorize;
 
 			_barBtnPixelate.Down = false;
 			_barBtnMarker.Down = true;
@@ -523,8 +523,8 @@ namespace AlvoZo.Exporter.Obfuscator
 				Size = new Size(Convert.ToInt32(Math.Min(_picMain.Image.Width * 0.6f, workingArea.Width)), Convert.ToInt32(Math.Min(_picMain.Image.Height * 0.7f, workingArea.Height)));
 
 				var pano3DSets = AlvoZoSettings.GetInstance();
-				_barBtnPixelate.Down = pano3DSets.ObfuscationMode == AlvoZoSettings.ObfuscationType.Marker;
-				_barBtnMarker.Down = pano3DSets.ObfuscationMode == AlvoZoSettings.ObfuscationType.Pixelate;
+				_barBtnPixelate.Down = pano3DSets.ObfuscationMode == AlvoZoSettings.ObfuscationType.Pixelize;
+				_barBtnMarker.Down = pano3DSets.ObfuscationMode == AlvoZoSettings.ObfuscationType.Colorize;
 
 				// The flag keeps OnMarkerColorChanged from writing the loaded color back to the
 				// settings.
@@ -998,7 +998,7 @@ namespace AlvoZo.Exporter.Obfuscator
 		{
 			switch(ob.GeometryType)
 			{
-				case GeometryType.Rect:
+				case GeometryType.Rectangle:
 				case GeometryType.Ellipse:
 					float fX = ob.CenterX - x;
 					float fY = ob.CenterY - y;

@@ -4,8 +4,8 @@ namespace AlvoZo.Exporter.Pdf
     using AlvoZo.Properties;
     using AlvoZo.XML.Applications;
     using AlvoZo.XML.Tools;
-    using Shared.UI.Forms;
-    using Shared.UI.Wizard;
+    using global::Shared.UI.Forms;
+    using global::Shared.UI.Wizard;
     using System;
     using System.ComponentModel;
     using System.Drawing;

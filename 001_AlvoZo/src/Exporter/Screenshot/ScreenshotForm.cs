@@ -147,7 +147,7 @@ internal class ScreenshotForm : TemplateDialogForm
             _udQuality.Value = settings.ScreenshotQuality;
             // Quality can be edited only for JPEG, which is index 0.
             _udQuality.Enabled = _comboFormat.SelectedIndex == 0;
-            _radioSizePixels.Checked = settings.ScreenshotSizeMode == ScreenshotSizeMode.Pixels;
+            _radioSizePixels.Checked = settings.ScreenshotSizeMode == ScreenshotSizeMode.Pixel;
             _radioSizeCm.Checked = settings.ScreenshotSizeMode == ScreenshotSizeMode.Centimeter;
             _checkMaintainRatio.Checked = settings.ScreenshotMaintainRatio;
 
@@ -265,7 +265,7 @@ internal class ScreenshotForm : TemplateDialogForm
 
         _tloPixelSize.Enabled = _radioSizePixels.Checked;
         _tloCmSize.Enabled = _radioSizeCm.Checked;
-        AlvoZoSettings.GetInstance().ScreenshotSizeMode = _radioSizePixels.Checked ? ScreenshotSizeMode.Pixels : ScreenshotSizeMode.Centimeter;
+        AlvoZoSettings.GetInstance().ScreenshotSizeMode = _radioSizePixels.Checked ? ScreenshotSizeMode.Pixel : ScreenshotSizeMode.Centimeter;
         OnWidthValueChanged(sender, EventArgs.Empty);
     }
 
@@ -350,7 +350,7 @@ internal class ScreenshotForm : TemplateDialogForm
             // The extension is forced to match the selected format before the name is passed on.
             UpdateFilename();
 
-            var eMode = _radioFile.Checked ? ScreenshotHelper.ScreenshotSaveMode.SaveToFile : ScreenshotHelper.ScreenshotSaveMode.SaveToClipboard;
+            var eMode = _radioFile.Checked ? ScreenshotHelper.ScreenshotSaveMode.ToFile : ScreenshotHelper.ScreenshotSaveMode.ToClipboard;
             var eFormat = ImageFormat.Png;
             // Any index outside 0 to 2, for example -1 when nothing is selected, falls back to
             // PNG.

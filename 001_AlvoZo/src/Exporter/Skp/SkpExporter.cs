@@ -11,7 +11,6 @@ using Shared.Core.Common;
 using Shared.Geo.Common;
 using System.Runtime.CompilerServices;
 using GeoAPI.Geometries;
-using AlvoZo.Shared.Address;
 
 namespace AlvoZo.Exporter.Skp
 {

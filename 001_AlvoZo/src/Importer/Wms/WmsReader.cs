@@ -143,8 +143,8 @@ namespace AlvoZo.Importer.Wms
             // Proxy settings come from a shared instance and are switched to NTLM single sign-on
             // on proxy authentication, which changes that instance for all of its users.
             _proxySettings = ProxySettings.GetInstance();
-            _proxySettings.AuthenticationType = ProxySettings.ProxyAuthenticationType.ProxyNtlmSso;
-            _proxySettings.SettingsType = ProxySettings.ProxySettingsType.OnProxyAuthentication;
+            _proxySettings.AuthenticationType = ProxySettings.ProxyAuthenticationType.WindowsCredentials;
+            _proxySettings.SettingsType = ProxySettings.ProxySettingsType.SystemDefault;
         }
         #endregion Construction
 

@@ -25,7 +25,6 @@ using AlvoZo.NET;
 using AlvoZo.Properties;
 using AlvoZo.Shared.Classes;
 using AlvoZo.UI.Tools;
-using AlvoZo.UI.Tools.Map;
 using AlvoZo.Utils;
 using AlvoZo.XML.Tools;
 using Shared.Core.Common;
@@ -353,7 +352,7 @@ namespace AlvoZo.UI.Batch.MbTiler
                                 }
 
                                 //Add styled layers to layer
-                                foreach (Pair<string> pair in _settings.SelectedStyledLayers)
+                                foreach (AlvoZo.Shared.Classes.Pair<string> pair in _settings.SelectedStyledLayers)
                                 {
                                     try
                                     {

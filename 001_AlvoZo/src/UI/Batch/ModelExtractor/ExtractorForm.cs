@@ -165,7 +165,7 @@ namespace AlvoZo.UI.Batch.ModelExtractor
 
 		private void OnBrowseOutputBtnClick(object sender, EventArgs e)
 		{
-			var dlg = new Shared.UI.Forms.FolderSelectDialog();
+			var dlg = new global::Shared.UI.Forms.FolderSelectDialog();
 			dlg.ShowNewFolderButton = true;
 			if (dlg.ShowDialog() == DialogResult.OK)
 			{

@@ -1,0 +1,235 @@
+// Stand-in for MbTiler.MbTiler (the tiler library behind 001's local map database and raster
+// import; not served): fetches the spherical-mercator tiles that cover a region (WGS 84 degrees)
+// at the asked zoom levels from a tile URL template ({x}, {y}, {z}, {s}) or from a WMS (GetMap in
+// EPSG:3857, one 256 x 256 image a tile) and writes them into an MBTiles file or a folder.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Net;
+using System.Threading;
+using System.Threading.Tasks;
+using Microsoft.Data.Sqlite;
+using Shared.Core.Common;
+
+namespace MbTiler
+{
+    public class MbTiler : IDisposable
+    {
+        #region Fields
+
+        private CancellationTokenSource _cts;
+        private Task _task;
+
+        #endregion
+
+        #region Events
+
+        public event EventHandler<EventArgs<string>> Error;
+        public event EventHandler<EventArgs<string>> Message;
+        public event EventHandler<EventArgs<bool>> Finished;
+        public event EventHandler<EventArgs<int>> Progress;
+
+        #endregion
+
+        #region Properties
+
+        /// <summary>
+        /// True while a run is going.
+        /// </summary>
+        public bool Active { get; private set; }
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// Fetches the tiles of the region at zoom levels iMinZoom..iMaxZoom into the MBTiles file
+        /// strDbFile (made anew). strContentUrl is the tile URL template, or a WMS address (then
+        /// strContentAgent is the WMS base URL and strBodyTexts its GetMap parameters); for a tile
+        /// template strContentAgent is sent as referrer. Raises Progress, Message, Error and
+        /// Finished (true when every tile was stored).
+        /// </summary>
+        public Task ProcessToDbAsync(string strDbFile, string strContentAgent, string strContentUrl, double dMinX, double dMinY, double dMaxX, double dMaxY,
+            int iMinZoom, int iMaxZoom, string strBodyTexts, int iThreads, string strUser, string strPassword)
+        {
+            _cts = new CancellationTokenSource();
+            Active = true;
+            var token = _cts.Token;
+            _task = Task.Run(() =>
+            {
+                bool bSuccess = false;
+                try
+                {
+                    if (File.Exists(strDbFile)) File.Delete(strDbFile);
+                    using (var con = new SqliteConnection("Data Source=" + strDbFile))
+                    {
+                        con.Open();
+                        Execute(con, "CREATE TABLE metadata (name text, value text)");
+                        Execute(con, "CREATE TABLE tiles (zoom_level integer, tile_column integer, tile_row integer, tile_data blob)");
+                        Execute(con, "CREATE UNIQUE INDEX tile_index ON tiles (zoom_level, tile_column, tile_row)");
+                        var meta = new Dictionary<string, string>
+                        {
+                            { "name", Path.GetFileNameWithoutExtension(strDbFile) }, { "type", "baselayer" }, { "version", "1.1" },
+                            { "format", "png" }, { "minzoom", iMinZoom.ToString(CultureInfo.InvariantCulture) }, { "maxzoom", iMaxZoom.ToString(CultureInfo.InvariantCulture) },
+                            { "bounds", string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3}", dMinX, dMinY, dMaxX, dMaxY) }
+                        };
+                        foreach (var kv in meta) Execute(con, "INSERT INTO metadata (name, value) VALUES ($a, $b)", kv.Key, kv.Value);
+
+                        string strFormat = null;
+                        {
+                            bSuccess = Fetch(strContentAgent, strContentUrl, dMinX, dMinY, dMaxX, dMaxY, iMinZoom, iMaxZoom, strBodyTexts, iThreads, strUser, strPassword, token,
+                                (z, x, y, data) =>
+                                {
+                                    lock (con)
+                                    {
+                                        if (strFormat == null) strFormat = IsJpeg(data) ? "jpg" : "png";
+                                        // MBTiles counts rows from the south (TMS).
+                                        Execute(con, "INSERT OR REPLACE INTO tiles (zoom_level, tile_column, tile_row, tile_data) VALUES ($a, $b, $c, $d)", z, x, (1 << z) - 1 - y, data);
+                                    }
+                                });
+                        }
+                        if (strFormat != null) Execute(con, "UPDATE metadata SET value = $a WHERE name = 'format'", strFormat);
+                    }
+                    SqliteConnection.ClearAllPools();
+                }
+                catch (Exception ex)
+                {
+                    Error?.Invoke(this, new EventArgs<string>(ex.Message));
+                }
+                finally
+                {
+                    Active = false;
+                    Finished?.Invoke(this, new EventArgs<bool>(bSuccess));
+                }
+            });
+            return _task;
+        }
+
+        /// <summary>
+        /// Fetches the tiles into the folder strFolder as z_x_y files with a world file each
+        /// (WGS 84 degrees a pixel); the list holds the files written.
+        /// </summary>
+        public IList<string> ProcessToDirectory(string strFolder, string strContentUrl, string strColorSpace, double dMinX, double dMinY, double dMaxX, double dMaxY,
+            int iMinZoom, int iMaxZoom, string strUser, string strPassword)
+        {
+            var listFiles = new List<string>();
+            Directory.CreateDirectory(strFolder);
+            Fetch(null, strContentUrl, dMinX, dMinY, dMaxX, dMaxY, iMinZoom, iMaxZoom, null, 1, strUser, strPassword, CancellationToken.None,
+                (z, x, y, data) =>
+                {
+                    bool bJpeg = IsJpeg(data);
+                    string strFile = Path.Combine(strFolder, string.Format(CultureInfo.InvariantCulture, "{0}_{1}_{2}.{3}", z, x, y, bJpeg ? "jpg" : "png"));
+                    File.WriteAllBytes(strFile, data);
+                    double dLon = TileToLon(x, z), dLat = TileToLat(y, z);
+                    double dSizeX = (TileToLon(x + 1, z) - dLon) / 256.0, dSizeY = (TileToLat(y + 1, z) - dLat) / 256.0;
+                    File.WriteAllLines(Path.ChangeExtension(strFile, bJpeg ? "jgw" : "pgw"), new[]
+                    {
+                        dSizeX.ToString("R", CultureInfo.InvariantCulture), "0", "0", dSizeY.ToString("R", CultureInfo.InvariantCulture),
+                        (dLon + dSizeX / 2).ToString("R", CultureInfo.InvariantCulture), (dLat + dSizeY / 2).ToString("R", CultureInfo.InvariantCulture)
+                    });
+                    lock (listFiles) listFiles.Add(strFile);
+                });
+            return listFiles;
+        }
+
+        /// <summary>
+        /// Cancels the running fetch and waits for it to end.
+        /// </summary>
+        public async Task TerminateAsync()
+        {
+            _cts?.Cancel();
+            if (_task != null) await _task.ConfigureAwait(false);
+        }
+
+        public void Dispose()
+        {
+            _cts?.Cancel();
+        }
+
+        #endregion
+
+        #region Helpers
+
+        private bool Fetch(string strContentAgent, string strContentUrl, double dMinX, double dMinY, double dMaxX, double dMaxY, int iMinZoom, int iMaxZoom,
+            string strBodyTexts, int iThreads, string strUser, string strPassword, CancellationToken token, Action<int, int, int, byte[]> store)
+        {
+            bool bWms = strContentUrl.IndexOf("wms", StringComparison.OrdinalIgnoreCase) >= 0 && !strContentUrl.Contains("{x}");
+            var listTiles = new List<int[]>();
+            for (int z = iMinZoom; z <= iMaxZoom; z++)
+            {
+                int x0 = LonToTile(Math.Min(dMinX, dMaxX), z), x1 = LonToTile(Math.Max(dMinX, dMaxX), z);
+                int y0 = LatToTile(Math.Max(dMinY, dMaxY), z), y1 = LatToTile(Math.Min(dMinY, dMaxY), z);
+                for (int x = x0; x <= x1; x++)
+                    for (int y = y0; y <= y1; y++)
+                        listTiles.Add(new[] { z, x, y });
+            }
+            Message?.Invoke(this, new EventArgs<string>(listTiles.Count + " tiles"));
+
+            int iDone = 0, iFailed = 0;
+            Parallel.ForEach(listTiles, new ParallelOptions { MaxDegreeOfParallelism = Math.Max(1, iThreads), CancellationToken = token }, tile =>
+            {
+                int z = tile[0], x = tile[1], y = tile[2];
+                string strUrl = bWms ? WmsUrl(strContentAgent, strBodyTexts, x, y, z) : strContentUrl
+                    .Replace("{s}", "mt" + ((x + y) % 4)).Replace("{x}", x.ToString(CultureInfo.InvariantCulture))
+                    .Replace("{y}", y.ToString(CultureInfo.InvariantCulture)).Replace("{z}", z.ToString(CultureInfo.InvariantCulture));
+                try
+                {
+                    using (var client = new WebClient())
+                    {
+                        if (!string.IsNullOrEmpty(strUser)) client.Credentials = new NetworkCredential(strUser, strPassword);
+                        if (!bWms && !string.IsNullOrEmpty(strContentAgent)) client.Headers[HttpRequestHeader.Referer] = strContentAgent;
+                        store(z, x, y, client.DownloadData(strUrl));
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Interlocked.Increment(ref iFailed);
+                    Error?.Invoke(this, new EventArgs<string>(strUrl + ": " + ex.Message));
+                }
+                int iNow = Interlocked.Increment(ref iDone);
+                Progress?.Invoke(this, new EventArgs<int>(iNow * 100 / listTiles.Count));
+            });
+            return iFailed == 0 && !token.IsCancellationRequested;
+        }
+
+        private static string WmsUrl(string strBaseUrl, string strBodyTexts, int x, int y, int z)
+        {
+            const double dHalf = 20037508.342789244;
+            double dSize = 2 * dHalf / (1 << z);
+            double dMinX = -dHalf + x * dSize, dMaxY = dHalf - y * dSize;
+            string strBox = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3}", dMinX, dMaxY - dSize, dMinX + dSize, dMaxY);
+            return strBaseUrl + (strBaseUrl.Contains("?") ? "&" : "?") + "service=WMS&request=GetMap&styles=&srs=EPSG:3857&crs=EPSG:3857&width=256&height=256&bbox=" + strBox
+                + (string.IsNullOrEmpty(strBodyTexts) ? "" : "&" + strBodyTexts);
+        }
+
+        private static int LonToTile(double dLon, int z) => Clamp((int)Math.Floor((dLon + 180.0) / 360.0 * (1 << z)), z);
+
+        private static int LatToTile(double dLat, int z)
+        {
+            double dRad = dLat * Math.PI / 180.0;
+            return Clamp((int)Math.Floor((1 - Math.Log(Math.Tan(dRad) + 1 / Math.Cos(dRad)) / Math.PI) / 2 * (1 << z)), z);
+        }
+
+        private static int Clamp(int i, int z) => Math.Max(0, Math.Min((1 << z) - 1, i));
+
+        private static double TileToLon(int x, int z) => x / (double)(1 << z) * 360.0 - 180.0;
+
+        private static double TileToLat(int y, int z) => Math.Atan(Math.Sinh(Math.PI * (1 - 2.0 * y / (1 << z)))) * 180.0 / Math.PI;
+
+        private static bool IsJpeg(byte[] data) => data.Length > 2 && data[0] == 0xFF && data[1] == 0xD8;
+
+        private static void Execute(SqliteConnection con, string strSql, params object[] values)
+        {
+            using (var cmd = con.CreateCommand())
+            {
+                cmd.CommandText = strSql;
+                string[] names = { "$a", "$b", "$c", "$d" };
+                for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue(names[i], values[i]);
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        #endregion
+    }
+}

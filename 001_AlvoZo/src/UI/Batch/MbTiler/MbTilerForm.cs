@@ -25,6 +25,7 @@ using AlvoZo.NET;
 using AlvoZo.Properties;
 using AlvoZo.Shared.Classes;
 using AlvoZo.UI.Tools;
+using AlvoZo.UI.Tools.Map;
 using AlvoZo.Utils;
 using AlvoZo.XML.Tools;
 using Shared.Core.Common;

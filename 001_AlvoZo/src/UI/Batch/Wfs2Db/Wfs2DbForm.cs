@@ -477,9 +477,10 @@ namespace AlvoZo.UI.Batch.Wfs2Db
 				double modelMaxY = (double) arParams[6];
 				string strDestinationFilename = (string) arParams[7];
 				// ogr2ogr and its GDAL and PROJ data are expected in a tools folder next to the
-				// entry executable. The environment variables point the child process there.
-				string strRootPath = Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), @"tools");
-				var dictEnvVars = new Dictionary<string, string>
+				// entry executable (or where the settings say). The environment variables point the
+				// child process there; without that folder it uses its own.
+				string strRootPath = ToolPath.Folder(@"tools", Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), @"tools"));
+				var dictEnvVars = strRootPath == null ? null : new Dictionary<string, string>
 				{
 					{ @"GDAL_DATA", strRootPath },
 					{ @"PROJ_LIB", strRootPath }
@@ -501,7 +502,7 @@ namespace AlvoZo.UI.Batch.Wfs2Db
 					@" " + modelMaxY.ToString(CultureInfo.InvariantCulture);
 				string strLayerName = CoreTools.MakeValidFilenameWithoutUmlauts(strLayer);
 			   
-				string strExeFile = Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), @"tools/ogr2ogr.exe");
+				string strExeFile = ToolPath.Find(Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), @"tools/ogr2ogr.exe"));
 				string strArguments = @"-t_srs EPSG:" + iModelSrid + strBbox +
 					@" -nlt PROMOTE_TO_MULTI -overwrite -f ""SQLite"" -nln " + QuoteArgument(strLayerName) +
 					@" " + QuoteArgument(strTempDbFile) +

@@ -12,11 +12,13 @@ namespace AlvoZo.Utils
     {
         /// <summary>
         /// The program: the application setting "Tool.&lt;file name&gt;" where it is set, else
-        /// strDefault where that file is there, else the program of that name (without .exe) on
-        /// PATH. Where none is there, strDefault comes back, and starting it reports the missing file.
+        /// strRelative below the program's folder where that file is there, else the program of
+        /// that name (without .exe) on PATH. Where none is there, the path below the program's
+        /// folder comes back, and starting it reports the missing file.
         /// </summary>
-        public static string Find(string strDefault)
+        public static string Find(string strRelative)
         {
+            string strDefault = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, strRelative);
             string strName = Path.GetFileName(strDefault);
             string strSetting = ConfigurationManager.AppSettings["Tool." + strName];
             if (!string.IsNullOrEmpty(strSetting)) return strSetting;
@@ -34,12 +36,14 @@ namespace AlvoZo.Utils
         }
 
         /// <summary>
-        /// A folder of tool data: the application setting "Tool.&lt;strName&gt;" where it is set,
-        /// else strDefault where it is there, else null (the tools then use their own).
+        /// A folder of tool data: the application setting "Tool.&lt;strRelative&gt;" where it is
+        /// set, else strRelative below the program's folder where it is there, else null (the
+        /// tools then use their own).
         /// </summary>
-        public static string Folder(string strName, string strDefault)
+        public static string Folder(string strRelative)
         {
-            string strSetting = ConfigurationManager.AppSettings["Tool." + strName];
+            string strDefault = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, strRelative);
+            string strSetting = ConfigurationManager.AppSettings["Tool." + strRelative];
             if (!string.IsNullOrEmpty(strSetting)) return strSetting;
             return Directory.Exists(strDefault) ? strDefault : null;
         }

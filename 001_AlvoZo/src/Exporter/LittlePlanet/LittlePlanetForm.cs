@@ -339,7 +339,7 @@ namespace AlvoZo.Exporter.LittlePlanet
         // Call external process which performs the actual projection using PTGui
         //
 
-        string strExecutable = ToolPath.Find(Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), "AlvoZo.LittlePlanet.Stitcher.exe"));
+        string strExecutable = ToolPath.Find("AlvoZo.LittlePlanet.Stitcher.exe");
         ProcessStartInfo startInfo = new ProcessStartInfo();
         startInfo.CreateNoWindow = true;
         startInfo.WindowStyle = ProcessWindowStyle.Hidden;

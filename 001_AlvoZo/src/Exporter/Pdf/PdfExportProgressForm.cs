@@ -1182,7 +1182,7 @@ namespace AlvoZo.Exporter.Pdf
                     string strU3D = Path.Combine(_strTempDirectory, "cloud.u3d");
                     string strPdfArguments = @"""" + objWriter.ObjectsFilename + @""" """ + objWriter.MaterialsFilename + @""" """
                                     + objWriter.CloudFilename + @""" """ + strU3D + @"""";
-                    string strPdfExe = ToolPath.Find(Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), "meshconv.exe"));
+                    string strPdfExe = ToolPath.Find("meshconv.exe");
                     using (Process pdf = new Process())
                     {
                         pdf.StartInfo.FileName = strPdfExe;

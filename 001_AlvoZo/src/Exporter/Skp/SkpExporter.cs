@@ -102,7 +102,7 @@ namespace AlvoZo.Exporter.Skp
             // 5.5.
             var fTimezone = timeZoneInfo.StandardUtcOffset.Hours + timeZoneInfo.StandardUtcOffset.Minutes / 60.0f;
 
-            var strProcessFilename = ToolPath.Find(Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), @"AlvoZo.SkpExporter.exe"));
+            var strProcessFilename = ToolPath.Find(@"AlvoZo.SkpExporter.exe");
 
             using (var processExporter = new Process())
             {

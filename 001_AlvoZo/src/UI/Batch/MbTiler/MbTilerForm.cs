@@ -41,6 +41,12 @@ namespace AlvoZo.UI.Batch.MbTiler
     {
         #region Member variables
 
+        /// <summary>
+        /// The tile address of the built-in sources ({s}, {x}, {y}, {z}); the setting
+        /// "MbTiler.Url.Tiles" replaces it, e.g. to point at a server on 127.0.0.1.
+        /// </summary>
+        public static string TileUrl = System.Configuration.ConfigurationManager.AppSettings["MbTiler.Url.Tiles"] ?? "http://{s}.google.com/vt/lyrs=s&x={x}&y={y}&z={z}";
+
         private int _iSridMap = -1;
         private int _iSridModel = -1;
         
@@ -808,35 +814,35 @@ namespace AlvoZo.UI.Batch.MbTiler
                     switch (_comboMapSource.SelectedIndex)
                     {
                         case 0:
-                            strContentUrl = "http://{s}.google.com/vt/lyrs=s&x={x}&y={y}&z={z}";
+                            strContentUrl = TileUrl;
                             strContentAgent = "https://www.openstreetmap.org/?mlat=0&mlon=0#map=5/51.500/-0.100";
                             break;
                         case 1:
-                            strContentUrl = "http://{s}.google.com/vt/lyrs=s&x={x}&y={y}&z={z}";
+                            strContentUrl = TileUrl;
                             strContentAgent = "https://www.bing.com/maps";
                             break;
                         case 2:
-                            strContentUrl = "http://{s}.google.com/vt/lyrs=s&x={x}&y={y}&z={z}";
+                            strContentUrl = TileUrl;
                             strContentAgent = "https://www.bing.com/maps/aerial";
                             break;
                         case 3:
-                            strContentUrl = "http://{s}.google.com/vt/lyrs=s&x={x}&y={y}&z={z}";
+                            strContentUrl = TileUrl;
                             strContentAgent = "https://www.bing.com/maps/aerial";
                             break;
                         case 4:
-                            strContentUrl = "http://{s}.google.com/vt/lyrs=s&x={x}&y={y}&z={z}";
+                            strContentUrl = TileUrl;
                             strContentAgent = "https://openstreetmap.org";
                             break;
                         case 5:
-                            strContentUrl = "http://{s}.google.com/vt/lyrs=s&x={x}&y={y}&z={z}";
+                            strContentUrl = TileUrl;
                             strContentAgent = "https://opentopomap.org";
                             break;
                         case 6:
-                            strContentUrl = "http://{s}.google.com/vt/lyrs=s&x={x}&y={y}&z={z}";
+                            strContentUrl = TileUrl;
                             strContentAgent = "https://opentopomap.org";
                             break;
                         case 7:
-                            strContentUrl = "http://{s}.google.com/vt/lyrs=s&x={x}&y={y}&z={z}";
+                            strContentUrl = TileUrl;
                             strContentAgent = "https://www.thunderforest.com/maps/trails/";
                             break;
                         default:

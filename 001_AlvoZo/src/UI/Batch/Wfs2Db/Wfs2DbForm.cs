@@ -479,7 +479,7 @@ namespace AlvoZo.UI.Batch.Wfs2Db
 				// ogr2ogr and its GDAL and PROJ data are expected in a tools folder next to the
 				// entry executable (or where the settings say). The environment variables point the
 				// child process there; without that folder it uses its own.
-				string strRootPath = ToolPath.Folder(@"tools", Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), @"tools"));
+				string strRootPath = ToolPath.Folder(@"tools");
 				var dictEnvVars = strRootPath == null ? null : new Dictionary<string, string>
 				{
 					{ @"GDAL_DATA", strRootPath },
@@ -502,7 +502,7 @@ namespace AlvoZo.UI.Batch.Wfs2Db
 					@" " + modelMaxY.ToString(CultureInfo.InvariantCulture);
 				string strLayerName = CoreTools.MakeValidFilenameWithoutUmlauts(strLayer);
 			   
-				string strExeFile = ToolPath.Find(Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), @"tools/ogr2ogr.exe"));
+				string strExeFile = ToolPath.Find(@"tools/ogr2ogr.exe");
 				string strArguments = @"-t_srs EPSG:" + iModelSrid + strBbox +
 					@" -nlt PROMOTE_TO_MULTI -overwrite -f ""SQLite"" -nln " + QuoteArgument(strLayerName) +
 					@" " + QuoteArgument(strTempDbFile) +

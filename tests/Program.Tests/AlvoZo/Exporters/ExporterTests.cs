@@ -1,0 +1,132 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Data.SQLite;
+using AlvoZo.Exporter.Spatialite;
+using AlvoZo.Utils;
+using NetTopologySuite.IO.Esri;
+using Shared.Core.Common;
+using Shared.LicenseClient.Client;
+using Xunit;
+
+namespace Program.Tests.AlvoZo.Exporters
+{
+    /// <summary>The exporters of 001: screenshots over the engine stand-in, SpatiaLite to shapefile.</summary>
+    [Collection("WinForms")]
+    public class ExporterTests
+    {
+        /// <summary>Saves a screenshot through the helper and gives the error it reported (null on success).</summary>
+        private static Exception SaveScreenshot(string strFile, int iWidth, int iHeight)
+        {
+            global::AlvoZo.NET.AlvoZoNET.Initialize(IntPtr.Zero, IntPtr.Zero);
+            // The helper asks the licence client (set by Main) whether to mark the picture.
+            var client = new LicenseClientNew();
+            client.Init(null, "ExporterTest");
+            typeof(global::AlvoZo.Utils.ScreenshotHelper).Assembly.GetType("AlvoZo.Program")
+                .GetProperty("LicenseClient", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, client);
+
+            Exception result = null;
+            bool bFinished = false;
+            EventHandler<EventArgs<Exception>> handler = (s, e) => { result = e.Value; bFinished = true; };
+            ScreenshotHelper.OperationFinished += handler;
+            try
+            {
+                ScreenshotHelper.SaveScreenshot(ScreenshotHelper.ScreenshotSaveMode.ToFile, strFile, ImageFormat.Png, iWidth, iHeight, 80);
+            }
+            finally
+            {
+                ScreenshotHelper.OperationFinished -= handler;
+                client.ShutDown();
+            }
+            Assert.True(bFinished);
+            return result;
+        }
+
+        [Fact]
+        public void ScreenshotIsSavedInTheAskedSize()
+        {
+            string strFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".png");
+            try
+            {
+                Assert.Null(SaveScreenshot(strFile, 320, 200));
+                using (var image = Image.FromFile(strFile))
+                {
+                    Assert.Equal(new Size(320, 200), image.Size);
+                    Assert.Equal(ImageFormat.Png.Guid, image.RawFormat.Guid);
+                }
+            }
+            finally
+            {
+                File.Delete(strFile);
+            }
+        }
+
+        [Fact]
+        public void ScreenshotIntoAFolderThatCannotBeWrittenReportsTheError()
+        {
+            // a file stands where the folder should be
+            string strBlocker = Path.GetTempFileName();
+            try
+            {
+                Assert.NotNull(SaveScreenshot(Path.Combine(strBlocker, "shot.png"), 64, 32));
+            }
+            finally
+            {
+                File.Delete(strBlocker);
+            }
+        }
+
+        [Fact]
+        public void SpatiaLiteLayerExportedToAShapefileReadsBackWithItsFeaturesAndFields()
+        {
+            string strFolder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(strFolder);
+            try
+            {
+                Spatialite.Init(0);
+                var listWarnings = new List<string>();
+                using (var conn = new SQLiteConnection("Data Source=" + Path.Combine(strFolder, "layer.sqlite")))
+                {
+                    conn.Open();
+                    foreach (string strSql in new[]
+                    {
+                        "SELECT LoadSpatialiteExtension()",
+                        "SELECT InitSpatialMetadata(1)",
+                        "CREATE TABLE trees (id INTEGER PRIMARY KEY, name TEXT, height REAL)",
+                        "SELECT AddGeometryColumn('trees', 'geom', 25832, 'POINT', 'XY')",
+                        "INSERT INTO trees (name, height, geom) VALUES ('Linde', 12.5, MakePoint(691000, 5334000, 25832))",
+                        "INSERT INTO trees (name, height, geom) VALUES ('Eiche', 20, MakePoint(691010, 5334010, 25832))",
+                    })
+                    {
+                        using (var cmd = conn.CreateCommand())
+                        {
+                            cmd.CommandText = strSql;
+                            cmd.ExecuteNonQuery();
+                        }
+                    }
+
+                    Assert.True(new Spatialite2Shp().Convert(Path.Combine(strFolder, "trees.shp"), conn, "trees", listWarnings));
+                }
+
+                Assert.Empty(listWarnings);
+                // one kind of geometry only: written under the name asked for
+                var features = Shapefile.ReadAllFeatures(Path.Combine(strFolder, "trees.shp")).OrderBy(f => f.Attributes["name"]).ToList();
+                Assert.Equal(2, features.Count);
+                Assert.Equal("Eiche", features[0].Attributes["name"]);
+                Assert.Equal(20.0, Convert.ToDouble(features[0].Attributes["height"]));
+                Assert.Equal(691010.0, features[0].Geometry.Coordinate.X);
+                Assert.Equal("Linde", features[1].Attributes["name"]);
+                Assert.Equal(5334000.0, features[1].Geometry.Coordinate.Y);
+            }
+            finally
+            {
+                Directory.Delete(strFolder, true);
+            }
+        }
+    }
+}

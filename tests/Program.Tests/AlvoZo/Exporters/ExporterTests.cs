@@ -5,6 +5,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Data.SQLite;
 using AlvoZo.Exporter.Spatialite;
@@ -20,6 +21,10 @@ namespace Program.Tests.AlvoZo.Exporters
     [Collection("WinForms")]
     public class ExporterTests
     {
+        /// <summary>The engine stand-in's own setter of the loaded model's SRID.</summary>
+        [DllImport("AlvoZo.Interop.dll")]
+        private static extern void SetModelSrid(int iSrid);
+
         /// <summary>Saves a screenshot through the helper and gives the error it reported (null on success).</summary>
         private static Exception SaveScreenshot(string strFile, int iWidth, int iHeight)
         {
@@ -81,6 +86,31 @@ namespace Program.Tests.AlvoZo.Exporters
             }
         }
 
+        /// <summary>A SpatiaLite table of two trees (points in EPSG:25832, name and height) in the folder.</summary>
+        private static SQLiteConnection CreateLayer(string strFolder)
+        {
+            Spatialite.Init(0);
+            var conn = new SQLiteConnection("Data Source=" + Path.Combine(strFolder, "layer.sqlite"));
+            conn.Open();
+            foreach (string strSql in new[]
+            {
+                "SELECT LoadSpatialiteExtension()",
+                "SELECT InitSpatialMetadata(1)",
+                "CREATE TABLE trees (id INTEGER PRIMARY KEY, name TEXT, height REAL)",
+                "SELECT AddGeometryColumn('trees', 'geom', 25832, 'POINT', 'XY')",
+                "INSERT INTO trees (name, height, geom) VALUES ('Linde', 12.5, MakePoint(691000, 5334000, 25832))",
+                "INSERT INTO trees (name, height, geom) VALUES ('Eiche', 20, MakePoint(691010.123, 5334010, 25832))",
+            })
+            {
+                using (var cmd = conn.CreateCommand())
+                {
+                    cmd.CommandText = strSql;
+                    cmd.ExecuteNonQuery();
+                }
+            }
+            return conn;
+        }
+
         [Fact]
         public void SpatiaLiteLayerExportedToAShapefileReadsBackWithItsFeaturesAndFields()
         {
@@ -88,28 +118,11 @@ namespace Program.Tests.AlvoZo.Exporters
             Directory.CreateDirectory(strFolder);
             try
             {
-                Spatialite.Init(0);
+                // the shapefile's .prj follows the model's SRID
+                SetModelSrid(25832);
                 var listWarnings = new List<string>();
-                using (var conn = new SQLiteConnection("Data Source=" + Path.Combine(strFolder, "layer.sqlite")))
+                using (var conn = CreateLayer(strFolder))
                 {
-                    conn.Open();
-                    foreach (string strSql in new[]
-                    {
-                        "SELECT LoadSpatialiteExtension()",
-                        "SELECT InitSpatialMetadata(1)",
-                        "CREATE TABLE trees (id INTEGER PRIMARY KEY, name TEXT, height REAL)",
-                        "SELECT AddGeometryColumn('trees', 'geom', 25832, 'POINT', 'XY')",
-                        "INSERT INTO trees (name, height, geom) VALUES ('Linde', 12.5, MakePoint(691000, 5334000, 25832))",
-                        "INSERT INTO trees (name, height, geom) VALUES ('Eiche', 20, MakePoint(691010, 5334010, 25832))",
-                    })
-                    {
-                        using (var cmd = conn.CreateCommand())
-                        {
-                            cmd.CommandText = strSql;
-                            cmd.ExecuteNonQuery();
-                        }
-                    }
-
                     Assert.True(new Spatialite2Shp().Convert(Path.Combine(strFolder, "trees.shp"), conn, "trees", listWarnings));
                 }
 
@@ -119,9 +132,38 @@ namespace Program.Tests.AlvoZo.Exporters
                 Assert.Equal(2, features.Count);
                 Assert.Equal("Eiche", features[0].Attributes["name"]);
                 Assert.Equal(20.0, Convert.ToDouble(features[0].Attributes["height"]));
-                Assert.Equal(691010.0, features[0].Geometry.Coordinate.X);
+                Assert.Equal(691010.123, features[0].Geometry.Coordinate.X, 6);
                 Assert.Equal("Linde", features[1].Attributes["name"]);
                 Assert.Equal(5334000.0, features[1].Geometry.Coordinate.Y);
+                Assert.Contains("UTM zone 32N", File.ReadAllText(Path.Combine(strFolder, "trees.prj")));
+            }
+            finally
+            {
+                Directory.Delete(strFolder, true);
+            }
+        }
+
+        [Fact]
+        public void SpatiaLiteLayerExportedToAWorkbookHoldsItsRowsAndRoundedGeometry()
+        {
+            string strFolder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(strFolder);
+            try
+            {
+                string strFile = Path.Combine(strFolder, "trees.xlsx");
+                using (var conn = CreateLayer(strFolder))
+                {
+                    Assert.True(Spatialite2Xls.Convert(strFile, conn, "trees", 2, false, null));
+                }
+
+                using (var package = new OfficeOpenXml.ExcelPackage(new FileInfo(strFile)))
+                {
+                    var sheet = package.Workbook.Worksheets["trees"];
+                    Assert.Equal(new object[] { "id", "name", "height", "geom" }, Enumerable.Range(1, 4).Select(i => sheet.Cells[1, i].Value).ToArray());
+                    Assert.Equal("Eiche", sheet.Cells[3, 2].Value);
+                    Assert.Equal("POINT (691010.12 5334010)", sheet.Cells[3, 4].Value);
+                    Assert.Null(sheet.Cells[4, 1].Value);
+                }
             }
             finally
             {

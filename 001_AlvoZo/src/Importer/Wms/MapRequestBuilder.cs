@@ -3,97 +3,139 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Net;
-using System.Xml;
+using System.Text;
+using System.Xml.Linq;
+using Shared.ProxyClient.XML;
 
 namespace AlvoZo.Importer.Wms
 {
     /// <summary>
-    /// Builds a WMS GetMap request from the parameters of a given GetMap URL; the box, size, format
-    /// and exception format are read and set through their WMS parameters.
+    /// A WMS GetMap request: the parameters of the address it was made from, the ones the reader
+    /// sets (box, size, format, exception format) by name, and the address they make.
     /// </summary>
     public class MapRequestBuilder
     {
-        #region Fields
+        #region Members
 
-        private readonly Uri _uriBase;
-        private readonly Dictionary<string, string> _dicParams = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        private readonly string _strBase;
 
-        #endregion
+        private readonly List<KeyValuePair<string, string>> _listParams = new List<KeyValuePair<string, string>>();
+
+        #endregion Members
 
         #region Construction
 
-        public MapRequestBuilder(Uri uri)
+        public MapRequestBuilder(Uri url)
         {
-            _uriBase = uri;
+            _strBase = url.GetLeftPart(UriPartial.Path);
         }
 
-        #endregion
+        #endregion Construction
 
         #region Properties
 
-        public string BoundingBox { get => Get("BBOX"); set => SetParam("BBOX", value); }
+        public string BoundingBox
+        {
+            get { return GetParam("BBOX"); }
+            set { SetParam("BBOX", value); }
+        }
 
-        public string Format { get => Get("FORMAT"); set => SetParam("FORMAT", value); }
+        public string Format
+        {
+            get { return GetParam("FORMAT"); }
+            set { SetParam("FORMAT", value); }
+        }
 
-        public string Exceptions { get => Get("EXCEPTIONS"); set => SetParam("EXCEPTIONS", value); }
+        public string Exceptions
+        {
+            get { return GetParam("EXCEPTIONS"); }
+            set { SetParam("EXCEPTIONS", value); }
+        }
 
-        public int Width { get => int.TryParse(Get("WIDTH"), out int i) ? i : 0; set => SetParam("WIDTH", value.ToString(CultureInfo.InvariantCulture)); }
+        public int Width
+        {
+            get { return Convert.ToInt32(GetParam("WIDTH") ?? "0", CultureInfo.InvariantCulture); }
+            set { SetParam("WIDTH", value.ToString(CultureInfo.InvariantCulture)); }
+        }
 
-        public int Height { get => int.TryParse(Get("HEIGHT"), out int i) ? i : 0; set => SetParam("HEIGHT", value.ToString(CultureInfo.InvariantCulture)); }
+        public int Height
+        {
+            get { return Convert.ToInt32(GetParam("HEIGHT") ?? "0", CultureInfo.InvariantCulture); }
+            set { SetParam("HEIGHT", value.ToString(CultureInfo.InvariantCulture)); }
+        }
 
         /// <summary>
-        /// The request: the URL's path with every parameter set.
+        /// The request's address: the service address with every parameter.
         /// </summary>
-        public Uri Uri => new Uri(_uriBase.GetLeftPart(UriPartial.Path) + "?" + string.Join("&", _dicParams.Select(kv => kv.Key + "=" + kv.Value)));
+        public Uri Uri
+        {
+            get
+            {
+                StringBuilder sb = new StringBuilder(_strBase);
+                sb.Append('?');
+                sb.Append(string.Join("&", _listParams.Select(p => p.Key + "=" + p.Value)));
+                return new Uri(sb.ToString());
+            }
+        }
 
-        #endregion
+        #endregion Properties
 
         #region Methods
 
+        /// <summary>
+        /// Sets a parameter (names without regard to case), replacing one of the same name.
+        /// </summary>
         public void SetParam(string strKey, string strValue)
         {
-            // A parameter given again under another case replaces the first, keeping its name.
-            string strName = _dicParams.Keys.FirstOrDefault(k => string.Equals(k, strKey, StringComparison.OrdinalIgnoreCase)) ?? strKey;
-            _dicParams[strName] = strValue;
+            int iIndex = _listParams.FindIndex(p => string.Equals(p.Key, strKey, StringComparison.OrdinalIgnoreCase));
+            if (iIndex >= 0)
+            {
+                _listParams[iIndex] = new KeyValuePair<string, string>(_listParams[iIndex].Key, strValue);
+            }
+            else
+            {
+                _listParams.Add(new KeyValuePair<string, string>(strKey, strValue));
+            }
         }
 
-        private string Get(string strKey) => _dicParams.TryGetValue(strKey, out string strValue) ? strValue : null;
+        private string GetParam(string strKey)
+        {
+            int iIndex = _listParams.FindIndex(p => string.Equals(p.Key, strKey, StringComparison.OrdinalIgnoreCase));
+            return iIndex >= 0 ? Uri.UnescapeDataString(_listParams[iIndex].Value) : null;
+        }
 
-        #endregion
+        #endregion Methods
     }
 
     /// <summary>
-    /// The parts of a WMS capabilities document that the reader uses.
+    /// What a WMS's capabilities document says that the reader uses: its exception formats.
     /// </summary>
     public class Capabilities
     {
-        public IList<string> ExceptionFormats { get; } = new List<string>();
+        public IEnumerable<string> ExceptionFormats { get; internal set; }
     }
 
     /// <summary>
-    /// Reads the capabilities of a WMS.
+    /// Reads a WMS's capabilities.
     /// </summary>
     public static class WMSParser
     {
         /// <summary>
-        /// Asks the service at strServiceUrl (without query) for its capabilities and reads the
-        /// exception formats it offers.
+        /// Asks the service at the address for its capabilities (through the proxy settings).
         /// </summary>
         public static Capabilities GetCapabilities(string strServiceUrl)
         {
-            var caps = new Capabilities();
-            var doc = new XmlDocument();
-            using (var client = new WebClient())
+            HttpWebRequest request = ProxySettings.GetInstance().GetWebRequest(strServiceUrl + "?SERVICE=WMS&REQUEST=GetCapabilities");
+            using (WebResponse response = request.GetResponse())
+            using (var stream = response.GetResponseStream())
             {
-                doc.LoadXml(client.DownloadString(strServiceUrl + "?SERVICE=WMS&REQUEST=GetCapabilities"));
+                XDocument doc = XDocument.Load(stream);
+                return new Capabilities
+                {
+                    ExceptionFormats = doc.Descendants().Where(e => e.Name.LocalName == "Exception")
+                                          .SelectMany(e => e.Elements().Where(f => f.Name.LocalName == "Format").Select(f => f.Value.Trim())).ToList()
+                };
             }
-
-            foreach (XmlNode node in doc.SelectNodes("//*[local-name()='Exception']/*[local-name()='Format']"))
-            {
-                caps.ExceptionFormats.Add(node.InnerText.Trim());
-            }
-
-            return caps;
         }
     }
 }

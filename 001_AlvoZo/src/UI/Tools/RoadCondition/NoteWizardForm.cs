@@ -23,7 +23,7 @@ using AlvoZo.UI.Forms;
 using AlvoZo.Utils;
 using AlvoZo.XML.Tools;
 using Shared.Sqlite.Utils;
-using Shared.UI.Forms;
+using global::Shared.UI.Forms;
 using DevExpress.XtraEditors.Controls;
 
 namespace AlvoZo.UI.Tools.RoadCondition
@@ -59,8 +59,8 @@ namespace AlvoZo.UI.Tools.RoadCondition
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel2;
         private DevExpress.XtraEditors.LabelControl _lblAUN;
-        private Shared.UI.Controls.Grid.GridControlEx _gridData;
-        private Shared.UI.Controls.Grid.NonModalEditFormGridView _gvData;
+        private global::Shared.UI.Controls.Grid.GridControlEx _gridData;
+        private global::Shared.UI.Controls.Grid.NonModalEditFormGridView _gvData;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel12;
         private DevExpress.XtraEditors.GroupControl groupBox6;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel13;
@@ -142,8 +142,8 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
                 string sPrimaryColumn;
                 string sGeomColumn;
-                Shared.Geo.enumGeometryType gt;
-                SqliteHelper.GetGeometryInfo(conn, wrapper.Name, out sPrimaryColumn, out sGeomColumn, out gt);
+                SqliteHelper.GetGeometryInfo(conn, wrapper.Name, out sGeomColumn, out string strGeomType, out string strGeomDim);
+                sPrimaryColumn = conn.GetPrimaryKeyName(wrapper.Name);
                 // OGC_FID is used when the table reports no primary key.
                 if (string.IsNullOrEmpty(sPrimaryColumn))
                 {
@@ -247,9 +247,9 @@ namespace AlvoZo.UI.Tools.RoadCondition
                             col.OptionsColumn.ReadOnly = fw.ReadOnly;
                             switch (fw.Type)
                             {
-                                // Integer64 fields get a date editor with time editing and the
+                                // Date/time fields get a date editor with time editing and the
                                 // general date/time mask "G".
-                                case VectorDataSettings.FieldWrapper.FieldType.Integer64:
+                                case VectorDataSettings.FieldWrapper.FieldType.DateTime:
                                     RepositoryItemDateEdit rducontrol_2 = new RepositoryItemDateEdit();
                                     rducontrol_2.CalendarTimeEditing = DefaultBoolean.True;
                                     rducontrol_2.Mask.UseMaskAsDisplayFormat = true;
@@ -273,12 +273,12 @@ namespace AlvoZo.UI.Tools.RoadCondition
                                     }
                                     break;
 
-                                case VectorDataSettings.FieldWrapper.FieldType.StringList:
+                                case VectorDataSettings.FieldWrapper.FieldType.TextCombo:
                                     RepositoryItemComboBox rdcontrol_1 = new RepositoryItemComboBox();
                                     col.ColumnEdit = rdcontrol_1;
                                     break;
 
-                                case VectorDataSettings.FieldWrapper.FieldType.Logical:
+                                case VectorDataSettings.FieldWrapper.FieldType.BooleanCheck:
                                     RepositoryItemCheckEdit rdcontrol_3 = new RepositoryItemCheckEdit();
                                     // Only checkboxes that lock the form react to toggling, by
                                     // enabling or disabling the other edit form controls.
@@ -290,7 +290,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                                     col.ColumnEdit = rdcontrol_3;
                                     break;
 
-                                case VectorDataSettings.FieldWrapper.FieldType.Real:
+                                case VectorDataSettings.FieldWrapper.FieldType.NumericSpin:
                                     RepositoryItemSpinEdit rdrcontrol_2 = new RepositoryItemSpinEdit();
                                     // The digit count sets both the mask and the step, e.g. 2
                                     // digits gives mask "f2" and increment 0.01. With 0 digits
@@ -304,8 +304,8 @@ namespace AlvoZo.UI.Tools.RoadCondition
                                     col.ColumnEdit = rdrcontrol_2;
                                     break;
 
-                                case VectorDataSettings.FieldWrapper.FieldType.Date:
-                                case VectorDataSettings.FieldWrapper.FieldType.DateTime:
+                                case VectorDataSettings.FieldWrapper.FieldType.Binary:
+                                case VectorDataSettings.FieldWrapper.FieldType.BinaryScreenshot:
                                     col.OptionsColumn.AllowGroup = col.OptionsColumn.AllowSort = DevExpress.Utils.DefaultBoolean.False;
                                     break;
                             }
@@ -458,13 +458,13 @@ namespace AlvoZo.UI.Tools.RoadCondition
                 return;
             }
 
-            // A part is marked Finished only when it is still Open, has a condition value (-1
+            // A part is marked DONE only when it is still TODO, has a condition value (-1
             // means none) and has every mandatory field filled. The window closes in every case.
-            if ((_partbinding.Status == StreetPartWorkingStatus.Open) &&
+            if ((_partbinding.Status == StreetPartWorkingStatus.TODO) &&
                 (_part.Condition.ConditionValue != -1) &&
                 ((IPartIsDone)this).IsPartDone(_part, true))
             {
-                _partbinding.Status = StreetPartWorkingStatus.Finished;
+                _partbinding.Status = StreetPartWorkingStatus.DONE;
             }
             Close();
         }
@@ -603,7 +603,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
         }
 
         /// <summary>
-        /// bClearStatus also reopens a Finished part. Clearing the pattern selection keeps that
+        /// bClearStatus also reopens a DONE part. Clearing the pattern selection keeps that
         /// pattern from being applied again without the user choosing it.
         /// </summary>
         private void ClearFields(bool bClearStatus)
@@ -611,9 +611,9 @@ namespace AlvoZo.UI.Tools.RoadCondition
             _textNote.Text = "";
             if (bClearStatus)
             {
-                if (_partbinding.Status == StreetPartWorkingStatus.Finished)
+                if (_partbinding.Status == StreetPartWorkingStatus.DONE)
                 {
-                    _partbinding.Status = StreetPartWorkingStatus.Open;
+                    _partbinding.Status = StreetPartWorkingStatus.TODO;
                 }
             }
 
@@ -905,7 +905,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                             bool bDenyChecked = false;
                             foreach (var fw in w.FieldList)
                             {
-                                if ((fw.Type == VectorDataSettings.FieldWrapper.FieldType.Logical) &&
+                                if ((fw.Type == VectorDataSettings.FieldWrapper.FieldType.BooleanCheck) &&
                                     fw.LocksForm &&
                                     !e.Column.FieldName.Equals(fw.Name))
                                 {
@@ -981,7 +981,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
             foreach (var fw in w.FieldList)
             {
-                if (fw.Type == VectorDataSettings.FieldWrapper.FieldType.StringList)
+                if (fw.Type == VectorDataSettings.FieldWrapper.FieldType.TextCombo)
                 {
                     ComboBoxEdit combo = (ComboBoxEdit) e.BindableControls[fw.Name];
                     combo.Properties.Items.Clear();
@@ -995,7 +995,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                     }
                 }
 
-                if (fw.Type == VectorDataSettings.FieldWrapper.FieldType.Logical)
+                if (fw.Type == VectorDataSettings.FieldWrapper.FieldType.BooleanCheck)
                 {
                     if (fw.LocksForm)
                     {
@@ -1006,7 +1006,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                     }
                 }
 
-                if (fw.Type == VectorDataSettings.FieldWrapper.FieldType.Image)
+                if (fw.Type == VectorDataSettings.FieldWrapper.FieldType.BinaryScreenshot)
                 {
                     PictureEdit pe = (PictureEdit) e.BindableControls[fw.Name];
                     pe.ToolTip = AlvoZo.Properties.Resources.strEditFormImageHint;
@@ -1053,7 +1053,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                 {
                     // Adaptive option lists learn every new non-empty value saved in the row. The
                     // list is only added to, and only in memory.
-                    if ((fw.Type == VectorDataSettings.FieldWrapper.FieldType.StringList) && (fw.AdaptiveOptionList))
+                    if ((fw.Type == VectorDataSettings.FieldWrapper.FieldType.TextCombo) && (fw.AdaptiveOptionList))
                     {
                         object o = wobj.GetMemberValue(fw.Name);
                         if (o != null)
@@ -1074,7 +1074,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                 int iLayer = w.LayerId;
                 // Tells the map to reload this feature by id and redraw, so attribute edits show
                 // up on the map.
-                AlvoZoNET.UpdateFeatures(iLayer, new[] {id});
+                AlvoZoNET.UpdateFeatures(iLayer, RoadConditionLayerTools.FeatureLayerCategory, new[] {id});
                 AlvoZoNET.RequestRender();
 
                 _gvData.RefreshRow(e.RowHandle);
@@ -1313,8 +1313,8 @@ namespace AlvoZo.UI.Tools.RoadCondition
             this._checkAlwaysOnTop = new DevExpress.XtraEditors.CheckEdit();
             this._textNote = new DevExpress.XtraEditors.TextEdit();
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
-            this._gridData = new Shared.UI.Controls.Grid.GridControlEx();
-            this._gvData = new Shared.UI.Controls.Grid.NonModalEditFormGridView();
+            this._gridData = new global::Shared.UI.Controls.Grid.GridControlEx();
+            this._gvData = new global::Shared.UI.Controls.Grid.NonModalEditFormGridView();
             this.tableLayoutPanel2 = new System.Windows.Forms.TableLayoutPanel();
             this._lblAUN = new DevExpress.XtraEditors.LabelControl();
             this.tableLayoutPanel12 = new System.Windows.Forms.TableLayoutPanel();
@@ -1575,7 +1575,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
         private void OnShownSelectFirstInput(object sender, EventArgs e)
         {
             SetInput(0);
-            Shared.UI.Controls.TextEditAutoSelectAll.WireSelectAllOnFocus(_textNote);
+            global::Shared.UI.Controls.TextEditAutoSelectAll.WireSelectAllOnFocus(_textNote);
         }
 
         /// <summary>

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 namespace AlvoZo.Exporter.Pdf
 {
-    [global::System.Runtime.InteropServices.ComVisible(false)]
     public partial class PdfExportWizardForm : global::Shared.UI.Forms.TemplateDialogForm
     {
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -147,7 +147,7 @@ internal class ScreenshotForm : TemplateDialogForm
             _udQuality.Value = settings.ScreenshotQuality;
             // Quality can be edited only for JPEG, which is index 0.
             _udQuality.Enabled = _comboFormat.SelectedIndex == 0;
-            _radioSizePixels.Checked = settings.ScreenshotSizeMode == ScreenshotSizeMode.Pixel;
+            _radioSizePixels.Checked = settings.ScreenshotSizeMode == ScreenshotSizeMode.Pixels;
             _radioSizeCm.Checked = settings.ScreenshotSizeMode == ScreenshotSizeMode.Centimeter;
             _checkMaintainRatio.Checked = settings.ScreenshotMaintainRatio;
 
@@ -265,7 +265,7 @@ internal class ScreenshotForm : TemplateDialogForm
 
         _tloPixelSize.Enabled = _radioSizePixels.Checked;
         _tloCmSize.Enabled = _radioSizeCm.Checked;
-        AlvoZoSettings.GetInstance().ScreenshotSizeMode = _radioSizePixels.Checked ? ScreenshotSizeMode.Pixel : ScreenshotSizeMode.Centimeter;
+        AlvoZoSettings.GetInstance().ScreenshotSizeMode = _radioSizePixels.Checked ? ScreenshotSizeMode.Pixels : ScreenshotSizeMode.Centimeter;
         OnWidthValueChanged(sender, EventArgs.Empty);
     }
 

@@ -86,6 +86,34 @@ namespace Program.Tests.AlvoZo.Exporters
             }
         }
 
+        [Fact]
+        public void ObfuscationPixelatesAndFillsOnlyItsAreas()
+        {
+            var image = new global::AlvoZo.Exporter.Obfuscator.ObfuscatorImage { Image = new Bitmap(40, 20) };
+            using (var gr = Graphics.FromImage(image.Image))
+            {
+                gr.Clear(Color.White);
+                gr.FillRectangle(Brushes.Black, 0, 0, 40, 7);
+            }
+            // a red box on the left, a pixelated box over the black/white edge on the right
+            var fill = new global::AlvoZo.XML.Applications.Obfuscation { Type = global::AlvoZo.XML.Applications.ObfuscationType.Color, GeometryType = global::AlvoZo.XML.Applications.GeometryType.Rectangle,
+                CenterX = 10, CenterY = 10, RadiusX = 6, RadiusY = 6, ColorR = 255, ColorG = 0, ColorB = 0, ColorA = 255 };
+            var pixelate = new global::AlvoZo.XML.Applications.Obfuscation { Type = global::AlvoZo.XML.Applications.ObfuscationType.Pixelize, GeometryType = global::AlvoZo.XML.Applications.GeometryType.Rectangle,
+                CenterX = 30, CenterY = 10, RadiusX = 8, RadiusY = 8 };
+            image.Obfuscations.List.Add(fill);
+            image.Obfuscations.List.Add(pixelate);
+
+            new global::AlvoZo.Exporter.Obfuscator.Obfuscator().PerformObfuscate(image, false);
+
+            Assert.Equal(Color.Red.ToArgb(), image.Image.GetPixel(10, 10).ToArgb());
+            Assert.Equal(Color.White.ToArgb(), image.Image.GetPixel(10, 18).ToArgb());
+            // inside the box the edge became one grey cell (10 x 10 pixels: 7 black rows, 3 white)
+            Color cell = image.Image.GetPixel(30, 8);
+            Assert.InRange((int)cell.R, 1, 254);
+            Assert.Equal(cell.ToArgb(), image.Image.GetPixel(32, 6).ToArgb());
+            Assert.Equal(2, image.ObfuscationsPerformed.Count);
+        }
+
         /// <summary>A SpatiaLite table of two trees (points in EPSG:25832, name and height) in the folder.</summary>
         private static SQLiteConnection CreateLayer(string strFolder)
         {

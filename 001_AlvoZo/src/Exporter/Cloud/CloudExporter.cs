@@ -6,6 +6,7 @@ using Shared.Geo.Common;
 using System.IO;
 using System.Collections.Generic;
 using System.Threading;
+using ExifUtils;
 using netDxf;
 using netDxf.Header;
 using AlvoZo.Properties;

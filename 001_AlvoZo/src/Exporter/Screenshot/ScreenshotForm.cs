@@ -350,7 +350,7 @@ internal class ScreenshotForm : TemplateDialogForm
             // The extension is forced to match the selected format before the name is passed on.
             UpdateFilename();
 
-            var eMode = _radioFile.Checked ? ScreenshotHelper.ScreenshotSaveMode.SaveToFile : ScreenshotHelper.ScreenshotSaveMode.SaveToClipboard;
+            var eMode = _radioFile.Checked ? ScreenshotHelper.ScreenshotSaveMode.ToFile : ScreenshotHelper.ScreenshotSaveMode.ToClipboard;
             var eFormat = ImageFormat.Png;
             // Any index outside 0 to 2, for example -1 when nothing is selected, falls back to
             // PNG.

@@ -50,9 +50,9 @@ namespace Program.Tests.PANOProcess.BackOffice
 
         /// <summary>
         /// Converts a position list as the panorama page does: input and output set, SRIDs equal,
-        /// no offsets, then "convert"; waits for the queued task while the form's messages run.
+        /// no offsets, then "convert"; runs the queued task (<see cref="RunTask"/>).
         /// </summary>
-        private static List<string> ConvertPano(string input, string output, bool bSkipMissing = false)
+        private static List<string> ConvertPano(string input, string output, bool bSkipMissing = false, bool bRemoveDoubles = false)
         {
             var said = new List<string>();
             var form = new PANOProcessForm();
@@ -67,26 +67,40 @@ namespace Program.Tests.PANOProcess.BackOffice
                 Set(form, "_textNorthOffsetPano", "0");
                 Set(form, "_textHeightOffsetPano", "0");
                 Check(form, "_checkSkipNotExist", bSkipMissing);
-                said.AddRange(PanoProcessLab.CloseDialogsDuring(() =>
-                {
-                    Click(form, "_btnConvertPano_Click");
-                    var tasks = (List<ITask>)typeof(PANOProcessForm).GetField("_Tasks", Private).GetValue(form);
-                    var until = DateTime.Now.AddSeconds(60);
-                    while (DateTime.Now < until)
-                    {
-                        Application.DoEvents();
-                        lock (tasks)
-                            if (tasks.Count > 0 && tasks.All(t => t.IsReady))
-                                break;
-                        Thread.Sleep(50);
-                    }
-                }));
+                Check(form, "_checkRemoveDoubles", bRemoveDoubles);
+                said.AddRange(PanoProcessLab.CloseDialogsDuring(() => RunTask(form, "_btnConvertPano_Click")));
             }
             finally
             {
                 form.Dispose();
             }
             return said;
+        }
+
+        /// <summary>
+        /// Clicks the button whose handler queues a task, waits (running the form's messages) until
+        /// the task is in the form's queue and runs it there behind the program's licence gate (the
+        /// queue starts a task only with the conversion feature, which this machine has no licence
+        /// for), as <see cref="PanoProcessLab.Run"/> does: its initialisation, then its work.
+        /// Without a queued task (the handler refused the input) it returns after a few seconds.
+        /// </summary>
+        private static void RunTask(PANOProcessForm form, string handler)
+        {
+            Click(form, handler);
+            var tasks = (List<ITask>)typeof(PANOProcessForm).GetField("_Tasks", Private).GetValue(form);
+            ITask task = null;
+            var until = DateTime.Now.AddSeconds(5);
+            while (task == null && DateTime.Now < until)
+            {
+                Application.DoEvents();
+                lock (tasks)
+                    task = tasks.FirstOrDefault();
+                Thread.Sleep(50);
+            }
+            if (task == null)
+                return;
+            task.DoInitialize();
+            typeof(ITask).GetMethod("DoWork", Private).Invoke(task, null);
         }
 
         private static PanoramaMetaData LoadMeta(string output)
@@ -107,6 +121,22 @@ namespace Program.Tests.PANOProcess.BackOffice
                 Assert.Equal(exp[i][1], pics[i].PositionY, 2);
                 Assert.Equal(exp[i][2], pics[i].PositionZ, 2);
             }
+        }
+
+        /// <summary>Writes a TopScan list (sensor "_R1_L10_") of the positions, naming pano0.jpg...; images only for those given.</summary>
+        private static string WriteTopScanList(PanoProcessLab lab, IList<double[]> positions, Func<int, bool> withImage = null)
+        {
+            var lines = new List<string> { "time name x y z a b heading" };
+            for (int i = 0; i < positions.Count; i++)
+            {
+                var p = positions[i];
+                lines.Add(string.Format(CultureInfo.InvariantCulture, "{0} pano{1}.jpg {2} {3} {4} 0 0 45", p[3], i, p[0], p[1], p[2]));
+                if (withImage == null || withImage(i))
+                    WriteImage(lab.File("pano" + i + ".jpg"));
+            }
+            var list = lab.File("route_R1_L10_01.imagelist");
+            File.WriteAllLines(list, lines);
+            return list;
         }
 
         [Fact]
@@ -137,24 +167,124 @@ namespace Program.Tests.PANOProcess.BackOffice
         {
             using (var lab = new PanoProcessLab())
             {
-                var lines = new List<string> { "time name x y z a b heading" };
-                for (int i = 0; i < Positions.Length; i++)
-                {
-                    var p = Positions[i];
-                    lines.Add(string.Format(CultureInfo.InvariantCulture, "{0} pano{1}.jpg {2} {3} {4} 0 0 45", p[3], i, p[0], p[1], p[2]));
-                    WriteImage(lab.File("pano" + i + ".jpg"));
-                }
-                // A TopScan list from the sensor "_R1_L10_" (GPS week 1911).
-                File.WriteAllLines(lab.File("route_R1_L10_01.imagelist"), lines);
                 var output = lab.File("out");
 
-                ConvertPano(lab.File("route_R1_L10_01.imagelist"), output);
+                ConvertPano(WriteTopScanList(lab, Positions), output);
 
                 var meta = LoadMeta(output);
                 AssertPositions(meta, Positions);
                 var dates = meta._Pictures.OrderBy(p => p.PositionX).Select(p => p.Date).ToArray();
                 for (int i = 0; i < Positions.Length; i++)
                     Assert.Equal(Shared.Core.CoreTools.DateTimeFromGPSTime(1911, Positions[i][3]), dates[i]);
+            }
+        }
+
+        [Fact]
+        public void ReducerDropsADuplicatePosition()
+        {
+            using (var lab = new PanoProcessLab())
+            {
+                // The second picture stands again where the first stood.
+                var positions = new List<double[]>(Positions);
+                positions.Insert(1, new[] { Positions[0][0], Positions[0][1], Positions[0][2], 3600.5 });
+                var output = lab.File("out");
+
+                ConvertPano(WriteTopScanList(lab, positions), output, bRemoveDoubles: true);
+
+                AssertPositions(LoadMeta(output), Positions);
+            }
+        }
+
+        [Fact]
+        public void TilerTilesAGeneratedImage()
+        {
+            using (var lab = new PanoProcessLab())
+            {
+                var output = lab.File("out");
+                ConvertPano(WriteTopScanList(lab, Positions.Take(1).ToList()), output);
+                var tiles = lab.File("tiles");
+
+                var form = new PANOProcessForm();
+                try
+                {
+                    form.Show();
+                    Set(form, "_textPanoramaMetadata2", Path.Combine(output, Hardcoded.ClientMetadataOutputFolder, global::AlvoZo.PANOProcess.Panorama.PanoramaConverter.PanoramaMetaDataFileName));
+                    Set(form, "_textPictureTilesInput", lab.Folder);
+                    Set(form, "_textPictureTilesOutput", tiles);
+                    PanoProcessLab.CloseDialogsDuring(() => RunTask(form, "OnGeneratePictureTilesBtnClick"));
+                }
+                finally
+                {
+                    form.Dispose();
+                }
+
+                var written = Directory.GetFiles(tiles, "*.jpg", SearchOption.AllDirectories);
+                Assert.NotEmpty(written);
+                Assert.All(written, f => { using (var img = Image.FromFile(f)) Assert.True(img.Width > 0); });
+            }
+        }
+
+        [Fact]
+        public void TrabbiXyzWrittenAndReadBackUpdatesThePositions()
+        {
+            using (var lab = new PanoProcessLab())
+            {
+                var output = lab.File("out");
+                ConvertPano(WriteTopScanList(lab, Positions), output);
+                var metaFile = Path.Combine(output, Hardcoded.ClientMetadataOutputFolder, global::AlvoZo.PANOProcess.Panorama.PanoramaConverter.PanoramaMetaDataFileName);
+                var xyz = lab.File("positions.xyz");
+
+                var form = new PANOProcessForm();
+                try
+                {
+                    form.Show();
+                    Set(form, "_textPanoramaMetadataXYZ", metaFile);
+                    Set(form, "_textXYZ", xyz);
+                    Set(form, "_textSRID", "25833");
+                    PanoProcessLab.CloseDialogsDuring(() => Click(form, "OnWriteXYZClick"));
+                    // Every position moved 1 m east, as a surveyor's correction would.
+                    var moved = File.ReadAllLines(xyz).Select(l => l.Split(' ').Select(v => double.Parse(v, CultureInfo.InvariantCulture)).ToArray()).ToArray();
+                    File.WriteAllLines(xyz, moved.Select(v => string.Format(CultureInfo.InvariantCulture, "{0} {1} {2}", v[0] + 1, v[1], v[2])));
+                    PanoProcessLab.CloseDialogsDuring(() => Click(form, "OnReadXYZClick"));
+                }
+                finally
+                {
+                    form.Dispose();
+                }
+
+                var meta = LoadMeta(output);
+                Assert.Equal(25833, meta.SRID);
+                AssertPositions(meta, Positions.Select(p => new[] { p[0] + 1, p[1], p[2] }));
+            }
+        }
+
+        [Fact]
+        public void UnknownListFormatIsReportedAndConvertsNothing()
+        {
+            using (var lab = new PanoProcessLab())
+            {
+                File.WriteAllLines(lab.File("positions.dat"), new[] { "a;b;c", "1;2;3" });
+                var output = lab.File("out");
+
+                var said = ConvertPano(lab.File("positions.dat"), output);
+
+                Assert.Contains(said, x => x.Contains("Unknown input file"));
+                Assert.False(Directory.Exists(output));
+            }
+        }
+
+        [Fact]
+        public void ListNamingMissingImagesKeepsTheOthersAndLogsTheMissing()
+        {
+            using (var lab = new PanoProcessLab())
+            {
+                var output = lab.File("out");
+
+                ConvertPano(WriteTopScanList(lab, Positions, i => i == 0), output, bSkipMissing: true);
+
+                AssertPositions(LoadMeta(output), Positions.Take(1));
+                var removed = File.ReadAllText(Path.Combine(output, "PanoramaLog", global::AlvoZo.PANOProcess.Panorama.PanoramaConverter.removed_panoramachains_log));
+                Assert.Contains("pano1.jpg", removed);
             }
         }
     }

@@ -217,10 +217,17 @@ namespace Program.Tests.PANOProcess.BackOffice
                 {
                     form.Dispose();
                 }
-
-                var written = Directory.GetFiles(tiles, "*.jpg", SearchOption.AllDirectories);
-                Assert.NotEmpty(written);
-                Assert.All(written, f => { using (var img = Image.FromFile(f)) Assert.True(img.Width > 0); });
+                // The tiles of route 0, in the panorama store the page chose (its files database).
+                using (var storage = Shared.Formats.Utils.FormatDataProvider.GetPanoramaFileStorage(tiles, true, true))
+                using (var segment = storage.GetSegment("0", false))
+                {
+                    var written = segment.GetFiles().Where(f => f.EndsWith(".jpg", StringComparison.OrdinalIgnoreCase)).ToList();
+                    Assert.NotEmpty(written);
+                    foreach (var f in written)
+                        using (var stream = segment.Read(f))
+                        using (var img = Image.FromStream(stream))
+                            Assert.True(img.Width > 0);
+                }
             }
         }
 

@@ -31,6 +31,7 @@ using Shared.UI.Controls;
 using Shared.UI.Controls.Grid;
 using Shared.UI.Forms;
 using BasePersistentClass = AlvoZo.Utils.SqliteDataBindingHelper.BasePersistentClass;
+using static AlvoZo.XML.Tools.VectorDataSettings;
 
 namespace AlvoZo.UI.Tools.RoadCondition
 {
@@ -185,7 +186,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
 				// geometry column will be skipped
 				string gname = null, type = null, id = null;
-				SqliteHelper.GetGeometryInfo(conn, wrapper.Name, ref gname, ref type, ref id);
+				SqliteHelper.GetGeometryInfo(conn, wrapper.Name, out gname, out type, out id);
 				if (String.IsNullOrEmpty(gname))
 				{
 					gname = "Geometry";
@@ -273,7 +274,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 								column.OptionsColumn.ReadOnly = f.ReadOnly;
 								switch (f.Type)
 								{
-									case FieldWrapper.FieldType.DATE:
+									case FieldWrapper.FieldType.DateTime:
 										RepositoryItemDateEdit r0 = new RepositoryItemDateEdit();
 										r0.CalendarTimeEditing = DefaultBoolean.True;
 										r0.Mask.UseMaskAsDisplayFormat = true;
@@ -281,7 +282,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
 										column.ColumnEdit = r0;
 										break;
-									case FieldWrapper.FieldType.STRING:
+									case FieldWrapper.FieldType.Text:
 										if (f.TextLines == 1)
 										{
 											RepositoryItemTextEdit r1 = new RepositoryItemTextEdit();
@@ -296,10 +297,10 @@ namespace AlvoZo.UI.Tools.RoadCondition
 											column.ColumnEdit = r2;
 										}
 										break;
-									case FieldWrapper.FieldType.TEXTINPUT:
+									case FieldWrapper.FieldType.TextCombo:
 										column.ColumnEdit = new RepositoryItemComboBox();
 										break;
-									case FieldWrapper.FieldType.BOOLEAN:
+									case FieldWrapper.FieldType.BooleanCheck:
 										RepositoryItemCheckEdit r3 = new RepositoryItemCheckEdit();
 										if (f.LocksForm)
 										{
@@ -307,7 +308,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 										}
 										column.ColumnEdit = r3;
 										break;
-									case FieldWrapper.FieldType.DOUBLE:
+									case FieldWrapper.FieldType.NumericSpin:
 										RepositoryItemSpinEdit r4 = new RepositoryItemSpinEdit();
 										r4.IsFloatValue = f.NumericDigits > 0;
 										r4.Mask.EditMask = "f" + f.NumericDigits;
@@ -321,8 +322,8 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
 										column.ColumnEdit = r4;
 										break;
-									case FieldWrapper.FieldType.INTEGER:
-									case FieldWrapper.FieldType.UID:
+									case FieldWrapper.FieldType.Binary:
+									case FieldWrapper.FieldType.BinaryScreenshot:
 										// Grouping and sorting are switched off for all columns
 										// further down anyway.
 										column.OptionsColumn.AllowGroup = column.OptionsColumn.AllowSort = DefaultBoolean.False;
@@ -471,7 +472,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 		}
 
 		/// <summary>
-		/// Marks the part Done only if it is still Opened, has a condition value (-1 means none)
+		/// Marks the part DONE only if it is still TODO, has a condition value (-1 means none)
 		/// and all mandatory fields are filled; the form closes in every case once a part is bound.
 		/// </summary>
 		private void SetDone()
@@ -480,11 +481,11 @@ namespace AlvoZo.UI.Tools.RoadCondition
 			{
 				return;
 			}
-			if (_partbinding.Status == StreetPartWorkingStatus.Opened &&
+			if (_partbinding.Status == StreetPartWorkingStatus.TODO &&
 				_part.Condition.ConditionValue != -1 &&
 				IsPartDone(_part, true))
 			{
-				_partbinding.Status = StreetPartWorkingStatus.Done;
+				_partbinding.Status = StreetPartWorkingStatus.DONE;
 			}
 			Close();
 		}
@@ -633,7 +634,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
 		/// <summary>
 		/// Loads the editors from the current part. With bClearStatus a Done part is set back to
-		/// Opened. A selected pattern is deselected so choosing it again reapplies it.
+		/// TODO. A selected pattern is deselected so choosing it again reapplies it.
 		/// </summary>
 		private void ClearFields(bool bClearStatus)
 		{
@@ -688,9 +689,9 @@ namespace AlvoZo.UI.Tools.RoadCondition
 			// revert status as well
 			if (bClearStatus &&
 				_partbinding != null &&
-				_partbinding.Status == StreetPartWorkingStatus.Done)
+				_partbinding.Status == StreetPartWorkingStatus.DONE)
 			{
-				_partbinding.Status = StreetPartWorkingStatus.Opened;
+				_partbinding.Status = StreetPartWorkingStatus.TODO;
 			}
 			if (_listBoxPattern.SelectedIndex != -1)
 			{
@@ -889,7 +890,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
 			if (_part.Condition.ZWOBS_percent != -1.0 && _partbinding != null)
 			{
-				_partbinding.ZWOBA = new ZWOBAstr(AlvoZo.XML.Tools.AP9Parameter.calculateZWOBS(_part.Condition.ZWOBS_percent, true).d.ToString("N" + new string('#', AP9Parameter.Digits), CultureInfo.InvariantCulture));
+				_partbinding.ZWOBA = new ZWOBAstr(AP9Parameter.calculateZWOBS(_part.Condition.ZWOBS_percent, true).d.ToString("N" + new string('#', AP9Parameter.Digits), CultureInfo.InvariantCulture));
 			}
 			_control._dataManager.UpdatePartInDB(_part);
 			RefreshRow();
@@ -915,7 +916,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 				// The OBS value depends on the breakout check box as well as the percentage.
 				if (dValue >= 0.0)
 				{
-					_partbinding.ZWOBS = new ZWOBSstr(AlvoZo.XML.Tools.AP9Parameter.calculateZWOBS(dValue, _checkOBS.Checked).d.ToString("N" + new string('#', AP9Parameter.Digits), CultureInfo.InvariantCulture));
+					_partbinding.ZWOBS = new ZWOBSstr(AP9Parameter.calculateZWOBS(dValue, _checkOBS.Checked).d.ToString("N" + new string('#', AP9Parameter.Digits), CultureInfo.InvariantCulture));
 				}
 				else
 				{
@@ -945,7 +946,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 			{
 				if (dValue >= 0.0)
 				{
-					_partbinding.ZWSPT = AlvoZo.XML.Tools.AP9Parameter.calculateZWSPT(dValue, true).ToString("N" + new string('#', AP9Parameter.Digits), CultureInfo.InvariantCulture);
+					_partbinding.ZWSPT = AP9Parameter.calculateZWSPT(dValue, true).ToString("N" + new string('#', AP9Parameter.Digits), CultureInfo.InvariantCulture);
 				}
 				else
 				{
@@ -1362,7 +1363,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 							bool bEnabled = false;
 							foreach (FieldWrapper fw in w.FieldList)
 							{
-								if (fw.Type == FieldWrapper.FieldType.BOOLEAN &&
+								if (fw.Type == FieldWrapper.FieldType.BooleanCheck &&
 									fw.LocksForm &&
 									!e.Column.FieldName.Equals(fw.Name))
 								{
@@ -1444,7 +1445,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 			RoadConditionSettings.LayerWrapper w = _dataManager.TheLayer;
 			foreach (FieldWrapper fw in w.FieldList)
 			{
-				if (fw.Type == FieldWrapper.FieldType.TEXTINPUT)
+				if (fw.Type == FieldWrapper.FieldType.TextCombo)
 				{
 					ComboBoxEdit c = (ComboBoxEdit)e.BindableControls[fw.Name];
 					if (c != null)
@@ -1459,13 +1460,13 @@ namespace AlvoZo.UI.Tools.RoadCondition
 						}
 					}
 				}
-				if (fw.Type == FieldWrapper.FieldType.BOOLEAN && fw.LocksForm)
+				if (fw.Type == FieldWrapper.FieldType.BooleanCheck && fw.LocksForm)
 				{
 					CheckEdit c = (CheckEdit)e.BindableControls[fw.Name];
 					// the following will disable/enbable all editors except for "our" check box
 					UpdateFeatureFormState(c, c.Checked, e.BindableControls);	
 				}
-				if (fw.Type == FieldWrapper.FieldType.IMAGE)
+				if (fw.Type == FieldWrapper.FieldType.BinaryScreenshot)
 				{
 					PictureEdit p = (PictureEdit)e.BindableControls[fw.Name];
 					p.ToolTip = AlvoZo.Properties.Resources.strEditFormImageHint;
@@ -1506,7 +1507,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 				string idAttribute = !String.IsNullOrEmpty(w.IdAttribute) ? w.IdAttribute : "part_id";
 				foreach (FieldWrapper fw in w.FieldList)
 				{
-					if (fw.Type == FieldWrapper.FieldType.TEXTINPUT)
+					if (fw.Type == FieldWrapper.FieldType.TextCombo)
 					{
 						// Adaptive lists learn each new non-empty value entered in the row.
 						if (fw.AdaptiveOptionList)

@@ -17,12 +17,10 @@ using AlvoZo.Utils;
 using Application = System.Windows.Forms.Application;
 
 namespace AlvoZo {
-    static class Program {
+    static partial class Program {
         internal static AlvoZoApplication app = null;
         internal static AlvoZoForm appForm = null;
         internal static String TerminationRequester = string.Empty;
-
-        internal static LicenseClientNew LicenseClient { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] private set; }
 
         /// <summary>
         /// Haupteinstiegspunkt für die Anwendung.

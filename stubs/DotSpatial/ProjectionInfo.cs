@@ -69,6 +69,23 @@ namespace DotSpatial.Projections
         }
 
         /// <summary>
+        /// Reads a coordinate system given as WKT (ESRI's .prj form or OGC's).
+        /// </summary>
+        public static ProjectionInfo FromEsriString(string strWkt)
+        {
+            var cs = (CoordinateSystem)CoordinateSystemWktReader.Parse(strWkt);
+            return new ProjectionInfo(cs, cs.AuthorityCode > 0 ? (int)cs.AuthorityCode : 0);
+        }
+
+        /// <summary>
+        /// Writes the coordinate system as WKT into a .prj file.
+        /// </summary>
+        public void SaveAs(string strPrjPath)
+        {
+            System.IO.File.WriteAllText(strPrjPath, CoordinateSystem.WKT);
+        }
+
+        /// <summary>
         /// Reads a proj4 definition (longlat, utm, tmerc, sterea, omerc; ellps, towgs84, lat_0,
         /// lon_0, k, x_0, y_0, azi, zone, south, to_meter).
         /// </summary>

@@ -16,11 +16,34 @@ namespace NetTopologySuite.IO
     /// <summary>
     /// Writes the geometries of a collection as a shapefile, one record each.
     /// </summary>
-    public class ShapefileWriter
+    public class ShapefileWriter : IDisposable
     {
+        private readonly string _strFileName;
+        private readonly List<Geometry> _listGeometries = new List<Geometry>();
+
         public ShapefileWriter(GeometryFactory geometryFactory)
         {
             Factory = geometryFactory;
+        }
+
+        /// <summary>
+        /// A writer of one file: the geometries given to Write(geometry) are written when it is
+        /// disposed (the shape type follows the geometries).
+        /// </summary>
+        public ShapefileWriter(GeometryFactory geometryFactory, string filename, ShapeGeometryType geometryType) : this(geometryFactory)
+        {
+            _strFileName = filename;
+        }
+
+        public void Write(Geometry geometry)
+        {
+            _listGeometries.Add(geometry);
+        }
+
+        public void Dispose()
+        {
+            if (_strFileName != null && _listGeometries.Count > 0)
+                WriteGeometryCollection(_strFileName, Factory.CreateGeometryCollection(_listGeometries.ToArray()));
         }
 
         public GeometryFactory Factory { get; private set; }
@@ -46,6 +69,17 @@ namespace NetTopologySuite.IO
             header.NumRecords = features.Count;
             ShapefileDataWriter.Write(filename, header, features);
         }
+    }
+
+    /// <summary>
+    /// The shape types of a shapefile.
+    /// </summary>
+    public enum ShapeGeometryType
+    {
+        NullShape = 0, Point = 1, LineString = 3, Polygon = 5, MultiPoint = 8,
+        PointZM = 11, LineStringZM = 13, PolygonZM = 15, MultiPointZM = 18,
+        PointM = 21, LineStringM = 23, PolygonM = 25, MultiPointM = 28, MultiPatch = 31,
+        PointZ = 9, LineStringZ = 10, PolygonZ = 19, MultiPointZ = 20,
     }
 
     /// <summary>

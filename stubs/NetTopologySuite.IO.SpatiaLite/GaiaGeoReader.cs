@@ -27,6 +27,11 @@ namespace NetTopologySuite.IO
         /// </summary>
         public Ordinates HandleOrdinates { get; set; } = Ordinates.XYZM;
 
+        /// <summary>
+        /// Closes rings whose last point is not their first.
+        /// </summary>
+        public bool RepairRings { get; set; }
+
         #endregion
 
         public GaiaGeoReader() : this(NtsGeometryServices.Instance.CreateGeometryFactory())
@@ -85,7 +90,7 @@ namespace NetTopologySuite.IO
                 case 3:
                     var rings = new LinearRing[reader.ReadInt32()];
                     for (int i = 0; i < rings.Length; i++)
-                        rings[i] = factory.CreateLinearRing(ReadCoordinates(reader, bZ, bM, bCompressed));
+                        rings[i] = factory.CreateLinearRing(Repair(ReadCoordinates(reader, bZ, bM, bCompressed)));
                     return rings.Length == 0 ? factory.CreatePolygon() : factory.CreatePolygon(rings[0], rings.Skip(1).ToArray());
                 case 4:
                     return factory.CreateMultiPoint(ReadEntities<Point>(reader, factory));
@@ -124,6 +129,13 @@ namespace NetTopologySuite.IO
         /// A point list; compressed lists hold the first and last point in full and the others as
         /// float offsets to the point before.
         /// </summary>
+        private Coordinate[] Repair(Coordinate[] ring)
+        {
+            if (!RepairRings || ring.Length == 0 || ring[0].Equals2D(ring[ring.Length - 1])) return ring;
+            var list = new System.Collections.Generic.List<Coordinate>(ring) { ring[0].Copy() };
+            return list.ToArray();
+        }
+
         private Coordinate[] ReadCoordinates(GaiaBinaryReader reader, bool bZ, bool bM, bool bCompressed)
         {
             var coordinates = new Coordinate[reader.ReadInt32()];

@@ -20,5 +20,28 @@ namespace SlimMath
             Normal = normal;
             Texture = texture;
         }
+
+        /// <summary>
+        /// Two vertices are equal when position, normal and texture coordinate are.
+        /// </summary>
+        public static bool operator ==(VertexPositionNormalTexture left, VertexPositionNormalTexture right)
+        {
+            return left.Position == right.Position && left.Normal == right.Normal && left.Texture == right.Texture;
+        }
+
+        public static bool operator !=(VertexPositionNormalTexture left, VertexPositionNormalTexture right)
+        {
+            return !(left == right);
+        }
+
+        public override bool Equals(object obj)
+        {
+            return obj is VertexPositionNormalTexture && this == (VertexPositionNormalTexture)obj;
+        }
+
+        public override int GetHashCode()
+        {
+            return Position.GetHashCode() ^ Normal.GetHashCode() ^ Texture.GetHashCode();
+        }
     }
 }

@@ -64,6 +64,25 @@ namespace AlvoZo.XML.Projects
             AlongLine = 1,
             AtPoint = 2,
             AtPointWithOffset = 3,
+            // The names the tools and the configuration dialog use: where a name means one of the
+            // four modes above it carries its value; the others are modes of their own.
+            FrontCamera = InFrontOfCamera,
+            InsertInFrontOfCamera = InFrontOfCamera,
+            CameraView = InFrontOfCamera,
+            AddCopy = InFrontOfCamera,
+            AlongSelectedMeasurementTrackline = AlongLine,
+            Line = AlongLine,
+            AtSelectedPoint = AtPoint,
+            Point = AtPoint,
+            AtSelectedPointWithOffset = AtPointWithOffset,
+            Orientation = AtPointWithOffset,
+            Polygon = 4,
+            Multiple = 5,
+            GeoCoordinate = 6,
+            InsertPosition = GeoCoordinate,
+            LastMeasurement = 7,
+            TwoMeasurements = 8,
+            ThreeMeasurements = 9,
         };
         #endregion
 

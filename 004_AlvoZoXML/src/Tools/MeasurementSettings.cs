@@ -18,6 +18,28 @@ namespace AlvoZo.XML.Tools
     [Serializable]
     public class MeasurementSettings : ToolSettings
     {
+        #region Enums
+        /// <summary>
+        /// The engine's edit modes of a measurement (EditMeasurement's iMode).
+        /// </summary>
+        public enum EditMode
+        {
+            POSITION = 0,
+            ORIENTATION = 1,
+            SEGMENT = 2,
+            SPLIT = 3
+        }
+
+        /// <summary>
+        /// The engine's dragging modes of a measurement (the iMode of the dragging-started callback).
+        /// </summary>
+        public enum DraggingMode
+        {
+            POSITION = 0,
+            ORIENTATION = 1
+        }
+        #endregion
+
         #region Individual measurements config
         [Serializable]
         [System.ComponentModel.TypeConverter(typeof(GenericTypeConverter<MeasurementWrapper>))]

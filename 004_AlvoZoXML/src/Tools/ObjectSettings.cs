@@ -184,6 +184,49 @@ namespace AlvoZo.XML.Tools
         [TypeConverter(typeof(GenericTypeConverter<ObjectWrapper>))]
         public class ObjectWrapper : IMapFeature
         {
+            #region Object types
+            // The engine's object types (AlvoZoNET.OT_*) under the names the objects tool uses.
+            public const int ObjectTypeBox = global::AlvoZo.NET.AlvoZoNET.OT_BOX;
+            public const int ObjectTypeSphere = global::AlvoZo.NET.AlvoZoNET.OT_SPHERE;
+            public const int ObjectTypeCylinder = global::AlvoZo.NET.AlvoZoNET.OT_CYLINDER;
+            public const int ObjectTypeTeapot = global::AlvoZo.NET.AlvoZoNET.OT_TEAPOT;
+            public const int ObjectTypeStar = global::AlvoZo.NET.AlvoZoNET.OT_STAR;
+            public const int ObjectTypeTextured = global::AlvoZo.NET.AlvoZoNET.OT_TEXTURED_BOX;
+            public const int ObjectType3dModel = global::AlvoZo.NET.AlvoZoNET.OT_MESH;
+            public const int ObjectTypeTallavelMfg18Gbt = global::AlvoZo.NET.AlvoZoNET.OT_TALLAVEL_MFG18;
+            public const int ObjectTypeTallavelMfg18EtowerLeft = global::AlvoZo.NET.AlvoZoNET.OT_TALLAVEL_MFG18_ETOWER_LEFT;
+            public const int ObjectTypeTallavelMfg18EtowerRight = global::AlvoZo.NET.AlvoZoNET.OT_TALLAVEL_MFG18_ETOWER_RIGHT;
+            public const int ObjectTypeTallavelMfg15GbtOld = global::AlvoZo.NET.AlvoZoNET.OT_TALLAVEL_MFG15_OLD;
+            public const int ObjectTypeTallavelMfg15EtowerLeftOld = global::AlvoZo.NET.AlvoZoNET.OT_TALLAVEL_MFG15_ETOWER_LEFT_OLD;
+            public const int ObjectTypeTallavelMfg15EtowerRightOld = global::AlvoZo.NET.AlvoZoNET.OT_TALLAVEL_MFG15_ETOWER_RIGHT_OLD;
+            public const int ObjectTypeTallavelMfg15Gbt110 = global::AlvoZo.NET.AlvoZoNET.OT_TALLAVEL_MFG15;
+            public const int ObjectTypeTallavelMfg15EtowerLeft110 = global::AlvoZo.NET.AlvoZoNET.OT_TALLAVEL_MFG15_ETOWER_LEFT;
+            public const int ObjectTypeTallavelMfg15EtowerRight110 = global::AlvoZo.NET.AlvoZoNET.OT_TALLAVEL_MFG15_ETOWER_RIGHT;
+            public const int ObjectTypeTallavelMfg15Gbt090 = global::AlvoZo.NET.AlvoZoNET.OT_TALLAVEL_MFG15_V2;
+            public const int ObjectTypeTallavelMfg15EtowerLeft090 = global::AlvoZo.NET.AlvoZoNET.OT_TALLAVEL_MFG15_ETOWER_LEFT_V2;
+            public const int ObjectTypeTallavelMfg15EtowerRight090 = global::AlvoZo.NET.AlvoZoNET.OT_TALLAVEL_MFG15_ETOWER_RIGHT_V2;
+            public const int ObjectTypeTallavelMfg15Gbt060 = global::AlvoZo.NET.AlvoZoNET.OT_TALLAVEL_MFG15_160;
+            public const int ObjectTypeTallavelMfg15EtowerLeft060 = global::AlvoZo.NET.AlvoZoNET.OT_TALLAVEL_MFG15_160_ETOWER_LEFT;
+            public const int ObjectTypeTallavelMfg15EtowerRight060 = global::AlvoZo.NET.AlvoZoNET.OT_TALLAVEL_MFG15_160_ETOWER_RIGHT;
+            public const int ObjectTypeTallavelMfg12Gbt = global::AlvoZo.NET.AlvoZoNET.OT_TALLAVEL_MFG12;
+            public const int ObjectTypeTallavelMfg12EtowerLeft = global::AlvoZo.NET.AlvoZoNET.OT_TALLAVEL_MFG12_ETOWER_LEFT;
+            public const int ObjectTypeTallavelMfg12EtowerRight = global::AlvoZo.NET.AlvoZoNET.OT_TALLAVEL_MFG12_ETOWER_RIGHT;
+            public const int ObjectTypeTallavelMfgNvt10Gbt = global::AlvoZo.NET.AlvoZoNET.OT_TALLAVEL_MFG_NVT_10;
+            public const int ObjectTypeTallavelMfgNvt10EtowerLeft = global::AlvoZo.NET.AlvoZoNET.OT_TALLAVEL_MFG_NVT_10_ETOWER_LEFT;
+            public const int ObjectTypeTallavelMfgNvt10EtowerRight = global::AlvoZo.NET.AlvoZoNET.OT_TALLAVEL_MFG_NVT_10_ETOWER_RIGHT;
+            public const int ObjectTypeTallavelETower = global::AlvoZo.NET.AlvoZoNET.OT_TALLAVEL_ETOWER;
+            public const int ObjectTypeTallavelMfg8Huawei = global::AlvoZo.NET.AlvoZoNET.OT_TALLAVEL_MFG8_Huawei;
+            public const int ObjectTypeTallavelMfg8HuaweiEtowerLeft = global::AlvoZo.NET.AlvoZoNET.OT_TALLAVEL_MFG8_Huawei_ETOWER_LEFT;
+            public const int ObjectTypeTallavelMfg8HuaweiEtowerRight = global::AlvoZo.NET.AlvoZoNET.OT_TALLAVEL_MFG8_Huawei_ETOWER_RIGHT;
+            public const int ObjectTypeTallavelMfg15Nokia = global::AlvoZo.NET.AlvoZoNET.OT_TALLAVEL_MFG15_NOKIA;
+            public const int ObjectTypeTallavelMfg15NokiaEtowerLeft = global::AlvoZo.NET.AlvoZoNET.OT_TALLAVEL_MFG15_NOKIA_ETOWER_LEFT;
+            public const int ObjectTypeTallavelMfg15NokiaEtowerRight = global::AlvoZo.NET.AlvoZoNET.OT_TALLAVEL_MFG15_NOKIA_ETOWER_RIGHT;
+            public const int ObjectTypeTallavelMfg12Nokia = global::AlvoZo.NET.AlvoZoNET.OT_TALLAVEL_MFG12_NOKIA;
+            public const int ObjectTypeTallavelMfg12NokiaEtowerLeft = global::AlvoZo.NET.AlvoZoNET.OT_TALLAVEL_MFG12_NOKIA_ETOWER_LEFT;
+            public const int ObjectTypeTallavelMfg12NokiaEtowerRight = global::AlvoZo.NET.AlvoZoNET.OT_TALLAVEL_MFG12_NOKIA_ETOWER_RIGHT;
+            public const int ObjectTypeTallavelMiniNvt = global::AlvoZo.NET.AlvoZoNET.OT_TALLAVEL_MINI_NVT;
+            #endregion
+
             #region Private members
             private bool _bDirty;
             private NetTopologySuite.Geometries.Point _ptPosition;

@@ -164,7 +164,7 @@ namespace AlvoZo.XML.Tools
             /// Serialized by name, so renaming or reordering the members changes or breaks stored
             /// XML.
             /// </summary>
-            public enum RegionType { Polygon, Box, ExtrudedBox }
+            public enum RegionType { Polygon, Box, ExtrudedBox, Freehand, Rectangle = Box } // Rectangle: the box of the volume tool
             
             #region Variables
 

@@ -11,7 +11,6 @@ using Shared.Core.Common;
 using Shared.Geo.Common;
 using System.Runtime.CompilerServices;
 using GeoAPI.Geometries;
-using AlvoZo.Shared.Address;
 
 namespace AlvoZo.Exporter.Skp
 {
@@ -103,7 +102,7 @@ namespace AlvoZo.Exporter.Skp
             // 5.5.
             var fTimezone = timeZoneInfo.StandardUtcOffset.Hours + timeZoneInfo.StandardUtcOffset.Minutes / 60.0f;
 
-            var strProcessFilename = Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), @"AlvoZo.SkpExporter.exe");
+            var strProcessFilename = ToolPath.Find(@"AlvoZo.SkpExporter.exe");
 
             using (var processExporter = new Process())
             {

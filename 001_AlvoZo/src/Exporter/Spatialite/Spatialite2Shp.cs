@@ -106,7 +106,7 @@ namespace AlvoZo.Exporter.Spatialite
                 {
                     if (!Double.IsNaN(coord.Z))
                     {
-                        coords.Add(new Coordinate(
+                        coords.Add(new CoordinateZ(
                         (double)Math.Truncate(coord.X * _iFactor) / _iFactor,
                         (double)Math.Truncate(coord.Y * _iFactor) / _iFactor,
                         (double)Math.Truncate(coord.Z * _iFactor) / _iFactor));
@@ -195,7 +195,7 @@ namespace AlvoZo.Exporter.Spatialite
         bool Convert(DbConnection conn, string tableName, IAdditionalColumnsProvider additionalColumnsProvider, int iRoundDigits, int iMaxFeatures, List<string> listWarnings)
         {
             string geomCol = null, dummy1 = null, dummy2 = null;
-            SqliteHelper.GetGeometryInfo(conn, tableName, ref geomCol, ref dummy1, ref dummy2);
+            SqliteHelper.GetGeometryInfo(conn, tableName, out geomCol, out dummy1, out dummy2);
 
             // A null list marks a kind as not exported. Rows of that kind are then skipped before
             // any of their attributes or images are handled.
@@ -510,7 +510,7 @@ namespace AlvoZo.Exporter.Spatialite
                                 try
                                 {
                                     if (oTmpValue != null)
-                                        dataTable.AddAttribute(attribName, oTmpValue);
+                                        dataTable.Add(attribName, oTmpValue);
                                 }
                                 catch (Exception)
                                 {
@@ -519,7 +519,7 @@ namespace AlvoZo.Exporter.Spatialite
                                     string sValue = oTmpValue.ToString();
                                     if (additionalRow != null)
                                         additionalRow[ii] = sValue;
-                                    dataTable.AddAttribute(attribName, sValue);
+                                    dataTable.Add(attribName, sValue);
                                 }
 
                                 if (oTmpValue != null)
@@ -598,12 +598,12 @@ namespace AlvoZo.Exporter.Spatialite
                                     try
                                     {
                                         if (oTmpValue != null)
-                                            dataTable.AddAttribute(attribName, oTmpValue);
+                                            dataTable.Add(attribName, oTmpValue);
                                     }
                                     catch (Exception)
                                     {
                                         // Values the table rejects are stored as text.
-                                        dataTable.AddAttribute(attribName, oTmpValue.ToString());
+                                        dataTable.Add(attribName, oTmpValue.ToString());
                                     }
 
                                     if (oTmpValue != null)
@@ -642,7 +642,7 @@ namespace AlvoZo.Exporter.Spatialite
                             // Columns that never had a non-null value get an empty string as
                             // sample, which makes them text fields.
                             object value = columns[i].V2 != null ? columns[i].V2 : String.Empty;
-                            dataTypeTable.AddAttribute(columns[i].V1, value);
+                            dataTypeTable.Add(columns[i].V1, value);
                         }
                     }
 
@@ -653,7 +653,7 @@ namespace AlvoZo.Exporter.Spatialite
                             if (additionalColumns[i] != null && !dataTypeTable.Exists(additionalColumns[i].V1))
                             {
                                 object value = additionalColumns[i].V2 != null ? additionalColumns[i].V2 : String.Empty;
-                                dataTypeTable.AddAttribute(additionalColumns[i].V1, value);
+                                dataTypeTable.Add(additionalColumns[i].V1, value);
                             }
                         }
                     }

@@ -10,16 +10,14 @@ namespace AlvoZo.Importer.Skp
     using System.Runtime.InteropServices;
     using System.Text;
 
-    using Shared.Core;
-    using Shared.Core.Common;
-    using Shared.Geo.Common;
+    using global::Shared.Core;
+    using global::Shared.Core.Common;
+    using global::Shared.Geo.Common;
 
     using SlimMath;
 
     using ThreeDeePdfWriter.Tmp3D.Data;
 
-    using Vector2 = SlimMath.Vector2;
-    using Vector3 = SlimMath.Vector3;
     using VertexPositionNormalTexture = SlimMath.VertexPositionNormalTexture;
 
     internal class SketchUpReader : IDisposable
@@ -696,7 +694,7 @@ namespace AlvoZo.Importer.Skp
 
                     // With the odd winding rule, areas inside an even number of rings are left
                     // empty. That is how inner rings become holes.
-                    _tri.EndPolygon(WindingRule.Odd);
+                    _tri.EndPolygon(WindingRule.GLU_TESS_WINDING_ODD);
 
                     // calculate normals
                     var normals = CalculateNormals(_tri.Vertices, _tri.Indices);

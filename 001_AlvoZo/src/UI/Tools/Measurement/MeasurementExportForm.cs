@@ -146,9 +146,9 @@ namespace AlvoZo.UI.Tools.Measurement
 										var z = AlvoZoNET.GetMeasurementPointZ(index, _settings.MeasurementCategoryProperties.Name, measurementPointIndex);
 
 										if(_checkExportPlanar.Checked)
-											pointListCoordinates.Add(new Coordinate(x, y, fixedHeight));
+											pointListCoordinates.Add(new CoordinateZ(x, y, fixedHeight));
 										else
-											pointListCoordinates.Add(new Coordinate(x, y, z));
+											pointListCoordinates.Add(new CoordinateZ(x, y, z));
 									}
 
 								}
@@ -172,13 +172,13 @@ namespace AlvoZo.UI.Tools.Measurement
 										// Closed measurement types repeat a copy of the first
 										// point at the end, so their output ring ends where it
 										// starts. This needs at least one point.
-										pointListCoordinates.Add((Coordinate)pointListCoordinates[0].Clone());
+										pointListCoordinates.Add((Coordinate)pointListCoordinates[0].Copy());
 										break;
 									case 4: // Stair
 										// A copy of the second point goes in at position 3 for
 										// stairs. This needs at least three points, and later
 										// points shift up by one.
-										pointListCoordinates.Insert(3, (Coordinate)pointListCoordinates[1].Clone()); 
+										pointListCoordinates.Insert(3, (Coordinate)pointListCoordinates[1].Copy()); 
 										break;
 								}
 
@@ -313,12 +313,12 @@ namespace AlvoZo.UI.Tools.Measurement
 				{
 					IAttributesTable attributes = new SortedAttributesTable();
 
-					attributes.AddAttribute(Resources.strCaption, trpl.V1);
-					attributes.AddAttribute(Resources.strCategory, trpl.V2);
-					attributes.AddAttribute("SURFACE_AREA", trpl.V3.V2);
+					attributes.Add(Resources.strCaption, trpl.V1);
+					attributes.Add(Resources.strCategory, trpl.V2);
+					attributes.Add("SURFACE_AREA", trpl.V3.V2);
 					// These attributes take the two float values of each entry, which are yaw and
 					// pitch for type 6 and 0 otherwise.
-					attributes.AddAttribute("SURFACE_OR", trpl.V3.V3);
+					attributes.Add("SURFACE_OR", trpl.V3.V3);
 
 					if(isMultiPoint)
 						listFeatures.Add(new Feature(new MultiPoint(trpl.V3.V1.Select(c => new NetTopologySuite.Geometries.Point(c)).ToArray()), attributes));
@@ -355,8 +355,8 @@ namespace AlvoZo.UI.Tools.Measurement
 				{
 					IAttributesTable attributes = new SortedAttributesTable();
 
-					attributes.AddAttribute(Resources.strCaption, item.V1);
-					attributes.AddAttribute(Resources.strCategory, item.V2);
+					attributes.Add(Resources.strCaption, item.V1);
+					attributes.Add(Resources.strCategory, item.V2);
 
 					// The cast assumes that every coordinate list was built as a List<Coordinate>.
 					var lineString = GeometryFactory.Default.CreateLineString(((List<Coordinate>)item.V3).ToArray());
@@ -386,8 +386,8 @@ namespace AlvoZo.UI.Tools.Measurement
 				{
 					IAttributesTable attributes = new SortedAttributesTable();
 
-					attributes.AddAttribute(Resources.strCaption, item.V1);
-					attributes.AddAttribute(Resources.strCategory, item.V2);
+					attributes.Add(Resources.strCaption, item.V1);
+					attributes.Add(Resources.strCategory, item.V2);
 
 					var tempList = item.V3;
 					// A linear ring must end on its start coordinate. This appends the first

@@ -430,7 +430,7 @@ namespace AlvoZo.UI.Tools.Measurement
 
                 // iIndex here may be the incremented index of the second half of a split, and
                 // wrapper may be that new half, not the measurement that was edited.
-                CoreTools.Fire(aay, wrapper, iIndex, strCategory);
+                CoreTools.Fire(measurementCreatedHandler, wrapper, iIndex, strCategory);
 
                 UpdateMeasurementsGrid();
                 if (bNewMeasurement)
@@ -738,7 +738,7 @@ namespace AlvoZo.UI.Tools.Measurement
                 double dTerrainLevel = 0.0;
                 if (bRelativeToTerrain)
                     dTerrainLevel = AlvoZoNET.GetTerrainLevelAtPosition(coord.X, coord.Y, coord.HasZ() ? coord.Z : 0.0);
-                return new Coordinate(coord.X, coord.Y, dTerrainLevel);
+                return new CoordinateZ(coord.X, coord.Y, dTerrainLevel);
             }
             else
                 return coord;

@@ -273,7 +273,7 @@ namespace AlvoZo.UI.Tools.Measurement
                     // The type column is read only. Writes to it are ignored.
                     if (e.Column != this._colType || !e.IsGetData)
                         return;
-                    e.Value = (object) this.GetMeasurementTypeString(row.Type);
+                    e.Value = (object) GetMeasurementTypeString(row.Type);
                 }
             }
             catch (Exception ex)

@@ -14,7 +14,6 @@ using Microsoft.VisualBasic;
 using AlvoZo.NET;
 using AlvoZo.Properties;
 using AlvoZo.UI.Forms;
-using AlvoZo.UI.Tools.Data;
 using AlvoZo.UI.Tools.Map;
 using AlvoZo.UI.Tools.Profiles;
 using AlvoZo.UI.Tools.Regions;
@@ -336,7 +335,7 @@ namespace AlvoZo.UI.Tools.Measurement
 				MeasurementSettings set = (MeasurementSettings)_settings;
 				// A negative index is the engine's failure signal. It is passed straight back
 				// before any wrapper exists, so the list and grid stay unchanged.
-				int iIndex = AlvoZoNET.RestoreMeasurement(iType, set.MeasurementCategoryProperties.Name, strPoints);
+				int iIndex = AlvoZoNET.RestoreMeasurement(iType, set.MeasurementCategoryProperties.Name, strPoints, 0.0f, 0.0f, 0.0f);
 				if (iIndex < 0)
 				{
 					return iIndex;
@@ -344,7 +343,7 @@ namespace AlvoZo.UI.Tools.Measurement
 				AlvoZoNET.SetMeasurementCaption(iIndex, set.MeasurementCategoryProperties.Name, strCaption);
 				if (bCorrectHeight)
 				{
-					AlvoZoNET.CorrectMeasurementHeight(iIndex, set.MeasurementCategoryProperties.Name, 1);
+					AlvoZoNET.CorrectMeasurementHeight(iIndex, set.MeasurementCategoryProperties.Name, 1, 0.0f);
 				}
 
 				MeasurementSettings.MeasurementWrapper wrapper = new MeasurementSettings.MeasurementWrapper();

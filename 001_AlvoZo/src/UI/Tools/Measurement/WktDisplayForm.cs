@@ -3,7 +3,7 @@ namespace AlvoZo.UI.Tools.Measurement
     using GeoAPI.Geometries;
     using NET;
     using NetTopologySuite.Geometries;
-    using Shared.UI.Forms;
+    using global::Shared.UI.Forms;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
@@ -56,7 +56,7 @@ namespace AlvoZo.UI.Tools.Measurement
 
                 // The coordinate is read again rather than copied from the 2D one, so the two
                 // lists never share a Coordinate instance.
-                Coordinate coord3D = new Coordinate(
+                Coordinate coord3D = new CoordinateZ(
                     AlvoZoNET.GetMeasurementPointX(iMeasurement, strCategory, i),
                     AlvoZoNET.GetMeasurementPointY(iMeasurement, strCategory, i),
                     AlvoZoNET.GetMeasurementPointZ(iMeasurement, strCategory, i));
@@ -82,12 +82,12 @@ namespace AlvoZo.UI.Tools.Measurement
 
                 if (this._rbPoints2D.Checked)
                 {
-                    geometry = GeometryFactory.Default.CreateMultiPoint(this._listCoords2D.ToArray());
+                    geometry = GeometryFactory.Default.CreateMultiPointFromCoords(this._listCoords2D.ToArray());
 
                 }
                 else if (this._rbPoints3D.Checked)
                 {
-                    geometry = GeometryFactory.Default.CreateMultiPoint(this._listCoords3D.ToArray());
+                    geometry = GeometryFactory.Default.CreateMultiPointFromCoords(this._listCoords3D.ToArray());
 
                 }
                 else if (this._rbLineString2D.Checked)

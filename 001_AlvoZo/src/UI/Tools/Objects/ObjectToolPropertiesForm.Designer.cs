@@ -1,11 +1,11 @@
 namespace AlvoZo.UI.Tools.Objects
 {
     using AlvoZo.UI.Controls;
-    using Shared.UI.Forms;
+    using global::Shared.UI.Forms;
     using System;
     using System.Windows.Forms;
 
-    public class ObjectToolPropertiesForm : Shared.UI.Forms.TemplateDialogForm
+    public class ObjectToolPropertiesForm : global::Shared.UI.Forms.TemplateDialogForm
     {
         private bool _bDirty;
         private bool _bUpdating;
@@ -85,7 +85,7 @@ namespace AlvoZo.UI.Tools.Objects
             {
                 // Report errors
                 log4net.LogManager.GetLogger(this.GetType()).Error(ex.Message, ex);
-                Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, AlvoZo.Properties.Resources.strError, ex, true);
+                global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, AlvoZo.Properties.Resources.strError, ex, true);
             }
         }
 
@@ -111,7 +111,7 @@ namespace AlvoZo.UI.Tools.Objects
             {
                 // Report errors
                 log4net.LogManager.GetLogger(this.GetType()).Error(ex.Message, ex);
-                Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, AlvoZo.Properties.Resources.strError, ex, true);
+                global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, AlvoZo.Properties.Resources.strError, ex, true);
             }
         }
 
@@ -140,7 +140,7 @@ namespace AlvoZo.UI.Tools.Objects
             {
                 // Report errors
                 log4net.LogManager.GetLogger(this.GetType()).Error(ex.Message, ex);
-                Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, AlvoZo.Properties.Resources.strError, ex, true);
+                global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, AlvoZo.Properties.Resources.strError, ex, true);
             }
         }
 
@@ -166,7 +166,7 @@ namespace AlvoZo.UI.Tools.Objects
             {
                 // Report errors
                 log4net.LogManager.GetLogger(this.GetType()).Error(ex.Message, ex);
-                Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, AlvoZo.Properties.Resources.strError, ex, true);
+                global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, AlvoZo.Properties.Resources.strError, ex, true);
             }
         }
 
@@ -192,7 +192,7 @@ namespace AlvoZo.UI.Tools.Objects
             {
                 // Report errors
                 log4net.LogManager.GetLogger(this.GetType()).Error(ex.Message, ex);
-                Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, AlvoZo.Properties.Resources.strError, ex, true);
+                global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, AlvoZo.Properties.Resources.strError, ex, true);
             }
         }
 
@@ -224,7 +224,7 @@ namespace AlvoZo.UI.Tools.Objects
             {
                 // Report errors
                 log4net.LogManager.GetLogger(this.GetType()).Error(ex.Message, ex);
-                Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, AlvoZo.Properties.Resources.strError, ex, true);
+                global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, AlvoZo.Properties.Resources.strError, ex, true);
             }
             finally
             {

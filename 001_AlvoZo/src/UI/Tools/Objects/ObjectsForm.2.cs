@@ -1,42 +1,23 @@
 using System;
 using System.Windows.Forms;
 using AlvoZo.XML.Tools;
-using AlvoZo.XML.POI;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using AlvoZo.XML.Common.Enum;
 using AlvoZo.NET;
-using AlvoZo.Common.Enum;
 using SlimMath;
-using AlvoZo.UI.Tools.XMLView;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using System.Drawing.Drawing2D;
-using AlvoZo.Shared.Tools;
 using AlvoZo.UI.Tools.Map;
-using AlvoZo.UI.Tools.HeightProfile;
 using Shared.UI.Wizard;
-using Shared.Geo.Elevation;
-using AlvoZo.UI.Tools.Context.XMLView;
 using DevExpress.XtraEditors.Repository;
-using Shared.UI.CustomControls.ContextMenu;
-using Shared.UI.CustomControls.ContextMenu.NET;
-using Shared.Control;
-using AlvoZo.Common.EnumExtension;
 using Shared.UI.Forms;
-using Shared.UI.EventArgs;
 using AlvoZo.XML.Projects;
 using DevExpress.XtraBars;
-using AlvoZo.UI.Tools.Common;
-using AlvoZo.UI.Resources;
 using log4net;
-using Shared.Formats.Esri.FileGeoDatabase;
-using AlvoZo.XML.Feature;
 using AlvoZo.Shared;
 using Shared.Geo;
-using Shared.UI.Dialogs.Dialogs.FileSystem;
-using AlvoZo.XML.Common.EnumExtension;
 
 namespace AlvoZo.UI.Tools.Objects
 {
@@ -75,7 +56,7 @@ namespace AlvoZo.UI.Tools.Objects
 
 			// The licensed model entries are added only when the TALLAVEL feature is licensed, so
 			// without it the menu holds just the six simple shapes.
-			if(Program.LicenseClient.CheckFeature(FeatureConstants.TALLAVEL.GetHashCode(), false))
+			if(Program.LicenseClient.CheckFeature(FeatureConstants.TALLAVEL.GetHashCode().ToString(), false))
 			{
 				// Add mfg models
 				_pmType.ItemLinks[_pmType.ItemLinks.Count - 1].BeginGroup = true;

@@ -55,25 +55,25 @@ namespace AlvoZo.UI.Tools.Objects
                             // Every feature gets the same attribute set, so each object becomes
                             // one row with these columns in the .dbf.
                             IAttributesTable attributesTable = new SortedAttributesTable();
-                            attributesTable.AddAttribute("Caption", objectWrapper.Caption);
-                            attributesTable.AddAttribute("ObjectType", GetObjectTypeString(objectWrapper.Type));
-                            attributesTable.AddAttribute("Category", objectWrapper.Category);
-                            attributesTable.AddAttribute("DimensionX", objectWrapper.DimensionX);
-                            attributesTable.AddAttribute("DimensionY", objectWrapper.DimensionY);
-                            attributesTable.AddAttribute("DimensionZ", objectWrapper.DimensionZ);
-                            attributesTable.AddAttribute("OrientationYaw", objectWrapper.OrientationYaw);
-                            attributesTable.AddAttribute("OrientationPitch", objectWrapper.OrientationPitch);
-                            attributesTable.AddAttribute("OrientationRoll", objectWrapper.OrientationRoll);
-                            attributesTable.AddAttribute("ColorRed", objectWrapper.ColorRed);
-                            attributesTable.AddAttribute("ColorGreen", objectWrapper.ColorGreen);
-                            attributesTable.AddAttribute("ColorBlue", objectWrapper.ColorBlue);
-                            attributesTable.AddAttribute("ColorAlpha", objectWrapper.ColorAlpha);
-                            attributesTable.AddAttribute("PositionX", objectWrapper.PositionX);
-                            attributesTable.AddAttribute("PositionY", objectWrapper.PositionY);
-                            attributesTable.AddAttribute("PositionZ", objectWrapper.PositionZ);
+                            attributesTable.Add("Caption", objectWrapper.Caption);
+                            attributesTable.Add("ObjectType", GetObjectTypeString(objectWrapper.Type));
+                            attributesTable.Add("Category", objectWrapper.Category);
+                            attributesTable.Add("DimensionX", objectWrapper.DimensionX);
+                            attributesTable.Add("DimensionY", objectWrapper.DimensionY);
+                            attributesTable.Add("DimensionZ", objectWrapper.DimensionZ);
+                            attributesTable.Add("OrientationYaw", objectWrapper.OrientationYaw);
+                            attributesTable.Add("OrientationPitch", objectWrapper.OrientationPitch);
+                            attributesTable.Add("OrientationRoll", objectWrapper.OrientationRoll);
+                            attributesTable.Add("ColorRed", objectWrapper.ColorRed);
+                            attributesTable.Add("ColorGreen", objectWrapper.ColorGreen);
+                            attributesTable.Add("ColorBlue", objectWrapper.ColorBlue);
+                            attributesTable.Add("ColorAlpha", objectWrapper.ColorAlpha);
+                            attributesTable.Add("PositionX", objectWrapper.PositionX);
+                            attributesTable.Add("PositionY", objectWrapper.PositionY);
+                            attributesTable.Add("PositionZ", objectWrapper.PositionZ);
                             if (bPointOnly)
                             {
-                                Coordinate position = new Coordinate(objectWrapper.PositionX, objectWrapper.PositionY, objectWrapper.PositionZ);
+                                Coordinate position = new CoordinateZ(objectWrapper.PositionX, objectWrapper.PositionY, objectWrapper.PositionZ);
                                 // The point uses the stored position as it is, in the same axis
                                 // order as the polygon offset below.
                                 list.Add(new Feature(new global::NetTopologySuite.Geometries.Point(position), attributesTable));
@@ -113,11 +113,11 @@ namespace AlvoZo.UI.Tools.Objects
                             // LinearRing needs five points to close four corners.
                             Coordinate[] array = new Coordinate[5]
                             {
-                                new Coordinate(Convert.ToDouble(vector.X), Convert.ToDouble(vector.Z), vector.Y),
-                                new Coordinate(Convert.ToDouble(vector2.X), Convert.ToDouble(vector2.Z), vector2.Y),
-                                new Coordinate(Convert.ToDouble(vector3.X), Convert.ToDouble(vector3.Z), vector3.Y),
-                                new Coordinate(Convert.ToDouble(vector4.X), Convert.ToDouble(vector4.Z), vector4.Y),
-                                new Coordinate(Convert.ToDouble(vector.X), Convert.ToDouble(vector.Z), vector.Y)
+                                new CoordinateZ(Convert.ToDouble(vector.X), Convert.ToDouble(vector.Z), vector.Y),
+                                new CoordinateZ(Convert.ToDouble(vector2.X), Convert.ToDouble(vector2.Z), vector2.Y),
+                                new CoordinateZ(Convert.ToDouble(vector3.X), Convert.ToDouble(vector3.Z), vector3.Y),
+                                new CoordinateZ(Convert.ToDouble(vector4.X), Convert.ToDouble(vector4.Z), vector4.Y),
+                                new CoordinateZ(Convert.ToDouble(vector.X), Convert.ToDouble(vector.Z), vector.Y)
                             };
                             // The corners were turned about the origin, so the object's position
                             // is added to each one afterwards. Position is taken as map X, Y and Z
@@ -573,7 +573,7 @@ namespace AlvoZo.UI.Tools.Objects
         public void UpdateUi()
         {
             // Can be called from any thread; the refresh always runs on the UI thread.
-            Extension.BeginInvoke(this, new Action(UpdateUiInternal));
+            Extension.BeginInvoke(this, new Action(UpdateLicensing));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

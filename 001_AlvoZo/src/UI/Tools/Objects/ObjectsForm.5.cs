@@ -16,6 +16,7 @@ using AlvoZo.UI.Forms;
 using AlvoZo.UI.Controls;
 using AlvoZo.UI.Tools.Map;
 using AlvoZo.Utils;
+using AlvoZo.XML.Tools;
 using static AlvoZo.XML.Tools.ObjectSettings;
 using Shared.Core;
 using SlimMath;
@@ -221,7 +222,7 @@ namespace AlvoZo.UI.Tools.Objects
                     // The wrapper is appended last, so its row is found by the last list index
                     // below; the grid must be refreshed first for that handle to exist.
                     s.ObjectList.Add(_nextObjectWrapper);
-                    ObjectAdded.Fire(_nextObjectWrapper, iObjectIndex, strCategory);
+                    ObjectCreated.Fire(_nextObjectWrapper, iObjectIndex, strCategory);
                     UpdateCategories();
                     UpdateObjectsGrid();
                     Int32 iRowHandle = _gvObjects.GetRowHandle(s.ObjectList.Count - 1);

@@ -15,8 +15,6 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using Emgu.CV;
-using Emgu.CV.CvEnum;
 using log4net;
 using Shared.Core;
 using Shared.UI.Forms;
@@ -466,8 +464,8 @@ namespace AlvoZo.UI.Tools.Objects
                                 wrapper.Type) &&
                                         !Program.LicenseClient.
                                             CheckFeature(
-                                                (Int32)LicenseKeys.SolrizoLicenseKey.
-                                                            PDBObjects,
+                                                ((Int32)LicenseKeys.SolrizoLicenseKey.
+                                                            PDBObjects).ToString(),
                                                 true))
                         {
                             return;
@@ -754,7 +752,7 @@ namespace AlvoZo.UI.Tools.Objects
             try
             {
                 // Check license feature
-                if (!Program.LicenseClient.CheckFeature((int)LicenseKeys.SolrizoLicenseKey.MeshObjects, true)) return;
+                if (!Program.LicenseClient.CheckFeature(((int)LicenseKeys.SolrizoLicenseKey.MeshObjects).ToString(), true)) return;
 
                 // Get tool settings
                 ObjectSettings settings = (ObjectSettings)_settings;

@@ -10,7 +10,6 @@ using AlvoZo.NET;
 using AlvoZo.Properties;
 using AlvoZo.UI.Controls;
 using AlvoZo.UI.Tools.Map;
-using AlvoZo.UI.Tools.Map.Sources;
 using AlvoZo.Utils;
 using AlvoZo.XML.Projects;
 using AlvoZo.XML.Tools;
@@ -136,7 +135,7 @@ namespace AlvoZo.UI.Tools.Objects
                         // The wrapper must be appended before the grid is rebuilt, because the new
                         // row is located as the last list position, Count - 1.
                         objectSettings.ObjectList.Add(item);
-                        zg.Fire(item, iObjectIndex, strCategory);
+                        ObjectCreated.Fire(item, iObjectIndex, strCategory);
 
                         AlvoZoNET.RequestRender();
                         UpdateCategories();

@@ -16,24 +16,15 @@ namespace AlvoZo.UI.Tools.Objects
     using DevExpress.XtraGrid.Views.Grid;
     using DevExpress.XtraLayout;
     using DevExpress.XtraTab;
-    using ExcelExport;
     using GeoAPI.CoordinateSystems.Transformations;
-    using Management;
     using Newtonsoft.Json;
-    using AlvoZo.External.Winforms;
     using AlvoZo.Properties;
-    using AlvoZo.Shared.Filters;
-    using AlvoZo.Shared.UI.Base;
     using AlvoZo.Utils;
     using AlvoZo.XML.Projects;
     using static AlvoZo.XML.Tools.ObjectSettings;
-    using AlvoZo.XML.Tools.Potential;
     using SharpMap;
     using SharpMap.Layers;
     using SharpMap.Rendering.Thematics;
-    using Shared.Commons;
-    using Shared.UI.Base;
-    using UI.Map;
 
     /// <summary>
     /// Class for the objects form tool

@@ -16,7 +16,7 @@ namespace AlvoZo.UI.Tools.Profiles
    /// <summary>
    /// This dialog allows specifying the properties of the profile measurements.
    /// </summary>
-   public class ProfilesToolPropertiesForm : Shared.UI.Forms.TemplateDialogForm
+   public class ProfilesToolPropertiesForm : global::Shared.UI.Forms.TemplateDialogForm
    {
       //
       // Data
@@ -72,7 +72,7 @@ namespace AlvoZo.UI.Tools.Profiles
             ILog log = LogManager.GetLogger(GetType());
             log.Error(ex.Message, ex);
 
-            Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Properties.Resources.strError, ex, true);
+            global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Properties.Resources.strError, ex, true);
          }
          // Cleared outside the try so a failure while loading still leaves the change handlers
          // active.
@@ -128,7 +128,7 @@ namespace AlvoZo.UI.Tools.Profiles
             ILog log = LogManager.GetLogger(GetType());
             log.Error(ex.Message, ex);
 
-            Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Properties.Resources.strError, ex, true);
+            global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Properties.Resources.strError, ex, true);
          }
       }
 
@@ -151,7 +151,7 @@ namespace AlvoZo.UI.Tools.Profiles
             ILog log = LogManager.GetLogger(GetType());
             log.Error(ex.Message, ex);
 
-            Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Properties.Resources.strError, ex, true);
+            global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Properties.Resources.strError, ex, true);
          }
       }
 

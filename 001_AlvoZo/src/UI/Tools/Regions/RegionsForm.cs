@@ -19,7 +19,6 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using log4net;
 using NetTopologySuite.Features;
 using NetTopologySuite.IO;
-using NetTopologySuite.IO.GeoTools;
 using SharpMap.Layers;
 using SharpMap.Styles;
 using SharpMap.UI;
@@ -30,7 +29,6 @@ using AlvoZo.UI.Tools.Measurement;
 using AlvoZo.Utils;
 using AlvoZo.XML.Tools;
 using Shared.Core.Common;
-using Shared.Geo.Data;
 using Shared.UI.Forms;
 using SharpMap.Rendering.Symbolizer;
 using SharpMap.Data.Providers;
@@ -514,17 +512,17 @@ namespace AlvoZo.UI.Tools.Regions {
 							// Only line strings and polygons get a type label; polygons are
 							// reduced to their exterior ring, so holes are ignored.
 							switch( geometry.OgcGeometryType ) {
-							case GeoAPI.Geometries.OgcGeometryType.LineString:
+							case OgcGeometryType.LineString:
 								strType       = " Line";
-								GeoAPI.Geometries.ILineString line = ( GeoAPI.Geometries.ILineString )geometry;
+								ILineString line = ( ILineString )geometry;
 								if ( line.IsClosed ) {
 									bArea     = true;
 								}
 								break;
-							case GeoAPI.Geometries.OgcGeometryType.Polygon:
+							case OgcGeometryType.Polygon:
 								strType       = " Area";
 								bArea         = true;
-								geometry      = ( ( GeoAPI.Geometries.IPolygon )geometry ).ExteriorRing;
+								geometry      = ( ( IPolygon )geometry ).ExteriorRing;
 								break;
 							}
 							// Self-intersecting or otherwise non-simple geometry is replaced by
@@ -534,7 +532,7 @@ namespace AlvoZo.UI.Tools.Regions {
 							}
 							if ( bArea ) {
 								string strPoints                                    = string.Empty;
-								var points                                          = new List<GeoAPI.Geometries.Coordinate>();
+								var points                                          = new List<Coordinate>();
 								points.AddRange( geometry.Coordinates );
 								// If the last vertex repeats the first within 0.005 in X and Y, it
 								// is dropped, so the ring is passed as an open list of vertices.

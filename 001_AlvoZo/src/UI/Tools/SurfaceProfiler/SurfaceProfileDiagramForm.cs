@@ -17,8 +17,6 @@ using Shared.UI.Forms;
 
 using static AlvoZo.XML.Tools.SurfaceProfilerSettings;
 using AlvoZo.NET;
-using Shared.Core.Extensions;
-using Shared.UI.Windows;
 
 namespace AlvoZo.UI.Tools.SurfaceProfiler
 {
@@ -177,7 +175,7 @@ namespace AlvoZo.UI.Tools.SurfaceProfiler
 								new TextObj(_profile.Points[i].Caption, point.X, point.Y + dblYDist, CoordType.AxisXYScale,
 									AlignH.Center, AlignV.Bottom)
 								{
-									ZOrder = ZOrder.D_BehindLegend,
+									ZOrder = ZOrder.B_BehindLegend,
 									FontSpec =
 									{
 										Border =

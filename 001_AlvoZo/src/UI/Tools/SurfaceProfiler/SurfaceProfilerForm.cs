@@ -581,7 +581,7 @@ namespace AlvoZo.UI.Tools.SurfaceProfiler {
 								if (strCoords.Length != 3) {
 									continue;
 								}
-								Coordinate coord = new Coordinate(
+								Coordinate coord = new CoordinateZ(
 									Convert.ToDouble(strCoords[0], CultureInfo.InvariantCulture),
 									Convert.ToDouble(strCoords[1], CultureInfo.InvariantCulture),
 									Convert.ToDouble(strCoords[2], CultureInfo.InvariantCulture));
@@ -590,14 +590,14 @@ namespace AlvoZo.UI.Tools.SurfaceProfiler {
 								if (coordFirst == null) {
 									// The first point seeds the previous position with Z cleared,
 									// so its distance is 0.
-									coordFirst = (Coordinate)coord.Clone();
+									coordFirst = (Coordinate)coord.Copy();
 									coordFirst.Z = 0;
 								}
 								if (b3d) {
 									listPoints.Add(coord);
 								} else {
 									// calculate distance
-									Coordinate coord2d = (Coordinate)coord.Clone();
+									Coordinate coord2d = (Coordinate)coord.Copy();
 									coord2d.Z = 0;
 									// The running distance adds up horizontal (Z = 0) segment
 									// lengths. The points (0,0,5), (3,4,7) and (6,8,6) become
@@ -693,21 +693,21 @@ namespace AlvoZo.UI.Tools.SurfaceProfiler {
 								if (strCoords.Length != 3) {
 									continue;
 								}
-								Coordinate coord = new Coordinate(
+								Coordinate coord = new CoordinateZ(
 									Convert.ToDouble(strCoords[0], CultureInfo.InvariantCulture),
 									Convert.ToDouble(strCoords[1], CultureInfo.InvariantCulture),
 									Convert.ToDouble(strCoords[2], CultureInfo.InvariantCulture));
 
 								// save and calculate distance
 								if (coordFirst == null) {
-									coordFirst = (Coordinate)coord.Clone();
+									coordFirst = (Coordinate)coord.Copy();
 									coordFirst.Z = 0;
 								}
 								if (b3d) {
 									listPoints.Add(coord);
 								} else {
 									// calculate distance
-									Coordinate coord2d = (Coordinate)coord.Clone();
+									Coordinate coord2d = (Coordinate)coord.Copy();
 									coord2d.Z = 0;
 									// Same distance-versus-height conversion as ExportDxf. For 2D
 									// output the line holds (distance, height) pairs.
@@ -728,7 +728,7 @@ namespace AlvoZo.UI.Tools.SurfaceProfiler {
                         // create attributes
                         List<IFeature> features = new List<IFeature>();
                         IAttributesTable attributes = new SortedAttributesTable();
-						attributes.AddAttribute(Properties.Resources.strCaption, prof.Caption);
+						attributes.Add(Properties.Resources.strCaption, prof.Caption);
 						Feature feature = new Feature(line, attributes);
                         features.Add(feature);
 

@@ -548,7 +548,7 @@ namespace AlvoZo.UI.Tools.TerrainLevel
                 GaiaGeoWriter geoWriter = new GaiaGeoWriter();
                 // Z must be kept in the blob, or the stored point loses its height and
                 // UpdateTerrainLevelPoints gets a different value than the database holds.
-                geoWriter.HandleOrdinates = GeoAPI.Geometries.Ordinates.XYZ;
+                geoWriter.HandleOrdinates = Ordinates.XYZ;
                 // The SRID is written into the blob so GeomFromGaiaGeo stores the point in the
                 // model's reference system, matching the srid registered in geometry_columns.
                 geoWriter.HandleSRID = true;

@@ -13,7 +13,12 @@ namespace System.Windows.Forms
             /// </summary>
             Standard = None,
             CheckBox,
-            RadioButton
+            RadioButton,
+            /// <summary>
+            /// The surface profiler's nodes: a profile (a measured line) and one of its points.
+            /// </summary>
+            Measurement,
+            Object
         }
 
         private NodeType _type;

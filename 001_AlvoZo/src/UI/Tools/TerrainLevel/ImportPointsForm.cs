@@ -212,7 +212,7 @@ namespace AlvoZo.UI.Tools.TerrainLevel {
                                 }
                             }
                         }
-                    } else if (_strFilePath.EndsWith(".txt", StringComparison.InvariantCultureIgnoreCase)) {
+                    } else if (_strFilePath.EndsWith(".txt", StringComparison.InvariantCultureIgnoreCase) || _strFilePath.EndsWith(".xyz", StringComparison.InvariantCultureIgnoreCase)) {
                         using (var fileStream = new FileStream(_strFilePath, FileMode.Open, FileAccess.Read)) {
                             using (var streamReader = new StreamReader(fileStream)) {
                                 // Reading stops at end of file or at the first empty line. Lines

@@ -1,0 +1,75 @@
+using System;
+using System.Data.Common;
+using System.IO;
+using System.Windows.Forms;
+using AlvoZo.UI.Tools.TerrainLevel;
+using Microsoft.Data.Sqlite;
+using NetTopologySuite.IO;
+using Shared.Sqlite.Utils;
+using Xunit;
+
+namespace Program.Tests.AlvoZo.Tools
+{
+    /// <summary>The terrain-level tool's point import (ImportPointsForm) into its SpatiaLite database.</summary>
+    [Collection("WinForms")]
+    public class TerrainLevelToolTests
+    {
+        private readonly string _strFolder = Path.Combine(Path.GetTempPath(), "TerrainLevel-" + Guid.NewGuid().ToString("N"));
+
+        /// <summary>The points table that the tool reads (TE_NAME, TE_GEOM), with an old point the import replaces; the file imported into it.</summary>
+        private DbConnection Import(string strFile, string strText, out ImportPointsForm form)
+        {
+            Directory.CreateDirectory(_strFolder);
+            File.WriteAllText(Path.Combine(_strFolder, strFile), strText);
+            var conn = SqliteHelper.GetSqliteConnection(new SqliteConnectionStringBuilder { DataSource = Path.Combine(_strFolder, "TerrainLevel.sqlite") }.ConnectionString, true);
+            using (var command = conn.CreateCommand())
+            {
+                command.CommandText = "CREATE TABLE TERRAIN (TE_NAME TEXT, TE_GEOM BLOB); INSERT INTO TERRAIN (TE_NAME) VALUES ('old');";
+                command.ExecuteNonQuery();
+            }
+            form = new ImportPointsForm(conn, Path.Combine(_strFolder, strFile));
+            Assert.Equal(DialogResult.OK, form.ShowDialog());
+            return conn;
+        }
+
+        [Fact]
+        public void XyzPointsAreImportedIntoTheTerrainTable()
+        {
+            ImportPointsForm form;
+            using (var conn = Import("levels.xyz", "100.5 200 3.25\n101,201,4\n", out form))
+            using (var command = conn.CreateCommand())
+            {
+                Assert.Equal(2, form.ImportedCount);
+                command.CommandText = "SELECT TE_NAME, TE_GEOM FROM TERRAIN ORDER BY TE_NAME";
+                using (var reader = command.ExecuteReader())
+                {
+                    var geoReader = new GaiaGeoReader();
+                    foreach (var expected in new[] { Tuple.Create("100.5_200_3.25", 100.5, 200.0, 3.25), Tuple.Create("101_201_4", 101.0, 201.0, 4.0) })
+                    {
+                        Assert.True(reader.Read());
+                        Assert.Equal(expected.Item1, reader.GetString(0));
+                        var point = geoReader.Read((byte[])reader.GetValue(1));
+                        Assert.Equal(expected.Item2, point.Coordinate.X);
+                        Assert.Equal(expected.Item3, point.Coordinate.Y);
+                        Assert.Equal(expected.Item4, point.Coordinate.Z);
+                    }
+                    Assert.False(reader.Read());
+                }
+            }
+        }
+
+        [Fact]
+        public void AnXyzLineThatDoesNotParseIsSkipped()
+        {
+            ImportPointsForm form;
+            using (var conn = Import("levels.txt", "5 6 7\nheight: 12\n", out form))
+            using (var command = conn.CreateCommand())
+            {
+                Assert.Equal(1, form.ImportedCount);
+                Assert.Equal(1, form.SkippedCount);
+                command.CommandText = "SELECT group_concat(TE_NAME) FROM TERRAIN";
+                Assert.Equal("5_6_7", command.ExecuteScalar());
+            }
+        }
+    }
+}

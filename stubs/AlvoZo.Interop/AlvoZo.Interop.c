@@ -13,6 +13,7 @@
 #include <string.h>
 #include <stdarg.h>
 #include <float.h>
+#include <math.h>
 #include <unistd.h>
 #include <pthread.h>
 #include <sys/stat.h>
@@ -297,7 +298,9 @@ EXPORT float GetObjectOrientationRoll(int32_t iIndex, const char* strCategory) {
 EXPORT int32_t SetObjectOrientationYawPitchRoll(int32_t iIndex, const char* strCategory, float fYaw, float fPitch, float fRoll) { struct ent *e = E(1, "ObjectOrientation|%d|%s", iIndex, strCategory); e->v[0] = fYaw; e->v[1] = fPitch; e->v[2] = fRoll; return 1; }
 EXPORT int32_t SetObjectOnTerrain(int32_t iIndex, const char* strCategory, int32_t bUseCollision) { return 1; }
 EXPORT void GetLastObjectCategory(char* sbCategory) { TXT(sbCategory, ""); }
-EXPORT int32_t ComputeHull(const char* strInput, const char* strOutput, int32_t iMode) { return 1; }
+static int32_t hull(const char *strInput, const char *strOutput);
+static void cloud(const char *strUrl);
+EXPORT int32_t ComputeHull(const char* strInput, const char* strOutput, int32_t iMode) { return hull(strInput, strOutput); }
 EXPORT int32_t IsBoxEditing(void) { return 0; }
 EXPORT int32_t GetBoxCategoryCount(void) { return 0; }
 EXPORT int32_t GetBoxCategoryName(int32_t iIndex, char* sbCategory) { TXT(sbCategory, ""); return 0; }
@@ -503,12 +506,12 @@ static int32_t load(const char *strUrl)
 	else CALL(ModelLoadingFailed, vcb);
 	return 1;
 }
-EXPORT int32_t LoadModel(const char *strUrl, int32_t bSuspend) { return load(strUrl); }
-EXPORT int32_t LoadModelWithPosition(const char *strUrl, double dX, double dY, double dZ, int32_t bSuspend) { return load(strUrl); }
-EXPORT int32_t LoadModelWithPositionTarget(const char *strUrl, double dX, double dY, double dZ, double dTX, double dTY, double dTZ, int32_t bSuspend) { return load(strUrl); }
-EXPORT int32_t LoadModelWithImage(const char *strUrl, int32_t iImage, int32_t bSuspend) { return load(strUrl); }
-EXPORT int32_t LoadModelWithImageTarget(const char *strUrl, int32_t iImage, double dTX, double dTY, double dTZ, int32_t bSuspend) { return load(strUrl); }
-EXPORT int32_t LoadModelWithPassword(const char *strUrl, const char *strPassword, int32_t bSuspend) { return load(strUrl); }
+EXPORT int32_t LoadModel(const char *strUrl, int32_t bSuspend) { cloud(strUrl); return load(strUrl); }
+EXPORT int32_t LoadModelWithPosition(const char *strUrl, double dX, double dY, double dZ, int32_t bSuspend) { cloud(strUrl); return load(strUrl); }
+EXPORT int32_t LoadModelWithPositionTarget(const char *strUrl, double dX, double dY, double dZ, double dTX, double dTY, double dTZ, int32_t bSuspend) { cloud(strUrl); return load(strUrl); }
+EXPORT int32_t LoadModelWithImage(const char *strUrl, int32_t iImage, int32_t bSuspend) { cloud(strUrl); return load(strUrl); }
+EXPORT int32_t LoadModelWithImageTarget(const char *strUrl, int32_t iImage, double dTX, double dTY, double dTZ, int32_t bSuspend) { cloud(strUrl); return load(strUrl); }
+EXPORT int32_t LoadModelWithPassword(const char *strUrl, const char *strPassword, int32_t bSuspend) { cloud(strUrl); return load(strUrl); }
 EXPORT void CloseModel(void) { if (bModelLoaded) { bModelLoaded = 0; CALL(ModelClosed, vcb); } }
 EXPORT int32_t IsModelLoaded(void) { return bModelLoaded; }
 EXPORT void GetApplicationState(char *sbState, int32_t iLength) { text(sbState, E(0, "ApplicationState")->s, iLength); }
@@ -612,7 +615,107 @@ EXPORT int32_t GetProfileBounds(void *ptrBounds)
 /* ---- exports and collision: reported as done at once ---- */
 static int32_t exported(void) { CALL(ExportProgress, epcb, 1, 0, 1, 0); CALL(ExportDone, edcb, 1, 0, 1, 0, 0, 0); return 1; }
 EXPORT int32_t StartOrthoMapExport(const char *strExport, const char *strRegion, float fHeight, float fResolution) { return exported(); }
-EXPORT int32_t StartCloudExport(const char *strExport, int32_t iFormat, const char *strRegion, float fVoxelSize, int32_t bLocal) { return exported(); }
+/* ---- point cloud: a model's cloud is the text file cloud.xyz in the model's folder (the model folder
+ * itself, or the folder of the model file), one point "x y z" a line. A cloud export of a region (its
+ * outline as "x, y, x, y, ..." pairs) writes the cloud's points inside the outline as such a text file and
+ * reports done from another thread, as the engine does; without a cloud it reports done at once.
+ * ComputeHull writes the volume of the convex hull of such a file's points as the first double of its
+ * output (found face by face: every plane through three points that has all points on one side, its face
+ * the 2D hull of the points on it; fine for the few hundred points a stand-in is given). ---- */
+static char cloudFile[1024];
+static void cloud(const char *strUrl)
+{
+	struct stat st;
+	cloudFile[0] = 0;
+	if (!strUrl || stat(strUrl, &st) != 0) return;
+	if (S_ISDIR(st.st_mode)) snprintf(cloudFile, sizeof cloudFile, "%s/cloud.xyz", strUrl);
+	else { const char *sl = strrchr(strUrl, '/'); snprintf(cloudFile, sizeof cloudFile, "%.*s/cloud.xyz", sl ? (int)(sl - strUrl) : 1, sl ? strUrl : "."); }
+	if (access(cloudFile, R_OK) != 0) cloudFile[0] = 0;
+}
+static int readPoints(const char *strFile, double **pp)
+{
+	FILE *f = strFile ? fopen(strFile, "r") : NULL; double x, y, z; int n = 0;
+	*pp = NULL;
+	if (!f) return -1;
+	while (fscanf(f, "%lf %lf %lf", &x, &y, &z) == 3) { *pp = realloc(*pp, (n + 1) * 3 * sizeof(double)); (*pp)[3 * n] = x; (*pp)[3 * n + 1] = y; (*pp)[3 * n + 2] = z; n++; }
+	fclose(f);
+	return n;
+}
+static int inside(const double *ring, int n, double x, double y)
+{
+	int i, j, c = 0;
+	for (i = 0, j = n - 1; i < n; j = i++)
+		if (((ring[2 * i + 1] > y) != (ring[2 * j + 1] > y)) && (x < (ring[2 * j] - ring[2 * i]) * (y - ring[2 * i + 1]) / (ring[2 * j + 1] - ring[2 * i + 1]) + ring[2 * i])) c = !c;
+	return c;
+}
+struct done { int n; };
+static void *reportDone(void *p) { int n = ((struct done *)p)->n; free(p); CALL(ExportProgress, epcb, n, 0, n, 0); CALL(ExportDone, edcb, n, 0, n, 0, 0, 0); return NULL; }
+EXPORT int32_t StartCloudExport(const char *strExport, int32_t iFormat, const char *strRegion, float fVoxelSize, int32_t bLocal)
+{
+	double *pts, *ring = NULL, v; int n, nRing = 0, i, k = 0; const char *p = strRegion; char *e; FILE *f; pthread_t t; struct done *d;
+	if (!cloudFile[0]) return exported();
+	while (p && *p) { v = strtod(p, &e); if (e == p) { p++; continue; } ring = realloc(ring, (nRing + 1) * sizeof(double)); ring[nRing++] = v; p = e; }
+	n = readPoints(cloudFile, &pts);
+	if (n < 0 || !(f = fopen(strExport, "w"))) { free(pts); free(ring); return 0; }
+	for (i = 0; i < n; i++)
+		if (inside(ring, nRing / 2, pts[3 * i], pts[3 * i + 1])) { fprintf(f, "%.17g %.17g %.17g\n", pts[3 * i], pts[3 * i + 1], pts[3 * i + 2]); k++; }
+	fclose(f); free(pts); free(ring);
+	d = malloc(sizeof *d); d->n = k;
+	if (pthread_create(&t, NULL, reportDone, d) != 0) return 0;
+	pthread_detach(t);
+	return 1;
+}
+static double cross2(const double *o, const double *a, const double *b) { return (a[0] - o[0]) * (b[1] - o[1]) - (a[1] - o[1]) * (b[0] - o[0]); }
+static int cmp2(const void *a, const void *b) { const double *p = a, *q = b; return p[0] < q[0] ? -1 : p[0] > q[0] ? 1 : p[1] < q[1] ? -1 : p[1] > q[1]; }
+/* Area of the 2D convex hull of m points (monotone chain). */
+static double area2(double *uv, int m)
+{
+	double *h = malloc((2 * m + 1) * 2 * sizeof(double)), a = 0; int i, k = 0, lo;
+	qsort(uv, m, 2 * sizeof(double), cmp2);
+	for (i = 0; i < m; i++) { while (k >= 2 && cross2(h + 2 * (k - 2), h + 2 * (k - 1), uv + 2 * i) <= 0) k--; memcpy(h + 2 * k++, uv + 2 * i, 2 * sizeof(double)); }
+	for (i = m - 2, lo = k + 1; i >= 0; i--) { while (k >= lo && cross2(h + 2 * (k - 2), h + 2 * (k - 1), uv + 2 * i) <= 0) k--; memcpy(h + 2 * k++, uv + 2 * i, 2 * sizeof(double)); }
+	for (i = 0; i + 1 < k; i++) a += h[2 * i] * h[2 * i + 3] - h[2 * i + 2] * h[2 * i + 1];
+	free(h);
+	return a < 0 ? -a / 2 : a / 2;
+}
+static int32_t hull(const char *strInput, const char *strOutput)
+{
+	double *P, c[3] = { 0, 0, 0 }, vol = 0, ext = 0, nrm[3], a[3], b[3], *uv; int n, i, j, k, m, q, r, ax, *on, **faces = NULL, *nFace = NULL, nFaces = 0, pos, neg, dup; FILE *f;
+	n = readPoints(strInput, &P);
+	if (n < 0) return 0;
+	for (i = 0; i < n; i++) for (q = 0; q < 3; q++) { c[q] += P[3 * i + q] / n; if (fabs(P[3 * i + q]) > ext) ext = fabs(P[3 * i + q]); }
+	on = malloc((n + 1) * sizeof(int)); uv = malloc((n + 1) * 2 * sizeof(double));
+	for (i = 0; i < n; i++) for (j = i + 1; j < n; j++) for (k = j + 1; k < n; k++)
+	{
+		double eps, dc;
+		for (q = 0; q < 3; q++) { a[q] = P[3 * j + q] - P[3 * i + q]; b[q] = P[3 * k + q] - P[3 * i + q]; }
+		nrm[0] = a[1] * b[2] - a[2] * b[1]; nrm[1] = a[2] * b[0] - a[0] * b[2]; nrm[2] = a[0] * b[1] - a[1] * b[0];
+		eps = 1e-9 * (fabs(nrm[0]) + fabs(nrm[1]) + fabs(nrm[2])) * (1 + ext);
+		if (fabs(nrm[0]) + fabs(nrm[1]) + fabs(nrm[2]) < 1e-12 * (1 + ext * ext)) continue;
+		for (m = 0, pos = neg = 0, r = 0; m < n; m++)
+		{
+			double dd = nrm[0] * (P[3 * m] - P[3 * i]) + nrm[1] * (P[3 * m + 1] - P[3 * i + 1]) + nrm[2] * (P[3 * m + 2] - P[3 * i + 2]);
+			if (dd > eps) pos = 1; else if (dd < -eps) neg = 1; else on[r++] = m;
+		}
+		if (pos && neg) continue;
+		for (q = 0, dup = 0; q < nFaces && !dup; q++) dup = nFace[q] == r && memcmp(faces[q], on, r * sizeof(int)) == 0;
+		if (dup) continue;
+		faces = realloc(faces, (nFaces + 1) * sizeof(int *)); nFace = realloc(nFace, (nFaces + 1) * sizeof(int));
+		faces[nFaces] = malloc(r * sizeof(int)); memcpy(faces[nFaces], on, r * sizeof(int)); nFace[nFaces++] = r;
+		/* the face's area projected along its normal's largest axis, times the centroid's height over it */
+		ax = fabs(nrm[0]) >= fabs(nrm[1]) && fabs(nrm[0]) >= fabs(nrm[2]) ? 0 : fabs(nrm[1]) >= fabs(nrm[2]) ? 1 : 2;
+		for (m = 0; m < r; m++) { uv[2 * m] = P[3 * on[m] + (ax + 1) % 3]; uv[2 * m + 1] = P[3 * on[m] + (ax + 2) % 3]; }
+		dc = nrm[0] * (c[0] - P[3 * i]) + nrm[1] * (c[1] - P[3 * i + 1]) + nrm[2] * (c[2] - P[3 * i + 2]);
+		vol += area2(uv, r) * fabs(dc) / fabs(nrm[ax]) / 3;
+	}
+	for (q = 0; q < nFaces; q++) free(faces[q]);
+	free(faces); free(nFace); free(on); free(uv); free(P);
+	if (!strOutput || !(f = fopen(strOutput, "wb"))) return 0;
+	fwrite(&vol, sizeof vol, 1, f);
+	fclose(f);
+	return 1;
+}
+
 EXPORT int32_t StartCloudExportBox(const char *strExport, int32_t iFormat, double dX, double dY, double dZ, float fDimX, float fDimY, float fDimZ, float fYaw, float fPitch, float fRoll, float fVoxelSize, int32_t bLocal) { return exported(); }
 EXPORT int32_t StartCloudPrecaching(const char *strPath) { return exported(); }
 EXPORT int32_t StartPanoramaExport(const char *strExport, int32_t iPanorama) { return exported(); }

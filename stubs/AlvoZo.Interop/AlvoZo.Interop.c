@@ -665,6 +665,48 @@ EXPORT int32_t StartCloudExport(const char *strExport, int32_t iFormat, const ch
 	pthread_detach(t);
 	return 1;
 }
+/* Precaching the cloud for a path: the cloud's point count reported done from another thread. */
+static int32_t precache(void)
+{
+	double *pts; int n = readPoints(cloudFile, &pts); pthread_t t; struct done *d;
+	free(pts);
+	if (n < 0) return 0;
+	d = malloc(sizeof *d); d->n = n;
+	if (pthread_create(&t, NULL, reportDone, d) != 0) return 0;
+	pthread_detach(t);
+	return 1;
+}
+/* A surface profile: the path ("x y x y ...") walked in steps of fStepSize from its first point (and its
+ * last point), each sample at the height of the cloud point nearest to it in x and y, written as "x y z"
+ * lines; collision done reported from another thread. */
+static void *reportCollision(void *p) { CALL(CollisionProgress, fcb, 1.0f); CALL(CollisionDone, icb, (int32_t)(intptr_t)p); return NULL; }
+static int32_t collide(const char *strPath, float fStepSize, const char *strOutFile)
+{
+	double *pts, *path = NULL, v, x, y, len, t0, best, dd, z = 0; int n, nPath = 0, i, m; const char *p = strPath; char *e; FILE *f; pthread_t th;
+	if (fStepSize <= 0) return 0;
+	while (p && *p) { v = strtod(p, &e); if (e == p) { p++; continue; } path = realloc(path, (nPath + 1) * sizeof(double)); path[nPath++] = v; p = e; }
+	nPath /= 2;
+	n = readPoints(cloudFile, &pts);
+	if (n <= 0 || nPath < 1 || !(f = fopen(strOutFile, "w"))) { free(pts); free(path); return 0; }
+	for (i = 0, t0 = 0; i <= nPath - 1; i++)
+	{
+		double dx = i + 1 < nPath ? path[2 * i + 2] - path[2 * i] : 0, dy = i + 1 < nPath ? path[2 * i + 3] - path[2 * i + 1] : 0, s;
+		len = sqrt(dx * dx + dy * dy);
+		/* the last point closes the profile */
+		for (s = i + 1 < nPath ? t0 : 0; i + 1 < nPath ? s < len : s <= 0; s += fStepSize)
+		{
+			x = path[2 * i] + (len > 0 ? dx * s / len : 0); y = path[2 * i + 1] + (len > 0 ? dy * s / len : 0);
+			for (m = 0, best = DBL_MAX; m < n; m++)
+				if ((dd = (pts[3 * m] - x) * (pts[3 * m] - x) + (pts[3 * m + 1] - y) * (pts[3 * m + 1] - y)) < best) { best = dd; z = pts[3 * m + 2]; }
+			fprintf(f, "%.17g %.17g %.17g\n", x, y, z);
+		}
+		t0 = s - len;
+	}
+	fclose(f); free(pts); free(path);
+	if (pthread_create(&th, NULL, reportCollision, (void *)(intptr_t)1) != 0) return 0;
+	pthread_detach(th);
+	return 1;
+}
 static double cross2(const double *o, const double *a, const double *b) { return (a[0] - o[0]) * (b[1] - o[1]) - (a[1] - o[1]) * (b[0] - o[0]); }
 static int cmp2(const void *a, const void *b) { const double *p = a, *q = b; return p[0] < q[0] ? -1 : p[0] > q[0] ? 1 : p[1] < q[1] ? -1 : p[1] > q[1]; }
 /* Area of the 2D convex hull of m points (monotone chain). */
@@ -717,10 +759,12 @@ static int32_t hull(const char *strInput, const char *strOutput)
 }
 
 EXPORT int32_t StartCloudExportBox(const char *strExport, int32_t iFormat, double dX, double dY, double dZ, float fDimX, float fDimY, float fDimZ, float fYaw, float fPitch, float fRoll, float fVoxelSize, int32_t bLocal) { return exported(); }
-EXPORT int32_t StartCloudPrecaching(const char *strPath) { return exported(); }
+static int32_t precache(void);
+EXPORT int32_t StartCloudPrecaching(const char *strPath) { return cloudFile[0] ? precache() : exported(); }
 EXPORT int32_t StartPanoramaExport(const char *strExport, int32_t iPanorama) { return exported(); }
 EXPORT int32_t StartPanoramaPrecaching(int32_t iPanorama) { return exported(); }
-EXPORT int32_t StartCollision(const char *strPath, float fStepSize, const char *strOutFile) { CALL(CollisionProgress, fcb, 1.0f); CALL(CollisionDone, icb, 1); return 1; }
+static int32_t collide(const char *strPath, float fStepSize, const char *strOutFile);
+EXPORT int32_t StartCollision(const char *strPath, float fStepSize, const char *strOutFile) { if (cloudFile[0]) return collide(strPath, fStepSize, strOutFile); CALL(CollisionProgress, fcb, 1.0f); CALL(CollisionDone, icb, 1); return 1; }
 
 /* ---- FileDatabase: key -> blob in a SQLite file ---- */
 static int exec(sqlite3 *db, const char *sql, const char *key, const void *data, int64_t n, sqlite3_stmt **out)

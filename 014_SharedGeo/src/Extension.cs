@@ -114,6 +114,15 @@ namespace Shared.Geo
         }
 
         /// <summary>
+        /// Transforms a coordinate by a matrix (in float, as SlimMath does); a missing Z counts as 0.
+        /// </summary>
+        public static Coordinate TransformCoordinate(this Coordinate coordinate, Matrix m)
+        {
+            Vector3 v = Vector3.TransformCoordinate(new Vector3((float)coordinate.X, (float)coordinate.Y, double.IsNaN(coordinate.Z) ? 0f : (float)coordinate.Z), m);
+            return new CoordinateZ(v.X, v.Y, v.Z);
+        }
+
+        /// <summary>
         /// Converts <see cref="IPoint"/> to <see cref="Vector3d"/>.
         /// </summary>
         /// <param name="point">The point to be converted.</param>

@@ -86,14 +86,6 @@ namespace DotSpatial.Projections
         }
 
         /// <summary>
-        /// Writes the coordinate system as WKT into a .prj file.
-        /// </summary>
-        public void SaveAs(string strPrjPath)
-        {
-            System.IO.File.WriteAllText(strPrjPath, CoordinateSystem.WKT);
-        }
-
-        /// <summary>
         /// Reads a proj4 definition (longlat, utm, tmerc, sterea, omerc; ellps, towgs84, lat_0,
         /// lon_0, k, x_0, y_0, azi, zone, south, to_meter).
         /// </summary>

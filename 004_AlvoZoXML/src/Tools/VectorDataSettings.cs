@@ -470,6 +470,13 @@ namespace AlvoZo.XML.Tools
                 NorthOrientation_line,
                 NorthOrientation_camera,
                 BinaryScreenshot_clean,
+                // The types the vector-data and road-condition tools name besides (appended, so the
+                // values stored before keep their meaning).
+                Boolean, StringList, Logical, Numeric, Date, Image, List, Blob, OrientationRadian, OrientationDegree,
+                OptionList, Integer64, Real, String, Byte, Timestamp, CheckBox, Dynamic, Panorama, Oriented, Picture,
+                Html, MultiSelection, MultiSelectionCoded, Json, Row, SingleSelection, SingleSelectionList, Memo,
+                BluetoothBarcode, SerialBarcode, NorthAzimuth, NorthOrientation, Document, Link,
+                MEASUREMENT_INCLINATION, SCREEN_SHOT_CLEAN, SCREEN_SHOT_FULL,
             }
         }
     }

@@ -388,7 +388,9 @@ namespace Shared.Sqlite.Utils
             Double = 3,
             Binary = 4,
             DateTime = 5,
-            Boolean = 6
+            Boolean = 6,
+            // The column types the vector tool's new-field dialog offers, under their SQL names.
+            TEXT, FLOAT, REAL, DATE, ICON, GEOMETRY
         }
 
         /// <summary>

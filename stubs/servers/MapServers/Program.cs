@@ -11,7 +11,10 @@ namespace MapServers
             int iMapPort = args.Length > 1 ? int.Parse(args[1]) : 8092;
             using (GeocodingServer geocoding = new GeocodingServer(iGeoPort, args.Length > 2 ? GeocodingServer.ReadPlaces(args[2]) : null))
             using (TileWmsServer map = new TileWmsServer(iMapPort))
+            using (WfsServer wfs = new WfsServer(iMapPort + 1))
             {
+                wfs.Start();
+                Console.WriteLine("WFS: " + wfs.WfsUrl);
                 geocoding.Start();
                 map.Start();
                 Console.WriteLine("Geocoding: " + geocoding.BaseUrl + "maps/api/geocode/json, " + geocoding.BaseUrl + "nominatim/v1/search");

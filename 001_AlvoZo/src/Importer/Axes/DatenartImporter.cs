@@ -57,10 +57,10 @@ namespace AlvoZo.Importer.Axes
 
             string strOutputPath = Path.GetDirectoryName(strOutputFilename);
             CoreTools.CreateDirectory(strOutputPath);
-            SqliteConnectionStringBuilder connectionStringBuilder = SqliteContext.CreateConnectionStringBuilder(strOutputFilename);
+            SqliteConnectionStringBuilder connectionStringBuilder = SqliteContext.CreateConnectionStringBuilder(strOutputFilename, false);
             using (DatenartDb context = new DatenartDb(connectionStringBuilder.ConnectionString, iTargetSrid))
             using (DbConnection conn = context.GetConnection())
-            using (TransactionWorker<DatenartDb> trans = new TransactionWorker<DatenartDb>(context, TimeSpan.FromSeconds(10), TransactionCommitStrategy.CommitAfterLastAction))
+            using (TransactionWorker<DatenartDb> trans = new TransactionWorker<DatenartDb>(context, TimeSpan.FromSeconds(10), TransactionCommitStrategy.QueueEmpty))
             {
                 context.Segments.ClearTable(conn);
                 context.SegmentParts.ClearTable(conn);

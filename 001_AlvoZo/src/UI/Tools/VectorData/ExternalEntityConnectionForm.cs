@@ -60,8 +60,8 @@ namespace AlvoZo.UI.Tools.VectorData
             var bOutName = new StringBuilder(512);
             var bFileName = new StringBuilder(512);
 
-            AlvoZoNET.GetFeatureLayerName(iIndex, ETY.SP, bOutName);
-            AlvoZoNET.GetFeatureLayerSource(iIndex, ETY.SP, bFileName);
+            AlvoZoNET.GetFeatureLayerName(iIndex, VectorDataForm.CategoryName, bOutName);
+            AlvoZoNET.GetFeatureLayerSource(iIndex, VectorDataForm.CategoryName, bFileName);
 
             var strName = bOutName.ToString();
             var strFile = bFileName.ToString();
@@ -136,9 +136,9 @@ namespace AlvoZo.UI.Tools.VectorData
             }
             else
             {
-                // Only selections in the ETY.SP category are handled. A zero value means a
+                // Only selections in the VectorDataForm.CategoryName category are handled. A zero value means a
                 // deselection, which is ignored.
-                if (strCategory != ETY.SP || bSelected == 0)
+                if (strCategory != VectorDataForm.CategoryName || bSelected == 0)
                     return;
 
                 try

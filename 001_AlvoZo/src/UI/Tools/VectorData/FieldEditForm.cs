@@ -99,6 +99,47 @@ namespace AlvoZo.UI.Tools.VectorData
             InitializeComponent();
         }
 
+        /// <summary>
+        /// Shows the field's settings (the reverse of <see cref="OnOkBtnClick"/>): the input types,
+        /// the data type and function, and every value the OK button writes back.
+        /// </summary>
+        private void OnFormLoad(object sender, EventArgs e)
+        {
+            _bUpdating = true;
+            try
+            {
+                foreach (FieldWrapper.FieldType type in Enum.GetValues(typeof(FieldWrapper.FieldType)))
+                {
+                    _comboInputType.Properties.Items.Add(type);
+                }
+                _comboMeasurementType.Properties.Items.Add(new MeasurementTypeWrapper(_field.MeasurementType));
+                _comboMeasurementType.EditValue = new MeasurementTypeWrapper(_field.MeasurementType);
+
+                _lblDataType.Text = _dataType.ToString();
+                _lblFunction.Text = _strFunction;
+                _textName.Text = _field.Name;
+                _textCaption.Text = _field.FormCaption;
+                _comboInputType.SelectedItem = _field.Type;
+                _udDecimals.Value = _field.NumericDigits;
+                _udMaximum.Value = Convert.ToDecimal(_field.NumericMaximum);
+                _udMinimum.Value = Convert.ToDecimal(_field.NumericMinimum);
+                _udLines.Value = _field.TextLines;
+                _checkReadOnly.Checked = _field.ReadOnly;
+                _checkHidden.Checked = _field.Hidden;
+                _checkMandatory.Checked = _field.Mandatory;
+                _checkLocksForm.Checked = _field.LocksForm;
+                _checkAdaptiveOptions.Checked = _field.AdaptiveOptionList;
+                _checkSort.Checked = _field.SortOptions;
+                _checkPreserveSelection.Checked = _field.PreserveLastSelection;
+                _checkRestrictOptions.Checked = _field.RestrictOptions;
+                _memoOptions.Lines = _field.TextOptions.ToArray();
+            }
+            finally
+            {
+                _bUpdating = false;
+            }
+        }
+
         private bool TestNameCollision(string strName)
         {
             foreach (FieldWrapper field in _listFields)

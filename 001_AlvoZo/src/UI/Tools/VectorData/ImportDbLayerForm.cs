@@ -12,7 +12,6 @@ using DevExpress.Data.Native;
 
 using Shared.UI.Forms;
 using Shared.Core;
-using Shared.Core.Utils;
 using Shared.Sqlite.Utils;
 
 using AlvoZo.NET;

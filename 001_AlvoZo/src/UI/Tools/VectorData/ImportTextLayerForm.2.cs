@@ -349,7 +349,7 @@ VALUES ({strValues}";
     /// Marshalled to the UI thread like OnImportDone; it re-enables the input groups so the user
     /// can correct the mapping and try again.
     /// </summary>
-    private void OnConversionError(Object sender, Shared.Core.Common.EventArgs<string> e)
+    private void OnConversionError(Object sender, global::Shared.Core.Common.EventArgs<string> e)
     {
       if (this.InvokeRequired)
       {

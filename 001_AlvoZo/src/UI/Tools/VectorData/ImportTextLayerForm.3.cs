@@ -1,4 +1,3 @@
-using Shared.Core.Extensions;
 using Shared.UI.Forms;
 using Shared.Core.Common;
 using System.Text;

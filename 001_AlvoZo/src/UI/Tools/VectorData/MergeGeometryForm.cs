@@ -6,7 +6,6 @@ using AlvoZo.NET;
 using NetTopologySuite.Geometries;
 using GeoAPI.Geometries;
 using log4net;
-using Shared.UI.Dialogs;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -15,7 +14,6 @@ using NetTopologySuite.Operation.Linemerge;
 using NetTopologySuite.Operation.Union;
 using System.Data.Common;
 using NetTopologySuite.Features;
-using Shared.Vector;
 using System.Text;
 using System.IO;
 

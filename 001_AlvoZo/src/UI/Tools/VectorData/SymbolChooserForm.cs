@@ -60,13 +60,13 @@ namespace AlvoZo.UI.Tools.VectorData
 			{
 				if (this._lvSymbol.SelectedItems.Count == 0)
 				{
-					TemplateMessageBox.ShowDialog((IWin32Window)this, global::AlvoZo.Properties.Resources.strWarning, global::AlvoZo.Properties.Resources.strNoSymbolSelected, SystemIcons.Warning, MessageBoxButtons.OK, (TemplateMessageBox.OnMessageBoxClosed)null, (string[])null, true, (Action<TemplateMessageBox>)null);
+					TemplateMessageBox.ShowDialog((IWin32Window)this, global::AlvoZo.Properties.Resources.strWarning, global::AlvoZo.Properties.Resources.strNoSymbolSelected, SystemIcons.Warning, MessageBoxButtons.OK, (TemplateMessageBox.OnMessageBoxClosed)null, (string[])null, true);
 					return;
 				}
 			}
 			else if (string.IsNullOrEmpty(this._textExternalSymbol.Text))
 			{
-				TemplateMessageBox.ShowDialog((IWin32Window)this, global::AlvoZo.Properties.Resources.strWarning, global::AlvoZo.Properties.Resources.strNoSymbolSelected, SystemIcons.Warning, MessageBoxButtons.OK, (TemplateMessageBox.OnMessageBoxClosed)null, (string[])null, true, (Action<TemplateMessageBox>)null);
+				TemplateMessageBox.ShowDialog((IWin32Window)this, global::AlvoZo.Properties.Resources.strWarning, global::AlvoZo.Properties.Resources.strNoSymbolSelected, SystemIcons.Warning, MessageBoxButtons.OK, (TemplateMessageBox.OnMessageBoxClosed)null, (string[])null, true);
 				return;
 			}
 			this.DialogResult = DialogResult.OK;
@@ -202,7 +202,7 @@ namespace AlvoZo.UI.Tools.VectorData
 			((Control)this).Controls.Add((Control)this._btnOk);
 			((Control)this).Name = "SymbolChooserForm";
 			this._hlpProvider.SetShowHelp((Control)this, (bool)componentResourceManager.GetObject("$this.ShowHelp"));
-			((Control)this).Load += new EventHandler(this.OnFormLoad);
+			this.Load += new EventHandler(this.OnFormLoad);
 			((Control)this).Controls.SetChildIndex((Control)this._btnOk, 0);
 			((Control)this).Controls.SetChildIndex((Control)this._grpExternal, 0);
 			((Control)this).Controls.SetChildIndex((Control)this._grpIntegrated, 0);

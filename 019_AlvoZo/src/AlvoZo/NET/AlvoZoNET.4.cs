@@ -6,6 +6,15 @@ namespace AlvoZo.NET
     public static partial class AlvoZoNET
     {
         /// <summary>
+        /// Engine value keys read through GetFactor that the CS_ list lacks (the vector tool reads the
+        /// panorama destination cap); numbered on after the last CS_ key.
+        /// </summary>
+        public static class EVALUE_KEY_
+        {
+            public const int PANORAMA_DESTINATION_CAP = 105;
+        }
+
+        /// <summary>
         /// Subscribing and unsubscribing combine into the aj field, which
         /// OnMeasurementDraggingStopped reads to dispatch.
         /// </summary>

@@ -530,7 +530,7 @@ namespace AlvoZo.UI.Tools.VectorData
         {
             if (null == prec)
             {
-                if (b3D) return c1.Equals3D(c2);
+                if (b3D) return c1.Equals2D(c2) && (c1.Z == c2.Z || double.IsNaN(c1.Z) && double.IsNaN(c2.Z));
                 return c1.Equals2D(c2);
             }
 
@@ -900,7 +900,7 @@ namespace AlvoZo.UI.Tools.VectorData
         {
             // Symbols live in Layers\SYMBOLS next to the project file. The folder is created on
             // first use.
-            string path = System.IO.Path.GetDirectoryName(AlvoZo.UI.Tools.VectorData.TemplateToolControl.Project.Filename);
+            string path = System.IO.Path.GetDirectoryName(AlvoZo.UI.Tools.TemplateToolControl.Project.Filename);
             path = System.IO.Path.Combine(path, "Layers\\SYMBOLS");
             if (!System.IO.Directory.Exists(path)) System.IO.Directory.CreateDirectory(path);
 
@@ -1043,7 +1043,7 @@ namespace AlvoZo.UI.Tools.VectorData
             string strGeometryColumn = null, strGeometryType = null, strPKs = null;
             try
             {
-                SqliteHelper.GetGeometryInfo(conn, w.Layer.Name, ref strGeometryColumn, ref strGeometryType, ref strPKs);
+                SqliteHelper.GetGeometryInfo(conn, w.Layer.Name, out strGeometryColumn, out strGeometryType, out strPKs);
 
                 string strVisibleColumn, strColorColumn, strTimestampColumn, strTypeColumn, strMeasureColumn;
                 // The out arguments are passed in a different order than the method declares. Only
@@ -1114,7 +1114,7 @@ namespace AlvoZo.UI.Tools.VectorData
             {
                 // The geometry column is left out of the attributes. An empty name matches
                 // nothing, so all columns are kept.
-                SqliteHelper.GetGeometryInfo(conn, w.Layer.Name, ref strGeometryColumn, ref strGeometryType, ref strPKs);
+                SqliteHelper.GetGeometryInfo(conn, w.Layer.Name, out strGeometryColumn, out strGeometryType, out strPKs);
 
                 if (String.IsNullOrEmpty(strGeometryColumn)) strGeometryColumn = String.Empty;
 
@@ -1133,11 +1133,11 @@ namespace AlvoZo.UI.Tools.VectorData
                                 if (strName.Equals(strGeometryColumn)) continue;
 
                                 // When two columns share a name, the first one wins. A duplicate
-                                // would otherwise make AddAttribute throw.
+                                // would otherwise make Add throw.
                                 if (attributes.Exists(strName)) continue;
 
                                 object objValue = reader.GetValue(i);
-                                attributes.AddAttribute(strName, objValue);
+                                attributes.Add(strName, objValue);
                             }
                         }
                     }
@@ -1166,7 +1166,7 @@ namespace AlvoZo.UI.Tools.VectorData
                    strPKs = null;
             try
             {
-                SqliteHelper.GetGeometryInfo(conn, strTable, ref strGeometryColumn, ref strGeometryType, ref strPKs);
+                SqliteHelper.GetGeometryInfo(conn, strTable, out strGeometryColumn, out strGeometryType, out strPKs);
 
                 if (String.IsNullOrEmpty(strGeometryColumn)) strGeometryColumn = String.Empty;
 
@@ -1187,7 +1187,7 @@ namespace AlvoZo.UI.Tools.VectorData
                                 if (attributes.Exists(strName)) continue;
 
                                 object objValue = reader.GetValue(i);
-                                attributes.AddAttribute(strName, objValue);
+                                attributes.Add(strName, objValue);
                             }
                         }
                     }
@@ -1218,7 +1218,7 @@ namespace AlvoZo.UI.Tools.VectorData
                    strPKs = null;
             try
             {
-                SqliteHelper.GetGeometryInfo(conn, w.Layer.Name, ref strGeometryColumn, ref strGeometryType, ref strPKs);
+                SqliteHelper.GetGeometryInfo(conn, w.Layer.Name, out strGeometryColumn, out strGeometryType, out strPKs);
 
                 string strVisibleColumn, strColorColumn, strTimestampColumn, strTypeColumn, strMeasureColumn;
                 CheckMetadataColumns(conn, w.Layer.Name, out strVisibleColumn, out strColorColumn, out strTimestampColumn, out strTypeColumn, out strMeasureColumn);
@@ -1251,7 +1251,7 @@ namespace AlvoZo.UI.Tools.VectorData
                                 GaiaGeoReader gaiaGeoReader = new GaiaGeoReader();
                                 // Z is read so that the heights survive for navigation and NaN
                                 // repair.
-                                gaiaGeoReader.HandleOrdinates = GeoAPI.Geometries.Ordinates.XYZ;
+                                gaiaGeoReader.HandleOrdinates = Ordinates.XYZ;
 
                                 geom = gaiaGeoReader.Read(bytes);
                             }
@@ -1281,7 +1281,7 @@ namespace AlvoZo.UI.Tools.VectorData
                    strPKs = null;
             try
             {
-                SqliteHelper.GetGeometryInfo(conn, strTable, ref strGeometryColumn, ref strGeometryType, ref strPKs);
+                SqliteHelper.GetGeometryInfo(conn, strTable, out strGeometryColumn, out strGeometryType, out strPKs);
 
                 using (DbCommand command = conn.CreateCommand())
                 {
@@ -1303,7 +1303,7 @@ namespace AlvoZo.UI.Tools.VectorData
                             reader.GetBytes(0, 0, bytes, 0, BufferSize);
 
                             GaiaGeoReader gaiaGeoReader = new GaiaGeoReader();
-                            gaiaGeoReader.HandleOrdinates = GeoAPI.Geometries.Ordinates.XYZ;
+                            gaiaGeoReader.HandleOrdinates = Ordinates.XYZ;
 
                             geom = gaiaGeoReader.Read(bytes);
                         }
@@ -1336,13 +1336,13 @@ namespace AlvoZo.UI.Tools.VectorData
                    strPKs = null;
             try
             {
-                SqliteHelper.GetGeometryInfo(conn, w.Layer.Name, ref strGeometryColumn, ref strGeometryType, ref strPKs);
+                SqliteHelper.GetGeometryInfo(conn, w.Layer.Name, out strGeometryColumn, out strGeometryType, out strPKs);
 
                 string strVisibleColumn, strColorColumn, strTimestampColumn, strTypeColumn, strMeasureColumn;
                 CheckMetadataColumns(conn, w.Layer.Name, out strVisibleColumn, out strColorColumn, out strTimestampColumn, out strTypeColumn, out strMeasureColumn);
 
                 GaiaGeoWriter gaiaGeoWriter = new GaiaGeoWriter();
-                gaiaGeoWriter.HandleOrdinates = GeoAPI.Geometries.Ordinates.XYZ;
+                gaiaGeoWriter.HandleOrdinates = Ordinates.XYZ;
                 gaiaGeoWriter.HandleSRID = true;
                 byte[] outbytes = gaiaGeoWriter.Write(geom);
 
@@ -1390,10 +1390,10 @@ namespace AlvoZo.UI.Tools.VectorData
                    strPKs = null;
             try
             {
-                SqliteHelper.GetGeometryInfo(conn, strTable, ref strGeometryColumn, ref strGeometryType, ref strPKs);
+                SqliteHelper.GetGeometryInfo(conn, strTable, out strGeometryColumn, out strGeometryType, out strPKs);
 
                 GaiaGeoWriter gaiaGeoWriter = new GaiaGeoWriter();
-                gaiaGeoWriter.HandleOrdinates = GeoAPI.Geometries.Ordinates.XYZ;
+                gaiaGeoWriter.HandleOrdinates = Ordinates.XYZ;
                 gaiaGeoWriter.HandleSRID = true;
                 byte[] outbytes = gaiaGeoWriter.Write(geom);
 
@@ -1809,13 +1809,13 @@ namespace AlvoZo.UI.Tools.VectorData
                    strPKs = null;
             try
             {
-                SqliteHelper.GetGeometryInfo(conn, w.Name, ref strGeometryColumn, ref strGeometryType, ref strPKs);
+                SqliteHelper.GetGeometryInfo(conn, w.Name, out strGeometryColumn, out strGeometryType, out strPKs);
 
                 string strVisibleColumn, strColorColumn, strTimestampColumn, strTypeColumn, strMeasureColumn;
                 CheckMetadataColumns(conn, w.Name, out strVisibleColumn, out strColorColumn, out strTimestampColumn, out strTypeColumn, out strMeasureColumn);
 
                 GaiaGeoWriter gaiaGeoWriter = new GaiaGeoWriter();
-                gaiaGeoWriter.HandleOrdinates = GeoAPI.Geometries.Ordinates.XYZ;
+                gaiaGeoWriter.HandleOrdinates = Ordinates.XYZ;
                 gaiaGeoWriter.HandleSRID = true;
                 byte[] outbytes = gaiaGeoWriter.Write(geom);
 

@@ -1,0 +1,29 @@
+namespace AlvoZo.UI
+{
+    /// <summary>
+    /// Names the vector tool's feature databases and the engine share: the internal columns of a feature
+    /// table (the ones CreateFeatureLayer's strInternal*Attribute arguments name; the photo layer writes
+    /// "visible" and "timestamp" the same way) and the category of the tool's feature layers.
+    /// </summary>
+    public static class Constants
+    {
+        #region Feature table columns
+
+        public const string sGEODATABASE_VISIBLE_COLUMN = "visible";
+
+        public const string sGEODATABASE_COLOR_COLUMN = "color";
+
+        public const string sGEODATABASE_TIMESTAMP_COLUMN = "timestamp";
+
+        public const string sGEODATABASE_TYPE_COLUMN = "type";
+
+        public const string sGEODATABASE_MEASURE_COLUMN = "measure";
+
+        #endregion
+
+        /// <summary>
+        /// The category of the vector tool's feature layers (VectorDataForm.CategoryName).
+        /// </summary>
+        public const string sTEMPLATE_LAYER_CATEGORY_ = "#VectorDataTool#";
+    }
+}

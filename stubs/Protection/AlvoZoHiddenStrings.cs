@@ -21,3 +21,12 @@ public static class ProtectedStrings
         public static string Get(int n) => n.ToString();
     }
 }
+
+namespace Shared.Core.Extensions
+{
+    /// <summary>Hidden strings reached as an extension of their number (n.ConstStrU2A() in the vector tool's text import).</summary>
+    public static class HiddenStringExtensions
+    {
+        public static string ConstStrU2A(this int n) => n.ToString();
+    }
+}

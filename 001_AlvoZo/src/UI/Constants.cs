@@ -25,5 +25,19 @@ namespace AlvoZo.UI
         /// The category of the vector tool's feature layers (VectorDataForm.CategoryName).
         /// </summary>
         public const string sTEMPLATE_LAYER_CATEGORY_ = "#VectorDataTool#";
+
+        #region New database layers
+
+        /// <summary>
+        /// The category a new database layer is made and updated in (NewDbLayerForm): the tool's.
+        /// </summary>
+        public const string SQLITE_DBMS_TYPE = sTEMPLATE_LAYER_CATEGORY_;
+
+        /// <summary>
+        /// The driver name handed to the engine with a new database layer.
+        /// </summary>
+        public const string SQLITE_DRIVER = "SQLite";
+
+        #endregion
     }
 }

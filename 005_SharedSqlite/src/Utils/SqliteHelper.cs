@@ -389,9 +389,20 @@ namespace Shared.Sqlite.Utils
             Binary = 4,
             DateTime = 5,
             Boolean = 6,
-            // The column types the vector tool's new-field dialog offers, under their SQL names.
-            TEXT, FLOAT, REAL, DATE, ICON, GEOMETRY
+            // The names the vector tool's schema form uses for the same types.
+            FieldTypeString = Text, FieldTypeInt32 = Integer, FieldTypeDouble = Double, FieldTypeBlob = Binary,
+            FieldTypeDateTime = DateTime, FieldTypeBoolean = Boolean,
+            // The column types its new-field dialog offers, under their SQL names (an icon is kept as a blob);
+            // FLOAT and GEOMETRY have no column type of their own here.
+            TEXT = Text, REAL = Double, DATE = DateTime, ICON = Binary, FLOAT = 7, GEOMETRY = 8
         }
+
+        /// <summary>
+        /// The SQL column types the schema form adds columns with (each reads back as its
+        /// <see cref="FieldDataType"/> through <see cref="NormalizeTypeName"/>).
+        /// </summary>
+        public const string FieldTypeString = "TEXT", FieldTypeInt32 = "INTEGER", FieldTypeDouble = "NUMERIC",
+            FieldTypeDateTime = "DATETIME", FieldTypeBoolean = "BOOLEAN", FieldTypeBlob = "BLOB";
 
         /// <summary>
         /// The checks run in order and the first match wins, so "int" inside a longer type name

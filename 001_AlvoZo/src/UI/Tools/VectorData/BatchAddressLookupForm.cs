@@ -226,10 +226,10 @@ namespace AlvoZo.UI.Tools.VectorData
 					if (bProceed)
 					{
 						int iSrid;
-						GeoAPI.Geometries.IGeometry geometry = VectorLayerTools.FetchGeometry(_conn, wrapper, out iSrid);
+						IGeometry geometry = VectorLayerTools.FetchGeometry(_conn, wrapper, out iSrid);
 						if (geometry != null)
 						{
-							GeoAPI.Geometries.IPoint point = transform.Transform(geometry.Centroid.Coordinate);
+							IPoint point = transform.Transform(geometry.Centroid.Coordinate);
 							GeoVector3 vecLocation = new GeoVector3(point.Y, point.X, 0);
 
 							AddressSettings settings = (AddressSettings)_formAddress.Settings;

@@ -426,7 +426,7 @@ namespace AlvoZo.UI.Tools.VectorData
                 using (var connection = SqliteHelper.GetSqliteConnection(strConnectionString, true))
                 {
                     //get geometry infos from source
-                    connection.GetGeometryInfoEx(wrapper.Name, ref strSqlGeomAsText, ref strWkt, ref type, ref iSrid);
+                    connection.GetGeometryInfoEx(wrapper.Name, out strSqlGeomAsText, out strWkt, out type, out iSrid);
                 }
 
                 //check for model srid

@@ -1,3 +1,4 @@
+using Shared.Core.Extensions;
 using Shared.UI.Forms;
 using Shared.Core.Common;
 using System.Text;

@@ -228,7 +228,7 @@ namespace AlvoZo.UI.Tools.VectorData
 
             catch (Exception ex)
             {
-                OnConversionError(this, new Shared.Core.Common.EventArgs<string>(ex.Message));
+                OnConversionError(this, new global::Shared.Core.Common.EventArgs<string>(ex.Message));
             }
 
             OnImportDone(bResult);

@@ -274,7 +274,7 @@ namespace AlvoZo.UI.Tools.VectorData
                             //Get some basic info on the geometry column
                             string strGeomType = null, strCoordDims = null, strGeomInfo = null;
                             SqliteHelper.GetGeometryInfo(conn, wrapper.Name,
-                                ref strGeomType, ref strCoordDims, ref strGeomInfo);
+                                out strGeomType, out strCoordDims, out strGeomInfo);
 
                             //Add things that we need
                             SqliteHelper.AddColumn(conn, wrapper.Name, Consts.CONST_COL_USERLABEL,
@@ -504,9 +504,7 @@ namespace AlvoZo.UI.Tools.VectorData
                     //ESRI shapefile
                     case Consts.EXT_SHP:
                         //EXE binary
-                        strApplication = Path.Combine(
-                            Path.GetDirectoryName(Assembly.GetEntryAssembly()?.Location) ?? string.Empty,
-                            ProgramConstants.BIN_FOLDER, Consts.EXE_OGR2OGR);
+                        strApplication = Consts.EXE_OGR2OGR /* gdal-bin, on PATH */;
 
                         //Input's layer name
                         var strLayerName = global::Shared.Classes.Tools.MakeValidFilenameOnlyAZ09(
@@ -526,9 +524,7 @@ namespace AlvoZo.UI.Tools.VectorData
                     case Consts.EXT_SER:
                         //Parameters
                         _udSrid.Value = 4326;
-                        strApplication = Path.Combine(
-                            Path.GetDirectoryName(Assembly.GetEntryAssembly()?.Location) ?? string.Empty,
-                            ProgramConstants.BIN_FOLDER, Consts.EXE_OGR2OGR);
+                        strApplication = Consts.EXE_OGR2OGR /* gdal-bin, on PATH */;
                         strParams = Resources.strVectorPointOgrCommand_x + @" """ + strDbFile +
                                     @""" -f """ + Consts.CONST_DB_FORMAT + @""" """ + _textPath.Text +
                                     @""" -q --config OSM_USE_CUSTOM_INDEXING NO --config OSM_CONFIG_FILE " + ProgramConstants.BIN_FOLDER +
@@ -541,9 +537,7 @@ namespace AlvoZo.UI.Tools.VectorData
                     case Consts.EXT_GEOJSON:
                     case Consts.EXT_DB:
                         //EXE binary
-                        strApplication = Path.Combine(
-                            Path.GetDirectoryName(Assembly.GetEntryAssembly()?.Location) ?? string.Empty,
-                            ProgramConstants.BIN_FOLDER, Consts.EXE_OGR2OGR);
+                        strApplication = Consts.EXE_OGR2OGR /* gdal-bin, on PATH */;
 
                         //Parameters
                         strParams = Resources.strVectorPointOgrCommand_x + @" """ + strDbFile +

@@ -127,10 +127,10 @@ namespace AlvoZo.UI.Tools.VectorData
         private VectorDataSettings.LayerWrapper GetFeatureLayerByIndex(int iIndex)
         {
             StringBuilder strbName = new StringBuilder(512);
-            AlvoZoNET.GetFeatureLayerName(iIndex, ShapefileFeatureLayer, strbName);
+            AlvoZoNET.GetFeatureLayerName(iIndex, AlvoZo.UI.Constants.sTEMPLATE_LAYER_CATEGORY_, strbName);
             var layerName = strbName.ToString();
             StringBuilder strbSource = new StringBuilder(512);
-            AlvoZoNET.GetFeatureLayerSource(iIndex, ShapefileFeatureLayer, strbSource);
+            AlvoZoNET.GetFeatureLayerSource(iIndex, AlvoZo.UI.Constants.sTEMPLATE_LAYER_CATEGORY_, strbSource);
             var layerSource = strbSource.ToString();
 
             foreach (var layer in _settings.Layers)
@@ -181,7 +181,7 @@ namespace AlvoZo.UI.Tools.VectorData
 
                 // Collects undo data: every original goes into Insert and the merged copy into
                 // Delete. It is handed to Undo only once the merge has finished.
-                FeatureUndoWrapper review = new FeatureUndoWrapper();
+                FeatureUndoWrapper review = new FeatureUndoWrapper(new List<FeatureWrapper>(), new List<FeatureWrapper>());
 
                 List<IGeometry> listGeoms = new List<IGeometry>();
 
@@ -223,7 +223,7 @@ namespace AlvoZo.UI.Tools.VectorData
                     }
 
                     // Repair possible invalid shape
-                    VectorLayerTools.RepairNaNValues(resultGeometry, listGeoms);
+                    VectorLayerTools.RepairNaNValues(resultGeometry, listGeoms, true);
                     area = resultGeometry.Area;
                 }
                 else
@@ -241,7 +241,7 @@ namespace AlvoZo.UI.Tools.VectorData
                     resultGeometry = merged[0];
 
                     // Repair possible invalid shape
-                    VectorLayerTools.RepairNaNValues(resultGeometry, listGeoms);
+                    VectorLayerTools.RepairNaNValues(resultGeometry, listGeoms, true);
                     // For lines the length is passed to UpdateGeometry where polygons pass their
                     // area.
                     area = resultGeometry.Length;
@@ -277,7 +277,7 @@ namespace AlvoZo.UI.Tools.VectorData
                         var iLayerIndex = _settings.Layers.IndexOf(f.Layer);
                         // The viewer is refreshed by the layer's index in _settings.Layers. Every
                         // picked feature is on this same layer.
-                        AlvoZoNET.UpdateFeatureLayer(iLayerIndex, ShapefileFeatureLayer, (int)FeatureLayerUpdateAction.FeatureLayerUpdateAll);
+                        AlvoZoNET.UpdateFeatureLayer(iLayerIndex, AlvoZo.UI.Constants.sTEMPLATE_LAYER_CATEGORY_, (int)FeatureLayerUpdateAction.FeatureLayerUpdateAll);
 
                         review.Delete.Add(copyWrapper);
                         // Undo data is published only on success. An exception before this point
@@ -352,7 +352,7 @@ namespace AlvoZo.UI.Tools.VectorData
                 {
                     var w = (SelectionWrapper)_gvGeometries.GetRow(_gvGeometries.FocusedRowHandle);
                     var iLayerIndex = _settings.Layers.IndexOf(w.Layer);
-                    AlvoZoNET.SetFeatureSelected(iLayerIndex, ShapefileFeatureLayer, w.Id, 1);
+                    AlvoZoNET.SetFeatureSelected(iLayerIndex, AlvoZo.UI.Constants.sTEMPLATE_LAYER_CATEGORY_, w.Id, 1);
                 }
             }
             catch (Exception ex)
@@ -410,7 +410,7 @@ namespace AlvoZo.UI.Tools.VectorData
             }
             else
             {
-                if (strCategory != ShapefileFeatureLayer || bSelected == 0)
+                if (strCategory != AlvoZo.UI.Constants.sTEMPLATE_LAYER_CATEGORY_ || bSelected == 0)
                 {
                     return;
                 }

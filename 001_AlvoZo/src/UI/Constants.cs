@@ -2,8 +2,8 @@ namespace AlvoZo.UI
 {
     /// <summary>
     /// Names the vector tool's feature databases and the engine share: the internal columns of a feature
-    /// table (the ones CreateFeatureLayer's strInternal*Attribute arguments name; the photo layer writes
-    /// "visible" and "timestamp" the same way) and the category of the tool's feature layers.
+    /// table (the ones CreateFeatureLayer's strInternal*Attribute arguments name; VectorLayerTools writes
+    /// "visible" and "time_stamp" under these names) and the category of the tool's feature layers.
     /// </summary>
     public static class Constants
     {
@@ -13,7 +13,7 @@ namespace AlvoZo.UI
 
         public const string sGEODATABASE_COLOR_COLUMN = "color";
 
-        public const string sGEODATABASE_TIMESTAMP_COLUMN = "timestamp";
+        public const string sGEODATABASE_TIMESTAMP_COLUMN = "time_stamp";
 
         public const string sGEODATABASE_TYPE_COLUMN = "type";
 

@@ -40,7 +40,6 @@ using GeoAPI.CoordinateSystems.Transformations;
 using GeoAPI.CoordinateSystems;
 
 using static AlvoZo.Utils.VectorLayerTools;
-using static Shared.Core.StringResources;
 using static AlvoZo.Properties.Resources;
 using AlvoZo.Shared.Utils;
 using Shared.Geo.EntityFramework;

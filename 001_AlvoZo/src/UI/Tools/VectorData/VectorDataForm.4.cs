@@ -60,35 +60,7 @@ namespace AlvoZo.UI.Tools.VectorData
 {
     public partial class VectorDataForm : TemplateToolControl
     {
-        #region Fields
-
-        private readonly VectorDataNotificationBar _notificationBar;
-        private readonly IDictionary<LayerWrapper, DbConnection> _dicDbConnections;
-
-        private readonly MapForm _formMap;
-
-        private bool _bActive;
-        private bool _bEditing;
-        private bool _bAutoFeatureDetection;
-
-        private int _iEditingMode;
-        private FeatureWrapper _featureEditing;
-        private FieldWrapper _fieldEditing;
-
-        private LimitedStack<FeatureUndoWrapper> _stackUndo;
-
-        private GridControlEx _gridData;
-        private NonModalEditFormGridView _gvData;
-
-        private Bar _barLayers;
-        private Bar _barFeatures;
-
-        private BarEditItem _barComboFeaturesLayer;
-
-        private PopupMenu _pmFeature;
-        private BarStaticItem _barLblFeature;
-
-        #endregion
+        // The fields stand in VectorDataForm.cs.
 
         #region Others
 

@@ -4,21 +4,7 @@ using Shared.UI.Controls.Grid;
 
 namespace AlvoZo.UI.Tools.VectorData {
     partial class VectorDataForm {
-        /// <summary>
-        /// Erforderliche Designervariable.
-        /// </summary>
-        private System.ComponentModel.IContainer components = null;
-
-        /// <summary>
-        /// Verwendete Ressourcen bereinigen.
-        /// </summary>
-        /// <param name="disposing">True, wenn verwaltete Ressourcen gelöscht werden sollen; andernfalls False.</param>
-        protected override void Dispose(bool disposing) {
-            if (disposing && (components != null)) {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
+        // components and Dispose stand in VectorDataForm.cs and VectorDataForm.11.cs.
 
         #region Vom Komponenten-Designer generierter Code
 

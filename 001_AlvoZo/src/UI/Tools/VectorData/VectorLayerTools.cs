@@ -1244,9 +1244,8 @@ namespace AlvoZo.UI.Tools.VectorData
 
                                 byte[] bytes = new byte[retval];
                                 // The second read copies the blob again into an array of the exact
-                                // size. Its length argument is larger than the array, which works
-                                // only while the blob fits.
-                                reader.GetBytes(0, 0, bytes, 0, BufferSize);
+                                // size (a length beyond the array throws with Microsoft.Data.Sqlite).
+                                reader.GetBytes(0, 0, bytes, 0, bytes.Length);
 
                                 GaiaGeoReader gaiaGeoReader = new GaiaGeoReader();
                                 // Z is read so that the heights survive for navigation and NaN
@@ -1300,7 +1299,7 @@ namespace AlvoZo.UI.Tools.VectorData
                             long retval = reader.GetBytes(0, 0, outbyte, 0, BufferSize);
 
                             byte[] bytes = new byte[retval];
-                            reader.GetBytes(0, 0, bytes, 0, BufferSize);
+                            reader.GetBytes(0, 0, bytes, 0, bytes.Length);
 
                             GaiaGeoReader gaiaGeoReader = new GaiaGeoReader();
                             gaiaGeoReader.HandleOrdinates = Ordinates.XYZ;

@@ -1,0 +1,131 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using AlvoZo.Exporter.Spatialite;
+using AlvoZo.XML.Tools;
+using Microsoft.Data.Sqlite;
+using NetTopologySuite.Geometries;
+using NetTopologySuite.IO.Esri;
+using Shared.Sqlite.Utils;
+using Xunit;
+
+namespace Program.Tests.AlvoZo.Tools
+{
+    /// <summary>The vector-data tool's SpatiaLite layers, through VectorLayerTools and the tool's forms.</summary>
+    [Collection("WinForms")]
+    public class VectorDataToolTests : IDisposable
+    {
+        /// <summary>The engine stand-in's own setter of the loaded model's SRID.</summary>
+        [System.Runtime.InteropServices.DllImport("AlvoZo.Interop.dll")]
+        private static extern void SetModelSrid(int iSrid);
+
+        private readonly string _strFolder = Path.Combine(Path.GetTempPath(), "VectorData-" + Guid.NewGuid().ToString("N"));
+
+        public VectorDataToolTests()
+        {
+            Directory.CreateDirectory(_strFolder);
+        }
+
+        public void Dispose()
+        {
+            SqliteConnection.ClearAllPools();
+            try { Directory.Delete(_strFolder, true); } catch (IOException) { }
+        }
+
+        private static Type Tool(string strName)
+        {
+            return typeof(global::AlvoZo.UI.Tools.TemplateToolControl).Assembly.GetType("AlvoZo.UI.Tools.VectorData." + strName, true);
+        }
+
+        /// <summary>Calls VectorLayerTools' internal method of that name taking these argument types.</summary>
+        private static object Tools(string strMethod, Type[] types, params object[] args)
+        {
+            return Tool("VectorLayerTools").GetMethod(strMethod, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public, null, types, null).Invoke(null, args);
+        }
+
+        private static object Feature(VectorDataSettings.LayerWrapper layer, long lId)
+        {
+            return Activator.CreateInstance(Tool("FeatureWrapper"), layer, lId.ToString());
+        }
+
+        private static void Execute(DbConnection conn, params string[] arrSql)
+        {
+            foreach (string strSql in arrSql)
+            {
+                using (var cmd = conn.CreateCommand())
+                {
+                    cmd.CommandText = strSql;
+                    cmd.ExecuteNonQuery();
+                }
+            }
+        }
+
+        /// <summary>
+        /// A layer table "trees" (EPSG:25832, points) with the tool's internal columns and a schema of several
+        /// field types, added as the schema form adds them.
+        /// </summary>
+        private DbConnection CreateLayer()
+        {
+            var conn = SqliteHelper.GetSqliteConnection(new SqliteConnectionStringBuilder { DataSource = Path.Combine(_strFolder, "layer.sqlite") }.ConnectionString, true);
+            Execute(conn, "SELECT InitSpatialMetadata(1)",
+                    "CREATE TABLE trees (id INTEGER PRIMARY KEY AUTOINCREMENT, visible INTEGER DEFAULT 1, time_stamp TEXT, type INTEGER, measure REAL)",
+                    "SELECT AddGeometryColumn('trees', 'geom', 25832, 'POINT', 'XYZ')");
+            SqliteHelper.AddColumn(conn, "trees", "name", SqliteHelper.FieldTypeString, null);
+            SqliteHelper.AddColumn(conn, "trees", "age", SqliteHelper.FieldTypeInt32, 0);
+            SqliteHelper.AddColumn(conn, "trees", "height", SqliteHelper.FieldTypeDouble, null);
+            SqliteHelper.AddColumn(conn, "trees", "protected", SqliteHelper.FieldTypeBoolean, 0);
+            return conn;
+        }
+
+        [Fact]
+        public void FeatureAddedAndEditedInALayerIsExportedToShapefileAndWorkbook()
+        {
+            var layer = new VectorDataSettings.LayerWrapper("trees") { IdAttribute = "id" };
+            using (var conn = CreateLayer())
+            {
+                var factory = new GeometryFactory(new PrecisionModel(), 25832);
+                // digitised: a point at 691000/5334000, 520 m high
+                long lId = (long)Tools("InsertGeometry", new[] { typeof(DbConnection), typeof(VectorDataSettings.LayerWrapper), typeof(Geometry), typeof(int), typeof(double), typeof(bool) },
+                                       conn, layer, factory.CreatePoint(new CoordinateZ(691000, 5334000, 520)), 1, 0.0, true);
+                Assert.True(lId > 0);
+                object feature = Feature(layer, lId);
+                Type[] attributeTypes = { typeof(DbConnection), Tool("FeatureWrapper"), typeof(string), typeof(object) };
+                Assert.True((bool)Tools("UpdateAttribute", attributeTypes, conn, feature, "name", "Linde"));
+                Assert.True((bool)Tools("UpdateAttribute", attributeTypes, conn, feature, "height", 12.5));
+                // edited: moved 10 m east
+                Assert.True((bool)Tools("UpdateGeometry", new[] { typeof(DbConnection), Tool("FeatureWrapper"), typeof(Geometry), typeof(double), typeof(bool) },
+                                        conn, feature, factory.CreatePoint(new CoordinateZ(691010, 5334000, 520)), 0.0, true));
+                var args = new object[] { conn, feature, 0 };
+                var geom = (Geometry)Tool("VectorLayerTools").GetMethod("FetchGeometry", BindingFlags.Static | BindingFlags.NonPublic, null,
+                    new[] { typeof(DbConnection), Tool("FeatureWrapper"), typeof(int).MakeByRefType() }, null).Invoke(null, args);
+                Assert.Equal(691010, geom.Coordinate.X);
+                Assert.Equal(520, geom.Coordinate.Z);
+                // the edit touched the feature
+                using (var cmd = conn.CreateCommand())
+                {
+                    cmd.CommandText = "SELECT time_stamp FROM trees WHERE id = " + lId;
+                    Assert.False(string.IsNullOrEmpty(cmd.ExecuteScalar() as string));
+                }
+
+                SetModelSrid(25832);
+                Assert.True(new Spatialite2Shp().Convert(Path.Combine(_strFolder, "trees.shp"), conn, "trees", new List<string>()));
+                Assert.True(Spatialite2Xls.Convert(Path.Combine(_strFolder, "trees.xlsx"), conn, "trees", 2, false, layer));
+            }
+
+            var shp = Shapefile.ReadAllFeatures(Path.Combine(_strFolder, "trees.shp")).Single();
+            Assert.Equal("Linde", shp.Attributes["name"]);
+            Assert.Equal(12.5, Convert.ToDouble(shp.Attributes["height"]));
+            Assert.Equal(691010, shp.Geometry.Coordinate.X);
+            using (var package = new OfficeOpenXml.ExcelPackage(new FileInfo(Path.Combine(_strFolder, "trees.xlsx"))))
+            {
+                var sheet = package.Workbook.Worksheets["trees"];
+                var header = Enumerable.Range(1, 8).Select(i => sheet.Cells[1, i].Value as string).ToList();
+                Assert.Equal("Linde", sheet.Cells[2, header.IndexOf("name") + 1].Value);
+                Assert.Equal("POINT (691010 5334000)", sheet.Cells[2, header.IndexOf("geom") + 1].Value);
+            }
+        }
+    }
+}

@@ -11,6 +11,7 @@ using SlimMath;
 
 namespace AlvoZo.PANOProcess.Pointcloud.Datasources
 {
+    using global::Shared.Core.Common; // Pair<,> is Shared.Core's here, not AlvoZo.Shared.Classes'
   /// <summary>
   /// this is class to read las file
   /// </summary>
@@ -57,6 +58,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Datasources
     private FileLogger _log = null;
 
     private readonly int _iRoute;
+    private string _strUnzipDirectory;
 
     public override string InputFile { get { return _strInputFile; } }
 
@@ -69,6 +71,44 @@ namespace AlvoZo.PANOProcess.Pointcloud.Datasources
     private double _minY;
     private double _maxY;
     private Envelope _bbEnvelope;
+
+    /// <summary>
+    /// Opens the LAS file <paramref name="strInputFile"/> as route <paramref name="iRoute"/> and
+    /// reads its header. Intensities are spread over the full 16-bit range in greyscale mode.
+    /// </summary>
+    public LasInputSource(string strInputFile, FileLogger logger, int iRoute, PointInputSourceDescriptor parent) : base(parent)
+    {
+      _strInputFile = strInputFile;
+      _log = logger;
+      _iRoute = iRoute;
+      _greyIntensityDif = ushort.MaxValue;
+      _inputLas = new LasFile();
+      _inputLas.Read(GetUnzippedLasFile(strInputFile));
+      _iTotalRecordCount = _inputLas.TotalRecordCount;
+    }
+
+    /// <summary>
+    /// The LAS file to read: the input itself, or for an archive (.zip, .7z, .gz, nested ones in
+    /// turn) its first entry, extracted into the folder "&lt;archive&gt;_las", which Dispose removes.
+    /// </summary>
+    private string GetUnzippedLasFile(string strInputFile)
+    {
+      string strFile = strInputFile;
+      string strExtension = Path.GetExtension(strFile).ToLower();
+      while (strExtension == ".zip" || strExtension == ".7z" || strExtension == ".gz")
+      {
+        Directory.CreateDirectory(_strUnzipDirectory = strInputFile + "_las");
+        using (var extractor = new SevenZip.SevenZipExtractor(strFile))
+        {
+          string strExtracted = Path.Combine(_strUnzipDirectory, Path.GetFileName(extractor.ArchiveFileNames[0]));
+          using (var fs = new FileStream(strExtracted, FileMode.Create))
+            extractor.ExtractFile(0, fs);
+          strFile = strExtracted;
+        }
+        strExtension = Path.GetExtension(strFile).ToLower();
+      }
+      return strFile;
+    }
 
     private void FillSWLocation(string strPathSwLocation)
     {
@@ -100,7 +140,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Datasources
 
           //fill datastruct
           float fAngleRad = MathHelper.DegreesToRadians(fAngleDegree);
-          Matrix.RotationAxis(ref axis, fAngleRad, ref matRot);
+          Matrix.RotationAxis(ref axis, fAngleRad, out matRot);
 
           double[] dTrans = new double[] { dllx, dlly, dllz }; 
 
@@ -120,6 +160,8 @@ namespace AlvoZo.PANOProcess.Pointcloud.Datasources
     {
       if (_inputLas != null)
         _inputLas.Dispose();
+      if (_strUnzipDirectory != null)
+        global::Shared.Core.CoreTools.SaveDeleteDirectory(_strUnzipDirectory, true);
     }
 
     public override long GetPointsReadCount()
@@ -401,9 +443,9 @@ namespace AlvoZo.PANOProcess.Pointcloud.Datasources
             var rr = 0;
 
             // LAS colours are 16-bit; example: Red 65535 gives 255, Red 32768 gives 128.
-            if (pointRecord is PointDataRecordFormat2 && bForceGrayscale == false)
+            if (pointRecord is IRGBDataRecord && bForceGrayscale == false)
               {
-                PointDataRecordFormat2 rgbPoint = (PointDataRecordFormat2)pointRecord;
+                IRGBDataRecord rgbPoint = (IRGBDataRecord)pointRecord;
 
               try
               {
@@ -582,9 +624,9 @@ namespace AlvoZo.PANOProcess.Pointcloud.Datasources
         {
           // The first record of another format ends the scan as greyscale, and one coloured record
           // ends it as colour.
-          if (pointRecord is PointDataRecordFormat2)
+          if (pointRecord is IRGBDataRecord)
           {
-            PointDataRecordFormat2 rgbPoint = (PointDataRecordFormat2)pointRecord;
+            IRGBDataRecord rgbPoint = (IRGBDataRecord)pointRecord;
 
             // If it has any RGB content at all, then..
             if (rgbPoint.Red != 0 || rgbPoint.Green != 0 || rgbPoint.Blue != 0)

@@ -13,7 +13,7 @@ namespace NetTopologySuite.IO
     /// </summary>
     public class ShapefileDataReader : IDisposable
     {
-        private readonly ShapefileReader _reader;
+        private readonly NetTopologySuite.IO.Esri.Shapefiles.Readers.ShapefileReader _reader;
 
         public ShapefileDataReader(string filename, GeometryFactory geometryFactory)
         {

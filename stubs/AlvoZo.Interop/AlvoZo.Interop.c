@@ -349,13 +349,21 @@ EXPORT int32_t GetWfsLayerCount(void) { return 0; }
 EXPORT int32_t GetWfsLayerName(int32_t iLayerIndex, char* sbName, char* sbWkt) { TXT(sbName, ""); TXT(sbWkt, ""); return 0; }
 EXPORT int32_t GetWfsLayerAttributeCount(int32_t iLayerIndex) { return 0; }
 EXPORT int32_t GetWfsLayerAttributeName(int32_t iLayerIndex, int32_t iAttributeIndex, char* sbName) { TXT(sbName, ""); return 0; }
-EXPORT int32_t CreateFeatureLayer(const char* strName, const char* strCategory, const char* strSource, const char* strIdAttribute, const char* strLabelAttribute, const char* strHeightAttribute, const char* strScaleAttribute, const char* strColorAttribute, const char* strActionAttribute, const char* strSymbolAttribute, const char* strInternalVisibleAttribute, const char* strInternalColorAttribute, const char* strInternalTimestampAttribute, const char* strInternalTypeAttribute, int32_t iSourceType, const char* strUserPwd, int32_t bHideInitially) { return 1; }
+EXPORT int32_t CreateFeatureLayer(const char* strName, const char* strCategory, const char* strSource, const char* strIdAttribute, const char* strLabelAttribute, const char* strHeightAttribute, const char* strScaleAttribute, const char* strColorAttribute, const char* strActionAttribute, const char* strSymbolAttribute, const char* strInternalVisibleAttribute, const char* strInternalColorAttribute, const char* strInternalTimestampAttribute, const char* strInternalTypeAttribute, int32_t iSourceType, const char* strUserPwd, int32_t bHideInitially)
+{
+	/* The layer is kept under its category: its index, name and source (GetFeatureLayerCount/Name/Source). */
+	struct ent *c = E(1, "FeatureLayerCount|%s", strCategory);
+	int32_t i = (int32_t)c->v[0]++;
+	STR(E(1, "FeatureLayerName|%d|%s", i, strCategory), strName);
+	STR(E(1, "FeatureLayerSource|%d|%s", i, strCategory), strSource);
+	return i;
+}
 EXPORT int32_t CreateFeatureLayerAsync(const char* strName, const char* strCategory, const char* strSource, const char* strIdAttribute, const char* strLabelAttribute, const char* strHeightAttribute, const char* strScaleAttribute, const char* strColorAttribute, const char* strActionAttribute, const char* strSymbolAttribute, const char* strInternalVisibleAttribute, const char* strInternalColorAttribute, const char* strInternalTimestampAttribute, const char* strInternalTypeAttribute, int32_t iSourceType, const char* strUserPwd, int32_t bHideInitially) { return 1; }
 EXPORT int32_t SerializeFeatures(int32_t iLayer, const char* strCategory, const char* strFilename, double dPosX, double dPosY, double dPosZ, float fRadius) { return 1; }
 EXPORT int32_t GetFeatureLayerCategoryCount(void) { return 0; }
 EXPORT int32_t GetFeatureLayerCategoryName(int32_t iIndex, char* sbName) { TXT(sbName, ""); return 0; }
 EXPORT int32_t RemoveFeatureLayerCategory(const char* strCategory) { return 1; }
-EXPORT int32_t GetFeatureLayerCount(const char* strCategory) { return 0; }
+EXPORT int32_t GetFeatureLayerCount(const char* strCategory) { return (int32_t)E(0, "FeatureLayerCount|%s", strCategory)->v[0]; }
 EXPORT int32_t GetFeatureLayerAttributeCount(int32_t iLayer, const char* strCategory) { return 0; }
 EXPORT int32_t GetFeatureLayerAttributeName(int32_t iLayer, const char* strCategory, int32_t iIndex, char* sbName) { TXT(sbName, ""); return 0; }
 EXPORT int32_t RequestFeatureAttributes(int32_t iLayer, const char* strCategory, const char* strId) { return 1; }
@@ -367,8 +375,8 @@ EXPORT int32_t RemoveFeatureLayer(int32_t iLayer, const char* strCategory) { ret
 EXPORT int32_t UpdateFeatures(int32_t iLayer, const char* strCategory, const char* strIdList) { return 1; }
 EXPORT int32_t UpdateFeatureLayer(int32_t iLayer, const char* strCategory, int32_t bInPlace) { return 1; }
 EXPORT int32_t UpdateFeatureLayers(void) { return 1; }
-EXPORT int32_t GetFeatureLayerName(int32_t iLayer, const char* strCategory, char* sb) { TXT(sb, ""); return 0; }
-EXPORT int32_t GetFeatureLayerSource(int32_t iLayer, const char* strCategory, char* sb) { TXT(sb, ""); return 0; }
+EXPORT int32_t GetFeatureLayerName(int32_t iLayer, const char* strCategory, char* sb) { TXT(sb, E(0, "FeatureLayerName|%d|%s", iLayer, strCategory)->s); return 1; }
+EXPORT int32_t GetFeatureLayerSource(int32_t iLayer, const char* strCategory, char* sb) { TXT(sb, E(0, "FeatureLayerSource|%d|%s", iLayer, strCategory)->s); return 1; }
 EXPORT int32_t GetFeatureLayerTitle(int32_t iLayer, const char* strCategory, char* sb) { TXT(sb, E(0, "FeatureLayerTitle|%d|%s", iLayer, strCategory)->s); return 1; }
 EXPORT int32_t SetFeatureLayerTitle(int32_t iLayer, const char* strCategory, const char* strTitle) { struct ent *e = E(1, "FeatureLayerTitle|%d|%s", iLayer, strCategory); STR(e, strTitle); return 1; }
 EXPORT int32_t GetFeatureLayerSymbol(int32_t iLayer, const char* strCategory, char* sbSymbol) { TXT(sbSymbol, E(0, "FeatureLayerSymbol|%d|%s", iLayer, strCategory)->s); return 1; }

@@ -127,5 +127,62 @@ namespace Program.Tests.AlvoZo.Tools
                 Assert.Equal("POINT (691010 5334000)", sheet.Cells[2, header.IndexOf("geom") + 1].Value);
             }
         }
+        [Fact]
+        public void TwoAdjacentPolygonsPickedInTheViewAreMergedIntoOneWithUndoData()
+        {
+            var layer = new VectorDataSettings.LayerWrapper("parcels") { IdAttribute = "id", Source = "parcels.sqlite" };
+            var settings = new VectorDataSettings("VectorData");
+            settings.Layers.Add(layer);
+            string strDb = Path.Combine(_strFolder, "parcels.sqlite");
+            using (var conn = SqliteHelper.GetSqliteConnection(new SqliteConnectionStringBuilder { DataSource = strDb }.ConnectionString, true))
+            {
+                Execute(conn, "SELECT InitSpatialMetadata(1)",
+                        "CREATE TABLE parcels (id INTEGER PRIMARY KEY AUTOINCREMENT, name TEXT, visible INTEGER DEFAULT 1, time_stamp TEXT, type INTEGER, measure REAL)",
+                        "SELECT AddGeometryColumn('parcels', 'geom', 25832, 'POLYGON', 'XYZ')",
+                        "INSERT INTO parcels (name, type, geom) VALUES ('west', 5, GeomFromText('POLYGONZ((0 0 1, 10 0 1, 10 10 1, 0 10 1, 0 0 1))', 25832))",
+                        "INSERT INTO parcels (name, type, geom) VALUES ('east', 5, GeomFromText('POLYGONZ((10 0 1, 20 0 1, 20 10 1, 10 10 1, 10 0 1))', 25832))");
+                // the viewer holds the layer under the tool's category
+                int iLayer = global::AlvoZo.NET.AlvoZoNET.CreateFeatureLayer("parcels", "#VectorDataTool#", strDb, "id", "", "", "", "", "", "", "", "", "", "", 0, "", 0);
+                Assert.Equal(0, iLayer);
+
+                var dic = new Dictionary<VectorDataSettings.LayerWrapper, DbConnection> { { layer, conn } };
+                var type = Tool("MergeGeometryForm");
+                var form = (System.Windows.Forms.Form)type.GetMethod("GetInstance").Invoke(null, new object[] { dic, settings, OgcGeometryType.Polygon });
+                try
+                {
+                    form.Show();
+                    // both picked in the 3D view
+                    var selected = type.GetMethod("OnFeatureSelected", BindingFlags.Instance | BindingFlags.NonPublic);
+                    selected.Invoke(form, new object[] { "1", 0, "#VectorDataTool#", 1, "" });
+                    selected.Invoke(form, new object[] { "2", 0, "#VectorDataTool#", 1, "" });
+                    type.GetMethod("OnMergeBtnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                    Assert.Equal(System.Windows.Forms.DialogResult.OK, form.DialogResult);
+
+                    // the originals are gone, one feature holds their union
+                    using (var cmd = conn.CreateCommand())
+                    {
+                        cmd.CommandText = "SELECT name, AsText(geom), Area(geom) FROM parcels";
+                        using (var reader = cmd.ExecuteReader())
+                        {
+                            Assert.True(reader.Read());
+                            Assert.Equal("west", reader.GetString(0));
+                            Assert.Equal(200.0, reader.GetDouble(2), 6);
+                            Assert.False(reader.Read());
+                        }
+                    }
+                    // the undo data: both originals to put back, the merged copy to remove
+                    object undo = type.GetProperty("Undo").GetValue(form);
+                    var insert = (System.Collections.IList)undo.GetType().GetProperty("Insert").GetValue(undo);
+                    var delete = (System.Collections.IList)undo.GetType().GetProperty("Delete").GetValue(undo);
+                    Assert.Equal(2, insert.Count);
+                    Assert.Single(delete);
+                }
+                finally
+                {
+                    form.Close();
+                    form.Dispose();
+                }
+            }
+        }
     }
 }

@@ -33,9 +33,13 @@ namespace DevExpress.XtraTab
     public delegate void TabPageChangingEventHandler(object sender, TabPageChangingEventArgs e);
 
     /// <summary>A tab control of XtraTabPages.</summary>
-    public class XtraTabControl : TabControl
+    public class XtraTabControl : TabControl, System.ComponentModel.ISupportInitialize
     {
         private XtraTabPage _pagePrev;
+
+        // Designer code brackets its setup with these (vector tool's FieldEditForm); nothing to do here.
+        public void BeginInit() { }
+        public void EndInit() { }
 
         public XtraTabControl()
         {

@@ -127,62 +127,96 @@ namespace Program.Tests.AlvoZo.Tools
                 Assert.Equal("POINT (691010 5334000)", sheet.Cells[2, header.IndexOf("geom") + 1].Value);
             }
         }
-        [Fact]
-        public void TwoAdjacentPolygonsPickedInTheViewAreMergedIntoOneWithUndoData()
+        /// <summary>
+        /// A polygon layer "parcels" of two squares (the second at dEastX), registered with the viewer; the merge
+        /// dialog opened on it, both picked in the view and merged. Gives the dialog's result, the names and
+        /// areas left in the layer, and the dialog's undo data (features to insert, to delete).
+        /// </summary>
+        private Tuple<System.Windows.Forms.DialogResult, List<Tuple<string, double>>, int, int> Merge(double dEastX)
         {
             var layer = new VectorDataSettings.LayerWrapper("parcels") { IdAttribute = "id", Source = "parcels.sqlite" };
             var settings = new VectorDataSettings("VectorData");
             settings.Layers.Add(layer);
             string strDb = Path.Combine(_strFolder, "parcels.sqlite");
+            string strEast = string.Format(System.Globalization.CultureInfo.InvariantCulture, "POLYGONZ(({0} 0 1, {1} 0 1, {1} 10 1, {0} 10 1, {0} 0 1))", dEastX, dEastX + 10);
             using (var conn = SqliteHelper.GetSqliteConnection(new SqliteConnectionStringBuilder { DataSource = strDb }.ConnectionString, true))
             {
                 Execute(conn, "SELECT InitSpatialMetadata(1)",
                         "CREATE TABLE parcels (id INTEGER PRIMARY KEY AUTOINCREMENT, name TEXT, visible INTEGER DEFAULT 1, time_stamp TEXT, type INTEGER, measure REAL)",
                         "SELECT AddGeometryColumn('parcels', 'geom', 25832, 'POLYGON', 'XYZ')",
                         "INSERT INTO parcels (name, type, geom) VALUES ('west', 5, GeomFromText('POLYGONZ((0 0 1, 10 0 1, 10 10 1, 0 10 1, 0 0 1))', 25832))",
-                        "INSERT INTO parcels (name, type, geom) VALUES ('east', 5, GeomFromText('POLYGONZ((10 0 1, 20 0 1, 20 10 1, 10 10 1, 10 0 1))', 25832))");
+                        "INSERT INTO parcels (name, type, geom) VALUES ('east', 5, GeomFromText('" + strEast + "', 25832))");
                 // the viewer holds the layer under the tool's category
                 int iLayer = global::AlvoZo.NET.AlvoZoNET.CreateFeatureLayer("parcels", "#VectorDataTool#", strDb, "id", "", "", "", "", "", "", "", "", "", "", 0, "", 0);
-                Assert.Equal(0, iLayer);
 
                 var dic = new Dictionary<VectorDataSettings.LayerWrapper, DbConnection> { { layer, conn } };
                 var type = Tool("MergeGeometryForm");
                 var form = (System.Windows.Forms.Form)type.GetMethod("GetInstance").Invoke(null, new object[] { dic, settings, OgcGeometryType.Polygon });
+                var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    var box = System.Windows.Forms.Application.OpenForms.OfType<global::Shared.UI.Forms.TemplateMessageBox>().FirstOrDefault();
+                    if (box != null)
+                    {
+                        timer.Stop();
+                        box.Close();
+                    }
+                };
                 try
                 {
                     form.Show();
                     // both picked in the 3D view
                     var selected = type.GetMethod("OnFeatureSelected", BindingFlags.Instance | BindingFlags.NonPublic);
-                    selected.Invoke(form, new object[] { "1", 0, "#VectorDataTool#", 1, "" });
-                    selected.Invoke(form, new object[] { "2", 0, "#VectorDataTool#", 1, "" });
+                    selected.Invoke(form, new object[] { "1", iLayer, "#VectorDataTool#", 1, "" });
+                    selected.Invoke(form, new object[] { "2", iLayer, "#VectorDataTool#", 1, "" });
+                    timer.Start();
                     type.GetMethod("OnMergeBtnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
-                    Assert.Equal(System.Windows.Forms.DialogResult.OK, form.DialogResult);
+                    timer.Stop();
 
-                    // the originals are gone, one feature holds their union
+                    var listLeft = new List<Tuple<string, double>>();
                     using (var cmd = conn.CreateCommand())
                     {
-                        cmd.CommandText = "SELECT name, AsText(geom), Area(geom) FROM parcels";
+                        cmd.CommandText = "SELECT name, Area(geom) FROM parcels ORDER BY name";
                         using (var reader = cmd.ExecuteReader())
                         {
-                            Assert.True(reader.Read());
-                            Assert.Equal("west", reader.GetString(0));
-                            Assert.Equal(200.0, reader.GetDouble(2), 6);
-                            Assert.False(reader.Read());
+                            while (reader.Read())
+                                listLeft.Add(Tuple.Create(reader.GetString(0), reader.GetDouble(1)));
                         }
                     }
-                    // the undo data: both originals to put back, the merged copy to remove
                     object undo = type.GetProperty("Undo").GetValue(form);
-                    var insert = (System.Collections.IList)undo.GetType().GetProperty("Insert").GetValue(undo);
-                    var delete = (System.Collections.IList)undo.GetType().GetProperty("Delete").GetValue(undo);
-                    Assert.Equal(2, insert.Count);
-                    Assert.Single(delete);
+                    int iInsert = undo == null ? 0 : ((System.Collections.IList)undo.GetType().GetProperty("Insert").GetValue(undo)).Count;
+                    int iDelete = undo == null ? 0 : ((System.Collections.IList)undo.GetType().GetProperty("Delete").GetValue(undo)).Count;
+                    return Tuple.Create(form.DialogResult, listLeft, iInsert, iDelete);
                 }
                 finally
                 {
+                    timer.Dispose();
                     form.Close();
                     form.Dispose();
                 }
             }
+        }
+
+        [Fact]
+        public void TwoAdjacentPolygonsPickedInTheViewAreMergedIntoOneWithUndoData()
+        {
+            var result = Merge(10);
+            Assert.Equal(System.Windows.Forms.DialogResult.OK, result.Item1);
+            // the originals are gone, the first picked holds their union
+            Assert.Equal("west", result.Item2.Single().Item1);
+            Assert.Equal(200.0, result.Item2.Single().Item2, 6);
+            // the undo data: both originals to put back, the merged copy to remove
+            Assert.Equal(2, result.Item3);
+            Assert.Equal(1, result.Item4);
+        }
+
+        [Fact]
+        public void PolygonsThatDoNotTouchAreNotMerged()
+        {
+            var result = Merge(15);
+            Assert.NotEqual(System.Windows.Forms.DialogResult.OK, result.Item1);
+            Assert.Equal(new[] { "east", "west" }, result.Item2.Select(t => t.Item1).ToArray());
+            Assert.Equal(0, result.Item4);
         }
     }
 }

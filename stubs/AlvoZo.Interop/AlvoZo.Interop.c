@@ -17,6 +17,8 @@
 #include <unistd.h>
 #include <pthread.h>
 #include <sys/stat.h>
+#include <sys/socket.h>
+#include <netdb.h>
 #include <sqlite3.h>
 
 #define EXPORT __attribute__((visibility("default")))
@@ -343,12 +345,101 @@ EXPORT float GetBoxOrientationPitch(int32_t iIndex, const char* strCategory) { r
 EXPORT float GetBoxOrientationRoll(int32_t iIndex, const char* strCategory) { return (float)E(0, "BoxOrientation|%d|%s", iIndex, strCategory)->v[2]; }
 EXPORT int32_t SetBoxOrientationYawPitchRoll(int32_t iIndex, const char* strCategory, float fYaw, float fPitch, float fRoll) { struct ent *e = E(1, "BoxOrientation|%d|%s", iIndex, strCategory); e->v[0] = fYaw; e->v[1] = fPitch; e->v[2] = fRoll; return 1; }
 EXPORT void GetLastBoxCategory(char* sbCategory) { TXT(sbCategory, ""); }
-EXPORT void GetWfsLayerRetrievalError(char* sbError) { TXT(sbError, ""); }
-EXPORT int32_t RetrieveWfsLayers(const char* strService, const char* strUserPwd) { return 1; }
-EXPORT int32_t GetWfsLayerCount(void) { return 0; }
-EXPORT int32_t GetWfsLayerName(int32_t iLayerIndex, char* sbName, char* sbWkt) { TXT(sbName, ""); TXT(sbWkt, ""); return 0; }
-EXPORT int32_t GetWfsLayerAttributeCount(int32_t iLayerIndex) { return 0; }
-EXPORT int32_t GetWfsLayerAttributeName(int32_t iLayerIndex, int32_t iAttributeIndex, char* sbName) { TXT(sbName, ""); return 0; }
+/* ---- WFS layers: the service's feature types (GetCapabilities) and their attributes (DescribeFeatureType),
+ * read over plain HTTP from another thread, then FeatureLayerRetrievalDone. ---- */
+#define WFS_MAX 32
+#define WFS_ATTR_MAX 64
+static char wfsNames[WFS_MAX][256], wfsAttrs[WFS_MAX][WFS_ATTR_MAX][128], wfsError[1024], *wfsService;
+static int wfsCount, wfsAttrCount[WFS_MAX];
+
+/* GET of an http:// address; the body, malloc'ed, or NULL. */
+static char *httpGet(const char *strUrl)
+{
+	char host[256], path[2048] = "/", *body = NULL, *buf = NULL; int port = 80, fd, n; size_t len = 0;
+	const char *p = strncmp(strUrl, "http://", 7) ? NULL : strUrl + 7, *slash, *colon;
+	struct addrinfo hints = { 0 }, *ai = NULL; char sport[16];
+	if (!p) return NULL;
+	slash = strchr(p, '/'); colon = strchr(p, ':');
+	if (colon && (!slash || colon < slash)) { snprintf(host, sizeof host, "%.*s", (int)(colon - p), p); port = atoi(colon + 1); }
+	else snprintf(host, sizeof host, "%.*s", (int)(slash ? slash - p : (long)strlen(p)), p);
+	if (slash) snprintf(path, sizeof path, "%s", slash);
+	snprintf(sport, sizeof sport, "%d", port); hints.ai_socktype = SOCK_STREAM;
+	if (getaddrinfo(host, sport, &hints, &ai) != 0) return NULL;
+	fd = socket(ai->ai_family, ai->ai_socktype, ai->ai_protocol);
+	if (fd < 0 || connect(fd, ai->ai_addr, ai->ai_addrlen) != 0) { if (fd >= 0) close(fd); freeaddrinfo(ai); return NULL; }
+	freeaddrinfo(ai);
+	dprintf(fd, "GET %s HTTP/1.0\r\nHost: %s:%d\r\nConnection: close\r\n\r\n", path, host, port);
+	buf = malloc(65536);
+	while ((n = (int)read(fd, buf + len, 65535 - len)) > 0) { len += n; if (len >= 65535) break; }
+	close(fd); buf[len] = 0;
+	if (strncmp(buf, "HTTP/", 5) == 0 && strstr(buf, " 200 ") && (body = strstr(buf, "\r\n\r\n"))) body = strdup(body + 4);
+	free(buf);
+	return body;
+}
+
+/* The text between the next open and close tag from *pp on (the tag may carry a prefix: "Name>" matches "<wfs:Name>"). */
+static int nextTag(const char **pp, const char *tag, char *out, int size)
+{
+	const char *a = strstr(*pp, tag), *b, *lt;
+	/* an opening tag only: "<Name>" or "<prefix:Name>", not "</prefix:Name>" */
+	for (; a; a = strstr(a + 1, tag))
+	{
+		if (a[-1] != '<' && a[-1] != ':') continue;
+		for (lt = a - 1; lt > *pp && *lt != '<'; lt--);
+		if (lt[1] != '/') break;
+	}
+	if (!a) return 0;
+	a += strlen(tag); b = strchr(a, '<');
+	if (!b) return 0;
+	snprintf(out, size, "%.*s", (int)(b - a), a); *pp = b;
+	return 1;
+}
+
+static void *retrieveWfs(void *arg)
+{
+	char url[4096], *doc; const char *p; int i;
+	wfsCount = 0; wfsError[0] = 0;
+	snprintf(url, sizeof url, "%s%sservice=WFS&request=GetCapabilities", wfsService, strchr(wfsService, '?') ? "&" : "?");
+	if (!(doc = httpGet(url))) snprintf(wfsError, sizeof wfsError, "No answer from %s", wfsService);
+	else
+	{
+		const char *list = strstr(doc, "FeatureTypeList");
+		for (p = list ? list : doc; wfsCount < WFS_MAX && nextTag(&p, "Name>", wfsNames[wfsCount], 256); wfsCount++);
+		free(doc);
+	}
+	for (i = 0; i < wfsCount; i++)
+	{
+		wfsAttrCount[i] = 0;
+		snprintf(url, sizeof url, "%s%sservice=WFS&request=DescribeFeatureType&typeName=%s", wfsService, strchr(wfsService, '?') ? "&" : "?", wfsNames[i]);
+		if (!(doc = httpGet(url))) continue;
+		/* the attributes: the schema's elements but the feature element itself (substitutionGroup) */
+		for (p = doc; (p = strstr(p, "element ")) && wfsAttrCount[i] < WFS_ATTR_MAX; p++)
+		{
+			const char *end = strchr(p, '>'), *nm = strstr(p, "name=\"");
+			if (!end || !nm || nm > end) continue;
+			if (strstr(p, "substitutionGroup") && strstr(p, "substitutionGroup") < end) continue;
+			nm += 6;
+			snprintf(wfsAttrs[i][wfsAttrCount[i]++], 128, "%.*s", (int)(strchr(nm, '"') - nm), nm);
+		}
+		free(doc);
+	}
+	CALL(FeatureLayerRetrievalDone, vcb);
+	return arg;
+}
+
+EXPORT int32_t RetrieveWfsLayers(const char* strService, const char* strUserPwd)
+{
+	pthread_t t;
+	free(wfsService); wfsService = strdup(strService ? strService : "");
+	if (pthread_create(&t, NULL, retrieveWfs, NULL) != 0) return 0;
+	pthread_detach(t);
+	return 1;
+}
+EXPORT int32_t GetWfsLayerCount(void) { return wfsCount; }
+EXPORT void GetWfsLayerRetrievalError(char* sbError) { TXT(sbError, wfsError); }
+EXPORT int32_t GetWfsLayerName(int32_t iLayerIndex, char* sbName, char* sbWkt) { if (iLayerIndex < 0 || iLayerIndex >= wfsCount) { TXT(sbName, ""); TXT(sbWkt, ""); return 0; } TXT(sbName, wfsNames[iLayerIndex]); TXT(sbWkt, ""); return 1; }
+EXPORT int32_t GetWfsLayerAttributeCount(int32_t iLayerIndex) { return iLayerIndex < 0 || iLayerIndex >= wfsCount ? 0 : wfsAttrCount[iLayerIndex]; }
+EXPORT int32_t GetWfsLayerAttributeName(int32_t iLayerIndex, int32_t iAttributeIndex, char* sbName) { if (iLayerIndex < 0 || iLayerIndex >= wfsCount || iAttributeIndex < 0 || iAttributeIndex >= wfsAttrCount[iLayerIndex]) { TXT(sbName, ""); return 0; } TXT(sbName, wfsAttrs[iLayerIndex][iAttributeIndex]); return 1; }
 EXPORT int32_t CreateFeatureLayer(const char* strName, const char* strCategory, const char* strSource, const char* strIdAttribute, const char* strLabelAttribute, const char* strHeightAttribute, const char* strScaleAttribute, const char* strColorAttribute, const char* strActionAttribute, const char* strSymbolAttribute, const char* strInternalVisibleAttribute, const char* strInternalColorAttribute, const char* strInternalTimestampAttribute, const char* strInternalTypeAttribute, int32_t iSourceType, const char* strUserPwd, int32_t bHideInitially)
 {
 	/* The layer is kept under its category: its index, name and source (GetFeatureLayerCount/Name/Source). */

@@ -218,5 +218,48 @@ namespace Program.Tests.AlvoZo.Tools
             Assert.Equal(new[] { "east", "west" }, result.Item2.Select(t => t.Item1).ToArray());
             Assert.Equal(0, result.Item4);
         }
+        [Fact]
+        public void WfsLayerOfferedByTheServiceIsImported()
+        {
+            using (var server = new MapServers.WfsServer())
+            {
+                server.Start();
+                global::AlvoZo.NET.AlvoZoNET.Initialize(IntPtr.Zero, IntPtr.Zero);
+                using (var form = new global::AlvoZo.UI.Tools.VectorData.ImportWfsLayerForm())
+                {
+                    var type = form.GetType();
+                    Func<string, object> field = strName => type.GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                    // the attribute combos' "no selection" entry is a hidden resource string (no text), which the
+                    // combo refuses: the error box that follows is closed
+                    var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                    timer.Tick += (s, e) =>
+                    {
+                        var box = System.Windows.Forms.Application.OpenForms.OfType<global::Shared.UI.Forms.TemplateMessageBox>().FirstOrDefault();
+                        if (box != null) box.Close();
+                    };
+                    timer.Start();
+                    form.Show();
+                    ((System.Windows.Forms.TextBox)field("_textUrl")).Text = server.WfsUrl;
+                    type.GetMethod("OnQueryBtnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                    var query = (System.Windows.Forms.Control)field("_btnQuery");
+                    DateTime end = DateTime.Now.AddSeconds(20);
+                    while (!query.Enabled && DateTime.Now < end)
+                    {
+                        System.Windows.Forms.Application.DoEvents();
+                        System.Threading.Thread.Sleep(20);
+                    }
+
+                    // the service's feature type
+                    var layers = (System.Windows.Forms.ComboBox)field("_comboLayers");
+                    Assert.Equal(new[] { MapServers.WfsServer.TypeName }, layers.Items.Cast<object>().Select(o => o.ToString()).ToArray());
+
+                    type.GetMethod("OnOkBtnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                    Assert.Equal(System.Windows.Forms.DialogResult.OK, form.DialogResult);
+                    Assert.Equal(MapServers.WfsServer.TypeName, form.ImportedLayer.Name);
+                    Assert.Equal(server.WfsUrl, form.ImportedLayer.Source);
+                    timer.Dispose();
+                }
+            }
+        }
     }
 }

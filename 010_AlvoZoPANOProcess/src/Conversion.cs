@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using AlvoZo.Shared;
 using Shared.Geo;
 using Shared.Geo.Interfaces;
-using Shared.Geo.Tiles;
 using Shared.LicenseClient;
 using Shared.UI.Forms;
 

@@ -58,6 +58,14 @@ namespace DotSpatial.Projections
         #region Methods
 
         /// <summary>
+        /// Writes the coordinate system as WKT into a projection file (.prj).
+        /// </summary>
+        public void SaveAs(string strFileName)
+        {
+            File.WriteAllText(strFileName, CoordinateSystem.WKT);
+        }
+
+        /// <summary>
         /// Reads the coordinate system of an EPSG code.
         /// </summary>
         public static ProjectionInfo FromEpsgCode(int iEpsgCode)
@@ -69,20 +77,11 @@ namespace DotSpatial.Projections
         }
 
         /// <summary>
-        /// Reads a coordinate system given as WKT (ESRI's .prj form or OGC's).
+        /// Reads the coordinate system of a projection file (.prj, WKT).
         /// </summary>
-        public static ProjectionInfo FromEsriString(string strWkt)
+        public static ProjectionInfo Open(string strPrjFile)
         {
-            var cs = (CoordinateSystem)CoordinateSystemWktReader.Parse(strWkt);
-            return new ProjectionInfo(cs, cs.AuthorityCode > 0 ? (int)cs.AuthorityCode : 0);
-        }
-
-        /// <summary>
-        /// Writes the coordinate system as WKT into a .prj file.
-        /// </summary>
-        public void SaveAs(string strPrjPath)
-        {
-            System.IO.File.WriteAllText(strPrjPath, CoordinateSystem.WKT);
+            return new ProjectionInfo((CoordinateSystem)CoordinateSystemWktReader.Parse(File.ReadAllText(strPrjFile)), 0);
         }
 
         /// <summary>

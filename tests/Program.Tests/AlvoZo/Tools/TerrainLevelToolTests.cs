@@ -20,7 +20,8 @@ namespace Program.Tests.AlvoZo.Tools
         private DbConnection Import(string strFile, string strText, out ImportPointsForm form)
         {
             Directory.CreateDirectory(_strFolder);
-            File.WriteAllText(Path.Combine(_strFolder, strFile), strText);
+            if (strText != null)
+                File.WriteAllText(Path.Combine(_strFolder, strFile), strText);
             var conn = SqliteHelper.GetSqliteConnection(new SqliteConnectionStringBuilder { DataSource = Path.Combine(_strFolder, "TerrainLevel.sqlite") }.ConnectionString, true);
             using (var command = conn.CreateCommand())
             {
@@ -69,6 +70,27 @@ namespace Program.Tests.AlvoZo.Tools
                 Assert.Equal(1, form.SkippedCount);
                 command.CommandText = "SELECT group_concat(TE_NAME) FROM TERRAIN";
                 Assert.Equal("5_6_7", command.ExecuteScalar());
+            }
+        }
+    
+
+        [Fact]
+        public void ShapefilePointsAreImportedWithTheirHeights()
+        {
+            Directory.CreateDirectory(_strFolder);
+            var factory = new NetTopologySuite.Geometries.GeometryFactory();
+            ShapefileWriter.WriteGeometryCollection(Path.Combine(_strFolder, "levels"), factory.CreateGeometryCollection(new NetTopologySuite.Geometries.Geometry[]
+            {
+                factory.CreatePoint(new NetTopologySuite.Geometries.CoordinateZ(7, 8, 9.5)),
+                factory.CreatePoint(new NetTopologySuite.Geometries.CoordinateZ(1, 2, 3))
+            }));
+            ImportPointsForm form;
+            using (var conn = Import("levels.shp", null, out form))
+            using (var command = conn.CreateCommand())
+            {
+                Assert.Equal(2, form.ImportedCount);
+                command.CommandText = "SELECT group_concat(TE_NAME, ' ') FROM (SELECT TE_NAME FROM TERRAIN ORDER BY TE_NAME)";
+                Assert.Equal("1_2_3 7_8_9.5", command.ExecuteScalar());
             }
         }
     }

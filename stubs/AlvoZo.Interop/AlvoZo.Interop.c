@@ -72,6 +72,8 @@ EXPORT int32_t IsInDebugMode(void) { return (int32_t)E(0, "DebugMode")->v[0]; }
 EXPORT void GetLastSimpleError(char* sb) { TXT(sb, ""); }
 EXPORT int32_t GetLastModelError(char* sb) { TXT(sb, ""); return 0; }
 EXPORT int32_t GetSelectedFeature(char* sbId, char* sbCategory, char* sbAction) { TXT(sbId, ""); TXT(sbCategory, ""); TXT(sbAction, ""); return 0; }
+/* The stand-in has no feature in focus: the caller's values stand. */
+EXPORT int32_t GetFocusFeature(int32_t *piId, char *sbContext, char *sbDataSource, int32_t *pbBase) { TXT(sbContext, ""); TXT(sbDataSource, ""); return 0; }
 EXPORT void GetDoubleClickedFeature(char* sbId, char* sbCategory, char* sbAction) { TXT(sbId, ""); TXT(sbCategory, ""); TXT(sbAction, ""); }
 EXPORT void GetCreatedFeatureLayer(char* sbLayer, char* sbCategory, char* sbSource) { TXT(sbLayer, ""); TXT(sbCategory, ""); TXT(sbSource, ""); }
 EXPORT void GetRequestedObjectContextMenuProperties(char* sbId, char* sbCategory) { TXT(sbId, ""); TXT(sbCategory, ""); }

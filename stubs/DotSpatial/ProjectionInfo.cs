@@ -81,7 +81,7 @@ namespace DotSpatial.Projections
         /// </summary>
         public static ProjectionInfo Open(string strPrjFile)
         {
-            return new ProjectionInfo((CoordinateSystem)CoordinateSystemWktReader.Parse(File.ReadAllText(strPrjFile)), 0);
+            return FromEsriString(File.ReadAllText(strPrjFile));
         }
 
         /// <summary>

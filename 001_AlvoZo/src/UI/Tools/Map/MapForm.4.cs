@@ -341,9 +341,9 @@ namespace AlvoZo.UI.Tools.Map
 			if(_layerPanoramaMarkers != null)
 				((PanoramaMarkerTheme) _layerPanoramaMarkers.Theme).Reset();
 			// inform everyone we are about to render
-			if (acj != null)
+			if (MapUpdateStarted != null)
 			{
-				foreach (var eventDelegate in acj.GetInvocationList())
+				foreach (var eventDelegate in MapUpdateStarted.GetInvocationList())
 				{
 					try
 					{

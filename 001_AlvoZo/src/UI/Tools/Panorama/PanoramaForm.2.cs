@@ -475,7 +475,7 @@ namespace AlvoZo.UI.Tools.Panorama {
                             // as long as the grid is bound.
                             var source = SqliteDataBindingHelper.CreateAsyncServerModeQuerySource(_connPanoramas, AwamoscaFactory.STR_AWAMOSCA_TBL_FOTOS, strQuery);
                             _gridImages.DataSource = source;
-                            xo?.Invoke(this, EventArgs.Empty);
+                            PanoramaMetadataLoaded?.Invoke(this, EventArgs.Empty);
                         }
                         else {
                             LogManager.GetLogger(GetType()).Error("Could not read database");

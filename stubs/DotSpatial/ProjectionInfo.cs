@@ -77,20 +77,20 @@ namespace DotSpatial.Projections
         }
 
         /// <summary>
+        /// Reads the coordinate system of a projection file (.prj, WKT).
+        /// </summary>
+        public static ProjectionInfo Open(string strPrjFile)
+        {
+            return FromEsriString(File.ReadAllText(strPrjFile));
+        }
+
+        /// <summary>
         /// Reads a coordinate system given as WKT (ESRI's .prj form or OGC's).
         /// </summary>
         public static ProjectionInfo FromEsriString(string strWkt)
         {
             var cs = (CoordinateSystem)CoordinateSystemWktReader.Parse(strWkt);
             return new ProjectionInfo(cs, cs.AuthorityCode > 0 ? (int)cs.AuthorityCode : 0);
-        }
-
-        /// <summary>
-        /// Reads the coordinate system of a projection file (.prj, WKT).
-        /// </summary>
-        public static ProjectionInfo Open(string strPrjFile)
-        {
-            return FromEsriString(File.ReadAllText(strPrjFile));
         }
 
         /// <summary>

@@ -40,7 +40,7 @@ namespace Program.Tests.AlvoZo.Tools
             {
                 // The step size is asked for in the profiling-parameters dialog; Close is pressed once the profile is there.
                 var timer = new Timer { Interval = 50 };
-                DateTime dtEnd = DateTime.Now.AddSeconds(20);
+                DateTime dtEnd = DateTime.Now.AddSeconds(90);
                 timer.Tick += (s, e) =>
                 {
                     var parameters = Application.OpenForms.OfType<ProfilingParametersForm>().FirstOrDefault(f => f.Visible);

@@ -12,7 +12,6 @@ using DevExpress.Data.Native;
 
 using Shared.UI.Forms;
 using Shared.Core;
-using Shared.Core.Utils;
 using Shared.Sqlite.Utils;
 
 using AlvoZo.NET;
@@ -427,7 +426,7 @@ namespace AlvoZo.UI.Tools.VectorData
                 using (var connection = SqliteHelper.GetSqliteConnection(strConnectionString, true))
                 {
                     //get geometry infos from source
-                    connection.GetGeometryInfoEx(wrapper.Name, ref strSqlGeomAsText, ref strWkt, ref type, ref iSrid);
+                    connection.GetGeometryInfoEx(wrapper.Name, out strSqlGeomAsText, out strWkt, out type, out iSrid);
                 }
 
                 //check for model srid

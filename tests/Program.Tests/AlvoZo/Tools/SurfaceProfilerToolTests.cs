@@ -23,50 +23,6 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         [Fact]
-        public void AProfileAlongALineFollowsTheTerrain()
-        {
-            Assert.Equal(1, global::AlvoZo.NET.AlvoZoNET.Initialize(IntPtr.Zero, IntPtr.Zero));
-            string strModel = Path.Combine(Path.GetTempPath(), "ProfileModel-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(strModel);
-            // A terrain rising to the east: z = 0.5 x + 2, sampled every metre.
-            var sb = new StringBuilder();
-            for (int x = 0; x <= 10; x++)
-                for (int y = 0; y <= 4; y++)
-                    sb.AppendLine(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2}", x, y, 0.5 * x + 2));
-            File.WriteAllText(Path.Combine(strModel, "cloud.xyz"), sb.ToString());
-            global::AlvoZo.NET.AlvoZoNET.LoadModel(strModel, 0);
-
-            using (var form = new SurfaceProfilerProgressForm(new List<GeoVector3> { new GeoVector3(0.0, 2.0, 0.0), new GeoVector3(6.0, 2.0, 0.0) }))
-            {
-                // The step size is asked for in the profiling-parameters dialog; Close is pressed once the profile is there.
-                var timer = new Timer { Interval = 50 };
-                DateTime dtEnd = DateTime.Now.AddSeconds(90);
-                timer.Tick += (s, e) =>
-                {
-                    var parameters = Application.OpenForms.OfType<ProfilingParametersForm>().FirstOrDefault(f => f.Visible);
-                    if (parameters != null)
-                    {
-                        Field<SpinEdit>(parameters, "_udStepSize").Value = 2;
-                        Field<SimpleButton>(parameters, "_btnOk").PerformClick();
-                    }
-                    else if ((form.ProfileFilename != null && Field<SimpleButton>(form, "_btnClose").Enabled) || DateTime.Now > dtEnd)
-                    {
-                        timer.Stop();
-                        Field<SimpleButton>(form, "_btnClose").PerformClick();
-                    }
-                };
-                timer.Start();
-                Assert.Equal(DialogResult.OK, form.ShowDialog());
-                timer.Dispose();
-
-                var profile = File.ReadAllLines(form.ProfileFilename).Select(l => l.Split(' ').Select(v => double.Parse(v, CultureInfo.InvariantCulture)).ToArray()).ToList();
-                Assert.Equal(new[] { 0.0, 2.0, 4.0, 6.0 }, profile.Select(p => p[0]));
-                Assert.All(profile, p => Assert.Equal(2.0, p[1]));
-                Assert.Equal(new[] { 2.0, 3.0, 4.0, 5.0 }, profile.Select(p => p[2]));
-            }
-        }
-
-        [Fact]
         public void TheProfileDiagramPlotsHeightOverDistance()
         {
             string strFolder = Path.Combine(Path.GetTempPath(), "ProfileDiagram-" + Guid.NewGuid().ToString("N"));

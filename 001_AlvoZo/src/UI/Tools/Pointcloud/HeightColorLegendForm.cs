@@ -10,7 +10,6 @@ using System.Xml.XPath;
 using log4net;
 using Shared;
 using Shared.UI;
-using Shared.UI.Charts;
 using Shared.UI.Controls;
 using Shared.UI.Forms;
 using DevExpress.Utils;
@@ -25,7 +24,6 @@ using AlvoZo.NET;
 using AlvoZo.UI.Controls;
 using AlvoZo.UI.Forms;
 using AlvoZo.UI.Tools;
-using Shared.UI.Tools;
 using AlvoZo.Properties;
 using Shared.Geo;
 using SharpMap;
@@ -34,7 +32,6 @@ using SharpMap.UI;
 using AlvoZo.XML.Tools;
 using BruTile;
 using NetTopologySuite.Geometries;
-using AlvoZo.UI.Styles;
 using SharpMap.UI.Tools;
 
 namespace AlvoZo.UI.Tools.Pointcloud
@@ -218,8 +215,8 @@ namespace AlvoZo.UI.Tools.Pointcloud
 		private void InitializeComponent()
 		{
 			ComponentResourceManager resources = new ComponentResourceManager(typeof(HeightColorLegendForm));
-			this._ctrlRuler = new Shared.UI.Controls.RulerControl();
-			this._ctrlColorLegend = new Shared.UI.Controls.HslGradienLegend();
+			this._ctrlRuler = new global::Shared.UI.Controls.RulerControl();
+			this._ctrlColorLegend = new global::Shared.UI.Controls.HslGradienLegend();
 			this._pnlContent.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this._mgrBar)).BeginInit();
 			this.SuspendLayout();
@@ -268,8 +265,8 @@ namespace AlvoZo.UI.Tools.Pointcloud
 			this._ctrlRuler.MajorInterval = 10;
 			this._ctrlRuler.MiddleMarkFactor = 3;
 			this._ctrlRuler.Name = "_ctrlRuler";
-			this._ctrlRuler.Orientation = Shared.UI.Controls.RulerOrientation.Left;
-			this._ctrlRuler.RulerAlignment = Shared.UI.Controls.RulerAlignment.Far;
+			this._ctrlRuler.Orientation = global::Shared.UI.Controls.RulerOrientation.Left;
+			this._ctrlRuler.RulerAlignment = global::Shared.UI.Controls.RulerAlignment.Far;
 			this._hlpProvider.SetShowHelp(this._ctrlRuler, ((bool)(resources.GetObject("_ctrlRuler.ShowHelp"))));
 			this._ctrlRuler.StartValue = 0;
 			this._ctrlRuler.StopValue = 0;

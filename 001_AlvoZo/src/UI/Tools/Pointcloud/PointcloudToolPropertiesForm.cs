@@ -10,7 +10,6 @@ using System.Xml.XPath;
 using log4net;
 using Shared;
 using Shared.UI;
-using Shared.UI.Charts;
 using Shared.UI.Controls;
 using Shared.UI.Forms;
 using DevExpress.Utils;
@@ -24,7 +23,6 @@ using AlvoZo.NET;
 using AlvoZo.UI.Controls;
 using AlvoZo.UI.Forms;
 using AlvoZo.UI.Tools;
-using Shared.UI.Tools;
 using AlvoZo.Properties;
 using Shared.Geo;
 using SharpMap;
@@ -33,7 +31,6 @@ using SharpMap.UI;
 using AlvoZo.XML.Tools;
 using BruTile;
 using NetTopologySuite.Geometries;
-using AlvoZo.UI.Styles;
 using SharpMap.UI.Tools;
 
 namespace AlvoZo.UI.Tools.Pointcloud

@@ -71,7 +71,7 @@ namespace AlvoZo.UI.Tools.SingleImages
 
             AlvoZoNET.PanoramaModeEntered += AlvoZonetOnPanoramaImageLoaded;
 
-            Load += SingleImagesFormNew_Shown;
+            ((UserControl)this).Load += SingleImagesFormNew_Shown;
 
             HandleDestroyed += (sender, args) =>
             {
@@ -666,7 +666,7 @@ namespace AlvoZo.UI.Tools.SingleImages
                 // bitmap.
                 magickImage.AutoGamma();
 
-                var bitmap = magickImage.ToBitmap();
+                var bitmap = new Bitmap(new MemoryStream(magickImage.ToByteArray(MagickFormat.Bmp)));
                 return bitmap;
             }
         }

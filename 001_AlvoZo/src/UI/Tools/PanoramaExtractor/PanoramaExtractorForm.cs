@@ -83,17 +83,17 @@ namespace AlvoZo.UI.Tools.PanoramaExtractor
         if (ex != null)
         {
           LogManager.GetLogger(GetType()).Error(ex.Message, ex);
-          Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
+          global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
         }
         else
         {
-          Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strSuccess, Resources.strExportProcessFinished, null, MessageBoxButtons.OK, null, null, true);
+          global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strSuccess, Resources.strExportProcessFinished, null, MessageBoxButtons.OK, null, null, true);
         }
       }
       catch (Exception xp)
       {
         LogManager.GetLogger(GetType()).Error(xp.Message, xp);
-        Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, xp, true);
+        global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, xp, true);
       }
     }
 
@@ -154,7 +154,7 @@ namespace AlvoZo.UI.Tools.PanoramaExtractor
       catch (Exception ex)
       {
         LogManager.GetLogger(GetType()).Error(ex.Message, ex);
-        Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
+        global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
       }
     }
 
@@ -183,7 +183,7 @@ namespace AlvoZo.UI.Tools.PanoramaExtractor
       catch (Exception ex)
       {
         LogManager.GetLogger(GetType()).Error(ex.Message, ex);
-        Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
+        global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
       }
       finally
       {
@@ -207,7 +207,7 @@ namespace AlvoZo.UI.Tools.PanoramaExtractor
       catch (Exception ex)
       {
         LogManager.GetLogger(GetType()).Error(ex.Message, ex);
-        Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
+        global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
       }
     }
 
@@ -246,7 +246,7 @@ namespace AlvoZo.UI.Tools.PanoramaExtractor
       catch (Exception ex)
       {
         LogManager.GetLogger(GetType()).Error(ex.Message, ex);
-        Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
+        global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
       }
     }
 
@@ -273,7 +273,7 @@ namespace AlvoZo.UI.Tools.PanoramaExtractor
       catch (Exception ex)
       {
         LogManager.GetLogger(GetType()).Error(ex.Message, ex);
-        Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
+        global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
       }
     }
 
@@ -354,7 +354,7 @@ namespace AlvoZo.UI.Tools.PanoramaExtractor
         // Closes the wait form in case the failure happened after it was shown.
         _mgrSplash.CloseWaitForm();
         LogManager.GetLogger(GetType()).Error(ex.Message, ex);
-        Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
+        global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
       }
     }
 
@@ -396,7 +396,7 @@ namespace AlvoZo.UI.Tools.PanoramaExtractor
       catch (Exception ex)
       {
         LogManager.GetLogger(GetType()).Error(ex.Message, ex);
-        Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
+        global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
       }
     }
 
@@ -453,7 +453,7 @@ namespace AlvoZo.UI.Tools.PanoramaExtractor
         // trigger an export.
         _bActive = false;
         LogManager.GetLogger(GetType()).Error(ex.Message, ex);
-        Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
+        global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
       }
     }
 

@@ -18,9 +18,9 @@ namespace AlvoZo.UI.Tools.PanoramaExtractor
         private          bool            _bUpdating;
 
         public PanoramaExtractorToolPropertiesForm(PanoramaExtractorSettings settings)
-            : base(Resources.strPanoramaToolNodeProperties)
         {
             InitializeComponent();
+            Text = Resources.strPanoramaToolNodeProperties;
 
             _settings = settings;
             _bDirty   = false;

@@ -5,7 +5,8 @@
  * getters return them (neutral zero/empty defaults otherwise), text goes into the caller's buffer
  * NUL-terminated within its size, LoadModel reports loaded (or failed for a missing path),
  * SaveScreenshot writes a blank BMP, exports report progress and done, measurements, boxes and
- * objects keep their points and counts, and the FileDatabase functions keep blobs in SQLite.
+ * objects keep their points and counts, the FileDatabase functions keep blobs in SQLite, and a
+ * model folder's panoramas.txt gives its panorama images (see "panoramas" below).
  * Built by 019_AlvoZo/AlvoZo.NET.csproj with cc into bin/libAlvoZo.Interop.so. */
 #include <stdint.h>
 #include <stdio.h>
@@ -96,7 +97,45 @@ EXPORT float GetModelMaxHeight(void) { return 0; }
 EXPORT double GetModelArea(void) { return 0; }
 EXPORT int64_t GetModelPointCount(void) { return 0; }
 EXPORT int32_t GetModelTileCount(void) { return 0; }
-EXPORT int32_t GetModelPanoramaCount(void) { return 0; }
+/* ---- panoramas: a model's panorama metadata is the text file panoramas.txt in the model's folder (the
+ * model folder itself, or the folder of the model file), one image a line in the layout that
+ * SavePanoramaMetadataToText writes: index route timestamp filename x y z yaw pitch roll. Route offsets
+ * (SetPanoramaRouteOffsets) are added to the positions and angles of their route's images when saved. ---- */
+struct pano { int route; double ts; char file[512]; double v[6]; };
+static struct pano *panos;
+static int nPanos;
+typedef void (*iicb)(int32_t, int32_t);
+static int loadPanoramas(const char *strUrl)
+{
+	char path[1024], line[2048]; struct stat st; FILE *f; struct pano p; int i;
+	free(panos); panos = 0; nPanos = 0;
+	if (!strUrl || stat(strUrl, &st) != 0) return 0;
+	if (S_ISDIR(st.st_mode)) snprintf(path, sizeof path, "%s/panoramas.txt", strUrl);
+	else { const char *sl = strrchr(strUrl, '/'); snprintf(path, sizeof path, "%.*s/panoramas.txt", sl ? (int)(sl - strUrl) : 1, sl ? strUrl : "."); }
+	if (!(f = fopen(path, "r"))) return 0;
+	while (fgets(line, sizeof line, f))
+		if (sscanf(line, "%d %d %lf %511s %lf %lf %lf %lf %lf %lf", &i, &p.route, &p.ts, p.file, &p.v[0], &p.v[1], &p.v[2], &p.v[3], &p.v[4], &p.v[5]) == 10)
+		{ panos = realloc(panos, (nPanos + 1) * sizeof *panos); panos[nPanos++] = p; }
+	fclose(f);
+	return nPanos;
+}
+/* Writes the images with their routes' offsets added; 0 where no metadata is loaded or the file can't be written. */
+static int32_t savePanoramas(const char *strFilename)
+{
+	FILE *f; int i;
+	if (!nPanos || !strFilename || !(f = fopen(strFilename, "w"))) return 0;
+	for (i = 0; i < nPanos; i++)
+	{
+		struct ent *o = E(0, "PanoramaRouteOffset|%d", panos[i].route);
+		fprintf(f, "%d %d %.3f %s %.6f %.6f %.6f %.6f %.6f %.6f\n", i, panos[i].route, panos[i].ts, panos[i].file,
+			panos[i].v[0] + o->v[3], panos[i].v[1] + o->v[4], panos[i].v[2] + o->v[5], panos[i].v[3] + o->v[0], panos[i].v[4] + o->v[1], panos[i].v[5] + o->v[2]);
+	}
+	fclose(f);
+	return 1;
+}
+#define PANO(i) ((i) >= 0 && (i) < nPanos)
+EXPORT int32_t GetCurrentPanoramaImageIndex(void);
+EXPORT int32_t GetModelPanoramaCount(void) { return nPanos; }
 EXPORT double GetModelPanoramaRouteLength(void) { return 0; }
 EXPORT float GetModelTileSize(void) { return 0; }
 EXPORT void GetModelDescription(char* sbDescription) { TXT(sbDescription, ""); }
@@ -155,27 +194,37 @@ EXPORT int32_t SetVisible(int32_t iId, int32_t bVisible) { struct ent *e = E(1, 
 EXPORT int32_t IsVisible(int32_t iId) { return (int32_t)E(0, "Visible|%d", iId)->v[0]; }
 EXPORT float GetCurrentPanoramaImageSpeed(void) { return 0; }
 EXPORT int32_t GetCurrentPanoramaImageRouteTimestamp(void) { return 0; }
-EXPORT int32_t GetCurrentPanoramaImageTimestamp(void) { return 0; }
+EXPORT int32_t GetCurrentPanoramaImageTimestamp(void) { int i = GetCurrentPanoramaImageIndex(); return PANO(i) ? (int32_t)panos[i].ts : 0; }
 EXPORT int32_t GetCurrentPanoramaImageTimestampTrigger(void) { return 0; }
 EXPORT int32_t GetCurrentPanoramaImageIndex(void) { return (int32_t)E(0, "CurrentPanoramaImageIndex")->v[0]; }
 EXPORT int32_t GetPanoramaSphereType(void) { return 0; }
 EXPORT int32_t GetPanoramaCameraNameCount(void) { return 0; }
 EXPORT int32_t GetPanoramaCameraName(int32_t iIndex, char* sbFilename) { TXT(sbFilename, ""); return 0; }
 EXPORT int32_t GetPanoramaCameraNameIndex(int32_t iIndex) { return 0; }
-EXPORT int32_t GetPanoramaImageNeighbour1Index(int32_t iIndex) { return 0; }
+/* The stand-in's panoramas are single spheres: no image has an overlapping neighbour. */
+EXPORT int32_t GetPanoramaImageNeighbour1Index(int32_t iIndex) { return -1; }
 EXPORT int32_t GetPanoramaImageNeighbour2Index(int32_t iIndex) { return 0; }
 EXPORT int32_t IsCurrentPanoramaImageExternal(void) { return 0; }
-EXPORT int32_t GetCurrentPanoramaImageFilename(char* sbFilename) { TXT(sbFilename, ""); return 0; }
+EXPORT int32_t GetCurrentPanoramaImageFilename(char* sbFilename) { int i = GetCurrentPanoramaImageIndex(); TXT(sbFilename, PANO(i) ? panos[i].file : ""); return PANO(i) ? 1 : -1; }
 EXPORT int32_t SetCurrentPanoramaImageIndex(int32_t iIndex, int32_t bExternal) { struct ent *e = E(1, "CurrentPanoramaImageIndex"); e->v[0] = iIndex; e->v[1] = bExternal; return 1; }
 EXPORT int32_t SetCurrentPanoramaImageIndexWithTarget(int32_t iIndex, int32_t bExternal, double dX, double dY, double dZ) { return 1; }
 EXPORT int32_t GetNearestPanoramaImage(double dX, double dY, double dZ, float fMaxDistance) { return 0; }
-EXPORT int32_t GoNextPanoramaImage(void) { return 1; }
-EXPORT int32_t GoPreviousPanoramaImage(void) { return 1; }
+/* Steps within the loaded images and reports the new image entered; 0 at either end. */
+static int32_t step(int iStep)
+{
+	int i = GetCurrentPanoramaImageIndex() + iStep;
+	if (!PANO(i)) return 0;
+	SetCurrentPanoramaImageIndex(i, 0);
+	CALL(PanoramaModeEntered, iicb, i, 0);
+	return 1;
+}
+EXPORT int32_t GoNextPanoramaImage(void) { return step(1); }
+EXPORT int32_t GoPreviousPanoramaImage(void) { return step(-1); }
 EXPORT void ReloadCurrentPanoramaImage(void) { }
 EXPORT void ExitPanoramaMode(void) { }
 EXPORT int32_t GetPanoramaImageWidth(void) { return 0; }
 EXPORT int32_t GetPanoramaImageHeight(void) { return 0; }
-EXPORT int32_t GetPanoramaImageRoute(int32_t iIndex) { return 0; }
+EXPORT int32_t GetPanoramaImageRoute(int32_t iIndex) { return PANO(iIndex) ? panos[iIndex].route : -1; }
 EXPORT void SetPanoramaRouteOffsets(int32_t iRoute, float fYawOffset, float fPitchOffset, float fRollOffset, float fPosOffsetX, float fPosOffsetY, float fPosOffsetZ) { struct ent *e = E(1, "PanoramaRouteOffset|%d", iRoute); e->v[0] = fYawOffset; e->v[1] = fPitchOffset; e->v[2] = fRollOffset; e->v[3] = fPosOffsetX; e->v[4] = fPosOffsetY; e->v[5] = fPosOffsetZ; }
 EXPORT float GetPanoramaRouteOffsetYaw(int32_t iRoute) { return (float)E(0, "PanoramaRouteOffset|%d", iRoute)->v[0]; }
 EXPORT float GetPanoramaRouteOffsetPitch(int32_t iRoute) { return (float)E(0, "PanoramaRouteOffset|%d", iRoute)->v[1]; }
@@ -186,15 +235,15 @@ EXPORT float GetPanoramaRouteOffsetZ(int32_t iRoute) { return (float)E(0, "Panor
 EXPORT float GetPanoramaOrientationYaw(int32_t iIndex) { return 0; }
 EXPORT float GetPanoramaOrientationPitch(int32_t iIndex) { return 0; }
 EXPORT float GetPanoramaOrientationRoll(int32_t iIndex) { return 0; }
-EXPORT int32_t GetPanoramaImageFilename(int32_t iIndex, char* sbFilename) { TXT(sbFilename, ""); return 0; }
-EXPORT float GetPanoramaImageTimestamp(int32_t iIndex) { return 0; }
-EXPORT double GetPanoramaImagePositionX(int32_t iIndex) { return 0; }
-EXPORT double GetPanoramaImagePositionY(int32_t iIndex) { return 0; }
-EXPORT double GetPanoramaImagePositionZ(int32_t iIndex) { return 0; }
+EXPORT int32_t GetPanoramaImageFilename(int32_t iIndex, char* sbFilename) { TXT(sbFilename, PANO(iIndex) ? panos[iIndex].file : ""); return PANO(iIndex) ? 1 : -1; }
+EXPORT float GetPanoramaImageTimestamp(int32_t iIndex) { return PANO(iIndex) ? (float)panos[iIndex].ts : 0; }
+EXPORT double GetPanoramaImagePositionX(int32_t iIndex) { return PANO(iIndex) ? panos[iIndex].v[0] : 0; }
+EXPORT double GetPanoramaImagePositionY(int32_t iIndex) { return PANO(iIndex) ? panos[iIndex].v[1] : 0; }
+EXPORT double GetPanoramaImagePositionZ(int32_t iIndex) { return PANO(iIndex) ? panos[iIndex].v[2] : 0; }
 EXPORT int32_t GetPanoramaRouteStartImageIndex(int32_t iIndex) { return 0; }
 EXPORT int32_t GetPanoramaRouteEndImageIndex(int32_t iIndex) { return 0; }
-EXPORT int32_t SavePanoramaMetadata(const char* strNewFilename) { return 1; }
-EXPORT int32_t SavePanoramaMetadataToText(const char* strFilename) { return 1; }
+EXPORT int32_t SavePanoramaMetadata(const char* strNewFilename) { return savePanoramas(strNewFilename); }
+EXPORT int32_t SavePanoramaMetadataToText(const char* strFilename) { return savePanoramas(strFilename); }
 EXPORT int32_t SavePanoramaMetadataToSpatialDb(const char* strDbFilename, int32_t bMergeDuorama) { return 1; }
 EXPORT void SavePanoramaImage(const char* strFilename) { }
 EXPORT int32_t StartMeasurement(int32_t iType, const char* strCategory, float fOffset) { return 1; }
@@ -499,7 +548,7 @@ EXPORT int32_t InitializeListenerOnly(void *cbComplete, void *cbFailed) { return
 EXPORT int32_t Destroy(void) { return 0; }
 static int32_t load(const char *strUrl)
 {
-	if (strUrl && (strstr(strUrl, "://") || access(strUrl, F_OK) == 0)) { bModelLoaded = 1; CALL(ModelLoaded, vcb); }
+	if (strUrl && (strstr(strUrl, "://") || access(strUrl, F_OK) == 0)) { bModelLoaded = 1; if (loadPanoramas(strUrl)) CALL(PanoramaMetadataLoaded, vcb); CALL(ModelLoaded, vcb); }
 	else CALL(ModelLoadingFailed, vcb);
 	return 1;
 }

@@ -14,6 +14,7 @@
 #include <string.h>
 #include <stdarg.h>
 #include <float.h>
+#include <math.h>
 #include <unistd.h>
 #include <pthread.h>
 #include <sys/stat.h>
@@ -104,14 +105,16 @@ EXPORT int32_t GetModelTileCount(void) { return 0; }
 struct pano { int route; double ts; char file[512]; double v[6]; };
 static struct pano *panos;
 static int nPanos;
+static char panoDir[1024];
 typedef void (*iicb)(int32_t, int32_t);
 static int loadPanoramas(const char *strUrl)
 {
 	char path[1024], line[2048]; struct stat st; FILE *f; struct pano p; int i;
 	free(panos); panos = 0; nPanos = 0;
 	if (!strUrl || stat(strUrl, &st) != 0) return 0;
-	if (S_ISDIR(st.st_mode)) snprintf(path, sizeof path, "%s/panoramas.txt", strUrl);
-	else { const char *sl = strrchr(strUrl, '/'); snprintf(path, sizeof path, "%.*s/panoramas.txt", sl ? (int)(sl - strUrl) : 1, sl ? strUrl : "."); }
+	if (S_ISDIR(st.st_mode)) snprintf(panoDir, sizeof panoDir, "%s", strUrl);
+	else { const char *sl = strrchr(strUrl, '/'); snprintf(panoDir, sizeof panoDir, "%.*s", sl ? (int)(sl - strUrl) : 1, sl ? strUrl : "."); }
+	snprintf(path, sizeof path, "%s/panoramas.txt", panoDir);
 	if (!(f = fopen(path, "r"))) return 0;
 	while (fgets(line, sizeof line, f))
 		if (sscanf(line, "%d %d %lf %511s %lf %lf %lf %lf %lf %lf", &i, &p.route, &p.ts, p.file, &p.v[0], &p.v[1], &p.v[2], &p.v[3], &p.v[4], &p.v[5]) == 10)
@@ -135,6 +138,45 @@ static int32_t savePanoramas(const char *strFilename)
 }
 #define PANO(i) ((i) >= 0 && (i) < nPanos)
 EXPORT int32_t GetCurrentPanoramaImageIndex(void);
+/* The path of an image's file: its filename is relative to the model's folder. */
+static void panoPath(int i, char *path, int iSize) { snprintf(path, iSize, "%s/%s", panoDir, panos[i].file); }
+/* Width and height of a JPEG image from its start-of-frame marker; 0 where the file is no JPEG. */
+static int jpegSize(const char *path, int *w, int *h)
+{
+	unsigned char b[9]; int c, len; FILE *f = fopen(path, "rb");
+	*w = *h = 0;
+	if (!f) return 0;
+	if (fgetc(f) != 0xFF || fgetc(f) != 0xD8) { fclose(f); return 0; }
+	while ((c = fgetc(f)) == 0xFF)
+	{
+		while ((c = fgetc(f)) == 0xFF);
+		if (c == EOF || fread(b, 1, 2, f) != 2) break;
+		len = b[0] << 8 | b[1];
+		if (c >= 0xC0 && c <= 0xCF && c != 0xC4 && c != 0xC8 && c != 0xCC)
+		{
+			if (fread(b, 1, 5, f) == 5) { *h = b[1] << 8 | b[2]; *w = b[3] << 8 | b[4]; }
+			break;
+		}
+		fseek(f, len - 2, SEEK_CUR);
+	}
+	fclose(f);
+	return *w > 0;
+}
+static int currentSize(int *w, int *h) { char path[1536]; int i = GetCurrentPanoramaImageIndex(); if (!PANO(i)) { *w = *h = 0; return 0; } panoPath(i, path, sizeof path); return jpegSize(path, w, h); }
+/* The part of the current image in view, in image pixels, corners clockwise from top left: the camera
+ * (view 0) looks along its direction with the zoom factor (45, radians; 0.785 where unset) as its
+ * horizontal field of view and three quarters of it vertically. Column 0 lies at 180 degrees, the
+ * middle row on the horizon. */
+static int32_t viewportPoint(int iIndex, int bY)
+{
+	int w, h; double dX, dY, dZ, fov, yaw, pitch, c;
+	if (!currentSize(&w, &h) || iIndex < 0 || iIndex > 3) return 0;
+	dX = E(0, "CameraDirection|0")->v[0]; dY = E(0, "CameraDirection|0")->v[1]; dZ = E(0, "CameraDirection|0")->v[2];
+	fov = E(0, "Factor|45")->v[0] > 0 ? E(0, "Factor|45")->v[0] * 57.29577951308232 : 45.0;
+	yaw = atan2(dY, dX) * 57.29577951308232; pitch = atan2(dZ, sqrt(dX * dX + dY * dY)) * 57.29577951308232;
+	if (!bY) { c = (180.0 - yaw) / 360.0 * w; return (int32_t)(c + ((iIndex == 1 || iIndex == 2) ? 1 : -1) * fov / 720.0 * w); }
+	c = (0.5 - pitch / 180.0) * h; return (int32_t)(c + (iIndex >= 2 ? 1 : -1) * fov * 0.75 / 360.0 * h);
+}
 EXPORT int32_t GetModelPanoramaCount(void) { return nPanos; }
 EXPORT double GetModelPanoramaRouteLength(void) { return 0; }
 EXPORT float GetModelTileSize(void) { return 0; }
@@ -222,8 +264,8 @@ EXPORT int32_t GoNextPanoramaImage(void) { return step(1); }
 EXPORT int32_t GoPreviousPanoramaImage(void) { return step(-1); }
 EXPORT void ReloadCurrentPanoramaImage(void) { }
 EXPORT void ExitPanoramaMode(void) { }
-EXPORT int32_t GetPanoramaImageWidth(void) { return 0; }
-EXPORT int32_t GetPanoramaImageHeight(void) { return 0; }
+EXPORT int32_t GetPanoramaImageWidth(void) { int w, h; currentSize(&w, &h); return w; }
+EXPORT int32_t GetPanoramaImageHeight(void) { int w, h; currentSize(&w, &h); return h; }
 EXPORT int32_t GetPanoramaImageRoute(int32_t iIndex) { return PANO(iIndex) ? panos[iIndex].route : -1; }
 EXPORT void SetPanoramaRouteOffsets(int32_t iRoute, float fYawOffset, float fPitchOffset, float fRollOffset, float fPosOffsetX, float fPosOffsetY, float fPosOffsetZ) { struct ent *e = E(1, "PanoramaRouteOffset|%d", iRoute); e->v[0] = fYawOffset; e->v[1] = fPitchOffset; e->v[2] = fRollOffset; e->v[3] = fPosOffsetX; e->v[4] = fPosOffsetY; e->v[5] = fPosOffsetZ; }
 EXPORT float GetPanoramaRouteOffsetYaw(int32_t iRoute) { return (float)E(0, "PanoramaRouteOffset|%d", iRoute)->v[0]; }
@@ -297,8 +339,8 @@ EXPORT int32_t StartStitching(const char* strCategory, float fScale, int32_t iR,
 EXPORT int32_t StopStitching(void) { return 1; }
 EXPORT int32_t IsStitching(void) { return 0; }
 EXPORT void RemoveStitching(void) { }
-EXPORT int32_t GetStitchingViewportPointX(int32_t iIndex) { return 0; }
-EXPORT int32_t GetStitchingViewportPointY(int32_t iIndex) { return 0; }
+EXPORT int32_t GetStitchingViewportPointX(int32_t iIndex) { return viewportPoint(iIndex, 0); }
+EXPORT int32_t GetStitchingViewportPointY(int32_t iIndex) { return viewportPoint(iIndex, 1); }
 EXPORT int32_t GetStitchingPointX(int32_t iIndex) { return 0; }
 EXPORT int32_t GetStitchingPointY(int32_t iIndex) { return 0; }
 EXPORT int32_t IsObjectEditing(void) { return 0; }
@@ -664,7 +706,15 @@ EXPORT int32_t StartOrthoMapExport(const char *strExport, const char *strRegion,
 EXPORT int32_t StartCloudExport(const char *strExport, int32_t iFormat, const char *strRegion, float fVoxelSize, int32_t bLocal) { return exported(); }
 EXPORT int32_t StartCloudExportBox(const char *strExport, int32_t iFormat, double dX, double dY, double dZ, float fDimX, float fDimY, float fDimZ, float fYaw, float fPitch, float fRoll, float fVoxelSize, int32_t bLocal) { return exported(); }
 EXPORT int32_t StartCloudPrecaching(const char *strPath) { return exported(); }
-EXPORT int32_t StartPanoramaExport(const char *strExport, int32_t iPanorama) { return exported(); }
+/* Writes the image's file to the export path; the export fails where there is none. */
+EXPORT int32_t StartPanoramaExport(const char *strExport, int32_t iPanorama)
+{
+	char path[1536], buf[65536]; size_t n; FILE *in, *out = 0;
+	if (PANO(iPanorama)) { panoPath(iPanorama, path, sizeof path); in = fopen(path, "rb"); if (in) { out = fopen(strExport, "wb"); while (out && (n = fread(buf, 1, sizeof buf, in)) > 0) fwrite(buf, 1, n, out); fclose(in); } }
+	if (!out) { CALL(ExportDone, edcb, 0, 1, 1, 0, 0, 0); return 1; }
+	fclose(out);
+	return exported();
+}
 EXPORT int32_t StartPanoramaPrecaching(int32_t iPanorama) { return exported(); }
 EXPORT int32_t StartCollision(const char *strPath, float fStepSize, const char *strOutFile) { CALL(CollisionProgress, fcb, 1.0f); CALL(CollisionDone, icb, 1); return 1; }
 

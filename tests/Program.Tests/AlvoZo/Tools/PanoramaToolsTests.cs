@@ -1,11 +1,15 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AlvoZo.UI.Tools;
 using AlvoZo.UI.Tools.SingleImages;
 using AlvoZo.XML.Projects;
+using Shared.UI.Forms;
 using Shared.Formats.singleimages;
 using Xunit;
 using Engine = global::AlvoZo.NET.AlvoZoNET;
@@ -127,6 +131,70 @@ namespace Program.Tests.AlvoZo.Tools
             {
                 Assert.False(tool.Enabled);
                 Assert.Null(Field<SingleImagesMetaData>(tool, "_metadata"));
+            }
+        }
+
+        /// <summary>Closes the message box the tool shows at the end of a run, giving its title.</summary>
+        private static Timer CloseMessageBox(Action<string> title)
+        {
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.OfType<TemplateMessageBox>().FirstOrDefault();
+                if (box != null)
+                {
+                    timer.Stop();
+                    title(box.Text);
+                    box.Close();
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        [Fact]
+        public void AreaInViewIsExtractedIntoARectifiedJpegThroughNona()
+        {
+            // a 720 x 360 panorama: green within 60 degrees of the middle column, red elsewhere
+            Directory.CreateDirectory(Path.Combine(_strModel, "1"));
+            using (var bmp = new Bitmap(720, 360))
+            {
+                using (var g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.Red);
+                    g.FillRectangle(Brushes.Lime, 300, 0, 120, 360);
+                }
+                bmp.Save(Path.Combine(_strModel, "1", "a.jpg"), ImageFormat.Jpeg);
+            }
+            LoadModel(_strModel);
+            Engine.SetCurrentPanoramaImageIndex(0, 0);
+            // the camera looks at the middle of the panorama with a field of view of 45 degrees
+            Engine.SetCameraDirection(0, 1, 0, 0);
+            string strJpeg = Path.Combine(_strModel, "extracted.jpg");
+            string strTitle = null;
+
+            using (TemplateToolControl tool = Tool("PanoramaExtractor.PanoramaExtractorForm"))
+            using (CloseMessageBox(t => strTitle = t))
+            {
+                tool.Load();
+                // the export runs on a worker thread, as the tool starts it, and reports back on this one
+                var processing = (System.Threading.ParameterizedThreadStart)Delegate.CreateDelegate(typeof(System.Threading.ParameterizedThreadStart), tool, "ProcessingMethod");
+                new System.Threading.Thread(processing).Start(new object[] { strJpeg, false });
+                DateTime end = DateTime.Now.AddSeconds(60);
+                while (strTitle == null && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                }
+                Assert.True(strTitle != null, string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Text)));
+            }
+
+            Assert.Equal(global::AlvoZo.Properties.Resources.strSuccess, strTitle);
+            using (var img = new Bitmap(strJpeg))
+            {
+                // 45 of 360 degrees of a 720 pixels wide panorama
+                Assert.Equal(90, img.Width);
+                Color middle = img.GetPixel(img.Width / 2, img.Height / 2);
+                Assert.True(middle.G > 200 && middle.R < 80, middle.ToString());
             }
         }
     }

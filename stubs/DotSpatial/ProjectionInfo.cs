@@ -58,6 +58,14 @@ namespace DotSpatial.Projections
         #region Methods
 
         /// <summary>
+        /// Writes the coordinate system as WKT into a projection file (.prj).
+        /// </summary>
+        public void SaveAs(string strFileName)
+        {
+            File.WriteAllText(strFileName, CoordinateSystem.WKT);
+        }
+
+        /// <summary>
         /// Reads the coordinate system of an EPSG code.
         /// </summary>
         public static ProjectionInfo FromEpsgCode(int iEpsgCode)
@@ -66,6 +74,14 @@ namespace DotSpatial.Projections
             if (!EpsgWkt.TryGetValue(iEpsgCode, out strWkt))
                 throw new ArgumentOutOfRangeException("epsgCode", iEpsgCode, "Unknown EPSG code.");
             return new ProjectionInfo((CoordinateSystem)CoordinateSystemWktReader.Parse(strWkt), iEpsgCode);
+        }
+
+        /// <summary>
+        /// Reads the coordinate system of a projection file (.prj, WKT).
+        /// </summary>
+        public static ProjectionInfo Open(string strPrjFile)
+        {
+            return new ProjectionInfo((CoordinateSystem)CoordinateSystemWktReader.Parse(File.ReadAllText(strPrjFile)), 0);
         }
 
         /// <summary>

@@ -400,7 +400,7 @@ internal partial class PanoramaForm : TemplateToolControl
         _hlpProvider.SetHelpString(_btnObfuscate, ((string)(resources.GetObject("_btnObfuscate.HelpString"))));
         _btnObfuscate.Name = "_btnObfuscate";
         _hlpProvider.SetShowHelp(_btnObfuscate, ((bool)(resources.GetObject("_btnObfuscate.ShowHelp"))));
-        _btnObfuscate.Click += new System.EventHandler(this._btnObfuscate_Click);
+        _btnObfuscate.Click += new System.EventHandler(this.buttonObfuscate_Click);
         // 
         // tableLayoutPanel2
         // 

@@ -10,8 +10,6 @@ using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraEditors.Repository;
 using log4net;
 using AlvoZo.NET;
-using AlvoZo.Projekt;
-using AlvoZo.Shared.XML.Tools;
 using AlvoZo.XML.Tools;
 using Shared.Geo;
 using Shared.UI.Forms;

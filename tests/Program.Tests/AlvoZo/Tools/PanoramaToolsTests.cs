@@ -3,13 +3,11 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AlvoZo.UI.Tools;
 using AlvoZo.UI.Tools.SingleImages;
 using AlvoZo.XML.Projects;
-using Shared.UI.Forms;
 using Shared.Formats.singleimages;
 using Xunit;
 using Engine = global::AlvoZo.NET.AlvoZoNET;
@@ -134,22 +132,20 @@ namespace Program.Tests.AlvoZo.Tools
             }
         }
 
-        /// <summary>Closes the message box the tool shows at the end of a run, giving its title.</summary>
-        private static Timer CloseMessageBox(Action<string> title)
+        private static string Run(string strProgram, string strArguments)
         {
-            var timer = new Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
+            var info = new System.Diagnostics.ProcessStartInfo(strProgram, strArguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            using (var process = System.Diagnostics.Process.Start(info))
             {
-                Form box = Application.OpenForms.OfType<TemplateMessageBox>().FirstOrDefault();
-                if (box != null)
+                var output = process.StandardOutput.ReadToEndAsync();
+                var error = process.StandardError.ReadToEndAsync();
+                if (!process.WaitForExit(120000))
                 {
-                    timer.Stop();
-                    title(box.Text);
-                    box.Close();
+                    process.Kill();
                 }
-            };
-            timer.Start();
-            return timer;
+                Assert.True(process.ExitCode == 0, output.Result + error.Result);
+                return output.Result.Trim();
+            }
         }
 
         [Fact]
@@ -166,29 +162,47 @@ namespace Program.Tests.AlvoZo.Tools
                 }
                 bmp.Save(Path.Combine(_strModel, "1", "a.jpg"), ImageFormat.Jpeg);
             }
-            LoadModel(_strModel);
-            Engine.SetCurrentPanoramaImageIndex(0, 0);
-            // the camera looks at the middle of the panorama with a field of view of 45 degrees
-            Engine.SetCameraDirection(0, 1, 0, 0);
             string strJpeg = Path.Combine(_strModel, "extracted.jpg");
-            string strTitle = null;
 
-            using (TemplateToolControl tool = Tool("PanoramaExtractor.PanoramaExtractorForm"))
-            using (CloseMessageBox(t => strTitle = t))
+            // The extractor looks for a shipped Nona beside the entry program, which the test host's domain
+            // lacks: it runs in a small program beside AlvoZo.dll, compiled by the test. The camera looks at
+            // the middle of the panorama with a field of view of 45 degrees; the export runs on a worker
+            // thread, as the tool starts it, and reports back in a message box.
+            string strDir = Path.GetDirectoryName(typeof(TemplateToolControl).Assembly.Location);
+            string strName = "PanoramaExtractor-" + Guid.NewGuid().ToString("N");
+            string strSource = Path.Combine(_strModel, strName + ".cs");
+            string strExe = Path.Combine(strDir, strName + ".exe");
+            File.WriteAllText(strSource, @"
+using System; using System.Linq; using System.Threading; using System.Windows.Forms;
+using AlvoZo.NET; using AlvoZo.UI.Tools; using Shared.UI.Forms;
+class P {
+  [STAThread] static void Main(string[] a) {
+    AlvoZoNET.Initialize(IntPtr.Zero, IntPtr.Zero);
+    AlvoZoNET.LoadModelAsync(a[0]).Wait(5000);
+    AlvoZoNET.SetCurrentPanoramaImageIndex(0, 0);
+    AlvoZoNET.SetCameraDirection(0, 1, 0, 0);
+    var tool = (TemplateToolControl)Activator.CreateInstance(typeof(TemplateToolControl).Assembly.GetType(""AlvoZo.UI.Tools.PanoramaExtractor.PanoramaExtractorForm""), true);
+    tool.Load();
+    string title = null;
+    var timer = new System.Windows.Forms.Timer { Interval = 200 };
+    timer.Tick += (s, e) => { Form box = Application.OpenForms.OfType<TemplateMessageBox>().FirstOrDefault(); if (box != null) { timer.Stop(); title = box.Text; box.Close(); } };
+    timer.Start();
+    new Thread((ParameterizedThreadStart)Delegate.CreateDelegate(typeof(ParameterizedThreadStart), tool, ""ProcessingMethod"")).Start(new object[] { a[1], false });
+    DateTime end = DateTime.Now.AddSeconds(60);
+    while (title == null && DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(10); }
+    Console.Write(title);
+    AlvoZoNET.CloseModel();
+  } }");
+            try
             {
-                tool.Load();
-                // the export runs on a worker thread, as the tool starts it, and reports back on this one
-                var processing = (System.Threading.ParameterizedThreadStart)Delegate.CreateDelegate(typeof(System.Threading.ParameterizedThreadStart), tool, "ProcessingMethod");
-                new System.Threading.Thread(processing).Start(new object[] { strJpeg, false });
-                DateTime end = DateTime.Now.AddSeconds(60);
-                while (strTitle == null && DateTime.Now < end)
-                {
-                    Application.DoEvents();
-                }
-                Assert.True(strTitle != null, string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Text)));
+                Run("mcs", "-r:System.Windows.Forms -r:System.Core -r:\"" + Path.Combine(strDir, "AlvoZo.dll") + "\" -r:\"" + Path.Combine(strDir, "AlvoZo.NET.dll") + "\" -r:\"" + Path.Combine(strDir, "Shared.UI.dll") + "\" -r:\"" + Path.Combine(strDir, "DevExpress.dll") + "\" -out:\"" + strExe + "\" \"" + strSource + "\"");
+                Assert.Equal(global::AlvoZo.Properties.Resources.strSuccess, Run("mono", "\"" + strExe + "\" \"" + _strModel + "\" \"" + strJpeg + "\""));
+            }
+            finally
+            {
+                File.Delete(strExe);
             }
 
-            Assert.Equal(global::AlvoZo.Properties.Resources.strSuccess, strTitle);
             using (var img = new Bitmap(strJpeg))
             {
                 // 45 of 360 degrees of a 720 pixels wide panorama

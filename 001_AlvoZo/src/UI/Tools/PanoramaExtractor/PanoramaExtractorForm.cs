@@ -577,7 +577,7 @@ namespace AlvoZo.UI.Tools.PanoramaExtractor
           //
           // Set Nona path: the copy shipped beside the program, else nona on PATH
           //
-          string strNonaPath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), @"Nona", "Nona.exe");
+          string strNonaPath = Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), @"Nona", "Nona.exe");
           if (File.Exists(strNonaPath)) PanoramaFlatter.SetNonaPath(strNonaPath);
 
           if (!flatter.GenerateFlattenedImages(outputParameters, false))

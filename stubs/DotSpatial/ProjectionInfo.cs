@@ -81,7 +81,16 @@ namespace DotSpatial.Projections
         /// </summary>
         public static ProjectionInfo Open(string strPrjFile)
         {
-            return new ProjectionInfo((CoordinateSystem)CoordinateSystemWktReader.Parse(File.ReadAllText(strPrjFile)), 0);
+            return FromEsriString(File.ReadAllText(strPrjFile));
+        }
+
+        /// <summary>
+        /// Reads a coordinate system given as WKT (ESRI's .prj form or OGC's).
+        /// </summary>
+        public static ProjectionInfo FromEsriString(string strWkt)
+        {
+            var cs = (CoordinateSystem)CoordinateSystemWktReader.Parse(strWkt);
+            return new ProjectionInfo(cs, cs.AuthorityCode > 0 ? (int)cs.AuthorityCode : 0);
         }
 
         /// <summary>

@@ -1,0 +1,215 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using AlvoZo.UI.Tools;
+using AlvoZo.UI.Tools.SingleImages;
+using AlvoZo.XML.Projects;
+using Shared.Formats.singleimages;
+using Xunit;
+using Engine = global::AlvoZo.NET.AlvoZoNET;
+
+namespace Program.Tests.AlvoZo.Tools
+{
+    /// <summary>
+    /// The panorama tools over the engine's stand-in, whose model folder holds its panoramas in
+    /// panoramas.txt (index route timestamp filename x y z yaw pitch roll).
+    /// </summary>
+    [Collection("WinForms")]
+    public class PanoramaToolsTests : IDisposable
+    {
+        private readonly string _strModel = Path.Combine(Path.GetTempPath(), "Model-" + Guid.NewGuid().ToString("N"));
+
+        public PanoramaToolsTests()
+        {
+            Directory.CreateDirectory(_strModel);
+            File.WriteAllLines(Path.Combine(_strModel, "panoramas.txt"), new[]
+            {
+                "0 1 100.000 1/a.jpg 10.000000 20.000000 30.000000 0.000000 0.000000 0.000000",
+                "1 1 101.000 1/b.jpg 11.000000 20.000000 30.000000 0.000000 0.000000 0.000000",
+                "2 2 102.000 2/c.jpg 50.000000 60.000000 70.000000 5.000000 0.000000 0.000000"
+            });
+            Assert.Equal(1, Engine.Initialize(IntPtr.Zero, IntPtr.Zero));
+            Engine.CloseModel();
+        }
+
+        public void Dispose()
+        {
+            Engine.CloseModel();
+            Directory.Delete(_strModel, true);
+        }
+
+        private static T Field<T>(object obj, string strName)
+        {
+            return (T)obj.GetType().GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(obj);
+        }
+
+        /// <summary>The tool classes are internal to the program: they are made by name.</summary>
+        private static TemplateToolControl Tool(string strClass)
+        {
+            return (TemplateToolControl)Activator.CreateInstance(typeof(TemplateToolControl).Assembly.GetType("AlvoZo.UI.Tools." + strClass), true);
+        }
+
+        private void LoadModel(string strModel)
+        {
+            Assert.True(Engine.LoadModelAsync(strModel).Wait(5000));
+        }
+
+        [Fact]
+        public void RouteOffsetsSetInTheCorrectionToolAreSavedBackToTheMetadata()
+        {
+            using (TemplateToolControl tool = Tool("PanoramaCorrection.PanoramaCorrectionForm"))
+            {
+                tool.Load();
+                LoadModel(_strModel);
+
+                // the tool lists the model's routes from the engine's metadata, and a route's images
+                ListBox routes = Field<ListBox>(tool, "_lbRoutes");
+                Assert.Equal(new[] { "1", "2" }, new[] { routes.Items[0].ToString(), routes.Items[1].ToString() });
+                routes.SelectedIndex = 0;
+                Assert.Equal(2, Field<ListBox>(tool, "_lbImages").Items.Count);
+
+                Field<NumericUpDown>(tool, "_udZ").Value = 1.5m;
+                Field<NumericUpDown>(tool, "_udYaw").Value = 10m;
+            }
+
+            string strMetadata = Path.Combine(_strModel, "panoramas.txt");
+            Assert.Equal(1, Engine.SavePanoramaMetadata(strMetadata));
+            string[] lines = File.ReadAllLines(strMetadata);
+            Assert.Equal("0 1 100.000 1/a.jpg 10.000000 20.000000 31.500000 10.000000 0.000000 0.000000", lines[0]);
+            Assert.Equal("1 1 101.000 1/b.jpg 11.000000 20.000000 31.500000 10.000000 0.000000 0.000000", lines[1]);
+            // the other route keeps its values
+            Assert.Equal("2 2 102.000 2/c.jpg 50.000000 60.000000 70.000000 5.000000 0.000000 0.000000", lines[2]);
+            Engine.SetPanoramaRouteOffsets(1, 0, 0, 0, 0, 0, 0);
+        }
+
+        /// <summary>The single-image metadata of the model (singleimages/ beside the model file) given; the tool made and the model loaded.</summary>
+        private SingleImagesFormNew LoadSingleImages(Action<string> writeMetadata)
+        {
+            string strModelFile = Path.Combine(_strModel, "model.ccf");
+            File.WriteAllText(strModelFile, "");
+            Directory.CreateDirectory(Path.Combine(_strModel, SingleImagesMetaData.strExportFolderName));
+            writeMetadata(Path.Combine(_strModel, SingleImagesMetaData.strExportFolderName, "projectPhoto.dat"));
+            typeof(TemplateToolControl).GetProperty("Project", BindingFlags.Static | BindingFlags.NonPublic)
+                .SetValue(null, new AlvoZoProject { ModelPath = strModelFile });
+
+            var tool = new SingleImagesFormNew();
+            tool.Load();
+            LoadModel(strModelFile);
+            return tool;
+        }
+
+        [Fact]
+        public void SingleImagesOfTheModelAreListedForTheirPanorama()
+        {
+            using (SingleImagesFormNew tool = LoadSingleImages(strFile =>
+            {
+                var meta = new SingleImagesMetaData();
+                meta.Images.Add(new SingleImage { Name = "front/1.jpg", Sensor = "front", RouteNr = 1, PanoramaIndex = new[] { 1 }, Timestamp = DateTime.Now, Orientations = new float[0] });
+                meta.Images.Add(new SingleImage { Name = "rear/1.jpg", Sensor = "rear", RouteNr = 1, PanoramaIndex = new[] { 1 }, Timestamp = DateTime.Now, Orientations = new float[0] });
+                meta.Images.Add(new SingleImage { Name = "front/2.jpg", Sensor = "front", RouteNr = 2, PanoramaIndex = new[] { 2 }, Timestamp = DateTime.Now, Orientations = new float[0] });
+                meta.Save(strFile);
+            }))
+            {
+                Assert.True(tool.Enabled);
+                var images = Field<Dictionary<int, List<SingleImage>>>(tool, "_dicSingleImages");
+                Assert.Equal(new[] { "front/1.jpg", "rear/1.jpg" }, images[1].ConvertAll(i => i.Name));
+                Assert.Equal(new[] { "front/2.jpg" }, images[2].ConvertAll(i => i.Name));
+                Assert.False(images.ContainsKey(0));
+            }
+        }
+
+        [Fact]
+        public void SingleImagesMetadataThatDoesntLoadLeavesTheToolLocked()
+        {
+            using (SingleImagesFormNew tool = LoadSingleImages(strFile => File.WriteAllText(strFile, "IMGPOS1.0 this is no metadata")))
+            {
+                Assert.False(tool.Enabled);
+                Assert.Null(Field<SingleImagesMetaData>(tool, "_metadata"));
+            }
+        }
+
+        private static string Run(string strProgram, string strArguments)
+        {
+            var info = new System.Diagnostics.ProcessStartInfo(strProgram, strArguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            using (var process = System.Diagnostics.Process.Start(info))
+            {
+                var output = process.StandardOutput.ReadToEndAsync();
+                var error = process.StandardError.ReadToEndAsync();
+                if (!process.WaitForExit(120000))
+                {
+                    process.Kill();
+                }
+                Assert.True(process.ExitCode == 0, output.Result + error.Result);
+                return output.Result.Trim();
+            }
+        }
+
+        [Fact]
+        public void AreaInViewIsExtractedIntoARectifiedJpegThroughNona()
+        {
+            // a 720 x 360 panorama: green within 60 degrees of the middle column, red elsewhere
+            Directory.CreateDirectory(Path.Combine(_strModel, "1"));
+            using (var bmp = new Bitmap(720, 360))
+            {
+                using (var g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.Red);
+                    g.FillRectangle(Brushes.Lime, 300, 0, 120, 360);
+                }
+                bmp.Save(Path.Combine(_strModel, "1", "a.jpg"), ImageFormat.Jpeg);
+            }
+            string strJpeg = Path.Combine(_strModel, "extracted.jpg");
+
+            // The extractor looks for a shipped Nona beside the entry program, which the test host's domain
+            // lacks: it runs in a small program beside AlvoZo.dll, compiled by the test. The camera looks at
+            // the middle of the panorama with a field of view of 45 degrees; the export runs on a worker
+            // thread, as the tool starts it, and reports back in a message box.
+            string strDir = Path.GetDirectoryName(typeof(TemplateToolControl).Assembly.Location);
+            string strName = "PanoramaExtractor-" + Guid.NewGuid().ToString("N");
+            string strSource = Path.Combine(_strModel, strName + ".cs");
+            string strExe = Path.Combine(strDir, strName + ".exe");
+            File.WriteAllText(strSource, @"
+using System; using System.Linq; using System.Threading; using System.Windows.Forms;
+using AlvoZo.NET; using AlvoZo.UI.Tools; using Shared.UI.Forms;
+class P {
+  [STAThread] static void Main(string[] a) {
+    AlvoZoNET.Initialize(IntPtr.Zero, IntPtr.Zero);
+    AlvoZoNET.LoadModelAsync(a[0]).Wait(5000);
+    AlvoZoNET.SetCurrentPanoramaImageIndex(0, 0);
+    AlvoZoNET.SetCameraDirection(0, 1, 0, 0);
+    var tool = (TemplateToolControl)Activator.CreateInstance(typeof(TemplateToolControl).Assembly.GetType(""AlvoZo.UI.Tools.PanoramaExtractor.PanoramaExtractorForm""), true);
+    tool.Load();
+    string title = null;
+    var timer = new System.Windows.Forms.Timer { Interval = 200 };
+    timer.Tick += (s, e) => { Form box = Application.OpenForms.OfType<TemplateMessageBox>().FirstOrDefault(); if (box != null) { timer.Stop(); title = box.Text; box.Close(); } };
+    timer.Start();
+    new Thread((ParameterizedThreadStart)Delegate.CreateDelegate(typeof(ParameterizedThreadStart), tool, ""ProcessingMethod"")).Start(new object[] { a[1], false });
+    DateTime end = DateTime.Now.AddSeconds(60);
+    while (title == null && DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(10); }
+    Console.Write(title);
+    AlvoZoNET.CloseModel();
+  } }");
+            try
+            {
+                Run("mcs", "-r:System.Windows.Forms -r:System.Core -r:\"" + Path.Combine(strDir, "AlvoZo.dll") + "\" -r:\"" + Path.Combine(strDir, "AlvoZo.NET.dll") + "\" -r:\"" + Path.Combine(strDir, "Shared.UI.dll") + "\" -r:\"" + Path.Combine(strDir, "DevExpress.dll") + "\" -out:\"" + strExe + "\" \"" + strSource + "\"");
+                Assert.Equal(global::AlvoZo.Properties.Resources.strSuccess, Run("mono", "\"" + strExe + "\" \"" + _strModel + "\" \"" + strJpeg + "\""));
+            }
+            finally
+            {
+                File.Delete(strExe);
+            }
+
+            using (var img = new Bitmap(strJpeg))
+            {
+                // 45 of 360 degrees of a 720 pixels wide panorama
+                Assert.Equal(90, img.Width);
+                Color middle = img.GetPixel(img.Width / 2, img.Height / 2);
+                Assert.True(middle.G > 200 && middle.R < 80, middle.ToString());
+            }
+        }
+    }
+}

@@ -120,6 +120,8 @@ namespace Program.Tests.AlvoZo.Tools
                 Assert.Equal(new[] { "front/2.jpg" }, images[2].ConvertAll(i => i.Name));
                 Assert.False(images.ContainsKey(0));
             }
+            // the messages the tool's panels left are handled here, not in the next test's dialog
+            for (int i = 0; i < 5; i++) Application.DoEvents();
         }
 
         [Fact]

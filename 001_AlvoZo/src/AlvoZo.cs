@@ -276,24 +276,24 @@ namespace AlvoZo
                                     // never read from the link.
                                     if (uri.OriginalString.Contains("start="))
                                     {
-                                        string strStartVector = uri.OriginalString.Substring(uri.OriginalString.LastIndexOf("start=") + 4);
-                                        _vecStart = Shared.Classes.Converter.StringToGeoVector(strStartVector);
+                                        string strStartVector = uri.OriginalString.Substring(uri.OriginalString.LastIndexOf("start=") + 6);
+                                        _vecStart = global::Shared.Classes.Converter.StringToGeoVector(strStartVector);
                                         if (uri.OriginalString.Contains("target="))
                                         {
                                             // LastIndexOf finds the final occurrence, and the 7
                                             // characters of "target=" are skipped.
                                             string strTargetVector = uri.OriginalString.Substring(uri.OriginalString.LastIndexOf("target=") + 7);
-                                            _vecTarget = Shared.Classes.Converter.StringToGeoVector(strTargetVector);
+                                            _vecTarget = global::Shared.Classes.Converter.StringToGeoVector(strTargetVector);
                                         }
                                     }
                                     else if (uri.OriginalString.Contains("view="))
                                     {
-                                        string strImage = uri.OriginalString.Substring(uri.OriginalString.LastIndexOf("view=") + 6);
+                                        string strImage = uri.OriginalString.Substring(uri.OriginalString.LastIndexOf("view=") + 5);
                                         _iImage = Convert.ToInt32(strImage);
                                         if (uri.OriginalString.Contains("target="))
                                         {
                                             string strTargetVector = uri.OriginalString.Substring(uri.OriginalString.LastIndexOf("target=") + 7);
-                                            _vecTarget = Shared.Classes.Converter.StringToGeoVector(strTargetVector);
+                                            _vecTarget = global::Shared.Classes.Converter.StringToGeoVector(strTargetVector);
                                         }
                                     }
                                 }
@@ -338,17 +338,17 @@ namespace AlvoZo
                         {
                             if (args[i].StartsWith("start="))
                             {
-                                string strStartVector = args[i].Substring(args[i].LastIndexOf("start=") + 4);
-                                _vecStart = Shared.Classes.Converter.StringToGeoVector(strStartVector);
+                                string strStartVector = args[i].Substring(args[i].LastIndexOf("start=") + 6);
+                                _vecStart = global::Shared.Classes.Converter.StringToGeoVector(strStartVector);
                             }
                             else if (args[i].StartsWith("target="))
                             {
                                 string strTargetVector = args[i].Substring(args[i].LastIndexOf("target=") + 7);
-                                _vecTarget = Shared.Classes.Converter.StringToGeoVector(strTargetVector);
+                                _vecTarget = global::Shared.Classes.Converter.StringToGeoVector(strTargetVector);
                             }
                             else if (args[i].StartsWith("view="))
                             {
-                                string strImage = args[i].Substring(args[i].LastIndexOf("view=") + 6);
+                                string strImage = args[i].Substring(args[i].LastIndexOf("view=") + 5);
                                 _iImage = Convert.ToInt32(strImage);
                             }
                         }
@@ -618,7 +618,7 @@ namespace AlvoZo
                     {
                         // The main instance loads the forwarded source. The later launch has
                         // already handed over its arguments and ends on its own.
-                        await pano3DForm.ProcessCommandLineArgumentsAsync(_strSolution, _strProject, _strModel, _vecStart, _vecTarget, _iImage, null, null, null);
+                        await pano3DForm.OnStartOpenLocation(_strSolution, _strModel, _vecStart, _vecTarget, _iImage, _strProject);
                     }
                     catch (Exception ex)
                     {

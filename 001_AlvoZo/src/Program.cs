@@ -23,6 +23,11 @@ namespace AlvoZo {
         internal static String TerminationRequester = string.Empty;
 
         /// <summary>
+        /// Set when the main form closes to apply a changed licence: the program starts anew.
+        /// </summary>
+        internal static bool RestartApplication = false;
+
+        /// <summary>
         /// Haupteinstiegspunkt für die Anwendung.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -53,7 +58,7 @@ namespace AlvoZo {
                     var licenseClient = new LicenseClientNew();
                     // The returned task is not awaited, so start-up continues while the licence
                     // client initialises.
-                    licenseClient.InitAsync(log4netConfigurator.GetLogger(typeof(LicenseClientNew)));
+                    licenseClient.InitAsync(log4netConfigurator.GetLogger(typeof(LicenseClientNew)), Application.ProductName);
 
                     LicenseClient = licenseClient;
 
@@ -97,6 +102,10 @@ namespace AlvoZo {
                 {
                     Process.Start(TerminationRequester);
                     Thread.Sleep(3000);
+                }
+                else if (RestartApplication)
+                {
+                    Application.Restart();
                 }
             } catch (Exception) {
                 if (Debugger.IsAttached) {

@@ -68,6 +68,18 @@ namespace Shared.LicenseClient.Client
       return Licence?.GetId() ?? _licenceId;
     }
 
+    /// <summary>
+    /// Shows the licence dialog over the owner; true when the licence changed while it was open,
+    /// so that the caller can restart to apply it (written from 001's Help > Licence).
+    /// </summary>
+    public Task<bool> ShowLicenseControl(IWin32Window owner)
+    {
+      string strLicenceId = GetLicenceId();
+      using (var form = new Shared.LicenseClient.Forms.LicenseFormNew(this))
+        form.ShowDialog(owner);
+      return Task.FromResult(GetLicenceId() != strLicenceId);
+    }
+
     public BaseLicence Licence
     {
       [MethodImpl(MethodImplOptions.NoInlining)] get;

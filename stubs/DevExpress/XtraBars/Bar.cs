@@ -56,7 +56,7 @@ namespace DevExpress.XtraBars
 
         public BarItem Item { get; private set; }
         public object Data { get; set; }
-        public object Caption => UserCaption ?? Item.Caption;
+        public string Caption => UserCaption ?? Item.Caption;
         internal string UserCaption { get; set; }
         internal BarItemLinkCollection Owner { get; set; }
         internal ToolStripItem ToolItem { get; set; }

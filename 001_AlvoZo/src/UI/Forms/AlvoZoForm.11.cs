@@ -4,13 +4,9 @@ using DevExpress.Skins;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraLayout;
-using Emgu.CV.CvEnum;
-using ExifUtils.LibPano.PtuParser;
 using AlvoZo.Shared;
-using AlvoZo.UI.Utilities;
 using Shared.FeedbackClient;
 using Shared.FeedbackClient.Forms;
-using Shared.FeedbackClient.Models;
 using Shared.Geo;
 using Shared.Geo.Common;
 using Shared.LicenseClient;
@@ -28,7 +24,6 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using AlvoZo.UI.Forms.Dialogs;
 using AlvoZo.UI.Tools;
 using AlvoZo.UI.Tools.Address;
 using AlvoZo.UI.Tools.Camera;
@@ -51,16 +46,12 @@ using AlvoZo.UI.Tools.Profiles;
 using AlvoZo.UI.Tools.RoadCondition;
 using AlvoZo.UI.Tools.Regions;
 using AlvoZo.UI.Tools.Regions;
-using AlvoZo.UI.Tools.Regions.Maps;
 using AlvoZo.UI.Tools.SingleImages;
 using AlvoZo.UI.Tools.SurfaceProfiler;
 using AlvoZo.UI.Tools.TerrainLevel;
-using AlvoZo.UI.Tools.TerrainLevel.Models;
 using AlvoZo.UI.Tools.VectorData;
 using AlvoZo.UI.Tools.VolumeCalculator;
 using AlvoZo.UI.Tools.Xray;
-using AlvoZo.UpdateService.Models;
-using AlvoZo.UtilityComponents;
 
 #endregion
 
@@ -196,30 +187,6 @@ namespace AlvoZo.UI.Forms
             }
         }
 
-        /// <summary>
-        /// load language setting ((skin)
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private async void LoadSkinSettings()
-        {
-            // The await resumes on the UI thread, so the skin calls below run on the thread that
-            // owns the controls.
-            AppSettings settings = await AppSettings.Load(Program.Settings.WorkDir);
-
-            // set some actual skin
-            DevExpress.UserSkins.BonusSkins.Register();
-            // Bonus skins are registered before SetSkinStyle, so a saved skin name from that set
-            // can be resolved when it is applied.
-            SkinManager.EnableMdiFormSkins();
-
-            // prefer default skin
-            System.Windows.Forms.Application.DoEvents();
-            // The skin name comes from the settings stored in the work directory.
-            _defaultLookAndFeel.LookAndFeel.SetSkinStyle(settings.Skin);
-            // The bar manager is forced to finish initializing so its bars pick up the skin just
-            // set.
-            barManager1.ForceInitialize();
-        }
         #endregion
         #region Service
 

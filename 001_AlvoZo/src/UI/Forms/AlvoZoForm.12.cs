@@ -10,11 +10,8 @@ using DevExpress.XtraBars.Docking;
 using DevExpress.XtraEditors;
 using DevExpress.Utils.Taskbar.Core;
 using Shared.Core.Common;
-using Shared.Core.Extensions;
 using Shared.Geo.Common;
-using Shared.Geo.Extensions;
 using Shared.UI.Forms;
-using Shared.Formats.CityGML.Images;
 using Shared.UpdateClient;
 using Shared.UpdateClient.XML;
 using SlimMath;
@@ -33,25 +30,12 @@ namespace AlvoZo.UI.Forms
 
     void IUpdateListener.OnUpdateRequestSucceeded(CompactUpdateResponse response)
     {
-      // Unlike OnError, this always posts to the UI thread with BeginInvoke, even when the call
+      // This always posts to the UI thread with BeginInvoke, even when the call
       // already comes from it. The response is handled later, not during the call.
       this.BeginInvoke(new Action(() =>
       {
         this.OnUpdateRequestSucceeded(response);
       }));
-    }
-
-    void IUpdateListener.OnError(string strError)
-    {
-      // Errors may come from the update client's thread or from the UI thread. BeginInvoke is used
-      // only when a switch is needed, so a call made on the UI thread runs at once.
-      if (this.InvokeRequired)
-        this.BeginInvoke(new Action(() =>
-        {
-          OnError(strError);
-        }));
-      else
-        OnError(strError);
     }
 
     #endregion
@@ -127,7 +111,7 @@ namespace AlvoZo.UI.Forms
         else if (!string.IsNullOrEmpty(strModel))
         {
           // Если указанный файл - это файл панорамной фотграфии,
-          if ((strModel.EndsWith(CGeoPanoramaImage.JpegExtension, StringComparison.InvariantCultureIgnoreCase)))
+          if ((strModel.EndsWith(".jpg", StringComparison.InvariantCultureIgnoreCase)))
           {
             // strModel is passed by ref below and may be replaced with the model path found in the
             // photo's metadata. This copy keeps the original photo path.
@@ -263,7 +247,7 @@ namespace AlvoZo.UI.Forms
       // that arrives while it is open brings the existing window to the front.
       if (this._formLicense == null)
       {
-        this._formLicense = new Shared.LicenseClient.Forms.LicenseFormNew(Program.LicenseClient, false, true);
+        this._formLicense = new global::Shared.LicenseClient.Forms.LicenseFormNew(Program.LicenseClient, false, true);
 
         DialogResult res = this._formLicense.ShowDialog();
 

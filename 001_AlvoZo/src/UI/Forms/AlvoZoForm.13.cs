@@ -9,18 +9,11 @@ using DevExpress.XtraTreeList.Nodes;
 using NetTopologySuite.Geometries;
 using NetTopologySuite.Operation.Union;
 using AlvoZo.UI.Controls;
-using AlvoZo.UI.Controls.Rendering;
-using AlvoZo.UI.Forms.ImportExport;
-using AlvoZo.UI.Forms.ImportExport.Progress;
-using AlvoZo.UI.Forms.Settings;
 using AlvoZo.UI.Tools;
 using AlvoZo.XML.Applications;
-using AlvoZo.XML.Managed;
-using AlvoZo.XML.ManagedExport;
 using Shared;
 using Shared.Core;
 using Shared.Geo;
-using Shared.Geo.Control;
 using Shared.License.Model;
 using Shared.LicenseClient.Forms;
 using Shared.UI.Forms;
@@ -36,7 +29,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using ZedGraph;
 using DW = SharpMap.Forms.DrawCanvasEx;
-using LC = Shared.LicenseClient.Forms.LicenseClientForm;
 #pragma warning disable CS0612
 #pragma warning disable CS0618
 
@@ -45,8 +37,26 @@ namespace AlvoZo.UI.Forms
 	/// <summary>
 	/// This is the main form of the CalleTo 3D Viewer
 	/// </summary>
-	public partial class AlvoZoForm : DevExpress.XtraEditors.XtraForm, Shared.UpdateClient.IUpdateListener
+	public partial class AlvoZoForm : DevExpress.XtraEditors.XtraForm, global::Shared.UpdateClient.IUpdateListener
 	{
+
+		#region Constants
+
+		/// <summary>
+		/// The licence features that the start-up and the tool registration check, and the debug
+		/// switch ("/debug", stored without its slash).
+		/// </summary>
+		private const string FEATURE_EVALUATION = "FEATURE_EVALUATION";
+		private const string FEATURE_USAGE_MAPPPRO23D = "FEATURE_USAGE_MAPPPRO23D";
+
+		private static class Constants
+		{
+			internal const string FEATURE_EXPERT = "FEATURE_EXPERT";
+			internal const string STR_DEBUG = "debug";
+			internal const string FEATURE_PANO = "FEATURE_PANO";
+		}
+
+		#endregion
 
 		public enum ETool
 		{
@@ -103,14 +113,14 @@ namespace AlvoZo.UI.Forms
 				if (TemplateToolControl.Project != null
 					&& !String.IsNullOrEmpty(TemplateToolControl.Project.CalleToContext))
 				{
-					NET.AlvoZoNET.RestoreApplicationState(TemplateToolControl.Project.CalleToContext);
+					NET.AlvoZoNET.RestoreApplicationState(TemplateToolControl.Project.CalleToContext, 1);
 				}
 
 				// Ensure the 3d is always the active tool
-				NET.AlvoZoNET.SetVisible(38);
-				UpdateUi(true);
+				NET.AlvoZoNET.SetVisible(38, 1);
+				UpdateUi(true, false);
 
-				if (Shared.Assembly.Fingerprint.IsVirtualMachine())
+				if (global::Shared.Assembly.Fingerprint.IsVirtualMachine())
 				{
 					TemplateMessageBox.ShowDialog(this, Properties.Resources.strWarning, Properties.Resources.strVmEnvironmentHint,
 						System.Drawing.SystemIcons.Warning, MessageBoxButtons.OK);
@@ -118,8 +128,8 @@ namespace AlvoZo.UI.Forms
 
 				// Both callbacks are attached before waiting on initialization, so a server
 				// failure or licence change raised during it reaches this form.
-				Program.LicenseClient.ServerNotReached = () => { HandleServerNotReached(); };
-				Program.LicenseClient.LicenceHasChanged = (licence) => { OnLicenseChanged(licence); };
+				Program.LicenseClient.ServerNotReached = () => { BeginInvoke((MethodInvoker)AuthorizationForm_OnLicenseRequest); };
+				Program.LicenseClient.LicenceHasChanged = (licence) => { ShowLicenseForm(licence); };
 
 				// Licence checks below need initialization to have finished; the form stays
 				// responsive while waiting.
@@ -197,8 +207,7 @@ namespace AlvoZo.UI.Forms
 				{
 					// Not awaited, so processing the command line continues after this method
 					// returns and its exceptions are not caught here.
-					ProcessCommandLineArgumentsAsync(_strStartSolution, _strStartProject, _strStartModel, _vecStartPosition,
-						_vecStartTarget, _iStartImage);
+					OnStartOpenLocation(_strStartSolution, _strStartModel, _vecStartPosition, _vecStartTarget, _iStartImage, _strStartProject);
 				}
 			}
 			catch (Exception ex)

@@ -12,44 +12,28 @@ using AlvoZo.Properties;
 using AlvoZo.Shared;
 using AlvoZo.UI;
 using AlvoZo.UI.Controls;
-using AlvoZo.UI.Controls.Tools;
 using AlvoZo.UI.Forms;
 using AlvoZo.UI.Tools;
 using AlvoZo.UI.Tools.Measurement;
-using AlvoZo.UI.Tools.Start;
 using AlvoZo.Utils;
 using AlvoZo.XML.Applications;
-using AlvoZo.XML.Foundation.Asset;
 using AlvoZo.XML.Projects;
 using AlvoZo.XML.Tools;
-using AlvoZo.XML.Tools.ObjectSet;
-using AlvoZo.XML.Tools.Settings;
-using AlvoZo.XML.Tools.Tasks;
 using Shared;
 using Shared.Assembly;
-using Shared.Communication;
 using Shared.Core;
 using Shared.Core.Common;
-using Shared.Core.Corresondence;
-using Shared.Core.List;
-using Shared.Core.Progress;
-using Shared.Core.Scale;
 using Shared.FeedbackClient;
 using Shared.Formats;
 using Shared.Geo.Common;
 using Shared.License;
 using Shared.LicenseClient;
-using Shared.Mathematics;
 using Shared.ProxyClient;
 using Shared.Sqlite;
 using Shared.UI;
-using Shared.UI.Common;
 using Shared.UI.Controls;
-using Shared.UI.Controls.Common;
 using Shared.UI.Forms;
 using Shared.UpdateClient;
-using Shared.XML.Applications;
-using Shared.XML.Projects;
 using SlimMath;
 using System;
 using System.Data;
@@ -227,7 +211,7 @@ namespace AlvoZo.UI.Forms
               if (string.IsNullOrEmpty(strPrompt))
                 strPrompt = Resources.strProjectHintTooManyMeasurements;
               else
-                strPrompt = $"{strPrompt}{global::System.Environment.NewLine}{global::System.Environment.NewLine}{Resources.strProjectHintTooManyMeasurements}";
+                strPrompt = $"{strPrompt}{System.Environment.NewLine}{System.Environment.NewLine}{Resources.strProjectHintTooManyMeasurements}";
             }
 
             if (!string.IsNullOrEmpty(strPrompt))
@@ -430,7 +414,7 @@ namespace AlvoZo.UI.Forms
 
         foreach (var control in _listTools)
           if (control.Dirty) 
-            strMsg += $"{control.Caption}{global::System.Environment.NewLine}";
+            strMsg += $"{control.Caption}{System.Environment.NewLine}";
 
         if (!string.IsNullOrEmpty(strMsg))
         {
@@ -496,67 +480,6 @@ namespace AlvoZo.UI.Forms
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public async Task LoadModelAsync(string strFilename, GeoVector3 vecPosition, GeoVector3 vecTarget, int iImage, bool bDeletePanoramaMetadataAfterClose = false)
-    {
-      try
-      {
-        // Any loaded model is closed, with a chance to save, before the metadata step. The model
-        // in strFilename itself is not opened in this method.
-        if (AlvoZoNET.IsModelLoaded() > 0)
-        {
-          string strMsg = $"{Resources.strUnsavedChanges}{global::System.Environment.NewLine}{global::System.Environment.NewLine}{Resources.strSaveChangesQuestion}";
-          var result = TemplateMessageBox.ShowDialog(this, Resources.strUnsavedChanges, strMsg, SystemIcons.Question, MessageBoxButtons.YesNoCancel);
-          if (result.HasValue)
-          {
-            switch (result.Value)
-            {
-              case DialogResult.Cancel: return;
-              case DialogResult.Yes:
-                if (!SaveProject(TemplateToolControl.Project.Filename, false))
-                  return;
-                break;
-            }
-          }
-
-          TemplateToolControl.Project.IsDirty = false;
-          foreach (var control in _listTools)
-            control.Dirty                     = false;
-
-          CloseModel();
-        }
-
-        try
-        {
-          if (bDeletePanoramaMetadataAfterClose)
-          {
-            // StationMetadata.xml in the model's folder is deleted only on request. A failure
-            // there is logged but not shown to the user.
-            var strMetadataFilename = Path.Combine(Path.GetDirectoryName(strFilename), "StationMetadata.xml");
-            if (File.Exists(strMetadataFilename))
-              File.Delete(strMetadataFilename);
-          }
-        }
-        catch (Exception ex)
-        {
-          // Log the exception.
-          LogManager.GetLogger(GetType()).Error(ex.Message, ex);
-        }
-      }
-      catch (Exception ex)
-      {
-        // Log the exception.
-        LogManager.GetLogger(GetType()).Error(ex.Message, ex);
-        TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
-        return;
-      }
-      finally 
-      {
-        GC.Collect();
-        GC.WaitForPendingFinalizers();
-      }
-    }
-
-    [MethodImpl(MethodImplOptions.NoInlining)]
     private void CloseModel()
     {
       if (AlvoZoNET.IsModelLoaded() > 0)
@@ -596,115 +519,6 @@ namespace AlvoZo.UI.Forms
           GC.Collect();
           GC.WaitForPendingFinalizers();
         }
-      }
-    }
-
-    [MethodImpl(MethodImplOptions.NoInlining)]
-    public async Task ProcessCommandLineArgumentsAsync(string strSolution, string strProject, string strModel, GeoVector3 vecPosition, GeoVector3 vecTarget, int iImage, Pair<string, int> pairBufSetBinding, Pair<string, int> pairBufSetAbsBinding, Pair<string, int> pairBufShowObject)
-    {
-      // Only the first non-empty argument counts, in the order solution, project, model. With none
-      // of them, the initial project loads instead.
-      try
-      {
-        // Open solution
-        if (!string.IsNullOrEmpty(strSolution))
-        {
-#pragma warning disable 4014
-          // The task is not awaited, so this method returns before the solution, project or model
-          // is opened. Faults inside the task are handled only by its own try blocks, never by the
-          // outer catch.
-          Task.Run(() =>
-#pragma warning restore 4014
-          {
-            if (File.Exists(strSolution))
-            {
-              try
-              {
-                var ctrl = GetToolControl<ProjectsManagementForm>(ETool.SolutionExplorer, false, true);
-                if (ctrl != null) ctrl.TrySelectProject(strSolution);
-              }
-              catch (Exception exc)
-              {
-                // Log the exception.
-                LogManager.GetLogger(GetType()).Error(exc.Message, exc);
-                TemplateMessageBox.ShowDialog(this, exc);
-              }
-            }
-            else
-            {
-              string strMsg = string.Format(Resources.strProjectNotFoundX, strSolution);
-              TemplateMessageBox.ShowDialog(this, Resources.strWarning, strMsg, SystemIcons.Warning, MessageBoxButtons.OK);
-            }
-          });
-        }
-        // Open project
-        else if (!string.IsNullOrEmpty(strProject))
-        {
-#pragma warning disable 4014
-          Task.Run(async () =>
-#pragma warning restore 4014
-          {
-            if (File.Exists(strProject))
-            {
-              try
-              {
-                await LoadProjectAsync(strProject);
-              }
-              catch (Exception exc)
-              {
-                // Log the exception.
-                LogManager.GetLogger(GetType()).Error(exc.Message, exc);
-                TemplateMessageBox.ShowDialog(this, exc);
-              }
-            }
-            else
-            {
-              string strMsg = string.Format(Resources.strProjectNotFoundX, strProject);
-              TemplateMessageBox.ShowDialog(this, Resources.strWarning, strMsg, SystemIcons.Information, MessageBoxButtons.OK);
-            }
-          });
-        }
-        // Open model
-        else if (!string.IsNullOrEmpty(strModel))
-        {
-#pragma warning disable 4014
-          Task.Run(() =>
-#pragma warning restore 4014
-          {
-            if (File.Exists(strModel))
-            {
-              try
-              {
-                OpenModel(strModel, false, vecPosition, vecTarget, iImage, false);
-              }
-              catch (Exception exc)
-              {
-                // Log the exception.
-                LogManager.GetLogger(GetType()).Error(exc.Message, exc);
-                TemplateMessageBox.ShowDialog(this, exc);
-              }
-            }
-            else
-            {
-              string strMsg = string.Format(Resources.strModelNotFoundX, strModel);
-              TemplateMessageBox.ShowDialog(this, Resources.strWarning, strMsg, SystemIcons.Warning, MessageBoxButtons.OK);
-            }
-          });
-        }
-        else
-        {
-          if (!LoadInitialProject())
-            TemplateMessageBox.ShowDialog(this, Resources.strWarning, Resources.strProjectLoadFailed, SystemIcons.Warning, MessageBoxButtons.OK);
-        }
-      }
-      catch (Exception ex)
-      {
-        if (_mgrSplash.IsSplashFormVisible)
-          _mgrSplash.CloseWaitForm();
-
-        // Log the exception.
-        LogManager.GetLogger(GetType()).Error(ex.Message, ex);
-        TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
       }
     }
 

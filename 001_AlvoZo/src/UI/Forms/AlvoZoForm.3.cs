@@ -18,23 +18,9 @@ using log4net;
 using AlvoZo.NET;
 using AlvoZo.Properties;
 using AlvoZo.UI.Tools.Camera;
-using AlvoZo.UI.Tools.CloudMap;
-using AlvoZo.UI.Tools.ExportArea;
-using AlvoZo.UI.Tools.Image;
-using AlvoZo.UI.Tools.Light;
-using AlvoZo.UI.Tools.PanoramaMap;
-using AlvoZo.UI.Tools.PLY;
-using AlvoZo.UI.Tools.X3D;
 using AlvoZo.Utils;
-using AlvoZo.UI.Tools.Compass;
 using AlvoZo.UI.Tools.Measurement;
 using AlvoZo.UI.Tools.Objects;
-using AlvoZo.UI.Tools.Hardware;
-using AlvoZo.UI.Tools.Lock;
-using AlvoZo.UI.Tools.Log;
-using AlvoZo.UI.Tools.TiledMap;
-using AlvoZo.UI.Tools.Timestamp;
-using AlvoZo.UI.Tools.Uncertainty;
 using AlvoZo.UI.Tools.VectorData;
 using DevExpress.XtraEditors;
 using Shared.Core;
@@ -42,19 +28,12 @@ using Shared.Core.Common;
 using Shared.Formats.Panorama;
 using Shared.UI;
 using Shared.UpdateClient;
-using AlvoZo.Shared.Enumerations;
 using AlvoZo.UI.Controls;
 using AlvoZo.UI.Tools;
-using AlvoZo.UI.Tools.MeshMap;
-using AlvoZo.Utils.Extensions;
-using AlvoZo.Utils.Pointcloud;
 using AlvoZo.XML.Applications;
-using AlvoZo.XML.Core;
-using Shared.Core.Parameters;
 using System.Collections.Generic;
 using Shared.UI.Forms;
 using Point = System.Drawing.Point;
-using AlvoZo.Shared.Enum;
 using AlvoZo.UI.Forms;
 
 namespace AlvoZo.UI.Forms
@@ -195,10 +174,10 @@ namespace AlvoZo.UI.Forms
 
 			// Every control built by the factory has its FilesDropped event routed to the form, so
 			// files dropped on any tool are handled in one place.
-			TemplateToolControl FactoryMethod() { TControl control = createControl(); control.FilesDropped += OnFilesDropped; return control; }
+			TemplateToolControl FactoryMethod() { TControl control = createControl(); control.FilesDropped += OnDragDrop; return control; }
 
 			_dictToolFactories.Add(key, (FactoryMethod, initControl));
-			pnlDock.VisibilityChanged += OnToolDockPanelVisibilityChanged;
+			pnlDock.VisibilityChanged += OnDockToolVisibilityChanged;
 
 			if (item != null)
 			{
@@ -300,7 +279,7 @@ namespace AlvoZo.UI.Forms
 					// moves one position rather than one image. For example, from 4 with neighbour
 					// 5, one step lands on 6. This applies only when the model was not opened at
 					// an explicit panorama index or path.
-					if (!_dicArgs.ContainsKey(EargsData.EloadModelPanoramaIndex) && !_dicArgs.ContainsKey(EargsData.EloadModelPanoramaPath)
+					if (!_dicArgs.ContainsKey(global::Shared.Core.Constants.strArgView) && !_dicArgs.ContainsKey(global::Shared.Core.Constants.strArgMerge)
 						&& TemplateToolControl.Project.DuoramaPositionAsMerged && TemplateToolControl.Project.DuoramaEnabled
 						&& AlvoZoNET.GetPanoramaSphereType() == Convert.ToInt32(PanoramaMetaData.SphereType.DUAL_FISH_EYE))
 					{
@@ -333,7 +312,7 @@ namespace AlvoZo.UI.Forms
 				{
 					var currentIndex = AlvoZoNET.GetCurrentPanoramaImageIndex();
 					int newIndex;
-					if (!_dicArgs.ContainsKey(EargsData.EloadModelPanoramaIndex) && !_dicArgs.ContainsKey(EargsData.EloadModelPanoramaPath)
+					if (!_dicArgs.ContainsKey(global::Shared.Core.Constants.strArgView) && !_dicArgs.ContainsKey(global::Shared.Core.Constants.strArgMerge)
 						&& TemplateToolControl.Project.DuoramaPositionAsMerged && TemplateToolControl.Project.DuoramaEnabled
 						&& AlvoZoNET.GetPanoramaSphereType() == Convert.ToInt32(PanoramaMetaData.SphereType.DUAL_FISH_EYE))
 					{
@@ -447,12 +426,6 @@ namespace AlvoZo.UI.Forms
 			// Keys that no branch handled, and keys whose handler threw, pass on to normal
 			// processing.
 			return base.ProcessCmdKey(ref msg, keyData);
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnScreenshotSaved(object sender, EventArgs<Exception> eventArgs)
-		{
-			this.BeginInvoke(() => TemplateMessageBox.ShowToast(this, TimeSpan.FromSeconds(5), Resources.strCalletoInformation, TemplateToolControl.Project.AutoScreenshotEnabled ? Resources.strScreenshotOperationCompletedAutoSave : Resources.strScreenshotOperationCompleted));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -366,7 +366,7 @@ namespace AlvoZo.UI.Forms
         copyright,
         company,
         description,
-        revision);
+        (short)revision);
       aboutForm.ShowDialog(this);
     }
 
@@ -633,13 +633,13 @@ namespace AlvoZo.UI.Forms
         var nSettingsType = 1;
         switch (proxySettings.SettingsType)
         {
-          case ProxySettings.ProxySettingsType.Disabled:
+          case ProxySettings.ProxySettingsType.None:
             nSettingsType = 0;
             break;
           case ProxySettings.ProxySettingsType.Custom:
             nSettingsType = 1;
             break;
-          case ProxySettings.ProxySettingsType.System:
+          case ProxySettings.ProxySettingsType.SystemDefault:
             nSettingsType = 2;
             break;
         }
@@ -651,10 +651,10 @@ namespace AlvoZo.UI.Forms
           case ProxySettings.ProxyAuthenticationType.None:
             nAuthenticationType = 0;
             break;
-          case ProxySettings.ProxyAuthenticationType.Manual:
+          case ProxySettings.ProxyAuthenticationType.Custom:
             nAuthenticationType = 1;
             break;
-          case ProxySettings.ProxyAuthenticationType.System:
+          case ProxySettings.ProxyAuthenticationType.WindowsCredentials:
             nAuthenticationType = 2;
             break;
         }

@@ -17,7 +17,6 @@ using AlvoZo.Properties;
 using AlvoZo.UI.Tools;
 using AlvoZo.NET;
 using AlvoZo.XML.Applications;
-using AlvoZo.XML.Elements;
 using AlvoZo.Exporter.LittlePlanet;
 using StringTools = Shared.Core.StringTools;
 
@@ -38,7 +37,7 @@ namespace AlvoZo.UI.Forms
             {
                 // Passing the license check is required before anything else. A failed check
                 // returns silently here.
-                if (!Program.LicenseClient.CheckFeature(RegistryKeys.LicenseValue(PanoProduct.Name), true))
+                if (!Program.LicenseClient.CheckFeature(Constants.FEATURE_PANO, true))
                 {
                     return;
                 }
@@ -122,7 +121,7 @@ namespace AlvoZo.UI.Forms
                         TemplateToolControl.Project.IsDirty = true;
                         // The title is rebuilt the same way as elsewhere, so the new name appears
                         // at once.
-                        this.Text = _strTitle + " - " + TemplateToolControl.Project.Name + " - " + TemplateToolControl.Project.Filename + DataIconHelper.GetIconAsDevExpressString();
+                        this.Text = _strTitle + " - " + TemplateToolControl.Project.Name + " - " + TemplateToolControl.Project.Filename;
                         _barLblProjectName.Caption = TemplateToolControl.Project.Name;
                     }
 
@@ -149,7 +148,7 @@ namespace AlvoZo.UI.Forms
                             strModelPath = Path.Combine(Path.GetDirectoryName(TemplateToolControl.Project.Filename), strModelPath);
                         }
 
-                        LoadModelAsync(strModelPath, GeoVector3.Empty, GeoVector3.Empty, -1, runtimeModel: true);
+                        LoadModelAsync(strModelPath, GeoVector3.Empty, GeoVector3.Empty, -1, bDeletePanoramaMetadataAfterClose: true);
                     }
 
                     // The auto-save timer is restarted or stopped here, so a setting changed in
@@ -482,7 +481,7 @@ namespace AlvoZo.UI.Forms
                     {
                         p.Hide();
                     }
-                    UpdateUi(updatePosition: false, updateTools: true);
+                    UpdateUi(bUpdateSettingsState: false, bUpdateToolState: true);
                 }
             }
             catch (Exception ex)
@@ -691,7 +690,7 @@ namespace AlvoZo.UI.Forms
                     AlvoZoNET.SetVisible(42, (AlvoZoNET.IsVisible(42) == 1) ? 0 : 1);
                 }
 
-                UpdateUi(updatePosition: true, updateTools: false);
+                UpdateUi(bUpdateSettingsState: true, bUpdateToolState: false);
             }
             catch (Exception ex)
             {

@@ -10,11 +10,11 @@ using AlvoZo.NET;
 using AlvoZo.Properties;
 using AlvoZo.UI.Tools;
 using AlvoZo.UI.Tools.Panorama;
-using Shared.UI.Forms;
+using global::Shared.UI.Forms;
 
 namespace AlvoZo.UI.Forms
 {
-    public partial class AlvoZoForm : XtraForm, Shared.UpdateClient.IUpdateListener
+    public partial class AlvoZoForm : XtraForm, global::Shared.UpdateClient.IUpdateListener
     {
         /// <summary>
         /// Track bar values are percentages, so 150 becomes a font factor of 1.5. The _bUpdating
@@ -38,7 +38,7 @@ namespace AlvoZo.UI.Forms
             catch (Exception ex)
             {
                 log4net.LogManager.GetLogger(GetType()).Error(ex.Message, ex);
-                Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Properties.Resources.strError, ex);
+                global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Properties.Resources.strError, ex);
             }
             finally
             {
@@ -150,7 +150,7 @@ namespace AlvoZo.UI.Forms
             catch (Exception ex)
             {
                 log4net.LogManager.GetLogger(GetType()).Error(ex.Message, ex);
-                Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Properties.Resources.strError, ex);
+                global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Properties.Resources.strError, ex);
             }
         }
 
@@ -180,7 +180,7 @@ namespace AlvoZo.UI.Forms
             catch (Exception ex)
             {
                 log4net.LogManager.GetLogger(GetType()).Error(ex.Message, ex);
-                Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Properties.Resources.strError, ex);
+                global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Properties.Resources.strError, ex);
             }
             finally
             {
@@ -203,7 +203,7 @@ namespace AlvoZo.UI.Forms
             catch (Exception ex)
             {
                 log4net.LogManager.GetLogger(GetType()).Error(ex.Message, ex);
-                Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Properties.Resources.strError, ex);
+                global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Properties.Resources.strError, ex);
             }
             finally
             {
@@ -226,7 +226,7 @@ namespace AlvoZo.UI.Forms
             catch (Exception ex)
             {
                 log4net.LogManager.GetLogger(GetType()).Error(ex.Message, ex);
-                Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Properties.Resources.strError, ex);
+                global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Properties.Resources.strError, ex);
             }
             finally
             {
@@ -254,7 +254,7 @@ namespace AlvoZo.UI.Forms
             catch (Exception ex)
             {
                 log4net.LogManager.GetLogger(GetType()).Error(ex.Message, ex);
-                Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Properties.Resources.strError, ex);
+                global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Properties.Resources.strError, ex);
             }
             finally
             {
@@ -278,7 +278,7 @@ namespace AlvoZo.UI.Forms
             catch (Exception ex)
             {
                 log4net.LogManager.GetLogger(GetType()).Error(ex.Message, ex);
-                Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Properties.Resources.strError, ex);
+                global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Properties.Resources.strError, ex);
             }
             finally
             {
@@ -301,7 +301,7 @@ namespace AlvoZo.UI.Forms
             catch (Exception ex)
             {
                 log4net.LogManager.GetLogger(GetType()).Error(ex.Message, ex);
-                Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Properties.Resources.strError, ex);
+                global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Properties.Resources.strError, ex);
             }
             finally
             {
@@ -324,7 +324,7 @@ namespace AlvoZo.UI.Forms
             catch (Exception ex)
             {
                 log4net.LogManager.GetLogger(GetType()).Error(ex.Message, ex);
-                Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Properties.Resources.strError, ex);
+                global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Properties.Resources.strError, ex);
             }
             finally
             {

@@ -6,13 +6,9 @@ using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using AlvoZo.Interop;
-using AlvoZo.Interop.Enums;
 using AlvoZo.NET;
 using AlvoZo.Properties;
 using AlvoZo.UI.Controls;
-using AlvoZo.UI.Enums;
-using AlvoZo.UI.Factories;
 using AlvoZo.UI.Tools.Address;
 using AlvoZo.UI.Tools.Camera;
 using AlvoZo.UI.Tools.Favorites;
@@ -38,7 +34,6 @@ using AlvoZo.XML.Applications;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraEditors;
-using AlvoZo.XML.Constants;
 using log4net;
 using AlvoZo.UI.Tools;
 using AlvoZo.UI.Tools.Regions;
@@ -46,7 +41,6 @@ using AlvoZo.UI.Tools.SurfaceProfiler;
 using AlvoZo.UI.Tools.VectorData;
 using AlvoZo.UI.Tools.TerrainLevel;
 using AlvoZo.UI.Tools.VolumeCalculator;
-using AlvoZo.Constants;
 using Shared.Classes;
 using Shared.UpdateClient;
 using Shared.UpdateClient.Client;
@@ -130,39 +124,40 @@ namespace AlvoZo.UI.Forms
                     this._mgrDock.BeginUpdate();
 
                     // Association of actions to buttons
-                    AddDockTool(ETool.Map, () => new MapForm(), control => control.Load(), DockingStyle.Left, _barBtnMapTool);
+                    AddDockTool(ETool.Map, () => new MapForm(), RegisterMapTools, DockingStyle.Left, _barBtnMapTool);
                     // Every tool is registered here, before the saved layout is applied, so that
-                    // the layout can find its panels and buttons. Tools that have a Load action
-                    // are loaded when they are registered.
-                    AddDockTool(ETool.Regions, () => new RegionsForm(), control => control.Load(), DockingStyle.Left, _barBtnRegionsTool);
+                    // the layout can find its panels and buttons. A tool is made by its factory with
+                    // the tools it takes; those with a Register action are then linked to the tools
+                    // they work with.
+                    AddDockTool(ETool.Regions, CreateRegionsForm, RegisterRegionsTools, DockingStyle.Left, _barBtnRegionsTool);
                     AddDockTool(ETool.Address, () => new AddressForm(), null, DockingStyle.Left, _barBtnAddressTool);
-                    AddDockTool(ETool.Measurement, () => new MeasurementForm(), control => control.Load(), DockingStyle.Left, _barBtnMeasuringTool);
-                    AddDockTool(ETool.ModelExplorer, () => new ModelExplorerForm(), control => control.Load(), DockingStyle.Left, _barBtnModelExplorer);
-                    AddDockTool(ETool.Panorama, () => new PanoramaForm(), null, DockingStyle.Left, _barBtnPanoramaTool);
-                    AddDockTool(ETool.Pointcloud, () => new PointcloudForm(), control => control.Load(), DockingStyle.Left, _barBtnPointcloudTool);
+                    AddDockTool(ETool.Measurement, CreateMeasurementForm, RegisterMeasurementTools, DockingStyle.Left, _barBtnMeasuringTool);
+                    AddDockTool(ETool.ModelExplorer, CreateModelExplorerForm, RegisterModelExplorerTools, DockingStyle.Left, _barBtnModelExplorer);
+                    AddDockTool(ETool.Panorama, CreatePanoramaForm, null, DockingStyle.Left, _barBtnPanoramaTool);
+                    AddDockTool(ETool.Pointcloud, () => new PointcloudForm(), RegisterPointcloudTools, DockingStyle.Left, _barBtnPointcloudTool);
                     AddDockTool(ETool.Xray, () => new XrayForm(), null, DockingStyle.Left, _barBtnXrayTool);
-                    AddDockTool(ETool.Objects, () => new ObjectsForm(), null, DockingStyle.Left, _barBtnObjectsTool);
+                    AddDockTool(ETool.Objects, CreateObjectsForm, null, DockingStyle.Left, _barBtnObjectsTool);
                     AddDockTool(ETool.HeightColorLegend, () => new HeightColorLegendForm(), null, DockingStyle.Right, _barBtnHeightColorLegendTool);
                     AddDockTool(ETool.Camera, () => new CameraForm(), null, DockingStyle.Right, _barBtnCameraTool);
-                    AddDockTool(ETool.OrthoRaster, () => new OrthoRasterForm(), control => control.Load(), DockingStyle.Right, _barBtnRaster);
-                    AddDockTool(ETool.Favorites, () => new FavoritesForm(), null, DockingStyle.Left, _barBtnFavoritesTool);
-                    AddDockTool(ETool.Profiler, () => new SurfaceProfilerForm(), null, DockingStyle.Left, _barBtnSurfaceProfilesTool);
+                    AddDockTool(ETool.OrthoRaster, () => new OrthoRasterForm(), RegisterRasterTools, DockingStyle.Right, _barBtnRaster);
+                    AddDockTool(ETool.Favorites, CreateFavoritesForm, null, DockingStyle.Left, _barBtnFavoritesTool);
+                    AddDockTool(ETool.Profiler, CreateSurfaceProfilerForm, null, DockingStyle.Left, _barBtnSurfaceProfilesTool);
                     AddDockTool(ETool.MultiScreen, () => new MultiScreenForm(), null, DockingStyle.Right, _barBtnSecondaryViewTool);
-                    AddDockTool(ETool.Vector, () => new VectorDataForm(), null, DockingStyle.Left, _barBtnVectorDataTool);
-                    AddDockTool(ETool.GeoImager, () => new GeoImagerForm(), null, DockingStyle.Right, _barBtnGeoImagerTool);
-                    AddDockTool(ETool.TerrainLevels, () => new TerrainLevelForm(), null, DockingStyle.Right, _barBtnTerrainLevelTool);
-                    AddDockTool(ETool.RoadCondition, () => new RoadConditionForm(), null, DockingStyle.Right, _barBtnRoadConditionTool);
+                    AddDockTool(ETool.Vector, CreateVectorDataForm, null, DockingStyle.Left, _barBtnVectorDataTool);
+                    AddDockTool(ETool.GeoImager, CreateGeoImagerForm, null, DockingStyle.Right, _barBtnGeoImagerTool);
+                    AddDockTool(ETool.TerrainLevels, CreateTerrainLevelForm, null, DockingStyle.Right, _barBtnTerrainLevelTool);
+                    AddDockTool(ETool.RoadCondition, CreateRoadConditionForm, null, DockingStyle.Right, _barBtnRoadConditionTool);
                     // The parts panel is registered only with the expert licence feature. It has
                     // no toolbar button and passes false as the last argument.
                     if (Program.LicenseClient.CheckFeature(Constants.FEATURE_EXPERT,false))
                     {
-                        AddDockTool(ETool.RoadConditionFormParts, () => new RoadConditionParts(), null, DockingStyle.Bottom, null, false);
+                        AddDockTool(ETool.RoadConditionFormParts, CreateRoadConditionParts, null, DockingStyle.Bottom, null, false);
                     }
 
-                    AddDockTool(ETool.Volume, () => new VolumeCalculatorForm(), null, DockingStyle.Right, _barBtnVolumeTool);
-                    AddDockTool(ETool.Profiles, () => new ProfilesForm(), null, DockingStyle.Right, _barBtnProfileTool);
+                    AddDockTool(ETool.Volume, CreateVolumeCalculatorForm, null, DockingStyle.Right, _barBtnVolumeTool);
+                    AddDockTool(ETool.Profiles, CreateProfilesForm, null, DockingStyle.Right, _barBtnProfileTool);
                     AddDockTool(ETool.Mesh, () => new MeshForm(), null, DockingStyle.Left, _barBtnMeshTool);
-                    AddDockTool(ETool.ObjectProperties, () => new ObjectPropertiesForm(), null, DockingStyle.Right, _barBtnObjectPropertiesTool);
+                    AddDockTool(ETool.ObjectProperties, CreateObjectPropertiesForm, null, DockingStyle.Right, _barBtnObjectPropertiesTool);
                     AddDockTool(ETool.PanoramaExtractor, () => new PanoramaExtractorForm(), null, DockingStyle.Right, _barBtnPanoramaExtractorTool);
                     // Panorama correction is registered only when the debug argument is given.
                     if (_dicArgs.ContainsKey(Constants.STR_DEBUG))
@@ -312,7 +307,7 @@ namespace AlvoZo.UI.Forms
 
                 // The idle handler is attached only after all tools, the project and the shortcut
                 // tables exist.
-                Application.Idle += ApplicationIdle;
+                Application.Idle += InitializeToolsOnIdle;
 
 
 

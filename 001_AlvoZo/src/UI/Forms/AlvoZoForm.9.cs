@@ -12,7 +12,6 @@ using DevExpress.XtraEditors;
 using log4net;
 using AlvoZo.NET;
 using AlvoZo.UI.Controls;
-using AlvoZo.UI.Forms.Tools;
 using AlvoZo.UI.Tools;
 using AlvoZo.Utils;
 using AlvoZo.XML;
@@ -20,7 +19,6 @@ using AlvoZo.XML.Applications;
 using Shared.Assembly;
 using Shared.Core;
 using Shared.Geo.Common;
-using Shared.License.Base;
 using Shared.UI;
 using Shared.UI.Forms;
 using Shared.UpdateClient;
@@ -35,7 +33,7 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
 
-using IO = Shared.Formats;
+using IO = global::Shared.Formats.Files;
 using Res = AlvoZo.Properties.Resources;
 using Set = AlvoZo.Properties.Settings;
 

@@ -12,7 +12,7 @@ using System.Drawing;
 using System.Net;
 using System.Diagnostics;
 
-using Weltato.Common.Serialization;
+using Yaowi.Common.Serialization;
 
 using Shared.Core;
 using Shared.ProxyClient.XML;
@@ -59,7 +59,7 @@ namespace AlvoZo.UI.Forms
         private bool                               _bUserLocationTextInput;
         private Dictionary<Keys, int>              _dicFeatureLayerSelectors;
         private Dictionary<Keys, int>              _dicFeatureCreationSelectors;
-        private readonly Dictionary<ETool, (Func<TemplateToolControl>, Action<TemplateToolControl>)> _dictToolFactories;
+        private readonly Dictionary<ETool, (Func<TemplateToolControl> factory, Action<TemplateToolControl> initializer)> _dictToolFactories;
         private readonly Dictionary<ETool, TemplateToolControl> _dictTools;
 
         private IContainer             components;
@@ -250,7 +250,7 @@ namespace AlvoZo.UI.Forms
         /// </summary>
         protected AlvoZoForm()
         {
-            _dictToolFactories = new Dictionary<ETool, (Func<TemplateToolControl>, Action<TemplateToolControl>)>();
+            _dictToolFactories = new Dictionary<ETool, (Func<TemplateToolControl> factory, Action<TemplateToolControl> initializer)>();
             _dictTools         = new Dictionary<ETool, TemplateToolControl>();
 
             // Location edits typed by the user are accepted from the start; this flag decides

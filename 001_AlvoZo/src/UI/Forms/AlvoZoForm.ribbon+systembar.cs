@@ -8,31 +8,14 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using log4net;
-using AlvoZo.Calculations;
-using AlvoZo.IO;
-using AlvoZo.IO.Application;
-using AlvoZo.IO.Def;
-using AlvoZo.IO.Solution;
-using AlvoZo.IO.Solution.Info;
-using AlvoZo.IO.Util;
 using AlvoZo.Properties;
-using AlvoZo.UI.Controls.Base;
-using AlvoZo.UI.Controls.Dialogs.Solution;
-using AlvoZo.UI.Controls.Misc;
-using AlvoZo.UI.Controls.Panels;
-using AlvoZo.UI.Controls.Panels.Base;
-using AlvoZo.UI.Forms.Base;
-using AlvoZo.UI.Misc;
-using AlvoZo.UI.Misc.Modes;
 using Shared;
-using Shared.Windows.Extensions;
 using SharpMap;
 using SharpMap.Rendering;
 using SharpMap.UI;
 using BarDockStyle = DevExpress.XtraBars.BarDockStyle;
 using BarStaticItem = DevExpress.XtraBars.BarStaticItem;
 using BarSubItem = DevExpress.XtraBars.BarSubItem;
-using ExplorerForm = AlvoZo.UI.Controls.Dialogs.ExplorerForm;
 
 namespace AlvoZo.UI.Forms
 {

@@ -6,7 +6,7 @@ using log4net;
 
 namespace AlvoZo.UI.Forms
 {
-  internal partial class ProjectImportForm : Shared.UI.Forms.TemplateDialogForm
+  internal partial class ProjectImportForm : global::Shared.UI.Forms.TemplateDialogForm
   {
     #region types
 

@@ -19,14 +19,10 @@ using SharpMap.UI.Tools;
 using SharpMap.Layers;
 using SharpMap.UI.Forms;
 
-using Shared.IO;
 using Shared.UI;
 using Shared.Geo.Common;
 
 using AlvoZo.Shared;
-using AlvoZo.Model.Tools;
-using AlvoZo.Data;
-using AlvoZo.UI.Tools.Viewer;
 
 using DevExpress.XtraBars;
 using AlvoZo.Properties;

@@ -24,7 +24,6 @@ using SharpMap.Forms;
 using Shared.Core;
 using Shared.Core.Common;
 using Shared.Geo;
-using Shared.Geo.Tools;
 using Shared.UI.Forms;
 
 namespace AlvoZo.UI.Tools.Map

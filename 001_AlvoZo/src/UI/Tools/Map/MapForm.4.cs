@@ -35,7 +35,6 @@ using AlvoZo.XML.Tools;
 using Shared.Core.Common;
 using Shared.Geo.Common;
 using Shared.UI.Forms;
-using Shared.UI.Common;
 
 namespace AlvoZo.UI.Tools.Map
 {

@@ -14,7 +14,6 @@ namespace AlvoZo.UI.Tools.Map
   using global::AlvoZo.UI.Tools.Regions;
   using global::AlvoZo.UI.Tools.RoadCondition;
   using global::AlvoZo.UI.Tools.VectorData;
-  using global::AlvoZo.UI.Tools.Volume;
   using global::AlvoZo.Utils;
   using global::AlvoZo.XML.Interfaces;
   using global::AlvoZo.XML.Tools;

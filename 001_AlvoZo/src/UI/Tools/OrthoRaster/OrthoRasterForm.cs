@@ -31,7 +31,7 @@ namespace AlvoZo.UI.Tools.OrthoRaster
         /// <summary>
         /// Calling Convention fix which simplifies the syntax, i.e. prevents casting of the calling parameters.
         /// </summary>
-        public AlvoZoNET.MbTilesRasterExtentCallback MbTilesExtentCallback => _cbMbTilesExtent;
+        public MbTilesRasterExtentCallback MbTilesExtentCallback => _cbMbTilesExtent;
 
         #endregion Calling Convention Overrides
 
@@ -1441,7 +1441,7 @@ namespace AlvoZo.UI.Tools.OrthoRaster
         /// Every instance overwrites it in its constructor, so the last constructed form is the one
         /// that receives extent callbacks.
         /// </summary>
-        private static AlvoZoNET.MbTilesRasterExtentCallback _cbMbTilesExtent;
+        private static MbTilesRasterExtentCallback _cbMbTilesExtent;
 
         #endregion Members
     }

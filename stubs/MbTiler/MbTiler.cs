@@ -1,8 +1,8 @@
-// Stand-in for MbTiler.MbTiler (the tiler library behind 001's local map database and raster
-// import; not served): fetches the spherical-mercator tiles that cover a region (WGS 84 degrees)
-// at the asked zoom levels from a tile URL template ({x}, {y}, {z}, {s}) or from a WMS (GetMap in
-// EPSG:3857, one 256 x 256 image a tile) and writes them into an MBTiles file, or into a folder as TIFF
-// images, each with a world file (.tfw, EPSG:3857).
+// Stands in for the MbTiler library's tile download: ProcessToDirectory fetches the tiles of a
+// URL template ({z}, {x}, {y}, {s}) covering a box given in degrees at the asked levels into a
+// folder as TIFF images, each with a world file (.tfw, EPSG:3857), and reports each step as a
+// message; ProcessToDbAsync fetches them from a tile template or a WMS (GetMap in EPSG:3857, one
+// 256 x 256 image a tile) into an MBTiles SQLite file, reporting progress, errors and the end.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -17,6 +17,9 @@ using Shared.Core.Common;
 
 namespace MbTiler
 {
+    /// <summary>
+    /// Downloads map tiles.
+    /// </summary>
     public class MbTiler : IDisposable
     {
         private const int TileSize = 256;
@@ -31,7 +34,6 @@ namespace MbTiler
         #region Events
 
         public event EventHandler<EventArgs<string>> Error;
-        public event EventHandler<EventArgs<string>> Message;
         public event EventHandler<EventArgs<bool>> Finished;
         public event EventHandler<EventArgs<int>> Progress;
 
@@ -112,75 +114,12 @@ namespace MbTiler
         }
 
         /// <summary>
-        /// Fetches the tiles covering the box (degrees) at levels iMinLevel..iMaxLevel from the URL
-        /// template into strFolder as &lt;z&gt;_&lt;x&gt;_&lt;y&gt;.&lt;ext&gt; with a world file
-        /// beside each; returns the image files. strColorSpace names the images' colour space
-        /// (kept as fetched).
-        /// </summary>
-        public List<string> ProcessToDirectory(string strFolder, string strUrl, string strColorSpace, double dMinLon, double dMinLat, double dMaxLon, double dMaxLat,
-                                               int iMinLevel, int iMaxLevel, string strUser, string strPassword)
-        {
-            List<string> listFiles = new List<string>();
-            Directory.CreateDirectory(strFolder);
-            for (int iLevel = iMinLevel; iLevel <= iMaxLevel; iLevel++)
-            {
-                Coordinate<int> start = TileHelper.ConvertLatLonToTile(dMinLon, dMaxLat, iLevel, TileSize);
-                Coordinate<int> end = TileHelper.ConvertLatLonToTile(dMaxLon, dMinLat, iLevel, TileSize);
-                for (int iRow = start.Y; iRow <= end.Y; iRow++)
-                {
-                    for (int iCol = start.X; iCol <= end.X; iCol++)
-                    {
-                        string strTileUrl = strUrl.Replace("{z}", iLevel.ToString()).Replace("{x}", iCol.ToString()).Replace("{y}", iRow.ToString())
-                                                  .Replace("{s}", "abc"[(iCol + iRow) % 3].ToString());
-                        OnMessage("Tile " + iLevel + "/" + iCol + "/" + iRow);
-                        using (WebClient client = new WebClient())
-                        {
-                            if (!string.IsNullOrEmpty(strUser))
-                            {
-                                client.Credentials = new NetworkCredential(strUser, strPassword);
-                            }
-                            byte[] abData = client.DownloadData(strTileUrl);
-                            string strFile = Path.Combine(strFolder, iLevel + "_" + iCol + "_" + iRow + ".tif");
-                            using (MemoryStream stream = new MemoryStream(abData))
-                            using (Image image = Image.FromStream(stream))
-                            {
-                                image.Save(strFile, ImageFormat.Tiff);
-                            }
-
-                            // World file: pixel size, rotations, pixel size (negative), centre of the top left pixel.
-                            Bounds<double> bounds = TileHelper.GetTileBounds(iCol, iRow, iLevel, TileSize);
-                            double dPixel = TileHelper.Resolution(iLevel, TileSize);
-                            File.WriteAllLines(Path.ChangeExtension(strFile, ".tfw"), new[]
-                            {
-                                dPixel.ToString("R", CultureInfo.InvariantCulture), "0", "0", (-dPixel).ToString("R", CultureInfo.InvariantCulture),
-                                (bounds.XMin + dPixel / 2).ToString("R", CultureInfo.InvariantCulture), (bounds.YMax - dPixel / 2).ToString("R", CultureInfo.InvariantCulture)
-                            });
-                            listFiles.Add(strFile);
-                        }
-                    }
-                }
-            }
-            OnMessage(listFiles.Count + " tiles");
-            return listFiles;
-        }
-
-        private void OnMessage(string strMessage)
-        {
-            Message?.Invoke(this, new EventArgs<string>(strMessage));
-        }
-
-        /// <summary>
         /// Cancels the running fetch and waits for it to end.
         /// </summary>
         public async Task TerminateAsync()
         {
             _cts?.Cancel();
             if (_task != null) await _task.ConfigureAwait(false);
-        }
-
-        public void Dispose()
-        {
-            _cts?.Cancel();
         }
 
         #endregion
@@ -249,8 +188,6 @@ namespace MbTiler
 
         private static int Clamp(int i, int z) => Math.Max(0, Math.Min((1 << z) - 1, i));
 
-
-
         private static bool IsJpeg(byte[] data) => data.Length > 2 && data[0] == 0xFF && data[1] == 0xD8;
 
         private static void Execute(SqliteConnection con, string strSql, params object[] values)
@@ -265,5 +202,70 @@ namespace MbTiler
         }
 
         #endregion
+
+        public event EventHandler<EventArgs<string>> Message;
+
+        /// <summary>
+        /// Fetches the tiles covering the box (degrees) at levels iMinLevel..iMaxLevel from the URL
+        /// template into strFolder as &lt;z&gt;_&lt;x&gt;_&lt;y&gt;.&lt;ext&gt; with a world file
+        /// beside each; returns the image files. strColorSpace names the images' colour space
+        /// (kept as fetched).
+        /// </summary>
+        public List<string> ProcessToDirectory(string strFolder, string strUrl, string strColorSpace, double dMinLon, double dMinLat, double dMaxLon, double dMaxLat,
+                                               int iMinLevel, int iMaxLevel, string strUser, string strPassword)
+        {
+            List<string> listFiles = new List<string>();
+            Directory.CreateDirectory(strFolder);
+            for (int iLevel = iMinLevel; iLevel <= iMaxLevel; iLevel++)
+            {
+                Coordinate<int> start = TileHelper.ConvertLatLonToTile(dMinLon, dMaxLat, iLevel, TileSize);
+                Coordinate<int> end = TileHelper.ConvertLatLonToTile(dMaxLon, dMinLat, iLevel, TileSize);
+                for (int iRow = start.Y; iRow <= end.Y; iRow++)
+                {
+                    for (int iCol = start.X; iCol <= end.X; iCol++)
+                    {
+                        string strTileUrl = strUrl.Replace("{z}", iLevel.ToString()).Replace("{x}", iCol.ToString()).Replace("{y}", iRow.ToString())
+                                                  .Replace("{s}", "abc"[(iCol + iRow) % 3].ToString());
+                        OnMessage("Tile " + iLevel + "/" + iCol + "/" + iRow);
+                        using (WebClient client = new WebClient())
+                        {
+                            if (!string.IsNullOrEmpty(strUser))
+                            {
+                                client.Credentials = new NetworkCredential(strUser, strPassword);
+                            }
+                            byte[] abData = client.DownloadData(strTileUrl);
+                            string strFile = Path.Combine(strFolder, iLevel + "_" + iCol + "_" + iRow + ".tif");
+                            using (MemoryStream stream = new MemoryStream(abData))
+                            using (Image image = Image.FromStream(stream))
+                            {
+                                image.Save(strFile, ImageFormat.Tiff);
+                            }
+
+                            // World file: pixel size, rotations, pixel size (negative), centre of the top left pixel.
+                            Bounds<double> bounds = TileHelper.GetTileBounds(iCol, iRow, iLevel, TileSize);
+                            double dPixel = TileHelper.Resolution(iLevel, TileSize);
+                            File.WriteAllLines(Path.ChangeExtension(strFile, ".tfw"), new[]
+                            {
+                                dPixel.ToString("R", CultureInfo.InvariantCulture), "0", "0", (-dPixel).ToString("R", CultureInfo.InvariantCulture),
+                                (bounds.XMin + dPixel / 2).ToString("R", CultureInfo.InvariantCulture), (bounds.YMax - dPixel / 2).ToString("R", CultureInfo.InvariantCulture)
+                            });
+                            listFiles.Add(strFile);
+                        }
+                    }
+                }
+            }
+            OnMessage(listFiles.Count + " tiles");
+            return listFiles;
+        }
+
+        private void OnMessage(string strMessage)
+        {
+            Message?.Invoke(this, new EventArgs<string>(strMessage));
+        }
+
+        public void Dispose()
+        {
+            _cts?.Cancel();
+        }
     }
 }

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -127,6 +129,86 @@ namespace Program.Tests.AlvoZo.Tools
             {
                 Assert.False(tool.Enabled);
                 Assert.Null(Field<SingleImagesMetaData>(tool, "_metadata"));
+            }
+        }
+
+        private static string Run(string strProgram, string strArguments)
+        {
+            var info = new System.Diagnostics.ProcessStartInfo(strProgram, strArguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            using (var process = System.Diagnostics.Process.Start(info))
+            {
+                var output = process.StandardOutput.ReadToEndAsync();
+                var error = process.StandardError.ReadToEndAsync();
+                if (!process.WaitForExit(120000))
+                {
+                    process.Kill();
+                }
+                Assert.True(process.ExitCode == 0, output.Result + error.Result);
+                return output.Result.Trim();
+            }
+        }
+
+        [Fact]
+        public void AreaInViewIsExtractedIntoARectifiedJpegThroughNona()
+        {
+            // a 720 x 360 panorama: green within 60 degrees of the middle column, red elsewhere
+            Directory.CreateDirectory(Path.Combine(_strModel, "1"));
+            using (var bmp = new Bitmap(720, 360))
+            {
+                using (var g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.Red);
+                    g.FillRectangle(Brushes.Lime, 300, 0, 120, 360);
+                }
+                bmp.Save(Path.Combine(_strModel, "1", "a.jpg"), ImageFormat.Jpeg);
+            }
+            string strJpeg = Path.Combine(_strModel, "extracted.jpg");
+
+            // The extractor looks for a shipped Nona beside the entry program, which the test host's domain
+            // lacks: it runs in a small program beside AlvoZo.dll, compiled by the test. The camera looks at
+            // the middle of the panorama with a field of view of 45 degrees; the export runs on a worker
+            // thread, as the tool starts it, and reports back in a message box.
+            string strDir = Path.GetDirectoryName(typeof(TemplateToolControl).Assembly.Location);
+            string strName = "PanoramaExtractor-" + Guid.NewGuid().ToString("N");
+            string strSource = Path.Combine(_strModel, strName + ".cs");
+            string strExe = Path.Combine(strDir, strName + ".exe");
+            File.WriteAllText(strSource, @"
+using System; using System.Linq; using System.Threading; using System.Windows.Forms;
+using AlvoZo.NET; using AlvoZo.UI.Tools; using Shared.UI.Forms;
+class P {
+  [STAThread] static void Main(string[] a) {
+    AlvoZoNET.Initialize(IntPtr.Zero, IntPtr.Zero);
+    AlvoZoNET.LoadModelAsync(a[0]).Wait(5000);
+    AlvoZoNET.SetCurrentPanoramaImageIndex(0, 0);
+    AlvoZoNET.SetCameraDirection(0, 1, 0, 0);
+    var tool = (TemplateToolControl)Activator.CreateInstance(typeof(TemplateToolControl).Assembly.GetType(""AlvoZo.UI.Tools.PanoramaExtractor.PanoramaExtractorForm""), true);
+    tool.Load();
+    string title = null;
+    var timer = new System.Windows.Forms.Timer { Interval = 200 };
+    timer.Tick += (s, e) => { Form box = Application.OpenForms.OfType<TemplateMessageBox>().FirstOrDefault(); if (box != null) { timer.Stop(); title = box.Text; box.Close(); } };
+    timer.Start();
+    new Thread((ParameterizedThreadStart)Delegate.CreateDelegate(typeof(ParameterizedThreadStart), tool, ""ProcessingMethod"")).Start(new object[] { a[1], false });
+    DateTime end = DateTime.Now.AddSeconds(60);
+    while (title == null && DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(10); }
+    Console.Write(title);
+    AlvoZoNET.CloseModel();
+  } }");
+            try
+            {
+                Run("mcs", "-r:System.Windows.Forms -r:System.Core -r:\"" + Path.Combine(strDir, "AlvoZo.dll") + "\" -r:\"" + Path.Combine(strDir, "AlvoZo.NET.dll") + "\" -r:\"" + Path.Combine(strDir, "Shared.UI.dll") + "\" -r:\"" + Path.Combine(strDir, "DevExpress.dll") + "\" -out:\"" + strExe + "\" \"" + strSource + "\"");
+                Assert.Equal(global::AlvoZo.Properties.Resources.strSuccess, Run("mono", "\"" + strExe + "\" \"" + _strModel + "\" \"" + strJpeg + "\""));
+            }
+            finally
+            {
+                File.Delete(strExe);
+            }
+
+            using (var img = new Bitmap(strJpeg))
+            {
+                // 45 of 360 degrees of a 720 pixels wide panorama
+                Assert.Equal(90, img.Width);
+                Color middle = img.GetPixel(img.Width / 2, img.Height / 2);
+                Assert.True(middle.G > 200 && middle.R < 80, middle.ToString());
             }
         }
     }

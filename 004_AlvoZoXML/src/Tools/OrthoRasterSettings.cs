@@ -32,6 +32,12 @@ namespace AlvoZo.XML.Tools
         #endregion
 
         #region Constructors
+        /// <summary>
+        /// The licence feature that the raster import asks for: the tool's class name, the name its
+        /// settings are kept under.
+        /// </summary>
+        public const string IDENTIFIER = "AlvoZo.UI.Tools.OrthoRaster.OrthoRasterForm";
+
         public OrthoRasterSettings()
         {
             this.Rasters = new List<RasterWrapper>();

@@ -434,8 +434,10 @@ namespace AlvoZo.UI.Forms
 			if (!IsHandleCreated)
 				return;
 
+			// With the 3D view up, the start-up runs: saved view, licence dialogs, command line.
 			BeginInvoke((MethodInvoker)delegate
 			{
+				AlvoZo_Shown(this, EventArgs.Empty);
 			});
 		}
 

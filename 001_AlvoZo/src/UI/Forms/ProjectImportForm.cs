@@ -316,7 +316,7 @@ namespace AlvoZo.UI.Forms
                listObjectWrappers.Add(new ObjectImportWrapper(wrapper, wrapper.Title,
                                                               wrapper.Type == VectorDataSettings.VectorType.Shapefile
                                                                  ? Resources.strDatabase
-                                                                 : Shared.Formats.Properties.Resources.strFilesystem));
+                                                                 : Resources.strFilesystem));
             }
 
             _gridVector.DataSource = listObjectWrappers;

@@ -325,6 +325,12 @@ namespace Global.Constants
         MEASUREMENT_POINTCLOUD_CAPTURE_METHOD = AlvoZo.NET.AlvoZoNET.CS_POINT_CAPTURE_PRECEDENCE,
         EXCLUSIVE_DATABASE = AlvoZo.NET.AlvoZoNET.CS_FILEDATABASE_USE_EXCLUSIVE_LOCKING
     }
+    /// <summary>Licence features of the engine's functions, by the names ConfigurationForm asks for them.</summary>
+    public static class FunctionalityID
+    {
+        /// <summary>The point-cloud interpreter (the point-cloud object types).</summary>
+        public const string ID_Interpreter_PointCloud = "ID_Interpreter_PointCloud";
+    }
 }
 
 namespace Global.Types.Measurement

@@ -564,14 +564,14 @@ namespace AlvoZo.UI.Tools.Favorites
           foreach (FavoritesSettings.FavoriteWrapper wrapper in settings.FavoriteList)
           {
             AttributesTable attributes = new AttributesTable();
-            attributes.AddAttribute("Visible", wrapper.Visible);
-            attributes.AddAttribute("Caption", wrapper.Caption);
-            attributes.AddAttribute("ORIENTATION", wrapper.Image);
-            attributes.AddAttribute("DIRECTIONX", wrapper.DirectionX);
-            attributes.AddAttribute("DIRECTIONY", wrapper.DirectionY);
-            attributes.AddAttribute("DIRECTIONZ", wrapper.DirectionZ);
+            attributes.Add("Visible", wrapper.Visible);
+            attributes.Add("Caption", wrapper.Caption);
+            attributes.Add("ORIENTATION", wrapper.Image);
+            attributes.Add("DIRECTIONX", wrapper.DirectionX);
+            attributes.Add("DIRECTIONY", wrapper.DirectionY);
+            attributes.Add("DIRECTIONZ", wrapper.DirectionZ);
 
-            NetTopologySuite.Geometries.Point point = new NetTopologySuite.Geometries.Point(new Coordinate(wrapper.PositionX, wrapper.PositionY, wrapper.PositionZ));
+            NetTopologySuite.Geometries.Point point = new NetTopologySuite.Geometries.Point(new CoordinateZ(wrapper.PositionX, wrapper.PositionY, wrapper.PositionZ));
             features.Add(new Feature(point, attributes));
           }
 

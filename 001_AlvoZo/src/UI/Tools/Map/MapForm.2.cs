@@ -38,7 +38,7 @@ namespace AlvoZo.UI.Tools.Map
         [MethodImpl(MethodImplOptions.NoInlining)]
         void UpdateCameraSymbol()
         {
-            switch (_settings.CameraSymbol)
+            switch (((AlvoZo.XML.Tools.MapSettings)_settings).CameraSymbol)
             {
                 // Kein Symbol
                 case AlvoZo.XML.Tools.MapSettings.LocationSymbol.None:
@@ -48,7 +48,7 @@ namespace AlvoZo.UI.Tools.Map
                         break;
                     }
                 // Stehende Kugel
-                case AlvoZo.XML.Tools.MapSettings.LocationSymbol.Sphere:
+                case AlvoZo.XML.Tools.MapSettings.LocationSymbol.Circle:
                     {
                         _styleCamera.Enabled = true;
                         _styleCamera.Symbol = Properties.Resources.imgLocation28;
@@ -56,7 +56,7 @@ namespace AlvoZo.UI.Tools.Map
                         break;
                     }
                 // Blickfeld Kamera
-                case AlvoZo.XML.Tools.MapSettings.LocationSymbol.FieldOfView:
+                case AlvoZo.XML.Tools.MapSettings.LocationSymbol.Frustum:
                     {
                         _styleCamera.Enabled = true;
                         _styleCamera.Symbol = Properties.Resources.imgFrustum;
@@ -85,7 +85,7 @@ namespace AlvoZo.UI.Tools.Map
                         {
                             // The camera arrives in model coordinates; the inverse of the
                             // map-to-model converter maps it back to map world coordinates.
-                            GeoAPI.Geometries.IPoint ptCameraWorldPosition = _converterMapToModel.GetInverse().Transform(dX, dY, dZ);
+                            IPoint ptCameraWorldPosition = _converterMapToModel.GetInverse().Transform(dX, dY, dZ);
 
                             _ptCameraPosition.X = ptCameraWorldPosition.X;
                             _ptCameraPosition.Y = ptCameraWorldPosition.Y;
@@ -109,7 +109,7 @@ namespace AlvoZo.UI.Tools.Map
 
                             // With auto-centering off, the map only recenters when forced; with it
                             // on, only when the camera leaves the visible extent.
-                            if((_settings.AutoCenterMap == true) || (bForce == true))
+                            if((((AlvoZo.XML.Tools.MapSettings)_settings).AutoCenterMap == true) || (bForce == true))
                             {
                                 // Image y grows downward, so the point at image (0,0) has the
                                 // larger world Y and the bottom-right corner the smaller; the Y

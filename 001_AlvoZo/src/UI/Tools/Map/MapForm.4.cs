@@ -340,9 +340,9 @@ namespace AlvoZo.UI.Tools.Map
 			if(_layerPanoramaMarkers != null)
 				((PanoramaMarkerTheme) _layerPanoramaMarkers.Theme).Reset();
 			// inform everyone we are about to render
-			if (acj != null)
+			if (MapUpdateStarted != null)
 			{
-				foreach (var eventDelegate in acj.GetInvocationList())
+				foreach (var eventDelegate in MapUpdateStarted.GetInvocationList())
 				{
 					try
 					{
@@ -503,7 +503,7 @@ namespace AlvoZo.UI.Tools.Map
 					IPoint screenPos = _converterMapToModel.Transform(geometry.Coordinates[i]);
 					strCoords = strCoords + screenPos.X.ToString(System.Globalization.CultureInfo.InvariantCulture) + "|"
 								+ screenPos.Y.ToString(System.Globalization.CultureInfo.InvariantCulture) + " ";
-					aPoints.Add(new Coordinate(screenPos.X, screenPos.Y, 0));
+					aPoints.Add(new CoordinateZ(screenPos.X, screenPos.Y, 0));
 				}
 
 				switch (geometry.OgcGeometryType)
@@ -641,7 +641,7 @@ namespace AlvoZo.UI.Tools.Map
 		private void OnSymbolMenuBeforPopup(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			_barBtnSymbolNone.Down = ((MapSettings)_settings).CameraSymbol == MapSettings.LocationSymbol.None;
-			_barBtnSymbolPoint.Down = ((MapSettings)_settings).CameraSymbol == MapSettings.LocationSymbol.Point;
+			_barBtnSymbolPoint.Down = ((MapSettings)_settings).CameraSymbol == MapSettings.LocationSymbol.Circle;
 			_barBtnSymbolFrustum.Down = ((MapSettings)_settings).CameraSymbol == MapSettings.LocationSymbol.Frustum;
 		}
 
@@ -657,7 +657,7 @@ namespace AlvoZo.UI.Tools.Map
 			}
 			else if (e.Item == _barBtnSymbolPoint)
 			{
-				((MapSettings)_settings).CameraSymbol = MapSettings.LocationSymbol.Point;
+				((MapSettings)_settings).CameraSymbol = MapSettings.LocationSymbol.Circle;
 			}
 			else if (e.Item == _barBtnSymbolFrustum)
 			{
@@ -714,7 +714,7 @@ namespace AlvoZo.UI.Tools.Map
 
 				case 13:
 
-					var dlgCol = new Shared.UI.Controls.ColorChooser.ColorChooser(false, null);
+					var dlgCol = new global::Shared.UI.Controls.ColorChooser.ColorChooser(false, null);
 					dlgCol.Color = ((MapSettings)_settings).BackColor;
 					if (dlgCol.ShowDialog(this) == DialogResult.OK)
 					{

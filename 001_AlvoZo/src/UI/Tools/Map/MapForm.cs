@@ -202,6 +202,14 @@ namespace AlvoZo.UI.Tools.Map
     }
 
     /// <summary>
+    ///   The camera's position on the map, for the selection layer's transformation.
+    /// </summary>
+    private IPoint GetCurrentPositionPoint()
+    {
+      return _ptCameraPosition;
+    }
+
+    /// <summary>
     ///   Gets a copy of the current map, or null if the map is not ready.
     /// </summary>
     internal Map Map

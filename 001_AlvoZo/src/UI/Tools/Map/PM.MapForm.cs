@@ -523,7 +523,7 @@ namespace AlvoZo.UI.Tools.Map
                     double dCamPosZ = AlvoZoNET.GetCameraPositionZ(0);
                     // The camera Z is dropped from the map point (z = 0). It is passed on only to
                     // UpdateCameraPosition below.
-                    _ptCameraPosition = GeometryFactory.Default.CreatePoint(new Coordinate(dCamPosX, dCamPosY, 0));
+                    _ptCameraPosition = GeometryFactory.Default.CreatePoint(new CoordinateZ(dCamPosX, dCamPosY, 0));
                     lyCameraPos.DataSource = new SharpMap.Data.Providers.GeometryProvider(_ptCameraPosition);
 
                     _mapBox.Map.VariableLayers.Add(lyCameraPos);
@@ -595,11 +595,11 @@ namespace AlvoZo.UI.Tools.Map
 
                     try
                     {
-                        if (MapChanged != null)
+                        if (MapReady != null)
                         {
                             // Each handler is invoked separately, so one failing subscriber
                             // neither stops the others nor aborts initialisation.
-                            foreach (Delegate d in MapChanged.GetInvocationList())
+                            foreach (Delegate d in MapReady.GetInvocationList())
                             {
                                 try
                                 {

@@ -17,6 +17,11 @@ using AlvoZo.Utils;
 using Application = System.Windows.Forms.Application;
 
 namespace AlvoZo {
+    /// <summary>
+    /// The types of the files the program writes.
+    /// </summary>
+    internal enum FactoryTypeEnum { PDF }
+
     static partial class Program {
         internal static AlvoZoApplication app = null;
         internal static AlvoZoForm appForm = null;
@@ -26,6 +31,22 @@ namespace AlvoZo {
         /// Set when the main form closes to apply a changed licence: the program starts anew.
         /// </summary>
         internal static bool RestartApplication = false;
+
+        /// <summary>
+        /// The extensions (without dot) of the files the program writes, by type (the PDF
+        /// export's save dialog asks for its default).
+        /// </summary>
+        internal static class Factory
+        {
+            internal static string FuzzyMoniker(FactoryTypeEnum type)
+            {
+                switch (type)
+                {
+                    case FactoryTypeEnum.PDF: return "pdf";
+                    default: throw new ArgumentOutOfRangeException(nameof(type));
+                }
+            }
+        }
 
         /// <summary>
         /// Haupteinstiegspunkt für die Anwendung.

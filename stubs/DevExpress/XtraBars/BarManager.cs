@@ -345,9 +345,13 @@ namespace DevExpress.XtraBars
     #region Controller
 
     /// <summary>Looks shared by bar and dock managers (looks only).</summary>
-    public class BarAndDockingController : Component
+    public class BarAndDockingController : Component, ISupportInitialize
     {
         public BarAndDockingController() { }
+
+        public void BeginInit() { }
+
+        public void EndInit() { }
 
         public BarAndDockingController(IContainer container) : this()
         {

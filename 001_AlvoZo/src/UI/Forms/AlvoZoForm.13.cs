@@ -49,6 +49,16 @@ namespace AlvoZo.UI.Forms
 		private const string FEATURE_EVALUATION = "FEATURE_EVALUATION";
 		private const string FEATURE_USAGE_MAPPPRO23D = "FEATURE_USAGE_MAPPPRO23D";
 
+		/// <summary>
+		/// The Guid of a bar category given as text; a hidden text (no Guid) gives the Guid of its
+		/// MD5, the same for the same text, so the items still find their category.
+		/// </summary>
+		private static Guid HiddenGuid(string strGuid)
+		{
+			Guid guid;
+			return Guid.TryParse(strGuid, out guid) ? guid : new Guid(global::Shared.Core.CoreTools.GetMD5HashAsBytes(strGuid));
+		}
+
 		private static class Constants
 		{
 			internal const string FEATURE_EXPERT = "FEATURE_EXPERT";

@@ -51,9 +51,10 @@ namespace AlvoZo.UI.Forms
 
 		/// <summary>
 		/// The Guid of a bar category given as text; a hidden text (no Guid) gives the Guid of its
-		/// MD5, the same for the same text, so the items still find their category.
+		/// MD5, the same for the same text, so the items still find their category (the main
+		/// form's and the map tool's designers).
 		/// </summary>
-		private static Guid HiddenGuid(string strGuid)
+		internal static Guid HiddenGuid(string strGuid)
 		{
 			Guid guid;
 			return Guid.TryParse(strGuid, out guid) ? guid : new Guid(global::Shared.Core.CoreTools.GetMD5HashAsBytes(strGuid));

@@ -64,7 +64,7 @@ namespace AlvoZo.UI.Forms
             // until a project or model sets these captions.
             _barLblProjectName.Caption = Paths.GetAssemblyCompany(Assembly.GetEntryAssembly());
             _barLblModelName.Caption = Paths.GetAssemblyProduct(Assembly.GetEntryAssembly());
-            _barLblProjectPath.Caption = Paths.GetAssemblyVersion(Assembly.GetEntryAssembly(), false) + " - " + "Revision " + Paths.GetAssemblyRevision(Assembly.GetEntryAssembly());
+            _barLblProjectPath.Caption = Paths.GetAssemblyVersion(Assembly.GetEntryAssembly(), true) + " - " + "Revision " + Paths.GetAssemblyRevision(Assembly.GetEntryAssembly());
             try
             {
                 try
@@ -237,7 +237,7 @@ namespace AlvoZo.UI.Forms
 
                 var assembly = Assembly.GetEntryAssembly();
                 var strProduct = Paths.GetAssemblyProduct(assembly);
-                var strVersion = Paths.GetAssemblyVersion(assembly, false);
+                var strVersion = Paths.GetAssemblyVersion(assembly, true);
                 var intRevision = Paths.GetAssemblyRevision(assembly);
 
                 // Overlay and camera control visibility come from the saved settings.

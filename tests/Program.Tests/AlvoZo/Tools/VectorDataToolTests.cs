@@ -1,0 +1,222 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using AlvoZo.Exporter.Spatialite;
+using AlvoZo.XML.Tools;
+using Microsoft.Data.Sqlite;
+using NetTopologySuite.Geometries;
+using NetTopologySuite.IO.Esri;
+using Shared.Sqlite.Utils;
+using Xunit;
+
+namespace Program.Tests.AlvoZo.Tools
+{
+    /// <summary>The vector-data tool's SpatiaLite layers, through VectorLayerTools and the tool's forms.</summary>
+    [Collection("WinForms")]
+    public class VectorDataToolTests : IDisposable
+    {
+        /// <summary>The engine stand-in's own setter of the loaded model's SRID.</summary>
+        [System.Runtime.InteropServices.DllImport("AlvoZo.Interop.dll")]
+        private static extern void SetModelSrid(int iSrid);
+
+        private readonly string _strFolder = Path.Combine(Path.GetTempPath(), "VectorData-" + Guid.NewGuid().ToString("N"));
+
+        public VectorDataToolTests()
+        {
+            Directory.CreateDirectory(_strFolder);
+        }
+
+        public void Dispose()
+        {
+            SqliteConnection.ClearAllPools();
+            try { Directory.Delete(_strFolder, true); } catch (IOException) { }
+        }
+
+        private static Type Tool(string strName)
+        {
+            return typeof(global::AlvoZo.UI.Tools.TemplateToolControl).Assembly.GetType("AlvoZo.UI.Tools.VectorData." + strName, true);
+        }
+
+        /// <summary>Calls VectorLayerTools' internal method of that name taking these argument types.</summary>
+        private static object Tools(string strMethod, Type[] types, params object[] args)
+        {
+            return Tool("VectorLayerTools").GetMethod(strMethod, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public, null, types, null).Invoke(null, args);
+        }
+
+        private static object Feature(VectorDataSettings.LayerWrapper layer, long lId)
+        {
+            return Activator.CreateInstance(Tool("FeatureWrapper"), layer, lId.ToString());
+        }
+
+        private static void Execute(DbConnection conn, params string[] arrSql)
+        {
+            foreach (string strSql in arrSql)
+            {
+                using (var cmd = conn.CreateCommand())
+                {
+                    cmd.CommandText = strSql;
+                    cmd.ExecuteNonQuery();
+                }
+            }
+        }
+
+        /// <summary>
+        /// A layer table "trees" (EPSG:25832, points) with the tool's internal columns and a schema of several
+        /// field types, added as the schema form adds them.
+        /// </summary>
+        private DbConnection CreateLayer()
+        {
+            var conn = SqliteHelper.GetSqliteConnection(new SqliteConnectionStringBuilder { DataSource = Path.Combine(_strFolder, "layer.sqlite") }.ConnectionString, true);
+            Execute(conn, "SELECT InitSpatialMetadata(1)",
+                    "CREATE TABLE trees (id INTEGER PRIMARY KEY AUTOINCREMENT, visible INTEGER DEFAULT 1, time_stamp TEXT, type INTEGER, measure REAL)",
+                    "SELECT AddGeometryColumn('trees', 'geom', 25832, 'POINT', 'XYZ')");
+            SqliteHelper.AddColumn(conn, "trees", "name", SqliteHelper.FieldTypeString, null);
+            SqliteHelper.AddColumn(conn, "trees", "age", SqliteHelper.FieldTypeInt32, 0);
+            SqliteHelper.AddColumn(conn, "trees", "height", SqliteHelper.FieldTypeDouble, null);
+            SqliteHelper.AddColumn(conn, "trees", "protected", SqliteHelper.FieldTypeBoolean, 0);
+            return conn;
+        }
+
+        [Fact]
+        public void FeatureAddedAndEditedInALayerIsExportedToShapefileAndWorkbook()
+        {
+            var layer = new VectorDataSettings.LayerWrapper("trees") { IdAttribute = "id" };
+            using (var conn = CreateLayer())
+            {
+                var factory = new GeometryFactory(new PrecisionModel(), 25832);
+                // digitised: a point at 691000/5334000, 520 m high
+                long lId = (long)Tools("InsertGeometry", new[] { typeof(DbConnection), typeof(VectorDataSettings.LayerWrapper), typeof(Geometry), typeof(int), typeof(double), typeof(bool) },
+                                       conn, layer, factory.CreatePoint(new CoordinateZ(691000, 5334000, 520)), 1, 0.0, true);
+                Assert.True(lId > 0);
+                object feature = Feature(layer, lId);
+                Type[] attributeTypes = { typeof(DbConnection), Tool("FeatureWrapper"), typeof(string), typeof(object) };
+                Assert.True((bool)Tools("UpdateAttribute", attributeTypes, conn, feature, "name", "Linde"));
+                Assert.True((bool)Tools("UpdateAttribute", attributeTypes, conn, feature, "height", 12.5));
+                // edited: moved 10 m east
+                Assert.True((bool)Tools("UpdateGeometry", new[] { typeof(DbConnection), Tool("FeatureWrapper"), typeof(Geometry), typeof(double), typeof(bool) },
+                                        conn, feature, factory.CreatePoint(new CoordinateZ(691010, 5334000, 520)), 0.0, true));
+                var args = new object[] { conn, feature, 0 };
+                var geom = (Geometry)Tool("VectorLayerTools").GetMethod("FetchGeometry", BindingFlags.Static | BindingFlags.NonPublic, null,
+                    new[] { typeof(DbConnection), Tool("FeatureWrapper"), typeof(int).MakeByRefType() }, null).Invoke(null, args);
+                Assert.Equal(691010, geom.Coordinate.X);
+                Assert.Equal(520, geom.Coordinate.Z);
+                // the edit touched the feature
+                using (var cmd = conn.CreateCommand())
+                {
+                    cmd.CommandText = "SELECT time_stamp FROM trees WHERE id = " + lId;
+                    Assert.False(string.IsNullOrEmpty(cmd.ExecuteScalar() as string));
+                }
+
+                SetModelSrid(25832);
+                Assert.True(new Spatialite2Shp().Convert(Path.Combine(_strFolder, "trees.shp"), conn, "trees", new List<string>()));
+                Assert.True(Spatialite2Xls.Convert(Path.Combine(_strFolder, "trees.xlsx"), conn, "trees", 2, false, layer));
+            }
+
+            var shp = Shapefile.ReadAllFeatures(Path.Combine(_strFolder, "trees.shp")).Single();
+            Assert.Equal("Linde", shp.Attributes["name"]);
+            Assert.Equal(12.5, Convert.ToDouble(shp.Attributes["height"]));
+            Assert.Equal(691010, shp.Geometry.Coordinate.X);
+            using (var package = new OfficeOpenXml.ExcelPackage(new FileInfo(Path.Combine(_strFolder, "trees.xlsx"))))
+            {
+                var sheet = package.Workbook.Worksheets["trees"];
+                var header = Enumerable.Range(1, 8).Select(i => sheet.Cells[1, i].Value as string).ToList();
+                Assert.Equal("Linde", sheet.Cells[2, header.IndexOf("name") + 1].Value);
+                Assert.Equal("POINT (691010 5334000)", sheet.Cells[2, header.IndexOf("geom") + 1].Value);
+            }
+        }
+        /// <summary>
+        /// A polygon layer "parcels" of two squares (the second at dEastX), registered with the viewer; the merge
+        /// dialog opened on it, both picked in the view and merged. Gives the dialog's result, the names and
+        /// areas left in the layer, and the dialog's undo data (features to insert, to delete).
+        /// </summary>
+        private Tuple<System.Windows.Forms.DialogResult, List<Tuple<string, double>>, int, int> Merge(double dEastX)
+        {
+            var layer = new VectorDataSettings.LayerWrapper("parcels") { IdAttribute = "id", Source = "parcels.sqlite" };
+            var settings = new VectorDataSettings("VectorData");
+            settings.Layers.Add(layer);
+            string strDb = Path.Combine(_strFolder, "parcels.sqlite");
+            string strEast = string.Format(System.Globalization.CultureInfo.InvariantCulture, "POLYGONZ(({0} 0 1, {1} 0 1, {1} 10 1, {0} 10 1, {0} 0 1))", dEastX, dEastX + 10);
+            using (var conn = SqliteHelper.GetSqliteConnection(new SqliteConnectionStringBuilder { DataSource = strDb }.ConnectionString, true))
+            {
+                Execute(conn, "SELECT InitSpatialMetadata(1)",
+                        "CREATE TABLE parcels (id INTEGER PRIMARY KEY AUTOINCREMENT, name TEXT, visible INTEGER DEFAULT 1, time_stamp TEXT, type INTEGER, measure REAL)",
+                        "SELECT AddGeometryColumn('parcels', 'geom', 25832, 'POLYGON', 'XYZ')",
+                        "INSERT INTO parcels (name, type, geom) VALUES ('west', 5, GeomFromText('POLYGONZ((0 0 1, 10 0 1, 10 10 1, 0 10 1, 0 0 1))', 25832))",
+                        "INSERT INTO parcels (name, type, geom) VALUES ('east', 5, GeomFromText('" + strEast + "', 25832))");
+                // the viewer holds the layer under the tool's category
+                int iLayer = global::AlvoZo.NET.AlvoZoNET.CreateFeatureLayer("parcels", "#VectorDataTool#", strDb, "id", "", "", "", "", "", "", "", "", "", "", 0, "", 0);
+
+                var dic = new Dictionary<VectorDataSettings.LayerWrapper, DbConnection> { { layer, conn } };
+                var type = Tool("MergeGeometryForm");
+                var form = (System.Windows.Forms.Form)type.GetMethod("GetInstance").Invoke(null, new object[] { dic, settings, OgcGeometryType.Polygon });
+                var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    var box = System.Windows.Forms.Application.OpenForms.OfType<global::Shared.UI.Forms.TemplateMessageBox>().FirstOrDefault();
+                    if (box != null)
+                    {
+                        timer.Stop();
+                        box.Close();
+                    }
+                };
+                try
+                {
+                    form.Show();
+                    // both picked in the 3D view
+                    var selected = type.GetMethod("OnFeatureSelected", BindingFlags.Instance | BindingFlags.NonPublic);
+                    selected.Invoke(form, new object[] { "1", iLayer, "#VectorDataTool#", 1, "" });
+                    selected.Invoke(form, new object[] { "2", iLayer, "#VectorDataTool#", 1, "" });
+                    timer.Start();
+                    type.GetMethod("OnMergeBtnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                    timer.Stop();
+
+                    var listLeft = new List<Tuple<string, double>>();
+                    using (var cmd = conn.CreateCommand())
+                    {
+                        cmd.CommandText = "SELECT name, Area(geom) FROM parcels ORDER BY name";
+                        using (var reader = cmd.ExecuteReader())
+                        {
+                            while (reader.Read())
+                                listLeft.Add(Tuple.Create(reader.GetString(0), reader.GetDouble(1)));
+                        }
+                    }
+                    object undo = type.GetProperty("Undo").GetValue(form);
+                    int iInsert = undo == null ? 0 : ((System.Collections.IList)undo.GetType().GetProperty("Insert").GetValue(undo)).Count;
+                    int iDelete = undo == null ? 0 : ((System.Collections.IList)undo.GetType().GetProperty("Delete").GetValue(undo)).Count;
+                    return Tuple.Create(form.DialogResult, listLeft, iInsert, iDelete);
+                }
+                finally
+                {
+                    timer.Dispose();
+                    form.Close();
+                    form.Dispose();
+                }
+            }
+        }
+
+        [Fact]
+        public void TwoAdjacentPolygonsPickedInTheViewAreMergedIntoOneWithUndoData()
+        {
+            var result = Merge(10);
+            Assert.Equal(System.Windows.Forms.DialogResult.OK, result.Item1);
+            // the originals are gone, the first picked holds their union
+            Assert.Equal("west", result.Item2.Single().Item1);
+            Assert.Equal(200.0, result.Item2.Single().Item2, 6);
+            // the undo data: both originals to put back, the merged copy to remove
+            Assert.Equal(2, result.Item3);
+            Assert.Equal(1, result.Item4);
+        }
+
+        [Fact]
+        public void PolygonsThatDoNotTouchAreNotMerged()
+        {
+            var result = Merge(15);
+            Assert.NotEqual(System.Windows.Forms.DialogResult.OK, result.Item1);
+            Assert.Equal(new[] { "east", "west" }, result.Item2.Select(t => t.Item1).ToArray());
+            Assert.Equal(0, result.Item4);
+        }
+    }
+}

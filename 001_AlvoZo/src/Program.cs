@@ -17,10 +17,36 @@ using AlvoZo.Utils;
 using Application = System.Windows.Forms.Application;
 
 namespace AlvoZo {
+    /// <summary>
+    /// The types of the files the program writes.
+    /// </summary>
+    internal enum FactoryTypeEnum { PDF }
+
     static partial class Program {
         internal static AlvoZoApplication app = null;
         internal static AlvoZoForm appForm = null;
         internal static String TerminationRequester = string.Empty;
+
+        /// <summary>
+        /// Set when the main form closes to apply a changed licence: the program starts anew.
+        /// </summary>
+        internal static bool RestartApplication = false;
+
+        /// <summary>
+        /// The extensions (without dot) of the files the program writes, by type (the PDF
+        /// export's save dialog asks for its default).
+        /// </summary>
+        internal static class Factory
+        {
+            internal static string FuzzyMoniker(FactoryTypeEnum type)
+            {
+                switch (type)
+                {
+                    case FactoryTypeEnum.PDF: return "pdf";
+                    default: throw new ArgumentOutOfRangeException(nameof(type));
+                }
+            }
+        }
 
         /// <summary>
         /// Haupteinstiegspunkt für die Anwendung.
@@ -53,7 +79,7 @@ namespace AlvoZo {
                     var licenseClient = new LicenseClientNew();
                     // The returned task is not awaited, so start-up continues while the licence
                     // client initialises.
-                    licenseClient.InitAsync(log4netConfigurator.GetLogger(typeof(LicenseClientNew)));
+                    licenseClient.InitAsync(log4netConfigurator.GetLogger(typeof(LicenseClientNew)), Application.ProductName);
 
                     LicenseClient = licenseClient;
 
@@ -97,6 +123,10 @@ namespace AlvoZo {
                 {
                     Process.Start(TerminationRequester);
                     Thread.Sleep(3000);
+                }
+                else if (RestartApplication)
+                {
+                    Application.Restart();
                 }
             } catch (Exception) {
                 if (Debugger.IsAttached) {

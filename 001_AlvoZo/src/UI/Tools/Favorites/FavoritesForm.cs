@@ -16,7 +16,6 @@ using log4net;
 using NetTopologySuite.Features;
 using NetTopologySuite.Geometries;
 using NetTopologySuite.IO;
-using AlvoZo.Main;
 using AlvoZo.NET;
 using AlvoZo.Properties;
 using AlvoZo.Shared.Classes;
@@ -26,14 +25,8 @@ using AlvoZo.XML.Tools;
 using static AlvoZo.XML.Tools.FavoritesSettings;
 using Shared.Core;
 using Shared.Geo.Common;
-using Shared.Geo.Common.Geometries;
-using Shared.Geo.Common.Objects.Shapes;
-using Shared.Geo.Common.Utils;
 using Shared.Formats.Utils;
-using Shared.Geo.Formats.Image;
-using Shared.Geo.Formats.Pdf;
 using Shared.UI.Forms;
-using Shared.UI.Utils;
 using SharpMap.Layers;
 using SharpMap.Rendering.Symbolizer;
 using SharpMap.Styles;
@@ -571,14 +564,14 @@ namespace AlvoZo.UI.Tools.Favorites
           foreach (FavoritesSettings.FavoriteWrapper wrapper in settings.FavoriteList)
           {
             AttributesTable attributes = new AttributesTable();
-            attributes.AddAttribute("Visible", wrapper.Visible);
-            attributes.AddAttribute("Caption", wrapper.Caption);
-            attributes.AddAttribute("ORIENTATION", wrapper.Image);
-            attributes.AddAttribute("DIRECTIONX", wrapper.DirectionX);
-            attributes.AddAttribute("DIRECTIONY", wrapper.DirectionY);
-            attributes.AddAttribute("DIRECTIONZ", wrapper.DirectionZ);
+            attributes.Add("Visible", wrapper.Visible);
+            attributes.Add("Caption", wrapper.Caption);
+            attributes.Add("ORIENTATION", wrapper.Image);
+            attributes.Add("DIRECTIONX", wrapper.DirectionX);
+            attributes.Add("DIRECTIONY", wrapper.DirectionY);
+            attributes.Add("DIRECTIONZ", wrapper.DirectionZ);
 
-            NetTopologySuite.Geometries.Point point = new NetTopologySuite.Geometries.Point(new Coordinate(wrapper.PositionX, wrapper.PositionY, wrapper.PositionZ));
+            NetTopologySuite.Geometries.Point point = new NetTopologySuite.Geometries.Point(new CoordinateZ(wrapper.PositionX, wrapper.PositionY, wrapper.PositionZ));
             features.Add(new Feature(point, attributes));
           }
 

@@ -19,14 +19,10 @@ using SharpMap.UI.Tools;
 using SharpMap.Layers;
 using SharpMap.UI.Forms;
 
-using Shared.IO;
 using Shared.UI;
 using Shared.Geo.Common;
 
 using AlvoZo.Shared;
-using AlvoZo.Model.Tools;
-using AlvoZo.Data;
-using AlvoZo.UI.Tools.Viewer;
 
 using DevExpress.XtraBars;
 using AlvoZo.Properties;
@@ -42,7 +38,7 @@ namespace AlvoZo.UI.Tools.Map
         [MethodImpl(MethodImplOptions.NoInlining)]
         void UpdateCameraSymbol()
         {
-            switch (_settings.CameraSymbol)
+            switch (((AlvoZo.XML.Tools.MapSettings)_settings).CameraSymbol)
             {
                 // Kein Symbol
                 case AlvoZo.XML.Tools.MapSettings.LocationSymbol.None:
@@ -52,7 +48,7 @@ namespace AlvoZo.UI.Tools.Map
                         break;
                     }
                 // Stehende Kugel
-                case AlvoZo.XML.Tools.MapSettings.LocationSymbol.Sphere:
+                case AlvoZo.XML.Tools.MapSettings.LocationSymbol.Circle:
                     {
                         _styleCamera.Enabled = true;
                         _styleCamera.Symbol = Properties.Resources.imgLocation28;
@@ -60,7 +56,7 @@ namespace AlvoZo.UI.Tools.Map
                         break;
                     }
                 // Blickfeld Kamera
-                case AlvoZo.XML.Tools.MapSettings.LocationSymbol.FieldOfView:
+                case AlvoZo.XML.Tools.MapSettings.LocationSymbol.Frustum:
                     {
                         _styleCamera.Enabled = true;
                         _styleCamera.Symbol = Properties.Resources.imgFrustum;
@@ -89,7 +85,7 @@ namespace AlvoZo.UI.Tools.Map
                         {
                             // The camera arrives in model coordinates; the inverse of the
                             // map-to-model converter maps it back to map world coordinates.
-                            GeoAPI.Geometries.IPoint ptCameraWorldPosition = _converterMapToModel.GetInverse().Transform(dX, dY, dZ);
+                            IPoint ptCameraWorldPosition = _converterMapToModel.GetInverse().Transform(dX, dY, dZ);
 
                             _ptCameraPosition.X = ptCameraWorldPosition.X;
                             _ptCameraPosition.Y = ptCameraWorldPosition.Y;
@@ -113,7 +109,7 @@ namespace AlvoZo.UI.Tools.Map
 
                             // With auto-centering off, the map only recenters when forced; with it
                             // on, only when the camera leaves the visible extent.
-                            if((_settings.AutoCenterMap == true) || (bForce == true))
+                            if((((AlvoZo.XML.Tools.MapSettings)_settings).AutoCenterMap == true) || (bForce == true))
                             {
                                 // Image y grows downward, so the point at image (0,0) has the
                                 // larger world Y and the bottom-right corner the smaller; the Y

@@ -14,7 +14,6 @@ namespace AlvoZo.UI.Tools.Map
   using global::AlvoZo.UI.Tools.Regions;
   using global::AlvoZo.UI.Tools.RoadCondition;
   using global::AlvoZo.UI.Tools.VectorData;
-  using global::AlvoZo.UI.Tools.Volume;
   using global::AlvoZo.Utils;
   using global::AlvoZo.XML.Interfaces;
   using global::AlvoZo.XML.Tools;
@@ -200,6 +199,14 @@ namespace AlvoZo.UI.Tools.Map
       get;
       [MethodImpl(MethodImplOptions.NoInlining)]
       private set;
+    }
+
+    /// <summary>
+    ///   The camera's position on the map, for the selection layer's transformation.
+    /// </summary>
+    private IPoint GetCurrentPositionPoint()
+    {
+      return _ptCameraPosition;
     }
 
     /// <summary>

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace AlvoZo.UI.Tools.ModelExplorer
 {
-	public class ModelExplorerNotificationBar : Shared.UI.Controls.TemplateNotificationBar
+	public class ModelExplorerNotificationBar : global::Shared.UI.Controls.TemplateNotificationBar
 	{
 		//UserControl overrides dispose to clean up the component list.
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -132,7 +132,7 @@ namespace AlvoZo.UI.Tools.Panorama
             }
         }
 
-        private void OnImageLoaded(DeepZoomTiler tiler, System.Windows.Media.Imaging.BitmapFrame image, int iRoute, Shared.Core.Interfaces.IFileStorage fileStorage)
+        private void OnImageLoaded(DeepZoomTiler tiler, System.Windows.Media.Imaging.BitmapFrame image, int iRoute, global::Shared.Core.Interfaces.IFileStorage fileStorage)
         {
             // The preview name depends only on iRoute, so route 7 becomes "7_7.jpg", and an
             // existing file for that route is kept rather than rewritten.

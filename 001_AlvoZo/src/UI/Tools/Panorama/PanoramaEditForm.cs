@@ -16,8 +16,6 @@ using System.Threading;
 using System.IO;
 using System.Reflection;
 using System.Security.Policy;
-using Shared.UI.Forms.Messages;
-using Shared.UI.Forms.Progress;
 using System.Windows.Interop;
 using System.Windows.Media.Imaging;
 using System.Windows.Media;

@@ -20,8 +20,6 @@ using SharpMap.Layers;
 using SharpMap.Extensions.Layers;
 using System.Diagnostics;
 using System.Text;
-using AlvoZo.XML.Common;
-using AlvoZo.UI.Utils;
 using DevExpress.XtraSplashScreen;
 using DevExpress.Data;
 using AlvoZo.UI.Tools.VectorData;
@@ -31,7 +29,6 @@ using System.Drawing;
 using SharpMap.Rendering;
 using System.Xml.Serialization;
 
-using AlvoZo.NET.Extensions;
 using AlvoZo.Properties;
 using AlvoZo.Utils;
 using DevExpress.XtraGrid.Columns;

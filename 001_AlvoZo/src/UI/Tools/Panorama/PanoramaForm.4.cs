@@ -6,7 +6,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraTab;
-using CustomControls.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -15,7 +14,6 @@ using System.Windows.Forms;
 using log4net;
 using AlvoZo.NET;
 using AlvoZo.Utils;
-using Shared.Geo.Extensions;
 using Shared.UI.Forms;
 
 using System.IO;

@@ -11,7 +11,6 @@ using AlvoZo.NET;
 using Shared.Assembly;
 using Shared.Core.Common;
 using Shared.UI.Forms;
-using Shared.UI.Tools;
 
 namespace AlvoZo.UI.Tools.Panorama
 {

@@ -13,26 +13,12 @@ using DevExpress.XtraBars;
 using System.ComponentModel;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Base;
-using AlvoZo.UI.Properties;
-using AlvoZo.UI.Tools.Base;
 using Shared.UI;
-using AlvoZo.UI.App;
-using AlvoZo.UI.App.Class;
-using AlvoZo.UI.App.Class.Undo;
-using AlvoZo.UI.App.Class.Map;
-using AlvoZo.UI.Tools.Base.Stream;
-using AlvoZo.UI.Tools.Base.Color;
-using AlvoZo.UI.App.Class.Generic;
 using netDxf.Header;
 using DevExpress.XtraNavBar;
 using AlvoZo.NET;
-using MapShared.Shape;
-using AlvoZo.UI.App.Class.Database;
-using AlvoZo.Database;
 using AlvoZo.Shared;
 using DevExpress.XtraGrid.Selection;
-using AlvoZo.NET.Math;
-using Shared.Image;
 
 namespace AlvoZo.UI.Tools.Panorama
 {

@@ -7,7 +7,6 @@ using NetTopologySuite.Features;
 using AlvoZo.NET;
 using AlvoZo.Properties;
 using AlvoZo.UI.Tools.Address;
-using AlvoZo.UI.Tools.VectorData.DataControls;
 using AlvoZo.Utils;
 using static AlvoZo.Utils.SqliteDataBindingHelper;
 using AlvoZo.XML;

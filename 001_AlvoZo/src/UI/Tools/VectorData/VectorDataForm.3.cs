@@ -11,13 +11,11 @@ using System.Windows.Forms;
 using NetTopologySuite.IO;
 using AlvoZo.NET;
 using AlvoZo.Properties;
-using AlvoZo.UI.Caracoll;
 using AlvoZo.Utils;
 using AlvoZo.XML.Tools;
 using Shared.UI;
 using Shared.UI.Controls.Grid;
 using Shared.UI.Forms;
-using AlvoZoObjectCategories = AlvoZo.XML.AlvoZoObjectCategories;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
@@ -26,7 +24,6 @@ using NetTopologySuite.Geometries;
 using Shared;
 using Shared.Core;
 using Shared.Formats;
-using Shared.UI.Enums;
 using log4net;
 
 namespace AlvoZo.UI.Tools.VectorData

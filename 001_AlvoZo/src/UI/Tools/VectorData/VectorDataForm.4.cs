@@ -11,15 +11,12 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraLayout;
 using AlvoZo.NET;
-using AlvoZo.UI.Tools.Co_Registration;
 using AlvoZo.Utils;
 using static AlvoZo.Utils.SqliteDataBindingHelper;
 using AlvoZo.XML.Tools;
 using static AlvoZo.XML.Tools.VectorDataSettings;
 using Shared.Core.MatrixMath.GeneralMatrix;
-using Shared.Core.Serialization.XML;
 using Shared.Geo.Common;
-using Shared.Geo.Data.Sqlite.SpatiaLite;
 using Shared.Geo.Interfaces;
 using Shared.UI.Controls.Grid;
 using Shared.UI.Forms;
@@ -45,16 +42,12 @@ using NetTopologySuite.Geometries;
 using DevExpress.XtraBars.Ribbon;
 using Microsoft.Data.Sqlite;
 using NetTopologySuite.CoordinateSystems;
-using Shared.Geo.CoordinateSystem;
 using DevExpress.XtraEditors.DXErrorProvider;
 using SharpMap.Rendering;
-using Shared.Geo.CoordinateTransform;
 using DevExpress.LookAndFeel;
 using NetTopologySuite.IO;
 using System.Web;
 using AlvoZo.UI.Tools.Map;
-using AlvoZo.Shared.Vectors;
-using AlvoZo.XML.Video;
 
 namespace AlvoZo.UI.Tools.VectorData
 {

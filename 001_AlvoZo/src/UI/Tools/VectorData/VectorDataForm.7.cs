@@ -15,28 +15,18 @@ using NetTopologySuite.Geometries;
 using NetTopologySuite.IO;
 using NetTopologySuite.Operation.Distance;
 using NetTopologySuite.Utilities;
-using AlvoZo.Generic;
 using AlvoZo.NET;
 using AlvoZo.Properties;
 using AlvoZo.Utils;
 using AlvoZo.XML.Applications;
-using AlvoZo.XML.Calibration;
 using AlvoZo.XML.Tools;
 using static AlvoZo.XML.Tools.VectorDataSettings;
 using SharpMap.Data;
 using SharpMap.Data.Providers;
 using SharpMap.Layers;
 using SharpMap.Styles;
-using Shared.Data.Extensions;
 using Shared.Geo;
-using Shared.Geo.Filters;
-using Shared.Geo.Layers.Tile;
-using Shared.Geo.Layers.Vector;
-using Shared.Geo.Utilities.Filters;
 using Shared.UI.Forms;
-using Shared.Utilities.Encoding;
-using Shared.Utilities.Extensions;
-using Shared.Utilities.Number;
 using SharpMap.Converters.WellKnownBinary;
 
 

@@ -14,7 +14,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using GeoAPI.Geometries;
 using AlvoZo.NET;
 using AlvoZo.Properties;
-using AlvoZo.UI.Configuration;
 using AlvoZo.UI.Tools.Address;
 using AlvoZo.UI.Tools.Map;
 using AlvoZo.XML;
@@ -23,7 +22,6 @@ using Shared.Core;
 using Shared.UI;
 using Shared.UI.Controls.Grid;
 using Shared.UI.Forms;
-using Shared.UI.Tools;
 using log4net;
 
 

@@ -9,6 +9,15 @@ namespace AlvoZo.UI.Tools
     {
         /// <summary>The standard feature set (snapping a measurement to the nearest vector feature).</summary>
         public const string CalleToStandard = "CalleToStandard";
+
+        /// <summary>The data-arithmetic feature the vector tool's Datenart import needs.</summary>
+        public const string DataArithmetic = "DataArithmetic";
+
+        /// <summary>The vector-data feature adding and removing features needs.</summary>
+        public const string VectorDataPoint = "VectorDataPoint";
+
+        /// <summary>The feature the vector tool's Excel and Shapefile exports need.</summary>
+        public const string VectorExport = "VectorExport";
     }
 
     /// <summary>

@@ -46,7 +46,7 @@ namespace AlvoZo.UI.Tools.VectorData
             InitializeComponent();
             // Without the DataArithmetic license feature the dialog cannot be constructed, so
             // callers must be prepared for InvalidOperationException.
-            if (!Program.LicenseClient.CheckFeature((int)Shared.LicenseClient.Feature.DataArithmetic, true))
+            if (!Program.LicenseClient.CheckFeature(LicenseFeatures.DataArithmetic, true))
                 throw new InvalidOperationException();
             _lstNewLayers = new List<LayerWrapper>();
             _strDataDirectory = strDataDirectory;
@@ -125,7 +125,7 @@ namespace AlvoZo.UI.Tools.VectorData
                         };
                         int iNet = AlvoZoNET.CreateFeatureLayer(
                             layerNew.Name,
-                            VectorLayerTools.LayerName,
+                            VectorDataForm.CategoryName,
                             layerNew.SourceAbs,
                             layerNew.IdAttribute,
                             layerNew.LabelAttribute,
@@ -134,10 +134,10 @@ namespace AlvoZo.UI.Tools.VectorData
                             layerNew.ColorAttribute,
                             layerNew.ActionAttribute,
                             layerNew.SymbolAttribute,
-                            VectorLayerTools.DefaultColor,
-                            VectorLayerTools.DefaultHighlightColor,
-                            VectorLayerTools.DefaultSymbol,
-                            VectorLayerTools.DefaultMinTransparency,
+                            Constants.sGEODATABASE_VISIBLE_COLUMN,
+                            Constants.sGEODATABASE_COLOR_COLUMN,
+                            Constants.sGEODATABASE_TIMESTAMP_COLUMN,
+                            Constants.sGEODATABASE_TYPE_COLUMN,
                             0,
                             string.Empty,
                             0);
@@ -145,13 +145,13 @@ namespace AlvoZo.UI.Tools.VectorData
                         // catch block and aborts the remaining files.
                         if (iNet >= 0)
                         {
-                            AlvoZoNET.SetFeatureLayerLabelsVisible(iNet, VectorLayerTools.LayerName, 0);
-                            AlvoZoNET.SetFeatureLayerTitle(iNet, VectorLayerTools.LayerName, layerNew.Title);
-                            AlvoZoNET.SetFeatureLayerOffsetRelativeToTerrain(iNet, VectorLayerTools.LayerName, 1);
+                            AlvoZoNET.SetFeatureLayerLabelsVisible(iNet, VectorDataForm.CategoryName, 0);
+                            AlvoZoNET.SetFeatureLayerTitle(iNet, VectorDataForm.CategoryName, layerNew.Title);
+                            AlvoZoNET.SetFeatureLayerOffsetRelativeToTerrain(iNet, VectorDataForm.CategoryName, 1);
                             // This runs after the visibility, title and offset setters so that the
                             // properties read back into layerNew reflect the settings just
                             // applied.
-                            VectorLayerTools.GetLayerProperties(iNet, VectorLayerTools.LayerName, layerNew);
+                            VectorLayerTools.GetLayerProperties(iNet, VectorDataForm.CategoryName, layerNew);
                             LayerSchemaForm formLayer = new LayerSchemaForm(layerNew);
                             SqliteConnectionStringBuilder connStringBuilder = new SqliteConnectionStringBuilder
                                 {DataSource = layerNew.SourceAbs};

@@ -18,6 +18,21 @@ namespace AlvoZo.UI.Tools.VectorData
 {
   public partial class ImportTextLayerForm : TemplateDialogForm
   {
+    #region Feature table names
+
+    /// <summary>
+    /// The table the imported rows go into, and the tool's internal columns added to it after the data
+    /// (visible, time stamp, type, measure; see Constants), which the engine is told about.
+    /// </summary>
+    private const string cstrFeatureLayerTable = "geom";
+    private const string cstrLayerTitle = Constants.sGEODATABASE_VISIBLE_COLUMN;
+    private const string cstrLayerProperties = Constants.sGEODATABASE_TIMESTAMP_COLUMN;
+    private const string cstrPropertiesFileDefault = null;
+    private const string cstrLayerSource = Constants.sGEODATABASE_TYPE_COLUMN;
+    private const string cstrLayerOrder = Constants.sGEODATABASE_MEASURE_COLUMN;
+
+    #endregion
+
     private void OnOkBtnClick(object sender, EventArgs e)
     {
       try
@@ -66,12 +81,6 @@ namespace AlvoZo.UI.Tools.VectorData
         using (DbConnection conn = SqliteHelper.GetSqliteConnection(strConnection, true))
         {
           // create table
-          using (DbCommand command = conn.CreateCommand())
-          {
-            command.CommandText = $"CREATE TABLE [{AlvoZoNET.cstrFeatureLayerTable}] (Id INTEGER NOT NULL PRIMARY KEY AUTOINCREMENT)";
-            command.ExecuteNonQuery();
-          }
-
           using (DbCommand command = conn.CreateCommand())
           {
             command.CommandText = @"CREATE TABLE [geom] (
@@ -214,7 +223,7 @@ FROM geometry_columns";
 
               // The point is converted from the user-entered SRID to the model SRID, so the stored
               // geometry always uses nTargetSrid, the same SRID declared for the geometry column.
-              GeoAPI.Geometries.IPoint ipTransformed = ctraFormat.Transform(dEasting, dNorthing, dHeight);
+              IPoint ipTransformed = ctraFormat.Transform(dEasting, dNorthing, dHeight);
 
               dEasting = ipTransformed.X;
               dNorthing = ipTransformed.Y;
@@ -249,17 +258,17 @@ VALUES ({strValues}";
 
           // The layer metadata columns are added to the feature-layer table after the data has
           // been inserted.
-          SqliteHelper.AddColumn(conn, AlvoZoNET.cstrFeatureLayerTable, AlvoZoNET.cstrLayerTitle, "integer", 1);
-          SqliteHelper.AddColumn(conn, AlvoZoNET.cstrFeatureLayerTable, AlvoZoNET.cstrLayerProperties, "text", AlvoZoNET.cstrPropertiesFileDefault);
-          SqliteHelper.AddColumn(conn, AlvoZoNET.cstrFeatureLayerTable, AlvoZoNET.cstrLayerSource, "integer", "[N/A]");
-          SqliteHelper.AddColumn(conn, AlvoZoNET.cstrFeatureLayerTable, AlvoZoNET.cstrLayerOrder, "double", "20");
-          SqliteHelper.CleanupDatabase(conn, AlvoZoNET.cstrFeatureLayerTable, "geom", nTargetSrid, true, true, true, true);
+          SqliteHelper.AddColumn(conn, cstrFeatureLayerTable, cstrLayerTitle, "integer", 1);
+          SqliteHelper.AddColumn(conn, cstrFeatureLayerTable, cstrLayerProperties, "text", cstrPropertiesFileDefault);
+          SqliteHelper.AddColumn(conn, cstrFeatureLayerTable, cstrLayerSource, "integer", "[N/A]");
+          SqliteHelper.AddColumn(conn, cstrFeatureLayerTable, cstrLayerOrder, "double", "20");
+          SqliteHelper.CleanupDatabase(conn, cstrFeatureLayerTable, "geometry", nTargetSrid, true, true, true, true);
 
-          _layerImported = new LayerWrapper(AlvoZoNET.cstrFeatureLayerTable);
+          _layerImported = new LayerWrapper(cstrFeatureLayerTable);
           _layerImported.SourceAbs = strFileName;
           _layerImported.Source = Path.GetFileName(strFileName);
-          _layerImported.Title = AlvoZoNET.cstrFeatureLayerTable;
-          _layerImported.IdAttribute = SqliteHelper.GetPrimaryKeyName(conn, AlvoZoNET.cstrFeatureLayerTable);
+          _layerImported.Title = cstrFeatureLayerTable;
+          _layerImported.IdAttribute = SqliteHelper.GetPrimaryKeyName(conn, cstrFeatureLayerTable);
         }
 
         GC.Collect();
@@ -297,16 +306,16 @@ VALUES ({strValues}";
           _layerImported.SymbolAttribute = lstColumnNames[_comboSymbol.SelectedIndex - 1];
         }
 
-        int nOrder = AlvoZoNET.CreateFeatureLayer(_layerImported.Name, AlvoZoNET.cstrFeatureLayerTable, _layerImported.SourceAbs, _layerImported.IdAttribute,
+        int nOrder = AlvoZoNET.CreateFeatureLayer(_layerImported.Name, VectorDataForm.CategoryName, _layerImported.SourceAbs, _layerImported.IdAttribute,
                                                      _layerImported.LabelAttribute, _layerImported.HeightAttribute, _layerImported.ScaleAttribute,
-                                                     _layerImported.ColorAttribute, _layerImported.ActionAttribute, _layerImported.SymbolAttribute, AlvoZoNET.cstrLayerTitle,
-                                                     AlvoZoNET.cstrFeatureLayerTable, AlvoZoNET.cstrLayerProperties, AlvoZoNET.cstrLayerSource, 0, string.Empty, 0);
+                                                     _layerImported.ColorAttribute, _layerImported.ActionAttribute, _layerImported.SymbolAttribute, cstrLayerTitle,
+                                                     Constants.sGEODATABASE_COLOR_COLUMN, cstrLayerProperties, cstrLayerSource, 0, string.Empty, 0);
 
         // A negative order signals that the viewer did not create the layer; throwing here routes
         // the failure through the common catch handler.
         if (nOrder >= 0)
         {
-          VectorLayerTools.GetLayerProperties(nOrder, AlvoZoNET.cstrFeatureLayerTable, _layerImported);
+          VectorLayerTools.GetLayerProperties(nOrder, VectorDataForm.CategoryName, _layerImported);
 
           this.DialogResult = DialogResult.OK;
           this.Close();

@@ -96,7 +96,7 @@ namespace AlvoZo.UI.Tools.VectorData
                     // Setup layer type and some related UI controls
                     switch (_wrapper.Type)
                     {
-                        case (int)FeatureLayerFactory.FeatureLayerType.FEATURE_LAYER_TYPE_SQLITE_CACHE:
+                        case (int)VectorLayerSettings.LayerType.Shapefile:
                             {
                                 _textType.Text = Resources.strDatabase;
                                 // This builder is filled by the native call, so its 512-character
@@ -116,7 +116,7 @@ namespace AlvoZo.UI.Tools.VectorData
                                 _btnCleanup.Enabled = true;
                             }
                             break;
-                        case (int)FeatureLayerFactory.FeatureLayerType.FEATURE_LAYER_TYPE_WFS:
+                        case (int)VectorLayerSettings.LayerType.Custom:
                             {
                                 _textType.Text = Resources.strWfs;
                                 // WFS layers have no local database, so the export tab is removed
@@ -354,7 +354,7 @@ namespace AlvoZo.UI.Tools.VectorData
         /// </summary>
         private void OnExcelExportBtnClick(object sender, EventArgs e)
         {
-            if (!Program.LicenseClient.CheckFeature(FeatureMap.FLAG_VECTOR_EXPORT, true)) return;
+            if (!Program.LicenseClient.CheckFeature(LicenseFeatures.VectorExport, true)) return;
             if (string.IsNullOrEmpty(_textExcelFilename.Text))
             {
                 TemplateMessageBox.ShowDialog(this, Resources.strWarning, Resources.strMissingInput, SystemIcons.Warning, MessageBoxButtons.OK);
@@ -402,7 +402,7 @@ namespace AlvoZo.UI.Tools.VectorData
         /// </summary>
         private void OnShapeExportBtnClick(object sender, EventArgs e)
         {
-            if (!Program.LicenseClient.CheckFeature(FeatureMap.FLAG_VECTOR_EXPORT, true)) return;
+            if (!Program.LicenseClient.CheckFeature(LicenseFeatures.VectorExport, true)) return;
             if (_checkExportPoints.Checked && string.IsNullOrEmpty(_textPointExportPath.Text) &&
                 _checkExportLines.Checked && string.IsNullOrEmpty(_textLineExportPath.Text) &&
                 _checkExportPolygons.Checked && string.IsNullOrEmpty(_textPolygonExportPath.Text))

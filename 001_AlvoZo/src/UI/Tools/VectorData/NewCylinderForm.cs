@@ -36,14 +36,14 @@ namespace AlvoZo.UI.Tools.VectorData {
         private void OnFormClosing(object sender, FormClosingEventArgs e) {
             try {
                 Position = new Point(
-                    AlvoZoNET.GetObjectPositionX(_iObjIndex, 0),
-                    AlvoZoNET.GetObjectPositionY(_iObjIndex, 0),
-                    AlvoZoNET.GetObjectPositionZ(_iObjIndex, 0));
+                    AlvoZoNET.GetObjectPositionX(_iObjIndex, VectorDataForm.CategoryName),
+                    AlvoZoNET.GetObjectPositionY(_iObjIndex, VectorDataForm.CategoryName),
+                    AlvoZoNET.GetObjectPositionZ(_iObjIndex, VectorDataForm.CategoryName));
                 // The X scale is the diameter, so half of it is the radius, e.g. scale 3 gives
                 // radius 1.5.
-                Radius = AlvoZoNET.GetObjectScaleX(_iObjIndex, 0) / 2.0f;
+                Radius = AlvoZoNET.GetObjectScaleX(_iObjIndex, VectorDataForm.CategoryName) / 2.0f;
                 AlvoZoNET.StopObjectEdit(0);
-                AlvoZoNET.RemoveObject(_iObjIndex, 0);
+                AlvoZoNET.RemoveObject(_iObjIndex, VectorDataForm.CategoryName);
             }
             catch (Exception ex) {
                 LogManager.GetLogger(GetType()).Error((object)ex.Message, ex);
@@ -58,9 +58,9 @@ namespace AlvoZo.UI.Tools.VectorData {
         private void OnFormLoad(object sender, EventArgs e) {
             try {
                 _bUpdating = true;
-                _spinRadius.Value = Convert.ToDecimal(AlvoZoNET.GetObjectScaleX(_iObjIndex, 0) / 2.0f);
+                _spinRadius.Value = Convert.ToDecimal(AlvoZoNET.GetObjectScaleX(_iObjIndex, VectorDataForm.CategoryName) / 2.0f);
                 _bUpdating = false;
-                AlvoZoNET.StartObjectEdit(0, 0);
+                AlvoZoNET.StartObjectEdit(_iObjIndex, VectorDataForm.CategoryName);
             }
             catch (Exception ex) {
                 LogManager.GetLogger(GetType()).Error((object)ex.Message, ex);
@@ -77,7 +77,7 @@ namespace AlvoZo.UI.Tools.VectorData {
             try {
                 var single = Convert.ToSingle(_spinRadius.Value);
                 // The spin editor limits the radius to 0.01–100 in steps of 0.01.
-                AlvoZoNET.SetObjectScale(_iObjIndex, 0, single * 2f, single * 6f, single * 2f);
+                AlvoZoNET.SetObjectScale(_iObjIndex, VectorDataForm.CategoryName, single * 2f, single * 6f, single * 2f);
                 AlvoZoNET.RequestRender();
             }
             catch (Exception ex) {

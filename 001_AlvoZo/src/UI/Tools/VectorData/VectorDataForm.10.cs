@@ -73,7 +73,7 @@ namespace AlvoZo.UI.Tools.VectorData {
 
           // get geometry column
           string geomColumn = null, geomType = null, srid = null;
-          SqliteHelper.GetGeometryInfo(dbConnection, layerWrapper.Name, ref geomColumn, ref geomType, ref srid);
+          SqliteHelper.GetGeometryInfo(dbConnection, layerWrapper.Name, out geomColumn, out geomType, out srid);
           // Falls back to "Geometry" when the spatial metadata gives no column, so the block below
           // always runs.
           if (string.IsNullOrEmpty(geomColumn))
@@ -99,13 +99,13 @@ namespace AlvoZo.UI.Tools.VectorData {
                   if (lstAttrNames[i].ToLower() == geomColumn.ToLower())
                     continue;
 
-                  if (lstAttrNames[i] == LayerWrapper.AzimuthAttributeName)
+                  if (lstAttrNames[i] == Constants.sGEODATABASE_VISIBLE_COLUMN)
                     hasAzimuthAttribute = true;
 
-                  if (lstAttrNames[i] == LayerWrapper.TimestampAttributeName)
+                  if (lstAttrNames[i] == Constants.sGEODATABASE_TIMESTAMP_COLUMN)
                     hasTimestampAttribute = true;
 
-                  if (lstAttrNames[i] == LayerWrapper.MeasureAttributeName)
+                  if (lstAttrNames[i] == Constants.sGEODATABASE_MEASURE_COLUMN)
                     hasMeasureAttribute = true;
                 }
               }
@@ -132,7 +132,7 @@ namespace AlvoZo.UI.Tools.VectorData {
                 // the stored azimuth attribute. Name is set to the azimuth name so the column can
                 // still be identified.
                 var gc = _gvData.Columns.AddVisible(Guid.NewGuid().ToString());
-                gc.Name = LayerWrapper.AzimuthAttributeName;
+                gc.Name = Constants.sGEODATABASE_VISIBLE_COLUMN;
                 gc.Caption = Properties.Resources.strVisible;
                 gc.OptionsFilter.AllowFilter = false;
                 gc.OptionsColumn.AllowGroup = DefaultBoolean.False;
@@ -150,8 +150,8 @@ namespace AlvoZo.UI.Tools.VectorData {
 
               // add timestamp attribute
               if (hasTimestampAttribute && layerWrapper.ShowTimestampAttribute) {
-                var gc2 = _gvData.Columns.AddVisible(LayerWrapper.TimestampAttributeName);
-                gc2.Name = LayerWrapper.TimestampAttributeName;
+                var gc2 = _gvData.Columns.AddVisible(Constants.sGEODATABASE_TIMESTAMP_COLUMN);
+                gc2.Name = Constants.sGEODATABASE_TIMESTAMP_COLUMN;
                 gc2.Caption = Properties.Resources.strTimestamp;
                 gc2.OptionsFilter.AllowFilter = true;
                 gc2.OptionsFilter.AllowAutoFilter = false;
@@ -165,8 +165,8 @@ namespace AlvoZo.UI.Tools.VectorData {
 
               // add display spinner for measure attribute
               if (hasMeasureAttribute && layerWrapper.ShowMeasureAttribute) {
-                var gc3 = _gvData.Columns.AddVisible(LayerWrapper.MeasureAttributeName);
-                gc3.Name = LayerWrapper.MeasureAttributeName;
+                var gc3 = _gvData.Columns.AddVisible(Constants.sGEODATABASE_MEASURE_COLUMN);
+                gc3.Name = Constants.sGEODATABASE_MEASURE_COLUMN;
                 gc3.Caption = Properties.Resources.strMeasure;
                 var rpis = new RepositoryItemSpinEdit();
                 rpis.IsFloatValue = true;
@@ -192,10 +192,10 @@ namespace AlvoZo.UI.Tools.VectorData {
                 // These attributes either have their own special columns above or are never shown
                 // as plain columns.
                 if (attributeName == geomColumn ||
-                  attributeName == LayerWrapper.AzimuthAttributeName ||
-                  attributeName == LayerWrapper.TimestampAttributeName ||
-                  attributeName == LayerWrapper.AttachmentsAttributeName ||
-                  attributeName == LayerWrapper.MeasureAttributeName)
+                  attributeName == Constants.sGEODATABASE_VISIBLE_COLUMN ||
+                  attributeName == Constants.sGEODATABASE_TIMESTAMP_COLUMN ||
+                  attributeName == Constants.sGEODATABASE_TYPE_COLUMN ||
+                  attributeName == Constants.sGEODATABASE_MEASURE_COLUMN)
                   continue;
 
                 FieldWrapper fieldWrapper = null;

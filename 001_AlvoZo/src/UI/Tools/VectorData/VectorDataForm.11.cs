@@ -101,13 +101,13 @@ namespace AlvoZo.UI.Tools.VectorData
                     _bEditing = false;
                     _fieldEditing = null;
                     log4net.LogManager.GetLogger(GetType()).Error(exc.Message, exc);
-                    Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, exc, true);
+                    global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, exc, true);
                 }
             }
             catch (Exception exc)
             {
                 log4net.LogManager.GetLogger(GetType()).Error(exc.Message, exc);
-                Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, exc, true);
+                global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, exc, true);
             }
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -175,7 +175,7 @@ namespace AlvoZo.UI.Tools.VectorData
             catch (Exception exc)
             {
                 log4net.LogManager.GetLogger(GetType()).Error(exc.Message, exc);
-                Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, exc, true);
+                global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, exc, true);
             }
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -205,13 +205,13 @@ namespace AlvoZo.UI.Tools.VectorData
                     _bEditing = false;
                     _fieldEditing = null;
                     log4net.LogManager.GetLogger(GetType()).Error(exc.Message, exc);
-                    Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, exc, true);
+                    global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, exc, true);
                 }
             }
             catch (Exception exc)
             {
                 log4net.LogManager.GetLogger(GetType()).Error(exc.Message, exc);
-                Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, exc, true);
+                global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, exc, true);
             }
         }
 
@@ -283,14 +283,14 @@ namespace AlvoZo.UI.Tools.VectorData
                     }
                     else
                     {
-                        Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, Resources.strScreenshotFailed, SystemIcons.Error, MessageBoxButtons.OK, null, null, true);
+                        global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, Resources.strScreenshotFailed, SystemIcons.Error, MessageBoxButtons.OK, null, null, true);
                     }
                 }
             }
             catch (Exception exc)
             {
                 log4net.LogManager.GetLogger(GetType()).Error(exc.Message, exc);
-                Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, exc, true);
+                global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, exc, true);
             }
         }
 
@@ -351,7 +351,7 @@ namespace AlvoZo.UI.Tools.VectorData
             catch (Exception exc)
             {
                 log4net.LogManager.GetLogger(GetType()).Error(exc.Message, exc);
-                Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, exc, true);
+                global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, exc, true);
             }
             finally
             {
@@ -373,7 +373,7 @@ namespace AlvoZo.UI.Tools.VectorData
             // project file's directory.
             if (Project.IsDefault)
             {
-                Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strWarning, Resources.strProjectSaveRequired,
+                global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strWarning, Resources.strProjectSaveRequired,
                                                               SystemIcons.Warning, MessageBoxButtons.OK, null, null, true);
                 return;
             }

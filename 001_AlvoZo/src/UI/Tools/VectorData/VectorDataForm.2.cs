@@ -69,7 +69,7 @@ namespace AlvoZo.UI.Tools.VectorData
                     {
                         switch (wrapper.Type)
                         {
-                            case VectorDataSettings.LayerWrapper.TypeVector:
+                            case (int)VectorLayerSettings.LayerType.Shapefile:
                                 var connection = _dicDbConnections[wrapper];
                                 // If the geometry metadata of any visible vector layer cannot be
                                 // resolved, the whole search ends with null, not just this layer.
@@ -106,7 +106,7 @@ namespace AlvoZo.UI.Tools.VectorData
                                     }
                                 }
                                 break;
-                            case VectorDataSettings.LayerWrapper.TypeFeature:
+                            case (int)VectorLayerSettings.LayerType.Custom:
                                 break;
                         }
                     }
@@ -165,7 +165,7 @@ namespace AlvoZo.UI.Tools.VectorData
                 {
                     // Only SQLite-backed layers are searched; feature-type layers fall through and
                     // yield null.
-                    case VectorDataSettings.LayerWrapper.TypeVector:
+                    case (int)VectorLayerSettings.LayerType.Shapefile:
                         var connection = _dicDbConnections[wrapper];
                         if (!SqliteHelper.GetGeometryInfo(connection, wrapper.Name,
                             out var strGeomAttribute, out var strIdAttribute, out var strQuery))
@@ -206,7 +206,7 @@ namespace AlvoZo.UI.Tools.VectorData
                             }
                         }
                         break;
-                    case VectorDataSettings.LayerWrapper.TypeFeature:
+                    case (int)VectorLayerSettings.LayerType.Custom:
                         break;
                 }
             }
@@ -291,7 +291,7 @@ namespace AlvoZo.UI.Tools.VectorData
             {
                 // The engine layer is removed by its current index, so this has to run before the
                 // wrapper leaves the settings list that the index lookup relies on.
-                AlvoZoNET.RemoveFeatureLayer(iLayerIndex, Constants.FEATURE_KEY_MEASURING_TOKENS);
+                AlvoZoNET.RemoveFeatureLayer(iLayerIndex, CategoryName);
             }
             settings.Layers.Remove(l);
 
@@ -553,7 +553,7 @@ namespace AlvoZo.UI.Tools.VectorData
                     var builder = new SqliteConnectionStringBuilder();
                     builder.DataSource = strSource;
                     var strConnection = builder.ConnectionString;
-                    DbConnection connection = SqliteHelper.GetSqliteConnection(strConnection, true);
+                    System.Data.Common.DbConnection connection = SqliteHelper.GetSqliteConnection(strConnection, true);
                     _dicDbConnections.Add(l, connection);
                 }
 
@@ -742,7 +742,7 @@ namespace AlvoZo.UI.Tools.VectorData
                         // are preset on the new feature.
                         if (field.Type == VectorDataSettings.FieldWrapper.FieldType.Dynamic && field.PreserveLastSelection && !string.IsNullOrEmpty(field.LastSelectedOption))
                         {
-                            attributes.AddAttribute(field.Name, field.LastSelectedOption);
+                            attributes.Add(field.Name, field.LastSelectedOption);
                         }
                     }
                     if (attributes.Count > 0)
@@ -752,7 +752,7 @@ namespace AlvoZo.UI.Tools.VectorData
 
                     // The engine is told to reload just the new feature id rather than the whole
                     // layer.
-                    AlvoZoNET.UpdateFeatures(iLayerIndex, Constants.FEATURE_KEY_MEASURING_TOKENS, new[] { res.ToString() });
+                    AlvoZoNET.UpdateFeatures(iLayerIndex, CategoryName, new[] { res.ToString() });
                     UpdateDataGrid();
 
                     BeginInvoke((MethodInvoker)delegate ()
@@ -771,10 +771,10 @@ namespace AlvoZo.UI.Tools.VectorData
             // Native calls fill the buffers; 512 characters is the upper length for a returned
             // name or source.
             var sb = new StringBuilder(512);
-            AlvoZoNET.GetFeatureLayerName(iIndex, Constants.FEATURE_KEY_MEASURING_TOKENS, sb);
+            AlvoZoNET.GetFeatureLayerName(iIndex, CategoryName, sb);
             var strName = sb.ToString();
             var sb1 = new StringBuilder(512);
-            AlvoZoNET.GetFeatureLayerSource(iIndex, Constants.FEATURE_KEY_MEASURING_TOKENS, sb1);
+            AlvoZoNET.GetFeatureLayerSource(iIndex, CategoryName, sb1);
             var strSource = sb1.ToString();
 
             var settings = (VectorDataSettings)_settings;
@@ -785,10 +785,10 @@ namespace AlvoZo.UI.Tools.VectorData
                 // to its file name. Feature layers compare the full source string.
                 switch (wrapper.Type)
                 {
-                    case VectorDataSettings.LayerWrapper.TypeVector:
+                    case (int)VectorLayerSettings.LayerType.Shapefile:
                         strLayerSourceFilename = Path.GetFileName(strSource);
                         break;
-                    case VectorDataSettings.LayerWrapper.TypeFeature:
+                    case (int)VectorLayerSettings.LayerType.Custom:
                         strLayerSourceFilename = strSource;
                         break;
                 }

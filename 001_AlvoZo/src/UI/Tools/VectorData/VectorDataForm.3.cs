@@ -37,13 +37,13 @@ namespace AlvoZo.UI.Tools.VectorData
 			int iLayerIndex = -1;
 			try
 			{
-				int featureLayerCount = AlvoZoNET.GetFeatureLayerCount(base.CalleToControl.Handle);
+				int featureLayerCount = AlvoZoNET.GetFeatureLayerCount(CategoryName);
 				// Reused for every layer; the native call fills it with the layer source up to
 				// this capacity.
 				StringBuilder sbSource = new StringBuilder(1024);
 				for (int i = 0; i < featureLayerCount; i++)
 				{
-					AlvoZoNET.GetFeatureLayerSource(i, base.CalleToControl.Handle, sbSource);
+					AlvoZoNET.GetFeatureLayerSource(i, CategoryName, sbSource);
 					string strSource = string.Empty;
 					// Type 0 layers are matched by file name only and type 1 layers by the full
 					// source string; for any other type the empty string is compared, which
@@ -140,11 +140,11 @@ namespace AlvoZo.UI.Tools.VectorData
 			// holds the wrapper if CreateFeatureLayer throws.
 			vectorDataSettings.Layers.Add(wrapper);
 			RoadConditionSettings.VectorLayerWrapper vectorLayerWrapper = wrapper;
-			int iLayerId = AlvoZoNET.CreateFeatureLayer(vectorLayerWrapper.Name, base.CalleToControl.Handle, vectorLayerWrapper.SourceAbs, vectorLayerWrapper.IdAttribute, vectorLayerWrapper.LabelAttribute, vectorLayerWrapper.HeightAttribute, vectorLayerWrapper.ScaleAttribute, vectorLayerWrapper.ColorAttribute, vectorLayerWrapper.ActionAttribute, vectorLayerWrapper.SymbolAttribute, vectorLayerWrapper.MeasurementCategoryProperties.Name, vectorLayerWrapper.MeasurementCategoryProperties.PostfixYawAxis, vectorLayerWrapper.MeasurementCategoryProperties.PostfixPitchAxis, vectorLayerWrapper.MeasurementCategoryProperties.PostfixRollAxis, vectorLayerWrapper.Type, string.Empty, 0);
+			int iLayerId = AlvoZoNET.CreateFeatureLayer(vectorLayerWrapper.Name, CategoryName, vectorLayerWrapper.SourceAbs, vectorLayerWrapper.IdAttribute, vectorLayerWrapper.LabelAttribute, vectorLayerWrapper.HeightAttribute, vectorLayerWrapper.ScaleAttribute, vectorLayerWrapper.ColorAttribute, vectorLayerWrapper.ActionAttribute, vectorLayerWrapper.SymbolAttribute, Constants.sGEODATABASE_VISIBLE_COLUMN, Constants.sGEODATABASE_COLOR_COLUMN, Constants.sGEODATABASE_TIMESTAMP_COLUMN, Constants.sGEODATABASE_TYPE_COLUMN, vectorLayerWrapper.Type, string.Empty, 0);
 			// The parent tool keeps the new native layer id, so the layer can be looked up after
 			// the move.
 			wrapper.Parent.LayerId = iLayerId;
-			VectorLayerTools.UpdateLayerProperties(iLayerId, base.CalleToControl.Handle, vectorLayerWrapper);
+			VectorLayerTools.UpdateLayerProperties(iLayerId, CategoryName, vectorLayerWrapper);
 			UpdateLayerGrid();
 		}
 
@@ -187,18 +187,18 @@ namespace AlvoZo.UI.Tools.VectorData
 				int iObject = AlvoZoNET.FindCylinder(point.X, point.Y, point.Z, l.MinObjectRadius, l.MaxObjectRadius, (l.MaxObjectRadius - l.MinObjectRadius) * 0.05f, adCylinder);
 				if (iObject > 0)
 				{
-					iObject = AlvoZoNET.CreateObject(1, base.CalleToControl.Handle);
+					iObject = AlvoZoNET.CreateObject(1, CategoryName);
 					if (iObject >= 0)
 					{
-						AlvoZoNET.SetObjectCategoryProperties(base.CalleToControl.Handle, l.MeasurementCategoryProperties.LabelsVisible ? 1 : 0);
-						AlvoZoNET.SetObjectColor(iObject, base.CalleToControl.Handle, l.ColorRed, l.ColorGreen, l.ColorBlue, l.ColorAlpha);
+						AlvoZoNET.SetObjectCategoryProperties(CategoryName, l.MeasurementCategoryProperties.LabelsVisible ? 1 : 0);
+						AlvoZoNET.SetObjectColor(iObject, CategoryName, l.ColorRed, l.ColorGreen, l.ColorBlue, l.ColorAlpha);
 						// Slots 3 to 5 of the result hold the axis direction, slot 6 the radius
 						// and slots 7 to 9 the centre; this method reads only these slots of the
 						// ten.
 						float fRadius = Convert.ToSingle(adCylinder[6]);
 						// The object is scaled to the cylinder's diameter across and three
 						// diameters along its length, so a radius of 0.2 gives 0.4 by 1.2 by 0.4.
-						AlvoZoNET.SetObjectScale(iObject, base.CalleToControl.Handle, fRadius * 2f, fRadius * 6f, fRadius * 2f);
+						AlvoZoNET.SetObjectScale(iObject, CategoryName, fRadius * 2f, fRadius * 6f, fRadius * 2f);
 						// Yaw comes from the horizontal part of the axis; the second argument is
 						// negated, so an axis along +Y gives -atan2(1, 0) = -90 degrees before the
 						// shift below.
@@ -213,8 +213,8 @@ namespace AlvoZo.UI.Tools.VectorData
 						// 180/pi here.
 						float fYaw = Convert.ToSingle(dYaw * 57.29577951308232);
 						float fPitch = Convert.ToSingle(dPitch * 57.29577951308232);
-						AlvoZoNET.SetObjectOrientationYawPitchRoll(iObject, base.CalleToControl.Handle, fYaw, fPitch, 0f);
-						AlvoZoNET.SetObjectPosition(iObject, base.CalleToControl.Handle, adCylinder[7], adCylinder[8], adCylinder[9]);
+						AlvoZoNET.SetObjectOrientationYawPitchRoll(iObject, CategoryName, fYaw, fPitch, 0f);
+						AlvoZoNET.SetObjectPosition(iObject, CategoryName, adCylinder[7], adCylinder[8], adCylinder[9]);
 						NewCylinderForm newCylinderForm = new NewCylinderForm(iObject);
 						newCylinderForm.Closed += OnNewCylinderFormClosed;
 						newCylinderForm.Show(this);
@@ -274,7 +274,7 @@ namespace AlvoZo.UI.Tools.VectorData
 		private void OnObjectEditStopped(int iIndex, string strCategory)
 		{
 			// Only the general object category affects this panel; other categories are ignored.
-			if (strCategory != AlvoZoObjectCategories.Objects)
+			if (strCategory != CategoryName)
 			{
 				return;
 			}
@@ -292,7 +292,7 @@ namespace AlvoZo.UI.Tools.VectorData
 						TemplateToolControl.EnableBar(_barLayers, true);
 						TemplateToolControl.EnableBar(_barFeatures, true);
 						_notificationBar.IsImmediate = false;
-						base.CalleToControl.NotificationBar = null;
+						CalleToControl.NotificationBar = null;
 					}
 					catch (Exception ex)
 					{
@@ -308,7 +308,7 @@ namespace AlvoZo.UI.Tools.VectorData
 				TemplateToolControl.EnableBar(_barLayers, true);
 				TemplateToolControl.EnableBar(_barFeatures, true);
 				_notificationBar.IsImmediate = false;
-				base.CalleToControl.NotificationBar = null;
+				CalleToControl.NotificationBar = null;
 			}
 			catch (Exception ex)
 			{
@@ -320,7 +320,7 @@ namespace AlvoZo.UI.Tools.VectorData
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnObjectEditStarted(int iIndex, string strCategory)
 		{
-			if (strCategory != AlvoZoObjectCategories.Objects)
+			if (strCategory != CategoryName)
 			{
 				return;
 			}
@@ -337,7 +337,7 @@ namespace AlvoZo.UI.Tools.VectorData
 						TemplateToolControl.EnableBar(_barFeatures, false);
 						_notificationBar.IsImmediate = true;
 						_notificationBar.Text = Resources.strNotificationObjectManualPlacement;
-						base.CalleToControl.NotificationBar = _notificationBar;
+						CalleToControl.NotificationBar = _notificationBar;
 					}
 					catch (Exception ex)
 					{
@@ -354,7 +354,7 @@ namespace AlvoZo.UI.Tools.VectorData
 				TemplateToolControl.EnableBar(_barFeatures, false);
 				_notificationBar.IsImmediate = true;
 				_notificationBar.Text = Resources.strNotificationObjectManualPlacement;
-				base.CalleToControl.NotificationBar = _notificationBar;
+				CalleToControl.NotificationBar = _notificationBar;
 			}
 			catch (Exception ex)
 			{

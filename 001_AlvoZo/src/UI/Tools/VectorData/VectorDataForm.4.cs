@@ -144,7 +144,7 @@ namespace AlvoZo.UI.Tools.VectorData
                         double dY = AlvoZoNET.GetMeasurementPointY(iIndex, layer.MeasurementCategoryProperties.Name, i);
                         double dZ = AlvoZoNET.GetMeasurementPointZ(iIndex, layer.MeasurementCategoryProperties.Name, i);
 
-                        lc.Add(new Coordinate(dX, dY, dZ));
+                        lc.Add(new CoordinateZ(dX, dY, dZ));
                     }
 
                     // Split mode: a feature is selected but the edit form is not open. The first
@@ -177,8 +177,8 @@ namespace AlvoZo.UI.Tools.VectorData
 
                             lc.Clear();
 
-                            lc.Add(new Coordinate(dtoMax.X, dtoMax.Y, dtoMax.Z));
-                            lc.Add(new Coordinate(dtoMin.X, dtoMin.Y, dtoMin.Z));
+                            lc.Add(new CoordinateZ(dtoMax.X, dtoMax.Y, dtoMax.Z));
+                            lc.Add(new CoordinateZ(dtoMin.X, dtoMin.Y, dtoMin.Z));
 
                             var mvMin = new LineString(lc.ToArray());
 
@@ -459,7 +459,7 @@ namespace AlvoZo.UI.Tools.VectorData
 
                                             v = (GeoVector3)GeoVector3.Add(v, v1);
 
-                                            var c = new Coordinate(Convert.ToDouble(v.X), Convert.ToDouble(v.Y), Convert.ToDouble(v.Z));
+                                            var c = new CoordinateZ(Convert.ToDouble(v.X), Convert.ToDouble(v.Y), Convert.ToDouble(v.Z));
 
                                             lc.Add(c);
 
@@ -542,7 +542,7 @@ namespace AlvoZo.UI.Tools.VectorData
                                 GeoVector3.Normalize(v1);
 
                                 vCam = (GeoVector3)GeoVector3.Add(v, v1);
-                                var c = new Coordinate(Convert.ToDouble(vCam.X), Convert.ToDouble(vCam.Y), Convert.ToDouble(vCam.Z));
+                                var c = new CoordinateZ(Convert.ToDouble(vCam.X), Convert.ToDouble(vCam.Y), Convert.ToDouble(vCam.Z));
 
                                 lc.Add(c);
 
@@ -583,7 +583,7 @@ namespace AlvoZo.UI.Tools.VectorData
                                             // skipped.
                                             if (field.Type == FieldWrapper.FieldType.List && field.PreserveLastSelection && !String.IsNullOrEmpty(field.LastSelectedOption))
                                             {
-                                                attributes.AddAttribute(field.Name, field.LastSelectedOption);
+                                                attributes.Add(field.Name, field.LastSelectedOption);
                                             }
                                         }
                                         if (attributes.Count > 0)

@@ -20,7 +20,7 @@ namespace AlvoZo.UI.Tools.VectorData
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnFeatureLayerCreated(string strLayer, string strCategory, string strSource, int iId)
         {
-            if (strCategory != "Primitives")
+            if (strCategory != CategoryName)
                 return;
 
             lock (this)
@@ -37,7 +37,7 @@ namespace AlvoZo.UI.Tools.VectorData
 
                         VectorLayerTools.UpdateLayerProperties(iId, strCategory, layerWrapper);
 
-                        if (layerWrapper.Type == (int)VectorDataSource.File)
+                        if (layerWrapper.Type == (int)VectorLayerSettings.LayerType.Shapefile)
                             this.RegisterSpatialLayer(layerWrapper, false);
                     }
                 }
@@ -53,7 +53,7 @@ namespace AlvoZo.UI.Tools.VectorData
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnFeatureDoubleClick(string strFeature, int iLayerIndex, string strCategory, string strAction)
         {
-            if (!strCategory.StartsWith("Primitives"))
+            if (!strCategory.StartsWith(CategoryName))
                 return;
 
             if (!this.IsHandleCreated)
@@ -159,7 +159,7 @@ namespace AlvoZo.UI.Tools.VectorData
         private void OnFeatureSelected(string strFeature, int iLayerIndex, string strCategory, int bSelected,
             string strAction, bool bReentrant)
         {
-            if (strCategory != "Primitives")
+            if (strCategory != CategoryName)
                 return;
 
             if (this._formMap != null && !bReentrant)
@@ -268,7 +268,7 @@ namespace AlvoZo.UI.Tools.VectorData
                             var feature = new FeatureWrapper(layerWrapper, lRes.ToString());
                             this._stackUndo.Push(new FeatureUndoWrapper(new List<FeatureWrapper>() { feature }));
 
-                            global::AlvoZo.NET.AlvoZoNET.UpdateFeatures(iLayerIndex, "Primitives",
+                            global::AlvoZo.NET.AlvoZoNET.UpdateFeatures(iLayerIndex, CategoryName,
                                 new[] { lRes.ToString() });
 
                             this.UpdateDataGrid();
@@ -464,7 +464,7 @@ namespace AlvoZo.UI.Tools.VectorData
                     foreach (var layerWrapper in settings.Layers)
                     {
                         var strSource = layerWrapper.Source;
-                        if (layerWrapper.Type == (int)VectorDataSource.File)
+                        if (layerWrapper.Type == (int)VectorLayerSettings.LayerType.Shapefile)
                         {
                             strSource = layerWrapper.SourceAbs ?? System.IO.Path.Combine(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(TemplateToolControl.Project.Filename), settings.DataPath), System.IO.Path.GetFileName(layerWrapper.Source));
                             layerWrapper.SourceAbs = strSource;
@@ -476,9 +476,9 @@ namespace AlvoZo.UI.Tools.VectorData
                             strSourceUserDetails = layerWrapper.Username + ":" + layerWrapper.Password;
                         }
 
-                        global::AlvoZo.NET.AlvoZoNET.CreateFeatureLayerAsync(layerWrapper.Name, "Primitives", strSource, layerWrapper.IdAttribute, layerWrapper.LabelAttribute, layerWrapper.HeightAttribute, layerWrapper.ScaleAttribute, layerWrapper.ColorAttribute,
-                                                                     layerWrapper.ActionAttribute, layerWrapper.SymbolAttribute, DbTranslations.KeyColorInfo.ColorAttributeColor,
-                                                                     DbTranslations.KeyColorInfo.ColorAttributeAlphaChannel, DbTranslations.KeyColorInfo.ColorAttributeEnabled, DbTranslations.KeyColorInfo.ColorAttributeColorCode,
+                        global::AlvoZo.NET.AlvoZoNET.CreateFeatureLayerAsync(layerWrapper.Name, CategoryName, strSource, layerWrapper.IdAttribute, layerWrapper.LabelAttribute, layerWrapper.HeightAttribute, layerWrapper.ScaleAttribute, layerWrapper.ColorAttribute,
+                                                                     layerWrapper.ActionAttribute, layerWrapper.SymbolAttribute, Constants.sGEODATABASE_VISIBLE_COLUMN,
+                                                                     Constants.sGEODATABASE_COLOR_COLUMN, Constants.sGEODATABASE_TIMESTAMP_COLUMN, Constants.sGEODATABASE_TYPE_COLUMN,
                                                                      layerWrapper.Type, strSourceUserDetails, 1);
                     }
                 }

@@ -177,7 +177,7 @@ namespace AlvoZo.UI.Tools.VectorData
                 var iIndex = _gvLayers.GetDataSourceRowIndex(e.RowHandle);
                 var l = (VectorDataSettings.LayerWrapper)e.Row;
 
-                VectorLayerTools.UpdateLayerProperties(iIndex, FeatureLayerTableName, l);
+                VectorLayerTools.UpdateLayerProperties(iIndex, CategoryName, l);
 
                 // Apply label changes
                 if (_dicMapLayers.ContainsKey(l))
@@ -254,7 +254,7 @@ namespace AlvoZo.UI.Tools.VectorData
                 }
                 else if ((e.Column == _colCategory) && e.IsGetData)
                 {
-                    e.Value = layer.Type == VectorDataSettings.LayerWrapper.LayerType.Database ? Resources.strDatabase : Resources.strWfs;
+                    e.Value = layer.Type == (int)VectorLayerSettings.LayerType.Shapefile ? Resources.strDatabase : Resources.strWfs;
                 }
             }
             catch (Exception ex)
@@ -283,13 +283,13 @@ namespace AlvoZo.UI.Tools.VectorData
                     {
                         var r = (SqliteDataBindingHelper.BasePersistentClass)_gvData.GetRow(e.RowHandle);
                         var l = (VectorDataSettings.LayerWrapper)_barComboFeaturesLayer.EditValue;
-                        var strFeatureId = string.IsNullOrEmpty(l.IdAttribute) ? FeatureLayerIndexName : l.IdAttribute;
+                        var strFeatureId = string.IsNullOrEmpty(l.IdAttribute) ? VectorLayerSettings.DEFAULT_ID_ATTRIBUTE_NAME : l.IdAttribute;
                         var strId = r.GetMemberValue(strFeatureId).ToString();
 
                         if (e.Column == _gvData.Columns[0])
                         {
                             // Toggle enabled option of this feature
-                            var iValue = (Convert.ToInt32(r.GetMemberValue(FeatureLayerVisibleName)) + 1) % 2;
+                            var iValue = (Convert.ToInt32(r.GetMemberValue(Constants.sGEODATABASE_VISIBLE_COLUMN)) + 1) % 2;
 
                             // Without an id the feature cannot be addressed in the database or the
                             // 3D view, so the click is left unhandled and the grid's own behaviour
@@ -302,7 +302,7 @@ namespace AlvoZo.UI.Tools.VectorData
 
                                 var iLayer = GetFeatureLayerIndex(fw.Layer);
 
-                                AlvoZoNET.UpdateFeatures(iLayer, FeatureLayerTableName, new[] { fw.Id });
+                                AlvoZoNET.UpdateFeatures(iLayer, CategoryName, new[] { fw.Id });
                                 AlvoZoNET.RequestRender();
 
                                 if (_formMap != null)
@@ -347,11 +347,11 @@ namespace AlvoZo.UI.Tools.VectorData
 
                                 // The date member is only written when the row class has it, so
                                 // layers without that column save without an error.
-                                var info = r.ClassInfo.FindMember(FeatureLayerDateTableName);
+                                var info = r.ClassInfo.FindMember(Constants.sGEODATABASE_TIMESTAMP_COLUMN);
 
                                 if (info != null)
                                 {
-                                    r.SetMemberValue(FeatureLayerDateTableName, DateTime.Now.ToString());
+                                    r.SetMemberValue(Constants.sGEODATABASE_TIMESTAMP_COLUMN, DateTime.Now.ToString());
                                 }
 
                                 r.Save();
@@ -361,7 +361,7 @@ namespace AlvoZo.UI.Tools.VectorData
                                 var fw = new FeatureWrapper(l, strId);
                                 var iLayer = GetFeatureLayerIndex(fw.Layer);
 
-                                AlvoZoNET.UpdateFeatures(iLayer, FeatureLayerTableName, new[] { fw.Id });
+                                AlvoZoNET.UpdateFeatures(iLayer, CategoryName, new[] { fw.Id });
                                 AlvoZoNET.RequestRender();
 
                                 if (_formMap != null)
@@ -382,7 +382,7 @@ namespace AlvoZo.UI.Tools.VectorData
                         if (sel != null)
                         {
                             var l = (VectorDataSettings.LayerWrapper)_barComboFeaturesLayer.EditValue;
-                            var strFeatureId = string.IsNullOrEmpty(l.IdAttribute) ? FeatureLayerIndexName : l.IdAttribute;
+                            var strFeatureId = string.IsNullOrEmpty(l.IdAttribute) ? VectorLayerSettings.DEFAULT_ID_ATTRIBUTE_NAME : l.IdAttribute;
                             var strId = sel.GetMemberValue(strFeatureId).ToString();
 
                             if (!string.IsNullOrEmpty(strId))
@@ -451,7 +451,7 @@ namespace AlvoZo.UI.Tools.VectorData
                 int iLayer;
 
                 var r = _gvData.GetRow(e.RowHandle) as SqliteDataBindingHelper.BasePersistentClass;
-                var strFeatureId = string.IsNullOrEmpty(l.IdAttribute) ? FeatureLayerIndexName : l.IdAttribute;
+                var strFeatureId = string.IsNullOrEmpty(l.IdAttribute) ? VectorLayerSettings.DEFAULT_ID_ATTRIBUTE_NAME : l.IdAttribute;
                 var strId = r.GetMemberValue(strFeatureId).ToString();
 
                 if (!string.IsNullOrEmpty(strId))
@@ -477,7 +477,7 @@ namespace AlvoZo.UI.Tools.VectorData
             {
                 var l = (VectorDataSettings.LayerWrapper)_barComboFeaturesLayer.EditValue;
                 var r = (SqliteDataBindingHelper.BasePersistentClass)e.Row;
-                var strFeatureId = FeatureLayerIndexName;
+                var strFeatureId = VectorLayerSettings.DEFAULT_ID_ATTRIBUTE_NAME;
 
                 if (!string.IsNullOrEmpty(l.IdAttribute))
                 {
@@ -524,7 +524,7 @@ namespace AlvoZo.UI.Tools.VectorData
                 var strId = r.GetMemberValue(strFeatureId).ToString();
                 var iLayer = GetFeatureLayerIndex(l);
 
-                AlvoZoNET.UpdateFeatures(iLayer, FeatureLayerTableName, new[] { strId });
+                AlvoZoNET.UpdateFeatures(iLayer, CategoryName, new[] { strId });
                 AlvoZoNET.RequestRender();
 
                 _gvData.RefreshRow(e.RowHandle);
@@ -550,11 +550,11 @@ namespace AlvoZo.UI.Tools.VectorData
             {
                 switch (e.Column.Name)
                 {
-                    case FeatureLayerVisibleName:
+                    case Constants.sGEODATABASE_VISIBLE_COLUMN:
                         var featureWrapper = (SqliteDataBindingHelper.BasePersistentClass)e.Row;
                         // Any non-zero stored value shows as checked; writing back stores only 1
                         // or 0.
-                        int iValue = Convert.ToInt32(featureWrapper.GetMemberValue(FeatureLayerVisibleName));
+                        int iValue = Convert.ToInt32(featureWrapper.GetMemberValue(Constants.sGEODATABASE_VISIBLE_COLUMN));
 
                         e.Value = iValue != 0;
                         break;
@@ -564,11 +564,11 @@ namespace AlvoZo.UI.Tools.VectorData
             {
                 switch (e.Column.Name)
                 {
-                    case FeatureLayerVisibleName:
+                    case Constants.sGEODATABASE_VISIBLE_COLUMN:
                         var value = (bool)e.Value;
                         var featureWrapper = (SqliteDataBindingHelper.BasePersistentClass)e.Row;
 
-                        featureWrapper.SetMemberValue(FeatureLayerVisibleName, value ? 1 : 0);
+                        featureWrapper.SetMemberValue(Constants.sGEODATABASE_VISIBLE_COLUMN, value ? 1 : 0);
                         break;
                 }
             }
@@ -596,7 +596,7 @@ namespace AlvoZo.UI.Tools.VectorData
 
                 var l = (VectorDataSettings.LayerWrapper)_barComboFeaturesLayer.EditValue;
                 var iLayer = GetFeatureLayerIndex(l);
-                var strFeatureId = string.IsNullOrEmpty(l.IdAttribute) ? FeatureLayerIndexName : l.IdAttribute;
+                var strFeatureId = string.IsNullOrEmpty(l.IdAttribute) ? VectorLayerSettings.DEFAULT_ID_ATTRIBUTE_NAME : l.IdAttribute;
 
                 // The selection is only pushed when the id column exists in the current grid
                 // layout, because GetRowCellValue needs that field.
@@ -609,7 +609,7 @@ namespace AlvoZo.UI.Tools.VectorData
                         // The flag is reset right after the call. If SetFeatureSelected throws,
                         // the flag stays set and later focus changes are ignored.
                         _bUpdating = true;
-                        AlvoZoNET.SetFeatureSelected(iLayer, FeatureLayerTableName, value.ToString(), 1);
+                        AlvoZoNET.SetFeatureSelected(iLayer, CategoryName, value.ToString(), 1);
                         _bUpdating = false;
                     }
                 }

@@ -39,7 +39,7 @@ namespace AlvoZo.UI.Tools.VectorData
 
 				if (feature != null)
 				{
-					_barLblFeature.Caption = feature.Id + AlvoZoNET.CULTURE_INVARIANT.TextInfo.ListSeparator + " " + feature.Layer.Title + Resources.strLayerWord;
+					_barLblFeature.Caption = feature.Id + System.Globalization.CultureInfo.InvariantCulture.TextInfo.ListSeparator + " " + feature.Layer.Title + Resources.strLayerWord;
 					_barBtnFeatureAttributes.Enabled = feature.Layer.Type == (int)VectorLayerSettings.LayerType.Shapefile;
 					_barBtnFeatureRemove.Enabled = !_gvData.IsEditFormVisible;
 					_barBtnFeatureUntouch.Enabled = !_gvData.IsEditFormVisible;
@@ -271,7 +271,7 @@ namespace AlvoZo.UI.Tools.VectorData
 
 				// The engine must reload the changed feature before rendering, or the view keeps
 				// the old attribute value.
-				AlvoZoNET.UpdateFeatures(iLayer, AlvoZoNET.NEW_FEATURE_LAYER_NAME, new String[] { optionWrapper.Feature.Id });
+				AlvoZoNET.UpdateFeatures(iLayer, CategoryName, new String[] { optionWrapper.Feature.Id });
 
 				UpdateDataGrid();
 				AlvoZoNET.RequestRender();
@@ -325,7 +325,7 @@ namespace AlvoZo.UI.Tools.VectorData
 				// remove.
 				if (iOldLayerIndex >= 0)
 				{
-					AlvoZoNET.RemoveFeatureLayer(iOldLayerIndex, AlvoZoNET.NEW_FEATURE_LAYER_NAME);
+					AlvoZoNET.RemoveFeatureLayer(iOldLayerIndex, CategoryName);
 				}
 
 				settings.Layers.Remove(layer);
@@ -356,7 +356,7 @@ namespace AlvoZo.UI.Tools.VectorData
 
 				//Register new layer again
 				settings.Layers.Add(layer);
-				AlvoZoNET.CreateFeatureLayer(layer.Name, AlvoZoNET.NEW_FEATURE_LAYER_NAME, layer.SourceAbs, layer.IdAttribute, layer.LabelAttribute, layer.HeightAttribute, layer.ScaleAttribute, layer.ColorAttribute, layer.ActionAttribute, layer.SymbolAttribute, VectorLayerTools.FEATURE_DISABLED_ATTRIBUTE_NAME, VectorLayerTools.FEATURE_FROM_ATTRIBUTE_NAME, VectorLayerTools.FEATURE_TO_ATTRIBUTE_NAME, VectorLayerTools.FEATURE_VISIBILE_ATTRIBUTE_NAME, layer.Type, string.Empty, 0);
+				AlvoZoNET.CreateFeatureLayer(layer.Name, CategoryName, layer.SourceAbs, layer.IdAttribute, layer.LabelAttribute, layer.HeightAttribute, layer.ScaleAttribute, layer.ColorAttribute, layer.ActionAttribute, layer.SymbolAttribute, Constants.sGEODATABASE_VISIBLE_COLUMN, Constants.sGEODATABASE_COLOR_COLUMN, Constants.sGEODATABASE_TIMESTAMP_COLUMN, Constants.sGEODATABASE_TYPE_COLUMN, layer.Type, string.Empty, 0);
 
 				// The engine index may differ after recreation, so it is looked up again before
 				// colors and properties are applied.
@@ -365,10 +365,10 @@ namespace AlvoZo.UI.Tools.VectorData
 				// new engine layer one by one.
 				foreach (KeyValuePair<string, Color> pair in layer.AttributeColorMappings)
 				{
-					VectorLayerTools.SetManualFeatureColor(layer, iOldLayerIndex, AlvoZoNET.NEW_FEATURE_LAYER_NAME, pair.Key, pair.Value);
+					VectorLayerTools.SetManualFeatureColor(layer, iOldLayerIndex, CategoryName, pair.Key, pair.Value);
 				}
 
-				VectorLayerTools.UpdateLayerProperties(iOldLayerIndex, AlvoZoNET.NEW_FEATURE_LAYER_NAME, layer);
+				VectorLayerTools.UpdateLayerProperties(iOldLayerIndex, CategoryName, layer);
 				RegisterSpatialLayer(layer, true);
 
 				UpdateLayerGrid();
@@ -422,13 +422,13 @@ namespace AlvoZo.UI.Tools.VectorData
 
 					case (int)VectorLayerSettings.LayerType.Custom:
 						//Query engine for layer attribute
-						int iCount = AlvoZoNET.GetFeatureLayerAttributeCount(iLayerIndex, AlvoZoNET.NEW_FEATURE_LAYER_NAME);
+						int iCount = AlvoZoNET.GetFeatureLayerAttributeCount(iLayerIndex, CategoryName);
 						for (int i = 0; i < iCount; i++)
 						{
 							StringBuilder attributeBuffer = new StringBuilder(512);
 							// A non-positive return is taken as no name, and that attribute is
 							// skipped.
-							if (AlvoZoNET.GetFeatureLayerAttributeName(iLayerIndex, AlvoZoNET.NEW_FEATURE_LAYER_NAME, i, attributeBuffer) > 0)
+							if (AlvoZoNET.GetFeatureLayerAttributeName(iLayerIndex, CategoryName, i, attributeBuffer) > 0)
 							{
 								columns.Add((attributeBuffer.ToString(), attributeBuffer.ToString()));
 							}
@@ -440,11 +440,11 @@ namespace AlvoZo.UI.Tools.VectorData
 				//Filter some columns
 				for (int i = 0; i < columns.Count;)
 				{
-					if (columns[i].Item1.Equals(VectorLayerTools.FEATURE_DISABLED_ATTRIBUTE_NAME) ||
-						columns[i].Item1.Equals(VectorLayerTools.FEATURE_TO_ATTRIBUTE_NAME) ||
-						columns[i].Item1.Equals(VectorLayerTools.FEATURE_FROM_ATTRIBUTE_NAME) ||
-						columns[i].Item1.Equals(VectorLayerTools.FEATURE_DOMINANT_COLOR_ATTRIBUTE_NAME) ||
-						columns[i].Item1.Equals(VectorLayerTools.FEATURE_VISIBILE_ATTRIBUTE_NAME))
+					if (columns[i].Item1.Equals(Constants.sGEODATABASE_VISIBLE_COLUMN) ||
+						columns[i].Item1.Equals(Constants.sGEODATABASE_TIMESTAMP_COLUMN) ||
+						columns[i].Item1.Equals(Constants.sGEODATABASE_COLOR_COLUMN) ||
+						columns[i].Item1.Equals(Constants.sGEODATABASE_MEASURE_COLUMN) ||
+						columns[i].Item1.Equals(Constants.sGEODATABASE_TYPE_COLUMN))
 					{
 						columns.RemoveAt(i);
 					}
@@ -455,7 +455,7 @@ namespace AlvoZo.UI.Tools.VectorData
 				}
 
 				//Open properties form
-				LayerPropertiesForm form = new LayerPropertiesForm(iLayerIndex, layer, columns, AlvoZoNET.NEW_FEATURE_LAYER_NAME);
+				LayerPropertiesForm form = new LayerPropertiesForm(iLayerIndex, layer, columns, CategoryName);
 				// Grid, map style and the dirty flag change only when the dialog is confirmed with
 				// OK.
 				if (form.ShowDialog(this) == DialogResult.OK)
@@ -509,7 +509,7 @@ namespace AlvoZo.UI.Tools.VectorData
 		private void OnFeaturesAddBtnClick(object sender, ItemClickEventArgs e)
 		{
 			//Check if user has the required feature
-			if (!Program.LicenseClient.CheckFeature(Shared.License.LicenseClient.FEATURE_VECTORDATA_POINT, true))
+			if (!Program.LicenseClient.CheckFeature(LicenseFeatures.VectorDataPoint, true))
 			{
 				return;
 			}
@@ -589,7 +589,7 @@ namespace AlvoZo.UI.Tools.VectorData
 		private void OnFeaturesRemoveBtnClick(object sender, ItemClickEventArgs e)
 		{
 			//Check if user has the required feature
-			if (!Program.LicenseClient.CheckFeature(Shared.License.LicenseClient.FEATURE_VECTORDATA_POINT, true))
+			if (!Program.LicenseClient.CheckFeature(LicenseFeatures.VectorDataPoint, true))
 			{
 				return;
 			}
@@ -643,7 +643,7 @@ namespace AlvoZo.UI.Tools.VectorData
 							int iOldLayerIndex = GetFeatureLayerIndex(layer);
 							// The engine is told about the deleted id so it removes the feature
 							// from the view before the next render.
-							AlvoZoNET.UpdateFeatures(iOldLayerIndex, AlvoZoNET.NEW_FEATURE_LAYER_NAME, new String[] { id });
+							AlvoZoNET.UpdateFeatures(iOldLayerIndex, CategoryName, new String[] { id });
 							AlvoZoNET.RequestRender();
 
 							if (_formMap != null)

@@ -259,7 +259,7 @@ namespace AlvoZo.UI.Tools.VectorData
 					vectorDataSettings.Layers.Add(newDbLayerForm.NewLayer);
 					// Layers stored locally are registered as spatial layers; the WFS import above
 					// only adds the layer to the settings.
-					base.RegisterSpatialLayer(newDbLayerForm.NewLayer, false);
+					this.RegisterSpatialLayer(newDbLayerForm.NewLayer, false);
 					this.UpdateLayerGrid();
 					this.Dirty = true;
 					AlvoZoNET.RequestRender();
@@ -291,7 +291,7 @@ namespace AlvoZo.UI.Tools.VectorData
 				{
 					VectorDataSettings vectorDataSettings = (VectorDataSettings)this._settings;
 					vectorDataSettings.Layers.Add(importTextLayerForm.ImportedLayer);
-					base.RegisterSpatialLayer(importTextLayerForm.ImportedLayer, false);
+					this.RegisterSpatialLayer(importTextLayerForm.ImportedLayer, false);
 					this.UpdateLayerGrid();
 					this.Dirty = true;
 					AlvoZoNET.RequestRender();
@@ -326,7 +326,7 @@ namespace AlvoZo.UI.Tools.VectorData
 				foreach (VectorDataSettings.LayerWrapper layerWrapper in importVectorLayerForm.ImportedLayers)
 				{
 					vectorDataSettings.Layers.Add(layerWrapper);
-					base.RegisterSpatialLayer(layerWrapper, false);
+					this.RegisterSpatialLayer(layerWrapper, false);
 				}
 				vectorDataSettings.SelectedDBLayerFormatIdx = importVectorLayerForm.SelectedDBLayerFormatIdx;
 				this.UpdateLayerGrid();
@@ -358,7 +358,7 @@ namespace AlvoZo.UI.Tools.VectorData
 					foreach (VectorDataSettings.LayerWrapper layerWrapper in importDatenartForm.NewLayers)
 					{
 						vectorDataSettings.Layers.Add(layerWrapper);
-						base.RegisterSpatialLayer(layerWrapper, false);
+						this.RegisterSpatialLayer(layerWrapper, false);
 					}
 					this.UpdateLayerGrid();
 					this.Dirty = true;

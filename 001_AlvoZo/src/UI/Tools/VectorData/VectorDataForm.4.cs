@@ -302,7 +302,7 @@ namespace AlvoZo.UI.Tools.VectorData
 
                             // The viewer is refreshed only for the ids touched. With an empty list
                             // after a failed split, nothing changes in the viewer.
-                            AlvoZoNET.UpdateFeatures(iFeatureLayerIndex, Common.StrMeasurementCategory, lIds.ToArray());
+                            AlvoZoNET.UpdateFeatures(iFeatureLayerIndex, CategoryName, lIds.ToArray());
 
                             UpdateDataGrid();
 
@@ -479,7 +479,7 @@ namespace AlvoZo.UI.Tools.VectorData
                                     _stackUndo.Push(new FeatureUndoWrapper(new List<FeatureWrapper>() { _featureEditing }, new List<FeatureWrapper>() { _featureEditing }));
                                     VectorLayerTools.UpdateGeometry(_dicDbConnections[_featureEditing.Layer], _featureEditing, geom, dValue, true);
 
-                                    AlvoZoNET.UpdateFeatures(iFeatureLayerIndex, Common.StrMeasurementCategory, new[] { _featureEditing.Id });
+                                    AlvoZoNET.UpdateFeatures(iFeatureLayerIndex, CategoryName, new[] { _featureEditing.Id });
 
                                     // The focused grid row is reloaded so the grid shows the new
                                     // geometry-derived values without a full refresh.
@@ -572,7 +572,7 @@ namespace AlvoZo.UI.Tools.VectorData
                                     {
                                         // Add undo action for vector data form
                                         var undoWrapper = new FeatureWrapper(layer, lRes.ToString());
-                                        _stackUndo.Push(new FeatureUndoWrapper(new List<FeatureWrapper>() { undoWrapper }));
+                                        _stackUndo.Push(new FeatureUndoWrapper(new List<FeatureWrapper>() { undoWrapper }, null));
 
                                         // Update Attributes if preserve option is activated
                                         var attributes = new AttributesTable();
@@ -593,7 +593,7 @@ namespace AlvoZo.UI.Tools.VectorData
 
                                         int iFeatureLayerIndex = GetFeatureLayerIndex(layer);
 
-                                        AlvoZoNET.UpdateFeatures(iFeatureLayerIndex, Common.StrMeasurementCategory, new[] { lRes.ToString() });
+                                        AlvoZoNET.UpdateFeatures(iFeatureLayerIndex, CategoryName, new[] { lRes.ToString() });
 
                                         UpdateDataGrid();
 
@@ -664,11 +664,11 @@ namespace AlvoZo.UI.Tools.VectorData
             {
                 // Measuring in a panorama with the point cloud hidden may have no depth to pick.
                 // The user is offered to re-enable the point cloud.
-                if (strCategory == Common.StrMeasurementCategory && AlvoZoNET.IsVisible((int)VideoPlayerData.VideoPlayerEntities.Pointcloud) == 0 && -1 != AlvoZoNET.GetCurrentPanoramaImageIndex())
+                if (strCategory == ((VectorDataSettings)_settings).MeasurementCategoryProperties.Name && AlvoZoNET.IsVisible(AlvoZoNET.CS_CLOUD_VISIBLE) == 0 && -1 != AlvoZoNET.GetCurrentPanoramaImageIndex())
                 {
                     if (TemplateMessageBox.ShowDialog(this, Properties.Resources.strPointcloudDeactivated, Properties.Resources.strPointcloudReactivatedQ, SystemIcons.Question, MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
-                        AlvoZoNET.SetVisible((int)VideoPlayerData.VideoPlayerEntities.Pointcloud, 1);
+                        AlvoZoNET.SetVisible(AlvoZoNET.CS_CLOUD_VISIBLE, 1);
                         AlvoZoNET.FireSettingsChangedEvent();
                     }
                 }
@@ -754,7 +754,7 @@ namespace AlvoZo.UI.Tools.VectorData
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnObjectContextMenuRequested(int iType, string strId, int iLayer, string strCategory)
         {
-            if (iType != 1 || !strCategory.StartsWith(Common.StrMeasurementCategory))
+            if (iType != 1 || !strCategory.StartsWith(CategoryName))
                 return;
 
             // First check if shown once 
@@ -813,7 +813,7 @@ namespace AlvoZo.UI.Tools.VectorData
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnFeatureLayerCreationFailed(string strLayer, string strCategory, string strSource)
         {
-            if (strCategory != Common.StrMeasurementCategory)
+            if (strCategory != CategoryName)
                 return;
 
             // It can run on a worker thread. The lock serializes concurrent removals on this

@@ -266,7 +266,7 @@ namespace AlvoZo.UI.Tools.VectorData
                         if (lRes > 0)
                         {
                             var feature = new FeatureWrapper(layerWrapper, lRes.ToString());
-                            this._stackUndo.Push(new FeatureUndoWrapper(new List<FeatureWrapper>() { feature }));
+                            this._stackUndo.Push(new FeatureUndoWrapper(new List<FeatureWrapper>() { feature }, null));
 
                             global::AlvoZo.NET.AlvoZoNET.UpdateFeatures(iLayerIndex, CategoryName,
                                 new[] { lRes.ToString() });

@@ -203,7 +203,7 @@ namespace AlvoZo.UI.Tools.VectorData
                         // the internal id field is used.
                         var lIdColumnName = !string.IsNullOrEmpty(lFeature.Layer.IdAttribute)
                             ? lFeature.Layer.IdAttribute
-                            : VectorLayerProperties.FIELD_INTERNAL_ID;
+                            : VectorLayerSettings.DEFAULT_ID_ATTRIBUTE_NAME;
                         // If the grid has no such column, the row is not refreshed.
                         if (_gvData.Columns.ColumnByFieldName(lIdColumnName) != null)
                         {

@@ -410,6 +410,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public void HideEditForm() => _editFormController.CloseForm();
 
+        /// <summary>Whether the edit form of a row is open.</summary>
+        public bool IsEditFormVisible => _editFormController.IsOpen;
+
         /// <summary>Makes the edit form, raises ShowingPopupEditForm and EditFormPrepared, and shows it.</summary>
         public virtual void ShowPopupEditForm()
         {

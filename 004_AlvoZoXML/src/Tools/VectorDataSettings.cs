@@ -89,6 +89,15 @@ namespace AlvoZo.XML.Tools
             this.DataPath = AlvoZo.NET.Properties.Resources.GM_vectordata;
         }
 
+        /// <summary>
+        /// The values of LayerWrapper.Type: 0 is a layer in a local database file (the type that is
+        /// reached through its database connection), the others are web layers.
+        /// </summary>
+        public static class VectorType
+        {
+            public const int Shapefile = 0;
+        }
+
         [Serializable]
         [TypeConverter(typeof(GenericTypeConverter<LayerWrapper>))]
         public class LayerWrapper : IDataSettingsShared

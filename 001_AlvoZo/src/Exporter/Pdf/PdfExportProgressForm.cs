@@ -751,7 +751,7 @@ namespace AlvoZo.Exporter.Pdf
                     AlvoZoNET.GetCameraPositionY(0), AlvoZoNET.GetCameraPositionZ(0));
 
                 NetTopologySuite.Geometries.Point pntCenter =
-                    new NetTopologySuite.Geometries.Point(new Coordinate(Convert.ToDouble(vecCamera.X),
+                    new NetTopologySuite.Geometries.Point(new CoordinateZ(Convert.ToDouble(vecCamera.X),
                         Convert.ToDouble(vecCamera.Y), Convert.ToDouble(vecCamera.Z)));
 
                 // Objects and measurements whose centroid is farther than this from the camera are
@@ -1173,7 +1173,7 @@ namespace AlvoZo.Exporter.Pdf
                 }
 
                 //PDF erstellen
-                objWriter.Write(model, _strTempDirectory, true, true, true, 90, false, false, false, false);
+                objWriter.Write(model, _strTempDirectory, true, true, true, 90, false, false, false);
 
                 // Conversion runs only if the writer produced a cloud or objects file. Otherwise
                 // no PDF is written at all.
@@ -1239,13 +1239,13 @@ namespace AlvoZo.Exporter.Pdf
                             if (string.IsNullOrEmpty(_settings.Subtitle))
                                 pageSize.Top = pageSize.Top + 8;
 
-                            SlimMath.Vector3 vecDirection = new SlimMath.Vector3(Convert.ToSingle(AlvoZoNET.GetCameraDirectionX(0)),
+                            Vector3 vecDirection = new Vector3(Convert.ToSingle(AlvoZoNET.GetCameraDirectionX(0)),
                                 Convert.ToSingle(AlvoZoNET.GetCameraDirectionY(0)),
                                 Convert.ToSingle(AlvoZoNET.GetCameraDirectionZ(0)));
                             // The 45 degree base angle is divided by the native factor, e.g. a
                             // factor of 2 gives about 0.3927 rad.
                             float dFOV = Convert.ToSingle(45.0 * (Math.PI / 180) * (1.0 / (AlvoZoNET.GetFactor(45))));
-                            SlimMath.Vector3 vecTarget = vecZero + vecDirection;
+                            Vector3 vecTarget = vecZero + vecDirection;
                             ThreeDeePdfWriter.BasePage page;
 
                             if (_settings.PanoramaId >= 0)
@@ -1258,7 +1258,7 @@ namespace AlvoZo.Exporter.Pdf
                             }
 
                             var fontTitle = new iTextSharp.text.Font(iTextSharp.text.pdf.BaseFont.CreateFont(@"c:\Windows\Fonts\arial.ttf", "Identity-V", true));
-                            fontTitle.Color = iTextSharp.text.BaseColor.BLACK;
+                            fontTitle.Color = iTextSharp.text.BaseColor.Black;
 
                             if (!string.IsNullOrEmpty(_settings.Title))
                             {

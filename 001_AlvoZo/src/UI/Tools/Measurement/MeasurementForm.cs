@@ -43,6 +43,8 @@ using Label = SharpMap.Rendering.Thematics.Label;
 
 namespace AlvoZo.UI.Tools.Measurement
 {
+    using Constants = Microsoft.VisualBasic.Constants;
+
 	public partial class MeasurementForm : TemplateToolControl
 	{
 		private Action<MeasurementSettings.MeasurementWrapper, int, string> measurementCreatedHandler;

@@ -406,9 +406,9 @@ namespace AlvoZo.UI.Tools.VectorData
         public static bool NavigateToFeature(int iId,
                                              string strTable,
                                              DbConnection conn,
-                                             bool bFindPanorama,
-                                             double dLayerOffset,
-                                             bool bOffsetRelativeToTerrain)
+                                             bool bFindPanorama = false,
+                                             double dLayerOffset = 0,
+                                             bool bOffsetRelativeToTerrain = false)
         {
             //get feature
             IGeometry geom = FetchGeometry(conn, strTable, iId);

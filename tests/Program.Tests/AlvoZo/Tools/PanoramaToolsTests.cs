@@ -93,8 +93,9 @@ namespace Program.Tests.AlvoZo.Tools
             File.WriteAllText(strModelFile, "");
             Directory.CreateDirectory(Path.Combine(_strModel, SingleImagesMetaData.strExportFolderName));
             writeMetadata(Path.Combine(_strModel, SingleImagesMetaData.strExportFolderName, "projectPhoto.dat"));
+            // a saved project has its file: the tool keeps its docking layout beside it when its handle goes
             typeof(TemplateToolControl).GetProperty("Project", BindingFlags.Static | BindingFlags.NonPublic)
-                .SetValue(null, new AlvoZoProject { ModelPath = strModelFile });
+                .SetValue(null, new AlvoZoProject { ModelPath = strModelFile, Filename = Path.Combine(_strModel, "project.xml") });
 
             var tool = new SingleImagesFormNew();
             tool.Load();
@@ -120,8 +121,6 @@ namespace Program.Tests.AlvoZo.Tools
                 Assert.Equal(new[] { "front/2.jpg" }, images[2].ConvertAll(i => i.Name));
                 Assert.False(images.ContainsKey(0));
             }
-            // the messages the tool's panels left are handled here, not in the next test's dialog
-            for (int i = 0; i < 5; i++) Application.DoEvents();
         }
 
         [Fact]

@@ -109,6 +109,9 @@ namespace AlvoZo.Utils
         }
 
 
+        /// <summary>The context (temp subfolder) of generated files that belong to no other, e.g. a model's panorama positions.</summary>
+        public const string DEFAULT_TEMP_DIR_NAME = "Temp";
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetTempFolder(String strContext)
         {

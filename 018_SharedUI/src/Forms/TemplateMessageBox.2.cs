@@ -99,6 +99,19 @@ namespace Shared.UI.Forms
 		}
 
 		/// <summary>
+		/// Shows the box modally and, once it is on screen, runs <paramref name="delOnShown"/> with it (the
+		/// panorama tool's wait box: the work runs while the box shows and closes it when done). Generic, so that
+		/// a null last argument still means the exception of the other overload.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static DialogResult? ShowDialog<TBox>(IWin32Window owner, string strTitle, string strDescription, Icon icon, MessageBoxButtons buttons, OnMessageBoxClosed delOnClosed, string[] arrButtonsText, bool bAutoTextSize, Func<TBox, System.Threading.Tasks.Task> delOnShown) where TBox : TemplateMessageBox
+		{
+			TemplateMessageBox box = new TemplateMessageBox(owner, strTitle, strDescription, icon ?? SystemIcons.Information, buttons, delOnClosed, arrButtonsText, false, bAutoTextSize, null);
+			box.Shown += async delegate { await delOnShown((TBox)box); };
+			return (owner == null) ? new DialogResult?(box.ShowDialog()) : new DialogResult?(box.ShowDialog(owner));
+		}
+
+		/// <summary>
 		/// Shows a non-modal information box that closes itself after <paramref name="tsDuration"/>,
 		/// unless the user closes it first.
 		/// </summary>

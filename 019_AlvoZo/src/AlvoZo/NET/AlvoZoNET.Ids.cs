@@ -173,3 +173,66 @@ namespace AlvoZo.NET
         #endregion
     }
 }
+namespace AlvoZo.NET
+{
+    public static partial class AlvoZoNET
+    {
+        #region Extra panoramas (the panorama tool's own 360° images)
+
+        /// <summary>The feature category of the extra panoramas' layer (UpdateFeatureLayer, UpdateFeatures), the panorama tool's category.</summary>
+        public const string FC_PANORAMA_EXTRA = "#PanoramaTool#";
+
+        /// <summary>The table of the extra panoramas in their database.</summary>
+        public const string TABLE_NAME_PANORAMAS_EXTRA = "panoramas_extra";
+
+        /// <summary>The folder under the project's data path that the imported extra panoramas go to.</summary>
+        public const string FN_DATA_PANORAMA_EXTRA = "panorama_extra";
+
+        /// <summary>The start switches (/hotspotedit, /hotspotedit_extra; the start lower-cases them) that keep the panorama positions unmerged.</summary>
+        public const string ARG_HOTSPOTEDIT = "hotspotedit";
+        public const string ARG_HOTSPOTEDIT_EXTRA = "hotspotedit_extra";
+
+        #endregion
+    }
+
+    /// <summary>The panorama category under the name the panorama tool's context menu compares with.</summary>
+    public static class Common
+    {
+        public const string CATEGORY_PANORAMA = AlvoZoNET.FC_PANORAMA_EXTRA;
+    }
+
+    /// <summary>The extra panoramas' layer under the name the panorama tool reads its attributes with (its table).</summary>
+    public static class Layers
+    {
+        public const string PANORAMAS_LAYER_ID = AlvoZoNET.TABLE_NAME_PANORAMAS_EXTRA;
+    }
+}
+
+namespace AlvoZo.NET.Settings
+{
+    /// <summary>Panorama image factors (SetFactor/GetFactor) under the names the panorama tool uses.</summary>
+    public enum Factors
+    {
+        IMAGE_GAMMA = AlvoZoNET.CS_PANORAMA_GAMMA,
+        IMAGE_BRIGHTNESS = AlvoZoNET.CS_PANORAMA_BRIGHTNESS,
+        IMAGE_CONTRAST = AlvoZoNET.CS_PANORAMA_CONTRAST,
+        IMAGE_SHARPNESS = AlvoZoNET.CS_PANORAMA_SHARPEN_FACTOR
+    }
+
+    /// <summary>Panorama modes (SetMode): sharpening on (1, PRM_SHARPEN) or off (0, PRM_NORMAL).</summary>
+    public enum Modes
+    {
+        PANORAMA_SHARPEN = AlvoZoNET.CS_PANORAMA_RENDERING_MODE
+    }
+
+    /// <summary>
+    /// The picked object types of ObjectContextMenuRequested (OPT_) and, for the reference frame hidden on an
+    /// image switch, its display switch (SetVisible/IsVisible: the camera frustum).
+    /// </summary>
+    public enum ObjectTypes
+    {
+        OBJECT_TYPE_PANORAMA = AlvoZoNET.OPT_PANORAMA,
+        OBJECT_TYPE_VECTORDATA_FEATURE = AlvoZoNET.OPT_FEATURE,
+        OBJECT_TYPE_REFERENCE_FRAME = AlvoZoNET.CS_HUD_FRUSTUM_VISIBLE
+    }
+}

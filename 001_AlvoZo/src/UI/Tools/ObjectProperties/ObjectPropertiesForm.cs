@@ -139,7 +139,7 @@ namespace AlvoZo.UI.Tools.ObjectProperties
             {
                 ILog log = LogManager.GetLogger(GetType());
                 log.Error(ex.Message, ex);
-                Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
+                global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
             }
         }
 
@@ -164,7 +164,7 @@ namespace AlvoZo.UI.Tools.ObjectProperties
             {
                 ILog log = LogManager.GetLogger(GetType());
                 log.Error(ex.Message, ex);
-                Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
+                global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
             }
             finally
             {
@@ -239,8 +239,8 @@ namespace AlvoZo.UI.Tools.ObjectProperties
                     if (_formVector.IsVectorCategory(strCategory) == true)
                     {
                         SetLogo(Resources.imgFeature32, _formVector);
-                        IList<Shared.Core.Common.Pair<string, object>> lstAttributes = _formVector.GetFeatureAttributes(strFeature, iLayerIndex);
-                        foreach (Shared.Core.Common.Pair<string, object> att in lstAttributes)
+                        IList<global::Shared.Core.Common.Pair<string, object>> lstAttributes = _formVector.GetFeatureAttributes(strFeature, iLayerIndex);
+                        foreach (global::Shared.Core.Common.Pair<string, object> att in lstAttributes)
                             lstItems.Add(new Pair(att.V1, Convert.ToString(att.V2, CultureInfo.InvariantCulture)));
                     }
                     else if (_formGeoImager.IsImagerCategory(strCategory) == true)
@@ -249,15 +249,15 @@ namespace AlvoZo.UI.Tools.ObjectProperties
                         // Photo and level ids arrive as strings and must parse as integers. A
                         // non-numeric id throws here and is reported by the catch below, leaving
                         // the grid empty.
-                        IList<Shared.Core.Common.Pair<string, object>> lstAttributes = _formGeoImager.GetPhotoAttributes(Convert.ToInt32(strFeature));
-                        foreach (Shared.Core.Common.Pair<string, object> att in lstAttributes)
+                        IList<global::Shared.Core.Common.Pair<string, object>> lstAttributes = _formGeoImager.GetPhotoAttributes(Convert.ToInt32(strFeature));
+                        foreach (global::Shared.Core.Common.Pair<string, object> att in lstAttributes)
                             lstItems.Add(new Pair(att.V1, Convert.ToString(att.V2, CultureInfo.InvariantCulture)));
                     }
                     else if (_formTerrainLevels.IsLevelCategory(strCategory) == true)
                     {
                         SetLogo(Resources.imgTerrainLevel32, _formTerrainLevels);
-                        IList<Shared.Core.Common.Pair<string, object>> lstAttributes = _formTerrainLevels.GetLevelAttributes(Convert.ToInt32(strFeature));
-                        foreach (Shared.Core.Common.Pair<string, object> att in lstAttributes)
+                        IList<global::Shared.Core.Common.Pair<string, object>> lstAttributes = _formTerrainLevels.GetLevelAttributes(Convert.ToInt32(strFeature));
+                        foreach (global::Shared.Core.Common.Pair<string, object> att in lstAttributes)
                             lstItems.Add(new Pair(att.V1, Convert.ToString(att.V2, CultureInfo.InvariantCulture)));
                     }
 
@@ -270,7 +270,7 @@ namespace AlvoZo.UI.Tools.ObjectProperties
             {
                 ILog log = LogManager.GetLogger(GetType());
                 log.Error(ex.Message, ex);
-                Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
+                global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
             }
             finally
             {
@@ -360,7 +360,7 @@ namespace AlvoZo.UI.Tools.ObjectProperties
             {
                 ILog log = LogManager.GetLogger(GetType());
                 log.Error(ex.Message, ex);
-                Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
+                global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
             }
             finally
             {
@@ -460,7 +460,7 @@ namespace AlvoZo.UI.Tools.ObjectProperties
             {
                 ILog log = LogManager.GetLogger(GetType());
                 log.Error(ex.Message, ex);
-                Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
+                global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
             }
             finally
             {
@@ -488,7 +488,7 @@ namespace AlvoZo.UI.Tools.ObjectProperties
             {
                 ILog log = LogManager.GetLogger(GetType());
                 log.Error(ex.Message, ex);
-                Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
+                global::Shared.UI.Forms.TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
             }
         }
 
@@ -523,7 +523,7 @@ namespace AlvoZo.UI.Tools.ObjectProperties
 
         private void InitializeComponent()
         {
-            System.Resources.ComponentResourceManager resources = new System.Resources.ComponentResourceManager(typeof(ObjectPropertiesForm));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ObjectPropertiesForm));
             this._pbLogo = new DevExpress.XtraEditors.PictureEdit();
             this._gridProperties = new DevExpress.XtraGrid.GridControl();
             this._gvProperties = new DevExpress.XtraGrid.Views.Grid.GridView();

@@ -101,8 +101,7 @@ namespace AlvoZo.UI.Tools.Panorama
         {
             try
             {
-                // Closing is refused whenever _threadImport is set; nothing shown here clears it,
-                // so once the import has started this handler keeps cancelling the close.
+                // Closing is refused while _threadImport is set; ImportingMethod clears it when done.
                 e.Cancel = (_threadImport != null);
 
                 GC.Collect();
@@ -130,6 +129,65 @@ namespace AlvoZo.UI.Tools.Panorama
                 LogManager.GetLogger(GetType()).Error(ex.Message, ex);
                 TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
             }
+        }
+
+        /// <summary>
+        /// Runs on the import thread. Each line of the metadata file names one's own 360° image and where it was
+        /// taken, "filename;x;y;z" (model coordinates; the filename relative to the metadata file). Each image
+        /// becomes a row of the extra panoramas' table and is tiled into its row's folder ("..._id", the folder
+        /// the remove button deletes); OnImageLoaded writes its preview. Clears _threadImport when done, so the
+        /// dialog can close.
+        /// </summary>
+        private void ImportingMethod(object objParam)
+        {
+            Exception exResult = null;
+            try
+            {
+                var strMetaFolder = Path.GetDirectoryName(Path.GetFullPath(_strMetaFilename));
+                var iSrid = AlvoZo.NET.AlvoZoNET.GetModelSrid();
+                foreach (var strLine in File.ReadAllLines(_strMetaFilename))
+                {
+                    var arrParts = strLine.Split(';', '\t');
+                    if (string.IsNullOrWhiteSpace(strLine) || arrParts.Length < 4)
+                        continue;
+
+                    var strImage = Path.Combine(strMetaFolder, arrParts[0].Trim());
+                    if (!File.Exists(strImage))
+                        throw new FileNotFoundException(strImage, strImage);
+
+                    int iId;
+                    using (var comm = _connPhotoDb.CreateCommand())
+                    {
+                        comm.CommandText = "insert into " + Constants.cstrExtraPanoramaTable + " (caption, filename, " + Constants.cstrGeometry +
+                                           ") values (@caption, @filename, MakePointZ(@x, @y, @z, @srid)); select last_insert_rowid();";
+                        global::Shared.Sqlite.Utils.SqliteHelper.AddParameter(comm, "@caption", Path.GetFileNameWithoutExtension(strImage));
+                        global::Shared.Sqlite.Utils.SqliteHelper.AddParameter(comm, "@filename", strImage);
+                        global::Shared.Sqlite.Utils.SqliteHelper.AddParameter(comm, "@x", double.Parse(arrParts[1], CultureInfo.InvariantCulture));
+                        global::Shared.Sqlite.Utils.SqliteHelper.AddParameter(comm, "@y", double.Parse(arrParts[2], CultureInfo.InvariantCulture));
+                        global::Shared.Sqlite.Utils.SqliteHelper.AddParameter(comm, "@z", double.Parse(arrParts[3], CultureInfo.InvariantCulture));
+                        global::Shared.Sqlite.Utils.SqliteHelper.AddParameter(comm, "@srid", iSrid);
+                        iId = Convert.ToInt32(comm.ExecuteScalar());
+                    }
+
+                    OnImportMessage(strImage);
+                    var strFolder = _strDataDirectory + "_" + iId;
+                    Directory.CreateDirectory(strFolder);
+                    if (!Directory.Exists(_strDataDirectory))
+                        Directory.CreateDirectory(_strDataDirectory);
+                    using (var storage = new global::Shared.Core.Common.DirectoryFileStorage(strFolder, null, false))
+                        new DeepZoomTiler().processImageFile(strImage, strFolder, true, 512, iId, storage, OnImageLoaded);
+                }
+            }
+            catch (Exception ex)
+            {
+                exResult = ex;
+            }
+            finally
+            {
+                _threadImport = null;
+            }
+
+            OnImportFinished(exResult);
         }
 
         private void OnImageLoaded(DeepZoomTiler tiler, System.Windows.Media.Imaging.BitmapFrame image, int iRoute, global::Shared.Core.Interfaces.IFileStorage fileStorage)

@@ -403,12 +403,12 @@ namespace AlvoZo.UI.Tools.Panorama {
                         DataSource = _strGeneratedPanoramaDbPath
                     };
                     var strConnString = sqlite.ConnectionString;
-                    _connPanoramas = SqliteHelper.GetSqliteConnection(strConnString);
+                    _connPanoramas = SqliteHelper.GetSqliteConnection(strConnString, true);
                     Monitor.Exit(_lockLoadPanoramaPositionsB);
                     bWasLocked = true;
 
                     string strGeometryColumn = null, strFeatureId = null, strFeatureType = null;
-                    SqliteHelper.GetGeometryInfo(_connPanoramas, AwamoscaFactory.STR_AWAMOSCA_TBL_FOTOS, ref strGeometryColumn, ref strFeatureId, ref strFeatureType);
+                    SqliteHelper.GetGeometryInfo(_connPanoramas, AwamoscaFactory.STR_AWAMOSCA_TBL_FOTOS, out strGeometryColumn, out strFeatureId, out strFeatureType);
                     if (string.IsNullOrEmpty(strGeometryColumn)) {
                         strGeometryColumn = AwamoscaFactory.STR_FLD_GEOMETRY;
                     }

@@ -8,6 +8,7 @@ using DevExpress.XtraBars.Docking;
 using DevExpress.XtraGrid.Views.Grid;
 using SharpMap.Extensions;
 using static AlvoZo.XML.Tools.PanoramaSettings;
+using AlvoZo.XML.Tools;
 using AlvoZo.NET;
 using AlvoZo.UI;
 using Microsoft.Data.Sqlite;

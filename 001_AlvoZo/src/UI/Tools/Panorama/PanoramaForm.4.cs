@@ -301,7 +301,7 @@ namespace AlvoZo.UI.Tools.Panorama
             if (AlvoZoNET.GetCurrentPanoramaImageIndex() >= 0) // in panorama mode
                 AlvoZoNET.ExitPanoramaMode();
 
-            AlvoZoNET.SetCurrentPanoramaImageIndex(panoramaIndex);
+            AlvoZoNET.SetCurrentPanoramaImageIndex(panoramaIndex, 0);
           }
         }
       }
@@ -350,7 +350,7 @@ namespace AlvoZo.UI.Tools.Panorama
       try
       {
         XML.Tools.PanoramaSettings.PanoramaWrapper panoramaWrapper = (XML.Tools.PanoramaSettings.PanoramaWrapper)_barLblPanorama.Tag;
-        AlvoZoNET.SetCurrentPanoramaImageIndex(panoramaWrapper.Index);
+        AlvoZoNET.SetCurrentPanoramaImageIndex(panoramaWrapper.Index, 0);
       }
       catch (Exception ex)
       {

@@ -191,7 +191,8 @@ EXPORT int32_t IsModelPrivate(void) { return 0; }
 EXPORT int32_t IsModelPasswordProtected(void) { return 0; }
 EXPORT int32_t GetFeatureCount(void) { return 0; }
 EXPORT int32_t GetFeature(int32_t iIndex) { return 0; }
-EXPORT int32_t HasFeature(int32_t iFeature) { return 0; }
+/* A model has the panorama feature (CF_PANORAMA, 1) where it has panorama metadata; the others the stand-in lacks. */
+EXPORT int32_t HasFeature(int32_t iFeature) { return iFeature == 1 && nPanos > 0; }
 /* The model's SRID comes from its metadata, which the stand-in doesn't read: SetModelSrid (the
  * stand-in's own export, for tests and runs by hand) gives it, 0 until then. */
 EXPORT int32_t GetModelSrid(void) { return (int32_t)E(0, "ModelSrid")->v[0]; }

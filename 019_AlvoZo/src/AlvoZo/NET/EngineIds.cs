@@ -94,10 +94,10 @@ namespace AlvoZo.NET
             Rings = AlvoZoNET.PMT_SPHERE_MERGED
         }
 
-        /// <summary>Results of the panorama database export (0 is success, as with the engine's other calls).</summary>
+        /// <summary>Results of the panorama database export: 1 is success (the panorama tool loads the database where the result is positive).</summary>
         public enum PanoramaDatabaseExportResult
         {
-            Success = 0
+            Success = 1
         }
 
         /// <summary>Licensed features of a model (HasFeature).</summary>

@@ -59,6 +59,42 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         [Fact]
+        public void PanoramaToolShowsThePanoramaOfTheMetadataThatTheEngineStepsTo()
+        {
+            // The tool reads the start's switches from the main form (none here) and sits beside the map tool.
+            Type program = typeof(TemplateToolControl).Assembly.GetType("AlvoZo.Program");
+            object appForm = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(global::AlvoZo.UI.Forms.AlvoZoForm));
+            GC.SuppressFinalize(appForm);
+            typeof(global::AlvoZo.UI.Forms.AlvoZoForm).GetField("_dicArgs", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(appForm, new Dictionary<string, bool>());
+            program.GetField("appForm", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, appForm);
+            typeof(TemplateToolControl).GetProperty("Project", BindingFlags.Static | BindingFlags.NonPublic)
+                .SetValue(null, new AlvoZoProject { ModelPath = _strModel, IsDefault = true });
+            try
+            {
+                using (var map = new global::AlvoZo.UI.Tools.Map.MapForm())
+                using (var tool = (TemplateToolControl)Activator.CreateInstance(typeof(TemplateToolControl).Assembly.GetType("AlvoZo.UI.Tools.Panorama.PanoramaForm"),
+                           BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { map }, null))
+                {
+                    tool.Load();
+                    LoadModel(_strModel);
+                    Engine.SetCurrentPanoramaImageIndex(0, 0);
+
+                    // the engine steps to the next image of panoramas.txt and the tool shows it
+                    Assert.Equal(1, Engine.GoNextPanoramaImage());
+                    for (int i = 0; i < 5; i++) Application.DoEvents();
+                    Assert.Equal("1", Field<DevExpress.XtraEditors.TextEdit>(tool, "_textIndex").Text);
+                    Assert.Equal("1/b.jpg", Field<DevExpress.XtraEditors.TextEdit>(tool, "_textFilename").Text);
+                    Assert.Equal(new DateTime(1970, 1, 1).AddSeconds(101).ToString(System.Globalization.CultureInfo.InvariantCulture),
+                                 Field<DevExpress.XtraEditors.TextEdit>(tool, "_textTimestamp").Text);
+                }
+            }
+            finally
+            {
+                program.GetField("appForm", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            }
+        }
+
+        [Fact]
         public void RouteOffsetsSetInTheCorrectionToolAreSavedBackToTheMetadata()
         {
             using (TemplateToolControl tool = Tool("PanoramaCorrection.PanoramaCorrectionForm"))

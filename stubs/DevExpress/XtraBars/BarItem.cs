@@ -403,7 +403,10 @@ namespace DevExpress.XtraBars
                 be.EditValue = _editValue;
                 be.EditValueChanged += (s, e) => { if (_iUpdate == 0) EditValue = be.EditValue; };
             }
-            return new ToolStripControlHost(editor) { AutoSize = false, Width = Width };
+            // Disposed with its tool strip: Mono's finalizer would dispose the editor on its own thread.
+            var host = new ToolStripControlHost(editor) { AutoSize = false, Width = Width };
+            GC.SuppressFinalize(host);
+            return host;
         }
 
         internal override void UpdateToolItem(BarItemLink link, ToolStripItem ti)

@@ -19,21 +19,26 @@ namespace Program.Tests.AlvoZo
                 .Invoke(app, new object[] { new ReadOnlyCollection<string>(args), false });
         }
 
+        private static T Field<T>(AlvoZoApplication app, string strName)
+        {
+            return (T)typeof(AlvoZoApplication).GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(app);
+        }
+
         [Fact]
         public void StartTargetAndViewArgumentsAreReadIntoTheirVectorsAndImage()
         {
             var app = new AlvoZoApplication();
             Assert.True(Process(app, "file:///data/city.p3dp?start=1.5,2,3&target=4,5,6.25"));
-            Assert.Equal("/data/city.p3dp", new Uri(app._strProject).AbsolutePath);
-            Assert.Equal(new GeoVector3(1.5, 2, 3), app._vecStart);
-            Assert.Equal(new GeoVector3(4, 5, 6.25), app._vecTarget);
+            Assert.Equal("/data/city.p3dp", new Uri(Field<string>(app, "_strProject")).AbsolutePath);
+            Assert.Equal(new GeoVector3(1.5, 2.0, 3.0), Field<GeoVector3>(app, "_vecStart"));
+            Assert.Equal(new GeoVector3(4.0, 5.0, 6.25), Field<GeoVector3>(app, "_vecTarget"));
 
             // a file with its arguments after it
             Assert.True(Process(app, "file:///data/model.ccf", "view=12", "target=7,8,9"));
-            Assert.Equal("file:///data/model.ccf", app._strModel);
-            Assert.Equal(12, app._iImage);
-            Assert.Equal(new GeoVector3(7, 8, 9), app._vecTarget);
-            Assert.Equal(GeoVector3.Empty, app._vecStart);
+            Assert.Equal("file:///data/model.ccf", Field<string>(app, "_strModel"));
+            Assert.Equal(12, Field<int>(app, "_iImage"));
+            Assert.Equal(new GeoVector3(7.0, 8.0, 9.0), Field<GeoVector3>(app, "_vecTarget"));
+            Assert.Equal(GeoVector3.Empty, Field<GeoVector3>(app, "_vecStart"));
         }
 
         [Fact]

@@ -52,7 +52,7 @@ namespace AlvoZo.UI.Forms
 		/// <summary>
 		/// The Guid of a bar category given as text; a hidden text (no Guid) gives the Guid of its
 		/// MD5, the same for the same text, so the items still find their category (the main
-		/// form's and the map tool's designers).
+		/// form's, the map tool's and the measurement tool's designers).
 		/// </summary>
 		internal static Guid HiddenGuid(string strGuid)
 		{

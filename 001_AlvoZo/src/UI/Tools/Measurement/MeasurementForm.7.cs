@@ -142,7 +142,7 @@ namespace AlvoZo.UI.Tools.Measurement
             this._barStatus.OptionsBar.DisableCustomization = true;
             this._barStatus.OptionsBar.DrawDragBorder = false;
             this._barStatus.OptionsBar.UseWholeRow = true;
-            this._barBtnPreferences.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(423856)");
+            this._barBtnPreferences.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(423856)");
             this._barBtnPreferences.Visibility = DevExpress.XtraBars.BarItemVisibility.Always;
             // 
             // _mgrBar
@@ -535,7 +535,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // 
             this._barLblCategories.Border = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
             resources.ApplyResources(this._barLblCategories, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(375716)");
-            this._barLblCategories.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(425464)");
+            this._barLblCategories.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(425464)");
             this._barLblCategories.Id = 1;
             this._barLblCategories.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(375716)";
             this._barLblCategories.TextAlignment = System.Drawing.StringAlignment.Near;
@@ -544,7 +544,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // 
             this._barComboCategories.AutoFillWidth = true;
             resources.ApplyResources(this._barComboCategories, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(376206)");
-            this._barComboCategories.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(425464)");
+            this._barComboCategories.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(425464)");
             this._barComboCategories.Edit = this.repositoryItemComboBox1;
             this._barComboCategories.Id = 2;
             this._barComboCategories.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(376206)";
@@ -561,7 +561,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barBtnAddCategories
             // 
             resources.ApplyResources(this._barBtnAddCategories, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(425540)");
-            this._barBtnAddCategories.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(425464)");
+            this._barBtnAddCategories.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(425464)");
             this._barBtnAddCategories.Glyph = ((System.Drawing.Image)(resources.GetObject("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(425584)")));
             this._barBtnAddCategories.Id = 3;
             this._barBtnAddCategories.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(425540)";
@@ -570,7 +570,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barBtnRemoveCategories
             // 
             resources.ApplyResources(this._barBtnRemoveCategories, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(425640)");
-            this._barBtnRemoveCategories.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(425464)");
+            this._barBtnRemoveCategories.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(425464)");
             this._barBtnRemoveCategories.Enabled = false;
             this._barBtnRemoveCategories.Glyph = ((System.Drawing.Image)(resources.GetObject("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(425690)")));
             this._barBtnRemoveCategories.Id = 4;
@@ -580,7 +580,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barBtnRenameCategories
             // 
             resources.ApplyResources(this._barBtnRenameCategories, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(425752)");
-            this._barBtnRenameCategories.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(425464)");
+            this._barBtnRenameCategories.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(425464)");
             this._barBtnRenameCategories.Enabled = false;
             this._barBtnRenameCategories.Glyph = ((System.Drawing.Image)(resources.GetObject("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(425802)")));
             this._barBtnRenameCategories.Id = 40;
@@ -617,7 +617,7 @@ namespace AlvoZo.UI.Tools.Measurement
             this._barBtnAdd.AllowDrawArrow = true;
             this._barBtnAdd.ButtonStyle = DevExpress.XtraBars.BarButtonStyle.DropDown;
             resources.ApplyResources(this._barBtnAdd, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(143660)");
-            this._barBtnAdd.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(425928)");
+            this._barBtnAdd.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(425928)");
             this._barBtnAdd.DropDownControl = this._pmNew;
             this._barBtnAdd.Glyph = ((System.Drawing.Image)(resources.GetObject("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426004)")));
             this._barBtnAdd.Id = 5;
@@ -643,7 +643,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barBtnNewSinglePoint
             // 
             resources.ApplyResources(this._barBtnNewSinglePoint, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426056)");
-            this._barBtnNewSinglePoint.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426102)");
+            this._barBtnNewSinglePoint.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426102)");
             this._barBtnNewSinglePoint.Glyph = ((System.Drawing.Image)(resources.GetObject("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426178)")));
             this._barBtnNewSinglePoint.Id = 26;
             this._barBtnNewSinglePoint.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426056)";
@@ -652,7 +652,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barBtnNewPlumbedSinglePoint
             // 
             resources.ApplyResources(this._barBtnNewPlumbedSinglePoint, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426236)");
-            this._barBtnNewPlumbedSinglePoint.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426102)");
+            this._barBtnNewPlumbedSinglePoint.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426102)");
             this._barBtnNewPlumbedSinglePoint.Glyph = ((System.Drawing.Image)(resources.GetObject("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426296)")));
             this._barBtnNewPlumbedSinglePoint.Id = 27;
             this._barBtnNewPlumbedSinglePoint.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426236)";
@@ -661,7 +661,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barBtnNewPoints
             // 
             resources.ApplyResources(this._barBtnNewPoints, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426368)");
-            this._barBtnNewPoints.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426102)");
+            this._barBtnNewPoints.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426102)");
             this._barBtnNewPoints.Glyph = ((System.Drawing.Image)(resources.GetObject("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426404)")));
             this._barBtnNewPoints.Id = 28;
             this._barBtnNewPoints.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426368)";
@@ -670,7 +670,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barBtnNewDistance
             // 
             resources.ApplyResources(this._barBtnNewDistance, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426452)");
-            this._barBtnNewDistance.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426102)");
+            this._barBtnNewDistance.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426102)");
             this._barBtnNewDistance.Glyph = ((System.Drawing.Image)(resources.GetObject("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426492)")));
             this._barBtnNewDistance.Id = 29;
             this._barBtnNewDistance.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426452)";
@@ -679,7 +679,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barBtnNewPlumbedDistance
             // 
             resources.ApplyResources(this._barBtnNewPlumbedDistance, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426544)");
-            this._barBtnNewPlumbedDistance.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426102)");
+            this._barBtnNewPlumbedDistance.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426102)");
             this._barBtnNewPlumbedDistance.Glyph = ((System.Drawing.Image)(resources.GetObject("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426598)")));
             this._barBtnNewPlumbedDistance.Id = 30;
             this._barBtnNewPlumbedDistance.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426544)";
@@ -688,7 +688,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barBtnNewHeight
             // 
             resources.ApplyResources(this._barBtnNewHeight, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426664)");
-            this._barBtnNewHeight.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426102)");
+            this._barBtnNewHeight.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426102)");
             this._barBtnNewHeight.Glyph = ((System.Drawing.Image)(resources.GetObject("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426700)")));
             this._barBtnNewHeight.Id = 31;
             this._barBtnNewHeight.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426664)";
@@ -697,7 +697,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barBtnNewPath
             // 
             resources.ApplyResources(this._barBtnNewPath, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426748)");
-            this._barBtnNewPath.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426102)");
+            this._barBtnNewPath.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426102)");
             this._barBtnNewPath.Glyph = ((System.Drawing.Image)(resources.GetObject("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426780)")));
             this._barBtnNewPath.Id = 32;
             this._barBtnNewPath.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426748)";
@@ -706,7 +706,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barBtnNewArea
             // 
             resources.ApplyResources(this._barBtnNewArea, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426824)");
-            this._barBtnNewArea.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426102)");
+            this._barBtnNewArea.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426102)");
             this._barBtnNewArea.Glyph = ((System.Drawing.Image)(resources.GetObject("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426856)")));
             this._barBtnNewArea.Id = 33;
             this._barBtnNewArea.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426824)";
@@ -715,7 +715,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barBtnNewCircle
             // 
             resources.ApplyResources(this._barBtnNewCircle, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426900)");
-            this._barBtnNewCircle.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426102)");
+            this._barBtnNewCircle.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426102)");
             this._barBtnNewCircle.Glyph = global::AlvoZo.Properties.Resources.imgMeasurementCircle16;
             this._barBtnNewCircle.Id = 51;
             this._barBtnNewCircle.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426900)";
@@ -724,7 +724,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barBtnNewOrthogonalDistance
             // 
             resources.ApplyResources(this._barBtnNewOrthogonalDistance, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426936)");
-            this._barBtnNewOrthogonalDistance.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426102)");
+            this._barBtnNewOrthogonalDistance.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426102)");
             this._barBtnNewOrthogonalDistance.Glyph = ((System.Drawing.Image)(resources.GetObject("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426996)")));
             this._barBtnNewOrthogonalDistance.Id = 34;
             this._barBtnNewOrthogonalDistance.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426936)";
@@ -733,7 +733,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barBtnNewMinMax
             // 
             resources.ApplyResources(this._barBtnNewMinMax, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427068)");
-            this._barBtnNewMinMax.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426102)");
+            this._barBtnNewMinMax.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(426102)");
             this._barBtnNewMinMax.Glyph = global::AlvoZo.Properties.Resources.imgMeasurementMinMax16;
             this._barBtnNewMinMax.Id = 49;
             this._barBtnNewMinMax.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427068)";
@@ -745,7 +745,7 @@ namespace AlvoZo.UI.Tools.Measurement
             this._barBtnFlash.AllowDrawArrow = true;
             this._barBtnFlash.ButtonStyle = DevExpress.XtraBars.BarButtonStyle.DropDown;
             resources.ApplyResources(this._barBtnFlash, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427104)");
-            this._barBtnFlash.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(425928)");
+            this._barBtnFlash.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(425928)");
             this._barBtnFlash.DropDownControl = this._pmFlash;
             this._barBtnFlash.Glyph = ((System.Drawing.Image)(resources.GetObject("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427132)")));
             this._barBtnFlash.Id = 6;
@@ -765,7 +765,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barBtnFlashDistance
             // 
             resources.ApplyResources(this._barBtnFlashDistance, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427192)");
-            this._barBtnFlashDistance.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427236)");
+            this._barBtnFlashDistance.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427236)");
             this._barBtnFlashDistance.Glyph = ((System.Drawing.Image)(resources.GetObject("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427312)")));
             this._barBtnFlashDistance.Id = 35;
             this._barBtnFlashDistance.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427192)";
@@ -774,7 +774,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barBtnFlashPlumbedDistance
             // 
             resources.ApplyResources(this._barBtnFlashPlumbedDistance, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427368)");
-            this._barBtnFlashPlumbedDistance.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427236)");
+            this._barBtnFlashPlumbedDistance.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427236)");
             this._barBtnFlashPlumbedDistance.Glyph = ((System.Drawing.Image)(resources.GetObject("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427426)")));
             this._barBtnFlashPlumbedDistance.Id = 36;
             this._barBtnFlashPlumbedDistance.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427368)";
@@ -783,7 +783,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barBtnFlashHeight
             // 
             resources.ApplyResources(this._barBtnFlashHeight, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427496)");
-            this._barBtnFlashHeight.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427236)");
+            this._barBtnFlashHeight.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427236)");
             this._barBtnFlashHeight.Glyph = ((System.Drawing.Image)(resources.GetObject("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427536)")));
             this._barBtnFlashHeight.Id = 37;
             this._barBtnFlashHeight.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427496)";
@@ -792,7 +792,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barBtnFlashPath
             // 
             resources.ApplyResources(this._barBtnFlashPath, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427588)");
-            this._barBtnFlashPath.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427236)");
+            this._barBtnFlashPath.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427236)");
             this._barBtnFlashPath.Glyph = ((System.Drawing.Image)(resources.GetObject("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427624)")));
             this._barBtnFlashPath.Id = 38;
             this._barBtnFlashPath.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427588)";
@@ -801,7 +801,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barBtnFlashOrthogonalDistance
             // 
             resources.ApplyResources(this._barBtnFlashOrthogonalDistance, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427672)");
-            this._barBtnFlashOrthogonalDistance.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427236)");
+            this._barBtnFlashOrthogonalDistance.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427236)");
             this._barBtnFlashOrthogonalDistance.Glyph = ((System.Drawing.Image)(resources.GetObject("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427736)")));
             this._barBtnFlashOrthogonalDistance.Id = 39;
             this._barBtnFlashOrthogonalDistance.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427672)";
@@ -810,7 +810,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barBtnRemove
             // 
             resources.ApplyResources(this._barBtnRemove, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(143760)");
-            this._barBtnRemove.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(425928)");
+            this._barBtnRemove.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(425928)");
             this._barBtnRemove.Glyph = ((System.Drawing.Image)(resources.GetObject("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(257786)")));
             this._barBtnRemove.Id = 7;
             this._barBtnRemove.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(143760)";
@@ -819,7 +819,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barBtnShowAll
             // 
             resources.ApplyResources(this._barBtnShowAll, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(406372)");
-            this._barBtnShowAll.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(425928)");
+            this._barBtnShowAll.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(425928)");
             this._barBtnShowAll.Glyph = ((System.Drawing.Image)(resources.GetObject("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(406480)")));
             this._barBtnShowAll.Id = 8;
             this._barBtnShowAll.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(406372)";
@@ -828,7 +828,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barBtnHideAll
             // 
             resources.ApplyResources(this._barBtnHideAll, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(406524)");
-            this._barBtnHideAll.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(425928)");
+            this._barBtnHideAll.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(425928)");
             this._barBtnHideAll.Glyph = ((System.Drawing.Image)(resources.GetObject("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(406556)")));
             this._barBtnHideAll.Id = 9;
             this._barBtnHideAll.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(406524)";
@@ -837,7 +837,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barBtnExport
             // 
             resources.ApplyResources(this._barBtnExport, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(332364)");
-            this._barBtnExport.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(425928)");
+            this._barBtnExport.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(425928)");
             this._barBtnExport.Glyph = ((System.Drawing.Image)(resources.GetObject("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427812)")));
             this._barBtnExport.Id = 10;
             this._barBtnExport.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(332364)";
@@ -847,7 +847,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // 
             this._barBtnFind.ButtonStyle = DevExpress.XtraBars.BarButtonStyle.Check;
             resources.ApplyResources(this._barBtnFind, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(258192)");
-            this._barBtnFind.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(425928)");
+            this._barBtnFind.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(425928)");
             this._barBtnFind.Glyph = ((System.Drawing.Image)(resources.GetObject("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(258218)")));
             this._barBtnFind.Id = 11;
             this._barBtnFind.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(258192)";
@@ -878,7 +878,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barLblMeasurement
             // 
             resources.ApplyResources(this._barLblMeasurement, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427886)");
-            this._barLblMeasurement.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427926)");
+            this._barLblMeasurement.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427926)");
             this._barLblMeasurement.Glyph = ((System.Drawing.Image)(resources.GetObject("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(428002)")));
             this._barLblMeasurement.Id = 12;
             this._barLblMeasurement.ItemAppearance.Disabled.Font = ((System.Drawing.Font)(resources.GetObject("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(428054)")));
@@ -904,7 +904,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // 
             this._barBtnVisible.ButtonStyle = DevExpress.XtraBars.BarButtonStyle.Check;
             resources.ApplyResources(this._barBtnVisible, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(259162)");
-            this._barBtnVisible.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427926)");
+            this._barBtnVisible.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427926)");
             this._barBtnVisible.Id = 13;
             this._barBtnVisible.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(259162)";
             this._barBtnVisible.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnVisibleItemClick);
@@ -912,7 +912,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barBtnContinue
             // 
             resources.ApplyResources(this._barBtnContinue, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(428870)");
-            this._barBtnContinue.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427926)");
+            this._barBtnContinue.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427926)");
             this._barBtnContinue.Id = 14;
             this._barBtnContinue.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(428870)";
             this._barBtnContinue.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnContinueMeasurementBtnClick);
@@ -920,7 +920,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barBtnEditPoints
             // 
             resources.ApplyResources(this._barBtnEditPoints, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(428904)");
-            this._barBtnEditPoints.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427926)");
+            this._barBtnEditPoints.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427926)");
             this._barBtnEditPoints.Id = 15;
             this._barBtnEditPoints.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(428904)";
             this._barBtnEditPoints.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnEditPointsItemClick);
@@ -928,7 +928,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barBtnEditOrientation
             // 
             resources.ApplyResources(this._barBtnEditOrientation, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(428942)");
-            this._barBtnEditOrientation.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427926)");
+            this._barBtnEditOrientation.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427926)");
             this._barBtnEditOrientation.Id = 16;
             this._barBtnEditOrientation.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(428942)";
             this._barBtnEditOrientation.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnEditOrientationItemClick);
@@ -936,7 +936,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barBtnEditSegments
             // 
             resources.ApplyResources(this._barBtnEditSegments, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(428990)");
-            this._barBtnEditSegments.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427926)");
+            this._barBtnEditSegments.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427926)");
             this._barBtnEditSegments.Id = 17;
             this._barBtnEditSegments.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(428990)";
             this._barBtnEditSegments.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnEditSegmentsItemClick);
@@ -944,7 +944,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barBtnSplit
             // 
             resources.ApplyResources(this._barBtnSplit, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(429032)");
-            this._barBtnSplit.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427926)");
+            this._barBtnSplit.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427926)");
             this._barBtnSplit.Id = 18;
             this._barBtnSplit.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(429032)";
             this._barBtnSplit.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnSplitItemClick);
@@ -959,7 +959,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barBtnNavigate
             // 
             resources.ApplyResources(this._barBtnNavigate, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(259194)");
-            this._barBtnNavigate.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427926)");
+            this._barBtnNavigate.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427926)");
             this._barBtnNavigate.Id = 20;
             this._barBtnNavigate.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(259194)";
             this._barBtnNavigate.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnNavigateBtnClick);
@@ -967,7 +967,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barBtnWkt
             // 
             resources.ApplyResources(this._barBtnWkt, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(429136)");
-            this._barBtnWkt.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427926)");
+            this._barBtnWkt.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427926)");
             this._barBtnWkt.Id = 21;
             this._barBtnWkt.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(429136)";
             this._barBtnWkt.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnWktBtnClick);
@@ -975,14 +975,14 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barMenuMove
             // 
             resources.ApplyResources(this._barMenuMove, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(429160)");
-            this._barMenuMove.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427926)");
+            this._barMenuMove.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427926)");
             this._barMenuMove.Id = 23;
             this._barMenuMove.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(429160)";
             // 
             // _barBtnTransferRegion
             // 
             resources.ApplyResources(this._barBtnTransferRegion, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(429188)");
-            this._barBtnTransferRegion.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427926)");
+            this._barBtnTransferRegion.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427926)");
             this._barBtnTransferRegion.Id = 24;
             this._barBtnTransferRegion.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(429188)";
             this._barBtnTransferRegion.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnTransferRegionBtnClick);
@@ -990,7 +990,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barBtnTransferSurfaceProfiler
             // 
             resources.ApplyResources(this._barBtnTransferSurfaceProfiler, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(429234)");
-            this._barBtnTransferSurfaceProfiler.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427926)");
+            this._barBtnTransferSurfaceProfiler.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427926)");
             this._barBtnTransferSurfaceProfiler.Id = 25;
             this._barBtnTransferSurfaceProfiler.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(429234)";
             this._barBtnTransferSurfaceProfiler.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnTransferProfilerBtnClick);
@@ -998,7 +998,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barBtnTransferProfileView
             // 
             resources.ApplyResources(this._barBtnTransferProfileView, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(429298)");
-            this._barBtnTransferProfileView.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427926)");
+            this._barBtnTransferProfileView.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427926)");
             this._barBtnTransferProfileView.Id = 50;
             this._barBtnTransferProfileView.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(429298)";
             this._barBtnTransferProfileView.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnTransferProfileViewBtnClick);
@@ -1006,7 +1006,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barBtnRemoveMeasurement
             // 
             resources.ApplyResources(this._barBtnRemoveMeasurement, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(429354)");
-            this._barBtnRemoveMeasurement.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427926)");
+            this._barBtnRemoveMeasurement.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(427926)");
             this._barBtnRemoveMeasurement.Id = 19;
             this._barBtnRemoveMeasurement.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(429354)";
             this._barBtnRemoveMeasurement.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRemoveMeasurementBtnClick);
@@ -1026,7 +1026,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barLblCategory
             // 
             resources.ApplyResources(this._barLblCategory, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(379968)");
-            this._barLblCategory.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(429406)");
+            this._barLblCategory.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(429406)");
             this._barLblCategory.Id = 44;
             this._barLblCategory.ItemAppearance.Disabled.Font = ((System.Drawing.Font)(resources.GetObject("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(380078)")));
             this._barLblCategory.ItemAppearance.Disabled.Options.UseFont = true;
@@ -1050,7 +1050,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barBtnCategoryShowAll
             // 
             resources.ApplyResources(this._barBtnCategoryShowAll, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(380846)");
-            this._barBtnCategoryShowAll.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(429406)");
+            this._barBtnCategoryShowAll.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(429406)");
             this._barBtnCategoryShowAll.Id = 41;
             this._barBtnCategoryShowAll.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(380846)";
             this._barBtnCategoryShowAll.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnCategoryShowAllBtnClick);
@@ -1058,7 +1058,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barBtnCategoryHideAll
             // 
             resources.ApplyResources(this._barBtnCategoryHideAll, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(380894)");
-            this._barBtnCategoryHideAll.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(429406)");
+            this._barBtnCategoryHideAll.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(429406)");
             this._barBtnCategoryHideAll.Id = 42;
             this._barBtnCategoryHideAll.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(380894)";
             this._barBtnCategoryHideAll.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnCategoryHideAllBtnClick);
@@ -1066,7 +1066,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barBtnCategoryRemoveAll
             // 
             resources.ApplyResources(this._barBtnCategoryRemoveAll, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(380942)");
-            this._barBtnCategoryRemoveAll.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(429406)");
+            this._barBtnCategoryRemoveAll.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(429406)");
             this._barBtnCategoryRemoveAll.Glyph = global::AlvoZo.Properties.Resources.imgDelete16;
             this._barBtnCategoryRemoveAll.Id = 52;
             this._barBtnCategoryRemoveAll.Name = "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(380942)";
@@ -1075,7 +1075,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // _barColorCategory
             // 
             resources.ApplyResources(this._barColorCategory, "eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(380994)");
-            this._barColorCategory.CategoryGuid = new System.Guid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(429406)");
+            this._barColorCategory.CategoryGuid = global::AlvoZo.UI.Forms.AlvoZoForm.HiddenGuid("eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(429406)");
             this._barColorCategory.Edit = this.repositoryItemColorPickEdit3;
             this._barColorCategory.Glyph = global::AlvoZo.Properties.Resources.imgColors16;
             this._barColorCategory.Id = 48;

@@ -1078,7 +1078,7 @@ namespace AlvoZo.UI.Tools.VectorData
             // tableLayoutPanel5
             // 
             resources.ApplyResources(this.tableLayoutPanel5, "tableLayoutPanel5");
-            this.tableLayoutPanel5.Controls.Add(this._comboEastingMapping, 0, 0);
+            this.tableLayoutPanel5.Controls.Add(this._comboEastingMapping, 1, 0);
             this.tableLayoutPanel5.Controls.Add(this.labelControl7, 0, 0);
             this.tableLayoutPanel5.Controls.Add(this.labelControl8, 2, 0);
             this.tableLayoutPanel5.Controls.Add(this.labelControl9, 4, 0);

@@ -80,6 +80,12 @@ namespace AlvoZo.UI.Tools.VectorData
         string strConnection = builder.ConnectionString;
         using (DbConnection conn = SqliteHelper.GetSqliteConnection(strConnection, true))
         {
+          // The new file gets SpatiaLite's metadata first: AddGeometryColumn below needs its tables.
+          using (DbCommand command = conn.CreateCommand())
+          {
+            command.CommandText = @"SELECT InitSpatialMetadata(1)";
+            command.ExecuteNonQuery();
+          }
           // create table
           using (DbCommand command = conn.CreateCommand())
           {

@@ -261,55 +261,5 @@ namespace Program.Tests.AlvoZo.Tools
                 }
             }
         }
-        [Fact(Skip = "Shared.Sqlite's CleanupDatabase, which the import ends with, calls the SQL function ForceSfRhr, which SpatiaLite lacks")]
-        public void CsvWithCoordinatesIsImportedAsAPointLayer()
-        {
-            // two trees with easting, northing and height (comma separated, decimal point), in the form's first encoding
-            string strCsv = Path.Combine(_strFolder, "trees.csv");
-            File.WriteAllText(strCsv, "name,east,north,height\nLinde,691000.5,5334000,520\nEiche,691010,5334020.25,521\n", System.Text.Encoding.Unicode);
-            SetModelSrid(25832);
-            using (var form = new global::AlvoZo.UI.Tools.VectorData.ImportTextLayerForm(Path.Combine(_strFolder, "data")))
-            {
-                var type = form.GetType();
-                Func<string, object> field = strName => type.GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-                // an error box would wait for a click: it is closed, and the result shows the failure
-                var timer = new System.Windows.Forms.Timer { Interval = 200 };
-                timer.Tick += (s, e) =>
-                {
-                    var box = System.Windows.Forms.Application.OpenForms.OfType<global::Shared.UI.Forms.TemplateMessageBox>().FirstOrDefault();
-                    if (box != null) box.Close();
-                };
-                timer.Start();
-                form.Show();
-                ((DevExpress.XtraEditors.TextEdit)field("_textPath")).Text = strCsv;
-                ((DevExpress.XtraEditors.CheckEdit)field("_radioSeparatorAuto")).Checked = false;
-                ((DevExpress.XtraEditors.CheckEdit)field("_radioSeparatorComma")).Checked = true;
-                ((DevExpress.XtraEditors.CheckEdit)field("_radioDecimalComma")).Checked = false;
-                ((DevExpress.XtraEditors.CheckEdit)field("_radioDecimalPoint")).Checked = true;
-                type.GetMethod("OnLoadBtnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
-                // the mappings: index 0 is "no selection", then the header's columns
-                ((DevExpress.XtraEditors.ComboBoxEdit)field("_comboEastingMapping")).SelectedIndex = 2;
-                ((DevExpress.XtraEditors.ComboBoxEdit)field("_comboNorthingMapping")).SelectedIndex = 3;
-                ((DevExpress.XtraEditors.ComboBoxEdit)field("_comboHeightMapping")).SelectedIndex = 4;
-                ((DevExpress.XtraEditors.ComboBoxEdit)field("_comboLabel")).SelectedIndex = 1;
-                type.GetMethod("OnOkBtnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
-                timer.Dispose();
-
-                Assert.Equal(System.Windows.Forms.DialogResult.OK, form.DialogResult);
-                Assert.Equal("name", form.ImportedLayer.LabelAttribute);
-                using (var conn = SqliteHelper.GetSqliteConnection(new SqliteConnectionStringBuilder { DataSource = form.ImportedLayer.SourceAbs }.ConnectionString, true))
-                using (var cmd = conn.CreateCommand())
-                {
-                    cmd.CommandText = "SELECT name, X(geometry), Y(geometry), Z(geometry), SRID(geometry), height FROM geom ORDER BY Id";
-                    var rows = new List<string>();
-                    using (var reader = cmd.ExecuteReader())
-                    {
-                        while (reader.Read())
-                            rows.Add(string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0} {1} {2} {3} {4} {5}", reader.GetString(0), reader.GetDouble(1), reader.GetDouble(2), reader.GetDouble(3), reader.GetInt32(4), reader.GetDouble(5)));
-                    }
-                    Assert.Equal(new[] { "Linde 691000.5 5334000 520 25832 520", "Eiche 691010 5334020.25 521 25832 521" }, rows.ToArray());
-                }
-            }
-        }
     }
 }

@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Runtime.InteropServices;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
@@ -6,6 +8,7 @@ using System.Windows.Forms;
 using AlvoZo.UI.Tools.Map;
 using AlvoZo.XML.Tools;
 using MapServers;
+using Shared.Geo.Common;
 using Shared.UI.Forms;
 using Xunit;
 
@@ -25,6 +28,45 @@ namespace Program.Tests.AlvoZo.Tools
         {
             Field<TextBox>(form, "_textNewUrl").Text = strUrl;
             Field<Button>(form, "_btnAdd").PerformClick();
+        }
+
+        /// <summary>The engine stand-in's own setter of the loaded model's SRID.</summary>
+        [DllImport("AlvoZo.Interop.dll")]
+        private static extern void SetModelSrid(int iSrid);
+
+        [Fact]
+        public void DoubleClickOnTheMapMovesTheCameraToItsWorldPosition()
+        {
+            string strModel = Path.GetTempFileName();
+            global::AlvoZo.NET.AlvoZoNET.Initialize(IntPtr.Zero, IntPtr.Zero);
+            SetModelSrid(25832);
+            Assert.True(global::AlvoZo.NET.AlvoZoNET.LoadModelAsync(strModel).Wait(5000));
+            global::AlvoZo.NET.AlvoZoNET.SetCameraPosition(0, 691000, 5334000, 500);
+            using (var host = new Form { Width = 600, Height = 500 })
+            using (var map = new MapForm { Dock = DockStyle.Fill })
+            {
+                // the blank background (the source combo's 14th entry): a Web Mercator map over the UTM model
+                ((MapSettings)typeof(MapForm).GetProperty("Settings", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(map)).SelectedService = -14;
+                host.Controls.Add(map);
+                host.Show();
+                map.Load();
+                Application.DoEvents();
+
+                var box = Field<SharpMap.Forms.MapBox>(map, "_mapBox");
+                Assert.True(box.Enabled);
+                var pt = new Point(box.Width / 3, box.Height / 4);
+                var world = box.Map.ImageToWorld(pt);
+                Cursor.Position = box.PointToScreen(pt);
+                typeof(Control).GetMethod("OnMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(box, new object[] { new MouseEventArgs(MouseButtons.Left, 2, pt.X, pt.Y, 0) });
+
+                var expected = CoordinateTransformationService.GetTransformation(3857, 25832).Transform(world.X, world.Y);
+                Assert.Equal(expected.X, global::AlvoZo.NET.AlvoZoNET.GetCameraPositionX(0), 3);
+                Assert.Equal(expected.Y, global::AlvoZo.NET.AlvoZoNET.GetCameraPositionY(0), 3);
+                Assert.NotEqual(691000, expected.X, 0);
+            }
+            global::AlvoZo.NET.AlvoZoNET.CloseModel();
+            File.Delete(strModel);
         }
 
         [Fact]

@@ -1,5 +1,4 @@
 using System.Security;
-using AlvoZo.Core.Security;
 using System.Runtime.CompilerServices;
 using Shared.Auth.Exceptions;
 

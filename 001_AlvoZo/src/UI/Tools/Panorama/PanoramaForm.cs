@@ -338,6 +338,16 @@ namespace AlvoZo.UI.Tools.Panorama
     #region misc
 
     /// <summary>
+    /// The Guid of a bar item's category, given as a hidden string: the Guid the text holds, or none (Guid.Empty) where it
+    /// holds no Guid, as with the hidden-string stand-in, which gives the string's number.
+    /// </summary>
+    private static Guid CategoryGuidOf(string strGuid)
+    {
+      Guid guid;
+      return Guid.TryParse(strGuid, out guid) ? guid : Guid.Empty;
+    }
+
+    /// <summary>
     /// Sets up the display properties of the extra-panorama feature layer inside one feature-layer
     /// transaction. EndFeatureLayerTransaction is in finally, so the transaction is closed even
     /// when a setter throws.

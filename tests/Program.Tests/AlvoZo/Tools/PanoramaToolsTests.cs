@@ -90,6 +90,13 @@ namespace Program.Tests.AlvoZo.Tools
             }
             finally
             {
+                // The tools stay subscribed to the engine's events, as they live as long as the program: the next tests let them go.
+                foreach (EventInfo ev in typeof(Engine).GetEvents(BindingFlags.Static | BindingFlags.Public))
+                {
+                    var handlers = typeof(Engine).GetField(ev.Name, BindingFlags.Static | BindingFlags.NonPublic)?.GetValue(null) as Delegate;
+                    foreach (Delegate d in handlers?.GetInvocationList() ?? new Delegate[0])
+                        if (d.Target is TemplateToolControl) ev.RemoveEventHandler(null, d);
+                }
                 program.GetField("appForm", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             }
         }

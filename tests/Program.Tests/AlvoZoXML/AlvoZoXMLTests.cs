@@ -43,6 +43,8 @@ namespace Program.Tests.AlvoZoXML
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", strConfig);
             Directory.CreateDirectory(Path.Combine(strConfig, Paths.GetAssemblyCompany(Assembly.GetEntryAssembly()), Paths.GetAssemblyProduct(Assembly.GetEntryAssembly())));
 
+            // an instance made earlier in this process (the viewer's start) read another folder
+            typeof(AlvoZoSettings).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             AlvoZoSettings settings = AlvoZoSettings.GetInstance();
             settings.ScreenshotQuality = 70;
             settings.SkinName = "Dark";

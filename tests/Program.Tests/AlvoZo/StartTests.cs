@@ -1,10 +1,18 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using AlvoZo;
+using AlvoZo.UI.Forms;
+using AlvoZo.UI.Tools;
+using AlvoZo.Utils;
+using AlvoZo.XML.Projects;
 using Shared.Geo.Common;
+using Shared.LicenseClient.Client;
 using Xunit;
 
 namespace Program.Tests.AlvoZo
@@ -63,6 +71,56 @@ namespace Program.Tests.AlvoZo
                     process.Kill();
                 }
                 Assert.False(bExited, "exit code " + (bExited ? process.ExitCode : 0) + Environment.NewLine + strError);
+            }
+        }
+
+        [Fact]
+        public void AProjectGivenOnTheCommandLineIsOpenedIntoTheMainForm()
+        {
+            string strDir = Path.Combine(Path.GetTempPath(), "Start-" + Guid.NewGuid().ToString("N"));
+            string strFile = Path.Combine(strDir, "start.p3dp");
+            PropertyInfo project = typeof(TemplateToolControl).GetProperty("Project", BindingFlags.Static | BindingFlags.NonPublic);
+            var client = new LicenseClientNew();
+            Directory.CreateDirectory(strDir);
+            try
+            {
+                typeof(ProjectHelper).GetMethod("SaveAs", BindingFlags.Static | BindingFlags.NonPublic)
+                    .Invoke(null, new object[] { new AlvoZoProject { Region = "POLYGON((0 0,1 0,1 1,0 0))" }, strFile, new List<TemplateToolControl>(), false });
+                // Main's licence client, unlicensed: the start-up shows its licence dialogs before it opens the project.
+                client.InitAsync(null, "StartTest");
+                typeof(AlvoZoApplication).Assembly.GetType("AlvoZo.Program").GetProperty("LicenseClient", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, client);
+
+                var app = new AlvoZoApplication();
+                Assert.True(Process(app, new Uri(strFile).AbsoluteUri));
+                using (var form = new AlvoZoForm(Field<string>(app, "_strSolution"), Field<string>(app, "_strProject"), Field<string>(app, "_strModel"),
+                    Field<GeoVector3>(app, "_vecStart"), Field<GeoVector3>(app, "_vecTarget"), Field<int>(app, "_iImage"), Field<Dictionary<string, bool>>(app, "_dicArgs")))
+                using (var timer = new Timer { Interval = 500 })
+                {
+                    // Each dialog of the start (licence, unlicensed hint, the project's missing model) is closed as a user would;
+                    // the form closes (and with it the project) once the project is in and no dialog is left, or after a minute.
+                    var watch = Stopwatch.StartNew();
+                    AlvoZoProject opened = null;
+                    timer.Tick += (s, e) =>
+                    {
+                        Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                        if (dialog != null)
+                            dialog.DialogResult = DialogResult.Cancel;
+                        else if ((opened = (AlvoZoProject)project.GetValue(null))?.IsDefault == false || watch.Elapsed > TimeSpan.FromMinutes(1))
+                            form.Close();
+                    };
+                    timer.Start();
+                    Application.Run(form);
+
+                    Assert.False(opened.IsDefault);
+                    Assert.Equal(new Uri(strFile), new Uri(opened.Filename));
+                    Assert.Equal("POLYGON((0 0,1 0,1 1,0 0))", opened.Region);
+                }
+            }
+            finally
+            {
+                project.SetValue(null, null);
+                client.ShutDown();
+                Directory.Delete(strDir, true);
             }
         }
     }

@@ -123,5 +123,34 @@ namespace Program.Tests.AlvoZo
                 Directory.Delete(strDir, true);
             }
         }
+
+        [Fact]
+        public void AnExportToQgisOfASecondStartIsWrittenByTheRunningInstance()
+        {
+            string strExe = Path.Combine(Path.GetDirectoryName(typeof(AlvoZoApplication).Assembly.Location), "AlvoZo.exe");
+            string strJson = Path.Combine(Path.GetTempPath(), "Export-" + Guid.NewGuid().ToString("N") + ".json");
+            using (var first = System.Diagnostics.Process.Start(new ProcessStartInfo("mono", "\"" + strExe + "\"") { UseShellExecute = false, RedirectStandardError = true }))
+            {
+                try
+                {
+                    Assert.False(first.WaitForExit(10000));
+                    using (var second = System.Diagnostics.Process.Start(new ProcessStartInfo("mono", "\"" + strExe + "\" --export-to-qgis \"" + strJson + "\"") { UseShellExecute = false }))
+                    {
+                        Assert.True(second.WaitForExit(30000));
+                        // A start that finds no running instance writes an error and ends with -1 instead.
+                        Assert.Equal(0, second.ExitCode);
+                    }
+                    // The running instance writes its (default) project's layers, none, when its window gets to it.
+                    System.Threading.SpinWait.SpinUntil(() => File.Exists(strJson), 10000);
+                    Assert.Equal("{\"Errors\":[],\"Layers\":[]}", File.ReadAllText(strJson));
+                }
+                finally
+                {
+                    if (!first.HasExited)
+                        first.Kill();
+                    File.Delete(strJson);
+                }
+            }
+        }
     }
 }

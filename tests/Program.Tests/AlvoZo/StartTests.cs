@@ -110,6 +110,8 @@ namespace Program.Tests.AlvoZo
                     };
                     timer.Start();
                     Application.Run(form);
+                    // The form's idle creation of dock tools stops only when every tool is made; later tests' loops don't run it.
+                    Application.Idle -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "InitializeToolsOnIdle");
 
                     Assert.False(opened.IsDefault);
                     Assert.Equal(new Uri(strFile), new Uri(opened.Filename));

@@ -109,9 +109,15 @@ namespace Program.Tests.AlvoZo
                             form.Close();
                     };
                     timer.Start();
-                    Application.Run(form);
-                    // The form's idle creation of dock tools stops only when every tool is made; later tests' loops don't run it.
-                    Application.Idle -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "InitializeToolsOnIdle");
+                    try
+                    {
+                        Application.Run(form);
+                    }
+                    finally
+                    {
+                        // The form's idle creation of dock tools stops only when every tool is made; later tests' loops don't run it.
+                        Application.Idle -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "InitializeToolsOnIdle");
+                    }
 
                     Assert.False(opened.IsDefault);
                     Assert.Equal(new Uri(strFile), new Uri(opened.Filename));

@@ -1,10 +1,18 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using AlvoZo;
+using AlvoZo.UI.Forms;
+using AlvoZo.UI.Tools;
+using AlvoZo.Utils;
+using AlvoZo.XML.Projects;
 using Shared.Geo.Common;
+using Shared.LicenseClient.Client;
 using Xunit;
 
 namespace Program.Tests.AlvoZo
@@ -63,6 +71,93 @@ namespace Program.Tests.AlvoZo
                     process.Kill();
                 }
                 Assert.False(bExited, "exit code " + (bExited ? process.ExitCode : 0) + Environment.NewLine + strError);
+            }
+        }
+
+        [Fact]
+        public void AProjectGivenOnTheCommandLineIsOpenedIntoTheMainForm()
+        {
+            string strDir = Path.Combine(Path.GetTempPath(), "Start-" + Guid.NewGuid().ToString("N"));
+            string strFile = Path.Combine(strDir, "start.p3dp");
+            PropertyInfo project = typeof(TemplateToolControl).GetProperty("Project", BindingFlags.Static | BindingFlags.NonPublic);
+            var client = new LicenseClientNew();
+            Directory.CreateDirectory(strDir);
+            try
+            {
+                typeof(ProjectHelper).GetMethod("SaveAs", BindingFlags.Static | BindingFlags.NonPublic)
+                    .Invoke(null, new object[] { new AlvoZoProject { Region = "POLYGON((0 0,1 0,1 1,0 0))" }, strFile, new List<TemplateToolControl>(), false });
+                // Main's licence client, unlicensed: the start-up shows its licence dialogs before it opens the project.
+                client.InitAsync(null, "StartTest");
+                typeof(AlvoZoApplication).Assembly.GetType("AlvoZo.Program").GetProperty("LicenseClient", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, client);
+
+                var app = new AlvoZoApplication();
+                Assert.True(Process(app, new Uri(strFile).AbsoluteUri));
+                using (var form = new AlvoZoForm(Field<string>(app, "_strSolution"), Field<string>(app, "_strProject"), Field<string>(app, "_strModel"),
+                    Field<GeoVector3>(app, "_vecStart"), Field<GeoVector3>(app, "_vecTarget"), Field<int>(app, "_iImage"), Field<Dictionary<string, bool>>(app, "_dicArgs")))
+                using (var timer = new Timer { Interval = 500 })
+                {
+                    // Each dialog of the start (licence, unlicensed hint, the project's missing model) is closed as a user would;
+                    // the form closes (and with it the project) once the project is in and no dialog is left, or after a minute.
+                    var watch = Stopwatch.StartNew();
+                    AlvoZoProject opened = null;
+                    timer.Tick += (s, e) =>
+                    {
+                        Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                        if (dialog != null)
+                            dialog.DialogResult = DialogResult.Cancel;
+                        else if ((opened = (AlvoZoProject)project.GetValue(null))?.IsDefault == false || watch.Elapsed > TimeSpan.FromMinutes(1))
+                            form.Close();
+                    };
+                    timer.Start();
+                    try
+                    {
+                        Application.Run(form);
+                    }
+                    finally
+                    {
+                        // The form's idle creation of dock tools stops only when every tool is made; later tests' loops don't run it.
+                        Application.Idle -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "InitializeToolsOnIdle");
+                    }
+
+                    Assert.False(opened.IsDefault);
+                    Assert.Equal(new Uri(strFile), new Uri(opened.Filename));
+                    Assert.Equal("POLYGON((0 0,1 0,1 1,0 0))", opened.Region);
+                }
+            }
+            finally
+            {
+                project.SetValue(null, null);
+                client.ShutDown();
+                Directory.Delete(strDir, true);
+            }
+        }
+
+        [Fact]
+        public void AnExportToQgisOfASecondStartIsWrittenByTheRunningInstance()
+        {
+            string strExe = Path.Combine(Path.GetDirectoryName(typeof(AlvoZoApplication).Assembly.Location), "AlvoZo.exe");
+            string strJson = Path.Combine(Path.GetTempPath(), "Export-" + Guid.NewGuid().ToString("N") + ".json");
+            using (var first = System.Diagnostics.Process.Start(new ProcessStartInfo("mono", "\"" + strExe + "\"") { UseShellExecute = false, RedirectStandardError = true }))
+            {
+                try
+                {
+                    Assert.False(first.WaitForExit(10000));
+                    using (var second = System.Diagnostics.Process.Start(new ProcessStartInfo("mono", "\"" + strExe + "\" --export-to-qgis \"" + strJson + "\"") { UseShellExecute = false }))
+                    {
+                        Assert.True(second.WaitForExit(30000));
+                        // A start that finds no running instance writes an error and ends with -1 instead.
+                        Assert.Equal(0, second.ExitCode);
+                    }
+                    // The running instance writes its (default) project's layers, none, when its window gets to it.
+                    System.Threading.SpinWait.SpinUntil(() => File.Exists(strJson), 10000);
+                    Assert.Equal("{\"Errors\":[],\"Layers\":[]}", File.ReadAllText(strJson));
+                }
+                finally
+                {
+                    if (!first.HasExited)
+                        first.Kill();
+                    File.Delete(strJson);
+                }
             }
         }
     }

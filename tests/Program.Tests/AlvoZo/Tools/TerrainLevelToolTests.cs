@@ -1,6 +1,7 @@
 using System;
 using System.Data.Common;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using AlvoZo.UI.Tools.TerrainLevel;
 using Microsoft.Data.Sqlite;
@@ -91,6 +92,40 @@ namespace Program.Tests.AlvoZo.Tools
                 Assert.Equal(2, form.ImportedCount);
                 command.CommandText = "SELECT group_concat(TE_NAME, ' ') FROM (SELECT TE_NAME FROM TERRAIN ORDER BY TE_NAME)";
                 Assert.Equal("1_2_3 7_8_9.5", command.ExecuteScalar());
+            }
+        }
+
+        [Fact]
+        public void TheToolsGridListsTheTerrainTableAndReportsTheFocusedRow()
+        {
+            Directory.CreateDirectory(_strFolder);
+            using (var conn = SqliteHelper.GetSqliteConnection(new SqliteConnectionStringBuilder { DataSource = Path.Combine(_strFolder, "TerrainLevel.sqlite") }.ConnectionString, true))
+            using (var map = new global::AlvoZo.UI.Tools.Map.MapForm())
+            using (var tool = (Control)Activator.CreateInstance(typeof(ImportPointsForm).Assembly.GetType("AlvoZo.UI.Tools.TerrainLevel.TerrainLevelForm"),
+                       BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { map }, null))
+            {
+                using (var command = conn.CreateCommand())
+                {
+                    command.CommandText = "CREATE TABLE TerrainLevel (Id INTEGER PRIMARY KEY, Pt_Id TEXT, Visible INTEGER, Geom BLOB); INSERT INTO TerrainLevel (Pt_Id, Visible) VALUES ('a', 1), ('b', 0);";
+                    command.ExecuteNonQuery();
+                }
+                Func<string, object> field = strName => tool.GetType().GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tool);
+                tool.GetType().GetField("_connLevelDb", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(tool, conn);
+                tool.GetType().GetMethod("PopulateGrid", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tool, null);
+
+                // the grid lists the table's rows, its checkbox filled by the tool from Visible
+                var view = (DevExpress.XtraGrid.Views.Grid.GridView)field("_gvPoints");
+                Assert.Equal(2, view.RowCount);
+                Assert.Equal("a", view.GetRowCellValue(0, "Pt_Id"));
+                Assert.Equal("b", view.GetRowCellValue(1, "Pt_Id"));
+                Assert.Equal(false, view.GetRowCellValue(1, (DevExpress.XtraGrid.Columns.GridColumn)field("_visible_")));
+
+                // moving off every row, then onto the second, reaches the tool's Remove button
+                var remove = (DevExpress.XtraBars.BarButtonItem)field("_barBtnPointsRemove");
+                view.FocusedRowHandle = DevExpress.XtraGrid.GridControl.InvalidRowHandle;
+                Assert.False(remove.Enabled);
+                view.FocusedRowHandle = 1;
+                Assert.True(remove.Enabled);
             }
         }
     }

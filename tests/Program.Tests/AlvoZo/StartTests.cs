@@ -117,6 +117,13 @@ namespace Program.Tests.AlvoZo
                     {
                         // The form's idle creation of dock tools stops only when every tool is made; later tests' loops don't run it.
                         Application.Idle -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "InitializeToolsOnIdle");
+                        // The form and its tools stay subscribed to the engine's events, as they live as long as the program: the next tests let them go.
+                        foreach (EventInfo ev in typeof(global::AlvoZo.NET.AlvoZoNET).GetEvents(BindingFlags.Static | BindingFlags.Public))
+                        {
+                            var handlers = typeof(global::AlvoZo.NET.AlvoZoNET).GetField(ev.Name, BindingFlags.Static | BindingFlags.NonPublic)?.GetValue(null) as Delegate;
+                            foreach (Delegate d in handlers?.GetInvocationList() ?? new Delegate[0])
+                                if (d.Target is Control) ev.RemoveEventHandler(null, d);
+                        }
                     }
 
                     Assert.False(opened.IsDefault);

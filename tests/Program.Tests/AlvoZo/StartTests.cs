@@ -19,8 +19,16 @@ namespace Program.Tests.AlvoZo
 {
     /// <summary>The viewer's start: its command line (AlvoZoApplication.ProcessCommandlineArgs) and the program itself.</summary>
     [Collection("WinForms")]
-    public class StartTests
+    public class StartTests : IDisposable
     {
+        /// <summary>Each AlvoZoApplication shows the exceptions CoreTools reports in a dialog for the process's lifetime: the next tests' go unshown.</summary>
+        public void Dispose()
+        {
+            var handlers = typeof(global::Shared.Core.CoreTools).GetField("HandleException", BindingFlags.Static | BindingFlags.NonPublic)?.GetValue(null) as Delegate;
+            foreach (Delegate d in handlers?.GetInvocationList() ?? new Delegate[0])
+                if (d.Target is AlvoZoApplication) global::Shared.Core.CoreTools.HandleException -= (Action<Exception>)d;
+        }
+
         private static bool Process(AlvoZoApplication app, params string[] args)
         {
             return (bool)typeof(AlvoZoApplication).GetMethod("ProcessCommandlineArgs", BindingFlags.Instance | BindingFlags.NonPublic)

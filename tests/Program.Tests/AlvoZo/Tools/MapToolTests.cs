@@ -70,6 +70,67 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         [Fact]
+        public void ShapefileLayerShowsItsFeaturesInTheMap()
+        {
+            string strModel = Path.GetTempFileName();
+            string strShp = Path.Combine(Path.GetTempPath(), "MapShp-" + Guid.NewGuid().ToString("N"));
+            var factory = new NetTopologySuite.Geometries.GeometryFactory(new NetTopologySuite.Geometries.PrecisionModel(), 25832);
+            NetTopologySuite.IO.ShapefileWriter.WriteGeometryCollection(strShp, factory.CreateGeometryCollection(new NetTopologySuite.Geometries.Geometry[]
+            {
+                factory.CreateLineString(new[] { new NetTopologySuite.Geometries.Coordinate(690900, 5334000), new NetTopologySuite.Geometries.Coordinate(691100, 5334000) })
+            }));
+            global::AlvoZo.NET.AlvoZoNET.Initialize(IntPtr.Zero, IntPtr.Zero);
+            SetModelSrid(25832);
+            Assert.True(global::AlvoZo.NET.AlvoZoNET.LoadModelAsync(strModel).Wait(5000));
+            global::AlvoZo.NET.AlvoZoNET.SetCameraPosition(0, 691000, 5334000, 500);
+            try
+            {
+                using (var host = new Form { Width = 600, Height = 500 })
+                using (var map = new MapForm { Dock = DockStyle.Fill })
+                {
+                    ((MapSettings)typeof(MapForm).GetProperty("Settings", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(map)).SelectedService = -14;
+                    host.Controls.Add(map);
+                    host.Show();
+                    map.Load();
+                    Application.DoEvents();
+
+                    // the shapefile's line, added the way the map adds every vector layer
+                    var geom = new NetTopologySuite.IO.ShapefileReader(strShp + ".shp").ReadAll().GetGeometryN(0);
+                    var box = Field<SharpMap.Forms.MapBox>(map, "_mapBox");
+                    var pair = typeof(MapForm).GetMethod("InitializeVectorLayer", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(map, new object[] { new SharpMap.Layers.VectorLayer("roads", new SharpMap.Data.Providers.GeometryProvider(geom)) });
+                    var layer = (SharpMap.Layers.VectorLayer)pair.GetType().GetProperty("V2").GetValue(pair);
+                    Assert.Contains(layer, box.Map.Layers);
+
+                    var ds = new SharpMap.Data.FeatureDataSet();
+                    layer.ExecuteIntersectionQuery(box.Map.Envelope, ds);
+                    Assert.Equal(691100, ds.Tables[0][0].Geometry.Coordinates[1].X, 3);
+
+                    // the box's size comes from the resources under hidden names: it is given here
+                    box.Size = new Size(400, 300);
+                    var mid = CoordinateTransformationService.GetTransformation(25832, 3857).Transform(691000d, 5334000d);
+                    PointF px = box.Map.WorldToImage(new NetTopologySuite.Geometries.Coordinate(mid.X, mid.Y));
+                    using (var img = (Bitmap)box.Map.GetMap())
+                    {
+                        Assert.Equal(Color.Yellow.ToArgb(), img.GetPixel((int)px.X, (int)px.Y).ToArgb());
+                    }
+                }
+            }
+            finally
+            {
+                global::AlvoZo.NET.AlvoZoNET.CloseModel();
+                File.Delete(strModel);
+                // the map tool stays subscribed to the engine's events: they are let go here
+                Type engine = typeof(global::AlvoZo.NET.AlvoZoNET);
+                foreach (EventInfo ev in engine.GetEvents(BindingFlags.Static | BindingFlags.Public))
+                    foreach (Delegate d in (engine.GetField(ev.Name, BindingFlags.Static | BindingFlags.NonPublic)?.GetValue(null) as Delegate)?.GetInvocationList() ?? new Delegate[0])
+                        if (d.Target is global::AlvoZo.UI.Tools.TemplateToolControl) ev.RemoveEventHandler(null, d);
+                foreach (string strFile in Directory.GetFiles(Path.GetTempPath(), Path.GetFileName(strShp) + ".*"))
+                    File.Delete(strFile);
+            }
+        }
+
+        [Fact]
         public void WmsLayerAddedFromTheServersCapabilities()
         {
             using (var server = new TileWmsServer())

@@ -148,6 +148,81 @@ namespace Program.Tests.AlvoZo
         }
 
         [Fact]
+        public void EveryDockToolButtonOfTheMainFormOpensItsToolPanel()
+        {
+            PropertyInfo project = typeof(TemplateToolControl).GetProperty("Project", BindingFlags.Static | BindingFlags.NonPublic);
+            var client = new LicenseClientNew();
+            try
+            {
+                // Unlicensed: the expert licence stays off, so the parts panel (which has no button) is not registered.
+                client.InitAsync(null, "StartTest");
+                typeof(AlvoZoApplication).Assembly.GetType("AlvoZo.Program").GetProperty("LicenseClient", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, client);
+
+                var app = new AlvoZoApplication();
+                using (var form = new AlvoZoForm(Field<string>(app, "_strSolution"), Field<string>(app, "_strProject"), Field<string>(app, "_strModel"),
+                    Field<GeoVector3>(app, "_vecStart"), Field<GeoVector3>(app, "_vecTarget"), Field<int>(app, "_iImage"), Field<Dictionary<string, bool>>(app, "_dicArgs")))
+                using (var timer = new Timer { Interval = 500 })
+                {
+                    FieldInfo factories = typeof(AlvoZoForm).GetField("_dictToolFactories", BindingFlags.Instance | BindingFlags.NonPublic);
+                    var tools = (Dictionary<AlvoZoForm.ETool, TemplateToolControl>)typeof(AlvoZoForm).GetField("_dictTools", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                    var buttons = typeof(AlvoZoForm).GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Where(f => f.FieldType == typeof(DevExpress.XtraBars.BarButtonItem)).ToDictionary(f => f.Name, f => (DevExpress.XtraBars.BarButtonItem)f.GetValue(form));
+                    var opened = new Dictionary<string, (DevExpress.XtraBars.Docking.DockVisibility visibility, Control[] content)>();
+                    var watch = Stopwatch.StartNew();
+                    // Start-up dialogs are closed as a user would; once the idle creation has made every dock tool, each tool button is clicked.
+                    timer.Tick += (s, e) =>
+                    {
+                        Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                        if (dialog != null)
+                            dialog.DialogResult = DialogResult.Cancel;
+                        else if (((System.Collections.IDictionary)factories.GetValue(form)).Count == 0 || watch.Elapsed > TimeSpan.FromMinutes(1))
+                        {
+                            timer.Stop();
+                            foreach (var button in buttons.Where(b => b.Value.Tag is DevExpress.XtraBars.Docking.DockPanel))
+                            {
+                                var panel = (DevExpress.XtraBars.Docking.DockPanel)button.Value.Tag;
+                                button.Value.PerformClick(null);
+                                opened[button.Key] = (panel.Visibility, panel.ControlContainer.Controls.Cast<Control>().ToArray());
+                            }
+                            form.Close();
+                        }
+                    };
+                    timer.Start();
+                    try
+                    {
+                        Application.Run(form);
+                    }
+                    finally
+                    {
+                        // The form's idle creation of dock tools stops only when every tool is made; later tests' loops don't run it.
+                        Application.Idle -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "InitializeToolsOnIdle");
+                        // The form and its tools stay subscribed to the engine's events, as they live as long as the program: the next tests let them go.
+                        foreach (EventInfo ev in typeof(global::AlvoZo.NET.AlvoZoNET).GetEvents(BindingFlags.Static | BindingFlags.Public))
+                        {
+                            var handlers = typeof(global::AlvoZo.NET.AlvoZoNET).GetField(ev.Name, BindingFlags.Static | BindingFlags.NonPublic)?.GetValue(null) as Delegate;
+                            foreach (Delegate d in handlers?.GetInvocationList() ?? new Delegate[0])
+                                if (d.Target is Control) ev.RemoveEventHandler(null, d);
+                        }
+                    }
+
+                    // Every button AddDockTool registers (all tools but the parts panel and the debug-only correction) opened its panel holding its own tool.
+                    Assert.Equal(tools.Count, opened.Count);
+                    foreach (var pair in opened)
+                    {
+                        Assert.True(pair.Value.visibility == DevExpress.XtraBars.Docking.DockVisibility.Visible, pair.Key);
+                        Assert.True(pair.Value.content.Length == 1 && tools.ContainsValue(pair.Value.content[0] as TemplateToolControl), pair.Key);
+                    }
+                    Assert.Equal(tools.Count, opened.Values.Select(v => v.content[0]).Distinct().Count());
+                }
+            }
+            finally
+            {
+                project.SetValue(null, null);
+                client.ShutDown();
+            }
+        }
+
+        [Fact]
         public void AnExportToQgisOfASecondStartIsWrittenByTheRunningInstance()
         {
             string strExe = Path.Combine(Path.GetDirectoryName(typeof(AlvoZoApplication).Assembly.Location), "AlvoZo.exe");

@@ -174,7 +174,10 @@ namespace AlvoZo.UI.Forms
 
 			// Every control built by the factory has its FilesDropped event routed to the form, so
 			// files dropped on any tool are handled in one place.
-			TemplateToolControl FactoryMethod() { TControl control = createControl(); control.FilesDropped += OnDragDrop; return control; }
+			// The control is made through CacheToolControl, which puts it into the panel when the
+			// panel is first shown and registers it among the tools.
+			Func<TemplateToolControl> cacheControl = CacheToolControl(pnlDock, key, createControl, item, bIsTool);
+			TemplateToolControl FactoryMethod() { TemplateToolControl control = cacheControl(); control.FilesDropped += OnDragDrop; return control; }
 
 			_dictToolFactories.Add(key, (FactoryMethod, initControl));
 			pnlDock.VisibilityChanged += OnDockToolVisibilityChanged;

@@ -43,8 +43,10 @@ namespace Program.Tests.AlvoZoXML
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", strConfig);
             Directory.CreateDirectory(Path.Combine(strConfig, Paths.GetAssemblyCompany(Assembly.GetEntryAssembly()), Paths.GetAssemblyProduct(Assembly.GetEntryAssembly())));
 
-            // an instance made earlier in this process (the viewer's start) read another folder
+            // an instance and the file's path made earlier in this process (the viewer's start) point at another folder
             typeof(AlvoZoSettings).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            typeof(AlvoZoSettings).GetField("SettingsPath", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null,
+                Path.Combine(strConfig, Paths.GetAssemblyCompany(Assembly.GetEntryAssembly()), Paths.GetAssemblyProduct(Assembly.GetEntryAssembly()), "Config.dat"));
             AlvoZoSettings settings = AlvoZoSettings.GetInstance();
             settings.ScreenshotQuality = 70;
             settings.SkinName = "Dark";

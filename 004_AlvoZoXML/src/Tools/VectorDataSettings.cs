@@ -90,12 +90,12 @@ namespace AlvoZo.XML.Tools
         }
 
         /// <summary>
-        /// The values of LayerWrapper.Type: 0 is a layer in a local database file (the type that is
-        /// reached through its database connection), the others are web layers.
+        /// The values of LayerWrapper.Type, the engine's feature source types: a layer in a local
+        /// database file (reached through its database connection); the others are web layers.
         /// </summary>
         public static class VectorType
         {
-            public const int Shapefile = 0;
+            public const int Shapefile = AlvoZo.NET.AlvoZoNET.FST_SPATIALITE;
         }
 
         [Serializable]

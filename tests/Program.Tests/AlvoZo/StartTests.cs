@@ -82,6 +82,46 @@ namespace Program.Tests.AlvoZo
             }
         }
 
+        /// <summary>
+        /// Runs the main form, closing each dialog of the start (licence, unlicensed hint, a project's missing model) as a user
+        /// would, until bDone gives true or a minute has passed; then lets the form's tools go.
+        /// </summary>
+        private static void RunUntil(AlvoZoForm form, Func<bool> bDone)
+        {
+            var watch = Stopwatch.StartNew();
+            using (var timer = new Timer { Interval = 500 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                    if (dialog != null)
+                        dialog.DialogResult = DialogResult.Cancel;
+                    else if (bDone() || watch.Elapsed > TimeSpan.FromMinutes(1))
+                    {
+                        timer.Stop();
+                        form.Close();
+                    }
+                };
+                timer.Start();
+                try
+                {
+                    Application.Run(form);
+                }
+                finally
+                {
+                    // The form's idle creation of dock tools stops only when every tool is made; later tests' loops don't run it.
+                    Application.Idle -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "InitializeToolsOnIdle");
+                    // The form and its tools stay subscribed to the engine's events, as they live as long as the program: the next tests let them go.
+                    foreach (EventInfo ev in typeof(global::AlvoZo.NET.AlvoZoNET).GetEvents(BindingFlags.Static | BindingFlags.Public))
+                    {
+                        var handlers = typeof(global::AlvoZo.NET.AlvoZoNET).GetField(ev.Name, BindingFlags.Static | BindingFlags.NonPublic)?.GetValue(null) as Delegate;
+                        foreach (Delegate d in handlers?.GetInvocationList() ?? new Delegate[0])
+                            if (d.Target is Control) ev.RemoveEventHandler(null, d);
+                    }
+                }
+            }
+        }
+
         [Fact]
         public void AProjectGivenOnTheCommandLineIsOpenedIntoTheMainForm()
         {
@@ -102,37 +142,10 @@ namespace Program.Tests.AlvoZo
                 Assert.True(Process(app, new Uri(strFile).AbsoluteUri));
                 using (var form = new AlvoZoForm(Field<string>(app, "_strSolution"), Field<string>(app, "_strProject"), Field<string>(app, "_strModel"),
                     Field<GeoVector3>(app, "_vecStart"), Field<GeoVector3>(app, "_vecTarget"), Field<int>(app, "_iImage"), Field<Dictionary<string, bool>>(app, "_dicArgs")))
-                using (var timer = new Timer { Interval = 500 })
                 {
-                    // Each dialog of the start (licence, unlicensed hint, the project's missing model) is closed as a user would;
-                    // the form closes (and with it the project) once the project is in and no dialog is left, or after a minute.
-                    var watch = Stopwatch.StartNew();
+                    // The form closes (and with it the project) once the project is in, or after a minute.
                     AlvoZoProject opened = null;
-                    timer.Tick += (s, e) =>
-                    {
-                        Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
-                        if (dialog != null)
-                            dialog.DialogResult = DialogResult.Cancel;
-                        else if ((opened = (AlvoZoProject)project.GetValue(null))?.IsDefault == false || watch.Elapsed > TimeSpan.FromMinutes(1))
-                            form.Close();
-                    };
-                    timer.Start();
-                    try
-                    {
-                        Application.Run(form);
-                    }
-                    finally
-                    {
-                        // The form's idle creation of dock tools stops only when every tool is made; later tests' loops don't run it.
-                        Application.Idle -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "InitializeToolsOnIdle");
-                        // The form and its tools stay subscribed to the engine's events, as they live as long as the program: the next tests let them go.
-                        foreach (EventInfo ev in typeof(global::AlvoZo.NET.AlvoZoNET).GetEvents(BindingFlags.Static | BindingFlags.Public))
-                        {
-                            var handlers = typeof(global::AlvoZo.NET.AlvoZoNET).GetField(ev.Name, BindingFlags.Static | BindingFlags.NonPublic)?.GetValue(null) as Delegate;
-                            foreach (Delegate d in handlers?.GetInvocationList() ?? new Delegate[0])
-                                if (d.Target is Control) ev.RemoveEventHandler(null, d);
-                        }
-                    }
+                    RunUntil(form, () => (opened = (AlvoZoProject)project.GetValue(null))?.IsDefault == false);
 
                     Assert.False(opened.IsDefault);
                     Assert.Equal(new Uri(strFile), new Uri(opened.Filename));
@@ -161,49 +174,25 @@ namespace Program.Tests.AlvoZo
                 var app = new AlvoZoApplication();
                 using (var form = new AlvoZoForm(Field<string>(app, "_strSolution"), Field<string>(app, "_strProject"), Field<string>(app, "_strModel"),
                     Field<GeoVector3>(app, "_vecStart"), Field<GeoVector3>(app, "_vecTarget"), Field<int>(app, "_iImage"), Field<Dictionary<string, bool>>(app, "_dicArgs")))
-                using (var timer = new Timer { Interval = 500 })
                 {
                     FieldInfo factories = typeof(AlvoZoForm).GetField("_dictToolFactories", BindingFlags.Instance | BindingFlags.NonPublic);
                     var tools = (Dictionary<AlvoZoForm.ETool, TemplateToolControl>)typeof(AlvoZoForm).GetField("_dictTools", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
                     var buttons = typeof(AlvoZoForm).GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
                         .Where(f => f.FieldType == typeof(DevExpress.XtraBars.BarButtonItem)).ToDictionary(f => f.Name, f => (DevExpress.XtraBars.BarButtonItem)f.GetValue(form));
                     var opened = new Dictionary<string, (DevExpress.XtraBars.Docking.DockVisibility visibility, Control[] content)>();
-                    var watch = Stopwatch.StartNew();
-                    // Start-up dialogs are closed as a user would; once the idle creation has made every dock tool, each tool button is clicked.
-                    timer.Tick += (s, e) =>
+                    // Once the idle creation has made every dock tool, each tool button is clicked.
+                    RunUntil(form, () =>
                     {
-                        Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
-                        if (dialog != null)
-                            dialog.DialogResult = DialogResult.Cancel;
-                        else if (((System.Collections.IDictionary)factories.GetValue(form)).Count == 0 || watch.Elapsed > TimeSpan.FromMinutes(1))
+                        if (((System.Collections.IDictionary)factories.GetValue(form)).Count != 0)
+                            return false;
+                        foreach (var button in buttons.Where(b => b.Value.Tag is DevExpress.XtraBars.Docking.DockPanel))
                         {
-                            timer.Stop();
-                            foreach (var button in buttons.Where(b => b.Value.Tag is DevExpress.XtraBars.Docking.DockPanel))
-                            {
-                                var panel = (DevExpress.XtraBars.Docking.DockPanel)button.Value.Tag;
-                                button.Value.PerformClick(null);
-                                opened[button.Key] = (panel.Visibility, panel.ControlContainer.Controls.Cast<Control>().ToArray());
-                            }
-                            form.Close();
+                            var panel = (DevExpress.XtraBars.Docking.DockPanel)button.Value.Tag;
+                            button.Value.PerformClick(null);
+                            opened[button.Key] = (panel.Visibility, panel.ControlContainer.Controls.Cast<Control>().ToArray());
                         }
-                    };
-                    timer.Start();
-                    try
-                    {
-                        Application.Run(form);
-                    }
-                    finally
-                    {
-                        // The form's idle creation of dock tools stops only when every tool is made; later tests' loops don't run it.
-                        Application.Idle -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "InitializeToolsOnIdle");
-                        // The form and its tools stay subscribed to the engine's events, as they live as long as the program: the next tests let them go.
-                        foreach (EventInfo ev in typeof(global::AlvoZo.NET.AlvoZoNET).GetEvents(BindingFlags.Static | BindingFlags.Public))
-                        {
-                            var handlers = typeof(global::AlvoZo.NET.AlvoZoNET).GetField(ev.Name, BindingFlags.Static | BindingFlags.NonPublic)?.GetValue(null) as Delegate;
-                            foreach (Delegate d in handlers?.GetInvocationList() ?? new Delegate[0])
-                                if (d.Target is Control) ev.RemoveEventHandler(null, d);
-                        }
-                    }
+                        return true;
+                    });
 
                     // Every button AddDockTool registers (all tools but the parts panel and the debug-only correction) opened its panel holding its own tool.
                     Assert.Equal(tools.Count, opened.Count);

@@ -3,14 +3,20 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Windows.Forms;
 using AlvoZo.Exporter.Spatialite;
+using AlvoZo.UI.Tools.Address;
+using AlvoZo.UI.Tools.Map;
 using AlvoZo.UI.Tools.RoadCondition;
+using AlvoZo.UI.Tools.VectorData;
 using AlvoZo.XML.Tools;
 using Program.Tests.SharedSqlite;
 using Shared.Sqlite.Utils;
 using Xunit;
 using EsriShapefile = NetTopologySuite.IO.Esri.Shapefile;
+using Engine = global::AlvoZo.NET.AlvoZoNET;
 
 namespace Program.Tests.AlvoZo.Tools
 {
@@ -19,8 +25,10 @@ namespace Program.Tests.AlvoZo.Tools
     /// workspace's parts exported to a shapefile with their ratings (ConditionColumnsProvider over
     /// Spatialite2Shp, as RoadConditionDataManager.SaveConditionShape does).
     /// </summary>
+    [Collection("WinForms")]
     public class RoadConditionToolTests
     {
+        private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
         /// <summary>The engine stand-in's own setter of the loaded model's SRID (the .prj follows it).</summary>
         [DllImport("AlvoZo.Interop.dll")]
         private static extern void SetModelSrid(int iSrid);
@@ -81,6 +89,75 @@ namespace Program.Tests.AlvoZo.Tools
             Assert.Equal(2.5, part.Condition.ZWFLI);
             Assert.Equal(3.093, part.Condition.ConditionValue, 4);
             Assert.Equal(5, AP9Parameter.calculateZustandsklasse(part.Condition.ConditionValue));
+        }
+
+        [Fact]
+        public void StreetSectionWithPartsIsCreatedInTheWorkspaceAndARatingIsStored()
+        {
+            using (var file = new SqliteTestDb())
+            using (var map = new MapForm())
+            using (var address = new AddressForm())
+            using (var vector = new VectorDataForm(map, address))
+            using (var tool = (RoadConditionForm)Activator.CreateInstance(typeof(RoadConditionForm), Members, null, new object[] { map, vector, null }, null))
+            {
+                try
+                {
+                    // two street parts of one section, imported by the new-workspace dialog (ogr2ogr)
+                    string strSource = Path.Combine(file.Directory, "streets.geojson");
+                    File.WriteAllText(strSource, "{\"type\":\"FeatureCollection\",\"features\":[" +
+                        "{\"type\":\"Feature\",\"properties\":{\"KEY\":\"S1\",\"NAME\":\"Main Street\",\"SECTION\":\"A1\",\"COLOR\":\"#FF0000\"},\"geometry\":{\"type\":\"LineString\",\"coordinates\":[[9.0,48.0],[9.001,48.0]]}}," +
+                        "{\"type\":\"Feature\",\"properties\":{\"KEY\":\"S1\",\"NAME\":\"Main Street\",\"SECTION\":\"A1\",\"COLOR\":\"#00FF00\"},\"geometry\":{\"type\":\"LineString\",\"coordinates\":[[9.001,48.0],[9.002,48.0]]}}]}");
+                    var config = (RoadConditionSettings)typeof(RoadConditionForm).GetProperty("SettingsRoadCondition", Members).GetValue(tool);
+                    using (var form = new NewConditionDbLayerForm(file.Directory, tool))
+                    {
+                        Type type = typeof(NewConditionDbLayerForm);
+                        ((Control)type.GetField("_textSource", Members).GetValue(form)).Text = strSource;
+                        ((Control)type.GetField("_textName", Members).GetValue(form)).Text = "streets";
+                        type.GetMethod("ImportSource", Members).Invoke(form, null);
+                        foreach (var combo in new[] { ("_comboStreetKey", "KEY"), ("_comboStreetName", "NAME"), ("_comboSection", "SECTION"), ("_comboColor", "COLOR") })
+                            ((Control)type.GetField(combo.Item1, Members).GetValue(form)).Text = combo.Item2;
+                        type.GetMethod("OnOkBtnClick", Members).Invoke(form, new object[] { null, EventArgs.Empty });
+                        Assert.Equal(DialogResult.OK, form.DialogResult);
+                        // as the tool's new-rating button takes the dialog's layers
+                        config.Layers.Add(form.ImportedLayers.Single());
+                    }
+
+                    StreetSection section = config._dicStreetSections.Values.Single();
+                    Assert.Equal("A1", section.Section);
+                    Assert.Equal("Main Street", section.StreetName);
+                    Assert.Equal(2, section.StreetParts.Count);
+
+                    // rated as the asphalt wizard rates it, then written to the part's row
+                    StreetPart part = section.StreetParts[0];
+                    part.Status = StreetPartWorkingStatus.DONE;
+                    part.Condition.ZWAUN = 2.0;
+                    part.Condition.ZWSPT_percent = 12;
+                    part.Condition.ZWSPT = AP9Parameter.calculateZWSPT(12);
+                    ((RoadConditionDataManager)typeof(RoadConditionForm).GetField("_dataManager", Members).GetValue(tool)).UpdatePartInDB(part);
+
+                    var factory = (RoadConditionForm.IConnectionFactory)typeof(RoadConditionForm).GetField("_tab1", Members).GetValue(tool);
+                    using (DbConnection conn = factory.GetConnection(config.Layers[0]))
+                    using (DbCommand cmd = conn.CreateCommand())
+                    {
+                        cmd.CommandText = "SELECT (SELECT COUNT(*) FROM streets_mainSection WHERE Section = 'A1' AND StreetKey = 'S1'), ROC, ZWA, ZWS FROM streets WHERE OGC_FID = @id";
+                        SqliteHelper.AddParameter(cmd, "@id", part.PK_UID);
+                        using (DbDataReader reader = cmd.ExecuteReader())
+                        {
+                            Assert.True(reader.Read());
+                            Assert.Equal(1L, Convert.ToInt64(reader.GetValue(0)));
+                            Assert.Equal("DONE", reader.GetValue(1));
+                            Assert.Equal(2.0, Convert.ToDouble(reader.GetValue(2)));
+                            Assert.Equal(12.0, Convert.ToDouble(reader.GetValue(3)));
+                        }
+                    }
+                }
+                finally
+                {
+                    foreach (EventInfo ev in typeof(Engine).GetEvents(BindingFlags.Static | BindingFlags.Public))
+                        foreach (Delegate d in (typeof(Engine).GetField(ev.Name, BindingFlags.Static | BindingFlags.NonPublic)?.GetValue(null) as Delegate)?.GetInvocationList() ?? new Delegate[0])
+                            if (d.Target is global::AlvoZo.UI.Tools.TemplateToolControl) ev.RemoveEventHandler(null, d);
+                }
+            }
         }
 
         [Fact]

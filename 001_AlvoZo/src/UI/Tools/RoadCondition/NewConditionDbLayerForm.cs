@@ -86,9 +86,10 @@ namespace AlvoZo.UI.Tools.RoadCondition
             _strTarget = Path.Combine(_strDataDirectory, CoreTools.GetMD5HashAsString(DateTime.Now.ToString()) + ".sqlite");
             if (!Directory.Exists(_strDataDirectory)) Directory.CreateDirectory(_strDataDirectory);
 
-            // ogr2ogr (gdal-bin) is looked up on PATH.
+            // ogr2ogr (gdal-bin) is looked up on PATH. LAUNDER=NO keeps the column names as they
+            // are, so the id column stays OGC_FID, the name the data manager looks it up by.
             ProcessStartInfo psi = new ProcessStartInfo("ogr2ogr",
-                "-f SQLite -dsco SPATIALITE=YES \"" + _strTarget + "\" \"" + _textSource.Text + "\" -nln \"" + _textName.Text + "\" -nlt PROMOTE_TO_MULTI")
+                "-f SQLite -dsco SPATIALITE=YES -lco LAUNDER=NO \"" + _strTarget + "\" \"" + _textSource.Text + "\" -nln \"" + _textName.Text + "\" -nlt PROMOTE_TO_MULTI")
             {
                 UseShellExecute = false,
                 CreateNoWindow = true,

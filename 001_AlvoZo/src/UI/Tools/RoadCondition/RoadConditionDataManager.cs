@@ -1106,8 +1106,8 @@ namespace AlvoZo.UI.Tools.RoadCondition
 							com.CommandText = "INSERT INTO " + strTableListName +
 								" (PK_UID,Section, StreetKey, StreetName, Visible) " +
 								"VALUES(NULL,@Section, @StreetKey,@StreetName,@Visible)";
-							// @Visible is never added as a parameter, so the statement depends on
-							// how the provider treats an unbound parameter.
+							// New sections start out visible (LoadWorkspace reads Visible as a boolean).
+							SqliteHelper.AddParameter(com, "@Visible", true);
 							SqliteHelper.AddParameter(com, "@StreetName", "");
 							SqliteHelper.AddParameter(com, "@StreetKey", "");
 							SqliteHelper.AddParameter(com, "@Section", "");

@@ -547,7 +547,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
             var ds = _gridData.DataSource as XPServerCollectionSource;
             // Limits the server-mode source to the selected part's row, which is why later code
             // reads row 0 or the focused row.
-            ds.FixedFilterString = "PK_UID = " + iUniqueID.ToString();
+            ds.FixedFilterString = "OGC_FID = " + iUniqueID.ToString();
 
             _gvData.OptionsEditForm.EditFormColumnCount = _part.Parent.Parent.Layer.EditFormColumnCount;
 

@@ -82,7 +82,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
 			int keyId = part.GetPart().PK_UID;
 
-			((DevExpress.Xpo.XPServerCollectionSource)_gridData.DataSource).FixedFilterString = "FK_PART_UID=" + keyId;
+			((DevExpress.Xpo.XPServerCollectionSource)_gridData.DataSource).FixedFilterString = "OGC_FID=" + keyId;
 			_gvData.OptionsEditForm.EditFormColumnCount = _part.Parent.Parent.Layer.EditFormColumnCount;
 
 			// partWasNull is false exactly when the placeholder was built; in that case part is
@@ -248,7 +248,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 			else
 			{
 				_textAUN.Text = "";
-				if (_partbinding != null) _partbinding.ZWAUN = "-";
+				if (_partbinding != null) _partbinding.ZWAUN = BAB3DStrings.NOT_SET;
 			}
 		}
 

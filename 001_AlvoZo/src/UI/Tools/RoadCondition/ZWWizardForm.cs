@@ -591,7 +591,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 			ClearFields(false);
 
 			int uid = part.GetPart().PK_UID;
-			((XPServerCollectionSource)_gridData.DataSource).FixedFilterString = "fk_uid = " + uid.ToString();
+			((XPServerCollectionSource)_gridData.DataSource).FixedFilterString = "OGC_FID = " + uid.ToString();
 
 			_gvData.OptionsEditForm.EditFormColumnCount = _part.Parent.Parent.Layer.EditFormColumnCount;
 

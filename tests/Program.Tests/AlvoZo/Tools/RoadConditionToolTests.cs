@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -191,6 +192,64 @@ namespace Program.Tests.AlvoZo.Tools
                 Assert.Equal(5, Convert.ToInt32(rated["Zustandskl"]));
                 Assert.Equal(2.0, Convert.ToDouble(rated["ZW_AUN_in_"]), 4);
                 Assert.Equal("TODO", features[1].Attributes["BEARBEITUN"]);
+            }
+        }
+
+        [Fact]
+        public void MapLayerThemeGivesEachPartTheColourOfItsValue()
+        {
+            string strModel = Path.GetTempFileName();
+            Engine.Initialize(IntPtr.Zero, IntPtr.Zero);
+            SetModelSrid(25832);
+            Assert.True(Engine.LoadModelAsync(strModel).Wait(5000));
+            try
+            {
+                using (var file = new SqliteTestDb())
+                using (var host = new Form { Width = 600, Height = 500 })
+                using (var map = new MapForm { Dock = DockStyle.Fill })
+                using (var address = new AddressForm())
+                using (var vector = new VectorDataForm(map, address))
+                using (var tool = (RoadConditionForm)Activator.CreateInstance(typeof(RoadConditionForm), Members, null, new object[] { map, vector, null }, null))
+                {
+                    ((MapSettings)typeof(MapForm).GetProperty("Settings", Members).GetValue(map)).SelectedService = -14;
+                    // the main form's dock panel, whose caption names the tool's map layers
+                    typeof(global::AlvoZo.UI.Tools.TemplateToolControl).GetProperty("DockPanel", Members).SetValue(tool, new DevExpress.XtraBars.Docking.DockPanel { Text = "Road condition" });
+                    host.Controls.Add(map);
+                    host.Show();
+                    map.Load();
+                    Application.DoEvents();
+
+                    // a done part in the status colour as the overlays write it (#AARRGGBB), a part in a
+                    // colour of its own and a part without one (the layer's colour)
+                    using (DbConnection conn = CreateWorkspace(file, 3))
+                    using (DbCommand cmd = conn.CreateCommand())
+                    {
+                        cmd.CommandText = "ALTER TABLE parts ADD COLUMN COLOR TEXT; UPDATE parts SET COLOR = '#FF90EE90' WHERE PK_UID = 1; UPDATE parts SET COLOR = '#FF0000' WHERE PK_UID = 2;";
+                        cmd.ExecuteNonQuery();
+                    }
+                    var w = new RoadConditionSettings.LayerWrapper("parts") { SourceAbs = file.File, ColorAttribute = "COLOR", ColorAlpha = 255, ColorBlue = 255 };
+                    var config = (RoadConditionSettings)typeof(RoadConditionForm).GetProperty("SettingsRoadCondition", Members).GetValue(tool);
+                    config.Layers.Add(w);
+                    object tab1 = typeof(RoadConditionForm).GetField("_tab1", Members).GetValue(tool);
+                    tab1.GetType().GetMethod("RegisterMapLayers", Members).Invoke(tab1, null);
+
+                    var pair = ((System.Collections.IDictionary)tab1.GetType().GetField("_dicMapLayers", Members).GetValue(tab1))[w];
+                    var layer = (SharpMap.Layers.VectorLayer)pair.GetType().GetProperty("V2").GetValue(pair);
+                    Assert.IsType<RoadConditionLayerTheme>(layer.Theme);
+                    var ds = new SharpMap.Data.FeatureDataSet();
+                    layer.ExecuteIntersectionQuery(layer.Envelope, ds);
+                    var colours = ds.Tables[0].Cast<SharpMap.Data.FeatureDataRow>().OrderBy(r => Convert.ToInt32(r["PK_UID"]))
+                        .Select(r => ((SharpMap.Styles.VectorStyle)layer.Theme.GetStyle(r)).Line.Color.ToArgb()).ToArray();
+                    Assert.Equal(new[] { Color.LightGreen.ToArgb(), Color.Red.ToArgb(), Color.Blue.ToArgb() }, colours);
+                }
+            }
+            finally
+            {
+                Engine.CloseModel();
+                File.Delete(strModel);
+                foreach (EventInfo ev in typeof(Engine).GetEvents(BindingFlags.Static | BindingFlags.Public))
+                    foreach (Delegate d in (typeof(Engine).GetField(ev.Name, BindingFlags.Static | BindingFlags.NonPublic)?.GetValue(null) as Delegate)?.GetInvocationList() ?? new Delegate[0])
+                        if (d.Target is global::AlvoZo.UI.Tools.TemplateToolControl) ev.RemoveEventHandler(null, d);
             }
         }
 

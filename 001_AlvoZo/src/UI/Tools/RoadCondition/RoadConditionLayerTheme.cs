@@ -39,9 +39,9 @@ namespace AlvoZo.UI.Tools.RoadCondition
                 // Falls back to the layer colour built from its ARGB parts; for example alpha 128
                 // with red 255 gives a half-transparent red.
                 var color = System.Drawing.Color.FromArgb(_wrapper.ColorAlpha, _wrapper.ColorRed, _wrapper.ColorGreen, _wrapper.ColorBlue);
-                // A per-feature colour value takes priority; the configured attribute is read only
-                // when that value is null or empty.
-                var value = feature[Shape.ColorAttribute];
+                // A per-feature colour value, where the layer's table has that column, takes
+                // priority; the configured attribute is read only when that value is null or empty.
+                var value = feature.Table.Columns.Contains(Shape.ColorAttribute) ? feature[Shape.ColorAttribute] : null;
                 var strValue = Convert.ToString(value);
                 if (String.IsNullOrEmpty(strValue))
                 {

@@ -191,8 +191,11 @@ EXPORT int32_t IsModelPrivate(void) { return 0; }
 EXPORT int32_t IsModelPasswordProtected(void) { return 0; }
 EXPORT int32_t GetFeatureCount(void) { return 0; }
 EXPORT int32_t GetFeature(int32_t iIndex) { return 0; }
-/* A model has the panorama feature (CF_PANORAMA, 1) where it has panorama metadata; the others the stand-in lacks. */
-EXPORT int32_t HasFeature(int32_t iFeature) { return iFeature == 1 && nPanos > 0; }
+/* A model has the panorama feature (CF_PANORAMA, 1) where it has panorama metadata; its other features (its
+ * permissions: measuring, objects, ...) come from its metadata, which the stand-in doesn't read: SetModelFeature
+ * (the stand-in's own export, for tests and runs by hand) gives them, none until then. */
+EXPORT int32_t HasFeature(int32_t iFeature) { return (iFeature == 1 && nPanos > 0) || E(0, "ModelFeature|%d", iFeature)->v[0]; }
+EXPORT void SetModelFeature(int32_t iFeature, int32_t bHas) { E(1, "ModelFeature|%d", iFeature)->v[0] = bHas; }
 /* The model's SRID comes from its metadata, which the stand-in doesn't read: SetModelSrid (the
  * stand-in's own export, for tests and runs by hand) gives it, 0 until then. */
 EXPORT int32_t GetModelSrid(void) { return (int32_t)E(0, "ModelSrid")->v[0]; }
@@ -293,9 +296,49 @@ EXPORT int32_t SavePanoramaMetadata(const char* strNewFilename) { return savePan
 EXPORT int32_t SavePanoramaMetadataToText(const char* strFilename) { return savePanoramas(strFilename); }
 EXPORT int32_t SavePanoramaMetadataToSpatialDb(const char* strDbFilename, int32_t bMergeDuorama) { return 1; }
 EXPORT void SavePanoramaImage(const char* strFilename) { }
-EXPORT int32_t StartMeasurement(int32_t iType, const char* strCategory, float fOffset) { return 1; }
-EXPORT int32_t StopMeasurement(int32_t bCancel) { return 1; }
-EXPORT int32_t IsMeasuring(void) { return 0; }
+/* ---- measuring: StartMeasurement opens a measurement of its type in its category (the category's next index,
+ * MeasurementStarted); each point picked in the 3D view is added to it (PickMeasurementPoint, the stand-in's own
+ * export standing in for the user's click, for tests and runs by hand: MeasurementSegmentAdded); StopMeasurement
+ * ends it (MeasurementStopped with its length and height difference), cancelled it is dropped (index -1). The
+ * category of the measurement last started is the one that GetLastMeasurementCategory gives. ---- */
+typedef void (*mucb)(int32_t, int32_t, float, float, float, float);
+static int32_t next(const char *strKind, const char *strCategory);
+/* Length of a measurement's line through its points, in 3D or in x and y only. */
+static double length(int32_t iIndex, const char *strCategory, int b3d)
+{
+	struct ent *e = E(0, "Measurement|%d|%s", iIndex, strCategory); double d = 0, dx, dy, dz; int i;
+	for (i = 1; i < e->n; i++) { dx = e->p[3 * i] - e->p[3 * i - 3]; dy = e->p[3 * i + 1] - e->p[3 * i - 2]; dz = b3d ? e->p[3 * i + 2] - e->p[3 * i - 1] : 0; d += sqrt(dx * dx + dy * dy + dz * dz); }
+	return d;
+}
+static float rise(struct ent *e) { return e->n > 1 ? (float)(e->p[3 * e->n - 1] - e->p[2]) : 0; }
+EXPORT int32_t StartMeasurement(int32_t iType, const char* strCategory, float fOffset)
+{
+	struct ent *m = E(1, "Measuring"), *e;
+	if (m->v[0]) return 0;
+	STR(m, strCategory); m->v[0] = 1; m->v[1] = next("Measurement", strCategory); m->v[2] = iType;
+	e = E(1, "Measurement|%d|%s", (int32_t)m->v[1], strCategory); e->v[0] = iType; e->v[1] = e->v[2] = 0; e->n = 0;
+	CALL(MeasurementStarted, iicb, (int32_t)m->v[1], iType);
+	return 1;
+}
+EXPORT int32_t PickMeasurementPoint(double dX, double dY, double dZ)
+{
+	struct ent *m = E(0, "Measuring"), *e;
+	if (!m->v[0]) return 0;
+	e = E(1, "Measurement|%d|%s", (int32_t)m->v[1], m->s);
+	e->p = realloc(e->p, sizeof(double) * 3 * (e->n + 1)); e->p[3 * e->n] = dX; e->p[3 * e->n + 1] = dY; e->p[3 * e->n + 2] = dZ; e->n++;
+	CALL(MeasurementSegmentAdded, mucb, (int32_t)m->v[1], (int32_t)m->v[2], (float)length((int32_t)m->v[1], m->s, 1), rise(e), 0.0f, 0.0f);
+	return 1;
+}
+EXPORT int32_t StopMeasurement(int32_t bCancel)
+{
+	struct ent *m = E(0, "Measuring"), *e; int32_t i = (int32_t)m->v[1];
+	if (!m->v[0]) return 0;
+	m->v[0] = 0; e = E(1, "Measurement|%d|%s", i, m->s);
+	if (bCancel) { e->n = 0; E(1, "MeasurementCount|%s", m->s)->v[0]--; i = -1; }
+	CALL(MeasurementStopped, mucb, i, (int32_t)m->v[2], (float)length(i, m->s, 1), rise(e), 0.0f, 0.0f);
+	return 1;
+}
+EXPORT int32_t IsMeasuring(void) { return (int32_t)E(0, "Measuring")->v[0]; }
 EXPORT int32_t GetMeasurementCategoryCount(void) { return 0; }
 EXPORT int32_t GetMeasurementCategoryName(int32_t iIndex, char* sbCategory) { TXT(sbCategory, ""); return 0; }
 EXPORT int32_t SetMeasurementCategory(int32_t iOldIndex, const char* strOldCategory, const char* strNewCategory) { return 1; }
@@ -313,8 +356,8 @@ EXPORT int32_t SetMeasurementCategoryProperties(const char* strCategory, int32_t
 EXPORT int32_t CorrectMeasurementHeight(int32_t iIndex, const char* strCategory, int32_t iMode, float fHeight) { return 1; }
 EXPORT void SetMeasurementCaption(int32_t iIndex, const char* strCategory, const char* strCaption) { struct ent *e = E(1, "MeasurementCaption|%d|%s", iIndex, strCategory); STR(e, strCaption); }
 EXPORT void GetMeasurementCaption(int32_t iIndex, const char* strCategory, char* sbCaption) { TXT(sbCaption, E(0, "MeasurementCaption|%d|%s", iIndex, strCategory)->s); }
-EXPORT float GetMeasurementDistance2d(int32_t iIndex, const char* strCategory) { return 0; }
-EXPORT float GetMeasurementDistance3d(int32_t iIndex, const char* strCategory) { return 0; }
+EXPORT float GetMeasurementDistance2d(int32_t iIndex, const char* strCategory) { return (float)length(iIndex, strCategory, 0); }
+EXPORT float GetMeasurementDistance3d(int32_t iIndex, const char* strCategory) { return (float)length(iIndex, strCategory, 1); }
 EXPORT float GetMeasurementHeightDifference(int32_t iIndex, const char* strCategory) { return 0; }
 EXPORT float GetMeasurementArea2d(int32_t iIndex, const char* strCategory) { return 0; }
 EXPORT float GetMeasurementArea3d(int32_t iIndex, const char* strCategory) { return 0; }
@@ -339,7 +382,7 @@ EXPORT int32_t GetMeasurementAttributeIndex(int32_t iIndex, const char* strCateg
 EXPORT int32_t RemoveMeasurementAttribute(int32_t iIndex, const char* strCategory, int32_t iAttrIndex) { return 1; }
 EXPORT int32_t EditMeasurement(int32_t iIndex, const char* strCategory, int32_t iMode) { return 1; }
 EXPORT int32_t ContinueMeasurement(int32_t iIndex, const char* strCategory) { return 1; }
-EXPORT void GetLastMeasurementCategory(char* sbCategory) { TXT(sbCategory, ""); }
+EXPORT void GetLastMeasurementCategory(char* sbCategory) { TXT(sbCategory, E(0, "Measuring")->s); }
 EXPORT int32_t StartStitching(const char* strCategory, float fScale, int32_t iR, int32_t iG, int32_t iB, int32_t iA) { return 1; }
 EXPORT int32_t StopStitching(void) { return 1; }
 EXPORT int32_t IsStitching(void) { return 0; }

@@ -360,17 +360,17 @@ namespace AlvoZo.UI.Tools.Measurement
                 wrapper.ColorBlue = AlvoZoNET.GetMeasurementColorBlue(iIndex, strCategory);
                 wrapper.ColorAlpha = AlvoZoNET.GetMeasurementColorAlpha(iIndex, strCategory);
 
-                // Points are stored flat as "x|y|z|x|y|z..." in invariant culture, so reading them
+                // Points are stored flat as "x y z x y z..." in invariant culture, so reading them
                 // back does not depend on the locale. For example, two points give
-                // "1.5|2|0.3|4|5.25|0.3". No points gives an empty string.
+                // "1.5 2 0.3 4 5.25 0.3". No points gives an empty string.
                 wrapper.Points = String.Empty;
                 int iCount = AlvoZoNET.GetMeasurementPointCount(iIndex, strCategory);
                 for (int i = 0; i < iCount; i++)
                 {
-                    // A separator goes only between triples, so the string never starts with "|".
+                    // A separator goes only between triples, so the string never starts with " ".
                     if (!String.IsNullOrEmpty(wrapper.Points))
-                        wrapper.Points += "|";
-                    wrapper.Points += AlvoZoNET.GetMeasurementPointX(iIndex, strCategory, i).ToString(CultureInfo.InvariantCulture) + "|" + AlvoZoNET.GetMeasurementPointY(iIndex, strCategory, i).ToString(CultureInfo.InvariantCulture) + "|" + AlvoZoNET.GetMeasurementPointZ(iIndex, strCategory, i).ToString(CultureInfo.InvariantCulture);
+                        wrapper.Points += " ";
+                    wrapper.Points += AlvoZoNET.GetMeasurementPointX(iIndex, strCategory, i).ToString(CultureInfo.InvariantCulture) + " " + AlvoZoNET.GetMeasurementPointY(iIndex, strCategory, i).ToString(CultureInfo.InvariantCulture) + " " + AlvoZoNET.GetMeasurementPointZ(iIndex, strCategory, i).ToString(CultureInfo.InvariantCulture);
                 }
 
                 wrapper.Pitch = AlvoZoNET.GetMeasurementPitch(iIndex, strCategory);
@@ -414,8 +414,8 @@ namespace AlvoZo.UI.Tools.Measurement
                                 for (int i = 0; i < iCount; i++)
                                 {
                                     if (!String.IsNullOrEmpty(wrapper.Points))
-                                        wrapper.Points += "|";
-                                    wrapper.Points += AlvoZoNET.GetMeasurementPointX(iIndex, strCategory, i).ToString(CultureInfo.InvariantCulture) + "|" + AlvoZoNET.GetMeasurementPointY(iIndex, strCategory, i).ToString(CultureInfo.InvariantCulture) + "|" + AlvoZoNET.GetMeasurementPointZ(iIndex, strCategory, i).ToString(CultureInfo.InvariantCulture);
+                                        wrapper.Points += " ";
+                                    wrapper.Points += AlvoZoNET.GetMeasurementPointX(iIndex, strCategory, i).ToString(CultureInfo.InvariantCulture) + " " + AlvoZoNET.GetMeasurementPointY(iIndex, strCategory, i).ToString(CultureInfo.InvariantCulture) + " " + AlvoZoNET.GetMeasurementPointZ(iIndex, strCategory, i).ToString(CultureInfo.InvariantCulture);
                                 }
 
                                 wrapper.Pitch = AlvoZoNET.GetMeasurementPitch(iIndex, strCategory);

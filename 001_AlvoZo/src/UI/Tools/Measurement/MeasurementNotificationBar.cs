@@ -11,6 +11,11 @@ namespace AlvoZo.UI.Tools.Measurement
 
 		private LabelControl _lblNotification;
 
+		public MeasurementNotificationBar()
+		{
+			InitializeComponent();
+		}
+
 		/// <summary>
 		/// Hides the control's own Text and forwards it to the label, so the string may carry
 		/// formatting tags and wraps by growing the label's height.

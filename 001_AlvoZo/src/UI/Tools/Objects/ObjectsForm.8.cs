@@ -153,8 +153,8 @@ namespace AlvoZo.UI.Tools.Objects
                         Dirty = true;
                     }
                     break;
-                case AlvoZoProject.ObjectInsertMode.Point:
-                    // The point, line and polygon modes do not create an object yet. They lock the
+                case AlvoZoProject.ObjectInsertMode.AlongLine:
+                    // The line, point and offset modes do not create an object yet. They lock the
                     // grid and both bars, keep the pending wrapper in _nextObjectWrapper, and
                     // start an interactive measurement, so the object is finished once that
                     // measurement ends. Position, orientation and caption are left unset until
@@ -182,11 +182,11 @@ namespace AlvoZo.UI.Tools.Objects
                         _nextObjectWrapper.Texture = Path.GetFileName(strSource);
                     }
 
-                    // The first argument selects the measurement kind: 0 here, 3 for line and 9
-                    // for polygon. Only the polygon mode passes the insert offset.
+                    // The first argument selects the measurement kind: 0 (two points) along a line
+                    // here, 3 at a point and 9 at a point with offset, which alone passes the offset.
                     AlvoZoNET.StartMeasurement(0, objectSettings.MeasurementCategoryProperties.Name, 0.0f);
                     break;
-                case AlvoZoProject.ObjectInsertMode.Line:
+                case AlvoZoProject.ObjectInsertMode.AtPoint:
                     _bActive = true;
                     _gridObjects.Enabled = false;
                     EnableBar(_barObjects, false);
@@ -212,7 +212,7 @@ namespace AlvoZo.UI.Tools.Objects
 
                     AlvoZoNET.StartMeasurement(3, objectSettings.MeasurementCategoryProperties.Name, 0.0f);
                     break;
-                case AlvoZoProject.ObjectInsertMode.Polygon:
+                case AlvoZoProject.ObjectInsertMode.AtPointWithOffset:
                     _bActive = true;
                     _gridObjects.Enabled = false;
                     EnableBar(_barObjects, false);

@@ -15,6 +15,11 @@ namespace AlvoZo.UI.Tools.Objects
 
 		private DevExpress.XtraEditors.LabelControl _lblNotification;
 
+		public ObjectsNotificationBar()
+		{
+			InitializeComponent();
+		}
+
 		/// <summary>
 		/// Hides the base Text so reads and writes go straight to the label.
 		/// </summary>

@@ -111,6 +111,15 @@ namespace Shared.Sqlite.Utils
                     // no SpatiaLite function: it casts the geometry to the column's dimension model
                     // through SpatiaLite's CastToXY/XYZ/XYM/XYZM.
                     conn.CreateFunction("setGeomTypeFromEWKT", (string strDimension, byte[] arrGeometry) => CastGeometry(conn, strDimension, arrGeometry));
+
+                    // ForceSfRhr(geometry) and ForceXyz(geometry), which CleanupDatabase repairs and
+                    // flattens with, are no SpatiaLite functions either: they orient polygon rings by the
+                    // right-hand rule (exterior clockwise) through SpatiaLite's ST_ForcePolygonCW, and
+                    // cast to XYZ. Its RecoverGeometryColumn(table, column, srid) takes the geometry
+                    // type and dimension from the stored data.
+                    conn.CreateFunction("ForceSfRhr", (byte[] arrGeometry) => CallGeometryFunction(conn, "ST_ForcePolygonCW", arrGeometry));
+                    conn.CreateFunction("ForceXyz", (byte[] arrGeometry) => CastGeometry(conn, "XYZ", arrGeometry));
+                    conn.CreateFunction("RecoverGeometryColumn", (string strTable, string strColumn, long lSrid) => RecoverGeometryColumn(conn, strTable, strColumn, lSrid));
                 }
             }
             catch(Exception)
@@ -136,11 +145,34 @@ namespace Shared.Sqlite.Utils
                 default: throw new ArgumentException("Unknown dimension model: " + strDimension);
             }
 
+            return CallGeometryFunction(conn, strCast, arrGeometry);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static byte[] CallGeometryFunction(SqliteConnection conn, string strFunction, byte[] arrGeometry)
+        {
             using(var cmd = conn.CreateCommand())
             {
-                cmd.CommandText = $"SELECT {strCast}(@geometry)";
+                cmd.CommandText = $"SELECT {strFunction}(@geometry)";
                 cmd.AddParameter("@geometry", (object)arrGeometry ?? DBNull.Value);
                 return cmd.ExecuteScalar() as byte[];
+            }
+        }
+
+        /// <summary>
+        /// Registers the column with SpatiaLite's RecoverGeometryColumn under the SRID given and
+        /// the type and dimension of its first geometry ("POINT Z" is given as POINTZ).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static long RecoverGeometryColumn(SqliteConnection conn, string strTable, string strColumn, long lSrid)
+        {
+            using(var cmd = conn.CreateCommand())
+            {
+                cmd.CommandText = $"SELECT RecoverGeometryColumn(@table, @geometry, @srid, (SELECT Replace(GeometryType({QuoteIdentifier(strColumn)}), ' ', '') FROM {QuoteIdentifier(strTable)} WHERE {QuoteIdentifier(strColumn)} IS NOT NULL LIMIT 1))";
+                cmd.AddParameter("@table", strTable);
+                cmd.AddParameter("@geometry", strColumn);
+                cmd.AddParameter("@srid", lSrid);
+                return Convert.ToInt64(cmd.ExecuteScalar());
             }
         }
 

@@ -261,5 +261,90 @@ namespace Program.Tests.AlvoZo.Tools
                 }
             }
         }
+
+        /// <summary>
+        /// The text import dialog run on a CSV of these lines (x;y;name, EPSG:25832, decimal point) as the user
+        /// runs it: loaded, easting and northing mapped, OK. Error boxes are closed and counted; gives the dialog.
+        /// </summary>
+        private global::AlvoZo.UI.Tools.VectorData.ImportTextLayerForm ImportText(out int iErrors, params string[] arrLines)
+        {
+            string strCsv = Path.Combine(_strFolder, "points.csv");
+            // the dialog's first encoding, Unicode
+            File.WriteAllLines(strCsv, arrLines, System.Text.Encoding.Unicode);
+            SetModelSrid(25832);
+            global::AlvoZo.NET.AlvoZoNET.Initialize(IntPtr.Zero, IntPtr.Zero);
+            var form = new global::AlvoZo.UI.Tools.VectorData.ImportTextLayerForm(Path.Combine(_strFolder, "data"));
+            var type = form.GetType();
+            Func<string, object> field = strName => type.GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+            int iBoxes = 0;
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                var box = System.Windows.Forms.Application.OpenForms.OfType<global::Shared.UI.Forms.TemplateMessageBox>().FirstOrDefault();
+                if (box != null)
+                {
+                    iBoxes++;
+                    box.Close();
+                }
+            };
+            timer.Start();
+            try
+            {
+                form.Show();
+                ((System.Windows.Forms.TextBox)field("_textPath")).Text = strCsv;
+                ((System.Windows.Forms.CheckBox)field("_radioSeparatorSemicolon")).Checked = true;
+                ((System.Windows.Forms.CheckBox)field("_radioDecimalPoint")).Checked = true;
+                type.GetMethod("OnLoadBtnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                ((System.Windows.Forms.ComboBox)field("_comboEastingMapping")).SelectedIndex = 1;
+                ((System.Windows.Forms.ComboBox)field("_comboNorthingMapping")).SelectedIndex = 2;
+                ((System.Windows.Forms.NumericUpDown)field("_udSrid")).Value = 25832;
+                type.GetMethod("OnOkBtnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            iErrors = iBoxes;
+            return form;
+        }
+
+
+        [Fact]
+        public void CsvWithCoordinatesIsImportedAsPointLayer()
+        {
+            int iErrors;
+            using (var form = ImportText(out iErrors, "x;y;name", "691000.5;5334000;Linde", "691010;5334020.25;Eiche"))
+            {
+                Assert.Equal(0, iErrors);
+                Assert.Equal(System.Windows.Forms.DialogResult.OK, form.DialogResult);
+                var layer = form.ImportedLayer;
+                using (var conn = SqliteHelper.GetSqliteConnection(new SqliteConnectionStringBuilder { DataSource = layer.SourceAbs }.ConnectionString, true))
+                using (var cmd = conn.CreateCommand())
+                {
+                    cmd.CommandText = "SELECT name, X(geometry), Y(geometry), Z(geometry) FROM " + layer.Name + " ORDER BY rowid";
+                    var listRows = new List<string>();
+                    using (var reader = cmd.ExecuteReader())
+                    {
+                        while (reader.Read())
+                            listRows.Add(string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0} {1:0.000} {2:0.000} {3}", reader[0], reader[1], reader[2], reader[3]));
+                    }
+                    // to the millimetre: the dialog transforms even from the model's own SRID
+                    Assert.Equal(new[] { "Linde 691000.500 5334000.000 0", "Eiche 691010.000 5334020.250 0" }, listRows.ToArray());
+                }
+            }
+        }
+
+        [Fact]
+        public void CsvRowWithABadNumberStopsTheImport()
+        {
+            int iErrors;
+            using (var form = ImportText(out iErrors, "x;y;name", "691000;5334000;Linde", "691O10;5334020;Eiche"))
+            {
+                // the error is shown, no layer is handed back and the dialog stays open for another try
+                Assert.Equal(1, iErrors);
+                Assert.Null(form.ImportedLayer);
+                Assert.NotEqual(System.Windows.Forms.DialogResult.OK, form.DialogResult);
+            }
+        }
     }
 }

@@ -138,6 +138,16 @@ Id INTEGER NOT NULL PRIMARY KEY    ON CONFLICT ROLLBACK AUTOINCREMENT";
 
           using (DbCommand command = conn.CreateCommand())
           {
+            // The geometry column gets its spatial index, which CleanupDatabase below clears and
+            // rebuilds.
+            command.CommandText = @"SELECT CreateSpatialIndex(@table, @geometry)";
+            command.AddParameter("@table", cstrFeatureLayerTable);
+            command.AddParameter("@geometry", "geometry");
+            command.ExecuteNonQuery();
+          }
+
+          using (DbCommand command = conn.CreateCommand())
+          {
             // The view exposes the geometry_columns metadata under friendlier names, with a text
             // description for a few known SRIDs and 'N/A' for all others.
             command.CommandText = @"CREATE VIEW geom_geometry_columns AS
@@ -239,8 +249,9 @@ FROM geometry_columns";
               command.CommandText += $@")
 VALUES ({strValues}";
               // The WKT text is built with the invariant culture so the decimal separator is
-              // always a point, whatever the input or UI culture.
-              command.CommandText += @",GeomFromText('POINT(" + dEasting.ToString(CultureInfo.InvariantCulture) +
+              // always a point, whatever the input or UI culture. SpatiaLite reads three coordinates
+              // only as POINTZ (a plain POINT with three gives NULL).
+              command.CommandText += @",GeomFromText('POINTZ(" + dEasting.ToString(CultureInfo.InvariantCulture) +
                                      @" " + dNorthing.ToString(CultureInfo.InvariantCulture) + @" " +
                                      dHeight.ToString(CultureInfo.InvariantCulture) + @")'," + nTargetSrid.ToString() +
                                      ")";

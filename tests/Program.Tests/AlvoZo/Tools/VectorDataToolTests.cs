@@ -276,19 +276,7 @@ namespace Program.Tests.AlvoZo.Tools
             var form = new global::AlvoZo.UI.Tools.VectorData.ImportTextLayerForm(Path.Combine(_strFolder, "data"));
             var type = form.GetType();
             Func<string, object> field = strName => type.GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-            int iBoxes = 0;
-            var timer = new System.Windows.Forms.Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
-            {
-                var box = System.Windows.Forms.Application.OpenForms.OfType<global::Shared.UI.Forms.TemplateMessageBox>().FirstOrDefault();
-                if (box != null)
-                {
-                    iBoxes++;
-                    box.Close();
-                }
-            };
-            timer.Start();
-            try
+            iErrors = ClosingBoxes(() =>
             {
                 form.Show();
                 ((System.Windows.Forms.TextBox)field("_textPath")).Text = strCsv;
@@ -299,13 +287,29 @@ namespace Program.Tests.AlvoZo.Tools
                 ((System.Windows.Forms.ComboBox)field("_comboNorthingMapping")).SelectedIndex = 2;
                 ((System.Windows.Forms.NumericUpDown)field("_udSrid")).Value = 25832;
                 type.GetMethod("OnOkBtnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
-            }
-            finally
-            {
-                timer.Dispose();
-            }
-            iErrors = iBoxes;
+            });
             return form;
+        }
+
+        /// <summary>Runs the action while the message boxes it opens are closed; gives their number.</summary>
+        private static int ClosingBoxes(Action action)
+        {
+            int iBoxes = 0;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var box = System.Windows.Forms.Application.OpenForms.OfType<global::Shared.UI.Forms.TemplateMessageBox>().FirstOrDefault();
+                    if (box != null)
+                    {
+                        iBoxes++;
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return iBoxes;
         }
 
 
@@ -344,6 +348,25 @@ namespace Program.Tests.AlvoZo.Tools
                 Assert.Equal(1, iErrors);
                 Assert.Null(form.ImportedLayer);
                 Assert.NotEqual(System.Windows.Forms.DialogResult.OK, form.DialogResult);
+            }
+        }
+
+        [Fact]
+        public void FieldNameStartingWithADigitIsRefusedByTheNewFieldDialog()
+        {
+            using (var form = new global::AlvoZo.UI.Tools.VectorData.NewFieldForm(new VectorDataSettings.LayerWrapper("trees"), new List<VectorDataSettings.FieldWrapper>()))
+            {
+                var type = form.GetType();
+                var name = (System.Windows.Forms.TextBox)type.GetField("_textName", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                var ok = type.GetMethod("OnOkBtnClick", BindingFlags.Instance | BindingFlags.NonPublic);
+                form.Show();
+                name.Text = "2nd_height";
+                Assert.Equal(1, ClosingBoxes(() => ok.Invoke(form, new object[] { null, EventArgs.Empty })));
+                Assert.NotEqual(System.Windows.Forms.DialogResult.OK, form.DialogResult);
+                // the name put right is taken
+                name.Text = "height_2nd";
+                Assert.Equal(0, ClosingBoxes(() => ok.Invoke(form, new object[] { null, EventArgs.Empty })));
+                Assert.Equal(System.Windows.Forms.DialogResult.OK, form.DialogResult);
             }
         }
     }

@@ -115,10 +115,12 @@ namespace Shared.Sqlite.Utils
                     // ForceSfRhr(geometry) and ForceXyz(geometry), which CleanupDatabase repairs and
                     // flattens with, are no SpatiaLite functions either: they orient polygon rings by the
                     // right-hand rule (exterior clockwise) through SpatiaLite's ST_ForcePolygonCW, and
-                    // cast to XYZ. Its RecoverGeometryColumn(table, column, srid) takes the geometry
-                    // type and dimension from the stored data.
+                    // reduce an XYZM geometry to XYZ (SpatiaLite's CoordDimension gives 'XY', 'XYZ', ...,
+                    // so CleanupDatabase's "> 3" hands every geometry over; the others stay as they are).
+                    // Its RecoverGeometryColumn(table, column, srid) takes the geometry type and
+                    // dimension from the stored data.
                     conn.CreateFunction("ForceSfRhr", (byte[] arrGeometry) => CallGeometryFunction(conn, "ST_ForcePolygonCW", arrGeometry));
-                    conn.CreateFunction("ForceXyz", (byte[] arrGeometry) => CastGeometry(conn, "XYZ", arrGeometry));
+                    conn.CreateFunction("ForceXyz", (byte[] arrGeometry) => ReduceToXyz(conn, arrGeometry));
                     conn.CreateFunction("RecoverGeometryColumn", (string strTable, string strColumn, long lSrid) => RecoverGeometryColumn(conn, strTable, strColumn, lSrid));
                 }
             }
@@ -154,6 +156,17 @@ namespace Shared.Sqlite.Utils
             using(var cmd = conn.CreateCommand())
             {
                 cmd.CommandText = $"SELECT {strFunction}(@geometry)";
+                cmd.AddParameter("@geometry", (object)arrGeometry ?? DBNull.Value);
+                return cmd.ExecuteScalar() as byte[];
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static byte[] ReduceToXyz(SqliteConnection conn, byte[] arrGeometry)
+        {
+            using(var cmd = conn.CreateCommand())
+            {
+                cmd.CommandText = "SELECT CASE WHEN CoordDimension(@geometry) = 'XYZM' THEN CastToXYZ(@geometry) ELSE @geometry END";
                 cmd.AddParameter("@geometry", (object)arrGeometry ?? DBNull.Value);
                 return cmd.ExecuteScalar() as byte[];
             }

@@ -82,7 +82,8 @@ namespace AlvoZo.UI.Tools.VectorData
         public const double CONST_COL_DEFAULT_USERSCALE = 1.0;
         /// <summary>Yellow (ARGB), the colour new layers get.</summary>
         public const int CONST_COL_DEFAULT_USERCOLOR = -256;
-        public const string CONST_COL_DEFAULT_USERACTION = "";
+        /// <summary>No action: an empty SQL text literal, as AddColumn writes the default into the column's SQL.</summary>
+        public const string CONST_COL_DEFAULT_USERACTION = "''";
         /// <summary>No height attribute.</summary>
         public const string CONST_COL_DEFAULT_USERHEIGHT = "";
 

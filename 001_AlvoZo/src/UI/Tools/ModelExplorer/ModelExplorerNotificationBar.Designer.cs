@@ -8,6 +8,11 @@ namespace AlvoZo.UI.Tools.ModelExplorer
 {
 	public class ModelExplorerNotificationBar : global::Shared.UI.Controls.TemplateNotificationBar
 	{
+		public ModelExplorerNotificationBar()
+		{
+			InitializeComponent();
+		}
+
 		//UserControl overrides dispose to clean up the component list.
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Dispose(bool disposing)

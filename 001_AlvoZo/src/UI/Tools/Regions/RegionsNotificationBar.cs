@@ -10,6 +10,11 @@ namespace AlvoZo.UI.Tools.Regions
 {
     public class RegionsNotificationBar : TemplateNotificationBar
     {
+        public RegionsNotificationBar()
+        {
+            InitializeComponent();
+        }
+
         private bool _bUpdating;
 
         public event EventHandler<EventArgs<bool>> ClippingModeChanged;

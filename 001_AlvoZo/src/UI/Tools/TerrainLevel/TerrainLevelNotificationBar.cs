@@ -12,6 +12,10 @@ namespace AlvoZo.UI.Tools.TerrainLevel {
 	/// Info-coloured notification bar for the terrain-level tool.
 	/// </summary>
 	public class TerrainLevelNotificationBar : TemplateNotificationBar {
+		public TerrainLevelNotificationBar() {
+			InitializeComponent();
+		}
+
 		#region Public Properties
 
         /// <summary>

@@ -4,6 +4,11 @@ namespace AlvoZo.UI.Tools.VectorData
 {
     public class VectorDataNotificationBar : global::Shared.UI.Controls.TemplateNotificationBar
     {
+        public VectorDataNotificationBar()
+        {
+            InitializeComponent();
+        }
+
         private IContainer components = null;
         private DevExpress.XtraEditors.LabelControl _lblNotification;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;

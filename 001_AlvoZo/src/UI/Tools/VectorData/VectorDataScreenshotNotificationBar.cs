@@ -10,6 +10,11 @@ namespace AlvoZo.UI.Tools.VectorData
 {
     public class VectorDataScreenshotNotificationBar : TemplateNotificationBar
     {
+        public VectorDataScreenshotNotificationBar()
+        {
+            InitializeComponent();
+        }
+
         #region Events
 
         public event EventHandler RecordBtnClick;

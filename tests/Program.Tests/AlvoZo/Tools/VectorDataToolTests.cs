@@ -261,5 +261,169 @@ namespace Program.Tests.AlvoZo.Tools
                 }
             }
         }
+
+        /// <summary>
+        /// The text import dialog run on a CSV of these lines (x;y;name, EPSG:25832, decimal point) as the user
+        /// runs it: loaded, easting and northing mapped, OK. Error boxes are closed and counted; gives the dialog.
+        /// </summary>
+        private global::AlvoZo.UI.Tools.VectorData.ImportTextLayerForm ImportText(out int iErrors, params string[] arrLines)
+        {
+            string strCsv = Path.Combine(_strFolder, "points.csv");
+            // the dialog's first encoding, Unicode
+            File.WriteAllLines(strCsv, arrLines, System.Text.Encoding.Unicode);
+            SetModelSrid(25832);
+            global::AlvoZo.NET.AlvoZoNET.Initialize(IntPtr.Zero, IntPtr.Zero);
+            var form = new global::AlvoZo.UI.Tools.VectorData.ImportTextLayerForm(Path.Combine(_strFolder, "data"));
+            var type = form.GetType();
+            Func<string, object> field = strName => type.GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+            iErrors = ClosingBoxes(() =>
+            {
+                form.Show();
+                ((System.Windows.Forms.TextBox)field("_textPath")).Text = strCsv;
+                ((System.Windows.Forms.CheckBox)field("_radioSeparatorSemicolon")).Checked = true;
+                ((System.Windows.Forms.CheckBox)field("_radioDecimalPoint")).Checked = true;
+                type.GetMethod("OnLoadBtnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                ((System.Windows.Forms.ComboBox)field("_comboEastingMapping")).SelectedIndex = 1;
+                ((System.Windows.Forms.ComboBox)field("_comboNorthingMapping")).SelectedIndex = 2;
+                ((System.Windows.Forms.NumericUpDown)field("_udSrid")).Value = 25832;
+                type.GetMethod("OnOkBtnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+            });
+            return form;
+        }
+
+        /// <summary>Runs the action while the message boxes it opens are closed; gives their number.</summary>
+        private static int ClosingBoxes(Action action)
+        {
+            int iBoxes = 0;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var box = System.Windows.Forms.Application.OpenForms.OfType<global::Shared.UI.Forms.TemplateMessageBox>().FirstOrDefault();
+                    if (box != null)
+                    {
+                        iBoxes++;
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return iBoxes;
+        }
+
+
+        [Fact]
+        public void CsvWithCoordinatesIsImportedAsPointLayer()
+        {
+            int iErrors;
+            using (var form = ImportText(out iErrors, "x;y;name", "691000.5;5334000;Linde", "691010;5334020.25;Eiche"))
+            {
+                Assert.Equal(0, iErrors);
+                Assert.Equal(System.Windows.Forms.DialogResult.OK, form.DialogResult);
+                var layer = form.ImportedLayer;
+                using (var conn = SqliteHelper.GetSqliteConnection(new SqliteConnectionStringBuilder { DataSource = layer.SourceAbs }.ConnectionString, true))
+                using (var cmd = conn.CreateCommand())
+                {
+                    cmd.CommandText = "SELECT name, X(geometry), Y(geometry), Z(geometry) FROM " + layer.Name + " ORDER BY rowid";
+                    var listRows = new List<string>();
+                    using (var reader = cmd.ExecuteReader())
+                    {
+                        while (reader.Read())
+                            listRows.Add(string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0} {1:0.000} {2:0.000} {3}", reader[0], reader[1], reader[2], reader[3]));
+                    }
+                    // to the millimetre: the dialog transforms even from the model's own SRID
+                    Assert.Equal(new[] { "Linde 691000.500 5334000.000 0", "Eiche 691010.000 5334020.250 0" }, listRows.ToArray());
+                }
+            }
+        }
+
+        [Fact]
+        public void CsvRowWithABadNumberStopsTheImport()
+        {
+            int iErrors;
+            using (var form = ImportText(out iErrors, "x;y;name", "691000;5334000;Linde", "691O10;5334020;Eiche"))
+            {
+                // the error is shown, no layer is handed back and the dialog stays open for another try
+                Assert.Equal(1, iErrors);
+                Assert.Null(form.ImportedLayer);
+                Assert.NotEqual(System.Windows.Forms.DialogResult.OK, form.DialogResult);
+            }
+        }
+
+        [Fact]
+        public void FieldNameStartingWithADigitIsRefusedByTheNewFieldDialog()
+        {
+            using (var form = new global::AlvoZo.UI.Tools.VectorData.NewFieldForm(new VectorDataSettings.LayerWrapper("trees"), new List<VectorDataSettings.FieldWrapper>()))
+            {
+                var type = form.GetType();
+                var name = (System.Windows.Forms.TextBox)type.GetField("_textName", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                var ok = type.GetMethod("OnOkBtnClick", BindingFlags.Instance | BindingFlags.NonPublic);
+                form.Show();
+                name.Text = "2nd_height";
+                Assert.Equal(1, ClosingBoxes(() => ok.Invoke(form, new object[] { null, EventArgs.Empty })));
+                Assert.NotEqual(System.Windows.Forms.DialogResult.OK, form.DialogResult);
+                // the name put right is taken
+                name.Text = "height_2nd";
+                Assert.Equal(0, ClosingBoxes(() => ok.Invoke(form, new object[] { null, EventArgs.Empty })));
+                Assert.Equal(System.Windows.Forms.DialogResult.OK, form.DialogResult);
+            }
+        }
+
+        [Fact]
+        public void ShapefileConvertedByOgr2ogrIsImportedAsLayer()
+        {
+            // a point shapefile (EPSG:25832) converted to SpatiaLite by ogr2ogr with the dialog's own options; the
+            // dialog's command line starts with the resource strVectorPointOgrCommand_x, whose text isn't known
+            string strShp = Path.Combine(_strFolder, "trees.shp"), strDb = Path.Combine(_strFolder, "converted.sqlite");
+            var attributes = new NetTopologySuite.Features.AttributesTable { { "name", "Linde" } };
+            Shapefile.WriteAllFeatures(new[] { new NetTopologySuite.Features.Feature(new Point(691000, 5334000), attributes) }, strShp);
+            using (var ogr = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("ogr2ogr",
+                "-dsco SPATIALITE=YES -q -f SQLite \"" + strDb + "\" \"" + _strFolder + "\" -nln trees -nlt POINT -a_srs EPSG:25832") { UseShellExecute = false }))
+            {
+                ogr.WaitForExit();
+                Assert.Equal(0, ogr.ExitCode);
+            }
+
+            SetModelSrid(25832);
+            global::AlvoZo.NET.AlvoZoNET.Initialize(IntPtr.Zero, IntPtr.Zero);
+            using (var form = new global::AlvoZo.UI.Tools.VectorData.ImportVectorLayerForm(Path.Combine(_strFolder, "data")))
+            {
+                var type = form.GetType();
+                Func<string, FieldInfo> field = strName => type.GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic);
+                int iErrors = ClosingBoxes(() =>
+                {
+                    form.Show();
+                    ((System.Windows.Forms.NumericUpDown)field("_udSrid").GetValue(form)).Value = 25832;
+                    // the conversion finished, as the dialog's launcher reports it
+                    field("_launcher").SetValue(form, new global::Shared.Core.Common.ProcessLauncher { Tag = new global::Shared.Core.Common.Pair<string, int>(strDb, 25832) });
+                    type.GetMethod("OnConversionFinished", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, new global::Shared.Core.Common.EventArgs<int>(0) });
+                    type.GetMethod("OnOkBtnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                    DateTime end = DateTime.Now.AddSeconds(20);
+                    while (form.DialogResult != System.Windows.Forms.DialogResult.OK && DateTime.Now < end)
+                    {
+                        System.Windows.Forms.Application.DoEvents();
+                        System.Threading.Thread.Sleep(20);
+                    }
+                });
+                Assert.Equal(0, iErrors);
+                Assert.Equal(System.Windows.Forms.DialogResult.OK, form.DialogResult);
+                var layer = form.ImportedLayers.Single();
+                using (var conn = SqliteHelper.GetSqliteConnection(new SqliteConnectionStringBuilder { DataSource = layer.SourceAbs }.ConnectionString, true))
+                using (var cmd = conn.CreateCommand())
+                {
+                    cmd.CommandText = "SELECT name, X(GEOMETRY), Y(GEOMETRY), SRID(GEOMETRY) FROM trees";
+                    using (var reader = cmd.ExecuteReader())
+                    {
+                        Assert.True(reader.Read());
+                        Assert.Equal("Linde", reader.GetString(0));
+                        Assert.Equal(691000, reader.GetDouble(1), 3);
+                        Assert.Equal(5334000, reader.GetDouble(2), 3);
+                        Assert.Equal(25832, reader.GetInt32(3));
+                        Assert.False(reader.Read());
+                    }
+                }
+            }
+        }
     }
 }

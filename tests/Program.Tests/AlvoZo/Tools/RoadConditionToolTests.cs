@@ -117,7 +117,13 @@ namespace Program.Tests.AlvoZo.Tools
                         type.GetMethod("ImportSource", Members).Invoke(form, null);
                         foreach (var combo in new[] { ("_comboStreetKey", "KEY"), ("_comboStreetName", "NAME"), ("_comboSection", "SECTION"), ("_comboColor", "COLOR") })
                             ((Control)type.GetField(combo.Item1, Members).GetValue(form)).Text = combo.Item2;
-                        type.GetMethod("OnOkBtnClick", Members).Invoke(form, new object[] { null, EventArgs.Empty });
+                        using (var timer = new Timer { Interval = 200 })
+                        {
+                            // an error's message box is closed, so a failing import fails the test instead of waiting
+                            timer.Tick += (s, e) => Application.OpenForms.OfType<global::Shared.UI.Forms.TemplateMessageBox>().FirstOrDefault()?.Close();
+                            timer.Start();
+                            type.GetMethod("OnOkBtnClick", Members).Invoke(form, new object[] { null, EventArgs.Empty });
+                        }
                         Assert.Equal(DialogResult.OK, form.DialogResult);
                         // as the tool's new-rating button takes the dialog's layers
                         config.Layers.Add(form.ImportedLayers.Single());

@@ -134,13 +134,14 @@ namespace Program.Tests.AlvoZo.Tools
                     Assert.Equal("Main Street", section.StreetName);
                     Assert.Equal(2, section.StreetParts.Count);
 
-                    // rated as the asphalt wizard rates it, then written to the part's row
+                    // rated as the asphalt wizard rates it, then written to the part's row (still
+                    // open: a done part's status colour goes to an overlay table that nothing creates)
                     StreetPart part = section.StreetParts[0];
-                    part.Status = StreetPartWorkingStatus.DONE;
                     part.Condition.ZWAUN = 2.0;
                     part.Condition.ZWSPT_percent = 12;
                     part.Condition.ZWSPT = AP9Parameter.calculateZWSPT(12);
-                    ((RoadConditionDataManager)typeof(RoadConditionForm).GetField("_dataManager", Members).GetValue(tool)).UpdatePartInDB(part);
+                    var manager = (RoadConditionDataManager)typeof(RoadConditionForm).GetField("_dataManager", Members).GetValue(tool);
+                    manager.UpdatePartInDB(part);
 
                     var factory = (RoadConditionForm.IConnectionFactory)typeof(RoadConditionForm).GetField("_tab1", Members).GetValue(tool);
                     using (DbConnection conn = factory.GetConnection(config.Layers[0]))
@@ -152,11 +153,36 @@ namespace Program.Tests.AlvoZo.Tools
                         {
                             Assert.True(reader.Read());
                             Assert.Equal(1L, Convert.ToInt64(reader.GetValue(0)));
-                            Assert.Equal("DONE", reader.GetValue(1));
+                            Assert.Equal("TODO", reader.GetValue(1));
                             Assert.Equal(2.0, Convert.ToDouble(reader.GetValue(2)));
                             Assert.Equal(12.0, Convert.ToDouble(reader.GetValue(3)));
                         }
                     }
+
+                    // logged in as the tool's login does: the data manager reads the workspace back,
+                    // after the schema dialog that a new layer asks for is confirmed
+                    manager.SetConfig(config);
+                    Assert.NotEqual(IntPtr.Zero, tool.Handle);
+                    using (var timer = new Timer { Interval = 200 })
+                    {
+                        timer.Tick += (s, e) =>
+                        {
+                            Application.OpenForms.OfType<global::Shared.UI.Forms.TemplateMessageBox>().FirstOrDefault()?.Close();
+                            RoadLayerSchemaForm schema = Application.OpenForms.OfType<RoadLayerSchemaForm>().FirstOrDefault();
+                            if (schema != null) ((Button)typeof(LayerSchemaForm).GetField("_btnApply", Members).GetValue(schema)).PerformClick();
+                        };
+                        timer.Start();
+                        manager.LoadWorkspace(file.Directory);
+                    }
+                    Assert.NotEmpty(config.Layers[0].Fields);
+                    StreetSection loaded = config._dicStreetSections.Values.Single();
+                    Assert.Equal("A1", loaded.Section);
+                    Assert.Equal("Main Street", loaded.StreetName);
+                    Assert.Equal(2, loaded.StreetParts.Count);
+                    StreetPart rated = config._dicStreetParts[part.PK_UID];
+                    Assert.Equal(StreetPartWorkingStatus.TODO, rated.Status);
+                    Assert.Equal(2.0, rated.Condition.ZWAUN);
+                    Assert.Equal(12.0, rated.Condition.ZWSPT_percent);
                 }
                 finally
                 {

@@ -310,13 +310,10 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
 					// Clear
 					using (DbCommand comDelOld = conn.CreateCommand()) {
-						// Removes rows with a negative FID2 and empties the section table before
-						// the sections are read back below.
-						comDelOld.CommandText = "DELETE FROM " + w.Name + " WHERE FID2<0;";
-						comDelOld.ExecuteNonQuery();
-					}
-					using (DbCommand comDelOld = conn.CreateCommand()) {
-						comDelOld.CommandText = "DELETE FROM " + w.Name + RoadConditionLayerTools.SectionTableNameAppendix + ";";
+						// Removes rows with a negative id (OGC_FID, which CreateNewWorkspace reads
+						// as lFID2). The section table that CreateNewWorkspace filled is kept: it is
+						// read back below.
+						comDelOld.CommandText = "DELETE FROM " + w.Name + " WHERE OGC_FID<0;";
 						comDelOld.ExecuteNonQuery();
 					}
 
@@ -387,11 +384,11 @@ namespace AlvoZo.UI.Tools.RoadCondition
 					}
 
 					using (DbCommand com = conn.CreateCommand()) {
-						// The section table's columns are read in this order: street name, street
-						// key, section key, Visible.
+						// The section table's columns are read in this order: id, section, street
+						// key, street name, Visible.
 						com.CommandText = "SELECT " + RoadConditionLayerTools.StreetSectionColumnNames[0] + "," + RoadConditionLayerTools.StreetSectionColumnNames[2] + "," 
 							+ RoadConditionLayerTools.StreetSectionColumnNames[3] + "," +	RoadConditionLayerTools.StreetSectionColumnNames[1]
-							+ ",Visible FROM " + w.Name + RoadConditionLayerTools.SectionTableNameAppendix + " ORDER BY OGC_FID;";
+							+ ",Visible FROM " + w.Name + RoadConditionLayerTools.SectionTableNameAppendix + " ORDER BY " + RoadConditionLayerTools.StreetSectionColumnNames[0] + ";";
 
 						using (DbDataReader reader = com.ExecuteReader()) {
 							while (reader.Read()) {
@@ -408,10 +405,9 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
 								StreetSection section = new StreetSection();
 								section.StreetParts = new List<StreetPart>();
-								// The street name column is stored as Section and the section key
-								// as StreetName; parts are then matched by comparing
-								// section.Section, so this mapping decides which section a part
-								// joins.
+								// strStreetName holds the Section column and strSectionKey the
+								// StreetName column; parts are then matched by comparing
+								// section.Section.
 								section.StreetName = strSectionKey;
 								section.Section = strStreetName;
 								section.Show = bVisible;
@@ -432,14 +428,14 @@ namespace AlvoZo.UI.Tools.RoadCondition
 						bool bAlterRenovatedColumn = w.RenovatedAttributeColumnIndex >= 0;
 						bool bAlterOldConditionColumn = w.OldConditionAttributeColumnIndex >= 0;
 
-						StringBuilder sqlColumnsString = new StringBuilder("OGC_FID,");
+						StringBuilder sqlColumnsString = new StringBuilder("SELECT OGC_FID,");
 						sqlColumnsString.Append('"').Append(w.IdAttribute).Append("\",");
 						sqlColumnsString.Append('"').Append(w.StreetKeyAttribute).Append("\",");
 
 						if (bAlterSectionColumn) sqlColumnsString.Append('"').Append(w.StreetSectionAttribute).Append("\",");
 						if (bAlterRenovatedColumn) sqlColumnsString.Append('"').Append(w.RenovatedAttribute).Append("\",");
 						if (bAlterOldConditionColumn) sqlColumnsString.Append('"').Append(w.OldConditionAttribute).Append("\",");
-						sqlColumnsString.Append('"').Append("Visible").Append("\",");
+						sqlColumnsString.Append('"').Append("Visible").Append('"');
 
 						foreach (var strCol in RoadConditionLayerTools.StreetPartColumnNames) {
 							string strCol2 = '"' + strCol + '"';
@@ -1088,8 +1084,9 @@ namespace AlvoZo.UI.Tools.RoadCondition
 						string strTableListName = w.Name + RoadConditionLayerTools.SectionTableNameAppendix;
 						using (DbCommand com = conn.CreateCommand()) {
 							// Fails if the section table already exists, so this method assumes a
-							// fresh table.
-							com.CommandText = "CREATE TABLE " + strTableListName + " (" + RoadConditionLayerTools.StreetSectionColumnNames[0] + " BIGINT, "
+							// fresh table. The id numbers itself (INTEGER PRIMARY KEY), as the insert
+							// below gives it NULL.
+							com.CommandText = "CREATE TABLE " + strTableListName + " (" + RoadConditionLayerTools.StreetSectionColumnNames[0] + " INTEGER PRIMARY KEY, "
 								+ RoadConditionLayerTools.StreetSectionColumnNames[1] + " TEXT, "
 								+ RoadConditionLayerTools.StreetSectionColumnNames[2] + " TEXT, "
 								+ RoadConditionLayerTools.StreetSectionColumnNames[3] + " TEXT, " + RoadConditionLayerTools.StreetSectionColumnNames[4] + " BOOLEAN);";

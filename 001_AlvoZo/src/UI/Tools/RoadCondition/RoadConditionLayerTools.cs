@@ -296,10 +296,11 @@ namespace AlvoZo.UI.Tools.RoadCondition
 		internal const string FeatureLayerCategory = "RoadCondition";
 
 		/// <summary>
-		/// Columns of a layer's section table (name + SectionTableNameAppendix): id, section,
-		/// street key, street name and visibility, in the order the table is created.
+		/// Columns of a layer's section table (name + SectionTableNameAppendix): id, street name,
+		/// section, street key and visibility, in the order the table is created (LoadWorkspace
+		/// reads 2 into the section, 3 into the street key, 1 into the street name).
 		/// </summary>
-		internal static readonly string[] StreetSectionColumnNames = { "PK_UID", "Section", "StreetKey", "StreetName", "Visible" };
+		internal static readonly string[] StreetSectionColumnNames = { "PK_UID", "StreetName", "Section", "StreetKey", "Visible" };
 
 		/// <summary>
 		/// Bookkeeping columns of the street part table that the attribute lists leave out.

@@ -39,6 +39,7 @@ namespace Program.Tests.AlvoZo.Tools
         public void Dispose()
         {
             Engine.CloseModel();
+            typeof(TemplateToolControl).GetProperty("Project", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             Directory.Delete(_strModel, true);
         }
 
@@ -173,6 +174,52 @@ namespace Program.Tests.AlvoZo.Tools
             {
                 Assert.False(tool.Enabled);
                 Assert.Null(Field<SingleImagesMetaData>(tool, "_metadata"));
+            }
+        }
+
+        [Fact]
+        public void OwnEquirectangularImageIsImportedIntoTheProjectsExtraPanoramas()
+        {
+            // a 2:1 image and the import's metadata file (filename;x;y;z) beside it
+            using (var bmp = new Bitmap(256, 128))
+                bmp.Save(Path.Combine(_strModel, "own.jpg"), ImageFormat.Jpeg);
+            string strMeta = Path.Combine(_strModel, "own.txt");
+            File.WriteAllText(strMeta, "own.jpg;10.5;20.5;3\n");
+            typeof(TemplateToolControl).GetProperty("Project", BindingFlags.Static | BindingFlags.NonPublic)
+                .SetValue(null, new AlvoZoProject { ModelPath = _strModel, Filename = Path.Combine(_strModel, "project.xml") });
+
+            // the tool opens the project's extra-panorama database, and the import button's dialog fills it
+            using (var map = new global::AlvoZo.UI.Tools.Map.MapForm())
+            using (var tool = (TemplateToolControl)Activator.CreateInstance(typeof(TemplateToolControl).Assembly.GetType("AlvoZo.UI.Tools.Panorama.PanoramaForm"),
+                       BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { map }, null))
+            {
+                tool.GetType().GetMethod("InitializeExtraDatabase", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tool, new object[] { true });
+                var conn = Field<System.Data.Common.DbConnection>(tool, "_connExtraPanoramas");
+                string strData = Path.Combine(_strModel, "panorama_extra");
+                using (var dlg = new global::AlvoZo.UI.Tools.Panorama.ImportPanoramaForm(strMeta, conn, strData))
+                {
+                    dlg.Show();
+                    DateTime end = DateTime.Now.AddSeconds(30);
+                    var memo = Field<DevExpress.XtraEditors.MemoEdit>(dlg, "_memoLog");
+                    while (!memo.Text.Contains(global::AlvoZo.Properties.Resources.strSuccess) && DateTime.Now < end)
+                        Application.DoEvents();
+                    Assert.Contains(global::AlvoZo.Properties.Resources.strSuccess, memo.Text);
+                }
+
+                using (var comm = conn.CreateCommand())
+                {
+                    comm.CommandText = "select ID, caption, X(geometry), Y(geometry), Z(geometry) from panoramas_extra";
+                    using (var reader = comm.ExecuteReader())
+                    {
+                        Assert.True(reader.Read());
+                        Assert.Equal("own", reader.GetString(1));
+                        Assert.Equal(new[] { 10.5, 20.5, 3.0 }, new[] { reader.GetDouble(2), reader.GetDouble(3), reader.GetDouble(4) });
+                        // its preview and its tiles in the folder of its id
+                        Assert.True(File.Exists(Path.Combine(strData, "1_1.jpg")));
+                        Assert.NotEmpty(Directory.GetFiles(strData + "_" + reader.GetInt32(0), "*", SearchOption.AllDirectories));
+                        Assert.False(reader.Read());
+                    }
+                }
             }
         }
 

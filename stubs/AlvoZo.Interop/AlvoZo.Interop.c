@@ -291,7 +291,33 @@ EXPORT int32_t GetPanoramaRouteStartImageIndex(int32_t iIndex) { return 0; }
 EXPORT int32_t GetPanoramaRouteEndImageIndex(int32_t iIndex) { return 0; }
 EXPORT int32_t SavePanoramaMetadata(const char* strNewFilename) { return savePanoramas(strNewFilename); }
 EXPORT int32_t SavePanoramaMetadataToText(const char* strFilename) { return savePanoramas(strFilename); }
-EXPORT int32_t SavePanoramaMetadataToSpatialDb(const char* strDbFilename, int32_t bMergeDuorama) { return 1; }
+/* Writes the loaded images (route offsets added, as SavePanoramaMetadata does) into a new SpatiaLite database through
+ * Debian's mod_spatialite: table fotos, one row an image, IdFotos its index, its 3-D point in the model's SRID (Geometry)
+ * and in web mercator (EPSG3857X/Y_PointOnModel, NULL where the SRID gives no transform), Visible unset. The stand-in's
+ * images are single spheres, so bMergeDuorama changes nothing. 1 on success, 0 without metadata or on failure. */
+EXPORT int32_t SavePanoramaMetadataToSpatialDb(const char* strDbFilename, int32_t bMergeDuorama)
+{
+	sqlite3 *db = NULL; sqlite3_stmt *st = NULL; char sql[512]; int i, ok;
+	if (!nPanos || sqlite3_open(strDbFilename, &db) != SQLITE_OK) { sqlite3_close(db); return 0; }
+	sqlite3_enable_load_extension(db, 1);
+	snprintf(sql, sizeof sql, "SELECT load_extension('mod_spatialite'); SELECT InitSpatialMetadata(1); CREATE TABLE fotos (IdFotos INTEGER, Route INTEGER, "
+		"Timestamp REAL, Filename TEXT, Visible INTEGER, EPSG3857X_PointOnModel REAL, EPSG3857Y_PointOnModel REAL); "
+		"SELECT AddGeometryColumn('fotos', 'Geometry', %d, 'POINT', 'XYZ'); BEGIN;", GetModelSrid());
+	ok = sqlite3_exec(db, sql, 0, 0, 0) == SQLITE_OK && sqlite3_prepare_v2(db, "INSERT INTO fotos (IdFotos, Route, Timestamp, Filename, Geometry) "
+		"VALUES (?, ?, ?, ?, MakePointZ(?, ?, ?, ?))", -1, &st, NULL) == SQLITE_OK;
+	for (i = 0; ok && i < nPanos; i++)
+	{
+		struct ent *o = E(0, "PanoramaRouteOffset|%d", panos[i].route);
+		sqlite3_reset(st);
+		sqlite3_bind_int(st, 1, i); sqlite3_bind_int(st, 2, panos[i].route); sqlite3_bind_double(st, 3, panos[i].ts); sqlite3_bind_text(st, 4, panos[i].file, -1, SQLITE_TRANSIENT);
+		sqlite3_bind_double(st, 5, panos[i].v[0] + o->v[3]); sqlite3_bind_double(st, 6, panos[i].v[1] + o->v[4]); sqlite3_bind_double(st, 7, panos[i].v[2] + o->v[5]); sqlite3_bind_int(st, 8, GetModelSrid());
+		ok = sqlite3_step(st) == SQLITE_DONE;
+	}
+	sqlite3_finalize(st);
+	ok = ok && sqlite3_exec(db, "UPDATE fotos SET EPSG3857X_PointOnModel = X(Transform(Geometry, 3857)), EPSG3857Y_PointOnModel = Y(Transform(Geometry, 3857)); COMMIT;", 0, 0, 0) == SQLITE_OK;
+	sqlite3_close(db);
+	return ok;
+}
 EXPORT void SavePanoramaImage(const char* strFilename) { }
 EXPORT int32_t StartMeasurement(int32_t iType, const char* strCategory, float fOffset) { return 1; }
 EXPORT int32_t StopMeasurement(int32_t bCancel) { return 1; }

@@ -48,6 +48,32 @@ namespace Program.Tests.AlvoZo.Tools
             return (T)obj.GetType().GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(obj);
         }
 
+        /// <summary>The engine stand-in's own setter of the loaded model's SRID.</summary>
+        [System.Runtime.InteropServices.DllImport("AlvoZo.Interop.dll")]
+        private static extern void SetModelSrid(int iSrid);
+
+        /// <summary>The panorama tool's grid rows (its one column) once the tool has bound it, after the engine wrote its positions database.</summary>
+        private static List<string> GridRows(TemplateToolControl tool)
+        {
+            var grid = Field<DevExpress.XtraGrid.GridControl>(tool, "_gridImages");
+            for (DateTime end = DateTime.Now.AddSeconds(10); grid.DataSource == null && DateTime.Now < end; System.Threading.Thread.Sleep(10))
+                Application.DoEvents();
+            var rows = new List<string>();
+            foreach (DevExpress.Xpo.XPLiteObject row in ((System.ComponentModel.IListSource)grid.DataSource).GetList())
+                rows.Add((string)row.GetMemberValue(global::AlvoZo.Properties.Resources.strCameraPositions));
+            return rows;
+        }
+
+        /// <summary>The panorama tool beside the map tool, in its dock panel, keeping its data in the model's folder (not on the desktop).</summary>
+        private TemplateToolControl PanoramaTool(global::AlvoZo.UI.Tools.Map.MapForm map)
+        {
+            var tool = (TemplateToolControl)Activator.CreateInstance(typeof(TemplateToolControl).Assembly.GetType("AlvoZo.UI.Tools.Panorama.PanoramaForm"),
+                BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { map }, null);
+            typeof(TemplateToolControl).GetField("_dockPanel", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(tool, new DevExpress.XtraBars.Docking.DockPanel { Text = "Panorama" });
+            Field<global::AlvoZo.XML.Tools.ToolSettings>(tool, "_settings").DataPath = _strModel + Path.DirectorySeparatorChar;
+            return tool;
+        }
+
         /// <summary>The tool classes are internal to the program: they are made by name.</summary>
         private static TemplateToolControl Tool(string strClass)
         {
@@ -69,12 +95,12 @@ namespace Program.Tests.AlvoZo.Tools
             typeof(global::AlvoZo.UI.Forms.AlvoZoForm).GetField("_dicArgs", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(appForm, new Dictionary<string, bool>());
             program.GetField("appForm", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, appForm);
             typeof(TemplateToolControl).GetProperty("Project", BindingFlags.Static | BindingFlags.NonPublic)
-                .SetValue(null, new AlvoZoProject { ModelPath = _strModel, IsDefault = true });
+                .SetValue(null, new AlvoZoProject { ModelPath = _strModel, Filename = Path.Combine(_strModel, "project.xml") });
+            SetModelSrid(25832);
             try
             {
                 using (var map = new global::AlvoZo.UI.Tools.Map.MapForm())
-                using (var tool = (TemplateToolControl)Activator.CreateInstance(typeof(TemplateToolControl).Assembly.GetType("AlvoZo.UI.Tools.Panorama.PanoramaForm"),
-                           BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { map }, null))
+                using (var tool = PanoramaTool(map))
                 {
                     tool.Load();
                     LoadModel(_strModel);
@@ -87,10 +113,14 @@ namespace Program.Tests.AlvoZo.Tools
                     Assert.Equal("1/b.jpg", Field<DevExpress.XtraEditors.TextEdit>(tool, "_textFilename").Text);
                     Assert.Equal(new DateTime(1970, 1, 1).AddSeconds(101).ToString(System.Globalization.CultureInfo.InvariantCulture),
                                  Field<DevExpress.XtraEditors.TextEdit>(tool, "_textTimestamp").Text);
+
+                    // the grid lists the images of the positions database that the engine wrote, one row an image
+                    Assert.Equal(new[] { "0;1;100.0;1/a.jpg", "1;1;101.0;1/b.jpg", "2;2;102.0;2/c.jpg" }, GridRows(tool).ConvertAll(r => r.Substring(0, r.IndexOf(".jpg") + 4)));
                 }
             }
             finally
             {
+                SetModelSrid(0);
                 // The tools stay subscribed to the engine's events, as they live as long as the program: the next tests let them go.
                 foreach (EventInfo ev in typeof(Engine).GetEvents(BindingFlags.Static | BindingFlags.Public))
                 {
@@ -190,8 +220,7 @@ namespace Program.Tests.AlvoZo.Tools
 
             // the tool opens the project's extra-panorama database, and the import button's dialog fills it
             using (var map = new global::AlvoZo.UI.Tools.Map.MapForm())
-            using (var tool = (TemplateToolControl)Activator.CreateInstance(typeof(TemplateToolControl).Assembly.GetType("AlvoZo.UI.Tools.Panorama.PanoramaForm"),
-                       BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { map }, null))
+            using (var tool = PanoramaTool(map))
             {
                 tool.GetType().GetMethod("InitializeExtraDatabase", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tool, new object[] { true });
                 var conn = Field<System.Data.Common.DbConnection>(tool, "_connExtraPanoramas");

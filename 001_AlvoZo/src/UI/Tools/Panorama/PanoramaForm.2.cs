@@ -420,11 +420,11 @@ namespace AlvoZo.UI.Tools.Panorama {
                             comm.CommandText = $"select * from {AwamoscaFactory.STR_AWAMOSCA_TBL_FOTOS} limit 1";
                             using (var reader = comm.ExecuteReader()) {
                                 var lstColumns = new List<string>();
-                                while (reader.Read()) {
-                                    lstColumns.Add(reader.GetString(1)); // get column name
+                                for (var c = 0; c < reader.FieldCount; ++c) {
+                                    lstColumns.Add(reader.GetName(c)); // get column name
                                 }
 
-                                // Builds the ';'-separated column list used inside group_concat.
+                                // Builds the ';'-joined column values used inside group_concat.
                                 // The geometry column is skipped and the visible column only sets
                                 // the flag. The first other column starts the list, and a column
                                 // matching the localized file name resource is added with its
@@ -444,7 +444,7 @@ namespace AlvoZo.UI.Tools.Panorama {
                                         strFormat = strFormat + ";'" + lstColumns[i] + "'|" + Properties.Resources.strFilename;
                                     }
                                     else {
-                                        strFormat = strFormat + ";" + lstColumns[i];
+                                        strFormat = strFormat + "||';'||" + lstColumns[i];
                                     }
                                 }
                             }

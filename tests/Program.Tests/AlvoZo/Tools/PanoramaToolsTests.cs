@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using AlvoZo.UI.Tools;
 using AlvoZo.UI.Tools.SingleImages;
 using AlvoZo.XML.Projects;
+using AlvoZo.XML.Tools;
 using Shared.Formats.singleimages;
 using Xunit;
 using Engine = global::AlvoZo.NET.AlvoZoNET;
@@ -74,6 +75,30 @@ namespace Program.Tests.AlvoZo.Tools
             return tool;
         }
 
+        /// <summary>The panorama tool reads the start's switches from the main form (none here).</summary>
+        private static void SetMainForm(bool bSet)
+        {
+            object appForm = null;
+            if (bSet)
+            {
+                appForm = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(global::AlvoZo.UI.Forms.AlvoZoForm));
+                GC.SuppressFinalize(appForm);
+                typeof(global::AlvoZo.UI.Forms.AlvoZoForm).GetField("_dicArgs", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(appForm, new Dictionary<string, bool>());
+            }
+            typeof(TemplateToolControl).Assembly.GetType("AlvoZo.Program").GetField("appForm", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, appForm);
+        }
+
+        /// <summary>The tools stay subscribed to the engine's events, as they live as long as the program: the next tests let them go.</summary>
+        private static void ReleaseTools()
+        {
+            foreach (EventInfo ev in typeof(Engine).GetEvents(BindingFlags.Static | BindingFlags.Public))
+            {
+                var handlers = typeof(Engine).GetField(ev.Name, BindingFlags.Static | BindingFlags.NonPublic)?.GetValue(null) as Delegate;
+                foreach (Delegate d in handlers?.GetInvocationList() ?? new Delegate[0])
+                    if (d.Target is TemplateToolControl) ev.RemoveEventHandler(null, d);
+            }
+        }
+
         /// <summary>The tool classes are internal to the program: they are made by name.</summary>
         private static TemplateToolControl Tool(string strClass)
         {
@@ -88,12 +113,7 @@ namespace Program.Tests.AlvoZo.Tools
         [Fact]
         public void PanoramaToolShowsThePanoramaOfTheMetadataThatTheEngineStepsTo()
         {
-            // The tool reads the start's switches from the main form (none here) and sits beside the map tool.
-            Type program = typeof(TemplateToolControl).Assembly.GetType("AlvoZo.Program");
-            object appForm = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(global::AlvoZo.UI.Forms.AlvoZoForm));
-            GC.SuppressFinalize(appForm);
-            typeof(global::AlvoZo.UI.Forms.AlvoZoForm).GetField("_dicArgs", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(appForm, new Dictionary<string, bool>());
-            program.GetField("appForm", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, appForm);
+            SetMainForm(true);
             typeof(TemplateToolControl).GetProperty("Project", BindingFlags.Static | BindingFlags.NonPublic)
                 .SetValue(null, new AlvoZoProject { ModelPath = _strModel, Filename = Path.Combine(_strModel, "project.xml") });
             SetModelSrid(25832);
@@ -121,14 +141,8 @@ namespace Program.Tests.AlvoZo.Tools
             finally
             {
                 SetModelSrid(0);
-                // The tools stay subscribed to the engine's events, as they live as long as the program: the next tests let them go.
-                foreach (EventInfo ev in typeof(Engine).GetEvents(BindingFlags.Static | BindingFlags.Public))
-                {
-                    var handlers = typeof(Engine).GetField(ev.Name, BindingFlags.Static | BindingFlags.NonPublic)?.GetValue(null) as Delegate;
-                    foreach (Delegate d in handlers?.GetInvocationList() ?? new Delegate[0])
-                        if (d.Target is TemplateToolControl) ev.RemoveEventHandler(null, d);
-                }
-                program.GetField("appForm", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+                ReleaseTools();
+                SetMainForm(false);
             }
         }
 
@@ -249,6 +263,70 @@ namespace Program.Tests.AlvoZo.Tools
                         Assert.False(reader.Read());
                     }
                 }
+            }
+        }
+
+        [Fact]
+        public void ConcealmentSavedWithTheProjectHidesItsPanoramasAgainWhenRestored()
+        {
+            string strProject = Path.Combine(_strModel, "project.p3dp");
+            PropertyInfo project = typeof(TemplateToolControl).GetProperty("Project", BindingFlags.Static | BindingFlags.NonPublic);
+            MethodInfo helper = typeof(TemplateToolControl).Assembly.GetType("AlvoZo.Utils.ProjectHelper").GetMethod("SaveAs", BindingFlags.Static | BindingFlags.NonPublic);
+            project.SetValue(null, new AlvoZoProject { ModelPath = _strModel, Filename = strProject });
+            SetModelSrid(25832);
+            SetMainForm(true);
+            // the explorer asks the (unlicensed) licence client whether to show a part's segments
+            PropertyInfo licence = typeof(TemplateToolControl).Assembly.GetType("AlvoZo.Program").GetProperty("LicenseClient", BindingFlags.Static | BindingFlags.NonPublic);
+            var client = new Shared.LicenseClient.Client.LicenseClientNew();
+            client.Init(null, "ConcealmentTest");
+            licence.SetValue(null, client);
+            try
+            {
+                for (int iRun = 0; iRun < 2; iRun++)
+                {
+                    // the model explorer beside the panorama tool, as the main form registers them
+                    using (var map = new global::AlvoZo.UI.Tools.Map.MapForm())
+                    using (var panorama = PanoramaTool(map))
+                    using (var explorer = (TemplateToolControl)Activator.CreateInstance(typeof(global::AlvoZo.UI.Tools.ModelExplorer.ModelExplorerForm), map))
+                    {
+                        explorer.GetType().GetMethod("RegisterPanoramaTool", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(explorer, new object[] { panorama });
+                        var tools = new List<TemplateToolControl> { panorama, explorer };
+                        if (iRun == 1)
+                            project.SetValue(null, typeof(TemplateToolControl).Assembly.GetType("AlvoZo.Utils.ProjectHelper").GetMethod("Restore", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { null, strProject, tools }));
+                        panorama.Load();
+                        explorer.Load();
+                        LoadModel(_strModel);
+                        if (iRun == 0)
+                        {
+                            // route 1, a part of the model, with its image 1 concealed; the project saved
+                            var part = new ModelExplorerSettings.VariantWrapper("1", "1");
+                            part.PanoramaVariants.Add(1);
+                            part.Concealments.Add(new ModelExplorerSettings.Concealment(1, 100.998f, 1, 101.002f));
+                            Field<ModelExplorerSettings>(explorer, "_settings").Variants.Add(part);
+                            helper.Invoke(null, new object[] { project.GetValue(null), strProject, tools, false });
+                        }
+                        else
+                        {
+                            // restored, the range hides its image in the positions database (the map shows Visible<>0)
+                            GridRows(panorama);
+                            using (var comm = Field<System.Data.Common.DbConnection>(panorama, "_connPanoramas").CreateCommand())
+                            {
+                                comm.CommandText = "select group_concat(IdFotos || ':' || Visible) from fotos";
+                                Assert.Equal("0:1,1:0,2:1", comm.ExecuteScalar());
+                            }
+                        }
+                        Engine.CloseModel();
+                    }
+                    ReleaseTools();
+                }
+            }
+            finally
+            {
+                client.ShutDown();
+                licence.SetValue(null, null);
+                ReleaseTools();
+                SetMainForm(false);
+                SetModelSrid(0);
             }
         }
 

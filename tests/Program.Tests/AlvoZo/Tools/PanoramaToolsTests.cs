@@ -71,7 +71,7 @@ namespace Program.Tests.AlvoZo.Tools
             var tool = (TemplateToolControl)Activator.CreateInstance(typeof(TemplateToolControl).Assembly.GetType("AlvoZo.UI.Tools.Panorama.PanoramaForm"),
                 BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { map }, null);
             typeof(TemplateToolControl).GetField("_dockPanel", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(tool, new DevExpress.XtraBars.Docking.DockPanel { Text = "Panorama" });
-            Field<global::AlvoZo.XML.Tools.ToolSettings>(tool, "_settings").DataPath = _strModel + Path.DirectorySeparatorChar;
+            Field<global::AlvoZo.XML.Tools.ToolSettings>(tool, "_settings").DataPath = _strModel;
             return tool;
         }
 
@@ -136,6 +136,7 @@ namespace Program.Tests.AlvoZo.Tools
 
                     // the grid lists the images of the positions database that the engine wrote, one row an image
                     Assert.Equal(new[] { "0;1;100.0;1/a.jpg", "1;1;101.0;1/b.jpg", "2;2;102.0;2/c.jpg" }, GridRows(tool).ConvertAll(r => r.Substring(0, r.IndexOf(".jpg") + 4)));
+                    Assert.True(File.Exists(Path.Combine(_strModel, "fotos.sqlite")));
                 }
             }
             finally

@@ -305,7 +305,7 @@ namespace AlvoZo.UI.Tools.Panorama
                     // This path applies only when the model file does not exist. Otherwise it is
                     // replaced by a subfolder named after the model's MD5 hash, so each model
                     // keeps its own cache.
-                    strDatabasePath = Path.Combine(Path.GetDirectoryName(Project.Filename), this._settings.DataPath + strSpatialDatabaseFilename);
+                    strDatabasePath = Path.Combine(Path.GetDirectoryName(Project.Filename), this._settings.DataPath, strSpatialDatabaseFilename);
                     if (File.Exists(Project.ModelPath))
                     {
                         //Use MD5 hash of model to distinguish databases

@@ -40,6 +40,7 @@ namespace Program.Tests.AlvoZo.Tools
         public void Dispose()
         {
             Engine.CloseModel();
+            ReleaseTools();
             typeof(TemplateToolControl).GetProperty("Project", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             Directory.Delete(_strModel, true);
         }

@@ -298,6 +298,8 @@ namespace Program.Tests.AlvoZo.Tools
                         panorama.Load();
                         explorer.Load();
                         LoadModel(_strModel);
+                        // the panorama tool has the engine's positions database (written on another thread the first time)
+                        GridRows(panorama);
                         if (iRun == 0)
                         {
                             // route 1, a part of the model, with its image 1 concealed; the project saved
@@ -310,7 +312,6 @@ namespace Program.Tests.AlvoZo.Tools
                         else
                         {
                             // restored, the range hides its image in the positions database (the map shows Visible<>0)
-                            GridRows(panorama);
                             using (var comm = Field<System.Data.Common.DbConnection>(panorama, "_connPanoramas").CreateCommand())
                             {
                                 comm.CommandText = "select group_concat(IdFotos || ':' || Visible) from fotos";

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using AlvoZo.UI.Tools;
 using AlvoZo.UI.Tools.SingleImages;
 using AlvoZo.XML.Projects;
+using AlvoZo.XML.Tools;
 using Shared.Formats.singleimages;
 using Xunit;
 using Engine = global::AlvoZo.NET.AlvoZoNET;
@@ -39,12 +40,64 @@ namespace Program.Tests.AlvoZo.Tools
         public void Dispose()
         {
             Engine.CloseModel();
+            ReleaseTools();
+            typeof(TemplateToolControl).GetProperty("Project", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             Directory.Delete(_strModel, true);
         }
 
         private static T Field<T>(object obj, string strName)
         {
             return (T)obj.GetType().GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(obj);
+        }
+
+        /// <summary>The engine stand-in's own setter of the loaded model's SRID.</summary>
+        [System.Runtime.InteropServices.DllImport("AlvoZo.Interop.dll")]
+        private static extern void SetModelSrid(int iSrid);
+
+        /// <summary>The panorama tool's grid rows (its one column) once the tool has bound it, after the engine wrote its positions database.</summary>
+        private static List<string> GridRows(TemplateToolControl tool)
+        {
+            var grid = Field<DevExpress.XtraGrid.GridControl>(tool, "_gridImages");
+            for (DateTime end = DateTime.Now.AddSeconds(10); grid.DataSource == null && DateTime.Now < end; System.Threading.Thread.Sleep(10))
+                Application.DoEvents();
+            var rows = new List<string>();
+            foreach (DevExpress.Xpo.XPLiteObject row in ((System.ComponentModel.IListSource)grid.DataSource).GetList())
+                rows.Add((string)row.GetMemberValue(global::AlvoZo.Properties.Resources.strCameraPositions));
+            return rows;
+        }
+
+        /// <summary>The panorama tool beside the map tool, in its dock panel, keeping its data in the model's folder (not on the desktop).</summary>
+        private TemplateToolControl PanoramaTool(global::AlvoZo.UI.Tools.Map.MapForm map)
+        {
+            var tool = (TemplateToolControl)Activator.CreateInstance(typeof(TemplateToolControl).Assembly.GetType("AlvoZo.UI.Tools.Panorama.PanoramaForm"),
+                BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { map }, null);
+            typeof(TemplateToolControl).GetField("_dockPanel", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(tool, new DevExpress.XtraBars.Docking.DockPanel { Text = "Panorama" });
+            Field<global::AlvoZo.XML.Tools.ToolSettings>(tool, "_settings").DataPath = _strModel;
+            return tool;
+        }
+
+        /// <summary>The panorama tool reads the start's switches from the main form (none here).</summary>
+        private static void SetMainForm(bool bSet)
+        {
+            object appForm = null;
+            if (bSet)
+            {
+                appForm = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(global::AlvoZo.UI.Forms.AlvoZoForm));
+                GC.SuppressFinalize(appForm);
+                typeof(global::AlvoZo.UI.Forms.AlvoZoForm).GetField("_dicArgs", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(appForm, new Dictionary<string, bool>());
+            }
+            typeof(TemplateToolControl).Assembly.GetType("AlvoZo.Program").GetField("appForm", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, appForm);
+        }
+
+        /// <summary>The tools stay subscribed to the engine's events, as they live as long as the program: the next tests let them go.</summary>
+        private static void ReleaseTools()
+        {
+            foreach (EventInfo ev in typeof(Engine).GetEvents(BindingFlags.Static | BindingFlags.Public))
+            {
+                var handlers = typeof(Engine).GetField(ev.Name, BindingFlags.Static | BindingFlags.NonPublic)?.GetValue(null) as Delegate;
+                foreach (Delegate d in handlers?.GetInvocationList() ?? new Delegate[0])
+                    if (d.Target is TemplateToolControl) ev.RemoveEventHandler(null, d);
+            }
         }
 
         /// <summary>The tool classes are internal to the program: they are made by name.</summary>
@@ -61,19 +114,14 @@ namespace Program.Tests.AlvoZo.Tools
         [Fact]
         public void PanoramaToolShowsThePanoramaOfTheMetadataThatTheEngineStepsTo()
         {
-            // The tool reads the start's switches from the main form (none here) and sits beside the map tool.
-            Type program = typeof(TemplateToolControl).Assembly.GetType("AlvoZo.Program");
-            object appForm = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(global::AlvoZo.UI.Forms.AlvoZoForm));
-            GC.SuppressFinalize(appForm);
-            typeof(global::AlvoZo.UI.Forms.AlvoZoForm).GetField("_dicArgs", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(appForm, new Dictionary<string, bool>());
-            program.GetField("appForm", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, appForm);
+            SetMainForm(true);
             typeof(TemplateToolControl).GetProperty("Project", BindingFlags.Static | BindingFlags.NonPublic)
-                .SetValue(null, new AlvoZoProject { ModelPath = _strModel, IsDefault = true });
+                .SetValue(null, new AlvoZoProject { ModelPath = _strModel, Filename = Path.Combine(_strModel, "project.xml") });
+            SetModelSrid(25832);
             try
             {
                 using (var map = new global::AlvoZo.UI.Tools.Map.MapForm())
-                using (var tool = (TemplateToolControl)Activator.CreateInstance(typeof(TemplateToolControl).Assembly.GetType("AlvoZo.UI.Tools.Panorama.PanoramaForm"),
-                           BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { map }, null))
+                using (var tool = PanoramaTool(map))
                 {
                     tool.Load();
                     LoadModel(_strModel);
@@ -86,18 +134,17 @@ namespace Program.Tests.AlvoZo.Tools
                     Assert.Equal("1/b.jpg", Field<DevExpress.XtraEditors.TextEdit>(tool, "_textFilename").Text);
                     Assert.Equal(new DateTime(1970, 1, 1).AddSeconds(101).ToString(System.Globalization.CultureInfo.InvariantCulture),
                                  Field<DevExpress.XtraEditors.TextEdit>(tool, "_textTimestamp").Text);
+
+                    // the grid lists the images of the positions database that the engine wrote, one row an image
+                    Assert.Equal(new[] { "0;1;100.0;1/a.jpg", "1;1;101.0;1/b.jpg", "2;2;102.0;2/c.jpg" }, GridRows(tool).ConvertAll(r => r.Substring(0, r.IndexOf(".jpg") + 4)));
+                    Assert.True(File.Exists(Path.Combine(_strModel, "fotos.sqlite")));
                 }
             }
             finally
             {
-                // The tools stay subscribed to the engine's events, as they live as long as the program: the next tests let them go.
-                foreach (EventInfo ev in typeof(Engine).GetEvents(BindingFlags.Static | BindingFlags.Public))
-                {
-                    var handlers = typeof(Engine).GetField(ev.Name, BindingFlags.Static | BindingFlags.NonPublic)?.GetValue(null) as Delegate;
-                    foreach (Delegate d in handlers?.GetInvocationList() ?? new Delegate[0])
-                        if (d.Target is TemplateToolControl) ev.RemoveEventHandler(null, d);
-                }
-                program.GetField("appForm", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+                SetModelSrid(0);
+                ReleaseTools();
+                SetMainForm(false);
             }
         }
 
@@ -173,6 +220,116 @@ namespace Program.Tests.AlvoZo.Tools
             {
                 Assert.False(tool.Enabled);
                 Assert.Null(Field<SingleImagesMetaData>(tool, "_metadata"));
+            }
+        }
+
+        [Fact]
+        public void OwnEquirectangularImageIsImportedIntoTheProjectsExtraPanoramas()
+        {
+            // a 2:1 image and the import's metadata file (filename;x;y;z) beside it
+            using (var bmp = new Bitmap(256, 128))
+                bmp.Save(Path.Combine(_strModel, "own.jpg"), ImageFormat.Jpeg);
+            string strMeta = Path.Combine(_strModel, "own.txt");
+            File.WriteAllText(strMeta, "own.jpg;10.5;20.5;3\n");
+            typeof(TemplateToolControl).GetProperty("Project", BindingFlags.Static | BindingFlags.NonPublic)
+                .SetValue(null, new AlvoZoProject { ModelPath = _strModel, Filename = Path.Combine(_strModel, "project.xml") });
+
+            // the tool opens the project's extra-panorama database, and the import button's dialog fills it
+            using (var map = new global::AlvoZo.UI.Tools.Map.MapForm())
+            using (var tool = PanoramaTool(map))
+            {
+                tool.GetType().GetMethod("InitializeExtraDatabase", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tool, new object[] { true });
+                var conn = Field<System.Data.Common.DbConnection>(tool, "_connExtraPanoramas");
+                string strData = Path.Combine(_strModel, "panorama_extra");
+                using (var dlg = new global::AlvoZo.UI.Tools.Panorama.ImportPanoramaForm(strMeta, conn, strData))
+                {
+                    dlg.Show();
+                    DateTime end = DateTime.Now.AddSeconds(30);
+                    var memo = Field<DevExpress.XtraEditors.MemoEdit>(dlg, "_memoLog");
+                    while (!memo.Text.Contains(global::AlvoZo.Properties.Resources.strSuccess) && DateTime.Now < end)
+                        Application.DoEvents();
+                    Assert.Contains(global::AlvoZo.Properties.Resources.strSuccess, memo.Text);
+                }
+
+                using (var comm = conn.CreateCommand())
+                {
+                    comm.CommandText = "select ID, caption, X(geometry), Y(geometry), Z(geometry) from panoramas_extra";
+                    using (var reader = comm.ExecuteReader())
+                    {
+                        Assert.True(reader.Read());
+                        Assert.Equal("own", reader.GetString(1));
+                        Assert.Equal(new[] { 10.5, 20.5, 3.0 }, new[] { reader.GetDouble(2), reader.GetDouble(3), reader.GetDouble(4) });
+                        // its preview and its tiles in the folder of its id
+                        Assert.True(File.Exists(Path.Combine(strData, "1_1.jpg")));
+                        Assert.NotEmpty(Directory.GetFiles(strData + "_" + reader.GetInt32(0), "*", SearchOption.AllDirectories));
+                        Assert.False(reader.Read());
+                    }
+                }
+            }
+        }
+
+        [Fact]
+        public void ConcealmentSavedWithTheProjectHidesItsPanoramasAgainWhenRestored()
+        {
+            string strProject = Path.Combine(_strModel, "project.p3dp");
+            PropertyInfo project = typeof(TemplateToolControl).GetProperty("Project", BindingFlags.Static | BindingFlags.NonPublic);
+            MethodInfo helper = typeof(TemplateToolControl).Assembly.GetType("AlvoZo.Utils.ProjectHelper").GetMethod("SaveAs", BindingFlags.Static | BindingFlags.NonPublic);
+            project.SetValue(null, new AlvoZoProject { ModelPath = _strModel, Filename = strProject });
+            SetModelSrid(25832);
+            SetMainForm(true);
+            // the explorer asks the (unlicensed) licence client whether to show a part's segments
+            PropertyInfo licence = typeof(TemplateToolControl).Assembly.GetType("AlvoZo.Program").GetProperty("LicenseClient", BindingFlags.Static | BindingFlags.NonPublic);
+            var client = new Shared.LicenseClient.Client.LicenseClientNew();
+            client.Init(null, "ConcealmentTest");
+            licence.SetValue(null, client);
+            try
+            {
+                for (int iRun = 0; iRun < 2; iRun++)
+                {
+                    // the model explorer beside the panorama tool, as the main form registers them
+                    using (var map = new global::AlvoZo.UI.Tools.Map.MapForm())
+                    using (var panorama = PanoramaTool(map))
+                    using (var explorer = (TemplateToolControl)Activator.CreateInstance(typeof(global::AlvoZo.UI.Tools.ModelExplorer.ModelExplorerForm), map))
+                    {
+                        explorer.GetType().GetMethod("RegisterPanoramaTool", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(explorer, new object[] { panorama });
+                        var tools = new List<TemplateToolControl> { panorama, explorer };
+                        if (iRun == 1)
+                            project.SetValue(null, typeof(TemplateToolControl).Assembly.GetType("AlvoZo.Utils.ProjectHelper").GetMethod("Restore", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { null, strProject, tools }));
+                        panorama.Load();
+                        explorer.Load();
+                        LoadModel(_strModel);
+                        // the panorama tool has the engine's positions database (written on another thread the first time)
+                        GridRows(panorama);
+                        if (iRun == 0)
+                        {
+                            // route 1, a part of the model, with its image 1 concealed; the project saved
+                            var part = new ModelExplorerSettings.VariantWrapper("1", "1");
+                            part.PanoramaVariants.Add(1);
+                            part.Concealments.Add(new ModelExplorerSettings.Concealment(1, 100.998f, 1, 101.002f));
+                            Field<ModelExplorerSettings>(explorer, "_settings").Variants.Add(part);
+                            helper.Invoke(null, new object[] { project.GetValue(null), strProject, tools, false });
+                        }
+                        else
+                        {
+                            // restored, the range hides its image in the positions database (the map shows Visible<>0)
+                            using (var comm = Field<System.Data.Common.DbConnection>(panorama, "_connPanoramas").CreateCommand())
+                            {
+                                comm.CommandText = "select group_concat(IdFotos || ':' || Visible) from fotos";
+                                Assert.Equal("0:1,1:0,2:1", comm.ExecuteScalar());
+                            }
+                        }
+                        Engine.CloseModel();
+                    }
+                    ReleaseTools();
+                }
+            }
+            finally
+            {
+                client.ShutDown();
+                licence.SetValue(null, null);
+                ReleaseTools();
+                SetMainForm(false);
+                SetModelSrid(0);
             }
         }
 

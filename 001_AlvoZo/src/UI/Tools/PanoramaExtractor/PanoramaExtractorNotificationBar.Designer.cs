@@ -5,6 +5,11 @@ namespace AlvoZo.UI.Tools.PanoramaExtractor
 {
     public class PanoramaExtractorNotificationBar : TemplateNotificationBar
     {
+        public PanoramaExtractorNotificationBar()
+        {
+            InitializeComponent();
+        }
+
         private System.ComponentModel.IContainer components = null;
         private DevExpress.XtraEditors.LabelControl _lblNotification;
 

@@ -317,6 +317,8 @@ namespace Program.Tests.AlvoZo.Tools
                                 comm.CommandText = "select group_concat(IdFotos || ':' || Visible) from fotos";
                                 Assert.Equal("0:1,1:0,2:1", comm.ExecuteScalar());
                             }
+                            // and the tool's list leaves it out
+                            Assert.Equal(2, GridRows(panorama).Count);
                         }
                         Engine.CloseModel();
                     }

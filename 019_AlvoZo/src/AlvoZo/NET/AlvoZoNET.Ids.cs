@@ -116,12 +116,15 @@ namespace AlvoZo.NET
             xMapArea = OT_LAST_INDEX + 1
         }
 
-        /// <summary>Measurement types with which objects are placed (StartMeasurement).</summary>
+        /// <summary>
+        /// Measurement types with which objects are placed (StartMeasurement): the ones the objects tool's
+        /// OnMeasurementStopped places an object from (at a point, along a line, at a point with offset).
+        /// </summary>
         public enum XMeasurementMode
         {
-            xMeasurementPoint = MT_SINGLE_POINT,
-            xMeasurementLine = MT_POLYLINE,
-            xMeasurementCompass = MT_ORIENTED_POINT
+            xMeasurementPoint = MT_POINTS,
+            xMeasurementLine = MT_DISTANCE,
+            xMeasurementCompass = MT_OFFSET_POINT
         }
 
         /// <summary>Measurement types (StartMeasurement, RestoreMeasurement, GetMeasurementType).</summary>

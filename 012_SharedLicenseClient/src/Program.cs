@@ -49,7 +49,8 @@ namespace Shared.LicenseClient
                             }
                         }   
                         // With more than three arguments neither branch runs, so 0 is returned
-                        // without a check.
+                        // without a check. The client's renewal loop is stopped before the exit.
+                        lc1.ShutDown();
                         return res;
                     }
                     else if (args.Length == 1)

@@ -390,9 +390,19 @@ EXPORT float GetMeasurementArea3d(int32_t iIndex, const char* strCategory) { ret
 EXPORT float GetMeasurementSlope(int32_t iIndex, const char* strCategory) { return 0; }
 EXPORT void SaveMeasurement(int32_t iIndex, const char* strCategory, const char* strFilename) { }
 EXPORT int32_t RemoveMeasurement(int32_t iIndex, const char* strCategory) { return 1; }
-EXPORT void RemoveMeasurementCategory(const char* strCategory) { }
+/* A category's measurements (all of them without a category) are dropped: its count starts again at 0, the next
+ * measurement taking index 0 as the tools' lists do. Closing the model drops them all. */
+static void dropMeasurements(const char *strCategory)
+{
+	char k[1024]; struct ent *e;
+	snprintf(k, sizeof k, "MeasurementCount|%s", strCategory ? strCategory : "");
+	pthread_mutex_lock(&mtx);
+	for (e = entries; e; e = e->next) if (strCategory ? !strcmp(e->k, k) : !strncmp(e->k, k, strlen(k))) e->v[0] = 0;
+	pthread_mutex_unlock(&mtx);
+}
+EXPORT void RemoveMeasurementCategory(const char* strCategory) { dropMeasurements(strCategory); }
 EXPORT void RemoveLastMeasurement(const char* strCategory) { }
-EXPORT void RemoveAllMeasurements(void) { }
+EXPORT void RemoveAllMeasurements(void) { dropMeasurements(NULL); }
 EXPORT void RemoveSelectedMeasurements(void) { }
 EXPORT void NavigateToMeasurement(int32_t iIndex, const char* strCategory) { }
 EXPORT int32_t SerializeMeasurement(int32_t iIndex, const char* strCategory, const char* strFilename) { return 1; }
@@ -773,7 +783,7 @@ EXPORT int32_t LoadModelWithPositionTarget(const char *strUrl, double dX, double
 EXPORT int32_t LoadModelWithImage(const char *strUrl, int32_t iImage, int32_t bSuspend) { cloud(strUrl); return load(strUrl); }
 EXPORT int32_t LoadModelWithImageTarget(const char *strUrl, int32_t iImage, double dTX, double dTY, double dTZ, int32_t bSuspend) { cloud(strUrl); return load(strUrl); }
 EXPORT int32_t LoadModelWithPassword(const char *strUrl, const char *strPassword, int32_t bSuspend) { cloud(strUrl); return load(strUrl); }
-EXPORT void CloseModel(void) { if (bModelLoaded) { bModelLoaded = 0; CALL(ModelClosed, vcb); } }
+EXPORT void CloseModel(void) { if (bModelLoaded) { bModelLoaded = 0; dropMeasurements(NULL); CALL(ModelClosed, vcb); } }
 EXPORT int32_t IsModelLoaded(void) { return bModelLoaded; }
 EXPORT void GetApplicationState(char *sbState, int32_t iLength) { text(sbState, E(0, "ApplicationState")->s, iLength); }
 EXPORT int32_t RestoreApplicationState(const char *strState, int32_t bLoadModel, const char *strModelOverride)

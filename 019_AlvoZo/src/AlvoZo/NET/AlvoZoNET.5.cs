@@ -450,10 +450,11 @@ namespace AlvoZo.NET
             {
                 try
                 {
-                    string[] strPointsArray = strPoints.Split(' ');
+                    string[] strPointsArray = strPoints.Split(new[] { ' ', ';', ',' }, StringSplitOptions.RemoveEmptyEntries);
                     int iPoints = strPointsArray.Length;
-                    // Each value is one 8-byte double, so for example "1.5 2 3" gives 3 values and
-                    // 24 bytes. iPoints counts values, not coordinate triples.
+                    // Each value is one 8-byte double, so for example "1.5 2 3" (or "1.5;2;3;", as the
+                    // tools write their point lists, or "1.5,2,3") gives 3 values and 24 bytes.
+                    // iPoints counts values, not coordinate triples.
                     byte[] byData = new byte[iPoints * 8];
                     int iIndex = 0;
 
@@ -493,7 +494,7 @@ namespace AlvoZo.NET
             {
                 try
                 {
-                    string[] strPointsArray = strPoints.Split(' ');
+                    string[] strPointsArray = strPoints.Split(new[] { ' ', ';', ',' }, StringSplitOptions.RemoveEmptyEntries);
                     int iPoints = strPointsArray.Length;
                     byte[] byData = new byte[iPoints * 8];
                     int iIndex = 0;
@@ -615,7 +616,7 @@ namespace AlvoZo.NET
             {
                 try
                 {
-                    string[] strPointsArray = strPoints.Split(' ');
+                    string[] strPointsArray = strPoints.Split(new[] { ' ', ';', ',' }, StringSplitOptions.RemoveEmptyEntries);
                     int iPoints = strPointsArray.Length;
                     byte[] byData = new byte[iPoints * 8];
                     int iIndex = 0;

@@ -105,6 +105,59 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         [Fact]
+        public void AnAreaMeasuredInTheViewHandedOverToTheRegionsToolBecomesARegion()
+        {
+            var engine = typeof(global::AlvoZo.NET.AlvoZoNET);
+            string strModel = System.IO.Path.GetTempFileName();
+            global::AlvoZo.NET.AlvoZoNET.Initialize(IntPtr.Zero, IntPtr.Zero);
+            SetModelFeature(global::AlvoZo.NET.AlvoZoNET.CF_MEASURING, 1);
+            global::AlvoZo.NET.AlvoZoNET.SetVisible(global::AlvoZo.NET.AlvoZoNET.CS_CLOUD_VISIBLE, 1);
+            Assert.True(global::AlvoZo.NET.AlvoZoNET.LoadModelAsync(strModel).Wait(5000));
+            PropertyInfo view = typeof(TemplateToolControl).GetProperty("CalleToControl", BindingFlags.Static | BindingFlags.NonPublic);
+            try
+            {
+                using (var calleTo = new global::AlvoZo.UI.Controls.CalleToControl())
+                using (var map = new MapForm())
+                using (var tool = new MeasurementForm(map))
+                using (var regions = new global::AlvoZo.UI.Tools.Regions.RegionsForm(map))
+                using (var timer = new Timer { Interval = 200 })
+                {
+                    // an error dialog is closed, so a fault fails the test instead of holding it
+                    timer.Tick += (s, e) => { foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) dialog.DialogResult = DialogResult.Cancel; };
+                    timer.Start();
+                    view.SetValue(null, calleTo);
+                    tool.RegisterRegionTool(regions);
+                    tool.Load();
+                    regions.Load();
+                    var settings = (MeasurementSettings)typeof(TemplateToolControl).GetField("_settings", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tool);
+                    tool.StartMeasurement(global::AlvoZo.NET.AlvoZoNET.MT_POLYGON, false);
+                    PickMeasurementPoint(0, 0, 5);
+                    PickMeasurementPoint(10, 0, 5);
+                    PickMeasurementPoint(0, 10, 5);
+                    global::AlvoZo.NET.AlvoZoNET.StopMeasurement(0);
+
+                    // the measurement's context menu hands it over (its points go as "x,y,z,x,y,z,...")
+                    Field<DevExpress.XtraBars.BarStaticItem>(tool, "_barLblMeasurement").Tag = settings.MeasurementList.Single();
+                    typeof(MeasurementForm).GetMethod("OnTransferRegionBtnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tool, new object[] { null, null });
+                    var region = ((RegionsSettings)typeof(TemplateToolControl).GetField("_settings", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(regions)).RegionList.Single();
+                    Assert.Equal(new[] { "0", "0", "5", "10", "0", "5", "0", "10", "5" }, region.Points.Split(';'));
+                }
+            }
+            finally
+            {
+                SetModelFeature(global::AlvoZo.NET.AlvoZoNET.CF_MEASURING, 0);
+                global::AlvoZo.NET.AlvoZoNET.SetVisible(global::AlvoZo.NET.AlvoZoNET.CS_CLOUD_VISIBLE, 0);
+                view.SetValue(null, null);
+                global::AlvoZo.NET.AlvoZoNET.StopMeasurement(1);
+                global::AlvoZo.NET.AlvoZoNET.CloseModel();
+                System.IO.File.Delete(strModel);
+                foreach (EventInfo ev in engine.GetEvents(BindingFlags.Static | BindingFlags.Public))
+                    foreach (Delegate d in (engine.GetField(ev.Name, BindingFlags.Static | BindingFlags.NonPublic)?.GetValue(null) as Delegate)?.GetInvocationList() ?? new Delegate[0])
+                        if (d.Target is Control) ev.RemoveEventHandler(null, d);
+            }
+        }
+
+        [Fact]
         public void ADistanceMeasurementsExportWaitsForALicence()
         {
             Type program = typeof(TemplateToolControl).Assembly.GetType("AlvoZo.Program");

@@ -11,6 +11,7 @@ using MapServers;
 using Shared.Geo.Common;
 using Shared.UI.Forms;
 using Xunit;
+using static Program.Tests.AlvoZo.Tools.ToolScene;
 
 namespace Program.Tests.AlvoZo.Tools
 {
@@ -18,11 +19,6 @@ namespace Program.Tests.AlvoZo.Tools
     [Collection("WinForms")]
     public class MapToolTests
     {
-        private static T Field<T>(object obj, string strName)
-        {
-            return (T)obj.GetType().GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(obj);
-        }
-
         /// <summary>Types the address into the manager and presses its Add button.</summary>
         private static void AddService(WmsManagerForm form, string strUrl)
         {
@@ -34,25 +30,30 @@ namespace Program.Tests.AlvoZo.Tools
         [DllImport("AlvoZo.Interop.dll")]
         private static extern void SetModelSrid(int iSrid);
 
+        /// <summary>
+        /// The map tool shown in the window over a UTM model (EPSG:25832, the camera at 691000/5334000) on the blank
+        /// background (the source combo's 14th entry, a Web Mercator map); gives its map box.
+        /// </summary>
+        private static SharpMap.Forms.MapBox ShowMap(Form host, MapForm map)
+        {
+            global::AlvoZo.NET.AlvoZoNET.SetCameraPosition(0, 691000, 5334000, 500);
+            ((MapSettings)typeof(MapForm).GetProperty("Settings", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(map)).SelectedService = -14;
+            host.Controls.Add(map);
+            host.Show();
+            map.Load();
+            Application.DoEvents();
+            return Field<SharpMap.Forms.MapBox>(map, "_mapBox");
+        }
+
         [Fact]
         public void DoubleClickOnTheMapMovesTheCameraToItsWorldPosition()
         {
-            string strModel = Path.GetTempFileName();
-            global::AlvoZo.NET.AlvoZoNET.Initialize(IntPtr.Zero, IntPtr.Zero);
             SetModelSrid(25832);
-            Assert.True(global::AlvoZo.NET.AlvoZoNET.LoadModelAsync(strModel).Wait(5000));
-            global::AlvoZo.NET.AlvoZoNET.SetCameraPosition(0, 691000, 5334000, 500);
+            using (var scene = new ToolScene("MapTest"))
             using (var host = new Form { Width = 600, Height = 500 })
             using (var map = new MapForm { Dock = DockStyle.Fill })
             {
-                // the blank background (the source combo's 14th entry): a Web Mercator map over the UTM model
-                ((MapSettings)typeof(MapForm).GetProperty("Settings", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(map)).SelectedService = -14;
-                host.Controls.Add(map);
-                host.Show();
-                map.Load();
-                Application.DoEvents();
-
-                var box = Field<SharpMap.Forms.MapBox>(map, "_mapBox");
+                var box = ShowMap(host, map);
                 Assert.True(box.Enabled);
                 var pt = new Point(box.Width / 3, box.Height / 4);
                 var world = box.Map.ImageToWorld(pt);
@@ -65,38 +66,28 @@ namespace Program.Tests.AlvoZo.Tools
                 Assert.Equal(expected.Y, global::AlvoZo.NET.AlvoZoNET.GetCameraPositionY(0), 3);
                 Assert.NotEqual(691000, expected.X, 0);
             }
-            global::AlvoZo.NET.AlvoZoNET.CloseModel();
-            File.Delete(strModel);
         }
 
         [Fact]
         public void ShapefileLayerShowsItsFeaturesInTheMap()
         {
-            string strModel = Path.GetTempFileName();
             string strShp = Path.Combine(Path.GetTempPath(), "MapShp-" + Guid.NewGuid().ToString("N"));
             var factory = new NetTopologySuite.Geometries.GeometryFactory(new NetTopologySuite.Geometries.PrecisionModel(), 25832);
             NetTopologySuite.IO.ShapefileWriter.WriteGeometryCollection(strShp, factory.CreateGeometryCollection(new NetTopologySuite.Geometries.Geometry[]
             {
                 factory.CreateLineString(new[] { new NetTopologySuite.Geometries.Coordinate(690900, 5334000), new NetTopologySuite.Geometries.Coordinate(691100, 5334000) })
             }));
-            global::AlvoZo.NET.AlvoZoNET.Initialize(IntPtr.Zero, IntPtr.Zero);
             SetModelSrid(25832);
-            Assert.True(global::AlvoZo.NET.AlvoZoNET.LoadModelAsync(strModel).Wait(5000));
-            global::AlvoZo.NET.AlvoZoNET.SetCameraPosition(0, 691000, 5334000, 500);
             try
             {
+                using (var scene = new ToolScene("MapTest"))
                 using (var host = new Form { Width = 600, Height = 500 })
                 using (var map = new MapForm { Dock = DockStyle.Fill })
                 {
-                    ((MapSettings)typeof(MapForm).GetProperty("Settings", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(map)).SelectedService = -14;
-                    host.Controls.Add(map);
-                    host.Show();
-                    map.Load();
-                    Application.DoEvents();
+                    var box = ShowMap(host, map);
 
                     // the shapefile's line, added the way the map adds every vector layer
                     var geom = new NetTopologySuite.IO.ShapefileReader(strShp + ".shp").ReadAll().GetGeometryN(0);
-                    var box = Field<SharpMap.Forms.MapBox>(map, "_mapBox");
                     var pair = typeof(MapForm).GetMethod("InitializeVectorLayer", BindingFlags.Instance | BindingFlags.NonPublic)
                         .Invoke(map, new object[] { new SharpMap.Layers.VectorLayer("roads", new SharpMap.Data.Providers.GeometryProvider(geom)) });
                     var layer = (SharpMap.Layers.VectorLayer)pair.GetType().GetProperty("V2").GetValue(pair);
@@ -118,13 +109,6 @@ namespace Program.Tests.AlvoZo.Tools
             }
             finally
             {
-                global::AlvoZo.NET.AlvoZoNET.CloseModel();
-                File.Delete(strModel);
-                // the map tool stays subscribed to the engine's events: they are let go here
-                Type engine = typeof(global::AlvoZo.NET.AlvoZoNET);
-                foreach (EventInfo ev in engine.GetEvents(BindingFlags.Static | BindingFlags.Public))
-                    foreach (Delegate d in (engine.GetField(ev.Name, BindingFlags.Static | BindingFlags.NonPublic)?.GetValue(null) as Delegate)?.GetInvocationList() ?? new Delegate[0])
-                        if (d.Target is global::AlvoZo.UI.Tools.TemplateToolControl) ev.RemoveEventHandler(null, d);
                 foreach (string strFile in Directory.GetFiles(Path.GetTempPath(), Path.GetFileName(strShp) + ".*"))
                     File.Delete(strFile);
             }

@@ -12,6 +12,7 @@ using AlvoZo.XML.Tools;
 using Shared.Formats.singleimages;
 using Xunit;
 using Engine = global::AlvoZo.NET.AlvoZoNET;
+using static Program.Tests.AlvoZo.Tools.ToolScene;
 
 namespace Program.Tests.AlvoZo.Tools
 {
@@ -43,11 +44,6 @@ namespace Program.Tests.AlvoZo.Tools
             ReleaseTools();
             typeof(TemplateToolControl).GetProperty("Project", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             Directory.Delete(_strModel, true);
-        }
-
-        private static T Field<T>(object obj, string strName)
-        {
-            return (T)obj.GetType().GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(obj);
         }
 
         /// <summary>The engine stand-in's own setter of the loaded model's SRID.</summary>

@@ -10,6 +10,7 @@ using AlvoZo.UI.Tools.SurfaceProfiler;
 using DevExpress.XtraEditors;
 using Shared.Geo.Common;
 using Xunit;
+using static Program.Tests.AlvoZo.Tools.ToolScene;
 
 namespace Program.Tests.AlvoZo.Tools
 {
@@ -17,11 +18,6 @@ namespace Program.Tests.AlvoZo.Tools
     [Collection("WinForms")]
     public class SurfaceProfilerToolTests
     {
-        private static T Field<T>(object form, string strName)
-        {
-            return (T)form.GetType().GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-        }
-
         [Fact]
         public void TheProfileDiagramPlotsHeightOverDistance()
         {

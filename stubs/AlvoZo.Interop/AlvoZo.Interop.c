@@ -389,7 +389,23 @@ EXPORT float GetMeasurementArea2d(int32_t iIndex, const char* strCategory) { ret
 EXPORT float GetMeasurementArea3d(int32_t iIndex, const char* strCategory) { return 0; }
 EXPORT float GetMeasurementSlope(int32_t iIndex, const char* strCategory) { return 0; }
 EXPORT void SaveMeasurement(int32_t iIndex, const char* strCategory, const char* strFilename) { }
-EXPORT int32_t RemoveMeasurement(int32_t iIndex, const char* strCategory) { return 1; }
+/* Removing a measurement moves the ones after it down one index, with their caption, colour, selection and visibility
+ * (the tools drop the same index from their lists). */
+EXPORT int32_t RemoveMeasurement(int32_t iIndex, const char* strCategory)
+{
+	static const char *kinds[] = { "Measurement", "MeasurementCaption", "MeasurementColor", "MeasurementSelected", "MeasurementVisible" };
+	struct ent *c = E(0, "MeasurementCount|%s", strCategory), *a, *b, t; int32_t i; unsigned k;
+	if (iIndex < 0 || iIndex >= (int32_t)c->v[0]) return 0;
+	for (k = 0; k < sizeof kinds / sizeof *kinds; k++)
+		for (i = iIndex; i + 1 < (int32_t)c->v[0]; i++)
+		{
+			a = E(1, "%s|%d|%s", kinds[k], i, strCategory); b = E(1, "%s|%d|%s", kinds[k], i + 1, strCategory);
+			t = *a; memcpy(a->v, b->v, sizeof a->v); a->s = b->s; a->p = b->p; a->n = b->n;
+			memcpy(b->v, t.v, sizeof b->v); b->s = t.s; b->p = t.p; b->n = t.n;
+		}
+	c->v[0]--;
+	return 1;
+}
 /* A category's measurements (all of them without a category) are dropped: its count starts again at 0, the next
  * measurement taking index 0 as the tools' lists do. Closing the model drops them all. */
 static void dropMeasurements(const char *strCategory)
@@ -401,7 +417,7 @@ static void dropMeasurements(const char *strCategory)
 	pthread_mutex_unlock(&mtx);
 }
 EXPORT void RemoveMeasurementCategory(const char* strCategory) { dropMeasurements(strCategory); }
-EXPORT void RemoveLastMeasurement(const char* strCategory) { }
+EXPORT void RemoveLastMeasurement(const char* strCategory) { struct ent *c = E(0, "MeasurementCount|%s", strCategory); if (c->v[0] > 0) c->v[0]--; }
 EXPORT void RemoveAllMeasurements(void) { dropMeasurements(NULL); }
 EXPORT void RemoveSelectedMeasurements(void) { }
 EXPORT void NavigateToMeasurement(int32_t iIndex, const char* strCategory) { }

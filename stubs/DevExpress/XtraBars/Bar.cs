@@ -318,13 +318,13 @@ namespace DevExpress.XtraBars
             FitToBars();
         }
 
-        /// <summary>Height (or width at the sides) becomes the sum of the visible bars.</summary>
+        /// <summary>Height (or width at the sides) becomes the sum of the visible bars (a row of bars at its wrapped height).</summary>
         internal virtual void FitToBars()
         {
             bool bVertical = Dock == DockStyle.Left || Dock == DockStyle.Right;
             int iSize = 0;
             foreach (Control c in Controls)
-                if (c.Visible || !IsHandleCreated) iSize += bVertical ? c.PreferredSize.Width : c.PreferredSize.Height;
+                if (c.Visible || !IsHandleCreated) iSize += bVertical ? c.PreferredSize.Width : c is FlowLayoutPanel ? c.GetPreferredSize(new Size(Width, 0)).Height : c.PreferredSize.Height;
             if (bVertical) Width = iSize; else Height = iSize;
         }
     }

@@ -92,7 +92,8 @@ namespace DevExpress.XtraBars
                 if (dc.Parent != null) dc.SendToBack();
 
             // The control added last docks outermost, so the rows go in from the innermost one.
-            // Bars sharing a row of a top or bottom dock control sit side by side in a row panel.
+            // Bars sharing a row of a top or bottom dock control sit side by side in a row panel,
+            // wrapping onto a further line where the form is too narrow for them.
             var rows = Bars.GroupBy(b => Tuple.Create(FindDockTarget(b), b.DockRow)).OrderByDescending(g => g.Key.Item2);
             foreach (var row in rows)
             {
@@ -136,7 +137,7 @@ namespace DevExpress.XtraBars
             var key = Tuple.Create(target, iRow);
             if (!_rowPanels.TryGetValue(key, out pnl))
             {
-                pnl = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false, Margin = Padding.Empty, Padding = Padding.Empty };
+                pnl = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = true, Margin = Padding.Empty, Padding = Padding.Empty };
                 _rowPanels[key] = pnl;
             }
             return pnl;

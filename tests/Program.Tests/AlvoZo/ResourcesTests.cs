@@ -10,9 +10,9 @@ namespace Program.Tests.AlvoZo
         public void ResourceClassGivesItsStringsImagesAndIcons()
         {
             // A declared string, a name that was used but declared nowhere, a format string and a filter.
-            Assert.Equal("strNotSet", Resources.strNotSet);
-            Assert.Equal("strModelNotFoundX {0}", Resources.strModelNotFoundX);
-            Assert.Equal("strModelNotFoundX model.ccf", string.Format(Resources.strModelNotFoundX, "model.ccf"));
+            Assert.Equal("Not set", Resources.strNotSet);
+            Assert.Equal("The model {0} was not found.", Resources.strModelNotFoundX);
+            Assert.Equal("The model model.ccf was not found.", string.Format(Resources.strModelNotFoundX, "model.ccf"));
             Assert.EndsWith("|*.p3dp", Resources.strProjectFileFilter);
 
             using (Bitmap image = Resources.imgLayers64)

@@ -203,7 +203,13 @@ namespace DevExpress.XtraWizard
 		#endregion
 
 		public void BeginInit() { }
-		public void EndInit() { }
+
+		/// <summary>The first page was shown as it was added, before its text and the later pages came: show them.</summary>
+		public void EndInit()
+		{
+			if (_selectedPage != null) _labelTitle.Text = _selectedPage.Text;
+			UpdateButtons();
+		}
 	}
 
 	/// <summary>The pages of a wizard.</summary>

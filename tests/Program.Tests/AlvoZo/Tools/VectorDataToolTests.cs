@@ -370,41 +370,33 @@ namespace Program.Tests.AlvoZo.Tools
             }
         }
 
-        [Fact]
-        public void ShapefileConvertedByOgr2ogrIsImportedAsLayer()
+        /// <summary>The import dialog converts the file with its own ogr2ogr call and imports the one layer; its name, X, Y, SRID.</summary>
+        private object[] ImportThroughOgr2ogr(string strFile)
         {
-            // a point shapefile (EPSG:25832) converted to SpatiaLite by ogr2ogr with the dialog's own options; the
-            // dialog's command line starts with the resource strVectorPointOgrCommand_x, whose text isn't known
-            string strShp = Path.Combine(_strFolder, "trees.shp"), strDb = Path.Combine(_strFolder, "converted.sqlite");
-            var attributes = new NetTopologySuite.Features.AttributesTable { { "name", "Linde" } };
-            Shapefile.WriteAllFeatures(new[] { new NetTopologySuite.Features.Feature(new Point(691000, 5334000), attributes) }, strShp);
-            using (var ogr = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("ogr2ogr",
-                "-dsco SPATIALITE=YES -q -f SQLite \"" + strDb + "\" \"" + _strFolder + "\" -nln trees -nlt POINT -a_srs EPSG:25832") { UseShellExecute = false }))
-            {
-                ogr.WaitForExit();
-                Assert.Equal(0, ogr.ExitCode);
-            }
-
             SetModelSrid(25832);
             global::AlvoZo.NET.AlvoZoNET.Initialize(IntPtr.Zero, IntPtr.Zero);
             using (var form = new global::AlvoZo.UI.Tools.VectorData.ImportVectorLayerForm(Path.Combine(_strFolder, "data")))
             {
                 var type = form.GetType();
-                Func<string, FieldInfo> field = strName => type.GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic);
-                int iErrors = ClosingBoxes(() =>
+                Func<string, object> field = strName => type.GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                Action<Func<bool>> wait = done =>
                 {
-                    form.Show();
-                    ((System.Windows.Forms.NumericUpDown)field("_udSrid").GetValue(form)).Value = 25832;
-                    // the conversion finished, as the dialog's launcher reports it
-                    field("_launcher").SetValue(form, new global::Shared.Core.Common.ProcessLauncher { Tag = new global::Shared.Core.Common.Pair<string, int>(strDb, 25832) });
-                    type.GetMethod("OnConversionFinished", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, new global::Shared.Core.Common.EventArgs<int>(0) });
-                    type.GetMethod("OnOkBtnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
-                    DateTime end = DateTime.Now.AddSeconds(20);
-                    while (form.DialogResult != System.Windows.Forms.DialogResult.OK && DateTime.Now < end)
+                    DateTime end = DateTime.Now.AddSeconds(30);
+                    while (!done() && DateTime.Now < end)
                     {
                         System.Windows.Forms.Application.DoEvents();
                         System.Threading.Thread.Sleep(20);
                     }
+                };
+                int iErrors = ClosingBoxes(() =>
+                {
+                    form.Show();
+                    ((System.Windows.Forms.NumericUpDown)field("_udSrid")).Value = 25832;
+                    ((System.Windows.Forms.TextBox)field("_textPath")).Text = strFile;
+                    type.GetMethod("OnLoadBtnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                    wait(() => field("_launcher") == null);
+                    type.GetMethod("OnOkBtnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                    wait(() => form.DialogResult == System.Windows.Forms.DialogResult.OK);
                 });
                 Assert.Equal(0, iErrors);
                 Assert.Equal(System.Windows.Forms.DialogResult.OK, form.DialogResult);
@@ -412,18 +404,45 @@ namespace Program.Tests.AlvoZo.Tools
                 using (var conn = SqliteHelper.GetSqliteConnection(new SqliteConnectionStringBuilder { DataSource = layer.SourceAbs }.ConnectionString, true))
                 using (var cmd = conn.CreateCommand())
                 {
-                    cmd.CommandText = "SELECT name, X(GEOMETRY), Y(GEOMETRY), SRID(GEOMETRY) FROM trees";
+                    cmd.CommandText = "SELECT name, X(GEOMETRY), Y(GEOMETRY), SRID(GEOMETRY) FROM " + layer.Name;
                     using (var reader = cmd.ExecuteReader())
                     {
                         Assert.True(reader.Read());
-                        Assert.Equal("Linde", reader.GetString(0));
-                        Assert.Equal(691000, reader.GetDouble(1), 3);
-                        Assert.Equal(5334000, reader.GetDouble(2), 3);
-                        Assert.Equal(25832, reader.GetInt32(3));
+                        var arrValues = new object[] { reader.GetString(0), reader.GetDouble(1), reader.GetDouble(2), reader.GetInt32(3) };
                         Assert.False(reader.Read());
+                        return arrValues;
                     }
                 }
             }
+        }
+
+        [Fact]
+        public void ShapefileConvertedByOgr2ogrIsImportedAsLayer()
+        {
+            // a point shapefile (EPSG:25832) that the dialog's own command line hands to ogr2ogr
+            string strShp = Path.Combine(_strFolder, "shp", "trees.shp");
+            Directory.CreateDirectory(Path.GetDirectoryName(strShp));
+            var attributes = new NetTopologySuite.Features.AttributesTable { { "name", "Linde" } };
+            Shapefile.WriteAllFeatures(new[] { new NetTopologySuite.Features.Feature(new Point(691000, 5334000), attributes) }, strShp);
+            var arrValues = ImportThroughOgr2ogr(strShp);
+            Assert.Equal("Linde", arrValues[0]);
+            Assert.Equal(691000, (double)arrValues[1], 3);
+            Assert.Equal(5334000, (double)arrValues[2], 3);
+            Assert.Equal(25832, arrValues[3]);
+        }
+
+        [Fact]
+        public void GeoJsonIsReprojectedByOgr2ogrToTheModelSystem()
+        {
+            // a GeoJSON point (WGS 84) that ogr2ogr reprojects to the model's EPSG:25832
+            string strJson = Path.Combine(_strFolder, "trees.geojson");
+            File.WriteAllText(strJson, "{\"type\":\"FeatureCollection\",\"features\":[{\"type\":\"Feature\",\"properties\":{\"name\":\"Eiche\"}," +
+                                       "\"geometry\":{\"type\":\"Point\",\"coordinates\":[9.0,48.0]}}]}");
+            var arrValues = ImportThroughOgr2ogr(strJson);
+            Assert.Equal("Eiche", arrValues[0]);
+            Assert.Equal(500000, (double)arrValues[1], 0);
+            Assert.Equal(5316300, (double)arrValues[2], 0);
+            Assert.Equal(25832, arrValues[3]);
         }
     }
 }

@@ -511,12 +511,12 @@ namespace AlvoZo.UI.Tools.VectorData
                             Path.GetFileNameWithoutExtension(_textPath.Text), '_');
 
                         //Parameters
-                        var strDir = _textPath.Text.Substring(0, _textPath.Text.LastIndexOf(@"\", StringComparison.Ordinal));
+                        var strDir = Path.GetDirectoryName(_textPath.Text);
                         // The encoding is passed exactly as the combo text shows it, including any
                         // name that was read from a .cpg file.
                         strParams = Resources.strVectorPointOgrCommand_x +
-                                    @" """ + strDir + @""" -q -f """ + Consts.CONST_DB_FORMAT + @""" """ + strDbFile + @""" -nln """ + strLayerName + @""" -nlt POINT -lco RTREE_BOTTOM_UP=TRUE --config OGR_XLSX_HEADERS FORCE --config OGR_ODS_HEADERS FORCE --config OGR_XERCES_DISABLE_NS TRUE --config OGR_XLSX_FIELD_TYPES=AUTO --config OGR_ODS_FIELD_TYPES AUTO --config OSM_USE_CUSTOM_INDEXING NO --config OSM_CONFIG_FILE " + ProgramConstants.BIN_FOLDER + @"/osmconf.ini --config GDAL_DATA " + ProgramConstants.BIN_FOLDER + @" --config ENCODING " +
-                                    _comboEncoding.Text + " --s_srs " + iSrid;
+                                    @" """ + strDbFile + @""" -q -f """ + Consts.CONST_DB_FORMAT + @""" """ + strDir + @""" -nln """ + strLayerName + @""" -nlt POINT -lco RTREE_BOTTOM_UP=TRUE --config OGR_XLSX_HEADERS FORCE --config OGR_ODS_HEADERS FORCE --config OGR_XERCES_DISABLE_NS TRUE --config OGR_XLSX_FIELD_TYPES AUTO --config OGR_ODS_FIELD_TYPES AUTO --config OSM_USE_CUSTOM_INDEXING NO --config OSM_CONFIG_FILE " + ProgramConstants.BIN_FOLDER + @"/osmconf.ini --config GDAL_DATA " + ProgramConstants.BIN_FOLDER + @" --config ENCODING " +
+                                    _comboEncoding.Text + " -a_srs EPSG:" + iSrid;
                         break;
                     //OSM data
                     case Consts.EXT_OSM:
@@ -542,7 +542,7 @@ namespace AlvoZo.UI.Tools.VectorData
                         //Parameters
                         strParams = Resources.strVectorPointOgrCommand_x + @" """ + strDbFile +
                                     @""" -f """ + Consts.CONST_DB_FORMAT + @""" """ + _textPath.Text +
-                                    @""" -q -s_srs " + Consts.CONST_EPSG_4326 + " --t_srs " + iSrid;
+                                    @""" -q -s_srs EPSG:" + Consts.CONST_EPSG_4326 + " -t_srs EPSG:" + iSrid;
                         break;
                 }
 

@@ -397,6 +397,8 @@ namespace DevExpress.XtraBars
             if (editor == null) return base.CreateToolItem(link, bInMenu);
 
             editor.Width = Width;
+            // Mono's tool strip lays a host out at its control's preferred size (a text box's is a few pixels).
+            editor.MinimumSize = new Size(Width, 0);
             BaseEdit be = editor as BaseEdit;
             if (be != null)
             {

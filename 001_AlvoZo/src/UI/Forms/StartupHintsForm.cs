@@ -4,6 +4,8 @@ using Shared.UI;
 using Shared.UI.Forms;
 using System;
 using System.Globalization;
+using System.Net;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace AlvoZo.UI.Forms
@@ -173,6 +175,15 @@ namespace AlvoZo.UI.Forms
                 }
 
                 this._checkDontShowAgain.Visible = this._bShowDontShowAgain;
+
+                // Mono's WebBrowser has no HTML engine and never loads a page, so there the hints
+                // stand as plain text in the browser's cell.
+                if (Type.GetType("Mono.Runtime") != null)
+                {
+                    this.tableLayoutPanel2.Controls.Remove(this._wbHints);
+                    string strText = Regex.Replace(Regex.Replace(this._strHints ?? "", "</(p|div)>|<br */?>", Environment.NewLine), "<[^>]+>", "");
+                    this.tableLayoutPanel2.Controls.Add(new LabelControl { AutoSize = false, Text = WebUtility.HtmlDecode(strText), Dock = DockStyle.Fill, Padding = new Padding(10) }, 0, 0);
+                }
             }
             catch (Exception ex)
             {

@@ -87,7 +87,8 @@ namespace DevExpress.XtraEditors
 					row++;
 				}
 				g.TextBounds = new Rectangle(groupX, Gap, Math.Max(colWidth, 100), GroupTextHeight);
-				x += colWidth + 3 * Gap;
+				// The next group starts after this one's tiles or its caption, whichever is wider.
+				x += Math.Max(colWidth, 100) + 3 * Gap;
 			}
 		}
 

@@ -33,8 +33,8 @@ namespace DevExpress.XtraBars.Docking
             ControlContainer = new ControlContainer { Dock = System.Windows.Forms.DockStyle.Fill };
             _pnlHeader = new Panel { Dock = System.Windows.Forms.DockStyle.Top, Height = 20, BackColor = SystemColors.ActiveCaption };
             _lblCaption = new Label { Dock = System.Windows.Forms.DockStyle.Fill, TextAlign = ContentAlignment.MiddleLeft, ForeColor = SystemColors.ActiveCaptionText, AutoEllipsis = true };
-            var btnClose = new Button { Text = "×", Dock = System.Windows.Forms.DockStyle.Right, Width = 20, FlatStyle = FlatStyle.Flat, TabStop = false };
-            btnClose.FlatAppearance.BorderSize = 0;
+            // A label: Mono draws no text on a button this small.
+            var btnClose = new Label { Text = "×", Dock = System.Windows.Forms.DockStyle.Right, Width = 20, TextAlign = ContentAlignment.MiddleCenter, ForeColor = SystemColors.ActiveCaptionText, Cursor = Cursors.Hand };
             btnClose.Click += (s, e) => Close();
             _pnlHeader.Controls.Add(_lblCaption);
             _pnlHeader.Controls.Add(btnClose);

@@ -110,6 +110,7 @@ namespace DevExpress.XtraBars
                         MoveTo(strip, pnlRow);
                         strip.Dock = DockStyle.None;
                         strip.AutoSize = true;
+                        strip.MaximumSize = new Size(target.Width, 0);
                         pnlRow.Controls.SetChildIndex(strip, i);
                     }
                     MoveTo(pnlRow, target);
@@ -138,6 +139,8 @@ namespace DevExpress.XtraBars
             if (!_rowPanels.TryGetValue(key, out pnl))
             {
                 pnl = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = true, Margin = Padding.Empty, Padding = Padding.Empty };
+                // A bar no wider than its dock control puts what doesn't fit behind its overflow button.
+                target.SizeChanged += (s, e) => { foreach (Control c in pnl.Controls) c.MaximumSize = new Size(target.Width, 0); };
                 _rowPanels[key] = pnl;
             }
             return pnl;

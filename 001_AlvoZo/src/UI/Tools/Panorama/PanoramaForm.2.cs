@@ -426,9 +426,8 @@ namespace AlvoZo.UI.Tools.Panorama {
 
                                 // Builds the ';'-joined column values used inside group_concat.
                                 // The geometry column is skipped and the visible column only sets
-                                // the flag. The first other column starts the list, and a column
-                                // matching the localized file name resource is added with its
-                                // resource text as a display label.
+                                // the flag. The first other column starts the list, and the
+                                // others, the file name column too, follow it.
                                 for (var i = 0; i < lstColumns.Count; ++i) {
                                     if (lstColumns[i].ToLower() == strGeometryColumn.ToLower()) {
                                         continue;
@@ -441,7 +440,7 @@ namespace AlvoZo.UI.Tools.Panorama {
                                         strFormat = lstColumns[i];
                                     }
                                     else if (lstColumns[i].Equals(Properties.Resources.strFilename, StringComparison.InvariantCultureIgnoreCase)) {
-                                        strFormat = strFormat + ";'" + lstColumns[i] + "'|" + Properties.Resources.strFilename;
+                                        strFormat = strFormat + "||';'||" + lstColumns[i];
                                     }
                                     else {
                                         strFormat = strFormat + "||';'||" + lstColumns[i];

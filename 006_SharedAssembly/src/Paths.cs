@@ -332,7 +332,8 @@ namespace Shared.Assembly
 					return str;
 				}
 				int num = str.LastIndexOf(StringTable.Strings.e8Z2cyNK3(1184));
-				return str.Substring(0, num);
+				// The separator is a hidden string: where it isn't found, the whole version stands.
+				return (num < 0) ? str : str.Substring(0, num);
 			}
 			return "";
 		}

@@ -17,6 +17,13 @@ namespace Program.Tests.SharedAssembly
         }
 
         [Fact]
+        public void VersionWithoutRevisionForHelpAboutIsRead()
+        {
+            // Help > About (001, 010) reads it; its separator is a hidden string, not found here.
+            Assert.StartsWith("1.2.3", Paths.GetAssemblyVersion(typeof(PathsTests).Assembly));
+        }
+
+        [Fact]
         public void NoAssemblyGivesEmptyValues()
         {
             Assert.Equal(-1, Paths.GetAssemblyRevision(null));

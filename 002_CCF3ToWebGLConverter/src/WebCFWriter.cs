@@ -1184,6 +1184,7 @@ namespace CCF3ToWebGLConverter
                     {
                         case ".ascii":
                         case ".png":
+                        case ".gz":
                             {
                                 var strTarget = strFile.Replace(_strPathModel, strZipResultDir);
                                 CoreTools.SafeDeleteFile(strTarget);
@@ -1205,12 +1206,15 @@ namespace CCF3ToWebGLConverter
 
             using (var process = new ProcessLauncher())
             {
-                // When bKeepInputFiles is true, "b" is placed before the type switch as the 7z
-                // command.
-                var strCMD = (bKeepInputFiles ? "b" : "") + " \"-t7z\"";
-                var strCMDMOD = strCMD + " \"" + strZipResultDir + "\" -mx9";
-                LogLine(strGzipExe + " executed with the following arguments: " + strCMDMOD);
-                process.LaunchSync(strGzipExe, strCMDMOD);
+                // Each mesh (<block>/mesh.bin.gz, written uncompressed) is gzipped into <block>/mesh.gz,
+                // which the loop below moves back as mesh.bin.gz.
+                foreach (var strMesh in Directory.GetFiles(strZipResultDir, "*.bin.gz", SearchOption.AllDirectories))
+                {
+                    var strCMDMOD = "a -tgzip -mx9 \"" + strMesh.Substring(0, strMesh.Length - ".bin.gz".Length) + ".gz\" \"" + strMesh + "\"";
+                    LogLine(strGzipExe + " executed with the following arguments: " + strCMDMOD);
+                    process.LaunchSync(strGzipExe, strCMDMOD);
+                    File.Delete(strMesh);
+                }
             }
 
             var strBldirs = Directory.GetDirectories(strZipResultDir);

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.IO.Compression;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -61,9 +62,10 @@ namespace Program.Tests.CCF3ToWebGL
             Assert.Equal(new[] { 200, 50, 40, 20, 60, 220 }, json["materials"].ToObject<int[]>());
             Assert.Contains("\"rings\": POLYGON ((500100 5400000, 500000 5400000, 500000 5400100, 500100 5400100, 500100 5400000))", File.ReadAllText(Path.Combine(strWebGL, "bbox.json")));
 
-            // The block: header (bounding box, 3 meshes: terrain, house1, house2), then the
-            // meshes, then the texture table naming the converted terrain texture.
-            using (var r = new BinaryReader(File.OpenRead(Path.Combine(strWebGL, "0_0", "mesh.bin.gz"))))
+            // The block, gzipped as model.json says (by the 7z.exe beside the program): header
+            // (bounding box, 3 meshes: terrain, house1, house2), then the meshes, then the texture
+            // table naming the converted terrain texture.
+            using (var r = new BinaryReader(new GZipStream(File.OpenRead(Path.Combine(strWebGL, "0_0", "mesh.bin.gz")), CompressionMode.Decompress)))
             {
                 Assert.Equal(new float[] { 0, 100, 0, 12, 0, 100 }, new[] { r.ReadSingle(), r.ReadSingle(), r.ReadSingle(), r.ReadSingle(), r.ReadSingle(), r.ReadSingle() });
                 Assert.Equal(3, r.ReadInt32());

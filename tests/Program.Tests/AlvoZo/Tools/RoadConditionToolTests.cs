@@ -93,7 +93,7 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         [Fact]
-        public void StreetSectionWithPartsIsCreatedInTheWorkspaceAndARatingIsStored()
+        public void StreetSectionWithPartsIsCreatedInTheWorkspaceAndADonePartLoadsAgain()
         {
             using (var file = new SqliteTestDb())
             using (var map = new MapForm())
@@ -134,9 +134,9 @@ namespace Program.Tests.AlvoZo.Tools
                     Assert.Equal("Main Street", section.StreetName);
                     Assert.Equal(2, section.StreetParts.Count);
 
-                    // rated as the asphalt wizard rates it, then written to the part's row (still
-                    // open: a done part's status colour goes to an overlay table that nothing creates)
+                    // rated as the asphalt wizard rates it and done, then written to the part's row
                     StreetPart part = section.StreetParts[0];
+                    part.Status = StreetPartWorkingStatus.DONE;
                     part.Condition.ZWAUN = 2.0;
                     part.Condition.ZWSPT_percent = 12;
                     part.Condition.ZWSPT = AP9Parameter.calculateZWSPT(12);
@@ -153,7 +153,7 @@ namespace Program.Tests.AlvoZo.Tools
                         {
                             Assert.True(reader.Read());
                             Assert.Equal(1L, Convert.ToInt64(reader.GetValue(0)));
-                            Assert.Equal("TODO", reader.GetValue(1));
+                            Assert.Equal("DONE", reader.GetValue(1));
                             Assert.Equal(2.0, Convert.ToDouble(reader.GetValue(2)));
                             Assert.Equal(12.0, Convert.ToDouble(reader.GetValue(3)));
                         }
@@ -180,9 +180,17 @@ namespace Program.Tests.AlvoZo.Tools
                     Assert.Equal("Main Street", loaded.StreetName);
                     Assert.Equal(2, loaded.StreetParts.Count);
                     StreetPart rated = config._dicStreetParts[part.PK_UID];
-                    Assert.Equal(StreetPartWorkingStatus.TODO, rated.Status);
+                    Assert.Equal(StreetPartWorkingStatus.DONE, rated.Status);
                     Assert.Equal(2.0, rated.Condition.ZWAUN);
                     Assert.Equal(12.0, rated.Condition.ZWSPT_percent);
+                    // the done part's status colour is in its row of the overlay table
+                    using (DbConnection conn = factory.GetConnection(config.Layers[0]))
+                    using (DbCommand cmd = conn.CreateCommand())
+                    {
+                        cmd.CommandText = "SELECT pColorType FROM Overlay_streets WHERE FeatureId = @id";
+                        SqliteHelper.AddParameter(cmd, "@id", part.PK_UID);
+                        Assert.False(string.IsNullOrEmpty(cmd.ExecuteScalar() as string));
+                    }
                 }
                 finally
                 {

@@ -1093,6 +1093,15 @@ namespace AlvoZo.UI.Tools.RoadCondition
 							int iCountFeatures2 = com.ExecuteNonQuery();
 							if (iCountFeatures2 < 0) throw new Exception("Could not execute SQL command \"" + com.CommandText + "\"");
 						}
+						// The layer's overlay table, one visible row per part, that FinishUpdateOverlayVisible
+						// and FinishUpdateOverlayColors update by the part's id.
+						using (DbCommand com = conn.CreateCommand()) {
+							string strOverlay = RoadConditionDataManagerGridViewControl.Shape.OverlayName + "_" + w.Name;
+							com.CommandText = "CREATE TABLE " + strOverlay + " (FeatureId INTEGER PRIMARY KEY, pVisible INTEGER, "
+								+ RoadConditionDataManagerGridViewControl.Shape.ColortypeAttribute + " TEXT);"
+								+ "INSERT INTO " + strOverlay + " (FeatureId, pVisible) SELECT OGC_FID, 1 FROM " + w.Name + ";";
+							com.ExecuteNonQuery();
+						}
 
 						int iCount2Total = 0;
 						foreach (var kv in dicAllData) {

@@ -223,7 +223,8 @@ namespace SharpMap.Forms
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);
-            if (_map != null && ClientSize.Width > 0 && ClientSize.Height > 0)
+            // a map box not yet shown (its form still in InitializeComponent) draws when it is
+            if (_map != null && IsHandleCreated && ClientSize.Width > 0 && ClientSize.Height > 0)
             {
                 Refresh();
             }

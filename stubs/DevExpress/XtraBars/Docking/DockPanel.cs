@@ -40,7 +40,8 @@ namespace DevExpress.XtraBars.Docking
             _pnlHeader.Controls.Add(btnClose);
             Controls.Add(ControlContainer);
             Controls.Add(_pnlHeader);
-            Size = new Size(250, 250);
+            // Wide enough for a tool's labels and inputs side by side (the panels open without a saved layout).
+            Size = new Size(300, 250);
         }
 
         public event DockPanelEventHandler ClosedPanel;

@@ -26,8 +26,9 @@ namespace NetTopologySuite.IO
         /// <summary>The columns of the shapefile's table.</summary>
         public DbaseFileHeader DbaseHeader { get; private set; }
 
-        /// <summary>The geometry of the current record.</summary>
-        public Geometry Geometry { get { return _reader.Geometry; } }
+        /// <summary>The geometry of the current record; a polygon shape of one part is a Polygon, as in 1.x
+        /// (NetTopologySuite.IO.Esri.Shapefile reads every polygon shape as a MultiPolygon).</summary>
+        public Geometry Geometry { get { return _reader.Geometry is MultiPolygon mp && mp.NumGeometries == 1 ? mp.GetGeometryN(0) : _reader.Geometry; } }
 
         /// <summary>Moves to the next record; false after the last.</summary>
         public bool Read()

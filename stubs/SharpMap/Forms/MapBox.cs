@@ -223,7 +223,7 @@ namespace SharpMap.Forms
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);
-            if (_map != null && ClientSize.Width > 0 && ClientSize.Height > 0)
+            if (_map != null && IsHandleCreated && ClientSize.Width > 0 && ClientSize.Height > 0)
             {
                 Refresh();
             }

@@ -69,6 +69,33 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         [Fact]
+        public void RegionDrawnOnTheMapBecomesThatRegionInTheRegionsTool()
+        {
+            SetModelSrid(25832);
+            using (var scene = new ToolScene("MapTest"))
+            using (var host = new Form { Width = 600, Height = 500 })
+            using (var map = new MapForm { Dock = DockStyle.Fill })
+            using (var regions = new global::AlvoZo.UI.Tools.Regions.RegionsForm(map))
+            {
+                ShowMap(host, map);
+                regions.Load();
+                map.RegisterRegionTool(regions);
+                Call(map, "OnNewRegionBtnClick", null, null);
+
+                // a triangle drawn on the (Web Mercator) map, its ring closed
+                var toMap = CoordinateTransformationService.GetTransformation(25832, 3857);
+                var ring = new[] { new[] { 691000d, 5334000d }, new[] { 691100d, 5334000d }, new[] { 691000d, 5334100d }, new[] { 691000d, 5334000d } }
+                    .Select(p => toMap.Transform(p[0], p[1])).Select(p => new NetTopologySuite.Geometries.Coordinate(p.X, p.Y)).ToArray();
+                Call(map, "OnMapGeometryDefined", new NetTopologySuite.Geometries.GeometryFactory().CreatePolygon(ring));
+
+                double[] values = Settings<RegionsSettings>(regions).RegionList.Single().Points.Split(';').Select(v => double.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+                Assert.Equal(12, values.Length);
+                Assert.Equal(691100, values[3], 1);
+                Assert.Equal(5334100, values[7], 1);
+            }
+        }
+
+        [Fact]
         public void ShapefileLayerShowsItsFeaturesInTheMap()
         {
             string strShp = Path.Combine(Path.GetTempPath(), "MapShp-" + Guid.NewGuid().ToString("N"));

@@ -488,21 +488,21 @@ namespace AlvoZo.UI.Tools.Map
 				string strCoords = String.Empty;
 				for (int i = 0; i < iCount; i++)
 				{
-					// This builds "x|y |x|y ..." in model coordinates with invariant culture, so a
-					// decimal comma never enters the string. Points are separated by "|".
+					// This builds "x;y;0;x;y;0..." (height 0, for the engine to correct) in model coordinates
+					// with invariant culture, so a decimal comma never enters the string.
 					if (String.IsNullOrEmpty(strCoords))
 					{
 						strCoords = String.Empty;
 					}
 					else
 					{
-						strCoords += "|";
+						strCoords += ";";
 					}
 					// Every vertex is converted from map to model coordinates before it is stored.
 					// The name screenPos holds model coordinates.
 					IPoint screenPos = _converterMapToModel.Transform(geometry.Coordinates[i]);
-					strCoords = strCoords + screenPos.X.ToString(System.Globalization.CultureInfo.InvariantCulture) + "|"
-								+ screenPos.Y.ToString(System.Globalization.CultureInfo.InvariantCulture) + " ";
+					strCoords = strCoords + screenPos.X.ToString(System.Globalization.CultureInfo.InvariantCulture) + ";"
+								+ screenPos.Y.ToString(System.Globalization.CultureInfo.InvariantCulture) + ";0";
 					aPoints.Add(new CoordinateZ(screenPos.X, screenPos.Y, 0));
 				}
 

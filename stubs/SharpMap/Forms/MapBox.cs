@@ -223,7 +223,10 @@ namespace SharpMap.Forms
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);
+<<<<<<< HEAD
             // a map box not yet shown (its form still in InitializeComponent) draws when it is
+=======
+>>>>>>> s4-d
             if (_map != null && IsHandleCreated && ClientSize.Width > 0 && ClientSize.Height > 0)
             {
                 Refresh();

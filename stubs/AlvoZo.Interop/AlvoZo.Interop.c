@@ -384,9 +384,19 @@ EXPORT void SetMeasurementCaption(int32_t iIndex, const char* strCategory, const
 EXPORT void GetMeasurementCaption(int32_t iIndex, const char* strCategory, char* sbCaption) { TXT(sbCaption, E(0, "MeasurementCaption|%d|%s", iIndex, strCategory)->s); }
 EXPORT float GetMeasurementDistance2d(int32_t iIndex, const char* strCategory) { return (float)length(iIndex, strCategory, 0); }
 EXPORT float GetMeasurementDistance3d(int32_t iIndex, const char* strCategory) { return (float)length(iIndex, strCategory, 1); }
-EXPORT float GetMeasurementHeightDifference(int32_t iIndex, const char* strCategory) { return 0; }
-EXPORT float GetMeasurementArea2d(int32_t iIndex, const char* strCategory) { return 0; }
-EXPORT float GetMeasurementArea3d(int32_t iIndex, const char* strCategory) { return 0; }
+EXPORT float GetMeasurementHeightDifference(int32_t iIndex, const char* strCategory) { return rise(E(0, "Measurement|%d|%s", iIndex, strCategory)); }
+/* Area of the measurement's ring through its points (closed back to the first), in x and y only or in 3D (Newell's normal). */
+static double area(int32_t iIndex, const char *strCategory, int b3d)
+{
+	struct ent *e = E(0, "Measurement|%d|%s", iIndex, strCategory); double n[3] = { 0, 0, 0 }, *a, *b; int i, k;
+	for (i = 0; i < e->n; i++) {
+		a = e->p + 3 * i; b = e->p + 3 * ((i + 1) % e->n);
+		for (k = 0; k < 3; k++) n[k] += (a[(k + 1) % 3] - b[(k + 1) % 3]) * (a[(k + 2) % 3] + b[(k + 2) % 3]);
+	}
+	return b3d ? sqrt(n[0] * n[0] + n[1] * n[1] + n[2] * n[2]) / 2 : fabs(n[2]) / 2;
+}
+EXPORT float GetMeasurementArea2d(int32_t iIndex, const char* strCategory) { return (float)area(iIndex, strCategory, 0); }
+EXPORT float GetMeasurementArea3d(int32_t iIndex, const char* strCategory) { return (float)area(iIndex, strCategory, 1); }
 EXPORT float GetMeasurementSlope(int32_t iIndex, const char* strCategory) { return 0; }
 EXPORT void SaveMeasurement(int32_t iIndex, const char* strCategory, const char* strFilename) { }
 /* Removing a measurement moves the ones after it down one index, with their caption, colour, selection and visibility

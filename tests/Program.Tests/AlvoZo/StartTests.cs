@@ -161,6 +161,36 @@ namespace Program.Tests.AlvoZo
         }
 
         [Fact]
+        public void AModelGivenAsAFileUriIsLoadedFromItsLocalPath()
+        {
+            string strDir = Path.Combine(Path.GetTempPath(), "Start-" + Guid.NewGuid().ToString("N"));
+            string strModel = Path.Combine(strDir, "start.ccf");
+            var client = new LicenseClientNew();
+            Directory.CreateDirectory(strDir);
+            File.WriteAllText(strModel, "");
+            try
+            {
+                client.InitAsync(null, "StartTest");
+                typeof(AlvoZoApplication).Assembly.GetType("AlvoZo.Program").GetProperty("LicenseClient", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, client);
+
+                var app = new AlvoZoApplication();
+                Assert.True(Process(app, new Uri(strModel).AbsoluteUri));
+                using (var form = new AlvoZoForm(Field<string>(app, "_strSolution"), Field<string>(app, "_strProject"), Field<string>(app, "_strModel"),
+                    Field<GeoVector3>(app, "_vecStart"), Field<GeoVector3>(app, "_vecTarget"), Field<int>(app, "_iImage"), Field<Dictionary<string, bool>>(app, "_dicArgs")))
+                {
+                    RunUntil(form, () => global::AlvoZo.NET.AlvoZoNET.IsModelLoaded() == 1);
+                    Assert.Equal(strModel, (string)typeof(AlvoZoForm).GetField("_strLoadingModel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form));
+                }
+            }
+            finally
+            {
+                typeof(TemplateToolControl).GetProperty("Project", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+                client.ShutDown();
+                Directory.Delete(strDir, true);
+            }
+        }
+
+        [Fact]
         public void EveryDockToolButtonOfTheMainFormOpensItsToolPanel()
         {
             PropertyInfo project = typeof(TemplateToolControl).GetProperty("Project", BindingFlags.Static | BindingFlags.NonPublic);

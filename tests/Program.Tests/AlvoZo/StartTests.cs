@@ -161,6 +161,39 @@ namespace Program.Tests.AlvoZo
         }
 
         [Fact]
+        public void AModelGivenOnTheCommandLineIsLoadedFromItsFolderWithItsPanoramas()
+        {
+            string strDir = Path.Combine(Path.GetTempPath(), "Start-" + Guid.NewGuid().ToString("N"));
+            string strModel = Path.Combine(strDir, "model.ccf");
+            var client = new LicenseClientNew();
+            Directory.CreateDirectory(strDir);
+            File.WriteAllText(strModel, "");
+            File.WriteAllText(Path.Combine(strDir, "panoramas.txt"), "0 1 100.000 a.jpg 10.0 20.0 30.0 0.0 0.0 0.0\n");
+            try
+            {
+                client.InitAsync(null, "StartTest");
+                typeof(AlvoZoApplication).Assembly.GetType("AlvoZo.Program").GetProperty("LicenseClient", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, client);
+
+                var app = new AlvoZoApplication();
+                Assert.True(Process(app, new Uri(strModel).AbsoluteUri));
+                using (var form = new AlvoZoForm(Field<string>(app, "_strSolution"), Field<string>(app, "_strProject"), Field<string>(app, "_strModel"),
+                    Field<GeoVector3>(app, "_vecStart"), Field<GeoVector3>(app, "_vecTarget"), Field<int>(app, "_iImage"), Field<Dictionary<string, bool>>(app, "_dicArgs")))
+                {
+                    // the engine finds the model's panoramas in its folder once it is given the file's path (not the URI)
+                    RunUntil(form, () => global::AlvoZo.NET.AlvoZoNET.GetModelPanoramaCount() > 0);
+                    Assert.Equal(1, global::AlvoZo.NET.AlvoZoNET.GetModelPanoramaCount());
+                }
+            }
+            finally
+            {
+                global::AlvoZo.NET.AlvoZoNET.CloseModel();
+                typeof(TemplateToolControl).GetProperty("Project", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+                client.ShutDown();
+                Directory.Delete(strDir, true);
+            }
+        }
+
+        [Fact]
         public void EveryDockToolButtonOfTheMainFormOpensItsToolPanel()
         {
             PropertyInfo project = typeof(TemplateToolControl).GetProperty("Project", BindingFlags.Static | BindingFlags.NonPublic);

@@ -322,7 +322,7 @@ namespace AlvoZo.UI.Forms
         Uri uriLocation = new Uri(strFilename);
         // Local paths are made absolute, and other addresses keep their absolute URI form. The
         // result is kept in _strLoadingModel while the load runs.
-        strFilename = uriLocation.IsFile ? Path.GetFullPath(strFilename) : uriLocation.AbsoluteUri;
+        strFilename = uriLocation.IsFile ? Path.GetFullPath(uriLocation.LocalPath) : uriLocation.AbsoluteUri;
         this._strLoadingModel = strFilename;
 
         await AlvoZoNET.LoadModelAsync(strFilename);

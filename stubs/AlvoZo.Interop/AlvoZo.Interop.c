@@ -111,8 +111,6 @@ static struct pano *panos;
 static int nPanos;
 static char panoDir[1024];
 typedef void (*iicb)(int32_t, int32_t);
-EXPORT void SetModelSrid(int32_t iSrid);
-/* The model folder's srid.txt (one number), where there is one, gives the model's SRID. */
 static int loadPanoramas(const char *strUrl)
 {
 	char path[1024], line[2048]; struct stat st; FILE *f; struct pano p; int i;
@@ -120,8 +118,6 @@ static int loadPanoramas(const char *strUrl)
 	if (!strUrl || stat(strUrl, &st) != 0) return 0;
 	if (S_ISDIR(st.st_mode)) snprintf(panoDir, sizeof panoDir, "%s", strUrl);
 	else { const char *sl = strrchr(strUrl, '/'); snprintf(panoDir, sizeof panoDir, "%.*s", sl ? (int)(sl - strUrl) : 1, sl ? strUrl : "."); }
-	snprintf(path, sizeof path, "%s/srid.txt", panoDir);
-	if ((f = fopen(path, "r"))) { if (fscanf(f, "%d", &i) == 1) SetModelSrid(i); fclose(f); }
 	snprintf(path, sizeof path, "%s/panoramas.txt", panoDir);
 	if (!(f = fopen(path, "r"))) return 0;
 	while (fgets(line, sizeof line, f))
@@ -200,7 +196,7 @@ EXPORT int32_t GetFeature(int32_t iIndex) { return 0; }
  * (the stand-in's own export, for tests and runs by hand) gives them, none until then. */
 EXPORT int32_t HasFeature(int32_t iFeature) { return (iFeature == 1 && nPanos > 0) || E(0, "ModelFeature|%d", iFeature)->v[0]; }
 EXPORT void SetModelFeature(int32_t iFeature, int32_t bHas) { E(1, "ModelFeature|%d", iFeature)->v[0] = bHas; }
-/* The model's SRID comes from its metadata, which the stand-in doesn't read: the model folder's srid.txt
+/* The model's SRID comes from its metadata, which the stand-in doesn't read: the model folder's metadata.txt
  * or SetModelSrid (the stand-in's own export, for tests and runs by hand) gives it, 0 until then. */
 EXPORT int32_t GetModelSrid(void) { return (int32_t)E(0, "ModelSrid")->v[0]; }
 EXPORT void SetModelSrid(int32_t iSrid) { E(1, "ModelSrid")->v[0] = iSrid; }

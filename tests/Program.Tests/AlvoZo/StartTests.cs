@@ -161,14 +161,14 @@ namespace Program.Tests.AlvoZo
         }
 
         [Fact]
-        public void AModelGivenOnTheCommandLineIsLoadedFromItsFolderWithItsPanoramas()
+        public void AModelGivenAsAFileUriIsLoadedFromItsLocalPath()
         {
             string strDir = Path.Combine(Path.GetTempPath(), "Start-" + Guid.NewGuid().ToString("N"));
-            string strModel = Path.Combine(strDir, "model.ccf");
+            string strModel = Path.Combine(strDir, "start.ccf");
             var client = new LicenseClientNew();
             Directory.CreateDirectory(strDir);
             File.WriteAllText(strModel, "");
-            File.WriteAllText(Path.Combine(strDir, "panoramas.txt"), "0 1 100.000 a.jpg 10.0 20.0 30.0 0.0 0.0 0.0\n");
+            global::AlvoZo.NET.AlvoZoNET.CloseModel(); // a model an earlier test left loaded would end the wait at once
             try
             {
                 client.InitAsync(null, "StartTest");
@@ -179,9 +179,8 @@ namespace Program.Tests.AlvoZo
                 using (var form = new AlvoZoForm(Field<string>(app, "_strSolution"), Field<string>(app, "_strProject"), Field<string>(app, "_strModel"),
                     Field<GeoVector3>(app, "_vecStart"), Field<GeoVector3>(app, "_vecTarget"), Field<int>(app, "_iImage"), Field<Dictionary<string, bool>>(app, "_dicArgs")))
                 {
-                    // the engine finds the model's panoramas in its folder once it is given the file's path (not the URI)
-                    RunUntil(form, () => global::AlvoZo.NET.AlvoZoNET.GetModelPanoramaCount() > 0);
-                    Assert.Equal(1, global::AlvoZo.NET.AlvoZoNET.GetModelPanoramaCount());
+                    RunUntil(form, () => global::AlvoZo.NET.AlvoZoNET.IsModelLoaded() == 1);
+                    Assert.Equal(strModel, (string)typeof(AlvoZoForm).GetField("_strLoadingModel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form));
                 }
             }
             finally

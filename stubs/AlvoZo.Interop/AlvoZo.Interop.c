@@ -805,7 +805,8 @@ EXPORT void GetApplicationState(char *sbState, int32_t iLength) { text(sbState, 
 EXPORT int32_t RestoreApplicationState(const char *strState, int32_t bLoadModel, const char *strModelOverride)
 {
 	STR(E(1, "ApplicationState"), strState);
-	return bLoadModel && strModelOverride && *strModelOverride ? load(strModelOverride) : 1;
+	/* An empty state names no model to load: 0, so that the caller loads the project's own model file. */
+	return bLoadModel && strModelOverride && *strModelOverride ? load(strModelOverride) : !bLoadModel || (strState && *strState);
 }
 /* Writes a blank (white) 24-bit BMP of the asked size. */
 EXPORT void SaveScreenshot(const char *strFilename, int32_t iWidth, int32_t iHeight, int32_t bForceLogo)

@@ -32,5 +32,20 @@ namespace Program.Tests.AlvoZo.Tools
                 Assert.Same(region, settings.RegionList.Single());
             }
         }
+
+        [Fact]
+        public void BoxRegionIsAddedAtTheCamera()
+        {
+            using (var scene = new ToolScene("RegionsTest", global::AlvoZo.NET.AlvoZoNET.CF_MEASURING, global::AlvoZo.NET.AlvoZoNET.CF_OBJECT))
+            using (var map = new MapForm())
+            using (var tool = new global::AlvoZo.UI.Tools.Regions.RegionsForm(map))
+            {
+                tool.Load();
+                // the tool's Add button: a box at the camera, its footprint worked out after the FPU is reset (_fpreset)
+                ToolScene.Call(tool, "OnAddBtnClick", null, null);
+                Assert.Single(ToolScene.Settings<RegionsSettings>(tool).RegionList);
+                Assert.Null(scene.Asked);
+            }
+        }
     }
 }

@@ -257,10 +257,11 @@ namespace AlvoZo.Utils
 				// create zip file in backup directory
 				string strZipFile = Path.Combine(strBackupDir, DateTime.Now.ToString(ProtectedStrings.Get(1376)) + ProtectedStrings.Get(1412));
 				// If a zip of the same name already exists, the name is rebuilt from the clock
-				// with a second format until it is unique.
-				while (CoreTools.IsFile(strZipFile))
+				// with a second format, and a counter where that name is taken too, until it is
+				// unique (a format that gives the same name again looped for ever).
+				for (int i = 1; CoreTools.IsFile(strZipFile); i++)
 				{
-					strZipFile = Path.Combine(strBackupDir, DateTime.Now.ToString(ProtectedStrings.Get(1424)) + ProtectedStrings.Get(1412));
+					strZipFile = Path.Combine(strBackupDir, DateTime.Now.ToString(ProtectedStrings.Get(1424)) + (i > 1 ? "_" + i : "") + ProtectedStrings.Get(1412));
 				}
 
 				// compress

@@ -79,6 +79,19 @@ namespace Program.Tests.AlvoZo
             Assert.Same(before, tool.ToolSettings);
         }
 
+        [Fact]
+        public void EachBackupOfAProjectGetsAZipOfItsOwn()
+        {
+            string strFile = Path.Combine(_strDir, "test.p3dp");
+            Call("SaveAs", new AlvoZoProject { Region = "POLYGON((0 0,1 0,1 1,0 0))" }, strFile, new List<TemplateToolControl>(), false);
+
+            // Opening a project backs it up first: the third backup (both date-named zips taken) never returned.
+            var backups = System.Threading.Tasks.Task.Run(() => new[] { Call("Backup", strFile), Call("Backup", strFile), Call("Backup", strFile) });
+            Assert.True(backups.Wait(30000));
+            Assert.Equal(new object[] { true, true, true }, backups.Result);
+            Assert.Equal(3, Directory.GetFiles(_strDir, "*", SearchOption.AllDirectories).Length - 1);
+        }
+
         /// <summary>ProjectHelper is internal to the program: its methods are called by name.</summary>
         private static object Call(string strMethod, params object[] args)
         {

@@ -212,6 +212,48 @@ namespace Program.Tests.AlvoZo
         }
 
         [Fact]
+        public void AProjectsBarLayoutIsAppliedWithoutAQuestion()
+        {
+            var client = new LicenseClientNew();
+            try
+            {
+                client.InitAsync(null, "StartTest");
+                typeof(AlvoZoApplication).Assembly.GetType("AlvoZo.Program").GetProperty("LicenseClient", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, client);
+                var app = new AlvoZoApplication();
+                using (var form = new AlvoZoForm(Field<string>(app, "_strSolution"), Field<string>(app, "_strProject"), Field<string>(app, "_strModel"),
+                    Field<GeoVector3>(app, "_vecStart"), Field<GeoVector3>(app, "_vecTarget"), Field<int>(app, "_iImage"), Field<Dictionary<string, bool>>(app, "_dicArgs")))
+                using (var layout = new MemoryStream())
+                using (var timer = new Timer { Interval = 200 })
+                {
+                    // The bar layout a project keeps (its BarStates), with a bar hidden.
+                    var manager = (DevExpress.XtraBars.BarManager)typeof(AlvoZoForm).GetField("_mgrBar", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                    DevExpress.XtraBars.Bar bar = manager.Bars[0];
+                    bar.Visible = false;
+                    manager.SaveLayoutToStream(layout);
+                    bar.Visible = true;
+                    layout.Position = 0;
+
+                    // Opening the project applies it as is; compared with the dock manager's version, it asked whether to load it.
+                    string strAsked = null;
+                    timer.Tick += (s, e) =>
+                    {
+                        Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                        if (dialog != null) { strAsked = dialog.GetType().Name; dialog.DialogResult = DialogResult.Cancel; }
+                    };
+                    timer.Start();
+                    typeof(AlvoZoForm).GetMethod("CheckLayoutCompabilityAndApply", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { layout, true });
+
+                    Assert.Null(strAsked);
+                    Assert.False(bar.Visible);
+                }
+            }
+            finally
+            {
+                client.ShutDown();
+            }
+        }
+
+        [Fact]
         public void AnExportToQgisOfASecondStartIsWrittenByTheRunningInstance()
         {
             string strExe = Path.Combine(Path.GetDirectoryName(typeof(AlvoZoApplication).Assembly.Location), "AlvoZo.exe");

@@ -424,7 +424,7 @@ namespace AlvoZo.UI.Forms
         {
             // The check reads the stream to its end. The stream must therefore be seekable,
             // because it is rewound before the layout is restored.
-            if (CheckLayoutCompability(stream, _mgrDock.LayoutVersion))
+            if (CheckLayoutCompability(stream, _mgrBar.LayoutVersion))
             {
                 stream.Position = 0;
                 _mgrBar.RestoreLayoutFromStream(stream);

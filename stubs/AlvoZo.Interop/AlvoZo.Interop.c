@@ -787,9 +787,11 @@ static int bModelLoaded;
 EXPORT int32_t Initialize(void *hWndRender, void *hWndFocus, void *cbComplete, void *cbFailed) { cbInitializationComplete = cbComplete; cbInitializationFailed = cbFailed; CALL(InitializationComplete, vcb); return 1; }
 EXPORT int32_t InitializeListenerOnly(void *cbComplete, void *cbFailed) { return Initialize(0, 0, cbComplete, cbFailed); }
 EXPORT int32_t Destroy(void) { return 0; }
+/* The application state is the loaded model's address (kept in the project as CalleToContext): restoring a
+ * state that names none (a closed or never loaded model) loads nothing and answers 0. */
 static int32_t load(const char *strUrl)
 {
-	if (strUrl && (strstr(strUrl, "://") || access(strUrl, F_OK) == 0)) { bModelLoaded = 1; if (loadPanoramas(strUrl)) CALL(PanoramaMetadataLoaded, vcb); CALL(ModelLoaded, vcb); }
+	if (strUrl && (strstr(strUrl, "://") || access(strUrl, F_OK) == 0)) { bModelLoaded = 1; STR(E(1, "ApplicationState"), strUrl); if (loadPanoramas(strUrl)) CALL(PanoramaMetadataLoaded, vcb); CALL(ModelLoaded, vcb); }
 	else CALL(ModelLoadingFailed, vcb);
 	return 1;
 }
@@ -799,13 +801,14 @@ EXPORT int32_t LoadModelWithPositionTarget(const char *strUrl, double dX, double
 EXPORT int32_t LoadModelWithImage(const char *strUrl, int32_t iImage, int32_t bSuspend) { cloud(strUrl); return load(strUrl); }
 EXPORT int32_t LoadModelWithImageTarget(const char *strUrl, int32_t iImage, double dTX, double dTY, double dTZ, int32_t bSuspend) { cloud(strUrl); return load(strUrl); }
 EXPORT int32_t LoadModelWithPassword(const char *strUrl, const char *strPassword, int32_t bSuspend) { cloud(strUrl); return load(strUrl); }
-EXPORT void CloseModel(void) { if (bModelLoaded) { bModelLoaded = 0; dropMeasurements(NULL); CALL(ModelClosed, vcb); } }
+EXPORT void CloseModel(void) { if (bModelLoaded) { bModelLoaded = 0; STR(E(1, "ApplicationState"), ""); dropMeasurements(NULL); CALL(ModelClosed, vcb); } }
 EXPORT int32_t IsModelLoaded(void) { return bModelLoaded; }
 EXPORT void GetApplicationState(char *sbState, int32_t iLength) { text(sbState, E(0, "ApplicationState")->s, iLength); }
 EXPORT int32_t RestoreApplicationState(const char *strState, int32_t bLoadModel, const char *strModelOverride)
 {
 	STR(E(1, "ApplicationState"), strState);
-	return bLoadModel && strModelOverride && *strModelOverride ? load(strModelOverride) : 1;
+	if (bLoadModel && !(strModelOverride && *strModelOverride)) strModelOverride = strState;
+	return !bLoadModel ? 1 : strModelOverride && *strModelOverride ? load(strModelOverride) : 0;
 }
 /* Writes a blank (white) 24-bit BMP of the asked size. */
 EXPORT void SaveScreenshot(const char *strFilename, int32_t iWidth, int32_t iHeight, int32_t bForceLogo)

@@ -808,7 +808,7 @@ EXPORT int32_t RestoreApplicationState(const char *strState, int32_t bLoadModel,
 {
 	STR(E(1, "ApplicationState"), strState);
 	if (bLoadModel && !(strModelOverride && *strModelOverride)) strModelOverride = strState;
-	return !bLoadModel ? 1 : strModelOverride && *strModelOverride ? load(strModelOverride) : 0;
+	return !bLoadModel ? 1 : strModelOverride && *strModelOverride ? (cloud(strModelOverride), load(strModelOverride)) : 0;
 }
 /* Writes a blank (white) 24-bit BMP of the asked size. */
 EXPORT void SaveScreenshot(const char *strFilename, int32_t iWidth, int32_t iHeight, int32_t bForceLogo)
@@ -911,15 +911,18 @@ EXPORT int32_t StartOrthoMapExport(const char *strExport, const char *strRegion,
  * reports done from another thread, as the engine does; without a cloud it reports done at once.
  * ComputeHull writes the volume of the convex hull of such a file's points as the first double of its
  * output (found face by face: every plane through three points that has all points on one side, its face
- * the 2D hull of the points on it; fine for the few hundred points a stand-in is given). ---- */
+ * the 2D hull of the points on it; fine for the few hundred points a stand-in is given). The model's SRID is
+ * the number in srid.txt beside the cloud, where there is one (else what SetModelSrid set). ---- */
 static char cloudFile[1024];
 static void cloud(const char *strUrl)
 {
-	struct stat st;
+	struct stat st; char sridFile[1040]; FILE *f; int iSrid;
 	cloudFile[0] = 0;
 	if (!strUrl || stat(strUrl, &st) != 0) return;
 	if (S_ISDIR(st.st_mode)) snprintf(cloudFile, sizeof cloudFile, "%s/cloud.xyz", strUrl);
 	else { const char *sl = strrchr(strUrl, '/'); snprintf(cloudFile, sizeof cloudFile, "%.*s/cloud.xyz", sl ? (int)(sl - strUrl) : 1, sl ? strUrl : "."); }
+	snprintf(sridFile, sizeof sridFile, "%.*s/srid.txt", (int)(strrchr(cloudFile, '/') - cloudFile), cloudFile);
+	if ((f = fopen(sridFile, "r"))) { if (fscanf(f, "%d", &iSrid) == 1) SetModelSrid(iSrid); fclose(f); }
 	if (access(cloudFile, R_OK) != 0) cloudFile[0] = 0;
 }
 static int readPoints(const char *strFile, double **pp)

@@ -111,6 +111,8 @@ static struct pano *panos;
 static int nPanos;
 static char panoDir[1024];
 typedef void (*iicb)(int32_t, int32_t);
+EXPORT void SetModelSrid(int32_t iSrid);
+/* The model folder's srid.txt (one number), where there is one, gives the model's SRID. */
 static int loadPanoramas(const char *strUrl)
 {
 	char path[1024], line[2048]; struct stat st; FILE *f; struct pano p; int i;
@@ -118,6 +120,8 @@ static int loadPanoramas(const char *strUrl)
 	if (!strUrl || stat(strUrl, &st) != 0) return 0;
 	if (S_ISDIR(st.st_mode)) snprintf(panoDir, sizeof panoDir, "%s", strUrl);
 	else { const char *sl = strrchr(strUrl, '/'); snprintf(panoDir, sizeof panoDir, "%.*s", sl ? (int)(sl - strUrl) : 1, sl ? strUrl : "."); }
+	snprintf(path, sizeof path, "%s/srid.txt", panoDir);
+	if ((f = fopen(path, "r"))) { if (fscanf(f, "%d", &i) == 1) SetModelSrid(i); fclose(f); }
 	snprintf(path, sizeof path, "%s/panoramas.txt", panoDir);
 	if (!(f = fopen(path, "r"))) return 0;
 	while (fgets(line, sizeof line, f))
@@ -196,8 +200,8 @@ EXPORT int32_t GetFeature(int32_t iIndex) { return 0; }
  * (the stand-in's own export, for tests and runs by hand) gives them, none until then. */
 EXPORT int32_t HasFeature(int32_t iFeature) { return (iFeature == 1 && nPanos > 0) || E(0, "ModelFeature|%d", iFeature)->v[0]; }
 EXPORT void SetModelFeature(int32_t iFeature, int32_t bHas) { E(1, "ModelFeature|%d", iFeature)->v[0] = bHas; }
-/* The model's SRID comes from its metadata, which the stand-in doesn't read: SetModelSrid (the
- * stand-in's own export, for tests and runs by hand) gives it, 0 until then. */
+/* The model's SRID comes from its metadata, which the stand-in doesn't read: the model folder's srid.txt
+ * or SetModelSrid (the stand-in's own export, for tests and runs by hand) gives it, 0 until then. */
 EXPORT int32_t GetModelSrid(void) { return (int32_t)E(0, "ModelSrid")->v[0]; }
 EXPORT void SetModelSrid(int32_t iSrid) { E(1, "ModelSrid")->v[0] = iSrid; }
 EXPORT double GetModelGeoReferenceX(void) { return 0; }
@@ -384,9 +388,19 @@ EXPORT void SetMeasurementCaption(int32_t iIndex, const char* strCategory, const
 EXPORT void GetMeasurementCaption(int32_t iIndex, const char* strCategory, char* sbCaption) { TXT(sbCaption, E(0, "MeasurementCaption|%d|%s", iIndex, strCategory)->s); }
 EXPORT float GetMeasurementDistance2d(int32_t iIndex, const char* strCategory) { return (float)length(iIndex, strCategory, 0); }
 EXPORT float GetMeasurementDistance3d(int32_t iIndex, const char* strCategory) { return (float)length(iIndex, strCategory, 1); }
-EXPORT float GetMeasurementHeightDifference(int32_t iIndex, const char* strCategory) { return 0; }
-EXPORT float GetMeasurementArea2d(int32_t iIndex, const char* strCategory) { return 0; }
-EXPORT float GetMeasurementArea3d(int32_t iIndex, const char* strCategory) { return 0; }
+EXPORT float GetMeasurementHeightDifference(int32_t iIndex, const char* strCategory) { return rise(E(0, "Measurement|%d|%s", iIndex, strCategory)); }
+/* Area of the measurement's ring through its points (closed back to the first), in x and y only or in 3D (Newell's normal). */
+static double area(int32_t iIndex, const char *strCategory, int b3d)
+{
+	struct ent *e = E(0, "Measurement|%d|%s", iIndex, strCategory); double n[3] = { 0, 0, 0 }, *a, *b; int i, k;
+	for (i = 0; i < e->n; i++) {
+		a = e->p + 3 * i; b = e->p + 3 * ((i + 1) % e->n);
+		for (k = 0; k < 3; k++) n[k] += (a[(k + 1) % 3] - b[(k + 1) % 3]) * (a[(k + 2) % 3] + b[(k + 2) % 3]);
+	}
+	return b3d ? sqrt(n[0] * n[0] + n[1] * n[1] + n[2] * n[2]) / 2 : fabs(n[2]) / 2;
+}
+EXPORT float GetMeasurementArea2d(int32_t iIndex, const char* strCategory) { return (float)area(iIndex, strCategory, 0); }
+EXPORT float GetMeasurementArea3d(int32_t iIndex, const char* strCategory) { return (float)area(iIndex, strCategory, 1); }
 EXPORT float GetMeasurementSlope(int32_t iIndex, const char* strCategory) { return 0; }
 EXPORT void SaveMeasurement(int32_t iIndex, const char* strCategory, const char* strFilename) { }
 /* Removing a measurement moves the ones after it down one index, with their caption, colour, selection and visibility
@@ -787,11 +801,23 @@ static int bModelLoaded;
 EXPORT int32_t Initialize(void *hWndRender, void *hWndFocus, void *cbComplete, void *cbFailed) { cbInitializationComplete = cbComplete; cbInitializationFailed = cbFailed; CALL(InitializationComplete, vcb); return 1; }
 EXPORT int32_t InitializeListenerOnly(void *cbComplete, void *cbFailed) { return Initialize(0, 0, cbComplete, cbFailed); }
 EXPORT int32_t Destroy(void) { return 0; }
+/* The model's metadata, for runs by hand: metadata.txt beside panoramas.txt, "srid <n>" and "feature <n>"
+ * lines, as SetModelSrid and SetModelFeature(n, 1) give them. */
+static void metadata(void)
+{
+	char path[1100], line[256]; int n; FILE *f;
+	snprintf(path, sizeof path, "%s/metadata.txt", panoDir);
+	if (!(f = fopen(path, "r"))) return;
+	while (fgets(line, sizeof line, f))
+		if (sscanf(line, "srid %d", &n) == 1) SetModelSrid(n);
+		else if (sscanf(line, "feature %d", &n) == 1) SetModelFeature(n, 1);
+	fclose(f);
+}
 /* The application state is the loaded model's address (kept in the project as CalleToContext): restoring a
  * state that names none (a closed or never loaded model) loads nothing and answers 0. */
 static int32_t load(const char *strUrl)
 {
-	if (strUrl && (strstr(strUrl, "://") || access(strUrl, F_OK) == 0)) { bModelLoaded = 1; STR(E(1, "ApplicationState"), strUrl); if (loadPanoramas(strUrl)) CALL(PanoramaMetadataLoaded, vcb); CALL(ModelLoaded, vcb); }
+	if (strUrl && (strstr(strUrl, "://") || access(strUrl, F_OK) == 0)) { bModelLoaded = 1; STR(E(1, "ApplicationState"), strUrl); if (loadPanoramas(strUrl)) CALL(PanoramaMetadataLoaded, vcb); metadata(); CALL(ModelLoaded, vcb); }
 	else CALL(ModelLoadingFailed, vcb);
 	return 1;
 }
@@ -911,18 +937,15 @@ EXPORT int32_t StartOrthoMapExport(const char *strExport, const char *strRegion,
  * reports done from another thread, as the engine does; without a cloud it reports done at once.
  * ComputeHull writes the volume of the convex hull of such a file's points as the first double of its
  * output (found face by face: every plane through three points that has all points on one side, its face
- * the 2D hull of the points on it; fine for the few hundred points a stand-in is given). The model's SRID is
- * the number in srid.txt beside the cloud, where there is one (else what SetModelSrid set). ---- */
+ * the 2D hull of the points on it; fine for the few hundred points a stand-in is given). ---- */
 static char cloudFile[1024];
 static void cloud(const char *strUrl)
 {
-	struct stat st; char sridFile[1040]; FILE *f; int iSrid;
+	struct stat st;
 	cloudFile[0] = 0;
 	if (!strUrl || stat(strUrl, &st) != 0) return;
 	if (S_ISDIR(st.st_mode)) snprintf(cloudFile, sizeof cloudFile, "%s/cloud.xyz", strUrl);
 	else { const char *sl = strrchr(strUrl, '/'); snprintf(cloudFile, sizeof cloudFile, "%.*s/cloud.xyz", sl ? (int)(sl - strUrl) : 1, sl ? strUrl : "."); }
-	snprintf(sridFile, sizeof sridFile, "%.*s/srid.txt", (int)(strrchr(cloudFile, '/') - cloudFile), cloudFile);
-	if ((f = fopen(sridFile, "r"))) { if (fscanf(f, "%d", &iSrid) == 1) SetModelSrid(iSrid); fclose(f); }
 	if (access(cloudFile, R_OK) != 0) cloudFile[0] = 0;
 }
 static int readPoints(const char *strFile, double **pp)

@@ -809,9 +809,11 @@ static void metadata(void)
 		else if (sscanf(line, "feature %d", &n) == 1) SetModelFeature(n, 1);
 	fclose(f);
 }
+/* The application state is the loaded model's address (kept in the project as CalleToContext): restoring a
+ * state that names none (a closed or never loaded model) loads nothing and answers 0. */
 static int32_t load(const char *strUrl)
 {
-	if (strUrl && (strstr(strUrl, "://") || access(strUrl, F_OK) == 0)) { bModelLoaded = 1; if (loadPanoramas(strUrl)) CALL(PanoramaMetadataLoaded, vcb); metadata(); CALL(ModelLoaded, vcb); }
+	if (strUrl && (strstr(strUrl, "://") || access(strUrl, F_OK) == 0)) { bModelLoaded = 1; STR(E(1, "ApplicationState"), strUrl); if (loadPanoramas(strUrl)) CALL(PanoramaMetadataLoaded, vcb); metadata(); CALL(ModelLoaded, vcb); }
 	else CALL(ModelLoadingFailed, vcb);
 	return 1;
 }
@@ -821,14 +823,14 @@ EXPORT int32_t LoadModelWithPositionTarget(const char *strUrl, double dX, double
 EXPORT int32_t LoadModelWithImage(const char *strUrl, int32_t iImage, int32_t bSuspend) { cloud(strUrl); return load(strUrl); }
 EXPORT int32_t LoadModelWithImageTarget(const char *strUrl, int32_t iImage, double dTX, double dTY, double dTZ, int32_t bSuspend) { cloud(strUrl); return load(strUrl); }
 EXPORT int32_t LoadModelWithPassword(const char *strUrl, const char *strPassword, int32_t bSuspend) { cloud(strUrl); return load(strUrl); }
-EXPORT void CloseModel(void) { if (bModelLoaded) { bModelLoaded = 0; dropMeasurements(NULL); CALL(ModelClosed, vcb); } }
+EXPORT void CloseModel(void) { if (bModelLoaded) { bModelLoaded = 0; STR(E(1, "ApplicationState"), ""); dropMeasurements(NULL); CALL(ModelClosed, vcb); } }
 EXPORT int32_t IsModelLoaded(void) { return bModelLoaded; }
 EXPORT void GetApplicationState(char *sbState, int32_t iLength) { text(sbState, E(0, "ApplicationState")->s, iLength); }
 EXPORT int32_t RestoreApplicationState(const char *strState, int32_t bLoadModel, const char *strModelOverride)
 {
 	STR(E(1, "ApplicationState"), strState);
-	/* An empty state names no model to load: 0, so that the caller loads the project's own model file. */
-	return bLoadModel && strModelOverride && *strModelOverride ? load(strModelOverride) : !bLoadModel || (strState && *strState);
+	if (bLoadModel && !(strModelOverride && *strModelOverride)) strModelOverride = strState;
+	return !bLoadModel ? 1 : strModelOverride && *strModelOverride ? (cloud(strModelOverride), load(strModelOverride)) : 0;
 }
 /* Writes a blank (white) 24-bit BMP of the asked size. */
 EXPORT void SaveScreenshot(const char *strFilename, int32_t iWidth, int32_t iHeight, int32_t bForceLogo)

@@ -112,7 +112,9 @@ static int nPanos;
 static char panoDir[1024];
 typedef void (*iicb)(int32_t, int32_t);
 EXPORT void SetModelSrid(int32_t iSrid);
-/* The model folder's srid.txt (one number), where there is one, gives the model's SRID. */
+EXPORT void SetModelFeature(int32_t iFeature, int32_t bHas);
+/* The model folder's srid.txt (one number) and features.txt (feature numbers), where there are, give the
+ * model's SRID and features (its metadata's permissions). */
 static int loadPanoramas(const char *strUrl)
 {
 	char path[1024], line[2048]; struct stat st; FILE *f; struct pano p; int i;
@@ -122,6 +124,8 @@ static int loadPanoramas(const char *strUrl)
 	else { const char *sl = strrchr(strUrl, '/'); snprintf(panoDir, sizeof panoDir, "%.*s", sl ? (int)(sl - strUrl) : 1, sl ? strUrl : "."); }
 	snprintf(path, sizeof path, "%s/srid.txt", panoDir);
 	if ((f = fopen(path, "r"))) { if (fscanf(f, "%d", &i) == 1) SetModelSrid(i); fclose(f); }
+	snprintf(path, sizeof path, "%s/features.txt", panoDir);
+	if ((f = fopen(path, "r"))) { while (fscanf(f, "%d", &i) == 1) SetModelFeature(i, 1); fclose(f); }
 	snprintf(path, sizeof path, "%s/panoramas.txt", panoDir);
 	if (!(f = fopen(path, "r"))) return 0;
 	while (fgets(line, sizeof line, f))
@@ -196,8 +200,8 @@ EXPORT int32_t IsModelPasswordProtected(void) { return 0; }
 EXPORT int32_t GetFeatureCount(void) { return 0; }
 EXPORT int32_t GetFeature(int32_t iIndex) { return 0; }
 /* A model has the panorama feature (CF_PANORAMA, 1) where it has panorama metadata; its other features (its
- * permissions: measuring, objects, ...) come from its metadata, which the stand-in doesn't read: SetModelFeature
- * (the stand-in's own export, for tests and runs by hand) gives them, none until then. */
+ * permissions: measuring, objects, ...) come from its metadata, which the stand-in doesn't read: the model folder's
+ * features.txt or SetModelFeature (the stand-in's own export, for tests and runs by hand) gives them, none until then. */
 EXPORT int32_t HasFeature(int32_t iFeature) { return (iFeature == 1 && nPanos > 0) || E(0, "ModelFeature|%d", iFeature)->v[0]; }
 EXPORT void SetModelFeature(int32_t iFeature, int32_t bHas) { E(1, "ModelFeature|%d", iFeature)->v[0] = bHas; }
 /* The model's SRID comes from its metadata, which the stand-in doesn't read: the model folder's srid.txt

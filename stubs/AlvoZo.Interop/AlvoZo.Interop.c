@@ -264,7 +264,8 @@ EXPORT int32_t GetPanoramaImageNeighbour1Index(int32_t iIndex) { return -1; }
 EXPORT int32_t GetPanoramaImageNeighbour2Index(int32_t iIndex) { return 0; }
 EXPORT int32_t IsCurrentPanoramaImageExternal(void) { return 0; }
 EXPORT int32_t GetCurrentPanoramaImageFilename(char* sbFilename) { int i = GetCurrentPanoramaImageIndex(); TXT(sbFilename, PANO(i) ? panos[i].file : ""); return PANO(i) ? 1 : -1; }
-EXPORT int32_t SetCurrentPanoramaImageIndex(int32_t iIndex, int32_t bExternal) { struct ent *e = E(1, "CurrentPanoramaImageIndex"); e->v[0] = iIndex; e->v[1] = bExternal; return 1; }
+/* Going to a loaded image reports it entered, as the engine does once it shows it. */
+EXPORT int32_t SetCurrentPanoramaImageIndex(int32_t iIndex, int32_t bExternal) { struct ent *e = E(1, "CurrentPanoramaImageIndex"); e->v[0] = iIndex; e->v[1] = bExternal; if (PANO(iIndex)) CALL(PanoramaModeEntered, iicb, iIndex, bExternal); return 1; }
 EXPORT int32_t SetCurrentPanoramaImageIndexWithTarget(int32_t iIndex, int32_t bExternal, double dX, double dY, double dZ) { return 1; }
 EXPORT int32_t GetNearestPanoramaImage(double dX, double dY, double dZ, float fMaxDistance) { return 0; }
 /* Steps within the loaded images and reports the new image entered; 0 at either end. */
@@ -273,7 +274,6 @@ static int32_t step(int iStep)
 	int i = GetCurrentPanoramaImageIndex() + iStep;
 	if (!PANO(i)) return 0;
 	SetCurrentPanoramaImageIndex(i, 0);
-	CALL(PanoramaModeEntered, iicb, i, 0);
 	return 1;
 }
 EXPORT int32_t GoNextPanoramaImage(void) { return step(1); }

@@ -111,10 +111,6 @@ static struct pano *panos;
 static int nPanos;
 static char panoDir[1024];
 typedef void (*iicb)(int32_t, int32_t);
-EXPORT void SetModelSrid(int32_t iSrid);
-EXPORT void SetModelFeature(int32_t iFeature, int32_t bHas);
-/* The model folder's srid.txt (one number) and features.txt (feature numbers), where there are, give the
- * model's SRID and features (its metadata's permissions). */
 static int loadPanoramas(const char *strUrl)
 {
 	char path[1024], line[2048]; struct stat st; FILE *f; struct pano p; int i;
@@ -122,10 +118,6 @@ static int loadPanoramas(const char *strUrl)
 	if (!strUrl || stat(strUrl, &st) != 0) return 0;
 	if (S_ISDIR(st.st_mode)) snprintf(panoDir, sizeof panoDir, "%s", strUrl);
 	else { const char *sl = strrchr(strUrl, '/'); snprintf(panoDir, sizeof panoDir, "%.*s", sl ? (int)(sl - strUrl) : 1, sl ? strUrl : "."); }
-	snprintf(path, sizeof path, "%s/srid.txt", panoDir);
-	if ((f = fopen(path, "r"))) { if (fscanf(f, "%d", &i) == 1) SetModelSrid(i); fclose(f); }
-	snprintf(path, sizeof path, "%s/features.txt", panoDir);
-	if ((f = fopen(path, "r"))) { while (fscanf(f, "%d", &i) == 1) SetModelFeature(i, 1); fclose(f); }
 	snprintf(path, sizeof path, "%s/panoramas.txt", panoDir);
 	if (!(f = fopen(path, "r"))) return 0;
 	while (fgets(line, sizeof line, f))
@@ -200,11 +192,11 @@ EXPORT int32_t IsModelPasswordProtected(void) { return 0; }
 EXPORT int32_t GetFeatureCount(void) { return 0; }
 EXPORT int32_t GetFeature(int32_t iIndex) { return 0; }
 /* A model has the panorama feature (CF_PANORAMA, 1) where it has panorama metadata; its other features (its
- * permissions: measuring, objects, ...) come from its metadata, which the stand-in doesn't read: the model folder's
- * features.txt or SetModelFeature (the stand-in's own export, for tests and runs by hand) gives them, none until then. */
+ * permissions: measuring, objects, ...) come from its metadata, which the stand-in doesn't read: SetModelFeature
+ * (the stand-in's own export, for tests and runs by hand) gives them, none until then. */
 EXPORT int32_t HasFeature(int32_t iFeature) { return (iFeature == 1 && nPanos > 0) || E(0, "ModelFeature|%d", iFeature)->v[0]; }
 EXPORT void SetModelFeature(int32_t iFeature, int32_t bHas) { E(1, "ModelFeature|%d", iFeature)->v[0] = bHas; }
-/* The model's SRID comes from its metadata, which the stand-in doesn't read: the model folder's srid.txt
+/* The model's SRID comes from its metadata, which the stand-in doesn't read: the model folder's metadata.txt
  * or SetModelSrid (the stand-in's own export, for tests and runs by hand) gives it, 0 until then. */
 EXPORT int32_t GetModelSrid(void) { return (int32_t)E(0, "ModelSrid")->v[0]; }
 EXPORT void SetModelSrid(int32_t iSrid) { E(1, "ModelSrid")->v[0] = iSrid; }
@@ -817,9 +809,11 @@ static void metadata(void)
 		else if (sscanf(line, "feature %d", &n) == 1) SetModelFeature(n, 1);
 	fclose(f);
 }
+/* The application state is the loaded model's address (kept in the project as CalleToContext): restoring a
+ * state that names none (a closed or never loaded model) loads nothing and answers 0. */
 static int32_t load(const char *strUrl)
 {
-	if (strUrl && (strstr(strUrl, "://") || access(strUrl, F_OK) == 0)) { bModelLoaded = 1; if (loadPanoramas(strUrl)) CALL(PanoramaMetadataLoaded, vcb); metadata(); CALL(ModelLoaded, vcb); }
+	if (strUrl && (strstr(strUrl, "://") || access(strUrl, F_OK) == 0)) { bModelLoaded = 1; STR(E(1, "ApplicationState"), strUrl); if (loadPanoramas(strUrl)) CALL(PanoramaMetadataLoaded, vcb); metadata(); CALL(ModelLoaded, vcb); }
 	else CALL(ModelLoadingFailed, vcb);
 	return 1;
 }
@@ -829,13 +823,14 @@ EXPORT int32_t LoadModelWithPositionTarget(const char *strUrl, double dX, double
 EXPORT int32_t LoadModelWithImage(const char *strUrl, int32_t iImage, int32_t bSuspend) { cloud(strUrl); return load(strUrl); }
 EXPORT int32_t LoadModelWithImageTarget(const char *strUrl, int32_t iImage, double dTX, double dTY, double dTZ, int32_t bSuspend) { cloud(strUrl); return load(strUrl); }
 EXPORT int32_t LoadModelWithPassword(const char *strUrl, const char *strPassword, int32_t bSuspend) { cloud(strUrl); return load(strUrl); }
-EXPORT void CloseModel(void) { if (bModelLoaded) { bModelLoaded = 0; dropMeasurements(NULL); CALL(ModelClosed, vcb); } }
+EXPORT void CloseModel(void) { if (bModelLoaded) { bModelLoaded = 0; STR(E(1, "ApplicationState"), ""); dropMeasurements(NULL); CALL(ModelClosed, vcb); } }
 EXPORT int32_t IsModelLoaded(void) { return bModelLoaded; }
 EXPORT void GetApplicationState(char *sbState, int32_t iLength) { text(sbState, E(0, "ApplicationState")->s, iLength); }
 EXPORT int32_t RestoreApplicationState(const char *strState, int32_t bLoadModel, const char *strModelOverride)
 {
 	STR(E(1, "ApplicationState"), strState);
-	return bLoadModel && strModelOverride && *strModelOverride ? load(strModelOverride) : 1;
+	if (bLoadModel && !(strModelOverride && *strModelOverride)) strModelOverride = strState;
+	return !bLoadModel ? 1 : strModelOverride && *strModelOverride ? (cloud(strModelOverride), load(strModelOverride)) : 0;
 }
 /* Writes a blank (white) 24-bit BMP of the asked size. */
 EXPORT void SaveScreenshot(const char *strFilename, int32_t iWidth, int32_t iHeight, int32_t bForceLogo)

@@ -203,8 +203,9 @@ EXPORT void SetModelSrid(int32_t iSrid) { E(1, "ModelSrid")->v[0] = iSrid; }
 EXPORT double GetModelGeoReferenceX(void) { return 0; }
 EXPORT double GetModelGeoReferenceY(void) { return 0; }
 EXPORT double GetModelGeoReferenceZ(void) { return 0; }
-/* Navigating puts the camera of the main view at the position (no flight). */
-EXPORT void NavigateToPosition(double dPosX, double dPosY, double dPosZ, int32_t iDuration) { struct ent *e = E(1, "CameraPosition|0"); e->v[0] = dPosX; e->v[1] = dPosY; e->v[2] = dPosZ; }
+/* Navigating puts the camera of the main view at the position (no flight) and reports the camera modified. */
+typedef void (*cmcb)(int32_t, double, double, double, float);
+EXPORT void NavigateToPosition(double dPosX, double dPosY, double dPosZ, int32_t iDuration) { struct ent *e = E(1, "CameraPosition|0"); e->v[0] = dPosX; e->v[1] = dPosY; e->v[2] = dPosZ; CALL(CameraModified, cmcb, 0, dPosX, dPosY, dPosZ, 0); }
 EXPORT void NavigateToPositionDirection(double dPosX, double dPosY, double dPosZ, double dDirX, double dDirY, double dDirZ, int32_t iDuration) { NavigateToPosition(dPosX, dPosY, dPosZ, iDuration); }
 EXPORT void BeginExternalInput(void) { }
 EXPORT void EndExternalInput(void) { }

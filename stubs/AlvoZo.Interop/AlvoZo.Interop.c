@@ -802,21 +802,9 @@ static int bModelLoaded;
 EXPORT int32_t Initialize(void *hWndRender, void *hWndFocus, void *cbComplete, void *cbFailed) { cbInitializationComplete = cbComplete; cbInitializationFailed = cbFailed; CALL(InitializationComplete, vcb); return 1; }
 EXPORT int32_t InitializeListenerOnly(void *cbComplete, void *cbFailed) { return Initialize(0, 0, cbComplete, cbFailed); }
 EXPORT int32_t Destroy(void) { return 0; }
-/* The model's metadata, for runs by hand: metadata.txt beside panoramas.txt, "srid <n>" and "feature <n>"
- * lines, as SetModelSrid and SetModelFeature(n, 1) give them. */
-static void metadata(void)
-{
-	char path[1100], line[256]; int n; FILE *f;
-	snprintf(path, sizeof path, "%s/metadata.txt", panoDir);
-	if (!(f = fopen(path, "r"))) return;
-	while (fgets(line, sizeof line, f))
-		if (sscanf(line, "srid %d", &n) == 1) SetModelSrid(n);
-		else if (sscanf(line, "feature %d", &n) == 1) SetModelFeature(n, 1);
-	fclose(f);
-}
 static int32_t load(const char *strUrl)
 {
-	if (strUrl && (strstr(strUrl, "://") || access(strUrl, F_OK) == 0)) { bModelLoaded = 1; if (loadPanoramas(strUrl)) CALL(PanoramaMetadataLoaded, vcb); metadata(); CALL(ModelLoaded, vcb); }
+	if (strUrl && (strstr(strUrl, "://") || access(strUrl, F_OK) == 0)) { bModelLoaded = 1; if (loadPanoramas(strUrl)) CALL(PanoramaMetadataLoaded, vcb); CALL(ModelLoaded, vcb); }
 	else CALL(ModelLoadingFailed, vcb);
 	return 1;
 }

@@ -182,6 +182,8 @@ namespace Program.Tests.AlvoZo
                     // the engine finds the model's panoramas in its folder once it is given the file's path (not the URI)
                     RunUntil(form, () => global::AlvoZo.NET.AlvoZoNET.GetModelPanoramaCount() > 0);
                     Assert.Equal(1, global::AlvoZo.NET.AlvoZoNET.GetModelPanoramaCount());
+                    // the default project keeps the file's path, which the panorama tool hashes its positions database by
+                    Assert.Equal(strModel, ((AlvoZoProject)typeof(TemplateToolControl).GetProperty("Project", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).ModelPath);
                 }
             }
             finally

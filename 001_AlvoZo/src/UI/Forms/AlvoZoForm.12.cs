@@ -313,17 +313,17 @@ namespace AlvoZo.UI.Forms
 
         this.TestInternetConnection();
 
-        // The model path is stored only in the default project. A saved project keeps its own
-        // path.
-        if (TemplateToolControl.Project.IsDefault)
-          TemplateToolControl.Project.ModelPath = strFilename;
-
         // Передадим загружаемый путь...
         Uri uriLocation = new Uri(strFilename);
         // Local paths are made absolute, and other addresses keep their absolute URI form. The
         // result is kept in _strLoadingModel while the load runs.
         strFilename = uriLocation.IsFile ? Path.GetFullPath(uriLocation.LocalPath) : uriLocation.AbsoluteUri;
         this._strLoadingModel = strFilename;
+
+        // The model path is stored only in the default project. A saved project keeps its own
+        // path.
+        if (TemplateToolControl.Project.IsDefault)
+          TemplateToolControl.Project.ModelPath = strFilename;
 
         await AlvoZoNET.LoadModelAsync(strFilename);
 

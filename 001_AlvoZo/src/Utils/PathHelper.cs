@@ -117,7 +117,7 @@ namespace AlvoZo.Utils
         {
             // The folder for the given context is only composed here, never created; callers must
             // create it before writing.
-            return Path.Combine(Path.GetTempPath(), CoreTools.GetAssemblyTitle(Assembly.GetEntryAssembly()) + @"\" + strContext);
+            return Path.Combine(Path.GetTempPath(), CoreTools.GetAssemblyTitle(Assembly.GetEntryAssembly()), strContext);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

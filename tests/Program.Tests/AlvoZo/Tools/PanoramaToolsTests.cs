@@ -145,6 +145,28 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         [Fact]
+        public void TheDefaultProjectsPositionsDatabaseIsWrittenByTheEngineIntoTheViewersTempFolder()
+        {
+            // the panorama tool's path for the default project, its folder made as the tool makes it; the engine takes the path as it stands
+            string strFile = Guid.NewGuid().ToString("N") + "_fotos.sqlite";
+            string strPath = global::AlvoZo.Utils.PathHelper.GetTempFilename(global::AlvoZo.Utils.PathHelper.DEFAULT_TEMP_DIR_NAME, strFile);
+            string strFolder = Path.Combine(Path.GetTempPath(), global::Shared.Assembly.Paths.GetAssemblyTitle(Assembly.GetEntryAssembly()), global::AlvoZo.Utils.PathHelper.DEFAULT_TEMP_DIR_NAME);
+            Directory.CreateDirectory(Path.GetDirectoryName(strPath));
+            SetModelSrid(25832);
+            LoadModel(_strModel);
+            try
+            {
+                Assert.Equal(1, Engine.SavePanoramaMetadataToSpatialDb(strPath, 0));
+                Assert.True(File.Exists(Path.Combine(strFolder, strFile)));
+            }
+            finally
+            {
+                SetModelSrid(0);
+                File.Delete(strPath);
+            }
+        }
+
+        [Fact]
         public void RouteOffsetsSetInTheCorrectionToolAreSavedBackToTheMetadata()
         {
             using (TemplateToolControl tool = Tool("PanoramaCorrection.PanoramaCorrectionForm"))

@@ -265,17 +265,16 @@ EXPORT int32_t GetPanoramaImageNeighbour1Index(int32_t iIndex) { return -1; }
 EXPORT int32_t GetPanoramaImageNeighbour2Index(int32_t iIndex) { return 0; }
 EXPORT int32_t IsCurrentPanoramaImageExternal(void) { return 0; }
 EXPORT int32_t GetCurrentPanoramaImageFilename(char* sbFilename) { int i = GetCurrentPanoramaImageIndex(); TXT(sbFilename, PANO(i) ? panos[i].file : ""); return PANO(i) ? 1 : -1; }
-EXPORT int32_t SetCurrentPanoramaImageIndex(int32_t iIndex, int32_t bExternal) { struct ent *e = E(1, "CurrentPanoramaImageIndex"); e->v[0] = iIndex; e->v[1] = bExternal; return 1; }
-EXPORT int32_t SetCurrentPanoramaImageIndexWithTarget(int32_t iIndex, int32_t bExternal, double dX, double dY, double dZ) { return 1; }
+/* Going to an image of the loaded ones reports it entered, as the engine does once it is shown. */
+EXPORT int32_t SetCurrentPanoramaImageIndex(int32_t iIndex, int32_t bExternal) { struct ent *e = E(1, "CurrentPanoramaImageIndex"); e->v[0] = iIndex; e->v[1] = bExternal; if (PANO(iIndex)) CALL(PanoramaModeEntered, iicb, iIndex, bExternal); return 1; }
+EXPORT int32_t SetCurrentPanoramaImageIndexWithTarget(int32_t iIndex, int32_t bExternal, double dX, double dY, double dZ) { return SetCurrentPanoramaImageIndex(iIndex, bExternal); }
 EXPORT int32_t GetNearestPanoramaImage(double dX, double dY, double dZ, float fMaxDistance) { return 0; }
 /* Steps within the loaded images and reports the new image entered; 0 at either end. */
 static int32_t step(int iStep)
 {
 	int i = GetCurrentPanoramaImageIndex() + iStep;
 	if (!PANO(i)) return 0;
-	SetCurrentPanoramaImageIndex(i, 0);
-	CALL(PanoramaModeEntered, iicb, i, 0);
-	return 1;
+	return SetCurrentPanoramaImageIndex(i, 0);
 }
 EXPORT int32_t GoNextPanoramaImage(void) { return step(1); }
 EXPORT int32_t GoPreviousPanoramaImage(void) { return step(-1); }

@@ -103,6 +103,8 @@ namespace DevExpress.XtraEditors
 			}
 			bool bCheckedChanged = (_state == CheckState.Unchecked) != (CheckState == CheckState.Unchecked);
 			_state = CheckState;
+			// the others of its radio group are unchecked (raising their events) before this one raises its own, so handlers that act on every change end on the one checked
+			if (IsRadio && Checked) UncheckGroup();
 			base.OnCheckStateChanged(e);
 			if (bCheckedChanged)
 			{
@@ -111,7 +113,6 @@ namespace DevExpress.XtraEditors
 			}
 			_properties.RaiseEditValueChanged(this);
 			OnValueTaken();
-			if (IsRadio && Checked) UncheckGroup();
 		}
 
 		/// <summary>Called after a new check state is taken and its events raised.</summary>

@@ -171,6 +171,8 @@ namespace Program.Tests.AlvoZo
             File.WriteAllText(Path.Combine(strDir, "panoramas.txt"), "0 1 100.000 a.jpg 10.0 20.0 30.0 0.0 0.0 0.0\n");
             try
             {
+                // a model left open by another test would make the start ask before it loads this one
+                global::AlvoZo.NET.AlvoZoNET.CloseModel();
                 client.InitAsync(null, "StartTest");
                 typeof(AlvoZoApplication).Assembly.GetType("AlvoZo.Program").GetProperty("LicenseClient", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, client);
 

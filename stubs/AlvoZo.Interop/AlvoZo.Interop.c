@@ -203,8 +203,9 @@ EXPORT void SetModelSrid(int32_t iSrid) { E(1, "ModelSrid")->v[0] = iSrid; }
 EXPORT double GetModelGeoReferenceX(void) { return 0; }
 EXPORT double GetModelGeoReferenceY(void) { return 0; }
 EXPORT double GetModelGeoReferenceZ(void) { return 0; }
-/* Navigating puts the camera of the main view at the position (no flight). */
-EXPORT void NavigateToPosition(double dPosX, double dPosY, double dPosZ, int32_t iDuration) { struct ent *e = E(1, "CameraPosition|0"); e->v[0] = dPosX; e->v[1] = dPosY; e->v[2] = dPosZ; }
+/* Navigating puts the camera of the main view at the position (no flight) and reports the camera modified. */
+typedef void (*cmcb)(int32_t, double, double, double, float);
+EXPORT void NavigateToPosition(double dPosX, double dPosY, double dPosZ, int32_t iDuration) { struct ent *e = E(1, "CameraPosition|0"); e->v[0] = dPosX; e->v[1] = dPosY; e->v[2] = dPosZ; CALL(CameraModified, cmcb, 0, dPosX, dPosY, dPosZ, 0); }
 EXPORT void NavigateToPositionDirection(double dPosX, double dPosY, double dPosZ, double dDirX, double dDirY, double dDirZ, int32_t iDuration) { NavigateToPosition(dPosX, dPosY, dPosZ, iDuration); }
 EXPORT void BeginExternalInput(void) { }
 EXPORT void EndExternalInput(void) { }
@@ -256,17 +257,16 @@ EXPORT int32_t GetPanoramaImageNeighbour1Index(int32_t iIndex) { return -1; }
 EXPORT int32_t GetPanoramaImageNeighbour2Index(int32_t iIndex) { return 0; }
 EXPORT int32_t IsCurrentPanoramaImageExternal(void) { return 0; }
 EXPORT int32_t GetCurrentPanoramaImageFilename(char* sbFilename) { int i = GetCurrentPanoramaImageIndex(); TXT(sbFilename, PANO(i) ? panos[i].file : ""); return PANO(i) ? 1 : -1; }
-/* Going to a loaded image reports it entered, as the engine does once it shows it. */
+/* Going to an image of the loaded ones reports it entered, as the engine does once it is shown. */
 EXPORT int32_t SetCurrentPanoramaImageIndex(int32_t iIndex, int32_t bExternal) { struct ent *e = E(1, "CurrentPanoramaImageIndex"); e->v[0] = iIndex; e->v[1] = bExternal; if (PANO(iIndex)) CALL(PanoramaModeEntered, iicb, iIndex, bExternal); return 1; }
-EXPORT int32_t SetCurrentPanoramaImageIndexWithTarget(int32_t iIndex, int32_t bExternal, double dX, double dY, double dZ) { return 1; }
+EXPORT int32_t SetCurrentPanoramaImageIndexWithTarget(int32_t iIndex, int32_t bExternal, double dX, double dY, double dZ) { return SetCurrentPanoramaImageIndex(iIndex, bExternal); }
 EXPORT int32_t GetNearestPanoramaImage(double dX, double dY, double dZ, float fMaxDistance) { return 0; }
 /* Steps within the loaded images and reports the new image entered; 0 at either end. */
 static int32_t step(int iStep)
 {
 	int i = GetCurrentPanoramaImageIndex() + iStep;
 	if (!PANO(i)) return 0;
-	SetCurrentPanoramaImageIndex(i, 0);
-	return 1;
+	return SetCurrentPanoramaImageIndex(i, 0);
 }
 EXPORT int32_t GoNextPanoramaImage(void) { return step(1); }
 EXPORT int32_t GoPreviousPanoramaImage(void) { return step(-1); }

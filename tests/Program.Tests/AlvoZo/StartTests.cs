@@ -168,9 +168,11 @@ namespace Program.Tests.AlvoZo
             var client = new LicenseClientNew();
             Directory.CreateDirectory(strDir);
             File.WriteAllText(strModel, "");
-            global::AlvoZo.NET.AlvoZoNET.CloseModel(); // a model an earlier test left loaded would end the wait at once
+            File.WriteAllText(Path.Combine(strDir, "panoramas.txt"), "0 1 100.000 a.jpg 10.0 20.0 30.0 0.0 0.0 0.0\n");
             try
             {
+                // a model left open by another test would make the start ask before it loads this one
+                global::AlvoZo.NET.AlvoZoNET.CloseModel();
                 client.InitAsync(null, "StartTest");
                 typeof(AlvoZoApplication).Assembly.GetType("AlvoZo.Program").GetProperty("LicenseClient", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, client);
 
@@ -179,8 +181,11 @@ namespace Program.Tests.AlvoZo
                 using (var form = new AlvoZoForm(Field<string>(app, "_strSolution"), Field<string>(app, "_strProject"), Field<string>(app, "_strModel"),
                     Field<GeoVector3>(app, "_vecStart"), Field<GeoVector3>(app, "_vecTarget"), Field<int>(app, "_iImage"), Field<Dictionary<string, bool>>(app, "_dicArgs")))
                 {
-                    RunUntil(form, () => global::AlvoZo.NET.AlvoZoNET.IsModelLoaded() == 1);
-                    Assert.Equal(strModel, (string)typeof(AlvoZoForm).GetField("_strLoadingModel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form));
+                    // the engine finds the model's panoramas in its folder once it is given the file's path (not the URI)
+                    RunUntil(form, () => global::AlvoZo.NET.AlvoZoNET.GetModelPanoramaCount() > 0);
+                    Assert.Equal(1, global::AlvoZo.NET.AlvoZoNET.GetModelPanoramaCount());
+                    // the default project keeps the file's path, which the panorama tool hashes its positions database by
+                    Assert.Equal(strModel, ((AlvoZoProject)typeof(TemplateToolControl).GetProperty("Project", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).ModelPath);
                 }
             }
             finally

@@ -31,9 +31,9 @@ namespace AlvoZo.XML.Tools
             // in the other.
             Calculations = new List<CalculationWrapper>();
             MapMarkerSize = 4.0f;
-            // Relative path, so it resolves against the current working directory at the time of
-            // use.
-            DataPath = @".";
+            // The hulls' folder beside the project file: the tool deletes every file in it that no
+            // calculation names ("." was the project's own folder, its model and projects deleted).
+            DataPath = "VolumeCalculatorSettings";
         }
 
         public VolumeCalculatorSettings(string strClassName)
@@ -41,7 +41,7 @@ namespace AlvoZo.XML.Tools
         {
             Calculations = new List<CalculationWrapper>();
             MapMarkerSize = 4.0f;
-            DataPath = @".";
+            DataPath = "VolumeCalculatorSettings";
         }
 
         #endregion Constructors

@@ -2,9 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
+using AlvoZo.UI.Tools;
 using AlvoZo.UI.Tools.VolumeCalculator;
+using AlvoZo.XML.Projects;
 using DevExpress.XtraEditors;
 using Xunit;
 using RegionWrapper = AlvoZo.XML.Tools.RegionsSettings.RegionWrapper;
@@ -41,6 +44,38 @@ namespace Program.Tests.AlvoZo.Tools
                 form.Shown += (s, e) => btnStart.PerformClick();
                 Assert.Equal(DialogResult.OK, form.ShowDialog());
                 Assert.Equal(24.0, form.HullVolume, 6);
+            }
+        }
+
+        [Fact]
+        public void SavingAProjectLeavesTheOtherFilesOfItsFolder()
+        {
+            string strFolder = Path.Combine(Path.GetTempPath(), "VolumeProject-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(strFolder);
+            string strModel = Path.Combine(strFolder, "model.ccf");
+            File.WriteAllText(strModel, "");
+            var project = typeof(TemplateToolControl).GetProperty("Project", BindingFlags.Static | BindingFlags.NonPublic);
+            object oldProject = project.GetValue(null);
+            using (var scene = new ToolScene("VolumeTest"))
+            using (var map = new global::AlvoZo.UI.Tools.Map.MapForm())
+            using (var regions = new global::AlvoZo.UI.Tools.Regions.RegionsForm(map))
+            using (var tool = (TemplateToolControl)Activator.CreateInstance(typeof(TemplateToolControl).Assembly.GetType("AlvoZo.UI.Tools.VolumeCalculator.VolumeCalculatorForm"), map, regions))
+            {
+                tool.Load();
+                try
+                {
+                    // File > Save project beside the model, with the volume tool among the main form's tools
+                    var saved = new AlvoZoProject { ModelPath = strModel, Filename = Path.Combine(strFolder, "project.p3dp") };
+                    project.SetValue(null, saved);
+                    typeof(TemplateToolControl).Assembly.GetType("AlvoZo.Utils.ProjectHelper").GetMethod("SaveAs", BindingFlags.Static | BindingFlags.NonPublic)
+                        .Invoke(null, new object[] { saved, saved.Filename, new List<TemplateToolControl> { tool }, false });
+                    Assert.True(File.Exists(saved.Filename));
+                    Assert.True(File.Exists(strModel));
+                }
+                finally
+                {
+                    project.SetValue(null, oldProject);
+                }
             }
         }
     }

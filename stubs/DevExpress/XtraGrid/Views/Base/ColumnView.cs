@@ -878,6 +878,7 @@ namespace DevExpress.XtraGrid.Views.Base
             dgv.MouseUp += OnTableMouseUp;
             dgv.MouseDown += OnTableMouseDown;
             dgv.KeyDown += OnTableKeyDown;
+            dgv.SizeChanged += OnTableSizeChanged;
             BuildColumns();
             RebuildRows();
         }
@@ -888,6 +889,7 @@ namespace DevExpress.XtraGrid.Views.Base
             dgv.CellValuePushed -= OnCellValuePushed;
             dgv.CellFormatting -= OnCellFormatting;
             dgv.CellPainting -= OnCellPainting;
+            dgv.SizeChanged -= OnTableSizeChanged;
             dgv.RowPrePaint -= OnRowPrePaint;
             dgv.CurrentCellChanged -= OnCurrentCellChanged;
             dgv.CurrentCellDirtyStateChanged -= OnCurrentCellDirtyStateChanged;
@@ -968,6 +970,26 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             // Check boxes take their value at once.
             if (_dgv.IsCurrentCellDirty && _dgv.CurrentCell is DataGridViewCheckBoxCell) _dgv.CommitEdit(DataGridViewDataErrorContexts.Commit);
+        }
+
+        /// <summary>
+        /// Mono's table keeps the rows it scrolled past to show the current row while it was small, with
+        /// no scroll bar left to bring them back once it has room: going to the first row and back scrolls
+        /// them into view again.
+        /// </summary>
+        private void OnTableSizeChanged(object sender, EventArgs e)
+        {
+            DataGridViewCell cell = _dgv.CurrentCell;
+            if (cell == null || _dgv.IsCurrentCellInEditMode) return;
+            _bBuilding = true;
+            try
+            {
+                _dgv.CurrentCell = null;
+                _dgv.CurrentCell = _dgv.Rows[0].Cells[cell.ColumnIndex];
+                _dgv.CurrentCell = cell;
+            }
+            catch (InvalidOperationException) { }
+            finally { _bBuilding = false; }
         }
 
         private void OnCurrentCellChanged(object sender, EventArgs e)

@@ -444,5 +444,23 @@ namespace Program.Tests.AlvoZo.Tools
             Assert.Equal(5316300, (double)arrValues[2], 0);
             Assert.Equal(25832, arrValues[3]);
         }
+
+        [Fact]
+        public void LayersShownInTheLayerGridAreOfferedInTheFeaturesLayerList()
+        {
+            using (var map = new global::AlvoZo.UI.Tools.Map.MapForm())
+            using (var address = new global::AlvoZo.UI.Tools.Address.AddressForm())
+            using (var vector = new global::AlvoZo.UI.Tools.VectorData.VectorDataForm(map, address))
+            {
+                Assert.NotEqual(IntPtr.Zero, vector.Handle);
+                var layer = new VectorDataSettings.LayerWrapper("trees");
+                ToolScene.Settings<VectorDataSettings>(vector).Layers.Add(layer);
+                // as the tool does once the model is loaded, and after each import
+                ToolScene.Call(vector, "UpdateLayerGrid");
+                var combo = ToolScene.Field<DevExpress.XtraEditors.Repository.RepositoryItemComboBox>(vector, "_rpiComboLayers");
+                Assert.Same(layer, combo.Items.Cast<object>().Single());
+                Assert.Same(layer, ToolScene.Field<DevExpress.XtraBars.BarEditItem>(vector, "_barComboFeaturesLayer").EditValue);
+            }
+        }
     }
 }

@@ -469,6 +469,7 @@ namespace AlvoZo.UI.Tools.VectorData
                     }
                 }
                 _gridLayers.EndUpdate();
+                UpdateLayerCombo();
             }
         }
 

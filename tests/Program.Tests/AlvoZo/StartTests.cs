@@ -148,7 +148,8 @@ namespace Program.Tests.AlvoZo
                     RunUntil(form, () => (opened = (AlvoZoProject)project.GetValue(null))?.IsDefault == false);
 
                     Assert.False(opened.IsDefault);
-                    Assert.Equal(new Uri(strFile), new Uri(opened.Filename));
+                    // the file's path, not its URI: the project's tools find their data folders beside it
+                    Assert.Equal(strFile, opened.Filename);
                     Assert.Equal("POLYGON((0 0,1 0,1 1,0 0))", opened.Region);
                 }
             }

@@ -181,6 +181,12 @@ namespace AlvoZo.UI.Forms
         }
         else if (!string.IsNullOrEmpty(strProject))
         {
+          // A file URI becomes its file's path: the project keeps it as its file name, which its
+          // tools' data folders are found beside.
+          Uri uriProject = new Uri(strProject);
+          if (uriProject.IsFile)
+            strProject = Path.GetFullPath(uriProject.LocalPath);
+
           // A project with the same file name, ignoring case, is left open and nothing is asked.
           // Only a different file leads to the question.
           if (TemplateToolControl.Project != null && TemplateToolControl.Project.IsDefault == false) // Если она не пустая

@@ -1108,11 +1108,11 @@ namespace Shared.Sqlite.Utils
 
             using(var cmd = conn.CreateCommand())
             {
-                cmd.CommandText = $"SELECT RecoverGeometryColumn(@table, @geometry, {iModelSrid.ToString()}, @type, @dim)";
+                // The 3-argument form takes type and dimension from the stored geometries: the
+                // metadata's are SpatiaLite 4's numeric codes, which RecoverGeometryColumn refuses.
+                cmd.CommandText = $"SELECT RecoverGeometryColumn(@table, @geometry, {iModelSrid.ToString()})";
                 cmd.AddParameter("@table", strTableName);
                 cmd.AddParameter("@geometry", geoColNew);
-                cmd.AddParameter("@type", strGeometryType);
-                cmd.AddParameter("@dim", strDimension);
                 cmd.ExecuteNonQuery();
             }
 
@@ -1120,20 +1120,20 @@ namespace Shared.Sqlite.Utils
             {
                 cmd.CommandText = "SELECT CreateSpatialIndex(@table, @geometry)";
                 cmd.AddParameter("@table", strTableName);
-                cmd.AddParameter("@geometry", strGeometryColumn);
+                cmd.AddParameter("@geometry", geoColNew);
                 cmd.ExecuteNonQuery();
             }
 
             using(var cmd = conn.CreateCommand())
             {
-                cmd.CommandText = "SELECT DisableSpatialIndex(@table, @geometry)";
+                cmd.CommandText = "SELECT DisableSpatialIndex(@table, @geometry), DiscardGeometryColumn(@table, @geometry)";
                 cmd.AddParameter("@table", strTableName);
                 cmd.AddParameter("@geometry", strGeometryColumn);
                 cmd.ExecuteNonQuery();
             }
 
-            // DropColumn rebuilds the whole table, so the original geometry column and its index
-            // registration are removed only after the new column holds the reprojected data.
+            // The original column's index and registration are given up above, and DropColumn
+            // rebuilds the whole table, only after the new column holds the reprojected data.
             DropColumn(conn, strTableName, strGeometryColumn);
 
             strGeometryColumn = geoColNew;
@@ -1207,6 +1207,8 @@ namespace Shared.Sqlite.Utils
             {
                 // Re-registers the column with the model SRID after the geometries may have
                 // changed dimension, so the metadata matches the stored data.
+                // The 3-argument form takes type and dimension from the stored geometries: the
+                // metadata's are SpatiaLite 4's numeric codes, which RecoverGeometryColumn refuses.
                 cmd.CommandText = $"SELECT RecoverGeometryColumn(@table, @geometry, {iModelSrid.ToString()})";
                 cmd.AddParameter("@table", strTableName);
                 cmd.AddParameter("@geometry", strGeometryColumn);

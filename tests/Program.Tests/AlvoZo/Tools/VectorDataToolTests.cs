@@ -395,6 +395,8 @@ namespace Program.Tests.AlvoZo.Tools
                     ((System.Windows.Forms.TextBox)field("_textPath")).Text = strFile;
                     type.GetMethod("OnLoadBtnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
                     wait(() => field("_launcher") == null);
+                    // a file of several layers (OSM) offers them all: the first one is taken
+                    type.GetMethod("OnAddBtnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
                     type.GetMethod("OnOkBtnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
                     wait(() => form.DialogResult == System.Windows.Forms.DialogResult.OK);
                 });
@@ -404,7 +406,8 @@ namespace Program.Tests.AlvoZo.Tools
                 using (var conn = SqliteHelper.GetSqliteConnection(new SqliteConnectionStringBuilder { DataSource = layer.SourceAbs }.ConnectionString, true))
                 using (var cmd = conn.CreateCommand())
                 {
-                    cmd.CommandText = "SELECT name, X(GEOMETRY), Y(GEOMETRY), SRID(GEOMETRY) FROM " + layer.Name;
+                    SqliteHelper.GetGeometryInfo(conn, layer.Name, out string strGeometry, out _, out _);
+                    cmd.CommandText = $"SELECT name, X({strGeometry}), Y({strGeometry}), SRID({strGeometry}) FROM " + layer.Name;
                     using (var reader = cmd.ExecuteReader())
                     {
                         Assert.True(reader.Read());
@@ -442,6 +445,19 @@ namespace Program.Tests.AlvoZo.Tools
             Assert.Equal("Eiche", arrValues[0]);
             Assert.Equal(500000, (double)arrValues[1], 0);
             Assert.Equal(5316300, (double)arrValues[2], 0);
+            Assert.Equal(25832, arrValues[3]);
+        }
+
+        [Fact]
+        public void OsmPointsAreReprojectedFromWgs84ToTheModelSystem()
+        {
+            // an OSM node (WGS 84) that the dialog takes as EPSG:4326 and the import reprojects to the model's EPSG:25832
+            string strOsm = Path.Combine(_strFolder, "shops.osm");
+            File.WriteAllText(strOsm, "<osm version=\"0.6\"><node id=\"1\" lat=\"48.0005\" lon=\"9.0005\" version=\"1\"><tag k=\"name\" v=\"Backstube\"/></node></osm>");
+            var arrValues = ImportThroughOgr2ogr(strOsm);
+            Assert.Equal("Backstube", arrValues[0]);
+            Assert.Equal(500037, (double)arrValues[1], 0);
+            Assert.Equal(5316356, (double)arrValues[2], 0);
             Assert.Equal(25832, arrValues[3]);
         }
 

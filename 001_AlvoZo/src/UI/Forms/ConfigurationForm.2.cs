@@ -261,12 +261,16 @@ namespace AlvoZo.UI.Forms
             pSettings.StartMeasurementType = ((Utils.MeasurementTypeWrapper)_comboMeasurementType.SelectedItem).Type;
             pSettings.StartFlashMeasurementType = ((Utils.MeasurementTypeWrapper)_comboFlashMeasurementType.SelectedItem).Type;
             // The point cloud object types are only listed under that license, so a stored point
-            // cloud type leaves this combo without a selection when the feature is unlicensed.
-            pSettings.CreateObjectType = ((Utils.ObjectTypeWrapper)_comboObjectType.SelectedItem).Type;
-            // Unboxes the enum that was added directly as an item. A null selection throws
-            // NullReferenceException rather than giving a default mode.
-            pSettings.CreateObjectPosition = (XML.Projects.AlvoZoProject.ObjectInsertMode)_comboObjectPosition.SelectedItem;
-            pSettings.CreateFeatureType = ((Utils.MeasurementTypeWrapper)_comboFeatureType.SelectedItem).Type;
+            // cloud type leaves this combo without a selection when the feature is unlicensed; the
+            // defaults (Marker, AlongLine, twoPointLine) are none of these three combos' items
+            // either. A combo without a selection keeps its stored setting.
+            if (_comboObjectType.SelectedItem != null)
+                pSettings.CreateObjectType = ((Utils.ObjectTypeWrapper)_comboObjectType.SelectedItem).Type;
+            // Unboxes the enum that was added directly as an item.
+            if (_comboObjectPosition.SelectedItem != null)
+                pSettings.CreateObjectPosition = (XML.Projects.AlvoZoProject.ObjectInsertMode)_comboObjectPosition.SelectedItem;
+            if (_comboFeatureType.SelectedItem != null)
+                pSettings.CreateFeatureType = ((Utils.MeasurementTypeWrapper)_comboFeatureType.SelectedItem).Type;
             pSettings.ShowScreenshotDoneConfirmation = _checkShowScreenshotConfirmation.Checked;
             pSettings.ShowTipsOnStartup = _checkShowTipsOnStartup.Checked;
             pSettings.ShowVersionHintsOnStartup = _checkShowVersionHintsOnStartup.Checked;

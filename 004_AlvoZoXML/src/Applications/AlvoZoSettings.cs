@@ -706,6 +706,8 @@ namespace AlvoZo.XML.Applications
                     }
                 }
 
+                // A first run has no settings folder yet.
+                System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(SettingsPath));
                 using (Yaowi.Common.Serialization.XmlSerializer xmlSerializer = new Yaowi.Common.Serialization.XmlSerializer())
                 {
                     // Members marked with XmlIgnore are skipped by this serializer as well.

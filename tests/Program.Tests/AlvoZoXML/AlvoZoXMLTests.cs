@@ -38,10 +38,10 @@ namespace Program.Tests.AlvoZoXML
         public void ApplicationSettingsAreSavedAndRestoredEqual()
         {
             // The settings file lies under the user's application data folder (XDG_CONFIG_HOME
-            // under Mono), in the entry assembly's company and product folders.
+            // under Mono), in the entry assembly's company and product folders, which a first run
+            // doesn't have yet.
             string strConfig = Path.Combine(_strDir, "config");
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", strConfig);
-            Directory.CreateDirectory(Path.Combine(strConfig, Paths.GetAssemblyCompany(Assembly.GetEntryAssembly()), Paths.GetAssemblyProduct(Assembly.GetEntryAssembly())));
 
             // an instance and the file's path made earlier in this process (the viewer's start) point at another folder
             typeof(AlvoZoSettings).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);

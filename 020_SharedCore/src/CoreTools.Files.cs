@@ -99,11 +99,11 @@ namespace Shared.Core
 
         /// <summary>
         /// Copies the files of a directory (and, with bRecursive, its sub-directories) into the destination,
-        /// leaving out the directories listed in lstExclude (full paths).
+        /// leaving out the directories listed in lstExclude (full paths). A source that doesn't exist copies nothing.
         /// </summary>
         public static void CopyDirectory(string strSource, string strDestination, IList<string> lstExclude, bool bRecursive)
         {
-            if (IsExcluded(strSource, lstExclude))
+            if (!Directory.Exists(strSource) || IsExcluded(strSource, lstExclude))
                 return;
             CreateDirectory(strDestination);
             foreach (string strFile in Directory.GetFiles(strSource))

@@ -35,6 +35,22 @@ namespace Program.Tests.SharedCore
             Assert.Equal(1912 * 604800.0, CoreTools.GPSTimeFromDateTime(CoreTools.DateTimeFromGPSTime(1912, 0)));
         }
 
+        /// <summary>The project import copies a model folder that its working copy may not have.</summary>
+        [Fact]
+        public void CopyDirectoryOfAMissingFolderCopiesNothing()
+        {
+            string strDir = CoreTools.CreateTempDirectory();
+            try
+            {
+                CoreTools.CopyDirectory(Path.Combine(strDir, "Model"), Path.Combine(strDir, "Copy"), null, true);
+                Assert.False(Directory.Exists(Path.Combine(strDir, "Copy")));
+            }
+            finally
+            {
+                Directory.Delete(strDir, true);
+            }
+        }
+
         [Fact]
         public void GetDecimalsReadsTheNumbersOfAFileName()
         {

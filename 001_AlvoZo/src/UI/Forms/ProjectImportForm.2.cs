@@ -511,6 +511,7 @@ namespace AlvoZo.UI.Forms
                 var imports = (List<ObjectImportWrapper>)_gridFavorites.DataSource;
                 foreach (var import in imports)
                 {
+                    if (!import.Import) continue;
                     var favorite = (FavoritesSettings.FavoriteWrapper)import.Object;
                     var settings = (FavoritesSettings)_project.GetSettings(typeof(FavoritesForm));
                     bool insert = true;
@@ -569,6 +570,7 @@ namespace AlvoZo.UI.Forms
                 var imports = (List<ObjectImportWrapper>)_gridObjects.DataSource;
                 foreach (var import in imports)
                 {
+                    if (!import.Import) continue;
                     var obj = (ObjectSettings.ObjectWrapper)import.Object;
                     // Settings are looked up again for each item; all items go into the same
                     // ObjectSettings of the open project.
@@ -638,6 +640,7 @@ namespace AlvoZo.UI.Forms
                 var imports = (List<ObjectImportWrapper>)_gridRegions.DataSource;
                 foreach (var import in imports)
                 {
+                    if (!import.Import) continue;
                     var obj = (RegionsSettings.RegionWrapper)import.Object;
                     var settings = (RegionsSettings)_project.GetSettings(typeof(RegionsForm));
                     bool insert = true;

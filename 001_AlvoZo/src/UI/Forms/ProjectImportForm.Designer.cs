@@ -294,7 +294,7 @@ namespace AlvoZo.UI.Forms
 			// 
 			resources.ApplyResources(this._colSelected, "_colSelected");
 			this._colSelected.ColumnEdit = this.repositoryItemCheckEdit1;
-			this._colSelected.FieldName = "_Selected";
+			this._colSelected.FieldName = "Import";
 			this._colSelected.Name = "_colSelected";
 			this._colSelected.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;
 			this._colSelected.OptionsColumn.AllowMove = false;
@@ -311,7 +311,7 @@ namespace AlvoZo.UI.Forms
 			// _colName
 			// 
 			resources.ApplyResources(this._colName, "_colName");
-			this._colName.FieldName = "Name";
+			this._colName.FieldName = "Caption";
 			this._colName.Name = "_colName";
 			this._colName.OptionsColumn.AllowEdit = false;
 			this._colName.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;
@@ -843,7 +843,7 @@ namespace AlvoZo.UI.Forms
 			// 
 			resources.ApplyResources(this.gridColumn3, "gridColumn3");
 			this.gridColumn3.ColumnEdit = this.repositoryItemCheckEdit3;
-			this.gridColumn3.FieldName = "_Selected";
+			this.gridColumn3.FieldName = "Import";
 			this.gridColumn3.Name = "gridColumn3";
 			this.gridColumn3.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;
 			this.gridColumn3.OptionsColumn.AllowMove = false;
@@ -860,7 +860,7 @@ namespace AlvoZo.UI.Forms
 			// gridColumn5
 			// 
 			resources.ApplyResources(this.gridColumn5, "gridColumn5");
-			this.gridColumn5.FieldName = "TypeName";
+			this.gridColumn5.FieldName = "Category";
 			this.gridColumn5.Name = "gridColumn5";
 			this.gridColumn5.OptionsColumn.AllowEdit = false;
 			this.gridColumn5.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.True;
@@ -872,7 +872,7 @@ namespace AlvoZo.UI.Forms
 			// gridColumn4
 			// 
 			resources.ApplyResources(this.gridColumn4, "gridColumn4");
-			this.gridColumn4.FieldName = "Name";
+			this.gridColumn4.FieldName = "Caption";
 			this.gridColumn4.Name = "gridColumn4";
 			this.gridColumn4.OptionsColumn.AllowEdit = false;
 			this.gridColumn4.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;
@@ -919,7 +919,7 @@ namespace AlvoZo.UI.Forms
 			// 
 			resources.ApplyResources(this.gridColumn1, "gridColumn1");
 			this.gridColumn1.ColumnEdit = this.repositoryItemCheckEdit2;
-			this.gridColumn1.FieldName = "_Selected";
+			this.gridColumn1.FieldName = "Import";
 			this.gridColumn1.Name = "gridColumn1";
 			this.gridColumn1.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;
 			this.gridColumn1.OptionsColumn.AllowMove = false;
@@ -936,7 +936,7 @@ namespace AlvoZo.UI.Forms
 			// gridColumn2
 			// 
 			resources.ApplyResources(this.gridColumn2, "gridColumn2");
-			this.gridColumn2.FieldName = "Name";
+			this.gridColumn2.FieldName = "Caption";
 			this.gridColumn2.Name = "gridColumn2";
 			this.gridColumn2.OptionsColumn.AllowEdit = false;
 			this.gridColumn2.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;
@@ -983,7 +983,7 @@ namespace AlvoZo.UI.Forms
 			// 
 			resources.ApplyResources(this.gridColumn18, "gridColumn18");
 			this.gridColumn18.ColumnEdit = this.repositoryItemCheckEdit9;
-			this.gridColumn18.FieldName = "_Selected";
+			this.gridColumn18.FieldName = "Import";
 			this.gridColumn18.Name = "gridColumn18";
 			this.gridColumn18.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;
 			this.gridColumn18.OptionsColumn.AllowMove = false;
@@ -1000,7 +1000,7 @@ namespace AlvoZo.UI.Forms
 			// gridColumn19
 			// 
 			resources.ApplyResources(this.gridColumn19, "gridColumn19");
-			this.gridColumn19.FieldName = "Name";
+			this.gridColumn19.FieldName = "Caption";
 			this.gridColumn19.Name = "gridColumn19";
 			this.gridColumn19.OptionsColumn.AllowEdit = false;
 			this.gridColumn19.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;
@@ -1053,7 +1053,7 @@ namespace AlvoZo.UI.Forms
 			// 
 			resources.ApplyResources(this.gridColumn15, "gridColumn15");
 			this.gridColumn15.ColumnEdit = this.repositoryItemCheckEdit8;
-			this.gridColumn15.FieldName = "_Selected";
+			this.gridColumn15.FieldName = "Import";
 			this.gridColumn15.Name = "gridColumn15";
 			this.gridColumn15.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;
 			this.gridColumn15.OptionsColumn.AllowMove = false;
@@ -1070,7 +1070,7 @@ namespace AlvoZo.UI.Forms
 			// gridColumn16
 			// 
 			resources.ApplyResources(this.gridColumn16, "gridColumn16");
-			this.gridColumn16.FieldName = "TypeName";
+			this.gridColumn16.FieldName = "Category";
 			this.gridColumn16.Name = "gridColumn16";
 			this.gridColumn16.OptionsColumn.AllowEdit = false;
 			this.gridColumn16.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.True;
@@ -1082,7 +1082,7 @@ namespace AlvoZo.UI.Forms
 			// gridColumn17
 			// 
 			resources.ApplyResources(this.gridColumn17, "gridColumn17");
-			this.gridColumn17.FieldName = "Name";
+			this.gridColumn17.FieldName = "Caption";
 			this.gridColumn17.Name = "gridColumn17";
 			this.gridColumn17.OptionsColumn.AllowEdit = false;
 			this.gridColumn17.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;
@@ -1129,7 +1129,7 @@ namespace AlvoZo.UI.Forms
 			// 
 			resources.ApplyResources(this.gridColumn9, "gridColumn9");
 			this.gridColumn9.ColumnEdit = this.repositoryItemCheckEdit5;
-			this.gridColumn9.FieldName = "_Selected";
+			this.gridColumn9.FieldName = "Import";
 			this.gridColumn9.Name = "gridColumn9";
 			this.gridColumn9.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;
 			this.gridColumn9.OptionsColumn.AllowMove = false;
@@ -1146,7 +1146,7 @@ namespace AlvoZo.UI.Forms
 			// gridColumn10
 			// 
 			resources.ApplyResources(this.gridColumn10, "gridColumn10");
-			this.gridColumn10.FieldName = "Name";
+			this.gridColumn10.FieldName = "Caption";
 			this.gridColumn10.Name = "gridColumn10";
 			this.gridColumn10.OptionsColumn.AllowEdit = false;
 			this.gridColumn10.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;
@@ -1199,7 +1199,7 @@ namespace AlvoZo.UI.Forms
 			// 
 			resources.ApplyResources(this.gridColumn6, "gridColumn6");
 			this.gridColumn6.ColumnEdit = this.repositoryItemCheckEdit4;
-			this.gridColumn6.FieldName = "_Selected";
+			this.gridColumn6.FieldName = "Import";
 			this.gridColumn6.Name = "gridColumn6";
 			this.gridColumn6.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;
 			this.gridColumn6.OptionsColumn.AllowMove = false;
@@ -1216,7 +1216,7 @@ namespace AlvoZo.UI.Forms
 			// gridColumn7
 			// 
 			resources.ApplyResources(this.gridColumn7, "gridColumn7");
-			this.gridColumn7.FieldName = "TypeName";
+			this.gridColumn7.FieldName = "Category";
 			this.gridColumn7.Name = "gridColumn7";
 			this.gridColumn7.OptionsColumn.AllowEdit = false;
 			this.gridColumn7.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.True;
@@ -1228,7 +1228,7 @@ namespace AlvoZo.UI.Forms
 			// gridColumn8
 			// 
 			resources.ApplyResources(this.gridColumn8, "gridColumn8");
-			this.gridColumn8.FieldName = "Name";
+			this.gridColumn8.FieldName = "Caption";
 			this.gridColumn8.Name = "gridColumn8";
 			this.gridColumn8.OptionsColumn.AllowEdit = false;
 			this.gridColumn8.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;
@@ -1275,7 +1275,7 @@ namespace AlvoZo.UI.Forms
 			// 
 			resources.ApplyResources(this.gridColumn11, "gridColumn11");
 			this.gridColumn11.ColumnEdit = this.repositoryItemCheckEdit6;
-			this.gridColumn11.FieldName = "_Selected";
+			this.gridColumn11.FieldName = "Import";
 			this.gridColumn11.Name = "gridColumn11";
 			this.gridColumn11.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;
 			this.gridColumn11.OptionsColumn.AllowMove = false;
@@ -1292,7 +1292,7 @@ namespace AlvoZo.UI.Forms
 			// gridColumn12
 			// 
 			resources.ApplyResources(this.gridColumn12, "gridColumn12");
-			this.gridColumn12.FieldName = "Name";
+			this.gridColumn12.FieldName = "Caption";
 			this.gridColumn12.Name = "gridColumn12";
 			this.gridColumn12.OptionsColumn.AllowEdit = false;
 			this.gridColumn12.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;
@@ -1339,7 +1339,7 @@ namespace AlvoZo.UI.Forms
 			// 
 			resources.ApplyResources(this.gridColumn13, "gridColumn13");
 			this.gridColumn13.ColumnEdit = this.repositoryItemCheckEdit7;
-			this.gridColumn13.FieldName = "_Selected";
+			this.gridColumn13.FieldName = "Import";
 			this.gridColumn13.Name = "gridColumn13";
 			this.gridColumn13.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;
 			this.gridColumn13.OptionsColumn.AllowMove = false;
@@ -1356,7 +1356,7 @@ namespace AlvoZo.UI.Forms
 			// gridColumn14
 			// 
 			resources.ApplyResources(this.gridColumn14, "gridColumn14");
-			this.gridColumn14.FieldName = "Name";
+			this.gridColumn14.FieldName = "Caption";
 			this.gridColumn14.Name = "gridColumn14";
 			this.gridColumn14.OptionsColumn.AllowEdit = false;
 			this.gridColumn14.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;

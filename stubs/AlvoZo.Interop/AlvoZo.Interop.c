@@ -8,6 +8,7 @@
  * objects keep their points and counts, the FileDatabase functions keep blobs in SQLite, and a
  * model folder's panoramas.txt gives its panorama images (see "panoramas" below).
  * Built by 019_AlvoZo/AlvoZo.NET.csproj with cc into bin/libAlvoZo.Interop.so. */
+#define _GNU_SOURCE
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -21,6 +22,7 @@
 #include <sys/socket.h>
 #include <netdb.h>
 #include <sqlite3.h>
+#include <dlfcn.h>
 
 #define EXPORT __attribute__((visibility("default")))
 /* The smallest buffer any caller hands in (StringBuilder(256)); GetApplicationState passes its own. */
@@ -543,12 +545,28 @@ EXPORT float GetBoxOrientationPitch(int32_t iIndex, const char* strCategory) { r
 EXPORT float GetBoxOrientationRoll(int32_t iIndex, const char* strCategory) { return (float)E(0, "BoxOrientation|%d|%s", iIndex, strCategory)->v[2]; }
 EXPORT int32_t SetBoxOrientationYawPitchRoll(int32_t iIndex, const char* strCategory, float fYaw, float fPitch, float fRoll) { struct ent *e = E(1, "BoxOrientation|%d|%s", iIndex, strCategory); e->v[0] = fYaw; e->v[1] = fPitch; e->v[2] = fRoll; return 1; }
 EXPORT void GetLastBoxCategory(char* sbCategory) { TXT(sbCategory, ""); }
-/* ---- WFS layers: the service's feature types (GetCapabilities) and their attributes (DescribeFeatureType),
+/* ---- WFS layers: the service's feature types with their coordinate systems (GetCapabilities) and their attributes (DescribeFeatureType),
  * read over plain HTTP from another thread, then FeatureLayerRetrievalDone. ---- */
 #define WFS_MAX 32
 #define WFS_ATTR_MAX 64
-static char wfsNames[WFS_MAX][256], wfsAttrs[WFS_MAX][WFS_ATTR_MAX][128], wfsError[1024], *wfsService;
+static char wfsNames[WFS_MAX][256], wfsAttrs[WFS_MAX][WFS_ATTR_MAX][128], wfsWkt[WFS_MAX][2048], wfsError[1024], *wfsService;
 static int wfsCount, wfsAttrCount[WFS_MAX];
+
+/* The WKT of a coordinate system named by its EPSG code ("urn:ogc:def:crs:EPSG::25832", "EPSG:25832"), from the
+ * SRID table srid-wkt.txt that Shared.Geo ships beside this library; empty where it isn't listed. */
+static void sridWkt(const char *strSrs, char *out, int size)
+{
+	Dl_info info; char path[4096], *line = NULL, *slash; size_t n = 0; FILE *f; const char *c = strrchr(strSrs, ':'); int srid = atoi(c ? c + 1 : strSrs);
+	out[0] = 0;
+	if (srid <= 0 || !dladdr((void *)sridWkt, &info) || !info.dli_fname) return;
+	snprintf(path, sizeof path, "%s", info.dli_fname);
+	slash = strrchr(path, '/');
+	snprintf(slash ? slash + 1 : path, sizeof path - (slash ? slash + 1 - path : 0), "srid-wkt.txt");
+	if (!(f = fopen(path, "r"))) return;
+	while (getline(&line, &n, f) > 0)
+		if (atoi(line) == srid && strchr(line, '\t')) { snprintf(out, size, "%s", strchr(line, '\t') + 1); out[strcspn(out, "\r\n")] = 0; break; }
+	free(line); fclose(f);
+}
 
 /* GET of an http:// address; the body, malloc'ed, or NULL. */
 static char *httpGet(const char *strUrl)
@@ -602,7 +620,14 @@ static void *retrieveWfs(void *arg)
 	else
 	{
 		const char *list = strstr(doc, "FeatureTypeList");
-		for (p = list ? list : doc; wfsCount < WFS_MAX && nextTag(&p, "Name>", wfsNames[wfsCount], 256); wfsCount++);
+		for (p = list ? list : doc; wfsCount < WFS_MAX && nextTag(&p, "Name>", wfsNames[wfsCount], 256); wfsCount++)
+		{
+			/* the layer's coordinate system: its DefaultSRS (WFS 1.1) or DefaultCRS (2.0) before the next layer's name */
+			const char *q = p, *r = p; char srs[256] = "", next[256];
+			if (!nextTag(&q, "DefaultSRS>", srs, sizeof srs)) { q = p; nextTag(&q, "DefaultCRS>", srs, sizeof srs); }
+			if (nextTag(&r, "Name>", next, sizeof next) && q > r) srs[0] = 0;
+			sridWkt(srs, wfsWkt[wfsCount], sizeof wfsWkt[wfsCount]);
+		}
 		free(doc);
 	}
 	for (i = 0; i < wfsCount; i++)
@@ -635,7 +660,7 @@ EXPORT int32_t RetrieveWfsLayers(const char* strService, const char* strUserPwd)
 }
 EXPORT int32_t GetWfsLayerCount(void) { return wfsCount; }
 EXPORT void GetWfsLayerRetrievalError(char* sbError) { TXT(sbError, wfsError); }
-EXPORT int32_t GetWfsLayerName(int32_t iLayerIndex, char* sbName, char* sbWkt) { if (iLayerIndex < 0 || iLayerIndex >= wfsCount) { TXT(sbName, ""); TXT(sbWkt, ""); return 0; } TXT(sbName, wfsNames[iLayerIndex]); TXT(sbWkt, ""); return 1; }
+EXPORT int32_t GetWfsLayerName(int32_t iLayerIndex, char* sbName, char* sbWkt) { if (iLayerIndex < 0 || iLayerIndex >= wfsCount) { TXT(sbName, ""); TXT(sbWkt, ""); return 0; } TXT(sbName, wfsNames[iLayerIndex]); text(sbWkt, wfsWkt[iLayerIndex], 2048); return 1; }
 EXPORT int32_t GetWfsLayerAttributeCount(int32_t iLayerIndex) { return iLayerIndex < 0 || iLayerIndex >= wfsCount ? 0 : wfsAttrCount[iLayerIndex]; }
 EXPORT int32_t GetWfsLayerAttributeName(int32_t iLayerIndex, int32_t iAttributeIndex, char* sbName) { if (iLayerIndex < 0 || iLayerIndex >= wfsCount || iAttributeIndex < 0 || iAttributeIndex >= wfsAttrCount[iLayerIndex]) { TXT(sbName, ""); return 0; } TXT(sbName, wfsAttrs[iLayerIndex][iAttributeIndex]); return 1; }
 EXPORT int32_t CreateFeatureLayer(const char* strName, const char* strCategory, const char* strSource, const char* strIdAttribute, const char* strLabelAttribute, const char* strHeightAttribute, const char* strScaleAttribute, const char* strColorAttribute, const char* strActionAttribute, const char* strSymbolAttribute, const char* strInternalVisibleAttribute, const char* strInternalColorAttribute, const char* strInternalTimestampAttribute, const char* strInternalTypeAttribute, int32_t iSourceType, const char* strUserPwd, int32_t bHideInitially)

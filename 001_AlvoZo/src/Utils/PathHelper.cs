@@ -99,7 +99,7 @@ namespace AlvoZo.Utils
             {
                 // Unlike the other folder properties, this one creates its directory on first
                 // access, so every read may touch the disk.
-                String strPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\Temp\";
+                String strPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Temp") + Path.DirectorySeparatorChar;
                 if (!Directory.Exists(strPath))
                 {
                     Directory.CreateDirectory(strPath);

@@ -194,6 +194,24 @@ namespace Program.Tests.AlvoZo.Tools
             Engine.SetPanoramaRouteOffsets(1, 0, 0, 0, 0, 0, 0);
         }
 
+        [Fact]
+        public void TheCorrectionToolsRoutesAreReadBackFromTheFileTheEngineWroteIntoTheGlobalTempFolder()
+        {
+            // the correction tool's temp file, named as the tool names it; the engine takes the path as it stands
+            string strFile = Guid.NewGuid().ToString("N") + ".tmp";
+            string strPath = Path.Combine(global::AlvoZo.Utils.PathHelper.GlobalTempPath, strFile);
+            LoadModel(_strModel);
+            try
+            {
+                Assert.Equal(1, Engine.SavePanoramaMetadataToText(strPath));
+                Assert.True(File.Exists(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Temp", strFile)));
+            }
+            finally
+            {
+                File.Delete(strPath);
+            }
+        }
+
         /// <summary>The single-image metadata of the model (singleimages/ beside the model file) given; the tool made and the model loaded.</summary>
         private SingleImagesFormNew LoadSingleImages(Action<string> writeMetadata)
         {

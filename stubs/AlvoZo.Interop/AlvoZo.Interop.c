@@ -752,19 +752,23 @@ EXPORT int32_t GetMeshVariantColorRed(int32_t iVariant) { return (int32_t)E(0, "
 EXPORT int32_t GetMeshVariantColorGreen(int32_t iVariant) { return (int32_t)E(0, "MeshVariantColor|%d", iVariant)->v[1]; }
 EXPORT int32_t GetMeshVariantColorBlue(int32_t iVariant) { return (int32_t)E(0, "MeshVariantColor|%d", iVariant)->v[2]; }
 EXPORT int32_t GetMeshVariantColorAlpha(int32_t iVariant) { return (int32_t)E(0, "MeshVariantColor|%d", iVariant)->v[3]; }
-EXPORT int32_t GetCloudVariantCount(void) { return 0; }
-EXPORT int32_t IsCloudVariantActive(int32_t iVariant) { return (int32_t)E(0, "CloudVariantActive|%d", iVariant)->v[0]; }
-EXPORT int32_t SetCloudVariantActive(int32_t iVariant, int32_t bActive) { struct ent *e = E(1, "CloudVariantActive|%d", iVariant); e->v[0] = bActive; return 1; }
+/* A model's parts (the model explorer's variants), unnamed: its cloud (cloud.xyz) is cloud variant 0 with its points,
+ * each panorama route n panorama variant n with its images (routes 0 .. the highest); a part is active until set inactive. */
+static char cloudFile[1024];
+static int readPoints(const char *strFile, double **pp);
+EXPORT int32_t GetCloudVariantCount(void) { return cloudFile[0] ? 1 : 0; }
+EXPORT int32_t IsCloudVariantActive(int32_t iVariant) { return !E(0, "CloudVariantInactive|%d", iVariant)->v[0]; }
+EXPORT int32_t SetCloudVariantActive(int32_t iVariant, int32_t bActive) { struct ent *e = E(1, "CloudVariantInactive|%d", iVariant); e->v[0] = !bActive; return 1; }
 EXPORT int32_t GetCloudVariantName(int32_t iVariant, char* sbName) { TXT(sbName, ""); return 0; }
-EXPORT int32_t GetVariantPointCount(int32_t iVariant) { return 0; }
-EXPORT int32_t GetPanoramaVariantCount(void) { return 0; }
-EXPORT int32_t IsPanoramaVariantActive(int32_t iVariant) { return (int32_t)E(0, "PanoramaVariantActive|%d", iVariant)->v[0]; }
-EXPORT int32_t SetPanoramaVariantActive(int32_t iVariant, int32_t bActive) { struct ent *e = E(1, "PanoramaVariantActive|%d", iVariant); e->v[0] = bActive; return 1; }
+EXPORT int32_t GetVariantPointCount(int32_t iVariant) { double *pts; int n = iVariant == 0 && cloudFile[0] ? readPoints(cloudFile, &pts) : 0; if (n > 0) free(pts); return n > 0 ? n : 0; }
+EXPORT int32_t GetPanoramaVariantCount(void) { int i, n = 0; for (i = 0; i < nPanos; i++) if (panos[i].route >= n) n = panos[i].route + 1; return n; }
+EXPORT int32_t IsPanoramaVariantActive(int32_t iVariant) { return !E(0, "PanoramaVariantInactive|%d", iVariant)->v[0]; }
+EXPORT int32_t SetPanoramaVariantActive(int32_t iVariant, int32_t bActive) { struct ent *e = E(1, "PanoramaVariantInactive|%d", iVariant); e->v[0] = !bActive; return 1; }
 EXPORT int32_t GetPanoramaVariantName(int32_t iVariant, char* sbName) { TXT(sbName, ""); return 0; }
-EXPORT int32_t GetVariantPanoramaCount(int32_t iVariant) { return 0; }
+EXPORT int32_t GetVariantPanoramaCount(int32_t iVariant) { int i, n = 0; for (i = 0; i < nPanos; i++) n += panos[i].route == iVariant; return n; }
 EXPORT int32_t GetMeshVariantCount(void) { return 0; }
-EXPORT int32_t IsMeshVariantActive(int32_t iVariant) { return (int32_t)E(0, "MeshVariantActive|%d", iVariant)->v[0]; }
-EXPORT int32_t SetMeshVariantActive(int32_t iVariant, int32_t bActive) { struct ent *e = E(1, "MeshVariantActive|%d", iVariant); e->v[0] = bActive; return 1; }
+EXPORT int32_t IsMeshVariantActive(int32_t iVariant) { return !E(0, "MeshVariantInactive|%d", iVariant)->v[0]; }
+EXPORT int32_t SetMeshVariantActive(int32_t iVariant, int32_t bActive) { struct ent *e = E(1, "MeshVariantInactive|%d", iVariant); e->v[0] = !bActive; return 1; }
 EXPORT int32_t GetMeshVariantName(int32_t iVariant, char* sbName) { TXT(sbName, ""); return 0; }
 EXPORT int32_t NavigateToPanoramaVariant(int32_t iVariant) { return 1; }
 EXPORT int32_t NavigateToCloudVariant(int32_t iVariant) { return 1; }
@@ -934,7 +938,6 @@ EXPORT int32_t StartOrthoMapExport(const char *strExport, const char *strRegion,
  * ComputeHull writes the volume of the convex hull of such a file's points as the first double of its
  * output (found face by face: every plane through three points that has all points on one side, its face
  * the 2D hull of the points on it; fine for the few hundred points a stand-in is given). ---- */
-static char cloudFile[1024];
 static void cloud(const char *strUrl)
 {
 	struct stat st;

@@ -212,6 +212,38 @@ namespace Program.Tests.AlvoZo.Tools
             }
         }
 
+        [Fact]
+        public void TheModelExplorerListsTheModelsPartsActive()
+        {
+            typeof(TemplateToolControl).GetProperty("Project", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, new AlvoZoProject { ModelPath = _strModel });
+            // the explorer asks the (unlicensed) licence client whether to show a part's segments
+            PropertyInfo licence = typeof(TemplateToolControl).Assembly.GetType("AlvoZo.Program").GetProperty("LicenseClient", BindingFlags.Static | BindingFlags.NonPublic);
+            var client = new Shared.LicenseClient.Client.LicenseClientNew();
+            client.Init(null, "ModelExplorerTest");
+            licence.SetValue(null, client);
+            try
+            {
+                using (var map = new global::AlvoZo.UI.Tools.Map.MapForm())
+                using (var explorer = (TemplateToolControl)Activator.CreateInstance(typeof(global::AlvoZo.UI.Tools.ModelExplorer.ModelExplorerForm), map))
+                {
+                    explorer.Load();
+                    LoadModel(_strModel);
+
+                    // the parts are the model's routes 0 (no images), 1 and 2, each shown active as the engine has it
+                    var view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(explorer, "_gvModel");
+                    var active = Field<DevExpress.XtraGrid.Columns.GridColumn>(explorer, "_colActive");
+                    Assert.Equal(3, view.RowCount);
+                    Assert.Equal(true, view.GetRowCellValue(1, active));
+                    Engine.CloseModel();
+                }
+            }
+            finally
+            {
+                client.ShutDown();
+                licence.SetValue(null, null);
+            }
+        }
+
         /// <summary>The single-image metadata of the model (singleimages/ beside the model file) given; the tool made and the model loaded.</summary>
         private SingleImagesFormNew LoadSingleImages(Action<string> writeMetadata)
         {

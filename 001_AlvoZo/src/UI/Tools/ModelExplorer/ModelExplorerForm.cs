@@ -1487,7 +1487,7 @@ namespace AlvoZo.UI.Tools.ModelExplorer
          // 
          resources.ApplyResources(this._colConcealmentActive, "_colConcealmentActive");
          this._colConcealmentActive.ColumnEdit = this.repositoryItemCheckEdit2;
-         this._colConcealmentActive.FieldName = "BindingProperties.Checked";
+         this._colConcealmentActive.FieldName = "Active";
          this._colConcealmentActive.Name = "_colConcealmentActive";
          this._colConcealmentActive.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;
          this._colConcealmentActive.OptionsColumn.AllowIncrementalSearch = false;
@@ -1657,7 +1657,7 @@ namespace AlvoZo.UI.Tools.ModelExplorer
          // 
          resources.ApplyResources(this._colActive, "_colActive");
          this._colActive.ColumnEdit = this.repositoryItemCheckEdit1;
-         this._colActive.FieldName = "BindingProperties.Checked";
+         this._colActive.FieldName = "Active";
          this._colActive.Name = "_colActive";
          this._colActive.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;
          this._colActive.OptionsColumn.AllowMove = false;

@@ -466,7 +466,9 @@ EXPORT int32_t SerializeObject(int32_t iIndex, const char* strCategory, const ch
 EXPORT int32_t GetObjectGeometryType(int32_t iIndex, const char* strCategory) { return (int32_t)E(0, "ObjectGeometryType|%d|%s", iIndex, strCategory)->v[0]; }
 EXPORT int32_t SetObjectGeometryType(int32_t iIndex, const char* strCategory, int32_t iType) { struct ent *e = E(1, "ObjectGeometryType|%d|%s", iIndex, strCategory); e->v[0] = iType; return 1; }
 EXPORT int32_t IsObjectSelected(int32_t iIndex, const char* strCategory) { return (int32_t)E(0, "ObjectSelected|%d|%s", iIndex, strCategory)->v[0]; }
-EXPORT int32_t SetObjectSelected(int32_t iIndex, const char* strCategory, int32_t bState) { struct ent *e = E(1, "ObjectSelected|%d|%s", iIndex, strCategory); e->v[0] = bState; return 1; }
+/* Selecting an object, as a click on it in the 3D view does, reports its new state (ObjectSelected) with its category
+ * as the last object category. */
+EXPORT int32_t SetObjectSelected(int32_t iIndex, const char* strCategory, int32_t bState) { struct ent *e = E(1, "ObjectSelected|%d|%s", iIndex, strCategory); int bChanged = e->v[0] != bState; e->v[0] = bState; STR(E(1, "LastObjectCategory"), strCategory); if (bChanged) CALL(ObjectSelected, iicb, iIndex, bState); return 1; }
 EXPORT int32_t ClearObjectSelection(int32_t bSilent) { return 1; }
 EXPORT int32_t IsObjectVisible(int32_t iIndex, const char* strCategory) { return (int32_t)E(0, "ObjectVisible|%d|%s", iIndex, strCategory)->v[0]; }
 EXPORT int32_t SetObjectVisible(int32_t iIndex, const char* strCategory, int32_t bState) { struct ent *e = E(1, "ObjectVisible|%d|%s", iIndex, strCategory); e->v[0] = bState; return 1; }
@@ -497,7 +499,7 @@ EXPORT float GetObjectOrientationPitch(int32_t iIndex, const char* strCategory) 
 EXPORT float GetObjectOrientationRoll(int32_t iIndex, const char* strCategory) { return (float)E(0, "ObjectOrientation|%d|%s", iIndex, strCategory)->v[2]; }
 EXPORT int32_t SetObjectOrientationYawPitchRoll(int32_t iIndex, const char* strCategory, float fYaw, float fPitch, float fRoll) { struct ent *e = E(1, "ObjectOrientation|%d|%s", iIndex, strCategory); e->v[0] = fYaw; e->v[1] = fPitch; e->v[2] = fRoll; return 1; }
 EXPORT int32_t SetObjectOnTerrain(int32_t iIndex, const char* strCategory, int32_t bUseCollision) { return 1; }
-EXPORT void GetLastObjectCategory(char* sbCategory) { TXT(sbCategory, ""); }
+EXPORT void GetLastObjectCategory(char* sbCategory) { TXT(sbCategory, E(0, "LastObjectCategory")->s); }
 static int32_t hull(const char *strInput, const char *strOutput);
 static void cloud(const char *strUrl);
 EXPORT int32_t ComputeHull(const char* strInput, const char* strOutput, int32_t iMode) { return hull(strInput, strOutput); }

@@ -138,7 +138,11 @@ namespace DevExpress.XtraBars.Docking
             // A splitter on the inner side of a side panel resizes it.
             if (panel.Dock != DockingStyle.Fill)
             {
-                if (panel.Splitter == null) panel.Splitter = new Splitter { MinSize = 50 };
+                if (panel.Splitter == null)
+                {
+                    panel.Splitter = new Splitter { MinSize = 50 };
+                    panel.Splitter.SplitterMoved += (s, e) => KeepInReach(panel);
+                }
                 panel.Splitter.Dock = ((Control)panel).Dock;
                 panel.Splitter.Visible = panel.Visible;
                 if (panel.Splitter.Parent != _form) _form.Controls.Add(panel.Splitter);
@@ -147,6 +151,25 @@ namespace DevExpress.XtraBars.Docking
             // Bars, menus and status strips dock outside the panels (TopZIndexControls).
             foreach (Control c in _form.Controls.Cast<Control>().ToArray())
                 if (c is BarDockControl && !(c is StandaloneBarDockControl) || c is MenuStrip || c is StatusStrip) c.SendToBack();
+        }
+
+        /// <summary>
+        /// A splitter dragged far past a side (Mono's splitter then gives the panel no width at all, or more than the
+        /// form has) would take the panel, its close mark or the splitter itself out of reach for good: the panel keeps
+        /// at least the splitter's smallest size and ends 50 px short of the form's far edge.
+        /// </summary>
+        private void KeepInReach(DockPanel panel)
+        {
+            Rectangle r = panel.Splitter.Bounds;
+            Size c = _form.ClientSize;
+            int iMin = panel.Splitter.MinSize;
+            switch (panel.Dock)
+            {
+                case DockingStyle.Left: panel.Width = Math.Max(iMin, panel.Width - Math.Max(0, r.Right - (c.Width - 50))); break;
+                case DockingStyle.Right: panel.Width = Math.Max(iMin, panel.Width - Math.Max(0, 50 - r.Left)); break;
+                case DockingStyle.Top: panel.Height = Math.Max(iMin, panel.Height - Math.Max(0, r.Bottom - (c.Height - 50))); break;
+                case DockingStyle.Bottom: panel.Height = Math.Max(iMin, panel.Height - Math.Max(0, 50 - r.Top)); break;
+            }
         }
 
         /// <summary>Moves a panel onto a page of the form's tabbed view (or fills the form without one).</summary>

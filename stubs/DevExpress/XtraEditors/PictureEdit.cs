@@ -68,6 +68,14 @@ namespace DevExpress.XtraEditors
 			return null;
 		}
 
+		/// <summary>Paints the picture and over it its Text, given by its resources, as its caption (Properties.Caption) where it has one.</summary>
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			base.OnPaint(e);
+			if (!string.IsNullOrEmpty(Text))
+				TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText, TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak);
+		}
+
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
 			base.OnMouseDown(e);

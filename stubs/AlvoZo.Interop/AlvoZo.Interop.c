@@ -1073,16 +1073,26 @@ static int32_t hull(const char *strInput, const char *strOutput)
 EXPORT int32_t StartCloudExportBox(const char *strExport, int32_t iFormat, double dX, double dY, double dZ, float fDimX, float fDimY, float fDimZ, float fYaw, float fPitch, float fRoll, float fVoxelSize, int32_t bLocal) { return exported(); }
 static int32_t precache(void);
 EXPORT int32_t StartCloudPrecaching(const char *strPath) { return cloudFile[0] ? precache() : exported(); }
-/* Writes the image's file to the export path; the export fails where there is none. */
+/* Reports n images done (none: failed) from another thread, as the engine does. */
+static int32_t reportLater(int n)
+{
+	pthread_t t; struct done *d = malloc(sizeof *d);
+	d->n = n;
+	if (pthread_create(&t, NULL, reportDone, d) != 0) { free(d); return 0; }
+	pthread_detach(t);
+	return 1;
+}
+/* Writes the image's file to the export path; the export fails where there is none. Both the precaching and the
+ * export report from another thread. */
 EXPORT int32_t StartPanoramaExport(const char *strExport, int32_t iPanorama)
 {
 	char path[1536], buf[65536]; size_t n; FILE *in, *out = 0;
 	if (PANO(iPanorama)) { panoPath(iPanorama, path, sizeof path); in = fopen(path, "rb"); if (in) { out = fopen(strExport, "wb"); while (out && (n = fread(buf, 1, sizeof buf, in)) > 0) fwrite(buf, 1, n, out); fclose(in); } }
-	if (!out) { CALL(ExportDone, edcb, 0, 1, 1, 0, 0, 0); return 1; }
+	if (!out) return reportLater(0);
 	fclose(out);
-	return exported();
+	return reportLater(1);
 }
-EXPORT int32_t StartPanoramaPrecaching(int32_t iPanorama) { return exported(); }
+EXPORT int32_t StartPanoramaPrecaching(int32_t iPanorama) { return reportLater(1); }
 static int32_t collide(const char *strPath, float fStepSize, const char *strOutFile);
 EXPORT int32_t StartCollision(const char *strPath, float fStepSize, const char *strOutFile) { if (cloudFile[0]) return collide(strPath, fStepSize, strOutFile); CALL(CollisionProgress, fcb, 1.0f); CALL(CollisionDone, icb, 1); return 1; }
 

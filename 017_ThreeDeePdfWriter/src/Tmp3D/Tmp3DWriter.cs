@@ -184,9 +184,6 @@ namespace ThreeDeePdfWriter.Tmp3D
             where G : BaseGroup<V>
             where V : VertexPositionNormalTexture
         {
-            if (true)
-                return; //We don't need this now.
-
             // The file starts with the group count, followed by each group in order; nested
             // subgroups are written inside their parent and are not counted here.
             using (FileStream stream = new FileStream(this.ObjectsFilename, FileMode.Create, FileAccess.Write, FileShare.None))
@@ -213,9 +210,6 @@ namespace ThreeDeePdfWriter.Tmp3D
             where G : BaseGroup<V>
             where V : VertexPositionNormalTexture
         {
-            if (true)
-                return;
-
             // Write out name of group.
             writer.Write(CleanString(g.Id));
 
@@ -341,8 +335,6 @@ namespace ThreeDeePdfWriter.Tmp3D
             where G : BaseGroup<V>
             where V : VertexPositionNormalTexture
         {
-            if (true)
-                return; //We don't need this now.
             // Strings are written in code page 1252, so texture paths outside that set lose
             // characters.
             using (BinaryWriter writer = new BinaryWriter(new FileStream(this.MaterialsFilename, FileMode.Create, FileAccess.Write, FileShare.None), System.Text.Encoding.GetEncoding(1252)))

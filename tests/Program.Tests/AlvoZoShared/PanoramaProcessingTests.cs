@@ -87,5 +87,19 @@ namespace Program.Tests.AlvoZoShared
                     Assert.True(Math.Abs(centre.R - colour.R) < 40 && Math.Abs(centre.G - colour.G) < 40 && Math.Abs(centre.B - colour.B) < 40, name + ": " + centre);
                 }
         }
+
+        [Fact]
+        public void CubeFacesGivenANameAreTheFilesThePdfExportReads()
+        {
+            string file = Path.Combine(_dir, "Panorama.jpg");
+            using (var bmp = new Bitmap(256, 128))
+                bmp.Save(file, ImageFormat.Jpeg);
+
+            // as the 3D PDF export calls it: into the panorama's own folder, faces named after "pano.jpg"
+            EquirectangularToCubic.processImageFile(file, _dir, false, 2048, -1, true, true, "pano.jpg");
+
+            foreach (string face in new[] { "front", "right", "back", "left", "up", "down" })
+                Assert.True(File.Exists(Path.Combine(_dir, "pano_" + face + ".jpg")), face);
+        }
     }
 }

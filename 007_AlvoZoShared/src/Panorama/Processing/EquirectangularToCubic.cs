@@ -135,8 +135,10 @@ namespace AlvoZo.Shared.Panorama.Processing
                     string outfile_postfix = "";
                     filenameWithoutExtension = "";
                     string postFix = "pano.jpg";
-                    if (!string.IsNullOrEmpty(strExtension))
-                        postFix = "TitleVideoFirst.png";
+                    // With a name given (e.g. "pano.jpg") the faces are pano_front.jpg, pano_right.jpg, ...
+                    System.Func<string, string> facePath = p => string.IsNullOrEmpty(strExtension)
+                        ? outputDir + Path.DirectorySeparatorChar + filenameWithoutExtension + p + "_c" + postFix
+                        : Path.Combine(outputDir, Path.GetFileNameWithoutExtension(strExtension) + (p.Length > 0 ? p : "_front") + Path.GetExtension(strExtension));
 
                     // Each face is set up by calling init with its angles, extracting, and then
                     // calling reset before the next face.
@@ -146,7 +148,7 @@ namespace AlvoZo.Shared.Panorama.Processing
                     Equi2Rect.extractRectilinear(theta, phi, fovDeg, imgBuf, rectSize, panoWidth, bUseBilinear, bUseLanczos, rectData);
 
                     imgBuf.reset();
-                    string outfilepath = outputDir + Path.DirectorySeparatorChar + filenameWithoutExtension + outfile_postfix + "_c" + postFix;
+                    string outfilepath = facePath(outfile_postfix);
 
                     using (System.Drawing.Bitmap rectBitmap = setRGB(rectData, rectSize))
                     {
@@ -177,7 +179,7 @@ namespace AlvoZo.Shared.Panorama.Processing
                     Equi2Rect.extractRectilinear(theta, phi, fovDeg, imgBuf, rectSize, panoWidth, bUseBilinear, bUseLanczos, rectData);
 
                     imgBuf.reset();
-                    outfilepath = outputDir + Path.DirectorySeparatorChar + filenameWithoutExtension + outfile_postfix + "_c" + postFix;
+                    outfilepath = facePath(outfile_postfix);
 
                     using (System.Drawing.Bitmap rectBitmap = setRGB(rectData, rectSize))
                     {
@@ -204,7 +206,7 @@ namespace AlvoZo.Shared.Panorama.Processing
                     Equi2Rect.extractRectilinear(theta, phi, fovDeg, imgBuf, rectSize, panoWidth, bUseBilinear, bUseLanczos, rectData);
 
                     imgBuf.reset();
-                    outfilepath = outputDir + Path.DirectorySeparatorChar + filenameWithoutExtension + outfile_postfix + "_c" + postFix;
+                    outfilepath = facePath(outfile_postfix);
 
                     using (System.Drawing.Bitmap rectBitmap = setRGB(rectData, rectSize))
                     {
@@ -231,7 +233,7 @@ namespace AlvoZo.Shared.Panorama.Processing
                     Equi2Rect.extractRectilinear(theta, phi, fovDeg, imgBuf, rectSize, panoWidth, bUseBilinear, bUseLanczos, rectData);
 
                     imgBuf.reset();
-                    outfilepath = outputDir + Path.DirectorySeparatorChar + filenameWithoutExtension + outfile_postfix + "_c" + postFix;
+                    outfilepath = facePath(outfile_postfix);
 
                     using (System.Drawing.Bitmap rectBitmap = setRGB(rectData, rectSize))
                     {
@@ -258,7 +260,7 @@ namespace AlvoZo.Shared.Panorama.Processing
                     Equi2Rect.extractRectilinear(theta, phi, fovDeg, imgBuf, rectSize, panoWidth, bUseBilinear, bUseLanczos, rectData);
 
                     imgBuf.reset();
-                    outfilepath = outputDir + Path.DirectorySeparatorChar + filenameWithoutExtension + outfile_postfix + "_c" + postFix;
+                    outfilepath = facePath(outfile_postfix);
 
                     using (System.Drawing.Bitmap rectBitmap = setRGB(rectData, rectSize))
                     {
@@ -288,7 +290,7 @@ namespace AlvoZo.Shared.Panorama.Processing
                     Equi2Rect.extractRectilinear(theta, phi, fovDeg, imgBuf, rectSize, panoWidth, bUseBilinear, bUseLanczos, rectData);
 
                     imgBuf.reset();
-                    outfilepath = outputDir + Path.DirectorySeparatorChar + filenameWithoutExtension + outfile_postfix + "_c" + postFix;
+                    outfilepath = facePath(outfile_postfix);
 
                     using (System.Drawing.Bitmap rectBitmap = setRGB(rectData, rectSize))
                     {

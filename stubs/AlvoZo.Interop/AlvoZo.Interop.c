@@ -790,7 +790,23 @@ EXPORT void ShowModelInfoDialog(void) { }
 EXPORT void ShowInfoDialog(void) { }
 EXPORT void ShowSettingsDialog(void) { }
 EXPORT void ShowFeatureSourceDialog(void) { }
-EXPORT int32_t CloudConvertFile(const char* strSourceFile, int32_t iCloudPointInputFormat, int32_t iExportFormat, const char* strDestFile, int32_t iCloudPointOutputFormat, int32_t iSrid, const char* strLine) { return 1; }
+/* Converts an exported cloud ("x y z" lines) into the asked file (001's ExportFileFormat: 0 text, 1 DXF points, 3 PLY,
+ * 4 PCD, all ASCII); LAS (2) the stand-in doesn't write: 0. */
+static int readPoints(const char *strFile, double **pp);
+EXPORT int32_t CloudConvertFile(const char* strSourceFile, int32_t iCloudPointInputFormat, int32_t iExportFormat, const char* strDestFile, int32_t iCloudPointOutputFormat, int32_t iSrid, const char* strLine)
+{
+	double *p; int n = readPoints(strSourceFile, &p), i; FILE *f;
+	if (n < 0 || iExportFormat < 0 || iExportFormat == 2 || iExportFormat > 4 || !(f = fopen(strDestFile, "w"))) { free(p); return 0; }
+	if (iExportFormat == 1) fprintf(f, "0\nSECTION\n2\nENTITIES\n");
+	if (iExportFormat == 3) fprintf(f, "ply\nformat ascii 1.0\nelement vertex %d\nproperty double x\nproperty double y\nproperty double z\nend_header\n", n);
+	if (iExportFormat == 4) fprintf(f, "VERSION .7\nFIELDS x y z\nSIZE 8 8 8\nTYPE F F F\nCOUNT 1 1 1\nWIDTH %d\nHEIGHT 1\nVIEWPOINT 0 0 0 1 0 0 0\nPOINTS %d\nDATA ascii\n", n, n);
+	for (i = 0; i < n; i++)
+		if (iExportFormat == 1) fprintf(f, "0\nPOINT\n8\n0\n10\n%.17g\n20\n%.17g\n30\n%.17g\n", p[3 * i], p[3 * i + 1], p[3 * i + 2]);
+		else fprintf(f, "%.17g %.17g %.17g\n", p[3 * i], p[3 * i + 1], p[3 * i + 2]);
+	if (iExportFormat == 1) fprintf(f, "0\nENDSEC\n0\nEOF\n");
+	fclose(f); free(p);
+	return 1;
+}
 
 /* ---- initialisation, application state, models, screenshots ---- */
 static int bModelLoaded;
@@ -929,7 +945,7 @@ static int32_t exported(void) { CALL(ExportProgress, epcb, 1, 0, 1, 0); CALL(Exp
 EXPORT int32_t StartOrthoMapExport(const char *strExport, const char *strRegion, float fHeight, float fResolution) { return exported(); }
 /* ---- point cloud: a model's cloud is the text file cloud.xyz in the model's folder (the model folder
  * itself, or the folder of the model file), one point "x y z" a line. A cloud export of a region (its
- * outline as "x, y, x, y, ..." pairs) writes the cloud's points inside the outline as such a text file and
+ * outline as "x, y, x, y, ..." pairs; none: the whole cloud) writes the cloud's points inside the outline as such a text file and
  * reports done from another thread, as the engine does; without a cloud it reports done at once.
  * ComputeHull writes the volume of the convex hull of such a file's points as the first double of its
  * output (found face by face: every plane through three points that has all points on one side, its face
@@ -970,7 +986,7 @@ EXPORT int32_t StartCloudExport(const char *strExport, int32_t iFormat, const ch
 	n = readPoints(cloudFile, &pts);
 	if (n < 0 || !(f = fopen(strExport, "w"))) { free(pts); free(ring); return 0; }
 	for (i = 0; i < n; i++)
-		if (inside(ring, nRing / 2, pts[3 * i], pts[3 * i + 1])) { fprintf(f, "%.17g %.17g %.17g\n", pts[3 * i], pts[3 * i + 1], pts[3 * i + 2]); k++; }
+		if (nRing < 6 || inside(ring, nRing / 2, pts[3 * i], pts[3 * i + 1])) { fprintf(f, "%.17g %.17g %.17g\n", pts[3 * i], pts[3 * i + 1], pts[3 * i + 2]); k++; }
 	fclose(f); free(pts); free(ring);
 	d = malloc(sizeof *d); d->n = k;
 	if (pthread_create(&t, NULL, reportDone, d) != 0) return 0;

@@ -57,9 +57,9 @@ namespace AlvoZo.Exporter.Cloud
         public CloudExportProgressForm(RegionsSettings.RegionWrapper wrapperRegion, string strDestinationFile, string strShapeFile, CloudExporter.ExportFileFormat exportFormat, CloudExporter.CloudPointFormat pointOutputFormat, int iSrid, float fVoxelSize, bool bLocalCoordinates, double dBufferSize)
         {
             InitializeComponent();
-            // The native export writes to a temp path under the startup folder; the parent
-            // directory of this path is wiped and recreated when the form is shown.
-            string strDest = PathHelper.GetTempFilename(Application.StartupPath, "exportdata");
+            // The native export writes to a temp path of its own; the parent directory of this
+            // path is wiped and recreated when the form is shown.
+            string strDest = PathHelper.GetTempFilename("CloudExport", "exportdata");
             CloudExporter.CloudPointFormat outFormat;
             // Only Xyz and XyzRgb are accepted; any other point format throws here, before the
             // form is shown.

@@ -87,6 +87,21 @@ namespace Program.Tests.AlvoZo.Exporters
         }
 
         [Fact]
+        public void CloudExportKeepsItsScratchFileOutOfTheProgramsFolder()
+        {
+            // the progress form wipes the folder of its scratch file when it is shown
+            using (var form = new global::AlvoZo.Exporter.Cloud.CloudExportProgressForm(null, Path.Combine(Path.GetTempPath(), "cloud.xyz"),
+                string.Empty, global::AlvoZo.Exporter.Cloud.CloudExporter.ExportFileFormat.Xyz,
+                global::AlvoZo.Exporter.Cloud.CloudExporter.CloudPointFormat.Xyz, 25832, 0f, false, 0d))
+            {
+                var args = (object[])form.GetType().GetField("_arrParams", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                string strScratchFolder = Path.GetDirectoryName((string)args[1]);
+                Assert.NotEqual(System.Windows.Forms.Application.StartupPath, strScratchFolder);
+                Assert.StartsWith(Path.GetTempPath(), strScratchFolder + Path.DirectorySeparatorChar);
+            }
+        }
+
+        [Fact]
         public void ObfuscationPixelatesAndFillsOnlyItsAreas()
         {
             var image = new global::AlvoZo.Exporter.Obfuscator.ObfuscatorImage { Image = new Bitmap(40, 20) };

@@ -821,7 +821,23 @@ EXPORT void ShowModelInfoDialog(void) { }
 EXPORT void ShowInfoDialog(void) { }
 EXPORT void ShowSettingsDialog(void) { }
 EXPORT void ShowFeatureSourceDialog(void) { }
-EXPORT int32_t CloudConvertFile(const char* strSourceFile, int32_t iCloudPointInputFormat, int32_t iExportFormat, const char* strDestFile, int32_t iCloudPointOutputFormat, int32_t iSrid, const char* strLine) { return 1; }
+/* Converts an exported cloud ("x y z" lines) into the asked file (001's ExportFileFormat: 0 text, 1 DXF points, 3 PLY,
+ * 4 PCD, all ASCII); LAS (2) the stand-in doesn't write: 0. */
+static int readPoints(const char *strFile, double **pp);
+EXPORT int32_t CloudConvertFile(const char* strSourceFile, int32_t iCloudPointInputFormat, int32_t iExportFormat, const char* strDestFile, int32_t iCloudPointOutputFormat, int32_t iSrid, const char* strLine)
+{
+	double *p; int n = readPoints(strSourceFile, &p), i; FILE *f;
+	if (n < 0 || iExportFormat < 0 || iExportFormat == 2 || iExportFormat > 4 || !(f = fopen(strDestFile, "w"))) { free(p); return 0; }
+	if (iExportFormat == 1) fprintf(f, "0\nSECTION\n2\nENTITIES\n");
+	if (iExportFormat == 3) fprintf(f, "ply\nformat ascii 1.0\nelement vertex %d\nproperty double x\nproperty double y\nproperty double z\nend_header\n", n);
+	if (iExportFormat == 4) fprintf(f, "VERSION .7\nFIELDS x y z\nSIZE 8 8 8\nTYPE F F F\nCOUNT 1 1 1\nWIDTH %d\nHEIGHT 1\nVIEWPOINT 0 0 0 1 0 0 0\nPOINTS %d\nDATA ascii\n", n, n);
+	for (i = 0; i < n; i++)
+		if (iExportFormat == 1) fprintf(f, "0\nPOINT\n8\n0\n10\n%.17g\n20\n%.17g\n30\n%.17g\n", p[3 * i], p[3 * i + 1], p[3 * i + 2]);
+		else fprintf(f, "%.17g %.17g %.17g\n", p[3 * i], p[3 * i + 1], p[3 * i + 2]);
+	if (iExportFormat == 1) fprintf(f, "0\nENDSEC\n0\nEOF\n");
+	fclose(f); free(p);
+	return 1;
+}
 
 /* ---- initialisation, application state, models, screenshots ---- */
 static int bModelLoaded;
@@ -960,7 +976,7 @@ static int32_t exported(void) { CALL(ExportProgress, epcb, 1, 0, 1, 0); CALL(Exp
 EXPORT int32_t StartOrthoMapExport(const char *strExport, const char *strRegion, float fHeight, float fResolution) { return exported(); }
 /* ---- point cloud: a model's cloud is the text file cloud.xyz in the model's folder (the model folder
  * itself, or the folder of the model file), one point "x y z" a line. A cloud export of a region (its
- * outline as "x, y, x, y, ..." pairs) writes the cloud's points inside the outline as such a text file and
+ * outline as "x, y, x, y, ..." pairs; none: the whole cloud) writes the cloud's points inside the outline as such a text file and
  * reports done from another thread, as the engine does; without a cloud it reports done at once.
  * ComputeHull writes the volume of the convex hull of such a file's points as the first double of its
  * output (found face by face: every plane through three points that has all points on one side, its face
@@ -1000,7 +1016,7 @@ EXPORT int32_t StartCloudExport(const char *strExport, int32_t iFormat, const ch
 	n = readPoints(cloudFile, &pts);
 	if (n < 0 || !(f = fopen(strExport, "w"))) { free(pts); free(ring); return 0; }
 	for (i = 0; i < n; i++)
-		if (inside(ring, nRing / 2, pts[3 * i], pts[3 * i + 1])) { fprintf(f, "%.17g %.17g %.17g\n", pts[3 * i], pts[3 * i + 1], pts[3 * i + 2]); k++; }
+		if (nRing < 6 || inside(ring, nRing / 2, pts[3 * i], pts[3 * i + 1])) { fprintf(f, "%.17g %.17g %.17g\n", pts[3 * i], pts[3 * i + 1], pts[3 * i + 2]); k++; }
 	fclose(f); free(pts); free(ring);
 	d = malloc(sizeof *d); d->n = k;
 	if (pthread_create(&t, NULL, reportDone, d) != 0) return 0;
@@ -1103,16 +1119,26 @@ static int32_t hull(const char *strInput, const char *strOutput)
 EXPORT int32_t StartCloudExportBox(const char *strExport, int32_t iFormat, double dX, double dY, double dZ, float fDimX, float fDimY, float fDimZ, float fYaw, float fPitch, float fRoll, float fVoxelSize, int32_t bLocal) { return exported(); }
 static int32_t precache(void);
 EXPORT int32_t StartCloudPrecaching(const char *strPath) { return cloudFile[0] ? precache() : exported(); }
-/* Writes the image's file to the export path; the export fails where there is none. */
+/* Reports n images done (none: failed) from another thread, as the engine does. */
+static int32_t reportLater(int n)
+{
+	pthread_t t; struct done *d = malloc(sizeof *d);
+	d->n = n;
+	if (pthread_create(&t, NULL, reportDone, d) != 0) { free(d); return 0; }
+	pthread_detach(t);
+	return 1;
+}
+/* Writes the image's file to the export path; the export fails where there is none. Both the precaching and the
+ * export report from another thread. */
 EXPORT int32_t StartPanoramaExport(const char *strExport, int32_t iPanorama)
 {
 	char path[1536], buf[65536]; size_t n; FILE *in, *out = 0;
 	if (PANO(iPanorama)) { panoPath(iPanorama, path, sizeof path); in = fopen(path, "rb"); if (in) { out = fopen(strExport, "wb"); while (out && (n = fread(buf, 1, sizeof buf, in)) > 0) fwrite(buf, 1, n, out); fclose(in); } }
-	if (!out) { CALL(ExportDone, edcb, 0, 1, 1, 0, 0, 0); return 1; }
+	if (!out) return reportLater(0);
 	fclose(out);
-	return exported();
+	return reportLater(1);
 }
-EXPORT int32_t StartPanoramaPrecaching(int32_t iPanorama) { return exported(); }
+EXPORT int32_t StartPanoramaPrecaching(int32_t iPanorama) { return reportLater(1); }
 static int32_t collide(const char *strPath, float fStepSize, const char *strOutFile);
 EXPORT int32_t StartCollision(const char *strPath, float fStepSize, const char *strOutFile) { if (cloudFile[0]) return collide(strPath, fStepSize, strOutFile); CALL(CollisionProgress, fcb, 1.0f); CALL(CollisionDone, icb, 1); return 1; }
 

@@ -282,6 +282,17 @@ namespace DevExpress.XtraBars
             _strip.Visible = _bVisible;
             _strip.Dock = DockStyle == BarDockStyle.Left || DockStyle == BarDockStyle.Right ? System.Windows.Forms.DockStyle.Fill : System.Windows.Forms.DockStyle.Top;
             if (DockStyle == BarDockStyle.Left || DockStyle == BarDockStyle.Right) _strip.LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow;
+            // What doesn't fit drops down from the overflow button as in a menu: caption and glyph.
+            _strip.OverflowButton.DropDownOpening += (s, e) =>
+            {
+                foreach (BarItemLink link in ItemLinks)
+                    if (link.ToolItem != null && link.ToolItem.Placement == ToolStripItemPlacement.Overflow) link.Item.UpdateToolItem(link, link.ToolItem);
+            };
+            // A button there closes it before it acts (Mono's stays open where the click disables the button).
+            _strip.OverflowButton.DropDown.ItemClicked += (s, e) =>
+            {
+                if (!(e.ClickedItem is ToolStripDropDownItem)) _strip.OverflowButton.DropDown.Close(ToolStripDropDownCloseReason.ItemClicked);
+            };
             LinksChanged();
             return _strip;
         }

@@ -136,7 +136,7 @@ namespace DevExpress.XtraBars
             ti.ToolTipText = Hint;
             ti.Enabled = Enabled;
             ti.Visible = link.Visible && Visibility != BarItemVisibility.Never && Visibility != BarItemVisibility.OnlyInCustomizing;
-            bool bInMenu = ti.Owner is ToolStripDropDown || ti.Owner is MenuStrip || ti.OwnerItem != null;
+            bool bInMenu = ti.Owner is ToolStripDropDown || ti.Owner is MenuStrip || ti.OwnerItem != null || ti.Placement == ToolStripItemPlacement.Overflow;
             // On a bar, a glyph stands alone unless the paint style asks for the caption too;
             // menus, labels and sub-menus show both.
             ti.DisplayStyle = Glyph == null || (!bInMenu && PaintStyle == BarItemPaintStyle.Caption) ? ToolStripItemDisplayStyle.Text

@@ -288,11 +288,6 @@ namespace DevExpress.XtraBars
                 foreach (BarItemLink link in ItemLinks)
                     if (link.ToolItem != null && link.ToolItem.Placement == ToolStripItemPlacement.Overflow) link.Item.UpdateToolItem(link, link.ToolItem);
             };
-            // A button there closes it before it acts (Mono's stays open where the click disables the button).
-            _strip.OverflowButton.DropDown.ItemClicked += (s, e) =>
-            {
-                if (!(e.ClickedItem is ToolStripDropDownItem)) _strip.OverflowButton.DropDown.Close(ToolStripDropDownCloseReason.ItemClicked);
-            };
             LinksChanged();
             return _strip;
         }

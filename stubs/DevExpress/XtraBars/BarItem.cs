@@ -110,6 +110,10 @@ namespace DevExpress.XtraBars
         /// <summary>Raises ItemClick for the given link.</summary>
         public virtual void PerformClick(BarItemLink link)
         {
+            // The overflow drop-down that shows the link, itself or in a sub-menu, closes first
+            // (Mono's stays open where the click disables the bar or opens a dialog).
+            for (ToolStripItem ti = link?.ToolItem; ti != null; ti = ti.OwnerItem ?? (ti.GetCurrentParent() as ToolStripDropDown)?.OwnerItem)
+                if (ti.GetCurrentParent() is ToolStripOverflow overflow) { overflow.Close(ToolStripDropDownCloseReason.ItemClicked); break; }
             OnClick(link);
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 
 namespace AlvoZo.XML.Tools {
     /// <summary>
@@ -34,7 +35,8 @@ namespace AlvoZo.XML.Tools {
 
         /// <summary>
         /// Defaults are marker size 2, labels and tooltips shown, absolute height with no offset,
-        /// included in backups, and data under Markers\Images_360\.
+        /// included in backups, and data in the folder Markers, Images_360 (joined with the path separator:
+        /// SQLite and the engine open the photo database natively, where a backslash is no separator).
         /// </summary>
         public GeoImagerSettings()
             : base() {
@@ -45,7 +47,7 @@ namespace AlvoZo.XML.Tools {
             TooltipVisible = true;
             IncludeInBackup = true;
             // DataPath is a relative path; both constructors set the same value.
-            DataPath = @"Markers\Images_360\";
+            DataPath = Path.Combine("Markers", "Images_360") + Path.DirectorySeparatorChar;
         }
 
         public GeoImagerSettings(string strClassName)
@@ -56,7 +58,7 @@ namespace AlvoZo.XML.Tools {
             HeightOffset = 0.0;
             TooltipVisible = true;
             IncludeInBackup = true;
-            DataPath = @"Markers\Images_360\";
+            DataPath = Path.Combine("Markers", "Images_360") + Path.DirectorySeparatorChar;
         }
 
     }

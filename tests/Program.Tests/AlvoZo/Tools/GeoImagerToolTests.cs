@@ -4,9 +4,13 @@ using System.Data.Common;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
+using AlvoZo.UI.Tools;
 using AlvoZo.UI.Tools.GeoImager;
+using AlvoZo.UI.Tools.Map;
+using AlvoZo.XML.Projects;
 using Microsoft.Data.Sqlite;
 using Shared.Geo.Common;
 using Shared.Sqlite.Utils;
@@ -117,6 +121,29 @@ namespace Program.Tests.AlvoZo.Tools
                     }
                     Assert.False(reader.Read());
                 }
+            }
+        }
+
+        [Fact]
+        public void ASavedProjectsPhotoDatabaseIsMadeInItsMarkersImages360Folder()
+        {
+            // the tool on a saved project, its model loaded: the engine opens the database at the path the tool names
+            Directory.CreateDirectory(_strFolder);
+            PropertyInfo project = typeof(TemplateToolControl).GetProperty("Project", BindingFlags.Static | BindingFlags.NonPublic);
+            project.SetValue(null, new AlvoZoProject { Filename = Path.Combine(_strFolder, "project.p3dp") });
+            try
+            {
+                using (new ToolScene("GeoImagerTest"))
+                using (var map = new MapForm())
+                using (var tool = (TemplateToolControl)Activator.CreateInstance(typeof(ImportImagesForm).Assembly.GetType("AlvoZo.UI.Tools.GeoImager.GeoImagerForm"), map))
+                {
+                    tool.Load();
+                    Assert.True(File.Exists(Path.Combine(_strFolder, "Markers", "Images_360", "photos.sqlite")));
+                }
+            }
+            finally
+            {
+                project.SetValue(null, null);
             }
         }
 

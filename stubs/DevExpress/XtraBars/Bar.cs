@@ -282,6 +282,12 @@ namespace DevExpress.XtraBars
             _strip.Visible = _bVisible;
             _strip.Dock = DockStyle == BarDockStyle.Left || DockStyle == BarDockStyle.Right ? System.Windows.Forms.DockStyle.Fill : System.Windows.Forms.DockStyle.Top;
             if (DockStyle == BarDockStyle.Left || DockStyle == BarDockStyle.Right) _strip.LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow;
+            // What doesn't fit drops down from the overflow button as in a menu: caption and glyph.
+            _strip.OverflowButton.DropDownOpening += (s, e) =>
+            {
+                foreach (BarItemLink link in ItemLinks)
+                    if (link.ToolItem != null && link.ToolItem.Placement == ToolStripItemPlacement.Overflow) link.Item.UpdateToolItem(link, link.ToolItem);
+            };
             LinksChanged();
             return _strip;
         }

@@ -645,6 +645,14 @@ EXPORT int32_t CreateFeatureLayer(const char* strName, const char* strCategory, 
 	int32_t i = (int32_t)c->v[0]++;
 	STR(E(1, "FeatureLayerName|%d|%s", i, strCategory), strName);
 	STR(E(1, "FeatureLayerSource|%d|%s", i, strCategory), strSource);
+	/* and the attribute names it was given, for GetFeatureLayer...AttributeName */
+	STR(E(1, "FeatureLayerIdAttributeName|%d|%s", i, strCategory), strIdAttribute);
+	STR(E(1, "FeatureLayerLabelAttributeName|%d|%s", i, strCategory), strLabelAttribute);
+	STR(E(1, "FeatureLayerHeightAttributeName|%d|%s", i, strCategory), strHeightAttribute);
+	STR(E(1, "FeatureLayerScaleAttributeName|%d|%s", i, strCategory), strScaleAttribute);
+	STR(E(1, "FeatureLayerColorAttributeName|%d|%s", i, strCategory), strColorAttribute);
+	STR(E(1, "FeatureLayerActionAttributeName|%d|%s", i, strCategory), strActionAttribute);
+	STR(E(1, "FeatureLayerSymbolAttributeName|%d|%s", i, strCategory), strSymbolAttribute);
 	return i;
 }
 EXPORT int32_t CreateFeatureLayerAsync(const char* strName, const char* strCategory, const char* strSource, const char* strIdAttribute, const char* strLabelAttribute, const char* strHeightAttribute, const char* strScaleAttribute, const char* strColorAttribute, const char* strActionAttribute, const char* strSymbolAttribute, const char* strInternalVisibleAttribute, const char* strInternalColorAttribute, const char* strInternalTimestampAttribute, const char* strInternalTypeAttribute, int32_t iSourceType, const char* strUserPwd, int32_t bHideInitially) { return 1; }

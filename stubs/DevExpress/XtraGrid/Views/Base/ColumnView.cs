@@ -1065,6 +1065,13 @@ namespace DevExpress.XtraGrid.Views.Base
             var pt = new Point(rc.X + e.X + TableOffset.X, rc.Y + e.Y + TableOffset.Y);
             GridColumn c = ColumnOf(e.ColumnIndex);
             if (OnRowCellMouseClick(h, c, e.Button, e.Clicks, pt)) return;
+            // A click on a button of a button editor's cell raises the repository item's ButtonClick.
+            if (e.Button == MouseButtons.Left && c?.ColumnEdit is RepositoryItemButtonEdit be && IsDataRow(h))
+            {
+                var vi = (XtraEditors.ViewInfo.ButtonEditViewInfo)new Grid.ViewInfo.GridCellInfo(c, h, rc).ViewInfo;
+                var hit = vi.LeftButtons.Concat(vi.RightButtons).FirstOrDefault(b => b.Bounds.Contains(rc.X + e.X, rc.Y + e.Y));
+                if (hit != null) be.RaiseButtonClick(be, hit.Button);
+            }
             if (e.Button == MouseButtons.Left && c != null && IsDataRow(h) && _dgv.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn && IsEditable(c))
             {
                 object old = GetRowCellValue(h, c);

@@ -63,8 +63,9 @@ namespace DevExpress.XtraSplashScreen
 			_waitForm = null;
 			if (!form.IsDisposed)
 			{
-				if (form.InvokeRequired) form.Invoke(new MethodInvoker(form.Close));
-				else form.Close();
+				// Dispose as well: under Mono a form closed right after Show keeps its window.
+				if (form.InvokeRequired) form.Invoke(new MethodInvoker(() => { form.Close(); form.Dispose(); }));
+				else { form.Close(); form.Dispose(); }
 			}
 		}
 

@@ -462,5 +462,26 @@ namespace Program.Tests.AlvoZo.Tools
                 Assert.Same(layer, ToolScene.Field<DevExpress.XtraBars.BarEditItem>(vector, "_barComboFeaturesLayer").EditValue);
             }
         }
+
+        [Fact]
+        public void LayerGridShowsEachLayersTitleAndSwitchesItsVisibility()
+        {
+            using (var map = new global::AlvoZo.UI.Tools.Map.MapForm())
+            using (var address = new global::AlvoZo.UI.Tools.Address.AddressForm())
+            using (var vector = new global::AlvoZo.UI.Tools.VectorData.VectorDataForm(map, address))
+            {
+                Assert.NotEqual(IntPtr.Zero, vector.Handle);
+                var layer = new VectorDataSettings.LayerWrapper("trees") { Title = "Trees", Visible3D = true };
+                ToolScene.Settings<VectorDataSettings>(vector).Layers.Add(layer);
+                ToolScene.Call(vector, "UpdateLayerGrid");
+                var view = ToolScene.Field<DevExpress.XtraGrid.Views.Grid.GridView>(vector, "_gvLayers");
+                var colVisible = ToolScene.Field<DevExpress.XtraGrid.Columns.GridColumn>(vector, "_colVisible");
+                Assert.Equal("Trees", view.GetRowCellValue(0, ToolScene.Field<DevExpress.XtraGrid.Columns.GridColumn>(vector, "_colCaption")));
+                Assert.Equal(true, view.GetRowCellValue(0, colVisible));
+                // the user clears the row's check box
+                view.SetRowCellValue(0, colVisible, false);
+                Assert.False(layer.Visible3D);
+            }
+        }
     }
 }

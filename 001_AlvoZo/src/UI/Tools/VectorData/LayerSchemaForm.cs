@@ -1234,7 +1234,7 @@ namespace AlvoZo.UI.Tools.VectorData
 			// _colFormCaption
 			//
 			resources.ApplyResources(_colFormCaption, "_colFormCaption");
-			_colFormCaption.FieldName = "Caption";
+			_colFormCaption.FieldName = "FormCaption";
 			_colFormCaption.Name = "_colFormCaption";
 			_colFormCaption.OptionsColumn.ReadOnly = true;
 			//

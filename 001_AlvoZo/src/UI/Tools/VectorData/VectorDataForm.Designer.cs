@@ -343,7 +343,7 @@ namespace AlvoZo.UI.Tools.VectorData {
             // 
             resources.ApplyResources(this._colVisible, "_colVisible");
             this._colVisible.ColumnEdit = this.repositoryItemCheckEdit1;
-            this._colVisible.FieldName = "Visible";
+            this._colVisible.FieldName = "Visible3D";
             this._colVisible.Name = "_colVisible";
             this._colVisible.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;
             this._colVisible.OptionsColumn.AllowIncrementalSearch = false;
@@ -364,7 +364,7 @@ namespace AlvoZo.UI.Tools.VectorData {
             // _colCaption
             // 
             resources.ApplyResources(this._colCaption, "_colCaption");
-            this._colCaption.FieldName = "Caption";
+            this._colCaption.FieldName = "Title";
             this._colCaption.Name = "_colCaption";
             this._colCaption.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;
             this._colCaption.OptionsColumn.AllowMove = false;

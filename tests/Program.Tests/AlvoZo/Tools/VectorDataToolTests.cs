@@ -464,6 +464,25 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         [Fact]
+        public void FeaturesOfAProjectsLayerAreListedWhenTheToolStarts()
+        {
+            using (var conn = CreateLayer())
+                Execute(conn, "INSERT INTO trees (name, geom) VALUES ('Linde', MakePointZ(691000, 5334000, 520, 25832))");
+            using (new ToolScene("VectorTest"))
+            using (var map = new global::AlvoZo.UI.Tools.Map.MapForm())
+            using (var address = new global::AlvoZo.UI.Tools.Address.AddressForm())
+            using (var vector = new global::AlvoZo.UI.Tools.VectorData.VectorDataForm(map, address))
+            {
+                var layer = new VectorDataSettings.LayerWrapper("trees") { IdAttribute = "id", SourceAbs = Path.Combine(_strFolder, "layer.sqlite") };
+                ToolScene.Settings<VectorDataSettings>(vector).Layers.Add(layer);
+                // its handle made with the model loaded, the tool starts (InitializeUi)
+                Assert.NotEqual(IntPtr.Zero, vector.Handle);
+                Assert.Same(layer, ToolScene.Field<DevExpress.XtraBars.BarEditItem>(vector, "_barComboFeaturesLayer").EditValue);
+                Assert.Equal(1, ToolScene.Field<DevExpress.XtraGrid.Views.Grid.GridView>(vector, "_gvData").RowCount);
+            }
+        }
+
+        [Fact]
         public void LayerGridShowsEachLayersTitleAndSwitchesItsVisibility()
         {
             using (var map = new global::AlvoZo.UI.Tools.Map.MapForm())

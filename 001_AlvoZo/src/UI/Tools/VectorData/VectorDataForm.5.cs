@@ -328,8 +328,10 @@ namespace AlvoZo.UI.Tools.VectorData
             {
                 if (global::AlvoZo.NET.AlvoZoNET.IsModelLoaded() == 1)
                 {
-                    this.UpdateLayerGrid();
+                    // The layers' connections are opened before the grid and the features list
+                    // pick their first layer, whose features are then read through them.
                     RegisterMapLayers(false);
+                    this.UpdateLayerGrid();
 
                     this._barBtnFeaturesUndo.Enabled = false;
 

@@ -282,6 +282,8 @@ namespace DevExpress.XtraBars
             _strip.Visible = _bVisible;
             _strip.Dock = DockStyle == BarDockStyle.Left || DockStyle == BarDockStyle.Right ? System.Windows.Forms.DockStyle.Fill : System.Windows.Forms.DockStyle.Top;
             if (DockStyle == BarDockStyle.Left || DockStyle == BarDockStyle.Right) _strip.LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow;
+            // Mono draws the items a strip laid out while hidden (on a tab page not shown) on top of each other: filled again once shown.
+            _strip.VisibleChanged += (s, e) => { if (_strip.Visible) LinksChanged(); };
             LinksChanged();
             return _strip;
         }

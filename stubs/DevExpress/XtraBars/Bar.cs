@@ -266,6 +266,8 @@ namespace DevExpress.XtraBars
         internal void LinksChanged()
         {
             if (_strip == null || _iUpdate > 0) return;
+            // An open overflow menu would stay on the screen without the items it showed.
+            _strip.OverflowButton.HideDropDown();
             _strip.SuspendLayout();
             BarItemLinkCollection.Fill(_strip.Items, ItemLinks, _strip is MenuStrip);
             _strip.ResumeLayout();

@@ -266,6 +266,8 @@ namespace DevExpress.XtraBars
         internal void LinksChanged()
         {
             if (_strip == null || _iUpdate > 0) return;
+            // An open overflow menu would stay on the screen without the items it showed.
+            _strip.OverflowButton.HideDropDown();
             _strip.SuspendLayout();
             BarItemLinkCollection.Fill(_strip.Items, ItemLinks, _strip is MenuStrip);
             _strip.ResumeLayout();
@@ -288,6 +290,8 @@ namespace DevExpress.XtraBars
                 foreach (BarItemLink link in ItemLinks)
                     if (link.ToolItem != null && link.ToolItem.Placement == ToolStripItemPlacement.Overflow) link.Item.UpdateToolItem(link, link.ToolItem);
             };
+            // Mono draws the items a strip laid out while hidden (on a tab page not shown) on top of each other: filled again once shown.
+            _strip.VisibleChanged += (s, e) => { if (_strip.Visible) LinksChanged(); };
             LinksChanged();
             return _strip;
         }

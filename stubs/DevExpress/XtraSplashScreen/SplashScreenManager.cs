@@ -63,8 +63,10 @@ namespace DevExpress.XtraSplashScreen
 			_waitForm = null;
 			if (!form.IsDisposed)
 			{
-				if (form.InvokeRequired) form.Invoke(new MethodInvoker(form.Close));
-				else form.Close();
+				// Hidden first: Mono leaves an owned, topmost form on the screen when it is closed while shown.
+				MethodInvoker close = () => { form.Hide(); form.Close(); };
+				if (form.InvokeRequired) form.Invoke(close);
+				else close();
 			}
 		}
 

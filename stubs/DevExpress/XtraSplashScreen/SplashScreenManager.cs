@@ -63,9 +63,10 @@ namespace DevExpress.XtraSplashScreen
 			_waitForm = null;
 			if (!form.IsDisposed)
 			{
-				// Dispose as well: under Mono a form closed right after Show keeps its window.
-				if (form.InvokeRequired) form.Invoke(new MethodInvoker(() => { form.Close(); form.Dispose(); }));
-				else { form.Close(); form.Dispose(); }
+				// Hidden first and disposed as well: under Mono a form closed while shown keeps its window.
+				MethodInvoker close = () => { form.Hide(); form.Close(); form.Dispose(); };
+				if (form.InvokeRequired) form.Invoke(close);
+				else close();
 			}
 		}
 

@@ -94,7 +94,7 @@ namespace DevExpress.XtraGrid.EditForm.Helpers.Controls
                 editor.Enabled = c.OptionsColumn.AllowEdit && !c.OptionsColumn.ReadOnly;
                 if (editor is BaseEdit be) be.EditValue = _view.GetRowCellValue(rowHandle, c);
                 else editor.Text = Convert.ToString(_view.GetRowCellValue(rowHandle, c));
-                var lbl = new Label { Text = c.OptionsEditForm.Caption ?? c.Caption, AutoSize = true, Anchor = AnchorStyles.Left, Margin = new Padding(3, 6, 3, 3) };
+                var lbl = new Label { Text = c.OptionsEditForm.Caption ?? c.Caption, AutoSize = true, Anchor = AnchorStyles.Top | AnchorStyles.Left, Margin = new Padding(3, 6, 3, 3) };
                 int iSpan = Math.Max(1, Math.Min(iCols, c.OptionsEditForm.ColumnSpan));
                 if (iCell % iCols + iSpan > iCols) iCell += iCols - iCell % iCols;
                 table.Controls.Add(lbl, (iCell % iCols) * 2, iCell / iCols);

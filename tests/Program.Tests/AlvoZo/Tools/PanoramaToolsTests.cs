@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AlvoZo.UI.Tools;
@@ -213,7 +214,7 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         [Fact]
-        public void TheModelExplorerListsTheModelsPartsActive()
+        public void TheModelExplorerListsTheModelsPartsActiveAndAClickOnOneMakesItInactive()
         {
             typeof(TemplateToolControl).GetProperty("Project", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, new AlvoZoProject { ModelPath = _strModel });
             // the explorer asks the (unlicensed) licence client whether to show a part's segments
@@ -234,6 +235,14 @@ namespace Program.Tests.AlvoZo.Tools
                     var active = Field<DevExpress.XtraGrid.Columns.GridColumn>(explorer, "_colActive");
                     Assert.Equal(3, view.RowCount);
                     Assert.Equal(true, view.GetRowCellValue(1, active));
+
+                    // a click on route 1's Active cell makes that part inactive, in the list and in the engine
+                    var table = Field<DevExpress.XtraGrid.GridControl>(explorer, "_gridModel").Controls.OfType<DataGridView>().Single();
+                    int iColumn = table.Columns.Cast<DataGridViewColumn>().Single(c => c.Tag == active).Index;
+                    typeof(DevExpress.XtraGrid.Views.Base.ColumnView).GetMethod("OnCellMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(view, new object[] { table, new DataGridViewCellMouseEventArgs(iColumn, 1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)) });
+                    Assert.Equal(false, view.GetRowCellValue(1, active));
+                    Assert.Equal(0, Engine.IsPanoramaVariantActive(1));
                     Engine.CloseModel();
                 }
             }

@@ -1050,6 +1050,8 @@ namespace AlvoZo.UI.Tools.ModelExplorer
                         AlvoZoNET.SetMeshVariantActive(iMeshVariant, variant.Active ? 1 : 0);
                      }
                      AlvoZoNET.RequestRender();
+                     // Toggled here, so the cell's check editor doesn't toggle it back.
+                     e.Handled = true;
                   }
                }
                else if (e.Button == MouseButtons.Right)

@@ -247,6 +247,16 @@ namespace DevExpress.XtraEditors
 
 		public void BeginInit() { }
 		public void EndInit() { }
+
+		/// <summary>
+		/// Lays out its children once it has a window: a group added, after its designer's ResumeLayout(false), to a
+		/// parent already shown is never laid out under Mono, so a docked table stays at 0,0 over the caption.
+		/// </summary>
+		protected override void OnHandleCreated(EventArgs e)
+		{
+			base.OnHandleCreated(e);
+			PerformLayout();
+		}
 	}
 
 	/// <summary>Sides of a control.</summary>

@@ -266,6 +266,8 @@ namespace DevExpress.XtraBars
         internal void LinksChanged()
         {
             if (_strip == null || _iUpdate > 0) return;
+            // An open overflow menu would stay on the screen without the items it showed.
+            _strip.OverflowButton.HideDropDown();
             _strip.SuspendLayout();
             BarItemLinkCollection.Fill(_strip.Items, ItemLinks, _strip is MenuStrip);
             _strip.ResumeLayout();
@@ -282,6 +284,14 @@ namespace DevExpress.XtraBars
             _strip.Visible = _bVisible;
             _strip.Dock = DockStyle == BarDockStyle.Left || DockStyle == BarDockStyle.Right ? System.Windows.Forms.DockStyle.Fill : System.Windows.Forms.DockStyle.Top;
             if (DockStyle == BarDockStyle.Left || DockStyle == BarDockStyle.Right) _strip.LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow;
+            // What doesn't fit drops down from the overflow button as in a menu: caption and glyph.
+            _strip.OverflowButton.DropDownOpening += (s, e) =>
+            {
+                foreach (BarItemLink link in ItemLinks)
+                    if (link.ToolItem != null && link.ToolItem.Placement == ToolStripItemPlacement.Overflow) link.Item.UpdateToolItem(link, link.ToolItem);
+            };
+            // Mono draws the items a strip laid out while hidden (on a tab page not shown) on top of each other: filled again once shown.
+            _strip.VisibleChanged += (s, e) => { if (_strip.Visible) LinksChanged(); };
             LinksChanged();
             return _strip;
         }

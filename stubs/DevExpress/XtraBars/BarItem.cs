@@ -110,6 +110,10 @@ namespace DevExpress.XtraBars
         /// <summary>Raises ItemClick for the given link.</summary>
         public virtual void PerformClick(BarItemLink link)
         {
+            // The overflow drop-down that shows the link, itself or in a sub-menu, closes first
+            // (Mono's stays open where the click disables the bar or opens a dialog).
+            for (ToolStripItem ti = link?.ToolItem; ti != null; ti = ti.OwnerItem ?? (ti.GetCurrentParent() as ToolStripDropDown)?.OwnerItem)
+                if (ti.GetCurrentParent() is ToolStripOverflow overflow) { overflow.Close(ToolStripDropDownCloseReason.ItemClicked); break; }
             OnClick(link);
         }
 
@@ -136,7 +140,7 @@ namespace DevExpress.XtraBars
             ti.ToolTipText = Hint;
             ti.Enabled = Enabled;
             ti.Visible = link.Visible && Visibility != BarItemVisibility.Never && Visibility != BarItemVisibility.OnlyInCustomizing;
-            bool bInMenu = ti.Owner is ToolStripDropDown || ti.Owner is MenuStrip || ti.OwnerItem != null;
+            bool bInMenu = ti.Owner is ToolStripDropDown || ti.Owner is MenuStrip || ti.OwnerItem != null || ti.Placement == ToolStripItemPlacement.Overflow;
             // On a bar, a glyph stands alone unless the paint style asks for the caption too;
             // menus, labels and sub-menus show both.
             ti.DisplayStyle = Glyph == null || (!bInMenu && PaintStyle == BarItemPaintStyle.Caption) ? ToolStripItemDisplayStyle.Text

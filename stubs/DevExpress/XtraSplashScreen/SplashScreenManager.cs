@@ -63,8 +63,10 @@ namespace DevExpress.XtraSplashScreen
 			_waitForm = null;
 			if (!form.IsDisposed)
 			{
-				if (form.InvokeRequired) form.Invoke(new MethodInvoker(form.Close));
-				else form.Close();
+				// Hidden first and disposed as well: under Mono a form closed while shown keeps its window.
+				MethodInvoker close = () => { form.Hide(); form.Close(); form.Dispose(); };
+				if (form.InvokeRequired) form.Invoke(close);
+				else close();
 			}
 		}
 

@@ -63,7 +63,8 @@ namespace System.Data.SQLite
         private static string Translate(string connectionString, out string strJournalMode)
         {
             var source = new DbConnectionStringBuilder { ConnectionString = connectionString ?? string.Empty };
-            var target = new SqliteConnectionStringBuilder();
+            // System.Data.SQLite pools connections only where asked ("Pooling=True"): a file closed is let go.
+            var target = new SqliteConnectionStringBuilder { Pooling = false };
             strJournalMode = null;
             bool bReadOnly = false, bFailIfMissing = false;
             foreach (string strKey in source.Keys)

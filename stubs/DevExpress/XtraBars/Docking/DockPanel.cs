@@ -48,6 +48,13 @@ namespace DevExpress.XtraBars.Docking
         public event VisibilityChangedEventHandler VisibilityChanged;
 
         public ControlContainer ControlContainer { get; private set; }
+
+        /// <summary>What is added to the panel goes into its client area, as in DevExpress's panel (else the area covered it).</summary>
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            if (ControlContainer != null && e.Control != ControlContainer && e.Control != _pnlHeader) ControlContainer.Controls.Add(e.Control);
+        }
         internal Splitter Splitter { get; set; }
         public DockManager DockManager { get; internal set; }
         public Guid ID { get; set; }

@@ -60,7 +60,7 @@ namespace DevExpress.XtraBars.Docking2010
             if (tv.TabControl.Parent != _container)
             {
                 _container.Controls.Add(tv.TabControl);
-                tv.TabControl.SendToBack();
+                tv.TabControl.BringToFront();
             }
         }
 

@@ -8,6 +8,7 @@
  * objects keep their points and counts, the FileDatabase functions keep blobs in SQLite, and a
  * model folder's panoramas.txt gives its panorama images (see "panoramas" below).
  * Built by 019_AlvoZo/AlvoZo.NET.csproj with cc into bin/libAlvoZo.Interop.so. */
+#define _GNU_SOURCE
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -21,6 +22,7 @@
 #include <sys/socket.h>
 #include <netdb.h>
 #include <sqlite3.h>
+#include <dlfcn.h>
 
 #define EXPORT __attribute__((visibility("default")))
 /* The smallest buffer any caller hands in (StringBuilder(256)); GetApplicationState passes its own. */
@@ -466,7 +468,9 @@ EXPORT int32_t SerializeObject(int32_t iIndex, const char* strCategory, const ch
 EXPORT int32_t GetObjectGeometryType(int32_t iIndex, const char* strCategory) { return (int32_t)E(0, "ObjectGeometryType|%d|%s", iIndex, strCategory)->v[0]; }
 EXPORT int32_t SetObjectGeometryType(int32_t iIndex, const char* strCategory, int32_t iType) { struct ent *e = E(1, "ObjectGeometryType|%d|%s", iIndex, strCategory); e->v[0] = iType; return 1; }
 EXPORT int32_t IsObjectSelected(int32_t iIndex, const char* strCategory) { return (int32_t)E(0, "ObjectSelected|%d|%s", iIndex, strCategory)->v[0]; }
-EXPORT int32_t SetObjectSelected(int32_t iIndex, const char* strCategory, int32_t bState) { struct ent *e = E(1, "ObjectSelected|%d|%s", iIndex, strCategory); e->v[0] = bState; return 1; }
+/* Selecting an object, as a click on it in the 3D view does, reports its new state (ObjectSelected) with its category
+ * as the last object category. */
+EXPORT int32_t SetObjectSelected(int32_t iIndex, const char* strCategory, int32_t bState) { struct ent *e = E(1, "ObjectSelected|%d|%s", iIndex, strCategory); int bChanged = e->v[0] != bState; e->v[0] = bState; STR(E(1, "LastObjectCategory"), strCategory); if (bChanged) CALL(ObjectSelected, iicb, iIndex, bState); return 1; }
 EXPORT int32_t ClearObjectSelection(int32_t bSilent) { return 1; }
 EXPORT int32_t IsObjectVisible(int32_t iIndex, const char* strCategory) { return (int32_t)E(0, "ObjectVisible|%d|%s", iIndex, strCategory)->v[0]; }
 EXPORT int32_t SetObjectVisible(int32_t iIndex, const char* strCategory, int32_t bState) { struct ent *e = E(1, "ObjectVisible|%d|%s", iIndex, strCategory); e->v[0] = bState; return 1; }
@@ -497,7 +501,7 @@ EXPORT float GetObjectOrientationPitch(int32_t iIndex, const char* strCategory) 
 EXPORT float GetObjectOrientationRoll(int32_t iIndex, const char* strCategory) { return (float)E(0, "ObjectOrientation|%d|%s", iIndex, strCategory)->v[2]; }
 EXPORT int32_t SetObjectOrientationYawPitchRoll(int32_t iIndex, const char* strCategory, float fYaw, float fPitch, float fRoll) { struct ent *e = E(1, "ObjectOrientation|%d|%s", iIndex, strCategory); e->v[0] = fYaw; e->v[1] = fPitch; e->v[2] = fRoll; return 1; }
 EXPORT int32_t SetObjectOnTerrain(int32_t iIndex, const char* strCategory, int32_t bUseCollision) { return 1; }
-EXPORT void GetLastObjectCategory(char* sbCategory) { TXT(sbCategory, ""); }
+EXPORT void GetLastObjectCategory(char* sbCategory) { TXT(sbCategory, E(0, "LastObjectCategory")->s); }
 static int32_t hull(const char *strInput, const char *strOutput);
 static void cloud(const char *strUrl);
 EXPORT int32_t ComputeHull(const char* strInput, const char* strOutput, int32_t iMode) { return hull(strInput, strOutput); }
@@ -543,12 +547,28 @@ EXPORT float GetBoxOrientationPitch(int32_t iIndex, const char* strCategory) { r
 EXPORT float GetBoxOrientationRoll(int32_t iIndex, const char* strCategory) { return (float)E(0, "BoxOrientation|%d|%s", iIndex, strCategory)->v[2]; }
 EXPORT int32_t SetBoxOrientationYawPitchRoll(int32_t iIndex, const char* strCategory, float fYaw, float fPitch, float fRoll) { struct ent *e = E(1, "BoxOrientation|%d|%s", iIndex, strCategory); e->v[0] = fYaw; e->v[1] = fPitch; e->v[2] = fRoll; return 1; }
 EXPORT void GetLastBoxCategory(char* sbCategory) { TXT(sbCategory, ""); }
-/* ---- WFS layers: the service's feature types (GetCapabilities) and their attributes (DescribeFeatureType),
+/* ---- WFS layers: the service's feature types with their coordinate systems (GetCapabilities) and their attributes (DescribeFeatureType),
  * read over plain HTTP from another thread, then FeatureLayerRetrievalDone. ---- */
 #define WFS_MAX 32
 #define WFS_ATTR_MAX 64
-static char wfsNames[WFS_MAX][256], wfsAttrs[WFS_MAX][WFS_ATTR_MAX][128], wfsError[1024], *wfsService;
+static char wfsNames[WFS_MAX][256], wfsAttrs[WFS_MAX][WFS_ATTR_MAX][128], wfsWkt[WFS_MAX][2048], wfsError[1024], *wfsService;
 static int wfsCount, wfsAttrCount[WFS_MAX];
+
+/* The WKT of a coordinate system named by its EPSG code ("urn:ogc:def:crs:EPSG::25832", "EPSG:25832"), from the
+ * SRID table srid-wkt.txt that Shared.Geo ships beside this library; empty where it isn't listed. */
+static void sridWkt(const char *strSrs, char *out, int size)
+{
+	Dl_info info; char path[4096], *line = NULL, *slash; size_t n = 0; FILE *f; const char *c = strrchr(strSrs, ':'); int srid = atoi(c ? c + 1 : strSrs);
+	out[0] = 0;
+	if (srid <= 0 || !dladdr((void *)sridWkt, &info) || !info.dli_fname) return;
+	snprintf(path, sizeof path, "%s", info.dli_fname);
+	slash = strrchr(path, '/');
+	snprintf(slash ? slash + 1 : path, sizeof path - (slash ? slash + 1 - path : 0), "srid-wkt.txt");
+	if (!(f = fopen(path, "r"))) return;
+	while (getline(&line, &n, f) > 0)
+		if (atoi(line) == srid && strchr(line, '\t')) { snprintf(out, size, "%s", strchr(line, '\t') + 1); out[strcspn(out, "\r\n")] = 0; break; }
+	free(line); fclose(f);
+}
 
 /* GET of an http:// address; the body, malloc'ed, or NULL. */
 static char *httpGet(const char *strUrl)
@@ -602,7 +622,14 @@ static void *retrieveWfs(void *arg)
 	else
 	{
 		const char *list = strstr(doc, "FeatureTypeList");
-		for (p = list ? list : doc; wfsCount < WFS_MAX && nextTag(&p, "Name>", wfsNames[wfsCount], 256); wfsCount++);
+		for (p = list ? list : doc; wfsCount < WFS_MAX && nextTag(&p, "Name>", wfsNames[wfsCount], 256); wfsCount++)
+		{
+			/* the layer's coordinate system: its DefaultSRS (WFS 1.1) or DefaultCRS (2.0) before the next layer's name */
+			const char *q = p, *r = p; char srs[256] = "", next[256];
+			if (!nextTag(&q, "DefaultSRS>", srs, sizeof srs)) { q = p; nextTag(&q, "DefaultCRS>", srs, sizeof srs); }
+			if (nextTag(&r, "Name>", next, sizeof next) && q > r) srs[0] = 0;
+			sridWkt(srs, wfsWkt[wfsCount], sizeof wfsWkt[wfsCount]);
+		}
 		free(doc);
 	}
 	for (i = 0; i < wfsCount; i++)
@@ -635,7 +662,7 @@ EXPORT int32_t RetrieveWfsLayers(const char* strService, const char* strUserPwd)
 }
 EXPORT int32_t GetWfsLayerCount(void) { return wfsCount; }
 EXPORT void GetWfsLayerRetrievalError(char* sbError) { TXT(sbError, wfsError); }
-EXPORT int32_t GetWfsLayerName(int32_t iLayerIndex, char* sbName, char* sbWkt) { if (iLayerIndex < 0 || iLayerIndex >= wfsCount) { TXT(sbName, ""); TXT(sbWkt, ""); return 0; } TXT(sbName, wfsNames[iLayerIndex]); TXT(sbWkt, ""); return 1; }
+EXPORT int32_t GetWfsLayerName(int32_t iLayerIndex, char* sbName, char* sbWkt) { if (iLayerIndex < 0 || iLayerIndex >= wfsCount) { TXT(sbName, ""); TXT(sbWkt, ""); return 0; } TXT(sbName, wfsNames[iLayerIndex]); text(sbWkt, wfsWkt[iLayerIndex], 2048); return 1; }
 EXPORT int32_t GetWfsLayerAttributeCount(int32_t iLayerIndex) { return iLayerIndex < 0 || iLayerIndex >= wfsCount ? 0 : wfsAttrCount[iLayerIndex]; }
 EXPORT int32_t GetWfsLayerAttributeName(int32_t iLayerIndex, int32_t iAttributeIndex, char* sbName) { if (iLayerIndex < 0 || iLayerIndex >= wfsCount || iAttributeIndex < 0 || iAttributeIndex >= wfsAttrCount[iLayerIndex]) { TXT(sbName, ""); return 0; } TXT(sbName, wfsAttrs[iLayerIndex][iAttributeIndex]); return 1; }
 EXPORT int32_t CreateFeatureLayer(const char* strName, const char* strCategory, const char* strSource, const char* strIdAttribute, const char* strLabelAttribute, const char* strHeightAttribute, const char* strScaleAttribute, const char* strColorAttribute, const char* strActionAttribute, const char* strSymbolAttribute, const char* strInternalVisibleAttribute, const char* strInternalColorAttribute, const char* strInternalTimestampAttribute, const char* strInternalTypeAttribute, int32_t iSourceType, const char* strUserPwd, int32_t bHideInitially)
@@ -645,6 +672,14 @@ EXPORT int32_t CreateFeatureLayer(const char* strName, const char* strCategory, 
 	int32_t i = (int32_t)c->v[0]++;
 	STR(E(1, "FeatureLayerName|%d|%s", i, strCategory), strName);
 	STR(E(1, "FeatureLayerSource|%d|%s", i, strCategory), strSource);
+	/* and the attribute names it was given, for GetFeatureLayer...AttributeName */
+	STR(E(1, "FeatureLayerIdAttributeName|%d|%s", i, strCategory), strIdAttribute);
+	STR(E(1, "FeatureLayerLabelAttributeName|%d|%s", i, strCategory), strLabelAttribute);
+	STR(E(1, "FeatureLayerHeightAttributeName|%d|%s", i, strCategory), strHeightAttribute);
+	STR(E(1, "FeatureLayerScaleAttributeName|%d|%s", i, strCategory), strScaleAttribute);
+	STR(E(1, "FeatureLayerColorAttributeName|%d|%s", i, strCategory), strColorAttribute);
+	STR(E(1, "FeatureLayerActionAttributeName|%d|%s", i, strCategory), strActionAttribute);
+	STR(E(1, "FeatureLayerSymbolAttributeName|%d|%s", i, strCategory), strSymbolAttribute);
 	return i;
 }
 EXPORT int32_t CreateFeatureLayerAsync(const char* strName, const char* strCategory, const char* strSource, const char* strIdAttribute, const char* strLabelAttribute, const char* strHeightAttribute, const char* strScaleAttribute, const char* strColorAttribute, const char* strActionAttribute, const char* strSymbolAttribute, const char* strInternalVisibleAttribute, const char* strInternalColorAttribute, const char* strInternalTimestampAttribute, const char* strInternalTypeAttribute, int32_t iSourceType, const char* strUserPwd, int32_t bHideInitially) { return 1; }
@@ -752,19 +787,23 @@ EXPORT int32_t GetMeshVariantColorRed(int32_t iVariant) { return (int32_t)E(0, "
 EXPORT int32_t GetMeshVariantColorGreen(int32_t iVariant) { return (int32_t)E(0, "MeshVariantColor|%d", iVariant)->v[1]; }
 EXPORT int32_t GetMeshVariantColorBlue(int32_t iVariant) { return (int32_t)E(0, "MeshVariantColor|%d", iVariant)->v[2]; }
 EXPORT int32_t GetMeshVariantColorAlpha(int32_t iVariant) { return (int32_t)E(0, "MeshVariantColor|%d", iVariant)->v[3]; }
-EXPORT int32_t GetCloudVariantCount(void) { return 0; }
-EXPORT int32_t IsCloudVariantActive(int32_t iVariant) { return (int32_t)E(0, "CloudVariantActive|%d", iVariant)->v[0]; }
-EXPORT int32_t SetCloudVariantActive(int32_t iVariant, int32_t bActive) { struct ent *e = E(1, "CloudVariantActive|%d", iVariant); e->v[0] = bActive; return 1; }
+/* A model's parts (the model explorer's variants), unnamed: its cloud (cloud.xyz) is cloud variant 0 with its points,
+ * each panorama route n panorama variant n with its images (routes 0 .. the highest); a part is active until set inactive. */
+static char cloudFile[1024];
+static int readPoints(const char *strFile, double **pp);
+EXPORT int32_t GetCloudVariantCount(void) { return cloudFile[0] ? 1 : 0; }
+EXPORT int32_t IsCloudVariantActive(int32_t iVariant) { return !E(0, "CloudVariantInactive|%d", iVariant)->v[0]; }
+EXPORT int32_t SetCloudVariantActive(int32_t iVariant, int32_t bActive) { struct ent *e = E(1, "CloudVariantInactive|%d", iVariant); e->v[0] = !bActive; return 1; }
 EXPORT int32_t GetCloudVariantName(int32_t iVariant, char* sbName) { TXT(sbName, ""); return 0; }
-EXPORT int32_t GetVariantPointCount(int32_t iVariant) { return 0; }
-EXPORT int32_t GetPanoramaVariantCount(void) { return 0; }
-EXPORT int32_t IsPanoramaVariantActive(int32_t iVariant) { return (int32_t)E(0, "PanoramaVariantActive|%d", iVariant)->v[0]; }
-EXPORT int32_t SetPanoramaVariantActive(int32_t iVariant, int32_t bActive) { struct ent *e = E(1, "PanoramaVariantActive|%d", iVariant); e->v[0] = bActive; return 1; }
+EXPORT int32_t GetVariantPointCount(int32_t iVariant) { double *pts; int n = iVariant == 0 && cloudFile[0] ? readPoints(cloudFile, &pts) : 0; if (n > 0) free(pts); return n > 0 ? n : 0; }
+EXPORT int32_t GetPanoramaVariantCount(void) { int i, n = 0; for (i = 0; i < nPanos; i++) if (panos[i].route >= n) n = panos[i].route + 1; return n; }
+EXPORT int32_t IsPanoramaVariantActive(int32_t iVariant) { return !E(0, "PanoramaVariantInactive|%d", iVariant)->v[0]; }
+EXPORT int32_t SetPanoramaVariantActive(int32_t iVariant, int32_t bActive) { struct ent *e = E(1, "PanoramaVariantInactive|%d", iVariant); e->v[0] = !bActive; return 1; }
 EXPORT int32_t GetPanoramaVariantName(int32_t iVariant, char* sbName) { TXT(sbName, ""); return 0; }
-EXPORT int32_t GetVariantPanoramaCount(int32_t iVariant) { return 0; }
+EXPORT int32_t GetVariantPanoramaCount(int32_t iVariant) { int i, n = 0; for (i = 0; i < nPanos; i++) n += panos[i].route == iVariant; return n; }
 EXPORT int32_t GetMeshVariantCount(void) { return 0; }
-EXPORT int32_t IsMeshVariantActive(int32_t iVariant) { return (int32_t)E(0, "MeshVariantActive|%d", iVariant)->v[0]; }
-EXPORT int32_t SetMeshVariantActive(int32_t iVariant, int32_t bActive) { struct ent *e = E(1, "MeshVariantActive|%d", iVariant); e->v[0] = bActive; return 1; }
+EXPORT int32_t IsMeshVariantActive(int32_t iVariant) { return !E(0, "MeshVariantInactive|%d", iVariant)->v[0]; }
+EXPORT int32_t SetMeshVariantActive(int32_t iVariant, int32_t bActive) { struct ent *e = E(1, "MeshVariantInactive|%d", iVariant); e->v[0] = !bActive; return 1; }
 EXPORT int32_t GetMeshVariantName(int32_t iVariant, char* sbName) { TXT(sbName, ""); return 0; }
 EXPORT int32_t NavigateToPanoramaVariant(int32_t iVariant) { return 1; }
 EXPORT int32_t NavigateToCloudVariant(int32_t iVariant) { return 1; }
@@ -790,7 +829,23 @@ EXPORT void ShowModelInfoDialog(void) { }
 EXPORT void ShowInfoDialog(void) { }
 EXPORT void ShowSettingsDialog(void) { }
 EXPORT void ShowFeatureSourceDialog(void) { }
-EXPORT int32_t CloudConvertFile(const char* strSourceFile, int32_t iCloudPointInputFormat, int32_t iExportFormat, const char* strDestFile, int32_t iCloudPointOutputFormat, int32_t iSrid, const char* strLine) { return 1; }
+/* Converts an exported cloud ("x y z" lines) into the asked file (001's ExportFileFormat: 0 text, 1 DXF points, 3 PLY,
+ * 4 PCD, all ASCII); LAS (2) the stand-in doesn't write: 0. */
+static int readPoints(const char *strFile, double **pp);
+EXPORT int32_t CloudConvertFile(const char* strSourceFile, int32_t iCloudPointInputFormat, int32_t iExportFormat, const char* strDestFile, int32_t iCloudPointOutputFormat, int32_t iSrid, const char* strLine)
+{
+	double *p; int n = readPoints(strSourceFile, &p), i; FILE *f;
+	if (n < 0 || iExportFormat < 0 || iExportFormat == 2 || iExportFormat > 4 || !(f = fopen(strDestFile, "w"))) { free(p); return 0; }
+	if (iExportFormat == 1) fprintf(f, "0\nSECTION\n2\nENTITIES\n");
+	if (iExportFormat == 3) fprintf(f, "ply\nformat ascii 1.0\nelement vertex %d\nproperty double x\nproperty double y\nproperty double z\nend_header\n", n);
+	if (iExportFormat == 4) fprintf(f, "VERSION .7\nFIELDS x y z\nSIZE 8 8 8\nTYPE F F F\nCOUNT 1 1 1\nWIDTH %d\nHEIGHT 1\nVIEWPOINT 0 0 0 1 0 0 0\nPOINTS %d\nDATA ascii\n", n, n);
+	for (i = 0; i < n; i++)
+		if (iExportFormat == 1) fprintf(f, "0\nPOINT\n8\n0\n10\n%.17g\n20\n%.17g\n30\n%.17g\n", p[3 * i], p[3 * i + 1], p[3 * i + 2]);
+		else fprintf(f, "%.17g %.17g %.17g\n", p[3 * i], p[3 * i + 1], p[3 * i + 2]);
+	if (iExportFormat == 1) fprintf(f, "0\nENDSEC\n0\nEOF\n");
+	fclose(f); free(p);
+	return 1;
+}
 
 /* ---- initialisation, application state, models, screenshots ---- */
 static int bModelLoaded;
@@ -929,12 +984,11 @@ static int32_t exported(void) { CALL(ExportProgress, epcb, 1, 0, 1, 0); CALL(Exp
 EXPORT int32_t StartOrthoMapExport(const char *strExport, const char *strRegion, float fHeight, float fResolution) { return exported(); }
 /* ---- point cloud: a model's cloud is the text file cloud.xyz in the model's folder (the model folder
  * itself, or the folder of the model file), one point "x y z" a line. A cloud export of a region (its
- * outline as "x, y, x, y, ..." pairs) writes the cloud's points inside the outline as such a text file and
+ * outline as "x, y, x, y, ..." pairs; none: the whole cloud) writes the cloud's points inside the outline as such a text file and
  * reports done from another thread, as the engine does; without a cloud it reports done at once.
  * ComputeHull writes the volume of the convex hull of such a file's points as the first double of its
  * output (found face by face: every plane through three points that has all points on one side, its face
  * the 2D hull of the points on it; fine for the few hundred points a stand-in is given). ---- */
-static char cloudFile[1024];
 static void cloud(const char *strUrl)
 {
 	struct stat st;
@@ -970,7 +1024,7 @@ EXPORT int32_t StartCloudExport(const char *strExport, int32_t iFormat, const ch
 	n = readPoints(cloudFile, &pts);
 	if (n < 0 || !(f = fopen(strExport, "w"))) { free(pts); free(ring); return 0; }
 	for (i = 0; i < n; i++)
-		if (inside(ring, nRing / 2, pts[3 * i], pts[3 * i + 1])) { fprintf(f, "%.17g %.17g %.17g\n", pts[3 * i], pts[3 * i + 1], pts[3 * i + 2]); k++; }
+		if (nRing < 6 || inside(ring, nRing / 2, pts[3 * i], pts[3 * i + 1])) { fprintf(f, "%.17g %.17g %.17g\n", pts[3 * i], pts[3 * i + 1], pts[3 * i + 2]); k++; }
 	fclose(f); free(pts); free(ring);
 	d = malloc(sizeof *d); d->n = k;
 	if (pthread_create(&t, NULL, reportDone, d) != 0) return 0;
@@ -1073,16 +1127,26 @@ static int32_t hull(const char *strInput, const char *strOutput)
 EXPORT int32_t StartCloudExportBox(const char *strExport, int32_t iFormat, double dX, double dY, double dZ, float fDimX, float fDimY, float fDimZ, float fYaw, float fPitch, float fRoll, float fVoxelSize, int32_t bLocal) { return exported(); }
 static int32_t precache(void);
 EXPORT int32_t StartCloudPrecaching(const char *strPath) { return cloudFile[0] ? precache() : exported(); }
-/* Writes the image's file to the export path; the export fails where there is none. */
+/* Reports n images done (none: failed) from another thread, as the engine does. */
+static int32_t reportLater(int n)
+{
+	pthread_t t; struct done *d = malloc(sizeof *d);
+	d->n = n;
+	if (pthread_create(&t, NULL, reportDone, d) != 0) { free(d); return 0; }
+	pthread_detach(t);
+	return 1;
+}
+/* Writes the image's file to the export path; the export fails where there is none. Both the precaching and the
+ * export report from another thread. */
 EXPORT int32_t StartPanoramaExport(const char *strExport, int32_t iPanorama)
 {
 	char path[1536], buf[65536]; size_t n; FILE *in, *out = 0;
 	if (PANO(iPanorama)) { panoPath(iPanorama, path, sizeof path); in = fopen(path, "rb"); if (in) { out = fopen(strExport, "wb"); while (out && (n = fread(buf, 1, sizeof buf, in)) > 0) fwrite(buf, 1, n, out); fclose(in); } }
-	if (!out) { CALL(ExportDone, edcb, 0, 1, 1, 0, 0, 0); return 1; }
+	if (!out) return reportLater(0);
 	fclose(out);
-	return exported();
+	return reportLater(1);
 }
-EXPORT int32_t StartPanoramaPrecaching(int32_t iPanorama) { return exported(); }
+EXPORT int32_t StartPanoramaPrecaching(int32_t iPanorama) { return reportLater(1); }
 static int32_t collide(const char *strPath, float fStepSize, const char *strOutFile);
 EXPORT int32_t StartCollision(const char *strPath, float fStepSize, const char *strOutFile) { if (cloudFile[0]) return collide(strPath, fStepSize, strOutFile); CALL(CollisionProgress, fcb, 1.0f); CALL(CollisionDone, icb, 1); return 1; }
 

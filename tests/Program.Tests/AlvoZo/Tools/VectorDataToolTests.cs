@@ -395,6 +395,8 @@ namespace Program.Tests.AlvoZo.Tools
                     ((System.Windows.Forms.TextBox)field("_textPath")).Text = strFile;
                     type.GetMethod("OnLoadBtnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
                     wait(() => field("_launcher") == null);
+                    // a file of several layers (OSM) offers them all: the first one is taken
+                    type.GetMethod("OnAddBtnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
                     type.GetMethod("OnOkBtnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
                     wait(() => form.DialogResult == System.Windows.Forms.DialogResult.OK);
                 });
@@ -404,7 +406,8 @@ namespace Program.Tests.AlvoZo.Tools
                 using (var conn = SqliteHelper.GetSqliteConnection(new SqliteConnectionStringBuilder { DataSource = layer.SourceAbs }.ConnectionString, true))
                 using (var cmd = conn.CreateCommand())
                 {
-                    cmd.CommandText = "SELECT name, X(GEOMETRY), Y(GEOMETRY), SRID(GEOMETRY) FROM " + layer.Name;
+                    SqliteHelper.GetGeometryInfo(conn, layer.Name, out string strGeometry, out _, out _);
+                    cmd.CommandText = $"SELECT name, X({strGeometry}), Y({strGeometry}), SRID({strGeometry}) FROM " + layer.Name;
                     using (var reader = cmd.ExecuteReader())
                     {
                         Assert.True(reader.Read());
@@ -446,6 +449,19 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         [Fact]
+        public void OsmPointsAreReprojectedFromWgs84ToTheModelSystem()
+        {
+            // an OSM node (WGS 84) that the dialog takes as EPSG:4326 and the import reprojects to the model's EPSG:25832
+            string strOsm = Path.Combine(_strFolder, "shops.osm");
+            File.WriteAllText(strOsm, "<osm version=\"0.6\"><node id=\"1\" lat=\"48.0005\" lon=\"9.0005\" version=\"1\"><tag k=\"name\" v=\"Backstube\"/></node></osm>");
+            var arrValues = ImportThroughOgr2ogr(strOsm);
+            Assert.Equal("Backstube", arrValues[0]);
+            Assert.Equal(500037, (double)arrValues[1], 0);
+            Assert.Equal(5316356, (double)arrValues[2], 0);
+            Assert.Equal(25832, arrValues[3]);
+        }
+
+        [Fact]
         public void LayersShownInTheLayerGridAreOfferedInTheFeaturesLayerList()
         {
             using (var map = new global::AlvoZo.UI.Tools.Map.MapForm())
@@ -460,6 +476,46 @@ namespace Program.Tests.AlvoZo.Tools
                 var combo = ToolScene.Field<DevExpress.XtraEditors.Repository.RepositoryItemComboBox>(vector, "_rpiComboLayers");
                 Assert.Same(layer, combo.Items.Cast<object>().Single());
                 Assert.Same(layer, ToolScene.Field<DevExpress.XtraBars.BarEditItem>(vector, "_barComboFeaturesLayer").EditValue);
+            }
+        }
+
+        [Fact]
+        public void FeaturesOfAProjectsLayerAreListedWhenTheToolStarts()
+        {
+            using (var conn = CreateLayer())
+                Execute(conn, "INSERT INTO trees (name, geom) VALUES ('Linde', MakePointZ(691000, 5334000, 520, 25832))");
+            using (new ToolScene("VectorTest"))
+            using (var map = new global::AlvoZo.UI.Tools.Map.MapForm())
+            using (var address = new global::AlvoZo.UI.Tools.Address.AddressForm())
+            using (var vector = new global::AlvoZo.UI.Tools.VectorData.VectorDataForm(map, address))
+            {
+                var layer = new VectorDataSettings.LayerWrapper("trees") { IdAttribute = "id", SourceAbs = Path.Combine(_strFolder, "layer.sqlite") };
+                ToolScene.Settings<VectorDataSettings>(vector).Layers.Add(layer);
+                // its handle made with the model loaded, the tool starts (InitializeUi)
+                Assert.NotEqual(IntPtr.Zero, vector.Handle);
+                Assert.Same(layer, ToolScene.Field<DevExpress.XtraBars.BarEditItem>(vector, "_barComboFeaturesLayer").EditValue);
+                Assert.Equal(1, ToolScene.Field<DevExpress.XtraGrid.Views.Grid.GridView>(vector, "_gvData").RowCount);
+            }
+        }
+
+        [Fact]
+        public void LayerGridShowsEachLayersTitleAndSwitchesItsVisibility()
+        {
+            using (var map = new global::AlvoZo.UI.Tools.Map.MapForm())
+            using (var address = new global::AlvoZo.UI.Tools.Address.AddressForm())
+            using (var vector = new global::AlvoZo.UI.Tools.VectorData.VectorDataForm(map, address))
+            {
+                Assert.NotEqual(IntPtr.Zero, vector.Handle);
+                var layer = new VectorDataSettings.LayerWrapper("trees") { Title = "Trees", Visible3D = true };
+                ToolScene.Settings<VectorDataSettings>(vector).Layers.Add(layer);
+                ToolScene.Call(vector, "UpdateLayerGrid");
+                var view = ToolScene.Field<DevExpress.XtraGrid.Views.Grid.GridView>(vector, "_gvLayers");
+                var colVisible = ToolScene.Field<DevExpress.XtraGrid.Columns.GridColumn>(vector, "_colVisible");
+                Assert.Equal("Trees", view.GetRowCellValue(0, ToolScene.Field<DevExpress.XtraGrid.Columns.GridColumn>(vector, "_colCaption")));
+                Assert.Equal(true, view.GetRowCellValue(0, colVisible));
+                // the user clears the row's check box
+                view.SetRowCellValue(0, colVisible, false);
+                Assert.False(layer.Visible3D);
             }
         }
     }

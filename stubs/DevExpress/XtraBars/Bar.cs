@@ -290,6 +290,12 @@ namespace DevExpress.XtraBars
                 foreach (BarItemLink link in ItemLinks)
                     if (link.ToolItem != null && link.ToolItem.Placement == ToolStripItemPlacement.Overflow) link.Item.UpdateToolItem(link, link.ToolItem);
             };
+            // Mono misses the arrow of a split button below the drop-down's first row: a press there drops its menu down.
+            _strip.OverflowButton.DropDown.MouseDown += (s, e) =>
+            {
+                var split = _strip.OverflowButton.DropDown.GetItemAt(e.Location) as ToolStripSplitButton;
+                if (split != null && !split.DropDown.Visible && e.X >= split.Bounds.Right - split.DropDownButtonWidth) split.ShowDropDown();
+            };
             // Mono draws the items a strip laid out while hidden (on a tab page not shown) on top of each other: filled again once shown.
             _strip.VisibleChanged += (s, e) => { if (_strip.Visible) LinksChanged(); };
             LinksChanged();

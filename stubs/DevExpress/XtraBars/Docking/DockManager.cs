@@ -140,7 +140,9 @@ namespace DevExpress.XtraBars.Docking
             {
                 if (panel.Splitter == null)
                 {
-                    panel.Splitter = new Splitter { MinSize = 50 };
+                    // Mono's splitter counts hidden panels as taking room, so its own limits left no room to drag:
+                    // it is left unlimited and KeepInReach sets the limits.
+                    panel.Splitter = new Splitter { MinSize = -10000, MinExtra = -10000 };
                     panel.Splitter.SplitterMoved += (s, e) => KeepInReach(panel);
                 }
                 panel.Splitter.Dock = ((Control)panel).Dock;
@@ -156,13 +158,13 @@ namespace DevExpress.XtraBars.Docking
         /// <summary>
         /// A splitter dragged far past a side (Mono's splitter then gives the panel no width at all, or more than the
         /// form has) would take the panel, its close mark or the splitter itself out of reach for good: the panel keeps
-        /// at least the splitter's smallest size and ends 50 px short of the form's far edge.
+        /// at least 50 px and ends 50 px short of the form's far edge.
         /// </summary>
         private void KeepInReach(DockPanel panel)
         {
             Rectangle r = panel.Splitter.Bounds;
             Size c = _form.ClientSize;
-            int iMin = panel.Splitter.MinSize;
+            const int iMin = 50;
             switch (panel.Dock)
             {
                 case DockingStyle.Left: panel.Width = Math.Max(iMin, panel.Width - Math.Max(0, r.Right - (c.Width - 50))); break;

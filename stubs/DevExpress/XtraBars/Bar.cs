@@ -331,6 +331,9 @@ namespace DevExpress.XtraBars
         /// <summary>Height (or width at the sides) becomes the sum of the visible bars (a row of bars at its wrapped height).</summary>
         internal virtual void FitToBars()
         {
+            // Not shown (on a tab page not chosen), its bars read as hidden too: it keeps its size (Mono drew a bar
+            // whose dock control had been sized to nothing blank for good, e.g. after its dock panel was resized).
+            if (IsHandleCreated && !Visible) return;
             bool bVertical = Dock == DockStyle.Left || Dock == DockStyle.Right;
             int iSize = 0;
             foreach (Control c in Controls)

@@ -94,7 +94,8 @@ namespace DevExpress.XtraGrid.EditForm.Helpers.Controls
                 editor.Enabled = c.OptionsColumn.AllowEdit && !c.OptionsColumn.ReadOnly;
                 if (editor is BaseEdit be) be.EditValue = _view.GetRowCellValue(rowHandle, c);
                 else editor.Text = Convert.ToString(_view.GetRowCellValue(rowHandle, c));
-                var lbl = new Label { Text = c.OptionsEditForm.Caption ?? c.Caption, AutoSize = true, Anchor = AnchorStyles.Top | AnchorStyles.Left, Margin = new Padding(3, 6, 3, 3) };
+                // Drawn as text of GDI+ (Mono's TextRenderer left out the underscores: "ogc_fid" read "ogc fid").
+                var lbl = new Label { Text = c.OptionsEditForm.Caption ?? c.Caption, AutoSize = true, Anchor = AnchorStyles.Top | AnchorStyles.Left, Margin = new Padding(3, 6, 3, 3), UseCompatibleTextRendering = true };
                 int iSpan = Math.Max(1, Math.Min(iCols, c.OptionsEditForm.ColumnSpan));
                 if (iCell % iCols + iSpan > iCols) iCell += iCols - iCell % iCols;
                 table.Controls.Add(lbl, (iCell % iCols) * 2, iCell / iCols);

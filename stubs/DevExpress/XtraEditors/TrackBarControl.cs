@@ -71,7 +71,8 @@ namespace DevExpress.XtraEditors
 
 		protected void SetEditValue(object value)
 		{
-			if (value is int) value = Clamp((int)value);
+			// A value set while the range is still being initialised is kept for it (the range is set at EndInit).
+			if (value is int && !_properties.IsLockUpdate) value = Clamp((int)value);
 			if (Equals(value, _editValue)) return;
 			if (!_properties.RaiseEditValueChanging(this, _editValue, value)) return;
 			_editValue = value;
@@ -122,7 +123,8 @@ namespace DevExpress.XtraEditors
 				LargeChange = Math.Max(0, _properties.LargeChange);
 				TickStyle = _properties.TickStyle;
 				Orientation = _properties.Orientation;
-				if (base.Value != Clamp(base.Value)) base.Value = Clamp(base.Value);
+				int iValue = Clamp(_editValue is int ? (int)_editValue : base.Value);
+				if (base.Value != iValue) base.Value = iValue;
 			}
 			finally { _bInUpdate = false; }
 			if (_editValue is int) _editValue = base.Value;

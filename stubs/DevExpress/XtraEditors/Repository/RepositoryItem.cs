@@ -71,6 +71,8 @@ namespace DevExpress.XtraEditors.Repository
 
 		/// <summary>The editor whose settings these are (none for an item of a grid or bar).</summary>
 		public BaseEdit OwnerEdit { get; private set; }
+		/// <summary>Whether the settings are being initialised (the designer's code): the editor shows them at EndInit.</summary>
+		public bool IsLockUpdate { get { return _iLockUpdate > 0; } }
 
 		/// <summary>The name of the editor this item makes.</summary>
 		public virtual string EditorTypeName { get { return GetType().Name.Replace("RepositoryItem", ""); } }

@@ -1,6 +1,6 @@
 // Stands in for DevExpress (DevExpress.XtraEditors): the plain stand-in over WinForms (see shared/DESIGN.md).
 // CheckEdit is a CheckBox; its EditValue is Properties.ValueChecked/ValueUnchecked/ValueGrayed. With the Radio
-// check style a click does not uncheck it, and checking it unchecks the others of its RadioGroupIndex.
+// check style or a RadioGroupIndex a click does not uncheck it, and checking it unchecks the others of its RadioGroupIndex.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -63,7 +63,7 @@ namespace DevExpress.XtraEditors
 			return state == CheckState.Checked ? _properties.ValueChecked : state == CheckState.Unchecked ? _properties.ValueUnchecked : _properties.ValueGrayed;
 		}
 
-		private bool IsRadio { get { return _properties.CheckStyle == CheckStyles.Radio; } }
+		private bool IsRadio { get { return _properties.CheckStyle == CheckStyles.Radio || _properties.RadioGroupIndex >= 0; } }
 
 		protected override void OnClick(EventArgs e)
 		{

@@ -757,6 +757,7 @@ namespace AlvoZo.UI.Tools.Objects
             // 
             // _barBtnObjectsImport
             // 
+            resources.ApplyResources(_barBtnObjectsImport, "_barBtnObjectsImport");
             _barBtnObjectsImport.CategoryGuid = new System.Guid("2591d384-a4e7-4463-a28e-41d58a58d57b");
             _barBtnObjectsImport.Glyph = global::AlvoZo.Properties.Resources.imgImport16;
             _barBtnObjectsImport.Id = 30;

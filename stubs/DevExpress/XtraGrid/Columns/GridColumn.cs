@@ -68,7 +68,12 @@ namespace DevExpress.XtraGrid.Columns
         public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
         public OptionsColumnEditForm OptionsEditForm { get; } = new OptionsColumnEditForm();
         public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
-        public int GroupIndex { get; set; } = -1;
+        /// <summary>The column's place among the columns that group the rows (-1: none); setting it groups or ungroups them.</summary>
+        public int GroupIndex
+        {
+            get { return View?.GroupIndexOf(this) ?? -1; }
+            set { View?.SetGroupIndex(this, value); }
+        }
         public ColumnSortOrder SortOrder { get; set; }
         public int AbsoluteIndex => View?.Columns.IndexOf(this) ?? -1;
 
@@ -240,6 +245,7 @@ namespace DevExpress.XtraGrid.Columns
         public void Add(GridColumnSortInfo info) { _list.Add(info); _view.OnSortChanged(); }
         public void AddRange(GridColumnSortInfo[] infos) { _list.AddRange(infos); _view.OnSortChanged(); }
         public void Clear() { _list.Clear(); _view.OnSortChanged(); }
+        internal void Reset(List<GridColumnSortInfo> infos) { _list.Clear(); _list.AddRange(infos); _view.OnSortChanged(); }
 
         internal void SetSingle(GridColumn column, ColumnSortOrder order, int iKeep)
         {

@@ -750,6 +750,17 @@ namespace DevExpress.XtraGrid.Views.Base
 
         internal GridColumn GroupColumn(int rowHandle) => IsGroupRow(rowHandle) ? _groups[-rowHandle - 1].Column : null;
 
+        internal int GroupIndexOf(GridColumn column) => SortInfo.Take(_iGroupCount).ToList().FindIndex(s => s.Column == column);
+
+        /// <summary>Puts a column at a place among the grouping sort entries, or takes it out of them (index -1).</summary>
+        internal void SetGroupIndex(GridColumn column, int index)
+        {
+            List<GridColumnSortInfo> infos = SortInfo.Where(s => s.Column != column).ToList();
+            _iGroupCount = SortInfo.Take(_iGroupCount).Count(s => s.Column != column);
+            if (index >= 0) { infos.Insert(Math.Min(index, _iGroupCount), new GridColumnSortInfo(column, ColumnSortOrder.Ascending)); _iGroupCount++; }
+            SortInfo.Reset(infos);
+        }
+
         /// <summary>Groups the ordered rows by the first group column (the first GroupCount sort entries).</summary>
         private void BuildGroups()
         {

@@ -518,5 +518,18 @@ namespace Program.Tests.AlvoZo.Tools
                 Assert.False(layer.Visible3D);
             }
         }
+
+        [Fact]
+        public void TheLayerPropertiesColourMappingsListShowsEachValueWithItsColour()
+        {
+            var wrapper = new VectorDataSettings.LayerWrapper();
+            wrapper.AttributeColorMappings["Linde"] = System.Drawing.Color.Red;
+            using (var form = (System.Windows.Forms.Form)Activator.CreateInstance(Tool("LayerPropertiesForm"), 0, wrapper, new List<(string, string)>(), "Trees"))
+            {
+                form.GetType().GetMethod("UpdateColorMappings", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+                var view = ToolScene.Field<DevExpress.XtraGrid.Views.Grid.GridView>(form, "_gvMappings");
+                Assert.Equal(new object[] { "Linde", System.Drawing.Color.Red }, view.Columns.Select(c => view.GetRowCellValue(0, c)).ToArray());
+            }
+        }
     }
 }

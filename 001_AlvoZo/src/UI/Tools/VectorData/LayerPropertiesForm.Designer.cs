@@ -1281,7 +1281,7 @@ namespace AlvoZo.UI.Tools.VectorData
 			// _colValue
 			// 
 			resources.ApplyResources(this._colValue, "_colValue");
-			this._colValue.FieldName = "Value";
+			this._colValue.FieldName = "V1";
 			this._colValue.Name = "_colValue";
 			this._colValue.OptionsColumn.AllowEdit = false;
 			this._colValue.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;
@@ -1294,7 +1294,7 @@ namespace AlvoZo.UI.Tools.VectorData
 			// 
 			resources.ApplyResources(this._colColor, "_colColor");
 			this._colColor.ColumnEdit = this._rpeMappedColor;
-			this._colColor.FieldName = "Color";
+			this._colColor.FieldName = "V2";
 			this._colColor.Name = "_colColor";
 			this._colColor.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;
 			this._colColor.OptionsColumn.AllowIncrementalSearch = false;

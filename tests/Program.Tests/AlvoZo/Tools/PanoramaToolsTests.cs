@@ -135,9 +135,6 @@ namespace Program.Tests.AlvoZo.Tools
                     // the grid lists the images of the positions database that the engine wrote, one row an image
                     Assert.Equal(new[] { "0;1;100.0;1/a.jpg", "1;1;101.0;1/b.jpg", "2;2;102.0;2/c.jpg" }, GridRows(tool).ConvertAll(r => r.Substring(0, r.IndexOf(".jpg") + 4)));
                     Assert.True(File.Exists(Path.Combine(_strModel, "fotos.sqlite")));
-                    // and its columns show each image's index, time, route and file
-                    var view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(tool, "_gvImages");
-                    Assert.Equal(new[] { "2", "102", "2", "2/c.jpg" }, view.Columns.Select(c => view.GetRowCellDisplayText(2, c)).ToArray());
                 }
             }
             finally

@@ -451,10 +451,8 @@ namespace AlvoZo.UI.Tools.Panorama {
 
                         if (!string.IsNullOrEmpty(strFormat)) {
                             var strQuery = string.Empty;
-                            // The grid's columns read the table's columns by name, beside the joined positions.
-                            var strColumns = strFormat.Replace("||';'||", ", ");
                             if (_bPanoramabDbHasVisibleColumn) {
-                                strQuery = $"select distinct {strColumns}, group_concat({strFormat}) AS '{Resources.strCameraPositions}' from {AwamoscaFactory.STR_AWAMOSCA_TBL_FOTOS} where {strGeometryColumn} IS NOT NULL and ({AwamoscaFactory.STR_FLD_VISIBLE} IS NULL or {AwamoscaFactory.STR_FLD_VISIBLE}<>0) group by {AwamoscaFactory.STR_FLD_IDFOTOS}";
+                                strQuery = $"select distinct group_concat({strFormat}) AS '{Resources.strCameraPositions}' from {AwamoscaFactory.STR_AWAMOSCA_TBL_FOTOS} where {strGeometryColumn} IS NOT NULL and ({AwamoscaFactory.STR_FLD_VISIBLE} IS NULL or {AwamoscaFactory.STR_FLD_VISIBLE}<>0) group by {AwamoscaFactory.STR_FLD_IDFOTOS}";
                                 if (_pairLayers != null) {
                                     var sqliteDataProvider = (SharpMap.Data.Providers.SpatiaLite)_pairLayers.V2.DataSource;
                                     sqliteDataProvider.DefinitionQuery =
@@ -462,7 +460,7 @@ namespace AlvoZo.UI.Tools.Panorama {
                                 }
                             }
                             else {
-                                strQuery = $"select distinct {strColumns}, group_concat({strFormat}) AS '{Resources.strCameraPositions}' from {AwamoscaFactory.STR_AWAMOSCA_TBL_FOTOS} where {strGeometryColumn} IS NOT NULL group by {AwamoscaFactory.STR_FLD_IDFOTOS}";
+                                strQuery = $"select distinct group_concat({strFormat}) AS '{Resources.strCameraPositions}' from {AwamoscaFactory.STR_AWAMOSCA_TBL_FOTOS} where {strGeometryColumn} IS NOT NULL group by {AwamoscaFactory.STR_FLD_IDFOTOS}";
                             }
 
                             // The grid gets the data through an async server-mode source over the

@@ -295,7 +295,7 @@ namespace AlvoZo.UI.Tools.Panorama
         {
           if (info.InDataRow)
           {
-            int panoramaIndex = Convert.ToInt32(_gvImages.GetRowCellValue(info.RowHandle, PanoramaSettingsBuilder.SETTING_ID));
+            int panoramaIndex = Convert.ToInt32(_gvImages.GetRowCellValue(info.RowHandle, "ID"));
             // A non-negative current index means panorama mode is active, and it is left before
             // switching to the new panorama.
             if (AlvoZoNET.GetCurrentPanoramaImageIndex() >= 0) // in panorama mode

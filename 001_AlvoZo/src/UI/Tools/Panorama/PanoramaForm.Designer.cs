@@ -292,7 +292,7 @@ namespace AlvoZo.UI.Tools.Panorama
             // _colPanoramaId
             // 
             resources.ApplyResources(this._colPanoramaId, "_colPanoramaId");
-            this._colPanoramaId.FieldName = "IdFotos";
+            this._colPanoramaId.FieldName = "Original.Id";
             this._colPanoramaId.Name = "_colPanoramaId";
             this._colPanoramaId.OptionsColumn.AllowEdit = false;
             this._colPanoramaId.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;
@@ -305,7 +305,7 @@ namespace AlvoZo.UI.Tools.Panorama
             // _colTimestamp
             // 
             resources.ApplyResources(this._colTimestamp, "_colTimestamp");
-            this._colTimestamp.FieldName = "Timestamp";
+            this._colTimestamp.FieldName = "TimestampUtc";
             this._colTimestamp.Name = "_colTimestamp";
             this._colTimestamp.OptionsColumn.AllowEdit = false;
             this._colTimestamp.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;
@@ -318,7 +318,7 @@ namespace AlvoZo.UI.Tools.Panorama
             // _colRoute
             // 
             resources.ApplyResources(this._colRoute, "_colRoute");
-            this._colRoute.FieldName = "Route";
+            this._colRoute.FieldName = "Original.Route.Name";
             this._colRoute.Name = "_colRoute";
             this._colRoute.OptionsColumn.AllowEdit = false;
             this._colRoute.OptionsColumn.AllowMove = false;
@@ -330,7 +330,7 @@ namespace AlvoZo.UI.Tools.Panorama
             // _colFilename
             // 
             resources.ApplyResources(this._colFilename, "_colFilename");
-            this._colFilename.FieldName = "Filename";
+            this._colFilename.FieldName = "Original.Filename";
             this._colFilename.Name = "_colFilename";
             this._colFilename.OptionsColumn.AllowEdit = false;
             this._colFilename.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;

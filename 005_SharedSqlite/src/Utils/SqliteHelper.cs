@@ -1108,11 +1108,19 @@ namespace Shared.Sqlite.Utils
 
             using(var cmd = conn.CreateCommand())
             {
-                // The 3-argument form takes type and dimension from the stored geometries: the
-                // metadata's are SpatiaLite 4's numeric codes, which RecoverGeometryColumn refuses.
-                cmd.CommandText = $"SELECT RecoverGeometryColumn(@table, @geometry, {iModelSrid.ToString()})";
+                // The metadata may hold SpatiaLite 4's numeric codes (1001 = POINT XYZ), which
+                // RecoverGeometryColumn refuses: it takes the names.
+                int iCode;
+                if (int.TryParse(strGeometryType, out iCode))
+                {
+                    strGeometryType = new[] { "GEOMETRY", "POINT", "LINESTRING", "POLYGON", "MULTIPOINT", "MULTILINESTRING", "MULTIPOLYGON", "GEOMETRYCOLLECTION" }[iCode % 1000];
+                    strDimension = new[] { "XY", "XYZ", "XYM", "XYZM" }[iCode / 1000];
+                }
+                cmd.CommandText = $"SELECT RecoverGeometryColumn(@table, @geometry, {iModelSrid.ToString()}, @type, @dim)";
                 cmd.AddParameter("@table", strTableName);
                 cmd.AddParameter("@geometry", geoColNew);
+                cmd.AddParameter("@type", strGeometryType);
+                cmd.AddParameter("@dim", strDimension);
                 cmd.ExecuteNonQuery();
             }
 
@@ -1126,7 +1134,16 @@ namespace Shared.Sqlite.Utils
 
             using(var cmd = conn.CreateCommand())
             {
-                cmd.CommandText = "SELECT DisableSpatialIndex(@table, @geometry), DiscardGeometryColumn(@table, @geometry)";
+                cmd.CommandText = "SELECT DisableSpatialIndex(@table, @geometry)";
+                cmd.AddParameter("@table", strTableName);
+                cmd.AddParameter("@geometry", strGeometryColumn);
+                cmd.ExecuteNonQuery();
+            }
+
+            using(var cmd = conn.CreateCommand())
+            {
+                // The original column is no longer registered once the new one holds the data.
+                cmd.CommandText = "SELECT DiscardGeometryColumn(@table, @geometry)";
                 cmd.AddParameter("@table", strTableName);
                 cmd.AddParameter("@geometry", strGeometryColumn);
                 cmd.ExecuteNonQuery();
@@ -1207,8 +1224,6 @@ namespace Shared.Sqlite.Utils
             {
                 // Re-registers the column with the model SRID after the geometries may have
                 // changed dimension, so the metadata matches the stored data.
-                // The 3-argument form takes type and dimension from the stored geometries: the
-                // metadata's are SpatiaLite 4's numeric codes, which RecoverGeometryColumn refuses.
                 cmd.CommandText = $"SELECT RecoverGeometryColumn(@table, @geometry, {iModelSrid.ToString()})";
                 cmd.AddParameter("@table", strTableName);
                 cmd.AddParameter("@geometry", strGeometryColumn);

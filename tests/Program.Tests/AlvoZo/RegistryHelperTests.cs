@@ -13,7 +13,7 @@ namespace Program.Tests.AlvoZo
         public void ProjectAssociationIsWrittenReadAndRemoved()
         {
             // The associations name the entry program, which the test host's domain lacks: the job runs
-            // in a small program beside AlvoZo.exe, compiled by the test.
+            // in a small program beside AlvoZo.Viewer.exe, compiled by the test.
             string strDir = Path.GetDirectoryName(typeof(RegistryHelper).Assembly.Location);
             string strName = "Associate-" + Guid.NewGuid().ToString("N");
             string strSource = Path.Combine(Path.GetTempPath(), strName + ".cs");
@@ -24,7 +24,7 @@ namespace Program.Tests.AlvoZo
                 "RegistryHelper.DisassociateProject() + \" \" + RegistryHelper.IsProjectAssociated()); } }");
             try
             {
-                Assert.Equal("", Run("mcs", "-r:\"" + Path.Combine(strDir, "AlvoZo.exe") + "\" -out:\"" + strExe + "\" \"" + strSource + "\"", true));
+                Assert.Equal("", Run("mcs", "-r:\"" + Path.Combine(strDir, "AlvoZo.Viewer.exe") + "\" -out:\"" + strExe + "\" \"" + strSource + "\"", true));
                 Assert.Equal("True True True False", Run("mono", "\"" + strExe + "\"", false));
             }
             finally

@@ -66,7 +66,7 @@ namespace Program.Tests.AlvoZo
         [Fact]
         public void TheViewerStartsUnlicensedAndStaysUp()
         {
-            string strExe = Path.Combine(Path.GetDirectoryName(typeof(AlvoZoApplication).Assembly.Location), "AlvoZo.exe");
+            string strExe = Path.Combine(Path.GetDirectoryName(typeof(AlvoZoApplication).Assembly.Location), "AlvoZo.Viewer.exe");
             var info = new ProcessStartInfo("mono", "\"" + strExe + "\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             using (var process = System.Diagnostics.Process.Start(info))
             {
@@ -294,7 +294,7 @@ namespace Program.Tests.AlvoZo
         [Fact]
         public void AnExportToQgisOfASecondStartIsWrittenByTheRunningInstance()
         {
-            string strExe = Path.Combine(Path.GetDirectoryName(typeof(AlvoZoApplication).Assembly.Location), "AlvoZo.exe");
+            string strExe = Path.Combine(Path.GetDirectoryName(typeof(AlvoZoApplication).Assembly.Location), "AlvoZo.Viewer.exe");
             string strJson = Path.Combine(Path.GetTempPath(), "Export-" + Guid.NewGuid().ToString("N") + ".json");
             using (var first = System.Diagnostics.Process.Start(new ProcessStartInfo("mono", "\"" + strExe + "\"") { UseShellExecute = false, RedirectStandardError = true }))
             {

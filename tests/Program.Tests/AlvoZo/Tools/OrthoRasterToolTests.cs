@@ -50,7 +50,7 @@ namespace Program.Tests.AlvoZo.Tools
             Run("gdal_translate", "-of MBTiles \"" + strTif + "\" \"" + strMbTiles + "\"");
 
             // The import reads the entry program's folder, which the test host's domain lacks: it runs
-            // in a small program beside AlvoZo.exe, compiled by the test, picking the MBTiles source.
+            // in a small program beside AlvoZo.Viewer.exe, compiled by the test, picking the MBTiles source.
             string strDir = Path.GetDirectoryName(typeof(ImportRasterForm).Assembly.Location);
             string strName = "ImportRaster-" + Guid.NewGuid().ToString("N");
             string strSource = Path.Combine(_strFolder, strName + ".cs");
@@ -73,7 +73,7 @@ class P {
   } }");
             try
             {
-                Run("mcs", "-r:System.Windows.Forms -r:\"" + Path.Combine(strDir, "AlvoZo.exe") + "\" -r:\"" + Path.Combine(strDir, "AlvoZo.XML.dll") + "\" -r:\"" + Path.Combine(strDir, "Shared.UI.dll") + "\" -r:\"" + Path.Combine(strDir, "DevExpress.dll") + "\" -out:\"" + strExe + "\" \"" + strSource + "\"");
+                Run("mcs", "-r:System.Windows.Forms -r:\"" + Path.Combine(strDir, "AlvoZo.Viewer.exe") + "\" -r:\"" + Path.Combine(strDir, "AlvoZo.XML.dll") + "\" -r:\"" + Path.Combine(strDir, "Shared.UI.dll") + "\" -r:\"" + Path.Combine(strDir, "DevExpress.dll") + "\" -out:\"" + strExe + "\" \"" + strSource + "\"");
                 string[] astrResult = Run("mono", "\"" + strExe + "\" \"" + Path.Combine(_strFolder, "project.xml") + "\" \"" + strMbTiles + "\"").Split(' ');
 
                 Assert.Equal("OK", astrResult[0]);

@@ -445,7 +445,7 @@ namespace Program.Tests.AlvoZo.Tools
             string strJpeg = Path.Combine(_strModel, "extracted.jpg");
 
             // The extractor looks for a shipped Nona beside the entry program, which the test host's domain
-            // lacks: it runs in a small program beside AlvoZo.exe, compiled by the test. The camera looks at
+            // lacks: it runs in a small program beside AlvoZo.Viewer.exe, compiled by the test. The camera looks at
             // the middle of the panorama with a field of view of 45 degrees; the export runs on a worker
             // thread, as the tool starts it, and reports back in a message box.
             string strDir = Path.GetDirectoryName(typeof(TemplateToolControl).Assembly.Location);
@@ -475,7 +475,7 @@ class P {
   } }");
             try
             {
-                Run("mcs", "-r:System.Windows.Forms -r:System.Core -r:\"" + Path.Combine(strDir, "AlvoZo.exe") + "\" -r:\"" + Path.Combine(strDir, "AlvoZo.NET.dll") + "\" -r:\"" + Path.Combine(strDir, "Shared.UI.dll") + "\" -r:\"" + Path.Combine(strDir, "DevExpress.dll") + "\" -out:\"" + strExe + "\" \"" + strSource + "\"");
+                Run("mcs", "-r:System.Windows.Forms -r:System.Core -r:\"" + Path.Combine(strDir, "AlvoZo.Viewer.exe") + "\" -r:\"" + Path.Combine(strDir, "AlvoZo.NET.dll") + "\" -r:\"" + Path.Combine(strDir, "Shared.UI.dll") + "\" -r:\"" + Path.Combine(strDir, "DevExpress.dll") + "\" -out:\"" + strExe + "\" \"" + strSource + "\"");
                 Assert.Equal(global::AlvoZo.Properties.Resources.strSuccess, Run("mono", "\"" + strExe + "\" \"" + _strModel + "\" \"" + strJpeg + "\""));
             }
             finally

@@ -37,7 +37,7 @@ namespace Shared.LicenseClient.FormsNew
             Text = "Offline activation";
             Icon = SystemIcons.Information;
             ClientSize = new Size(560, 420);
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
             ShowInTaskbar = false;
 
             _lblHint = new Label { Text = Resources.strSendingHardwareIdInfoHint, AutoSize = true, Dock = DockStyle.Fill };

@@ -138,4 +138,23 @@ namespace Program.Tests.SharedLicenseClient
             client.ShutDown();
         }
     }
+
+    /// <summary>012's dialogs on the screen.</summary>
+    [Collection("WinForms")]
+    public class LicenceDialogTests
+    {
+        [Fact]
+        public void OfflineActivationOpensOnTheScreenOverASmallOwner()
+        {
+            using (var owner = new System.Windows.Forms.Form { StartPosition = System.Windows.Forms.FormStartPosition.Manual, Location = new System.Drawing.Point(0, 0), Size = new System.Drawing.Size(300, 150) })
+            using (var form = new Shared.LicenseClient.FormsNew.OfflineActivationLicence(new LicenseClientNew(), null))
+            {
+                owner.Show();
+                var bounds = System.Drawing.Rectangle.Empty;
+                form.Shown += (s, e) => { bounds = form.Bounds; form.Close(); };
+                form.ShowDialog(owner);
+                Assert.True(System.Windows.Forms.Screen.FromControl(owner).WorkingArea.Contains(bounds.Location), bounds.ToString());
+            }
+        }
+    }
 }

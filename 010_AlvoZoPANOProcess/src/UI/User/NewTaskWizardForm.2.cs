@@ -41,23 +41,26 @@ namespace AlvoZo.PANOProcess.UI.User
     private void OnAddFileBtnClick(object sender, ItemClickEventArgs e)
     {
         OpenFileDialog dlg = new OpenFileDialog();
-        // The link's Data string picks the file filter; any other value leaves the dialog without
-        // a filter.
+        // The link's Data string (the source kind that the add button set) picks the file filter
+        // and the kind of source added; any other value leaves the dialog without a filter.
         String strFilterType=e.Link.Data.ToString();
+        Action<string> addSource = AddPointInputSource;
         switch(strFilterType)
         {
-          case "meshfilter":
+          case "Object Mesh":
             dlg.Filter = Resources.strMeshInputFileFilter;
+            addSource = AddMeshInputSource;
             break;
-          case "cloudfilter":
+          case "Pointcloud":
             dlg.Filter = Resources.strCloudInputFileFilter;
             break;
-          case "terrainfilter":
+          case "Terrain Surface Mesh":
             dlg.Filter = Resources.strTerrainInputFileFilter;
+            addSource = AddTerrainInputSource;
             break;
         }
         if (dlg.ShowDialog(this) == DialogResult.OK)
-            AddPointInputSource(dlg.FileName);
+            addSource(dlg.FileName);
     }/* OnAddFileBtnClick */
 
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -475,7 +475,7 @@ namespace AlvoZo.PANOProcess.UI.User
             _cvPreparsingResults.CustomDrawCardCaption += OnCustomDrawResultCardCaption;
             ptrVal.ApplyResources(_colParsingResult, "_colParsingResult");
             _colParsingResult.ColumnEdit = repositoryItemMemoEdit1;
-            _colParsingResult.FieldName = "Item";
+            _colParsingResult.FieldName = "Text";
             _colParsingResult.Name = "_colParsingResult";
             repositoryItemMemoEdit1.Name = "repositoryItemMemoEdit1";
             _pageOutput.Controls.Add(tableLayoutPanel3);

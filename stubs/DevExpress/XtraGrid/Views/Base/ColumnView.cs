@@ -1076,6 +1076,8 @@ namespace DevExpress.XtraGrid.Views.Base
             var pt = new Point(rc.X + e.X + TableOffset.X, rc.Y + e.Y + TableOffset.Y);
             GridColumn c = ColumnOf(e.ColumnIndex);
             if (OnRowCellMouseClick(h, c, e.Button, e.Clicks, pt)) return;
+            // A click on a data cell clicks its in-place editor, which raises its repository item's Click.
+            if (e.Button == MouseButtons.Left && c?.ColumnEdit != null && IsDataRow(h)) c.ColumnEdit.RaiseClick(c.ColumnEdit, EventArgs.Empty);
             // A click on a button of a button editor's cell raises the repository item's ButtonClick.
             if (e.Button == MouseButtons.Left && c?.ColumnEdit is RepositoryItemButtonEdit be && IsDataRow(h))
             {

@@ -59,6 +59,10 @@ namespace DevExpress.XtraGrid.Views.Card
             dgv.ColumnHeadersVisible = OptionsView.ShowFieldCaptions;
             dgv.RowHeadersVisible = CustomDrawCardCaption != null;
             dgv.RowHeadersWidth = 120;
+            // Cards as wide as the view, their fields as high as their text.
+            dgv.AutoSizeColumnsMode = OptionsBehavior.AutoHorzWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+            dgv.DefaultCellStyle.WrapMode = OptionsBehavior.FieldAutoHeight ? DataGridViewTriState.True : DataGridViewTriState.NotSet;
+            dgv.AutoSizeRowsMode = OptionsBehavior.FieldAutoHeight ? DataGridViewAutoSizeRowsMode.AllCells : DataGridViewAutoSizeRowsMode.None;
         }
 
         internal override void Attach(DataGridView dgv)

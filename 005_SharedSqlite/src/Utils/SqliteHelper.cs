@@ -965,7 +965,9 @@ namespace Shared.Sqlite.Utils
             strSql = strSql.Replace("PRIMARY KEY AUTOINCREMENT NOT NULL,", "");
 
             string drop = $"[{strDropColumn}]";
-            int p = strSql.IndexOf(drop);
+            // SQLite names are caseless; ogr2ogr writes its columns as "GEOMETRY"
+            int p = strSql.IndexOf(drop, StringComparison.OrdinalIgnoreCase);
+            if(p < 0) p = strSql.IndexOf(QuoteIdentifier(strDropColumn), StringComparison.OrdinalIgnoreCase);
             if(p >= 0)
             {
                 // Searches backward from the column's position for the comma that precedes it, and
@@ -992,7 +994,7 @@ namespace Shared.Sqlite.Utils
             {
                 // The dropped column is left out of both the insert list and the select list, so
                 // every other column is copied under its own name.
-                if(vCol.Name.Equals(strDropColumn) == false)
+                if(vCol.Name.Equals(strDropColumn, StringComparison.OrdinalIgnoreCase) == false)
                 {
                     vCols2.Add(vCol.Name);
                 }

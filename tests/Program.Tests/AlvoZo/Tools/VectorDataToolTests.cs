@@ -370,7 +370,7 @@ namespace Program.Tests.AlvoZo.Tools
             }
         }
 
-        /// <summary>The import dialog converts the file with its own ogr2ogr call and imports the one layer; its name, X, Y, SRID.</summary>
+        /// <summary>The import dialog converts the file with its own ogr2ogr call and imports the one layer; its name, X, Y, SRID and the table's geometry columns.</summary>
         private object[] ImportThroughOgr2ogr(string strFile)
         {
             SetModelSrid(25832);
@@ -411,8 +411,10 @@ namespace Program.Tests.AlvoZo.Tools
                     using (var reader = cmd.ExecuteReader())
                     {
                         Assert.True(reader.Read());
-                        var arrValues = new object[] { reader.GetString(0), reader.GetDouble(1), reader.GetDouble(2), reader.GetInt32(3) };
+                        var arrValues = new object[] { reader.GetString(0), reader.GetDouble(1), reader.GetDouble(2), reader.GetInt32(3), null };
                         Assert.False(reader.Read());
+                        // the table's geometry columns, whatever their case
+                        arrValues[4] = SqliteHelper.GetTableColumns(conn, layer.Name).Select(c => c.Name).Where(s => s.ToLowerInvariant().Contains("geometry")).ToArray();
                         return arrValues;
                     }
                 }
@@ -459,6 +461,8 @@ namespace Program.Tests.AlvoZo.Tools
             Assert.Equal(500037, (double)arrValues[1], 0);
             Assert.Equal(5316356, (double)arrValues[2], 0);
             Assert.Equal(25832, arrValues[3]);
+            // the table holds the one reprojected geometry column
+            Assert.Equal(new[] { "geometry_temp" }, arrValues[4]);
         }
 
         [Fact]

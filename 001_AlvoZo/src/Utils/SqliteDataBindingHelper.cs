@@ -98,6 +98,9 @@ namespace AlvoZo.Utils
                 if (dbt != null && dbt.Length > 0 && !dbt[0].Columns.IsEmpty())
                 {
                     DBTable t = dbt[0];
+                    // A table without a declared key is keyed by SQLite's rowid, the member the vector
+                    // tool reads a feature's id from when its layer names no id attribute.
+                    if (!t.Columns.Exists(c => c.IsKey)) t.Columns.Insert(0, new DBColumn("rowid", true, "INTEGER", 0, DBColumnType.Int32));
 
                     XPDictionary xpDictionary = new ReflectionDictionary();
                     // Dots are not valid in a class name, so they become underscores. The
@@ -111,7 +114,8 @@ namespace AlvoZo.Utils
 
                     foreach (DBColumn col in t.Columns)
                     {
-                        if (!col.IsKey && col.Name != strGeometryCol)
+                        // SQLite names are caseless: ogr2ogr's "GEOMETRY" is "geometry" in geometry_columns.
+                        if (!col.IsKey && !string.Equals(col.Name, strGeometryCol, StringComparison.OrdinalIgnoreCase))
                         {
                             Boolean bSkip = false;
                             Type type = null;

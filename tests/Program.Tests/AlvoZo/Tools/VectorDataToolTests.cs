@@ -502,6 +502,54 @@ namespace Program.Tests.AlvoZo.Tools
             }
         }
 
+        /// <summary>The tool started with the model loaded and the one layer of that file, shown in its features grid.</summary>
+        private void InTool(string strTable, string strIdAttribute, Action<global::AlvoZo.UI.Tools.VectorData.VectorDataForm, DevExpress.XtraGrid.Views.Grid.GridView> action)
+        {
+            using (new ToolScene("VectorTest"))
+            using (var map = new global::AlvoZo.UI.Tools.Map.MapForm())
+            using (var address = new global::AlvoZo.UI.Tools.Address.AddressForm())
+            using (var vector = new global::AlvoZo.UI.Tools.VectorData.VectorDataForm(map, address))
+            {
+                var layer = new VectorDataSettings.LayerWrapper(strTable) { IdAttribute = strIdAttribute, SourceAbs = Path.Combine(_strFolder, strTable + ".sqlite") };
+                ToolScene.Settings<VectorDataSettings>(vector).Layers.Add(layer);
+                Assert.NotEqual(IntPtr.Zero, vector.Handle);
+                action(vector, ToolScene.Field<DevExpress.XtraGrid.Views.Grid.GridView>(vector, "_gvData"));
+            }
+        }
+
+        [Fact]
+        public void AFeatureOfALayerWithoutIdAttributeIsAddressedByItsRowidWhenClicked()
+        {
+            // a table without a primary key, as the text import makes
+            using (var conn = SqliteHelper.GetSqliteConnection(new SqliteConnectionStringBuilder { DataSource = Path.Combine(_strFolder, "walls.sqlite") }.ConnectionString, true))
+                Execute(conn, "SELECT InitSpatialMetadata(1)", "CREATE TABLE walls (name TEXT)", "SELECT AddGeometryColumn('walls', 'geometry', 25832, 'POINT', 'XYZ')",
+                        "INSERT INTO walls (name, geometry) VALUES ('north', MakePointZ(691000, 5334000, 520, 25832)), ('south', MakePointZ(691000, 5333990, 520, 25832))");
+            InTool("walls", null, (vector, view) =>
+            {
+                // the user right-clicks the second feature's name: its menu is for feature 2
+                var args = new DevExpress.XtraGrid.Views.Grid.RowCellClickEventArgs(new DevExpress.Utils.DXMouseEventArgs(System.Windows.Forms.MouseButtons.Right, 1, 0, 0, 0), 1, view.Columns["name"], "south", null);
+                Assert.Equal(0, ClosingBoxes(() => ToolScene.Call(vector, "OnDataGridRowCellClick", view, args)));
+                object feature = ToolScene.Field<DevExpress.XtraBars.BarStaticItem>(vector, "_barLblFeature").Tag;
+                Assert.Equal("2", feature.GetType().GetProperty("Id").GetValue(feature));
+                ToolScene.Field<DevExpress.XtraBars.PopupMenu>(vector, "_pmFeature").HidePopup();
+            });
+        }
+
+        [Fact]
+        public void TheGeometryColumnOfALayerMadeByOgr2ogrIsNotShownInTheFeaturesGrid()
+        {
+            // ogr2ogr names the column "GEOMETRY", SpatiaLite's metadata "geometry"
+            File.WriteAllText(Path.Combine(_strFolder, "trees.geojson"), "{\"type\":\"FeatureCollection\",\"features\":[{\"type\":\"Feature\",\"properties\":{\"name\":\"Linde\"}," +
+                                                                      "\"geometry\":{\"type\":\"Point\",\"coordinates\":[691000,5334000]}}]}");
+            using (var ogr = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("ogr2ogr", "-dsco SPATIALITE=YES -f SQLite trees.sqlite trees.geojson -nln trees -a_srs EPSG:25832") { WorkingDirectory = _strFolder, UseShellExecute = false }))
+                Assert.True(ogr.WaitForExit(30000) && ogr.ExitCode == 0);
+            InTool("trees", "ogc_fid", (vector, view) =>
+            {
+                Assert.Equal(new[] { "ogc_fid", "name" }, view.Columns.Select(c => c.FieldName).ToArray());
+                Assert.Null(((global::AlvoZo.Utils.SqliteDataBindingHelper.BasePersistentClass)view.GetRow(0)).ClassInfo.FindMember("GEOMETRY"));
+            });
+        }
+
         [Fact]
         public void LayerGridShowsEachLayersTitleAndSwitchesItsVisibility()
         {

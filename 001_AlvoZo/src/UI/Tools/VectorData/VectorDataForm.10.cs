@@ -94,8 +94,8 @@ namespace AlvoZo.UI.Tools.VectorData {
                   lstAttrNames.Add(reader.GetString(1));
 
                 for (var i = 0; i < lstAttrNames.Count; i++) {
-                  // The geometry check here ignores case, while the column loop below compares
-                  // names exactly.
+                  // The geometry check ignores case, as SQLite does (ogr2ogr's "GEOMETRY" is
+                  // "geometry" in geometry_columns).
                   if (lstAttrNames[i].ToLower() == geomColumn.ToLower())
                     continue;
 
@@ -191,7 +191,7 @@ namespace AlvoZo.UI.Tools.VectorData {
               foreach (var attributeName in lstAttrNames) {
                 // These attributes either have their own special columns above or are never shown
                 // as plain columns.
-                if (attributeName == geomColumn ||
+                if (attributeName.ToLower() == geomColumn.ToLower() ||
                   attributeName == Constants.sGEODATABASE_VISIBLE_COLUMN ||
                   attributeName == Constants.sGEODATABASE_TIMESTAMP_COLUMN ||
                   attributeName == Constants.sGEODATABASE_TYPE_COLUMN ||

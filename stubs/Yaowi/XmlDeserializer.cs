@@ -6,6 +6,7 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Globalization;
+using System.IO;
 using System.Reflection;
 using System.Xml;
 
@@ -35,7 +36,8 @@ namespace Yaowi.Common.Serialization
         public object Deserialize(string fileName)
         {
             XmlDocument doc = new XmlDocument();
-            doc.Load(fileName);
+            // The file itself, under the name Serialize writes (XmlDocument.Load takes the name as a URI, where '\' is '/').
+            using (FileStream stream = File.OpenRead(fileName)) doc.Load(stream);
             return Deserialize(doc);
         }
 

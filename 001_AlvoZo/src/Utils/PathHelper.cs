@@ -33,7 +33,7 @@ namespace AlvoZo.Utils
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return UserSettingsPath + @"Projects\";
+                return UserSettingsPath + @"Projects\Default.p3dp";
             }
         }
 

@@ -374,6 +374,8 @@ namespace AlvoZo.Utils
 			AlvoZoProject project = null;
 			try
 			{
+				// The default project's folder, which a first run doesn't have.
+				Directory.CreateDirectory(PathHelper.UserSettingsPath + @"Projects\");
 				project = ProjectHelper.Restore(wnd, PathHelper.DefaultProjectPath, listToolWindows);
 			}
 			catch (Exception ex)

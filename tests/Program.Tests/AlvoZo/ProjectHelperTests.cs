@@ -14,6 +14,7 @@ namespace Program.Tests.AlvoZo
     public class ProjectHelperTests : IDisposable
     {
         private readonly string _strDir = Path.Combine(Path.GetTempPath(), "Project-" + Guid.NewGuid().ToString("N"));
+        private readonly string _strConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
 
         /// <summary>A tool that keeps measurement settings, as the measurement tool does.</summary>
         private class MeasuringTool : TemplateToolControl
@@ -36,6 +37,7 @@ namespace Program.Tests.AlvoZo
 
         public void Dispose()
         {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _strConfigHome);
             Directory.Delete(_strDir, true);
         }
 
@@ -65,18 +67,32 @@ namespace Program.Tests.AlvoZo
         }
 
         [Fact]
-        public void DefaultProjectThatCantBeReadGivesANewOne()
+        public void DefaultProjectIsSavedIntoItsFolderAndRestoredFromIt()
         {
+            // The default project lies in the user's Projects folder (XDG_CONFIG_HOME under Mono), which a first run doesn't have.
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(_strDir, "config"));
             var tool = new MeasuringTool();
             ToolSettings before = tool.ToolSettings;
 
             Assert.Throws<FileNotFoundException>(() => Call("Restore", null, Path.Combine(_strDir, "missing.p3dp"), new List<TemplateToolControl> { tool }));
 
-            // The default project path names a folder, not a project file: a new default project stands in.
+            // None saved yet: a new default project stands in.
             var project = (AlvoZoProject)Call("RestoreDefault", null, new List<TemplateToolControl> { tool });
             Assert.True(project.IsDefault);
-            Assert.Equal(PathHelper.DefaultProjectPath, project.Filename);
             Assert.Same(before, tool.ToolSettings);
+
+            // Closing a model saves it under its file name; it is a file in the Projects folder (it was the folder itself).
+            ((MeasurementSettings)before).Captions.Add("Kerb height");
+            project.Region = "POLYGON((0 0,1 0,1 1,0 0))";
+            Call("Save", project, new List<TemplateToolControl> { tool }, false);
+            Assert.True(Directory.Exists(PathHelper.UserSettingsPath + @"Projects\"));
+            Assert.NotEmpty(Path.GetFileName(project.Filename.Replace('\\', '/')));
+
+            // The next start restores it.
+            var toolAgain = new MeasuringTool();
+            var restored = (AlvoZoProject)Call("RestoreDefault", null, new List<TemplateToolControl> { toolAgain });
+            Assert.True(restored.IsDefault);
+            Assert.Equal(new[] { "Kerb height" }, ((MeasurementSettings)toolAgain.ToolSettings).Captions);
         }
 
         [Fact]

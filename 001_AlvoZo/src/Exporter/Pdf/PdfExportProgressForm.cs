@@ -1257,7 +1257,7 @@ namespace AlvoZo.Exporter.Pdf
                                 page = new ThreeDeePdfWriter.U3DCityPage(strU3D, pageSize, dFOV, new ThreeDeePdfWriter.Vector(vecZero.X, vecZero.Y, vecZero.Z), new ThreeDeePdfWriter.Vector(vecTarget.X, vecTarget.Y, vecTarget.Z), 0.2f, 0.2f, new iTextSharp.text.BaseColor(_settings.BackgroundColor.R, _settings.BackgroundColor.G, _settings.BackgroundColor.B));
                             }
 
-                            var fontTitle = new iTextSharp.text.Font(iTextSharp.text.pdf.BaseFont.CreateFont(@"c:\Windows\Fonts\arial.ttf", "Identity-V", true));
+                            var fontTitle = new iTextSharp.text.Font(iTextSharp.text.pdf.BaseFont.CreateFont(@"c:\Windows\Fonts\arial.ttf", "Identity-H", true));
                             fontTitle.Color = iTextSharp.text.BaseColor.Black;
 
                             if (!string.IsNullOrEmpty(_settings.Title))

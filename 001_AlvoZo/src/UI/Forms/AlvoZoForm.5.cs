@@ -516,14 +516,16 @@ namespace AlvoZo.UI.Forms
           Resources.strDockStatesReset, 
           SystemIcons.Information, 
           MessageBoxButtons.OK);
-        // Application.Exit is tried up to three times, 200 ms apart; after the third failure the
-        // method returns and the app stays open.
+        // Closing is tried up to three times, 200 ms apart; after the third failure the method
+        // returns and the app stays open. The main form closes as File > Exit does (Mono's
+        // Application.Exit holds its forms lock while the closing model waits for the finalizers,
+        // one of which waits for that lock to dispose a message box: the viewer froze).
         var nRetryCounter = 3;
         while (nRetryCounter-- > 0)
         {
           try
           {
-            Application.Exit();
+            Close();
             break;
           }
           catch (Exception)

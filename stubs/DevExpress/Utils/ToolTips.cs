@@ -48,7 +48,7 @@ namespace DevExpress.Utils
 		/// <summary>Shows a hint with a title at the mouse position.</summary>
 		public void ShowHint(string text, string title)
 		{
-			Form form = Form.ActiveForm;
+			Form form = _hintForm = Form.ActiveForm;
 			if (form == null) return;
 			_toolTip.ToolTipTitle = title ?? "";
 			Point p = form.PointToClient(Control.MousePosition);
@@ -58,11 +58,14 @@ namespace DevExpress.Utils
 		/// <summary>Shows a hint at the mouse position.</summary>
 		public void ShowHint(string text) { ShowHint(text, null); }
 
-		/// <summary>Hides the shown hint.</summary>
+		/// <summary>The form the hint was shown on.</summary>
+		private Form _hintForm;
+
+		/// <summary>Hides the shown hint, from the form it was shown on.</summary>
 		public void HideHint()
 		{
-			Form form = Form.ActiveForm;
-			if (form != null) _toolTip.Hide(form);
+			if (_hintForm != null) _toolTip.Hide(_hintForm);
+			_hintForm = null;
 		}
 
 		protected override void Dispose(bool disposing)

@@ -1,4 +1,6 @@
 using System.Drawing;
+using System.IO;
+using System.Text;
 using AlvoZo.Properties;
 using Xunit;
 
@@ -26,6 +28,19 @@ namespace Program.Tests.AlvoZo
 
             // A resource whose key is hidden stays hidden.
             Assert.Null(Resources.strLabelMap);
+        }
+
+        [Fact]
+        public void HelpAndChangelogAreShippedBesideTheViewer()
+        {
+            string strBin = Path.GetDirectoryName(typeof(Resources).Assembly.Location);
+
+            // Help > Help hands Help.ShowHelp strHelp (it held its own name): a compiled help file that the build ships.
+            byte[] arrHelp = File.ReadAllBytes(Path.Combine(strBin, Resources.strHelp));
+            Assert.Equal("ITSF", Encoding.ASCII.GetString(arrHelp, 0, 4));
+
+            // Help > Changelog reads Changelog.txt beside the program.
+            Assert.StartsWith("Changelog", File.ReadAllText(Path.Combine(strBin, "Changelog.txt")));
         }
     }
 }

@@ -124,6 +124,9 @@ namespace DevExpress.XtraEditors
 
 		protected override void OnMouseMove(MouseEventArgs e)
 		{
+			// Mono hands the control the mouse move that follows a click even when the click hid it (the start
+			// screen's tiles showed their hint again over the opened model); a hidden window gets none.
+			if (!Visible) return;
 			TileItem hovered = CalcHitInfo(e.Location).ItemInfo?.Item;
 			if (hovered != _hovered) { _hovered = hovered; Invalidate(); }
 			base.OnMouseMove(e);

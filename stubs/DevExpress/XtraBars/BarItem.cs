@@ -110,13 +110,13 @@ namespace DevExpress.XtraBars
         /// <summary>Raises ItemClick for the given link.</summary>
         public virtual void PerformClick(BarItemLink link)
         {
-            // The menu or overflow drop-down that shows the link, itself or in a sub-menu, closes first,
-            // as in DevExpress (Mono's stays open, holding the pointer, where the click disables the bar,
-            // opens a dialog or waits for another program).
+            // The menu or overflow drop-down that shows the link, itself or in a sub-menu, closes first and
+            // is gone from the screen, as in DevExpress (Mono's stays open, holding the pointer, where the
+            // click disables the bar, opens a dialog or waits for another program).
             ToolStripDropDown menu = null;
             for (ToolStripItem ti = link?.ToolItem; ti != null; ti = ti.OwnerItem ?? (ti.GetCurrentParent() as ToolStripDropDown)?.OwnerItem)
                 if (ti.GetCurrentParent() is ToolStripDropDown dd) menu = dd;
-            menu?.Close(ToolStripDropDownCloseReason.ItemClicked);
+            if (menu != null) { menu.Close(ToolStripDropDownCloseReason.ItemClicked); Application.DoEvents(); }
             OnClick(link);
         }
 

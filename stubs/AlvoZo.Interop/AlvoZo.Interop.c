@@ -249,8 +249,7 @@ EXPORT float GetCurrentPanoramaImageSpeed(void) { return 0; }
 EXPORT int32_t GetCurrentPanoramaImageRouteTimestamp(void) { return 0; }
 EXPORT int32_t GetCurrentPanoramaImageTimestamp(void) { int i = GetCurrentPanoramaImageIndex(); return PANO(i) ? (int32_t)panos[i].ts : 0; }
 EXPORT int32_t GetCurrentPanoramaImageTimestampTrigger(void) { return 0; }
-/* -1 while no panorama image is entered (the callers' "in a panorama" is an index >= 0; the PDF export took image 0). */
-EXPORT int32_t GetCurrentPanoramaImageIndex(void) { struct ent *e = E(0, "CurrentPanoramaImageIndex"); return e == &empty ? -1 : (int32_t)e->v[0]; }
+EXPORT int32_t GetCurrentPanoramaImageIndex(void) { return (int32_t)E(0, "CurrentPanoramaImageIndex")->v[0]; }
 EXPORT int32_t GetPanoramaSphereType(void) { return 0; }
 EXPORT int32_t GetPanoramaCameraNameCount(void) { return 0; }
 EXPORT int32_t GetPanoramaCameraName(int32_t iIndex, char* sbFilename) { TXT(sbFilename, ""); return 0; }
@@ -274,7 +273,7 @@ static int32_t step(int iStep)
 EXPORT int32_t GoNextPanoramaImage(void) { return step(1); }
 EXPORT int32_t GoPreviousPanoramaImage(void) { return step(-1); }
 EXPORT void ReloadCurrentPanoramaImage(void) { }
-EXPORT void ExitPanoramaMode(void) { E(1, "CurrentPanoramaImageIndex")->v[0] = -1; }
+EXPORT void ExitPanoramaMode(void) { }
 EXPORT int32_t GetPanoramaImageWidth(void) { int w, h; currentSize(&w, &h); return w; }
 EXPORT int32_t GetPanoramaImageHeight(void) { int w, h; currentSize(&w, &h); return h; }
 EXPORT int32_t GetPanoramaImageRoute(int32_t iIndex) { return PANO(iIndex) ? panos[iIndex].route : -1; }

@@ -46,7 +46,7 @@ namespace AlvoZo.UI.Tools.Panorama
     /// <summary>The column of the panorama grid that holds a panorama's index.</summary>
     internal static class PanoramaSettingsBuilder
     {
-        public const string SETTING_ID = AwamoscaFactory.STR_FLD_IDFOTOS;
+        public const string SETTING_ID = "Original.Id";
     }
 
     /// <summary>The columns of the extra panoramas' table that the tool reads.</summary>

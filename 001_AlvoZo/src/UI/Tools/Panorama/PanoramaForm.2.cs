@@ -467,6 +467,7 @@ namespace AlvoZo.UI.Tools.Panorama {
                             // shared _connPanoramas connection, so the connection must stay open
                             // as long as the grid is bound.
                             var source = SqliteDataBindingHelper.CreateAsyncServerModeQuerySource(_connPanoramas, AwamoscaFactory.STR_AWAMOSCA_TBL_FOTOS, strQuery);
+                            _arrImageFields = strFormat.Split(new[] { "||';'||" }, StringSplitOptions.None);
                             _gridImages.DataSource = source;
                             PanoramaMetadataLoaded?.Invoke(this, EventArgs.Empty);
                         }

@@ -283,6 +283,21 @@ namespace AlvoZo.UI.Tools.Panorama
       // block this so the user can not bypass the panorama layer selection
     }
 
+    /// <summary>
+    /// The list's columns show an image's fields that its row's one column (Camera positions) joins
+    /// with ';': its index (IdFotos), time, route and file.
+    /// </summary>
+    private void OnDataGridCustomUnboundColumnData(Object sender, CustomColumnDataEventArgs e)
+    {
+      if (!e.IsGetData || _arrImageFields == null)
+        return;
+      string[] arrValues = Convert.ToString(System.ComponentModel.TypeDescriptor.GetProperties(e.Row)[Properties.Resources.strCameraPositions]?.GetValue(e.Row)).Split(';');
+      string strField = e.Column == _colPanoramaId ? AwamoscaFactory.STR_FLD_IDFOTOS : e.Column == _colTimestamp ? "Timestamp" : e.Column == _colRoute ? "Route" : "Filename";
+      int i = Array.IndexOf(_arrImageFields, strField);
+      if (i >= 0 && i < arrValues.Length)
+        e.Value = arrValues[i];
+    }
+
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void OnDataGridDoubleClick(Object sender, EventArgs e)
     {
@@ -295,7 +310,7 @@ namespace AlvoZo.UI.Tools.Panorama
         {
           if (info.InDataRow)
           {
-            int panoramaIndex = Convert.ToInt32(_gvImages.GetRowCellValue(info.RowHandle, "ID"));
+            int panoramaIndex = Convert.ToInt32(_gvImages.GetRowCellValue(info.RowHandle, PanoramaSettingsBuilder.SETTING_ID));
             // A non-negative current index means panorama mode is active, and it is left before
             // switching to the new panorama.
             if (AlvoZoNET.GetCurrentPanoramaImageIndex() >= 0) // in panorama mode

@@ -287,12 +287,14 @@ namespace AlvoZo.UI.Tools.Panorama
             this._gvImages.OptionsView.ShowGroupPanel = false;
             this._gvImages.RowCellClick += new DevExpress.XtraGrid.Views.Grid.RowCellClickEventHandler(this.OnDataGridRowCellClick);
             this._gvImages.DoubleClick += new System.EventHandler(this.OnDataGridDoubleClick);
+            this._gvImages.CustomUnboundColumnData += new DevExpress.XtraGrid.Views.Base.CustomColumnDataEventHandler(this.OnDataGridCustomUnboundColumnData);
             this._gvImages.Layout += new System.EventHandler(this.OnDataGridLayout);
             // 
             // _colPanoramaId
             // 
             resources.ApplyResources(this._colPanoramaId, "_colPanoramaId");
             this._colPanoramaId.FieldName = "Original.Id";
+            this._colPanoramaId.UnboundType = DevExpress.Data.UnboundColumnType.String;
             this._colPanoramaId.Name = "_colPanoramaId";
             this._colPanoramaId.OptionsColumn.AllowEdit = false;
             this._colPanoramaId.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;
@@ -306,6 +308,7 @@ namespace AlvoZo.UI.Tools.Panorama
             // 
             resources.ApplyResources(this._colTimestamp, "_colTimestamp");
             this._colTimestamp.FieldName = "TimestampUtc";
+            this._colTimestamp.UnboundType = DevExpress.Data.UnboundColumnType.String;
             this._colTimestamp.Name = "_colTimestamp";
             this._colTimestamp.OptionsColumn.AllowEdit = false;
             this._colTimestamp.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;
@@ -319,6 +322,7 @@ namespace AlvoZo.UI.Tools.Panorama
             // 
             resources.ApplyResources(this._colRoute, "_colRoute");
             this._colRoute.FieldName = "Original.Route.Name";
+            this._colRoute.UnboundType = DevExpress.Data.UnboundColumnType.String;
             this._colRoute.Name = "_colRoute";
             this._colRoute.OptionsColumn.AllowEdit = false;
             this._colRoute.OptionsColumn.AllowMove = false;
@@ -331,6 +335,7 @@ namespace AlvoZo.UI.Tools.Panorama
             // 
             resources.ApplyResources(this._colFilename, "_colFilename");
             this._colFilename.FieldName = "Original.Filename";
+            this._colFilename.UnboundType = DevExpress.Data.UnboundColumnType.String;
             this._colFilename.Name = "_colFilename";
             this._colFilename.OptionsColumn.AllowEdit = false;
             this._colFilename.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;

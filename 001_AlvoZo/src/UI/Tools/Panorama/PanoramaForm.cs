@@ -41,6 +41,8 @@ namespace AlvoZo.UI.Tools.Panorama
     private DbConnection _connPanoramas;
     private DbConnection _connExtraPanoramas;
     private bool _bPanoramabDbHasVisibleColumn;
+    /// <summary>The names of the fields that the images list's one column joins with ';', in their order.</summary>
+    private string[] _arrImageFields;
     private readonly MapForm _formMap;
     private bool _bUpdating;
     private object _lockLoadPanoramaPositionsA = new object();

@@ -1977,7 +1977,7 @@ namespace AlvoZo.UI.Tools.Regions {
 			// 
 			resources.ApplyResources(this._colVisible, "_colVisible");
 			this._colVisible.ColumnEdit = this.repositoryItemCheckEdit1;
-			this._colVisible.FieldName = "c.visible";
+			this._colVisible.FieldName = "Visible";
 			this._colVisible.Name = "_colVisible";
 			this._colVisible.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;
 			this._colVisible.OptionsColumn.AllowMove = false;
@@ -1996,7 +1996,7 @@ namespace AlvoZo.UI.Tools.Regions {
 			// _colCaption
 			// 
 			resources.ApplyResources(this._colCaption, "_colCaption");
-			this._colCaption.FieldName = "x.caption";
+			this._colCaption.FieldName = "Caption";
 			this._colCaption.Name = "_colCaption";
 			this._colCaption.OptionsColumn.AllowGroup = DevExpress.Utils.DefaultBoolean.False;
 			this._colCaption.OptionsColumn.AllowMove = false;

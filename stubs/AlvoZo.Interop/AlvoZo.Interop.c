@@ -958,15 +958,24 @@ EXPORT int32_t FindCylinder(double dX, double dY, double dZ, float fMinRadius, f
 	return 1;
 }
 
-/* ---- profile mode: the profile line's points (x y z values) ---- */
+/* ---- profile mode: the profile line's points (x y z values); entering and leaving it are reported
+ * (ProfileParametersChanged: active, position, height offset, the points' lowest and highest z, orientation, depth) ---- */
+typedef void (*ppcb)(int32_t, float, float, float, float, int32_t, float);
 EXPORT int32_t EnterProfileMode(void *ptrPoints, int32_t iNumPoints)
 {
-	struct ent *e = E(1, "Profile");
+	struct ent *e = E(1, "Profile"); double z0 = DBL_MAX, z1 = -DBL_MAX; int i;
 	free(e->p); e->p = malloc(sizeof(double) * (iNumPoints > 0 ? iNumPoints : 1));
 	memcpy(e->p, ptrPoints, sizeof(double) * (iNumPoints > 0 ? iNumPoints : 0)); e->n = iNumPoints / 3; e->v[0] = e->n > 0;
+	for (i = 0; i < e->n; i++) { if (e->p[i * 3 + 2] < z0) z0 = e->p[i * 3 + 2]; if (e->p[i * 3 + 2] > z1) z1 = e->p[i * 3 + 2]; }
+	if (e->n > 0) CALL(ProfileParametersChanged, ppcb, 1, GetProfilePosition(), GetProfileHeightOffset(), (float)z0, (float)z1, GetProfileOrientation(), GetProfileDepth());
 	return e->n > 0;
 }
-EXPORT void ExitProfileMode(void) { E(1, "Profile")->v[0] = 0; }
+EXPORT void ExitProfileMode(void)
+{
+	struct ent *e = E(1, "Profile"); int bWas = e->v[0] != 0;
+	e->v[0] = 0;
+	if (bWas) CALL(ProfileParametersChanged, ppcb, 0, 0, 0, 0, 0, 0, 0);
+}
 EXPORT int32_t IsInProfileMode(void) { return (int32_t)E(0, "Profile")->v[0]; }
 /* Four corners (x, y) of the rectangle that holds the profile line's points. */
 EXPORT int32_t GetProfileBounds(void *ptrBounds)

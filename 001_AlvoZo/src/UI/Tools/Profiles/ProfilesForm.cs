@@ -1156,6 +1156,8 @@ namespace AlvoZo.UI.Tools.Profiles
                             {
                                 AlvoZoNET.ExitProfileMode();
                             }
+                            // Toggled here, so the cell's check editor doesn't toggle it back.
+                            e.Handled = true;
                         }
                         else if (ReferenceEquals(e.Column, _colVisible))
                         {
@@ -1169,6 +1171,7 @@ namespace AlvoZo.UI.Tools.Profiles
                             }
                             Dirty = true;
                             _formMap?.UpdateMap();
+                            e.Handled = true;
                         }
                     }
                     else if (e.Button == MouseButtons.Right)

@@ -317,8 +317,15 @@ namespace AlvoZo.UI.Tools.TerrainLevel
 
                         using (DbCommand cmd = _connLevelDb.CreateCommand())
                         {
-                            // IF NOT EXISTS keeps this harmless when InitSpatialMetaData has
-                            // already created geometry_columns.
+                            // The geometry_columns that InitSpatialMetaData made has no
+                            // geometry_format and takes lower-case names only: the tool's own
+                            // layout below takes its place.
+                            cmd.CommandText = "DROP TABLE geometry_columns";
+                            cmd.ExecuteNonQuery();
+                        }
+
+                        using (DbCommand cmd = _connLevelDb.CreateCommand())
+                        {
                             cmd.CommandText =
                             "CREATE TABLE IF NOT EXISTS geometry_columns (" +
                                 "f_table_name TEXT NOT NULL," +
@@ -350,12 +357,18 @@ namespace AlvoZo.UI.Tools.TerrainLevel
                         using (DbCommand cmd = _connLevelDb.CreateCommand())
                         {
                             // This registers column Geom of the terrain level table with type 0, 2
-                            // coordinate dimensions and the model SRID; the data table itself is
-                            // not created here.
+                            // coordinate dimensions and the model SRID.
                             cmd.CommandText =
                                 "INSERT OR IGNORE INTO geometry_columns " +
                                 "(f_table_name, f_geometry_column, geometry_type, coord_dimension, srid, geometry_format) " +
                                 "VALUES('" + CalleToConstants.kTerrainLevelCategoryName + "', 'Geom', 0, 2, " + AlvoZoNET.GetModelSrid() + ", 'WKB')";
+                            cmd.ExecuteNonQuery();
+                        }
+
+                        using (DbCommand cmd = _connLevelDb.CreateCommand())
+                        {
+                            // The levels' table that PopulateGrid reads and a new level is inserted into.
+                            cmd.CommandText = "CREATE TABLE " + CalleToConstants.kTerrainLevelCategoryName + " (Id INTEGER PRIMARY KEY, Pt_Id TEXT, Visible INTEGER, Distances BLOB, TerrainProfile BLOB, Geom BLOB)";
                             cmd.ExecuteNonQuery();
                         }
                     }

@@ -135,6 +135,12 @@ namespace Program.Tests.AlvoZo.Tools
                     // the grid lists the images of the positions database that the engine wrote, one row an image
                     Assert.Equal(new[] { "0;1;100.0;1/a.jpg", "1;1;101.0;1/b.jpg", "2;2;102.0;2/c.jpg" }, GridRows(tool).ConvertAll(r => r.Substring(0, r.IndexOf(".jpg") + 4)));
                     Assert.True(File.Exists(Path.Combine(_strModel, "fotos.sqlite")));
+                    // its columns show each image's index, time, route and file, and its focus follows the engine's step
+                    var view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(tool, "_gvImages");
+                    Assert.Equal(new[] { "2", "102.0", "2", "2/c.jpg" }, view.Columns.Select(c => view.GetRowCellDisplayText(2, c)).ToArray());
+                    Assert.Equal(1, Engine.GoNextPanoramaImage());
+                    for (int i = 0; i < 5; i++) Application.DoEvents();
+                    Assert.Equal(2, view.FocusedRowHandle);
                 }
             }
             finally

@@ -24,6 +24,12 @@ namespace Program.Tests.AlvoZo.Tools
                 var region = settings.RegionList.Single();
                 Assert.Equal("Plot", region.Caption);
                 Assert.Equal(new[] { "691000", "5334000", "10", "691100", "5334000", "10", "691000", "5334100", "10" }, region.Points.Split(';', ' '));
+                // the list shows it visible under its caption, and a caption typed into the list reaches the region
+                var view = ToolScene.Field<DevExpress.XtraGrid.Views.Grid.GridView>(tool, "_gvRegions");
+                Assert.Equal(true, view.GetRowCellValue(0, ToolScene.Field<DevExpress.XtraGrid.Columns.GridColumn>(tool, "_colVisible")));
+                view.SetRowCellValue(0, ToolScene.Field<DevExpress.XtraGrid.Columns.GridColumn>(tool, "_colCaption"), "Yard");
+                view.UpdateCurrentRow();
+                Assert.Equal("Yard", region.Caption);
 
                 // unlicensed, the shapefile import stays closed: the licence message comes before any file dialog
                 Assert.Null(scene.Asked);

@@ -93,6 +93,23 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         [Fact]
+        public void TheWorkspacesButtonsStayHiddenUntilAWorkspaceIsOpen()
+        {
+            using (var map = new MapForm())
+            using (var address = new AddressForm())
+            using (var vector = new VectorDataForm(map, address))
+            using (var tool = (RoadConditionForm)Activator.CreateInstance(typeof(RoadConditionForm), Members, null, new object[] { map, vector, null }, null))
+            using (var form = new Form())
+            {
+                form.Controls.Add(tool);
+                form.Show();
+                Func<string, bool> shown = strName => ((Control)typeof(RoadConditionForm).GetField(strName, Members).GetValue(tool)).Visible;
+                Assert.True(shown("_groupWorkspace"));
+                Assert.Equal(new[] { false, false, false, false }, new[] { "_btnProperties", "_btnSchema", "_btnSaveShapeResult", "_btnLogout" }.Select(shown).ToArray());
+            }
+        }
+
+        [Fact]
         public void StreetSectionWithPartsIsCreatedInTheWorkspaceAndADonePartLoadsAgain()
         {
             using (var file = new SqliteTestDb())

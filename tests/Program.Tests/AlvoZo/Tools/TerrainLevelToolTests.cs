@@ -95,6 +95,49 @@ namespace Program.Tests.AlvoZo.Tools
             }
         }
 
+        [System.Runtime.InteropServices.DllImport("AlvoZo.Interop.dll")]
+        private static extern void SetModelSrid(int iSrid);
+
+        [Fact]
+        public void TheToolMakesItsLevelsDatabaseAndListsItsLevels()
+        {
+            PropertyInfo project = typeof(global::AlvoZo.UI.Tools.TemplateToolControl).GetProperty("Project", BindingFlags.Static | BindingFlags.NonPublic);
+            project.SetValue(null, new global::AlvoZo.XML.Projects.AlvoZoProject { Filename = Path.Combine(_strFolder, "project.p3dp") });
+            SetModelSrid(25832);
+            try
+            {
+                using (var scene = new ToolScene("TerrainLevelTest"))
+                using (var map = new global::AlvoZo.UI.Tools.Map.MapForm())
+                using (var tool = (Control)Activator.CreateInstance(typeof(ImportPointsForm).Assembly.GetType("AlvoZo.UI.Tools.TerrainLevel.TerrainLevelForm"),
+                           BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { map }, null))
+                {
+                    // the tool's database, made as the tool opens on a saved project
+                    ToolScene.Call(tool, "InitializeDatabase", true);
+                    Assert.NotNull(ToolScene.Field<DbConnection>(tool, "_connLevelDb"));
+
+                    // a level in its table (as a licensed Add stores it) is listed, and the points bar is enabled
+                    var conn = ToolScene.Field<DbConnection>(tool, "_connLevelDb");
+                    using (var command = conn.CreateCommand())
+                    {
+                        command.CommandText = "INSERT INTO TerrainLevel (Pt_Id, Visible, Distances, TerrainProfile) VALUES (@Pt_Id, 1, 0, 0)";
+                        command.AddParameter("@Pt_Id", "691000.000/5334000.000/12.500");
+                        command.ExecuteNonQuery();
+                    }
+                    ToolScene.Call(tool, "PopulateGrid");
+                    var view = ToolScene.Field<DevExpress.XtraGrid.Views.Grid.GridView>(tool, "_gvPoints");
+                    Assert.Equal(1, view.RowCount);
+                    Assert.Equal("691000.000/5334000.000/12.500", view.GetRowCellValue(0, "Pt_Id"));
+                    Assert.True(ToolScene.Field<DevExpress.XtraBars.BarButtonItem>(tool, "_barBtnPointsAdd").Enabled);
+                    conn.Dispose();
+                }
+            }
+            finally
+            {
+                SetModelSrid(0);
+                project.SetValue(null, null);
+            }
+        }
+
         [Fact]
         public void TheToolsGridListsTheTerrainTableAndReportsTheFocusedRow()
         {

@@ -354,6 +354,8 @@ namespace DevExpress.XtraGrid.Views.Base
                 finally { _bBuilding = false; }
             }
             FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(iPrev, rowHandle));
+            // The navigator shows the focused row's place.
+            GridControl?.EmbeddedNavigator?.Strip.Invalidate();
         }
 
         private int FirstVisibleGridColumn()

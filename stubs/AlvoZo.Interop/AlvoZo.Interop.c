@@ -92,7 +92,8 @@ EXPORT int32_t GetEffectCount(void) { return 0; }
 EXPORT int32_t GetEffectName(int32_t iIndex, char* sbName) { TXT(sbName, ""); return 0; }
 EXPORT int32_t GetActiveEffect(void) { return (int32_t)E(0, "ActiveEffect")->v[0]; }
 EXPORT int32_t SetActiveEffect(int32_t iIndex) { struct ent *e = E(1, "ActiveEffect"); e->v[0] = iIndex; return 1; }
-EXPORT int32_t GetMaxPointSize(void) { return 0; }
+/* The device's largest point size (its caps' MaxPointSize): the stand-in draws none, so it answers a common device's 256. */
+EXPORT int32_t GetMaxPointSize(void) { return 256; }
 EXPORT void CommenceLoading(void) { }
 EXPORT void SetTransformedRasterLayerExtent(double dMapMinX, double dMapMinY, double dMapMaxX, double dMapMaxY, int32_t iMinX, int32_t iMinY, int32_t iMaxX, int32_t iMaxY, double dModelLowerLeftX, double dModelLowerLeftY, double dModelUpperLeftX, double dModelUpperLeftY, double dModelUpperRightX, double dModelUpperRightY, double dModelLowerRightX, double dModelLowerRightY) { }
 EXPORT double GetModelMinX(void) { return 0; }
@@ -231,7 +232,8 @@ EXPORT void ResetCamera(void) { }
 EXPORT float GetTerrainLevel(void) { return 0; }
 EXPORT float GetTerrainLevelAtPosition(double dPosX, double dPosY, double dPosZ) { return 0; }
 EXPORT int32_t SetFactor(int32_t iId, float fFactor) { struct ent *e = E(1, "Factor|%d", iId); e->v[0] = fFactor; return 1; }
-EXPORT float GetFactor(int32_t iId) { return (float)E(0, "Factor|%d", iId)->v[0]; }
+/* Until set, the point size (CS_CLOUD_POINT_SIZE, 18) is the device's default of one pixel. */
+EXPORT float GetFactor(int32_t iId) { struct ent *e = E(0, "Factor|%d", iId); return e == &empty && iId == 18 ? 1.0f : (float)e->v[0]; }
 EXPORT int32_t SetVector(int32_t iId, double dX, double dY, double dZ) { struct ent *e = E(1, "Vector|%d", iId); e->v[0] = dX; e->v[1] = dY; e->v[2] = dZ; return 1; }
 EXPORT double GetVectorX(int32_t iId) { return (double)E(0, "Vector|%d", iId)->v[0]; }
 EXPORT double GetVectorY(int32_t iId) { return (double)E(0, "Vector|%d", iId)->v[1]; }

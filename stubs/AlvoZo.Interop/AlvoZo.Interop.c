@@ -251,7 +251,8 @@ EXPORT float GetCurrentPanoramaImageSpeed(void) { return 0; }
 EXPORT int32_t GetCurrentPanoramaImageRouteTimestamp(void) { return 0; }
 EXPORT int32_t GetCurrentPanoramaImageTimestamp(void) { int i = GetCurrentPanoramaImageIndex(); return PANO(i) ? (int32_t)panos[i].ts : 0; }
 EXPORT int32_t GetCurrentPanoramaImageTimestampTrigger(void) { return 0; }
-EXPORT int32_t GetCurrentPanoramaImageIndex(void) { return (int32_t)E(0, "CurrentPanoramaImageIndex")->v[0]; }
+/* -1 outside the panoramas: before any image was entered and after ExitPanoramaMode. */
+EXPORT int32_t GetCurrentPanoramaImageIndex(void) { struct ent *e = E(0, "CurrentPanoramaImageIndex"); return e == &empty ? -1 : (int32_t)e->v[0]; }
 EXPORT int32_t GetPanoramaSphereType(void) { return 0; }
 EXPORT int32_t GetPanoramaCameraNameCount(void) { return 0; }
 EXPORT int32_t GetPanoramaCameraName(int32_t iIndex, char* sbFilename) { TXT(sbFilename, ""); return 0; }
@@ -275,7 +276,8 @@ static int32_t step(int iStep)
 EXPORT int32_t GoNextPanoramaImage(void) { return step(1); }
 EXPORT int32_t GoPreviousPanoramaImage(void) { return step(-1); }
 EXPORT void ReloadCurrentPanoramaImage(void) { }
-EXPORT void ExitPanoramaMode(void) { }
+/* Leaves the current image for the free camera and reports the panorama mode left. */
+EXPORT void ExitPanoramaMode(void) { if (GetCurrentPanoramaImageIndex() >= 0) { E(1, "CurrentPanoramaImageIndex")->v[0] = -1; CALL(PanoramaModeLeft, vcb); } }
 EXPORT int32_t GetPanoramaImageWidth(void) { int w, h; currentSize(&w, &h); return w; }
 EXPORT int32_t GetPanoramaImageHeight(void) { int w, h; currentSize(&w, &h); return h; }
 EXPORT int32_t GetPanoramaImageRoute(int32_t iIndex) { return PANO(iIndex) ? panos[iIndex].route : -1; }
@@ -880,7 +882,7 @@ EXPORT int32_t LoadModelWithPositionTarget(const char *strUrl, double dX, double
 EXPORT int32_t LoadModelWithImage(const char *strUrl, int32_t iImage, int32_t bSuspend) { cloud(strUrl); return load(strUrl); }
 EXPORT int32_t LoadModelWithImageTarget(const char *strUrl, int32_t iImage, double dTX, double dTY, double dTZ, int32_t bSuspend) { cloud(strUrl); return load(strUrl); }
 EXPORT int32_t LoadModelWithPassword(const char *strUrl, const char *strPassword, int32_t bSuspend) { cloud(strUrl); return load(strUrl); }
-EXPORT void CloseModel(void) { if (bModelLoaded) { bModelLoaded = 0; STR(E(1, "ApplicationState"), ""); dropMeasurements(NULL); CALL(ModelClosed, vcb); } }
+EXPORT void CloseModel(void) { if (bModelLoaded) { bModelLoaded = 0; STR(E(1, "ApplicationState"), ""); E(1, "CurrentPanoramaImageIndex")->v[0] = -1; dropMeasurements(NULL); CALL(ModelClosed, vcb); } }
 EXPORT int32_t IsModelLoaded(void) { return bModelLoaded; }
 EXPORT void GetApplicationState(char *sbState, int32_t iLength) { text(sbState, E(0, "ApplicationState")->s, iLength); }
 EXPORT int32_t RestoreApplicationState(const char *strState, int32_t bLoadModel, const char *strModelOverride)

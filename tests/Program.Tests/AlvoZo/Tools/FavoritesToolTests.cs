@@ -33,5 +33,24 @@ namespace Program.Tests.AlvoZo.Tools
                 Assert.Equal("TemplateMessageBox", scene.Asked);
             }
         }
+
+        [Fact]
+        public void GoingToAFavouriteSavedOutsideThePanoramasMovesTheCameraBack()
+        {
+            using (var scene = new ToolScene("FavoritesTest"))
+            using (var map = new MapForm())
+            using (var tool = (TemplateToolControl)System.Activator.CreateInstance(typeof(TemplateToolControl).Assembly.GetType("AlvoZo.UI.Tools.Favorites.FavoritesForm"), map))
+            {
+                Engine.SetCameraPosition(0, 691000, 5334000, 500);
+                tool.Load();
+                ToolScene.Call(tool, "OnAddBtnClick", null, null);
+                var favourite = ToolScene.Settings<FavoritesSettings>(tool).FavoriteList.Single();
+
+                Engine.SetCameraPosition(0, 1, 2, 3);
+                ToolScene.Call(tool, "NavigateToFavorite", favourite);
+                Assert.Equal(new[] { 691000.0, 5334000, 500 }, new[] { Engine.GetCameraPositionX(0), Engine.GetCameraPositionY(0), Engine.GetCameraPositionZ(0) });
+                Assert.Null(scene.Asked);
+            }
+        }
     }
 }

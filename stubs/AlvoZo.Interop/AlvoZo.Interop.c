@@ -473,8 +473,16 @@ EXPORT int32_t GetObjectGeometryType(int32_t iIndex, const char* strCategory) { 
 EXPORT int32_t SetObjectGeometryType(int32_t iIndex, const char* strCategory, int32_t iType) { struct ent *e = E(1, "ObjectGeometryType|%d|%s", iIndex, strCategory); e->v[0] = iType; return 1; }
 EXPORT int32_t IsObjectSelected(int32_t iIndex, const char* strCategory) { return (int32_t)E(0, "ObjectSelected|%d|%s", iIndex, strCategory)->v[0]; }
 /* Selecting an object, as a click on it in the 3D view does, reports its new state (ObjectSelected) with its category
- * as the last object category. */
-EXPORT int32_t SetObjectSelected(int32_t iIndex, const char* strCategory, int32_t bState) { struct ent *e = E(1, "ObjectSelected|%d|%s", iIndex, strCategory); int bChanged = e->v[0] != bState; e->v[0] = bState; STR(E(1, "LastObjectCategory"), strCategory); if (bChanged) CALL(ObjectSelected, iicb, iIndex, bState); return 1; }
+ * as the last object category, later, from another thread at the next frame, as the engine does. */
+struct sel { int i, b; };
+static void *reportSelected(void *p) { struct sel s = *(struct sel *)p; free(p); usleep(20000); CALL(ObjectSelected, iicb, s.i, s.b); return NULL; }
+EXPORT int32_t SetObjectSelected(int32_t iIndex, const char* strCategory, int32_t bState)
+{
+	struct ent *e = E(1, "ObjectSelected|%d|%s", iIndex, strCategory); int bChanged = e->v[0] != bState; pthread_t t; struct sel *s;
+	e->v[0] = bState; STR(E(1, "LastObjectCategory"), strCategory);
+	if (bChanged && (s = malloc(sizeof *s))) { s->i = iIndex; s->b = bState; if (pthread_create(&t, NULL, reportSelected, s) == 0) pthread_detach(t); else free(s); }
+	return 1;
+}
 EXPORT int32_t ClearObjectSelection(int32_t bSilent) { return 1; }
 EXPORT int32_t IsObjectVisible(int32_t iIndex, const char* strCategory) { return (int32_t)E(0, "ObjectVisible|%d|%s", iIndex, strCategory)->v[0]; }
 EXPORT int32_t SetObjectVisible(int32_t iIndex, const char* strCategory, int32_t bState) { struct ent *e = E(1, "ObjectVisible|%d|%s", iIndex, strCategory); e->v[0] = bState; return 1; }

@@ -263,8 +263,8 @@ namespace AlvoZo.XML.Tools
                             try
                             {
 
-                                String[] strValues = _strPoints.Split(' ');
-                                // Points holds space-separated "x y z" triples. The array gets one
+                                String[] strValues = _strPoints.Split(' ', ';');
+                                // Points holds "x;y;z" (or space-separated "x y z") triples. The array gets one
                                 // extra slot for the closing point, so nine values give three
                                 // coordinates plus the closing copy, an array of 4. Leftover
                                 // values that do not make a full triple are ignored.

@@ -24,6 +24,8 @@ namespace Program.Tests.AlvoZo.Tools
                 var region = settings.RegionList.Single();
                 Assert.Equal("Plot", region.Caption);
                 Assert.Equal(new[] { "691000", "5334000", "10", "691100", "5334000", "10", "691000", "5334100", "10" }, region.Points.Split(';', ' '));
+                // its outline, as the map draws it
+                Assert.Equal(5000, region.Geometry.Area);
 
                 // unlicensed, the shapefile import stays closed: the licence message comes before any file dialog
                 Assert.Null(scene.Asked);

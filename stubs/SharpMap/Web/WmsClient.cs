@@ -64,7 +64,10 @@ namespace SharpMap.Web.Wms.Client
     {
         public Client(string url, IWebProxy proxy, ICredentials credentials, int timeOut)
         {
-            string strUrl = url + (url.Contains("?") ? (url.EndsWith("?") || url.EndsWith("&") ? "" : "&") : "?") + "SERVICE=WMS&REQUEST=GetCapabilities";
+            // Only the parameters that the address doesn't give yet are appended.
+            string strQuery = url.Contains("?") ? url.Substring(url.IndexOf('?')).Replace('?', '&').ToUpperInvariant() : "";
+            string strMissing = string.Join("&", new[] { "SERVICE=WMS", "REQUEST=GetCapabilities" }.Where(p => !strQuery.Contains("&" + p.Substring(0, p.IndexOf('=') + 1))));
+            string strUrl = strMissing.Length == 0 ? url : url + (url.Contains("?") ? (url.EndsWith("?") || url.EndsWith("&") ? "" : "&") : "?") + strMissing;
             var request = (HttpWebRequest)WebRequest.Create(strUrl);
             if (proxy != null)
             {

@@ -151,7 +151,8 @@ namespace Program.Tests.AlvoZo.Tools
                 using (var form = new WmsManagerForm(settings, 25832))
                 {
                     form.Show();
-                    AddService(form, server.WmsUrl);
+                    // the address as a user copies it, with its own capabilities request
+                    AddService(form, server.WmsUrl + "?service=WMS&request=GetCapabilities");
                     var services = Field<ListBox>(form, "_lbServices");
                     Assert.Equal(1, services.Items.Count);
 

@@ -291,6 +291,24 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         [Fact]
+        public void ASingleImageTabLetsItsImageGoWhenItsCameraHasNoneForTheNextPanorama()
+        {
+            using (var tool = new SingleImagesFormNew())
+            using (var tab = new SingleImages(tool))
+            using (var rear = new Bitmap(64, 48))
+            using (var front = new Bitmap(64, 48))
+            {
+                tab.UpdateCombobox(new List<string> { "front", "rear" }, "rear");
+                tab.UpdateImage(new Dictionary<string, (string, Image)> { ["front"] = ("front/1.jpg", front), ["rear"] = ("rear/1.jpg", rear) });
+                Assert.Same(rear, tab.SourceImage);
+
+                // the next panorama has a front image only, and the tool disposes the batch before
+                tab.UpdateImage(new Dictionary<string, (string, Image)> { ["front"] = ("front/2.jpg", front) });
+                Assert.Null(tab.SourceImage);
+            }
+        }
+
+        [Fact]
         public void SingleImagesMetadataThatDoesntLoadLeavesTheToolLocked()
         {
             using (SingleImagesFormNew tool = LoadSingleImages(strFile => File.WriteAllText(strFile, "IMGPOS1.0 this is no metadata")))

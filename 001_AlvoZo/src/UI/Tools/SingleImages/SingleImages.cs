@@ -784,6 +784,12 @@ namespace AlvoZo.UI.Tools.SingleImages
                     }
                     this.Invalidate();
                 }
+                else
+                {
+                    // The camera has no image for this panorama: the previous one is let go.
+                    this.SourceImage = null;
+                    this.Invalidate();
+                }
             }
             finally
             {

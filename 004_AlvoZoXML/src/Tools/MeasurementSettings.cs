@@ -93,10 +93,11 @@ namespace AlvoZo.XML.Tools
                         }
                         else
                         {
-                            // Points holds whitespace-separated triples "x y z" in invariant
-                            // culture; "1 2 3 4 5 6" gives two coordinates. Trailing values that
-                            // do not complete a triple are dropped by the integer division.
-                            string[] c = _strPoints.Split(' ');
+                            // Points holds whitespace-separated triples "x y z" (or "x\ty\tz", as
+                            // AddMeasurementSync stores them) in invariant culture; "1 2 3 4 5 6" gives
+                            // two coordinates. Trailing values that do not complete a triple are dropped
+                            // by the integer division.
+                            string[] c = _strPoints.Split(' ', '\t');
                             CoordinateZ[] coords = new CoordinateZ[c.Length / 3];
                             for (int i = 0; i < c.Length / 3; i++)
                             {

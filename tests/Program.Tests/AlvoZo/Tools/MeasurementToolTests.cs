@@ -81,6 +81,21 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         [Fact]
+        public void AnAreaDrawnOnTheMapIsAMeasurement()
+        {
+            using (var scene = new ToolScene("MeasurementTest", Engine.CF_MEASURING))
+            using (var map = new MapForm())
+            using (var tool = new MeasurementForm(map))
+            {
+                tool.Load();
+                // the map hands its outline over as "x;y;0;..."; the tool keeps the engine's points
+                Assert.True(tool.AddMeasurementSync("Drawn", 3, "0;0;0;10;0;0;0;10;0", 2, true) >= 0);
+                Assert.Equal(50, Settings<MeasurementSettings>(tool).MeasurementList.Single().Geometry.Area);
+                Assert.Null(scene.Asked);
+            }
+        }
+
+        [Fact]
         public void ADistanceMeasurementsExportWaitsForALicence()
         {
             using (var scene = new ToolScene("MeasurementTest"))

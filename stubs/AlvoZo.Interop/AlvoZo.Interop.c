@@ -92,7 +92,8 @@ EXPORT int32_t GetEffectCount(void) { return 0; }
 EXPORT int32_t GetEffectName(int32_t iIndex, char* sbName) { TXT(sbName, ""); return 0; }
 EXPORT int32_t GetActiveEffect(void) { return (int32_t)E(0, "ActiveEffect")->v[0]; }
 EXPORT int32_t SetActiveEffect(int32_t iIndex) { struct ent *e = E(1, "ActiveEffect"); e->v[0] = iIndex; return 1; }
-EXPORT int32_t GetMaxPointSize(void) { return 0; }
+/* The device's largest point size (its caps' MaxPointSize): the stand-in draws none, so it answers a common device's 256. */
+EXPORT int32_t GetMaxPointSize(void) { return 256; }
 EXPORT void CommenceLoading(void) { }
 EXPORT void SetTransformedRasterLayerExtent(double dMapMinX, double dMapMinY, double dMapMaxX, double dMapMaxY, int32_t iMinX, int32_t iMinY, int32_t iMaxX, int32_t iMaxY, double dModelLowerLeftX, double dModelLowerLeftY, double dModelUpperLeftX, double dModelUpperLeftY, double dModelUpperRightX, double dModelUpperRightY, double dModelLowerRightX, double dModelLowerRightY) { }
 EXPORT double GetModelMinX(void) { return 0; }
@@ -231,7 +232,8 @@ EXPORT void ResetCamera(void) { }
 EXPORT float GetTerrainLevel(void) { return 0; }
 EXPORT float GetTerrainLevelAtPosition(double dPosX, double dPosY, double dPosZ) { return 0; }
 EXPORT int32_t SetFactor(int32_t iId, float fFactor) { struct ent *e = E(1, "Factor|%d", iId); e->v[0] = fFactor; return 1; }
-EXPORT float GetFactor(int32_t iId) { return (float)E(0, "Factor|%d", iId)->v[0]; }
+/* Until set, the point size (CS_CLOUD_POINT_SIZE, 18) is the device's default of one pixel. */
+EXPORT float GetFactor(int32_t iId) { struct ent *e = E(0, "Factor|%d", iId); return e == &empty && iId == 18 ? 1.0f : (float)e->v[0]; }
 EXPORT int32_t SetVector(int32_t iId, double dX, double dY, double dZ) { struct ent *e = E(1, "Vector|%d", iId); e->v[0] = dX; e->v[1] = dY; e->v[2] = dZ; return 1; }
 EXPORT double GetVectorX(int32_t iId) { return (double)E(0, "Vector|%d", iId)->v[0]; }
 EXPORT double GetVectorY(int32_t iId) { return (double)E(0, "Vector|%d", iId)->v[1]; }
@@ -249,7 +251,8 @@ EXPORT float GetCurrentPanoramaImageSpeed(void) { return 0; }
 EXPORT int32_t GetCurrentPanoramaImageRouteTimestamp(void) { return 0; }
 EXPORT int32_t GetCurrentPanoramaImageTimestamp(void) { int i = GetCurrentPanoramaImageIndex(); return PANO(i) ? (int32_t)panos[i].ts : 0; }
 EXPORT int32_t GetCurrentPanoramaImageTimestampTrigger(void) { return 0; }
-EXPORT int32_t GetCurrentPanoramaImageIndex(void) { return (int32_t)E(0, "CurrentPanoramaImageIndex")->v[0]; }
+/* -1 outside the panoramas: before any image was entered and after ExitPanoramaMode. */
+EXPORT int32_t GetCurrentPanoramaImageIndex(void) { struct ent *e = E(0, "CurrentPanoramaImageIndex"); return e == &empty ? -1 : (int32_t)e->v[0]; }
 EXPORT int32_t GetPanoramaSphereType(void) { return 0; }
 EXPORT int32_t GetPanoramaCameraNameCount(void) { return 0; }
 EXPORT int32_t GetPanoramaCameraName(int32_t iIndex, char* sbFilename) { TXT(sbFilename, ""); return 0; }
@@ -273,7 +276,8 @@ static int32_t step(int iStep)
 EXPORT int32_t GoNextPanoramaImage(void) { return step(1); }
 EXPORT int32_t GoPreviousPanoramaImage(void) { return step(-1); }
 EXPORT void ReloadCurrentPanoramaImage(void) { }
-EXPORT void ExitPanoramaMode(void) { }
+/* Leaves the current image for the free camera and reports the panorama mode left. */
+EXPORT void ExitPanoramaMode(void) { if (GetCurrentPanoramaImageIndex() >= 0) { E(1, "CurrentPanoramaImageIndex")->v[0] = -1; CALL(PanoramaModeLeft, vcb); } }
 EXPORT int32_t GetPanoramaImageWidth(void) { int w, h; currentSize(&w, &h); return w; }
 EXPORT int32_t GetPanoramaImageHeight(void) { int w, h; currentSize(&w, &h); return h; }
 EXPORT int32_t GetPanoramaImageRoute(int32_t iIndex) { return PANO(iIndex) ? panos[iIndex].route : -1; }
@@ -469,8 +473,16 @@ EXPORT int32_t GetObjectGeometryType(int32_t iIndex, const char* strCategory) { 
 EXPORT int32_t SetObjectGeometryType(int32_t iIndex, const char* strCategory, int32_t iType) { struct ent *e = E(1, "ObjectGeometryType|%d|%s", iIndex, strCategory); e->v[0] = iType; return 1; }
 EXPORT int32_t IsObjectSelected(int32_t iIndex, const char* strCategory) { return (int32_t)E(0, "ObjectSelected|%d|%s", iIndex, strCategory)->v[0]; }
 /* Selecting an object, as a click on it in the 3D view does, reports its new state (ObjectSelected) with its category
- * as the last object category. */
-EXPORT int32_t SetObjectSelected(int32_t iIndex, const char* strCategory, int32_t bState) { struct ent *e = E(1, "ObjectSelected|%d|%s", iIndex, strCategory); int bChanged = e->v[0] != bState; e->v[0] = bState; STR(E(1, "LastObjectCategory"), strCategory); if (bChanged) CALL(ObjectSelected, iicb, iIndex, bState); return 1; }
+ * as the last object category, later, from another thread at the next frame, as the engine does. */
+struct sel { int i, b; };
+static void *reportSelected(void *p) { struct sel s = *(struct sel *)p; free(p); usleep(20000); CALL(ObjectSelected, iicb, s.i, s.b); return NULL; }
+EXPORT int32_t SetObjectSelected(int32_t iIndex, const char* strCategory, int32_t bState)
+{
+	struct ent *e = E(1, "ObjectSelected|%d|%s", iIndex, strCategory); int bChanged = e->v[0] != bState; pthread_t t; struct sel *s;
+	e->v[0] = bState; STR(E(1, "LastObjectCategory"), strCategory);
+	if (bChanged && (s = malloc(sizeof *s))) { s->i = iIndex; s->b = bState; if (pthread_create(&t, NULL, reportSelected, s) == 0) pthread_detach(t); else free(s); }
+	return 1;
+}
 EXPORT int32_t ClearObjectSelection(int32_t bSilent) { return 1; }
 EXPORT int32_t IsObjectVisible(int32_t iIndex, const char* strCategory) { return (int32_t)E(0, "ObjectVisible|%d|%s", iIndex, strCategory)->v[0]; }
 EXPORT int32_t SetObjectVisible(int32_t iIndex, const char* strCategory, int32_t bState) { struct ent *e = E(1, "ObjectVisible|%d|%s", iIndex, strCategory); e->v[0] = bState; return 1; }
@@ -878,7 +890,7 @@ EXPORT int32_t LoadModelWithPositionTarget(const char *strUrl, double dX, double
 EXPORT int32_t LoadModelWithImage(const char *strUrl, int32_t iImage, int32_t bSuspend) { cloud(strUrl); return load(strUrl); }
 EXPORT int32_t LoadModelWithImageTarget(const char *strUrl, int32_t iImage, double dTX, double dTY, double dTZ, int32_t bSuspend) { cloud(strUrl); return load(strUrl); }
 EXPORT int32_t LoadModelWithPassword(const char *strUrl, const char *strPassword, int32_t bSuspend) { cloud(strUrl); return load(strUrl); }
-EXPORT void CloseModel(void) { if (bModelLoaded) { bModelLoaded = 0; STR(E(1, "ApplicationState"), ""); dropMeasurements(NULL); CALL(ModelClosed, vcb); } }
+EXPORT void CloseModel(void) { if (bModelLoaded) { bModelLoaded = 0; STR(E(1, "ApplicationState"), ""); E(1, "CurrentPanoramaImageIndex")->v[0] = -1; dropMeasurements(NULL); CALL(ModelClosed, vcb); } }
 EXPORT int32_t IsModelLoaded(void) { return bModelLoaded; }
 EXPORT void GetApplicationState(char *sbState, int32_t iLength) { text(sbState, E(0, "ApplicationState")->s, iLength); }
 EXPORT int32_t RestoreApplicationState(const char *strState, int32_t bLoadModel, const char *strModelOverride)

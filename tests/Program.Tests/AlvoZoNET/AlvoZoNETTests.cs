@@ -115,6 +115,8 @@ namespace Program.Tests.AlvoZoNET
 
             global::AlvoZo.NET.AlvoZoNET.EnterProfileMode("0 0 0 2 1 0");
             Assert.Equal(new double[] { 0, 0, 2, 0, 2, 1, 0, 1 }, global::AlvoZo.NET.AlvoZoNET.GetProfileBounds());
+            // the engine is shared by the tests that follow: it leaves profile mode again
+            global::AlvoZo.NET.AlvoZoNET.ExitProfileMode();
         }
     }
 }

@@ -65,8 +65,12 @@ namespace Program.Tests.PANOProcess
                             var page = control.SelectedPage;
                             if (pagesSeen.LastOrDefault() != page.Name) pagesSeen.Add(page.Name);
                             if (page.Name == "_pagePreparsing")
+                            {
                                 cardText = ((DevExpress.XtraGrid.Views.Card.CardView)typeof(NewTaskWizardForm).GetField("_cvPreparsingResults", NonPublic).GetValue(wizard))
                                     .GetRowCellValue(0, (DevExpress.XtraGrid.Columns.GridColumn)typeof(NewTaskWizardForm).GetField("_colParsingResult", NonPublic).GetValue(wizard));
+                                // the result reaches the card once the pre-parsing thread has handed it on
+                                if (string.IsNullOrEmpty(cardText as string)) return;
+                            }
                             if (page.Name == "_pageInput" && ((DataGridView)typeof(NewTaskWizardForm).GetField("_gvSources", NonPublic).GetValue(wizard)).RowCount == 0)
                                 typeof(NewTaskWizardForm).GetMethod("AddPointInputSource", NonPublic).Invoke(wizard, new object[] { lab.File("cloud.las") });
                             if (page.Name == "_pageOutput")

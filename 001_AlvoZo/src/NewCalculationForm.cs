@@ -174,8 +174,9 @@ namespace AlvoZo.
 					case RegionWrapper.RegionType.Polygon:
 						IList<GeoVector3> vertices = new List<GeoVector3>();
 
-						var arrPoints = regionEntry.Points.Split(' ');
-						// Points must be a flat space-separated list of X Y Z triples. Any other
+						var arrPoints = regionEntry.Points.Split(new[] { ' ', ';' }, StringSplitOptions.RemoveEmptyEntries);
+						// Points must be a flat list of X Y Z triples, "x;y;z;" as the regions tool
+						// stores them (or space-separated). Any other
 						// count returns quietly, after the temp directory has been recreated and
 						// ExportDone subscribed.
 						if ((arrPoints.Length % 3) > 0) return;

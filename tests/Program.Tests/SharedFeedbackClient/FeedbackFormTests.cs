@@ -48,6 +48,8 @@ namespace Program.Tests.SharedFeedbackClient
                 TemplateMessageBox box = Application.OpenForms.OfType<TemplateMessageBox>().FirstOrDefault();
                 if (box != null)
                 {
+                    // answered once it is shown (a close before that can be lost, and the box then waits for good)
+                    if (!box.Visible) return;
                     strAnswer = box.Text;
                     box.Close();
                 }

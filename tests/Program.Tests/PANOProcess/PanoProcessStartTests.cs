@@ -146,6 +146,9 @@ namespace Program.Tests.PANOProcess
                 var files = new System.Collections.Generic.Queue<string>(new[] { lab.File("house.obj"), lab.File("ground.xyz") });
                 foreach (var file in files) System.IO.File.WriteAllText(file, "0 0 0\n");
                 var filters = new System.Collections.Generic.List<string>();
+                // Mono's file dialog opens in the desktop folder where it has no last folder of its own, and on a new
+                // machine that folder is missing (it then stops on a message)
+                System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
                 // The file dialog: its filter is noted, the next file typed in and opened.
                 var timer = new System.Windows.Forms.Timer { Interval = 200 };
                 timer.Tick += (s, e) =>

@@ -12,7 +12,7 @@ namespace Program.Tests.AlvoZo.Tools
     public class FavoritesToolTests
     {
         [Fact]
-        public void FavouriteIsSavedAtTheCameraAndItsXyzExportWaitsForALicence()
+        public void FavouriteIsSavedAtTheCameraGoneBackToAndItsXyzExportWaitsForALicence()
         {
             using (var scene = new ToolScene("FavoritesTest"))
             using (var map = new MapForm())
@@ -26,30 +26,16 @@ namespace Program.Tests.AlvoZo.Tools
                 Assert.Equal(5334000, favourite.PositionY);
                 Assert.Equal(500, favourite.PositionZ);
 
+                // going to it, saved outside the panoramas, moves the camera back there
+                Engine.SetCameraPosition(0, 1, 2, 3);
+                ToolScene.Call(tool, "NavigateToFavorite", favourite);
+                Assert.Equal(new[] { 691000.0, 5334000, 500 }, new[] { Engine.GetCameraPositionX(0), Engine.GetCameraPositionY(0), Engine.GetCameraPositionZ(0) });
+
                 // unlicensed, the export stays closed (XYZ export and import run only under a licence): the licence
                 // message comes before any file dialog
                 Assert.Null(scene.Asked);
                 ToolScene.Call(tool, "DoXyzExport");
                 Assert.Equal("TemplateMessageBox", scene.Asked);
-            }
-        }
-
-        [Fact]
-        public void GoingToAFavouriteSavedOutsideThePanoramasMovesTheCameraBack()
-        {
-            using (var scene = new ToolScene("FavoritesTest"))
-            using (var map = new MapForm())
-            using (var tool = (TemplateToolControl)System.Activator.CreateInstance(typeof(TemplateToolControl).Assembly.GetType("AlvoZo.UI.Tools.Favorites.FavoritesForm"), map))
-            {
-                Engine.SetCameraPosition(0, 691000, 5334000, 500);
-                tool.Load();
-                ToolScene.Call(tool, "OnAddBtnClick", null, null);
-                var favourite = ToolScene.Settings<FavoritesSettings>(tool).FavoriteList.Single();
-
-                Engine.SetCameraPosition(0, 1, 2, 3);
-                ToolScene.Call(tool, "NavigateToFavorite", favourite);
-                Assert.Equal(new[] { 691000.0, 5334000, 500 }, new[] { Engine.GetCameraPositionX(0), Engine.GetCameraPositionY(0), Engine.GetCameraPositionZ(0) });
-                Assert.Null(scene.Asked);
             }
         }
     }

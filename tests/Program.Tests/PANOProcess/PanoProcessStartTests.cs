@@ -44,11 +44,15 @@ namespace Program.Tests.PANOProcess
         {
             using (var lab = new PanoProcessLab())
             {
-                PanoProcessLab.WriteLas1(lab.File("cloud.las"), PanoProcessLab.GridPoints(20));
+                // One point 700 km off: the pre-parsing warns that the data spans more than 500 km.
+                var points = PanoProcessLab.GridPoints(20);
+                points.Add(new[] { 1200000.0, 6100000.0, 100.0 });
+                PanoProcessLab.WriteLas1(lab.File("cloud.las"), points);
                 DialogResult result = DialogResult.None;
                 NewTaskWizardForm wizard = null;
                 var pagesSeen = new System.Collections.Generic.List<string>();
                 object cardText = null;
+                int[] cardHeights = null;
                 var said = PanoProcessLab.CloseDialogsDuring(() =>
                 {
                     using (wizard = new NewTaskWizardForm())
@@ -70,6 +74,10 @@ namespace Program.Tests.PANOProcess
                                     .GetRowCellValue(0, (DevExpress.XtraGrid.Columns.GridColumn)typeof(NewTaskWizardForm).GetField("_colParsingResult", NonPublic).GetValue(wizard));
                                 // the result reaches the card once the pre-parsing thread has handed it on
                                 if (string.IsNullOrEmpty(cardText as string)) return;
+                                // The card's row against the heights of its wrapped text and caption.
+                                var table = ((Control)typeof(NewTaskWizardForm).GetField("_gridPreparsingResults", NonPublic).GetValue(wizard)).Controls.OfType<DataGridView>().Single();
+                                Func<string, int, int> wrapped = (text, width) => TextRenderer.MeasureText(text, table.Font, new System.Drawing.Size(width - 6, 0), TextFormatFlags.WordBreak | TextFormatFlags.TextBoxControl).Height;
+                                cardHeights = new[] { table.Rows[0].Height, wrapped((string)cardText, table.Columns[0].Width), wrapped("Coordinates do not match", table.RowHeadersWidth), table.Font.Height };
                             }
                             if (page.Name == "_pageInput" && ((DataGridView)typeof(NewTaskWizardForm).GetField("_gvSources", NonPublic).GetValue(wizard)).RowCount == 0)
                                 typeof(NewTaskWizardForm).GetMethod("AddPointInputSource", NonPublic).Invoke(wizard, new object[] { lab.File("cloud.las") });
@@ -99,8 +107,9 @@ namespace Program.Tests.PANOProcess
                 // The only question on the way: the pre-parsing asks to confirm the input's extent.
                 Assert.True(said.Count == 1 && said[0].StartsWith("Input Boundaries"), string.Join(" | ", said));
                 Assert.Single(wizard.Conversion.Tasks);
-                // The pre-parsing result card shows its text.
-                Assert.False(string.IsNullOrEmpty(cardText as string));
+                // The pre-parsing result card shows its whole warning and caption, each longer than a line.
+                Assert.StartsWith("The data spans more than 500 km.", cardText as string);
+                Assert.True(cardHeights[1] > cardHeights[3] && cardHeights[0] >= cardHeights[1] && cardHeights[0] >= cardHeights[2], string.Join(" ", cardHeights));
             }
         }
 
@@ -134,7 +143,7 @@ namespace Program.Tests.PANOProcess
         }
 
         [Fact]
-        public void MeshAndTerrainButtonsAddTheirKindOfSourceWithTheirFilter()
+        public void MeshAndTerrainButtonsAddTheirKindOfSourceWithTheirFilterFileOrFolderAndItsOffset()
         {
             using (var lab = new PanoProcessLab())
             using (var wizard = new NewTaskWizardForm())
@@ -142,37 +151,58 @@ namespace Program.Tests.PANOProcess
                 var t = typeof(NewTaskWizardForm);
                 var popup = (DevExpress.XtraBars.PopupMenu)t.GetField("_pmAddSource", NonPublic).GetValue(wizard);
                 var addFile = (DevExpress.XtraBars.BarItem)t.GetField("_barBtnAddFile", NonPublic).GetValue(wizard);
-                var rows = ((DataGridView)t.GetField("_gvSources", NonPublic).GetValue(wizard)).Rows;
+                var addFolder = (DevExpress.XtraBars.BarItem)t.GetField("_barBtnAddDirectory", NonPublic).GetValue(wizard);
+                var grid = (DataGridView)t.GetField("_gvSources", NonPublic).GetValue(wizard);
+                var rows = grid.Rows;
                 var files = new System.Collections.Generic.Queue<string>(new[] { lab.File("house.obj"), lab.File("ground.xyz") });
                 foreach (var file in files) System.IO.File.WriteAllText(file, "0 0 0\n");
                 var filters = new System.Collections.Generic.List<string>();
                 // Mono's file dialog opens in the desktop folder where it has no last folder of its own, and on a new
                 // machine that folder is missing (it then stops on a message)
                 System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
-                // The file dialog: its filter is noted, the next file typed in and opened.
+                // Mono's folder dialog finds a folder given to it under its Desktop root only.
+                var folder = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), System.IO.Path.GetFileName(lab.Folder))).FullName;
+                // The file dialog: its filter is noted, the next file typed in and opened; the folder dialog: the folder made
+                // above chosen; the offset dialog: X typed in.
                 var timer = new System.Windows.Forms.Timer { Interval = 200 };
                 timer.Tick += (s, e) =>
                 {
                     var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && f != wizard);
                     if (dialog == null) return;
+                    var tree = Descendants(dialog).OfType<TreeView>().FirstOrDefault();
                     var boxes = Descendants(dialog).Where(c => c.GetType() == typeof(ComboBox)).Cast<ComboBox>().ToList();
-                    filters.Add(boxes.Single(b => b.DropDownStyle == ComboBoxStyle.DropDownList).Text);
-                    boxes.Single(b => b.DropDownStyle == ComboBoxStyle.DropDown).Text = files.Dequeue();
-                    Descendants(dialog).OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                    if (dialog is SourceOffsetForm)
+                        ((TextBox)typeof(SourceOffsetForm).GetField("_textX", NonPublic).GetValue(dialog)).Text = "12.5";
+                    else if (tree != null)
+                        tree.GetType().GetProperty("SelectedPath").SetValue(tree, folder);
+                    else
+                    {
+                        filters.Add(boxes.Single(b => b.DropDownStyle == ComboBoxStyle.DropDownList).Text);
+                        boxes.Single(b => b.DropDownStyle == ComboBoxStyle.DropDown).Text = files.Dequeue();
+                    }
+                    Descendants(dialog).OfType<Button>().First(b => b.Text == "Open" || b.Text == "OK").PerformClick();
                 };
                 wizard.Show();
                 timer.Start();
-                foreach (var button in new[] { "OnAddMeshBtnClick", "OnAddTerrainBtnClick" })
-                {
-                    t.GetMethod(button, NonPublic).Invoke(wizard, new object[] { wizard, EventArgs.Empty });
-                    popup.HidePopup();
-                    addFile.PerformClick(popup.ItemLinks.Cast<DevExpress.XtraBars.BarItemLink>().First(l => l.Item == addFile));
-                }
+                foreach (var item in new[] { addFile, addFolder })
+                    foreach (var button in new[] { "OnAddMeshBtnClick", "OnAddTerrainBtnClick" })
+                    {
+                        t.GetMethod(button, NonPublic).Invoke(wizard, new object[] { wizard, EventArgs.Empty });
+                        popup.HidePopup();
+                        item.PerformClick(popup.ItemLinks.Cast<DevExpress.XtraBars.BarItemLink>().First(l => l.Item == item));
+                    }
+                // A double click on the Type cell of the mesh and of the terrain source edits its offset.
+                foreach (int r in new[] { 0, 1 })
+                    typeof(DataGridView).GetMethod("OnCellDoubleClick", NonPublic).Invoke(grid, new object[] { new DataGridViewCellEventArgs(1, r) });
                 timer.Dispose();
+                System.IO.Directory.Delete(folder);
 
-                Assert.Equal(new[] { "Object Mesh", "Terrain Surface Mesh" }, rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
-                Assert.Equal(new[] { "Object", "Terrain" }, rows.Cast<DataGridViewRow>().Select(r => ((global::AlvoZo.PANOProcess.Mesh.MeshInputSourceDescriptor)r.Tag).Type.ToString()));
+                Assert.Equal(new[] { "Object Mesh", "Terrain Surface Mesh", "Object Mesh", "Terrain Surface Mesh" }, rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
+                Assert.Equal(new[] { "Object", "Terrain", "Object", "Terrain" }, rows.Cast<DataGridViewRow>().Select(r => ((global::AlvoZo.PANOProcess.Mesh.MeshInputSourceDescriptor)r.Tag).Type.ToString()));
+                Assert.Equal(new[] { folder, folder }, rows.Cast<DataGridViewRow>().Skip(2).Select(r => r.Cells[0].Value));
                 Assert.True(filters.Count == 2 && filters[0].StartsWith("Meshes (*.obj") && filters[1].StartsWith("Terrain (*.las"), string.Join(" | ", filters));
+                Assert.Equal(new[] { 12.5m, 12.5m, 0m }, rows.Cast<DataGridViewRow>().Take(3).Select(r => ((global::AlvoZo.PANOProcess.Mesh.MeshInputSourceDescriptor)r.Tag).CoordinateTranslationOffset.X));
+                Assert.StartsWith("12.5", (string)rows[1].Cells[2].Value);
             }
         }
 

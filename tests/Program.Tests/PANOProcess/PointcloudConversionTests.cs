@@ -167,6 +167,11 @@ namespace Program.Tests.PANOProcess
 
                 Assert.Contains("las format", error.Message);
                 Assert.False(File.Exists(lab.File(Path.Combine("out", "pointcloud", "pointcloud.metadata"))));
+
+                // A text cloud whose first line has two columns where three are expected.
+                File.WriteAllText(lab.File("two.xyz"), "500000 5400000\n500001 5400001\n");
+                PanoProcessLab.CloseDialogsDuring(() => error = PanoProcessLab.Run(PanoProcessLab.BuildConversion(new[] { lab.File("two.xyz") }, lab.File("out"))));
+                Assert.Contains("Should have 3 columns instead of 2.", error.Message);
             }
         }
 

@@ -407,8 +407,8 @@ namespace AlvoZo.PANOProcess.Pointcloud.Datasources
                             FoundColums(split.Length);
                             if (!CheckLength(split))
                                 throw new Exception(
-                                    "Error in line! Should have " + split.Length + " columns instead of " +
-                                    ExpectedColumns + ".");
+                                    "Error in line! Should have " + ExpectedColumns + " columns instead of " +
+                                    split.Length + ".");
 
 
                             //go to beginning 
@@ -599,7 +599,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Datasources
                     FoundColums(col.Length);
 
                     if (!CheckLength(col))
-                        throw new Exception("Error in line! Should have " + col.Length + " columns instead of " + ExpectedColumns + ".");
+                        throw new Exception("Error in line! Should have " + ExpectedColumns + " columns instead of " + col.Length + ".");
 
                     //go to beginning 
                     if (!FirstLineAreColumnnames)

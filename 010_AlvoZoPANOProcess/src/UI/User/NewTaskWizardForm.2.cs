@@ -66,9 +66,20 @@ namespace AlvoZo.PANOProcess.UI.User
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void OnAddDirectoryBtnClick(object sender, ItemClickEventArgs e)
     {
+        // The link's Data string (the source kind that the add button set) picks the kind of source added.
         FolderSelectDialog dlg = new FolderSelectDialog();
+        Action<string> addSource = AddPointInputSource;
+        switch(e.Link.Data.ToString())
+        {
+          case "Object Mesh":
+            addSource = AddMeshInputSource;
+            break;
+          case "Terrain Surface Mesh":
+            addSource = AddTerrainInputSource;
+            break;
+        }
         if (dlg.ShowDialog(this) == DialogResult.OK)
-            AddPointInputSource(dlg.SelectedPath);
+            addSource(dlg.SelectedPath);
     }/* OnAddDirectoryBtnClick */
 
     /// <summary>

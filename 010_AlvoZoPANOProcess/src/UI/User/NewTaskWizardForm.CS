@@ -480,7 +480,7 @@ namespace AlvoZo.PANOProcess.UI.User
 			if (columnindex != 1 || e.RowIndex < 0)
 				return;
 
-			var pisd				= (PointInputSourceDescriptor)_gvSources.Rows[e.RowIndex].Tag;
+			var pisd				= (dynamic)_gvSources.Rows[e.RowIndex].Tag; // a point-cloud or mesh source: both hold the offset
 
 			var dlg					= new SourceOffsetForm(pisd.CoordinateTranslationOffset);
 			dlg.ShowDialog(this);

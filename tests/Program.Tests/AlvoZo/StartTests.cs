@@ -250,6 +250,32 @@ namespace Program.Tests.AlvoZo
         }
 
         [Fact]
+        public void AStartWithoutArgumentsTestsTheConnectionForTheDefaultProjectsModel()
+        {
+            FieldInfo online = typeof(TemplateToolControl).GetField("InternetAvailable", BindingFlags.Static | BindingFlags.NonPublic);
+            var client = new LicenseClientNew();
+            try
+            {
+                client.InitAsync(null, "StartTest");
+                typeof(AlvoZoApplication).Assembly.GetType("AlvoZo.Program").GetProperty("LicenseClient", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, client);
+                online.SetValue(null, false);
+                var app = new AlvoZoApplication();
+                using (var form = new AlvoZoForm(Field<string>(app, "_strSolution"), Field<string>(app, "_strProject"), Field<string>(app, "_strModel"),
+                    Field<GeoVector3>(app, "_vecStart"), Field<GeoVector3>(app, "_vecTarget"), Field<int>(app, "_iImage"), Field<Dictionary<string, bool>>(app, "_dicArgs")))
+                {
+                    // The default project's saved context loads its model without LoadModelAsync: without the test the map had no tiles.
+                    RunUntil(form, () => true);
+                    Assert.True((bool)online.GetValue(null));
+                }
+            }
+            finally
+            {
+                typeof(TemplateToolControl).GetProperty("Project", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+                client.ShutDown();
+            }
+        }
+
+        [Fact]
         public void AProjectsBarLayoutIsAppliedWithoutAQuestion()
         {
             var client = new LicenseClientNew();

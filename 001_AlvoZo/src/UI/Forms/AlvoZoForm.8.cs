@@ -224,6 +224,9 @@ namespace AlvoZo.UI.Forms
                 // The project is restored only after all tools exist, because the tool list is
                 // passed in. The same project is shared by the main control and every tool.
                 TemplateToolControl.Project = this._ctrlCalleTo.Project = ProjectHelper.RestoreDefault(this, _listTools);
+                // As after opening a project: the default project's saved context loads its model without
+                // LoadModelAsync, which tests the connection otherwise.
+                TestInternetConnection();
                 foreach (TemplateToolControl ctrlTool in this._listTools)
                 {
                     // The address overlay of the main control is linked to the address tool

@@ -15,6 +15,15 @@ namespace Program.Tests.AlvoZo.Tools
     [Collection("WinForms")]
     public class ProfilesToolTests
     {
+        /// <summary>A left click on a row's Active cell, as the grid's table hands it on.</summary>
+        private static void ClickActive(ProfilesForm tool, int iRow)
+        {
+            var table = Field<DevExpress.XtraGrid.GridControl>(tool, "_gridProfiles").Controls.OfType<DataGridView>().Single();
+            int iColumn = table.Columns.Cast<DataGridViewColumn>().Single(c => c.Tag == Field<DevExpress.XtraGrid.Columns.GridColumn>(tool, "_colActive")).Index;
+            typeof(DevExpress.XtraGrid.Views.Base.ColumnView).GetMethod("OnCellMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(Field<DevExpress.XtraGrid.Views.Grid.GridView>(tool, "_gvProfiles"), new object[] { table, new DataGridViewCellMouseEventArgs(iColumn, iRow, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)) });
+        }
+
         [Fact]
         public void AClickOnAProfilesActiveCellKeepsItActiveAndEnablesTheActiveProfile()
         {
@@ -29,19 +38,42 @@ namespace Program.Tests.AlvoZo.Tools
                 tool.AddProfile("Cut", new List<GeoVector3> { new GeoVector3(0.0, 0.0, 1.0), new GeoVector3(10.0, 0.0, 3.0) });
 
                 // a click on its Active cell, as the grid's table hands it on
-                var view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(tool, "_gvProfiles");
-                var active = Field<DevExpress.XtraGrid.Columns.GridColumn>(tool, "_colActive");
-                var table = Field<DevExpress.XtraGrid.GridControl>(tool, "_gridProfiles").Controls.OfType<DataGridView>().Single();
-                int iColumn = table.Columns.Cast<DataGridViewColumn>().Single(c => c.Tag == active).Index;
-                typeof(DevExpress.XtraGrid.Views.Base.ColumnView).GetMethod("OnCellMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(view, new object[] { table, new DataGridViewCellMouseEventArgs(iColumn, 0, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)) });
+                ClickActive(tool, 0);
 
                 // the profile stays active, the engine is in profile mode and the active profile's group can be used
-                Assert.Equal(true, view.GetRowCellValue(0, active));
+                Assert.Equal(true, Field<DevExpress.XtraGrid.Views.Grid.GridView>(tool, "_gvProfiles").GetRowCellValue(0, Field<DevExpress.XtraGrid.Columns.GridColumn>(tool, "_colActive")));
                 Assert.Equal(1, Engine.IsInProfileMode());
                 Assert.True(Field<Control>(tool, "_grpActiveProfile").Enabled);
                 Engine.ExitProfileMode();
                 Assert.False(Field<Control>(tool, "_grpActiveProfile").Enabled);
+            }
+        }
+
+        [Fact]
+        public void SwitchingTheActiveProfileUpOrDownLeavesOnlyTheClickedOneActiveWithTheEngineOnItsPoints()
+        {
+            using (var scene = new ToolScene("ProfilesTest"))
+            using (var map = new MapForm())
+            using (var tool = new ProfilesForm(map))
+            using (var form = new Form())
+            {
+                form.Controls.Add(tool);
+                form.Show();
+                tool.Load();
+                for (int i = 0; i < 3; i++)
+                    tool.AddProfile("Cut " + i, new List<GeoVector3> { new GeoVector3(10.0 * i, 0.0, 1.0), new GeoVector3(10.0 * i + 5.0, 0.0, 3.0) });
+                var profiles = Settings<global::AlvoZo.XML.Tools.ProfileSettings>(tool).Profiles;
+
+                // the last one, then upwards to the first (the first stayed unticked and the last ticked), then downwards
+                foreach (int iRow in new[] { 2, 0, 1 })
+                {
+                    ClickActive(tool, iRow);
+                    Assert.Equal(new[] { iRow == 0, iRow == 1, iRow == 2 }, profiles.Select(p => p.Active));
+                    Assert.Equal(10.0 * iRow, Engine.GetProfileBounds()[0]);
+                }
+                // unticking it leaves profile mode
+                ClickActive(tool, 1);
+                Assert.Equal(0, Engine.IsInProfileMode());
             }
         }
     }

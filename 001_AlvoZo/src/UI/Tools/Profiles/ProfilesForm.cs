@@ -1137,12 +1137,10 @@ namespace AlvoZo.UI.Tools.Profiles
 
                         if (ReferenceEquals(e.Column, _colActive))
                         {
-                            wrapper.Active = !wrapper.Active;
-                            _gvProfiles.RefreshRow(e.RowHandle);
-
-                            // Any profile already in profile mode is exited before entering with
-                            // the new points.
-                            if (wrapper.Active)
+                            // Any profile already in profile mode is exited before the clicked one
+                            // is ticked and entered with its points, so the inactive report clears
+                            // the old one.
+                            if (!wrapper.Active)
                             {
                                 var activeWrapper = GetActiveProfileWrapper();
                                 if (activeWrapper != null)
@@ -1150,12 +1148,15 @@ namespace AlvoZo.UI.Tools.Profiles
                                     AlvoZoNET.ExitProfileMode();
                                 }
 
+                                wrapper.Active = true;
                                 AlvoZoNET.EnterProfileMode(wrapper.Points);
                             }
                             else
                             {
+                                wrapper.Active = false;
                                 AlvoZoNET.ExitProfileMode();
                             }
+                            _gvProfiles.RefreshRow(e.RowHandle);
                             // Toggled here, so the cell's check editor doesn't toggle it back.
                             e.Handled = true;
                         }

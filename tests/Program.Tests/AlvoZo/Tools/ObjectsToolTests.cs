@@ -63,17 +63,18 @@ namespace Program.Tests.AlvoZo.Tools
                     tool.Load();
                     ToolScene.Call(tool, "OnModelLoaded");
                     Engine.SetCameraDirection(0, 0, 1, 0);
-                    Engine.SetCameraPosition(0, 690000, 5333000, 500);
-                    tool.CreateObject(ObjectSettings.ObjectWrapper.ObjectTypeBox, AlvoZoProject.ObjectInsertMode.InFrontOfCamera);
-                    Engine.SetCameraPosition(0, 691000, 5334000, 502);
-
-                    // the grid focuses the new object and selects it in the engine, which reports it selected later: its values
-                    // fill the Selected object group
-                    tool.CreateObject(ObjectSettings.ObjectWrapper.ObjectTypeBox, AlvoZoProject.ObjectInsertMode.InFrontOfCamera);
                     var northing = ToolScene.Field<DevExpress.XtraEditors.SpinEdit>(tool, "_udNorthing");
-                    for (System.DateTime end = System.DateTime.Now.AddSeconds(5); northing.Value != 5334005 && System.DateTime.Now < end; System.Threading.Thread.Sleep(10))
-                        System.Windows.Forms.Application.DoEvents();
-                    Assert.Equal(new[] { 691000m, 5334005m, 502m }, new[] { ToolScene.Field<DevExpress.XtraEditors.SpinEdit>(tool, "_udEasting").Value, northing.Value, ToolScene.Field<DevExpress.XtraEditors.SpinEdit>(tool, "_udHeightPos").Value });
+
+                    // the grid focuses each new object, the first in the empty list too (its group row was focused first), and
+                    // selects it in the engine, which reports it selected later: its values fill the Selected object group
+                    for (int i = 0; i < 2; i++)
+                    {
+                        Engine.SetCameraPosition(0, 690000 + 1000 * i, 5333000 + 1000 * i, 500 + 2 * i);
+                        tool.CreateObject(ObjectSettings.ObjectWrapper.ObjectTypeBox, AlvoZoProject.ObjectInsertMode.InFrontOfCamera);
+                        for (System.DateTime end = System.DateTime.Now.AddSeconds(5); northing.Value != 5333005 + 1000 * i && System.DateTime.Now < end; System.Threading.Thread.Sleep(10))
+                            System.Windows.Forms.Application.DoEvents();
+                        Assert.Equal(new[] { 690000m + 1000 * i, 5333005m + 1000 * i, 500m + 2 * i }, new[] { ToolScene.Field<DevExpress.XtraEditors.SpinEdit>(tool, "_udEasting").Value, northing.Value, ToolScene.Field<DevExpress.XtraEditors.SpinEdit>(tool, "_udHeightPos").Value });
+                    }
                     Assert.Null(scene.Asked);
                 }
             }

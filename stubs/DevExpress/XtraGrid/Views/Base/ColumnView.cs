@@ -637,8 +637,8 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             BuildGroups();
             ShowRows();
-            // The focused row stays on its row object where it is still there.
-            int iNew = focused != null && _list != null ? GetRowHandle(_list.IndexOf(focused)) : (_order.Count > 0 ? 0 : GridControl.InvalidRowHandle);
+            // The focused row stays on its row object where it is still there, else it is the first row shown (a grouped view's first group row).
+            int iNew = focused != null && _list != null ? GetRowHandle(_list.IndexOf(focused)) : (_display.Count > 0 ? _display[0] : GridControl.InvalidRowHandle);
             if (iNew == GridControl.InvalidRowHandle && _order.Count > 0) iNew = Math.Min(Math.Max(_iFocused, 0), _order.Count - 1);
             _bRowModified = false;
             if (iNew != _iFocused) SetFocusedRow(iNew, true);

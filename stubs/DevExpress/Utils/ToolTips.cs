@@ -45,14 +45,14 @@ namespace DevExpress.Utils
 		public void SetAllowHtmlText(Control control, DefaultBoolean allow) { }
 		public void SetToolTipIconType(Control control, ToolTipIconType type) { }
 
-		/// <summary>Shows a hint with a title at the mouse position.</summary>
+		/// <summary>Shows a hint with a title at the mouse position, until its delay is over.</summary>
 		public void ShowHint(string text, string title)
 		{
 			Form form = _hintForm = Form.ActiveForm;
 			if (form == null) return;
 			_toolTip.ToolTipTitle = title ?? "";
 			Point p = form.PointToClient(Control.MousePosition);
-			_toolTip.Show(text ?? "", form, p.X + 16, p.Y + 16);
+			_toolTip.Show(text ?? "", form, p.X + 16, p.Y + 16, AutoPopDelay);
 		}
 
 		/// <summary>Shows a hint at the mouse position.</summary>

@@ -82,6 +82,44 @@ namespace Program.Tests.AlvoZo
             }
         }
 
+        [Fact]
+        public void ATilesHintOnTheStartScreenGoesAfterItsDelay()
+        {
+            var settings = global::AlvoZo.XML.Applications.AlvoZoSettings.GetInstance();
+            settings.AddModelMruEntry("Hint", "/tmp/hint.ccf");
+            try
+            {
+                using (var form = new Form { Width = 800, Height = 600 })
+                using (var start = new global::AlvoZo.UI.Controls.StartControl { Dock = DockStyle.Fill })
+                {
+                    form.Controls.Add(start);
+                    form.Show();
+                    // the test's display has no window manager to make the form active: it is given the input focus as one would
+                    Type x11 = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11");
+                    MethodInfo focus = x11.GetMethod("XSetInputFocus", BindingFlags.Static | BindingFlags.NonPublic);
+                    focus.Invoke(null, new[] { x11.GetField("DisplayHandle", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null), form.Handle, Enum.ToObject(focus.GetParameters()[2].ParameterType, 2), IntPtr.Zero });
+                    Application.DoEvents();
+                    var tiles = (DevExpress.XtraEditors.TileControl)typeof(global::AlvoZo.UI.Controls.StartControl).GetField("_ctrlTiles", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(start);
+                    var hints = typeof(global::AlvoZo.UI.Controls.StartControl).GetField("_ctrlToolTips", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(start);
+                    var tip = (ToolTip)hints.GetType().GetField("_toolTip", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(hints);
+                    var window = (Control)typeof(ToolTip).GetField("tooltip_window", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tip);
+
+                    // the pointer on a tile shows its hint, which goes after its delay though no move over the start screen hides it
+                    var at = Enumerable.Range(0, 400).Select(i => new System.Drawing.Point(i % 20 * tiles.Width / 20, i / 20 * tiles.Height / 20)).First(p => tiles.CalcHitInfo(p).InItem);
+                    Cursor.Position = tiles.PointToScreen(at);
+                    typeof(Control).GetMethod("OnMouseMove", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tiles, new object[] { new MouseEventArgs(MouseButtons.None, 0, at.X, at.Y, 0) });
+                    Assert.True(window.Visible);
+                    for (var watch = Stopwatch.StartNew(); window.Visible && watch.ElapsedMilliseconds < 8000; System.Threading.Thread.Sleep(10))
+                        Application.DoEvents();
+                    Assert.False(window.Visible);
+                }
+            }
+            finally
+            {
+                settings.NamedModelMruList.RemoveAt(0);
+            }
+        }
+
         /// <summary>
         /// Runs the main form, closing each dialog of the start (licence, unlicensed hint, a project's missing model) as a user
         /// would, until bDone gives true or a minute has passed; then lets the form's tools go.

@@ -329,7 +329,7 @@ EXPORT int32_t SavePanoramaMetadataToSpatialDb(const char* strDbFilename, int32_
 }
 EXPORT void SavePanoramaImage(const char* strFilename) { }
 /* ---- measuring: StartMeasurement opens a measurement of its type in its category (the category's next index,
- * MeasurementStarted); each point picked in the 3D view is added to it (PickMeasurementPoint, the stand-in's own
+ * shown, MeasurementStarted); each point picked in the 3D view is added to it (PickMeasurementPoint, the stand-in's own
  * export standing in for the user's click, for tests and runs by hand: MeasurementSegmentAdded); StopMeasurement
  * ends it (MeasurementStopped with its length and height difference), cancelled it is dropped (index -1). The
  * category of the measurement last started is the one that GetLastMeasurementCategory gives. ---- */
@@ -349,6 +349,7 @@ EXPORT int32_t StartMeasurement(int32_t iType, const char* strCategory, float fO
 	if (m->v[0]) return 0;
 	STR(m, strCategory); m->v[0] = 1; m->v[1] = next("Measurement", strCategory); m->v[2] = iType;
 	e = E(1, "Measurement|%d|%s", (int32_t)m->v[1], strCategory); e->v[0] = iType; e->v[1] = e->v[2] = 0; e->n = 0;
+	E(1, "MeasurementVisible|%d|%s", (int32_t)m->v[1], strCategory)->v[0] = 1;
 	CALL(MeasurementStarted, iicb, (int32_t)m->v[1], iType);
 	return 1;
 }
@@ -403,7 +404,8 @@ static double area(int32_t iIndex, const char *strCategory, int b3d)
 }
 EXPORT float GetMeasurementArea2d(int32_t iIndex, const char* strCategory) { return (float)area(iIndex, strCategory, 0); }
 EXPORT float GetMeasurementArea3d(int32_t iIndex, const char* strCategory) { return (float)area(iIndex, strCategory, 1); }
-EXPORT float GetMeasurementSlope(int32_t iIndex, const char* strCategory) { return 0; }
+/* Slope of the measurement's line in degrees: its rise (last z less first z) over its length in x and y. */
+EXPORT float GetMeasurementSlope(int32_t iIndex, const char* strCategory) { return (float)(atan2(rise(E(0, "Measurement|%d|%s", iIndex, strCategory)), length(iIndex, strCategory, 0)) * 57.29577951308232); }
 EXPORT void SaveMeasurement(int32_t iIndex, const char* strCategory, const char* strFilename) { }
 /* Removing a measurement moves the ones after it down one index, with their caption, colour, selection and visibility
  * (the tools drop the same index from their lists). */
@@ -930,6 +932,7 @@ EXPORT int32_t RestoreMeasurement(int32_t iType, const char *strCategory, void *
 	int32_t iIndex = next("Measurement", strCategory);
 	struct ent *e = E(1, "Measurement|%d|%s", iIndex, strCategory);
 	e->v[0] = iType; e->v[1] = fYaw; e->v[2] = fPitch; e->n = iPoints / 3;
+	E(1, "MeasurementVisible|%d|%s", iIndex, strCategory)->v[0] = 1;
 	e->p = malloc(sizeof(double) * (iPoints > 0 ? iPoints : 1)); memcpy(e->p, ptrPoints, sizeof(double) * (iPoints > 0 ? iPoints : 0));
 	return iIndex;
 }

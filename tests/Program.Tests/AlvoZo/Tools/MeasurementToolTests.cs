@@ -55,6 +55,10 @@ namespace Program.Tests.AlvoZo.Tools
                 Assert.Equal(Engine.MT_DISTANCE, measurement.Type);
                 Assert.Equal("10 20 1.5 13 24 2.5", measurement.Points);
                 Assert.Equal(5.0, measurement.Geometry.Length, 6);
+                // listed shown, as the engine shows a new one; selected, its slope is that of a 1 m rise over 5 m
+                Assert.True(measurement.Visible);
+                Call(tool, "UpdateMeasurementValues", measurement);
+                Assert.Equal("11.31\u00b0", Field<TextEdit>(tool, "_textSlope").Text);
                 // no fault in the engine's handlers showed an error dialog
                 Assert.Null(scene.Asked);
             }
@@ -90,7 +94,10 @@ namespace Program.Tests.AlvoZo.Tools
                 tool.Load();
                 // the map hands its outline over as "x;y;0;..."; the tool keeps the engine's points
                 Assert.True(tool.AddMeasurementSync("Drawn", 3, "0;0;0;10;0;0;0;10;0", 2, true) >= 0);
-                Assert.Equal(50, Settings<MeasurementSettings>(tool).MeasurementList.Single().Geometry.Area);
+                var measurement = Settings<MeasurementSettings>(tool).MeasurementList.Single();
+                Assert.Equal(50, measurement.Geometry.Area);
+                // shown, so the map draws it
+                Assert.True(measurement.Visible);
                 Assert.Null(scene.Asked);
             }
         }

@@ -80,7 +80,9 @@ EXPORT int32_t GetSelectedFeature(char* sbId, char* sbCategory, char* sbAction) 
 /* The stand-in has no feature in focus: the caller's values stand. */
 EXPORT int32_t GetFocusFeature(int32_t *piId, char *sbContext, char *sbDataSource, int32_t *pbBase) { TXT(sbContext, ""); TXT(sbDataSource, ""); return 0; }
 EXPORT void GetDoubleClickedFeature(char* sbId, char* sbCategory, char* sbAction) { TXT(sbId, ""); TXT(sbCategory, ""); TXT(sbAction, ""); }
-EXPORT void GetCreatedFeatureLayer(char* sbLayer, char* sbCategory, char* sbSource) { TXT(sbLayer, ""); TXT(sbCategory, ""); TXT(sbSource, ""); }
+/* The layer that CreateFeatureLayerAsync created last, or failed to: its name, category and source. */
+static char createdLayer[3][1024];
+EXPORT void GetCreatedFeatureLayer(char* sbLayer, char* sbCategory, char* sbSource) { TXT(sbLayer, createdLayer[0]); TXT(sbCategory, createdLayer[1]); TXT(sbSource, createdLayer[2]); }
 EXPORT void GetRequestedObjectContextMenuProperties(char* sbId, char* sbCategory) { TXT(sbId, ""); TXT(sbCategory, ""); }
 EXPORT void RequestRender(void) { }
 EXPORT void SaveGeoreferencedOrthoView(const char* strFilename) { }
@@ -696,7 +698,15 @@ EXPORT int32_t CreateFeatureLayer(const char* strName, const char* strCategory, 
 	STR(E(1, "FeatureLayerSymbolAttributeName|%d|%s", i, strCategory), strSymbolAttribute);
 	return i;
 }
-EXPORT int32_t CreateFeatureLayerAsync(const char* strName, const char* strCategory, const char* strSource, const char* strIdAttribute, const char* strLabelAttribute, const char* strHeightAttribute, const char* strScaleAttribute, const char* strColorAttribute, const char* strActionAttribute, const char* strSymbolAttribute, const char* strInternalVisibleAttribute, const char* strInternalColorAttribute, const char* strInternalTimestampAttribute, const char* strInternalTypeAttribute, int32_t iSourceType, const char* strUserPwd, int32_t bHideInitially) { return 1; }
+/* Creates the layer as CreateFeatureLayer does and reports it created with its index (FeatureLayerCreated), where
+ * the program then sets its properties; a SpatiaLite file (FST_SPATIALITE, 0) that can't be read is reported failed. */
+EXPORT int32_t CreateFeatureLayerAsync(const char* strName, const char* strCategory, const char* strSource, const char* strIdAttribute, const char* strLabelAttribute, const char* strHeightAttribute, const char* strScaleAttribute, const char* strColorAttribute, const char* strActionAttribute, const char* strSymbolAttribute, const char* strInternalVisibleAttribute, const char* strInternalColorAttribute, const char* strInternalTimestampAttribute, const char* strInternalTypeAttribute, int32_t iSourceType, const char* strUserPwd, int32_t bHideInitially)
+{
+	snprintf(createdLayer[0], sizeof createdLayer[0], "%s", strName ? strName : ""); snprintf(createdLayer[1], sizeof createdLayer[1], "%s", strCategory ? strCategory : ""); snprintf(createdLayer[2], sizeof createdLayer[2], "%s", strSource ? strSource : "");
+	if (iSourceType == 0 && (!strSource || access(strSource, R_OK) != 0)) { CALL(FeatureLayerCreationFailed, vcb); return 1; }
+	CALL(FeatureLayerCreated, icb, CreateFeatureLayer(strName, strCategory, strSource, strIdAttribute, strLabelAttribute, strHeightAttribute, strScaleAttribute, strColorAttribute, strActionAttribute, strSymbolAttribute, strInternalVisibleAttribute, strInternalColorAttribute, strInternalTimestampAttribute, strInternalTypeAttribute, iSourceType, strUserPwd, bHideInitially));
+	return 1;
+}
 EXPORT int32_t SerializeFeatures(int32_t iLayer, const char* strCategory, const char* strFilename, double dPosX, double dPosY, double dPosZ, float fRadius) { return 1; }
 EXPORT int32_t GetFeatureLayerCategoryCount(void) { return 0; }
 EXPORT int32_t GetFeatureLayerCategoryName(int32_t iIndex, char* sbName) { TXT(sbName, ""); return 0; }
@@ -741,7 +751,8 @@ EXPORT int32_t SetFeatureLayerGeometryVisible(int32_t iLayer, const char* strCat
 EXPORT int32_t AreFeatureLayerLabelsVisible(int32_t iLayer, const char* strCategory) { return (int32_t)E(0, "FeatureLayerLabelsVisible|%d|%s", iLayer, strCategory)->v[0]; }
 EXPORT int32_t SetFeatureLayerLabelsVisible(int32_t iLayer, const char* strCategory, int32_t bVisible) { struct ent *e = E(1, "FeatureLayerLabelsVisible|%d|%s", iLayer, strCategory); e->v[0] = bVisible; return 1; }
 EXPORT int32_t GetFeatureLayerStyle(int32_t iLayer, const char* strCategory, int32_t iType) { return (int32_t)E(0, "FeatureLayerStyle|%d|%s|%d", iLayer, strCategory, iType)->v[0]; }
-EXPORT int32_t SetFeatureLayerStyle(int32_t iLayer, const char* strCategory, int32_t iPointStyle, int32_t iLineStyle, int32_t iPolygonStyle) { struct ent *e = E(1, "FeatureLayerStyle|%d|%s|%d", iLayer, strCategory, iPointStyle); e->v[0] = iLineStyle; e->v[1] = iPolygonStyle; return 1; }
+/* A style for each geometry kind: 0 points, 1 lines, 2 polygons, as GetFeatureLayerStyle asks for them. */
+EXPORT int32_t SetFeatureLayerStyle(int32_t iLayer, const char* strCategory, int32_t iPointStyle, int32_t iLineStyle, int32_t iPolygonStyle) { E(1, "FeatureLayerStyle|%d|%s|0", iLayer, strCategory)->v[0] = iPointStyle; E(1, "FeatureLayerStyle|%d|%s|1", iLayer, strCategory)->v[0] = iLineStyle; E(1, "FeatureLayerStyle|%d|%s|2", iLayer, strCategory)->v[0] = iPolygonStyle; return 1; }
 EXPORT int32_t IsFeatureLayerMeasureVisible(int32_t iLayer, const char* strCategory) { return (int32_t)E(0, "FeatureLayerMeasureVisible|%d|%s", iLayer, strCategory)->v[0]; }
 EXPORT int32_t SetFeatureLayerMeasureVisible(int32_t iLayer, const char* strCategory, int32_t bVisible) { struct ent *e = E(1, "FeatureLayerMeasureVisible|%d|%s", iLayer, strCategory); e->v[0] = bVisible; return 1; }
 EXPORT int32_t IsFeatureLayerOffsetRelativeToTerrain(int32_t iLayer, const char* strCategory) { return (int32_t)E(0, "FeatureLayerOffsetRelativeToTerrain|%d|%s", iLayer, strCategory)->v[0]; }
@@ -892,7 +903,9 @@ EXPORT int32_t LoadModelWithPositionTarget(const char *strUrl, double dX, double
 EXPORT int32_t LoadModelWithImage(const char *strUrl, int32_t iImage, int32_t bSuspend) { cloud(strUrl); return load(strUrl); }
 EXPORT int32_t LoadModelWithImageTarget(const char *strUrl, int32_t iImage, double dTX, double dTY, double dTZ, int32_t bSuspend) { cloud(strUrl); return load(strUrl); }
 EXPORT int32_t LoadModelWithPassword(const char *strUrl, const char *strPassword, int32_t bSuspend) { cloud(strUrl); return load(strUrl); }
-EXPORT void CloseModel(void) { if (bModelLoaded) { bModelLoaded = 0; STR(E(1, "ApplicationState"), ""); E(1, "CurrentPanoramaImageIndex")->v[0] = -1; dropMeasurements(NULL); CALL(ModelClosed, vcb); } }
+/* Closing the model drops its feature layers too: the tools create theirs again for the next model. */
+static void dropFeatureLayers(void) { struct ent *e; pthread_mutex_lock(&mtx); for (e = entries; e; e = e->next) if (!strncmp(e->k, "FeatureLayerCount|", 18)) e->v[0] = 0; pthread_mutex_unlock(&mtx); }
+EXPORT void CloseModel(void) { if (bModelLoaded) { bModelLoaded = 0; STR(E(1, "ApplicationState"), ""); E(1, "CurrentPanoramaImageIndex")->v[0] = -1; dropMeasurements(NULL); dropFeatureLayers(); CALL(ModelClosed, vcb); } }
 EXPORT int32_t IsModelLoaded(void) { return bModelLoaded; }
 EXPORT void GetApplicationState(char *sbState, int32_t iLength) { text(sbState, E(0, "ApplicationState")->s, iLength); }
 EXPORT int32_t RestoreApplicationState(const char *strState, int32_t bLoadModel, const char *strModelOverride)

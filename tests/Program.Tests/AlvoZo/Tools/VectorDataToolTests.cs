@@ -493,12 +493,20 @@ namespace Program.Tests.AlvoZo.Tools
             using (var address = new global::AlvoZo.UI.Tools.Address.AddressForm())
             using (var vector = new global::AlvoZo.UI.Tools.VectorData.VectorDataForm(map, address))
             {
-                var layer = new VectorDataSettings.LayerWrapper("trees") { IdAttribute = "id", SourceAbs = Path.Combine(_strFolder, "layer.sqlite") };
+                var layer = new VectorDataSettings.LayerWrapper("trees") { IdAttribute = "id", Source = "layer.sqlite", SourceAbs = Path.Combine(_strFolder, "layer.sqlite"), Selectable = true, LabelsVisible = true, GeometryVisible = true };
                 ToolScene.Settings<VectorDataSettings>(vector).Layers.Add(layer);
                 // its handle made with the model loaded, the tool starts (InitializeUi)
                 Assert.NotEqual(IntPtr.Zero, vector.Handle);
                 Assert.Same(layer, ToolScene.Field<DevExpress.XtraBars.BarEditItem>(vector, "_barComboFeaturesLayer").EditValue);
                 Assert.Equal(1, ToolScene.Field<DevExpress.XtraGrid.Views.Grid.GridView>(vector, "_gvData").RowCount);
+                // the model loaded, the engine makes the layer and the tool sets the project's properties on it: its properties dialog shows them
+                ToolScene.Call(vector, "OnModelLoaded");
+                using (var form = (System.Windows.Forms.Form)Activator.CreateInstance(Tool("LayerPropertiesForm"), vector.GetFeatureLayerIndex(layer), layer, new List<(string, string)>(), global::AlvoZo.UI.Tools.VectorData.VectorDataForm.CategoryName))
+                {
+                    form.Show();
+                    Assert.Equal(new object[] { true, true, true, 1m }, new object[] { ToolScene.Field<System.Windows.Forms.CheckBox>(form, "_checkSelectable").Checked, ToolScene.Field<System.Windows.Forms.CheckBox>(form, "_checkLabelsVisible").Checked,
+                                                                           ToolScene.Field<System.Windows.Forms.CheckBox>(form, "_checkGeometryVisible").Checked, ToolScene.Field<System.Windows.Forms.NumericUpDown>(form, "_spinScale").Value });
+                }
             }
         }
 

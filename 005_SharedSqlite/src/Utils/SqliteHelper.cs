@@ -820,14 +820,9 @@ namespace Shared.Sqlite.Utils
                 }
             }
 
-            if(strSql.IndexOf('[' + strTableName + ']') > 0)
-            {
-                strSql = strSql.Replace(strTableName, strBackupName);
-            }
-            else
-            {
-                strSql = strSql.Replace(strTableName, strBackupName);
-            }
+            // Only the table's own name, the first after "CREATE TABLE", becomes the copy's: a column's name may hold it.
+            int iName = strSql.IndexOf(strTableName, "CREATE TABLE".Length, StringComparison.Ordinal);
+            strSql = strSql.Substring(0, iName) + strBackupName + strSql.Substring(iName + strTableName.Length);
             // Only a column name written in square brackets in the stored CREATE statement is
             // renamed in the copy's definition.
             strSql = strSql.Replace("[" + strOldName + "]", QuoteIdentifier(strNewName));
@@ -953,14 +948,9 @@ namespace Shared.Sqlite.Utils
                 }
             }
 
-            if(strSql.IndexOf('[' + strTableName + ']') > 0)
-            {
-                strSql = strSql.Replace(strTableName, strBackupName);
-            }
-            else
-            {
-                strSql = strSql.Replace(strTableName, strBackupName);
-            }
+            // Only the table's own name, the first after "CREATE TABLE", becomes the copy's: a column's name may hold it.
+            int iName = strSql.IndexOf(strTableName, "CREATE TABLE".Length, StringComparison.Ordinal);
+            strSql = strSql.Substring(0, iName) + strBackupName + strSql.Substring(iName + strTableName.Length);
             strSql = strSql.Replace(", CONSTRAINT[sqlite_autoindex_Parcelles_1] PRIMARY KEY([ROWID])", "");
             strSql = strSql.Replace("PRIMARY KEY AUTOINCREMENT NOT NULL,", "");
 

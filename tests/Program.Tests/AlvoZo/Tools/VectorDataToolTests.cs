@@ -371,7 +371,7 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         /// <summary>The import dialog converts the file with its own ogr2ogr call and imports the one layer; its name, X, Y, SRID and the table's geometry columns.</summary>
-        private object[] ImportThroughOgr2ogr(string strFile)
+        private object[] ImportThroughOgr2ogr(string strFile, int iSrid = 25832)
         {
             SetModelSrid(25832);
             global::AlvoZo.NET.AlvoZoNET.Initialize(IntPtr.Zero, IntPtr.Zero);
@@ -391,7 +391,7 @@ namespace Program.Tests.AlvoZo.Tools
                 int iErrors = ClosingBoxes(() =>
                 {
                     form.Show();
-                    ((System.Windows.Forms.NumericUpDown)field("_udSrid")).Value = 25832;
+                    ((System.Windows.Forms.NumericUpDown)field("_udSrid")).Value = iSrid;
                     ((System.Windows.Forms.TextBox)field("_textPath")).Text = strFile;
                     type.GetMethod("OnLoadBtnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
                     wait(() => field("_launcher") == null);
@@ -462,6 +462,23 @@ namespace Program.Tests.AlvoZo.Tools
             Assert.Equal(5316356, (double)arrValues[2], 0);
             Assert.Equal(25832, arrValues[3]);
             // the table holds the one reprojected geometry column
+            Assert.Equal(new[] { "geometry_temp" }, arrValues[4]);
+        }
+
+        [Fact]
+        public void ShapefileInWgs84WhoseFieldNamesHoldTheLayersNameIsReprojected()
+        {
+            // "hydrant" with "hydrant_id" and "hydrant_ty" (EPSG:4326): the import reprojects it to the model's EPSG:25832
+            string strShp = Path.Combine(_strFolder, "shp", "hydrant.shp");
+            Directory.CreateDirectory(Path.GetDirectoryName(strShp));
+            var attributes = new NetTopologySuite.Features.AttributesTable { { "name", "H1" }, { "hydrant_id", 7 }, { "hydrant_ty", "UF" } };
+            Shapefile.WriteAllFeatures(new[] { new NetTopologySuite.Features.Feature(new Point(9.0, 48.0), attributes) }, strShp);
+            var arrValues = ImportThroughOgr2ogr(strShp, 4326);
+            Assert.Equal("H1", arrValues[0]);
+            Assert.Equal(500000, (double)arrValues[1], 0);
+            Assert.Equal(5316300, (double)arrValues[2], 0);
+            Assert.Equal(25832, arrValues[3]);
+            // the old geometry column is dropped: the table holds the one reprojected column
             Assert.Equal(new[] { "geometry_temp" }, arrValues[4]);
         }
 

@@ -345,13 +345,21 @@ static double length(int32_t iIndex, const char *strCategory, int b3d)
 	return d;
 }
 static float rise(struct ent *e) { return e->n > 1 ? (float)(e->p[3 * e->n - 1] - e->p[2]) : 0; }
+/* A new measurement is shown, in the measurement colour (CS_MEASUREMENT_COLOR, 57) as last set; until one is set, in
+ * opaque yellow, the measuring tool's default colour. */
+static void shown(int32_t iIndex, const char *strCategory)
+{
+	struct ent *c = E(0, "Color|57"), *e = E(1, "MeasurementColor|%d|%s", iIndex, strCategory);
+	E(1, "MeasurementVisible|%d|%s", iIndex, strCategory)->v[0] = 1;
+	if (c == &empty) { e->v[0] = e->v[1] = e->v[3] = 255; e->v[2] = 0; } else memcpy(e->v, c->v, 4 * sizeof *e->v);
+}
 EXPORT int32_t StartMeasurement(int32_t iType, const char* strCategory, float fOffset)
 {
 	struct ent *m = E(1, "Measuring"), *e;
 	if (m->v[0]) return 0;
 	STR(m, strCategory); m->v[0] = 1; m->v[1] = next("Measurement", strCategory); m->v[2] = iType;
 	e = E(1, "Measurement|%d|%s", (int32_t)m->v[1], strCategory); e->v[0] = iType; e->v[1] = e->v[2] = 0; e->n = 0;
-	E(1, "MeasurementVisible|%d|%s", (int32_t)m->v[1], strCategory)->v[0] = 1;
+	shown((int32_t)m->v[1], strCategory);
 	CALL(MeasurementStarted, iicb, (int32_t)m->v[1], iType);
 	return 1;
 }
@@ -945,7 +953,7 @@ EXPORT int32_t RestoreMeasurement(int32_t iType, const char *strCategory, void *
 	int32_t iIndex = next("Measurement", strCategory);
 	struct ent *e = E(1, "Measurement|%d|%s", iIndex, strCategory);
 	e->v[0] = iType; e->v[1] = fYaw; e->v[2] = fPitch; e->n = iPoints / 3;
-	E(1, "MeasurementVisible|%d|%s", iIndex, strCategory)->v[0] = 1;
+	shown(iIndex, strCategory);
 	e->p = malloc(sizeof(double) * (iPoints > 0 ? iPoints : 1)); memcpy(e->p, ptrPoints, sizeof(double) * (iPoints > 0 ? iPoints : 0));
 	return iIndex;
 }

@@ -96,8 +96,8 @@ namespace Program.Tests.AlvoZo.Tools
                 Assert.True(tool.AddMeasurementSync("Drawn", 3, "0;0;0;10;0;0;0;10;0", 2, true) >= 0);
                 var measurement = Settings<MeasurementSettings>(tool).MeasurementList.Single();
                 Assert.Equal(50, measurement.Geometry.Area);
-                // shown, so the map draws it
-                Assert.True(measurement.Visible);
+                // shown in an opaque colour, so the map draws it
+                Assert.True(measurement.Visible && measurement.ColorAlpha > 0);
                 Assert.Null(scene.Asked);
             }
         }

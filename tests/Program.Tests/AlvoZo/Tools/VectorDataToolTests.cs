@@ -371,7 +371,7 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         /// <summary>The import dialog converts the file with its own ogr2ogr call and imports the one layer; its name, X, Y, SRID and the table's geometry columns.</summary>
-        private object[] ImportThroughOgr2ogr(string strFile)
+        private object[] ImportThroughOgr2ogr(string strFile, int iSrid = 25832)
         {
             SetModelSrid(25832);
             global::AlvoZo.NET.AlvoZoNET.Initialize(IntPtr.Zero, IntPtr.Zero);
@@ -391,7 +391,7 @@ namespace Program.Tests.AlvoZo.Tools
                 int iErrors = ClosingBoxes(() =>
                 {
                     form.Show();
-                    ((System.Windows.Forms.NumericUpDown)field("_udSrid")).Value = 25832;
+                    ((System.Windows.Forms.NumericUpDown)field("_udSrid")).Value = iSrid;
                     ((System.Windows.Forms.TextBox)field("_textPath")).Text = strFile;
                     type.GetMethod("OnLoadBtnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
                     wait(() => field("_launcher") == null);
@@ -466,6 +466,23 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         [Fact]
+        public void ShapefileInWgs84WhoseFieldNamesHoldTheLayersNameIsReprojected()
+        {
+            // "hydrant" with "hydrant_id" and "hydrant_ty" (EPSG:4326): the import reprojects it to the model's EPSG:25832
+            string strShp = Path.Combine(_strFolder, "shp", "hydrant.shp");
+            Directory.CreateDirectory(Path.GetDirectoryName(strShp));
+            var attributes = new NetTopologySuite.Features.AttributesTable { { "name", "H1" }, { "hydrant_id", 7 }, { "hydrant_ty", "UF" } };
+            Shapefile.WriteAllFeatures(new[] { new NetTopologySuite.Features.Feature(new Point(9.0, 48.0), attributes) }, strShp);
+            var arrValues = ImportThroughOgr2ogr(strShp, 4326);
+            Assert.Equal("H1", arrValues[0]);
+            Assert.Equal(500000, (double)arrValues[1], 0);
+            Assert.Equal(5316300, (double)arrValues[2], 0);
+            Assert.Equal(25832, arrValues[3]);
+            // the old geometry column is dropped: the table holds the one reprojected column
+            Assert.Equal(new[] { "geometry_temp" }, arrValues[4]);
+        }
+
+        [Fact]
         public void LayersShownInTheLayerGridAreOfferedInTheFeaturesLayerList()
         {
             using (var map = new global::AlvoZo.UI.Tools.Map.MapForm())
@@ -493,12 +510,20 @@ namespace Program.Tests.AlvoZo.Tools
             using (var address = new global::AlvoZo.UI.Tools.Address.AddressForm())
             using (var vector = new global::AlvoZo.UI.Tools.VectorData.VectorDataForm(map, address))
             {
-                var layer = new VectorDataSettings.LayerWrapper("trees") { IdAttribute = "id", SourceAbs = Path.Combine(_strFolder, "layer.sqlite") };
+                var layer = new VectorDataSettings.LayerWrapper("trees") { IdAttribute = "id", Source = "layer.sqlite", SourceAbs = Path.Combine(_strFolder, "layer.sqlite"), Selectable = true, LabelsVisible = true, GeometryVisible = true };
                 ToolScene.Settings<VectorDataSettings>(vector).Layers.Add(layer);
                 // its handle made with the model loaded, the tool starts (InitializeUi)
                 Assert.NotEqual(IntPtr.Zero, vector.Handle);
                 Assert.Same(layer, ToolScene.Field<DevExpress.XtraBars.BarEditItem>(vector, "_barComboFeaturesLayer").EditValue);
                 Assert.Equal(1, ToolScene.Field<DevExpress.XtraGrid.Views.Grid.GridView>(vector, "_gvData").RowCount);
+                // the model loaded, the engine makes the layer and the tool sets the project's properties on it: its properties dialog shows them
+                ToolScene.Call(vector, "OnModelLoaded");
+                using (var form = (System.Windows.Forms.Form)Activator.CreateInstance(Tool("LayerPropertiesForm"), vector.GetFeatureLayerIndex(layer), layer, new List<(string, string)>(), global::AlvoZo.UI.Tools.VectorData.VectorDataForm.CategoryName))
+                {
+                    form.Show();
+                    Assert.Equal(new object[] { true, true, true, 1m }, new object[] { ToolScene.Field<System.Windows.Forms.CheckBox>(form, "_checkSelectable").Checked, ToolScene.Field<System.Windows.Forms.CheckBox>(form, "_checkLabelsVisible").Checked,
+                                                                           ToolScene.Field<System.Windows.Forms.CheckBox>(form, "_checkGeometryVisible").Checked, ToolScene.Field<System.Windows.Forms.NumericUpDown>(form, "_spinScale").Value });
+                }
             }
         }
 

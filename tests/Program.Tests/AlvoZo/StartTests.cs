@@ -21,6 +21,12 @@ namespace Program.Tests.AlvoZo
     [Collection("WinForms")]
     public class StartTests : IDisposable
     {
+        /// <summary>Another test's form saves the default project with its model, which is gone by now: a start would stop on "The model could not be loaded".</summary>
+        public StartTests()
+        {
+            if (File.Exists(PathHelper.DefaultProjectPath)) File.Delete(PathHelper.DefaultProjectPath);
+        }
+
         /// <summary>Each AlvoZoApplication shows the exceptions CoreTools reports in a dialog for the process's lifetime: the next tests' go unshown.</summary>
         public void Dispose()
         {

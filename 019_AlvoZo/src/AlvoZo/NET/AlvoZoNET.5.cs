@@ -450,10 +450,10 @@ namespace AlvoZo.NET
             {
                 try
                 {
-                    string[] strPointsArray = strPoints.Split(new[] { ' ', ';', ',' }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] strPointsArray = strPoints.Split(new[] { ' ', ';', ',', '\t' }, StringSplitOptions.RemoveEmptyEntries);
                     int iPoints = strPointsArray.Length;
                     // Each value is one 8-byte double, so for example "1.5 2 3" (or "1.5;2;3;", as the
-                    // tools write their point lists, or "1.5,2,3") gives 3 values and 24 bytes.
+                    // tools write their point lists, "1.5,2,3", or "1.5\t2\t3", as the measuring tool stores them) gives 3 values and 24 bytes.
                     // iPoints counts values, not coordinate triples.
                     byte[] byData = new byte[iPoints * 8];
                     int iIndex = 0;
@@ -494,7 +494,7 @@ namespace AlvoZo.NET
             {
                 try
                 {
-                    string[] strPointsArray = strPoints.Split(new[] { ' ', ';', ',' }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] strPointsArray = strPoints.Split(new[] { ' ', ';', ',', '\t' }, StringSplitOptions.RemoveEmptyEntries);
                     int iPoints = strPointsArray.Length;
                     byte[] byData = new byte[iPoints * 8];
                     int iIndex = 0;
@@ -616,7 +616,7 @@ namespace AlvoZo.NET
             {
                 try
                 {
-                    string[] strPointsArray = strPoints.Split(new[] { ' ', ';', ',' }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] strPointsArray = strPoints.Split(new[] { ' ', ';', ',', '\t' }, StringSplitOptions.RemoveEmptyEntries);
                     int iPoints = strPointsArray.Length;
                     byte[] byData = new byte[iPoints * 8];
                     int iIndex = 0;

@@ -98,6 +98,8 @@ namespace Program.Tests.AlvoZo.Tools
                 Assert.Equal(50, measurement.Geometry.Area);
                 // shown in an opaque colour, so the map draws it
                 Assert.True(measurement.Visible && measurement.ColorAlpha > 0);
+                // a project restores it from its points as stored ("x\ty\tz\t...")
+                Assert.True(Engine.RestoreMeasurement(2, Settings<MeasurementSettings>(tool).MeasurementCategoryProperties.Name, measurement.Points, 0, 0, 0) >= 0);
                 Assert.Null(scene.Asked);
             }
         }

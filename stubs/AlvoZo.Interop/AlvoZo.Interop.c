@@ -485,14 +485,19 @@ EXPORT int32_t GetObjectGeometryType(int32_t iIndex, const char* strCategory) { 
 EXPORT int32_t SetObjectGeometryType(int32_t iIndex, const char* strCategory, int32_t iType) { struct ent *e = E(1, "ObjectGeometryType|%d|%s", iIndex, strCategory); e->v[0] = iType; return 1; }
 EXPORT int32_t IsObjectSelected(int32_t iIndex, const char* strCategory) { return (int32_t)E(0, "ObjectSelected|%d|%s", iIndex, strCategory)->v[0]; }
 /* Selecting an object, as a click on it in the 3D view does, reports its new state (ObjectSelected) with its category
- * as the last object category, later, from another thread at the next frame, as the engine does. */
-struct sel { int i, b; };
-static void *reportSelected(void *p) { struct sel s = *(struct sel *)p; free(p); usleep(20000); CALL(ObjectSelected, iicb, s.i, s.b); return NULL; }
+ * as the last object category, later, from another thread at the next frame, as the engine does. One object of a
+ * category is selected at a time: selecting one first deselects and reports the one selected before. */
+struct sel { int i, b, iOld; };
+static void *reportSelected(void *p) { struct sel s = *(struct sel *)p; free(p); usleep(20000); if (s.iOld >= 0) CALL(ObjectSelected, iicb, s.iOld, 0); CALL(ObjectSelected, iicb, s.i, s.b); return NULL; }
 EXPORT int32_t SetObjectSelected(int32_t iIndex, const char* strCategory, int32_t bState)
 {
-	struct ent *e = E(1, "ObjectSelected|%d|%s", iIndex, strCategory); int bChanged = e->v[0] != bState; pthread_t t; struct sel *s;
+	struct ent *e = E(1, "ObjectSelected|%d|%s", iIndex, strCategory), *o; int bChanged = e->v[0] != bState, iOld = -1, i; pthread_t t; struct sel *s;
+	char k[1024]; snprintf(k, sizeof k, "|%s", strCategory ? strCategory : "");
+	if (bChanged && bState)
+		for (o = entries; o; o = o->next)
+			if (o != e && o->v[0] && sscanf(o->k, "ObjectSelected|%d", &i) == 1 && !strcmp(strchr(o->k + 15, '|'), k)) { o->v[0] = 0; iOld = i; }
 	e->v[0] = bState; STR(E(1, "LastObjectCategory"), strCategory);
-	if (bChanged && (s = malloc(sizeof *s))) { s->i = iIndex; s->b = bState; if (pthread_create(&t, NULL, reportSelected, s) == 0) pthread_detach(t); else free(s); }
+	if (bChanged && (s = malloc(sizeof *s))) { s->i = iIndex; s->b = bState; s->iOld = iOld; if (pthread_create(&t, NULL, reportSelected, s) == 0) pthread_detach(t); else free(s); }
 	return 1;
 }
 EXPORT int32_t ClearObjectSelection(int32_t bSilent) { return 1; }

@@ -75,6 +75,13 @@ namespace Program.Tests.AlvoZo.Tools
                             System.Windows.Forms.Application.DoEvents();
                         Assert.Equal(new[] { 690000m + 1000 * i, 5333005m + 1000 * i, 500m + 2 * i }, new[] { ToolScene.Field<DevExpress.XtraEditors.SpinEdit>(tool, "_udEasting").Value, northing.Value, ToolScene.Field<DevExpress.XtraEditors.SpinEdit>(tool, "_udHeightPos").Value });
                     }
+                    // a click back on the first row selects it, and the engine deselects the second: the first's values
+                    var grid = ToolScene.Field<DevExpress.XtraGrid.Views.Grid.GridView>(tool, "_gvObjects");
+                    grid.FocusedRowHandle = grid.GetRowHandle(0);
+                    for (System.DateTime end = System.DateTime.Now.AddSeconds(5); northing.Value != 5333005 && System.DateTime.Now < end; System.Threading.Thread.Sleep(10))
+                        System.Windows.Forms.Application.DoEvents();
+                    Assert.Equal(5333005m, northing.Value);
+                    Assert.Equal(0, Engine.IsObjectSelected(1, ToolScene.Settings<ObjectSettings>(tool).ObjectCategoryProperties.Name));
                     Assert.Null(scene.Asked);
                 }
             }

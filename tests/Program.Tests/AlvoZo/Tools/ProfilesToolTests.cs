@@ -25,32 +25,7 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         [Fact]
-        public void AClickOnAProfilesActiveCellKeepsItActiveAndEnablesTheActiveProfile()
-        {
-            using (var scene = new ToolScene("ProfilesTest"))
-            using (var map = new MapForm())
-            using (var tool = new ProfilesForm(map))
-            using (var form = new Form())
-            {
-                form.Controls.Add(tool);
-                form.Show();
-                tool.Load();
-                tool.AddProfile("Cut", new List<GeoVector3> { new GeoVector3(0.0, 0.0, 1.0), new GeoVector3(10.0, 0.0, 3.0) });
-
-                // a click on its Active cell, as the grid's table hands it on
-                ClickActive(tool, 0);
-
-                // the profile stays active, the engine is in profile mode and the active profile's group can be used
-                Assert.Equal(true, Field<DevExpress.XtraGrid.Views.Grid.GridView>(tool, "_gvProfiles").GetRowCellValue(0, Field<DevExpress.XtraGrid.Columns.GridColumn>(tool, "_colActive")));
-                Assert.Equal(1, Engine.IsInProfileMode());
-                Assert.True(Field<Control>(tool, "_grpActiveProfile").Enabled);
-                Engine.ExitProfileMode();
-                Assert.False(Field<Control>(tool, "_grpActiveProfile").Enabled);
-            }
-        }
-
-        [Fact]
-        public void SwitchingTheActiveProfileUpOrDownLeavesOnlyTheClickedOneActiveWithTheEngineOnItsPoints()
+        public void AClickOnAProfilesActiveCellLeavesOnlyItActiveWithTheEngineOnItsPoints()
         {
             using (var scene = new ToolScene("ProfilesTest"))
             using (var map = new MapForm())
@@ -64,16 +39,19 @@ namespace Program.Tests.AlvoZo.Tools
                     tool.AddProfile("Cut " + i, new List<GeoVector3> { new GeoVector3(10.0 * i, 0.0, 1.0), new GeoVector3(10.0 * i + 5.0, 0.0, 3.0) });
                 var profiles = Settings<global::AlvoZo.XML.Tools.ProfileSettings>(tool).Profiles;
 
-                // the last one, then upwards to the first (the first stayed unticked and the last ticked), then downwards
+                // the last one, then upwards to the first (the first stayed unticked and the last ticked), then downwards:
+                // the clicked one stays active, the engine is in profile mode on its points and the active profile's group can be used
                 foreach (int iRow in new[] { 2, 0, 1 })
                 {
                     ClickActive(tool, iRow);
                     Assert.Equal(new[] { iRow == 0, iRow == 1, iRow == 2 }, profiles.Select(p => p.Active));
                     Assert.Equal(10.0 * iRow, Engine.GetProfileBounds()[0]);
+                    Assert.True(Field<Control>(tool, "_grpActiveProfile").Enabled);
                 }
                 // unticking it leaves profile mode
                 ClickActive(tool, 1);
                 Assert.Equal(0, Engine.IsInProfileMode());
+                Assert.False(Field<Control>(tool, "_grpActiveProfile").Enabled);
             }
         }
     }

@@ -59,10 +59,8 @@ namespace DevExpress.XtraGrid.Views.Card
             dgv.ColumnHeadersVisible = OptionsView.ShowFieldCaptions;
             dgv.RowHeadersVisible = CustomDrawCardCaption != null;
             dgv.RowHeadersWidth = 120;
-            // Cards as wide as the view, their fields as high as their text.
+            // Cards as wide as the view; their fields as high as their text: OnFitRowHeights.
             dgv.AutoSizeColumnsMode = OptionsBehavior.AutoHorzWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
-            dgv.DefaultCellStyle.WrapMode = OptionsBehavior.FieldAutoHeight ? DataGridViewTriState.True : DataGridViewTriState.NotSet;
-            dgv.AutoSizeRowsMode = OptionsBehavior.FieldAutoHeight ? DataGridViewAutoSizeRowsMode.AllCells : DataGridViewAutoSizeRowsMode.None;
         }
 
         internal override void Attach(DataGridView dgv)

@@ -477,9 +477,26 @@ EXPORT int32_t GetObjectCategoryName(int32_t iIndex, char* sbCategory) { TXT(sbC
 EXPORT int32_t SetObjectCategoryProperties(const char* strCategory, int32_t bLabelsVisible) { return 1; }
 EXPORT int32_t StartObjectEdit(int32_t iIndex, const char* strCategory) { return 1; }
 EXPORT void StopObjectEdit(int32_t bCancel) { }
-EXPORT int32_t RemoveObject(int32_t iIndex, const char* strCategory) { return 1; }
-EXPORT void RemoveObjectCategory(const char* strCategory) { }
-EXPORT void RemoveAllObjects(void) { }
+/* A removed object is gone with all that is kept of it ("Object...|index|category"), and the objects after it in its
+ * category move down an index, as in the engine's list. iIndex < 0 removes the whole category, a NULL category all. */
+static void dropObjects(int32_t iIndex, const char *strCategory)
+{
+	struct ent **pe = &entries, *e; char name[64], *c; int i;
+	pthread_mutex_lock(&mtx);
+	while ((e = *pe))
+	{
+		if (sscanf(e->k, "Object%63[^|]|%d|", name, &i) == 2 && (c = strchr(strchr(e->k, '|') + 1, '|')) && (!strCategory || !strcmp(c + 1, strCategory)) && i >= iIndex)
+		{
+			if (iIndex < 0 || i == iIndex) { *pe = e->next; free(e->k); free(e->s); free(e->p); free(e); continue; }
+			c = strdup(c + 1); free(e->k); if (asprintf(&e->k, "Object%s|%d|%s", name, i - 1, c) < 0) e->k = strdup(""); free(c);
+		}
+		else if (!strncmp(e->k, "ObjectCount|", 12) && (!strCategory || !strcmp(e->k + 12, strCategory)) && e->v[0] > 0) e->v[0] = iIndex < 0 ? 0 : e->v[0] - 1;
+		pe = &e->next;
+	}
+	pthread_mutex_unlock(&mtx);
+}
+EXPORT void RemoveObjectCategory(const char* strCategory) { dropObjects(-1, strCategory); }
+EXPORT void RemoveAllObjects(void) { dropObjects(-1, NULL); }
 EXPORT int32_t SerializeObject(int32_t iIndex, const char* strCategory, const char* strFilename) { return 1; }
 EXPORT int32_t GetObjectGeometryType(int32_t iIndex, const char* strCategory) { return (int32_t)E(0, "ObjectGeometryType|%d|%s", iIndex, strCategory)->v[0]; }
 EXPORT int32_t SetObjectGeometryType(int32_t iIndex, const char* strCategory, int32_t iType) { struct ent *e = E(1, "ObjectGeometryType|%d|%s", iIndex, strCategory); e->v[0] = iType; return 1; }
@@ -489,15 +506,25 @@ EXPORT int32_t IsObjectSelected(int32_t iIndex, const char* strCategory) { retur
  * category is selected at a time: selecting one first deselects and reports the one selected before. */
 struct sel { int i, b, iOld; };
 static void *reportSelected(void *p) { struct sel s = *(struct sel *)p; free(p); usleep(20000); if (s.iOld >= 0) CALL(ObjectSelected, iicb, s.iOld, 0); CALL(ObjectSelected, iicb, s.i, s.b); return NULL; }
+static void reportSelectedLater(int iIndex, int bState, int iOld) { pthread_t t; struct sel *s = malloc(sizeof *s); if (s) { s->i = iIndex; s->b = bState; s->iOld = iOld; if (pthread_create(&t, NULL, reportSelected, s) == 0) pthread_detach(t); else free(s); } }
+/* A removed object that was selected is reported deselected. */
+EXPORT int32_t RemoveObject(int32_t iIndex, const char* strCategory)
+{
+	int bSelected = IsObjectSelected(iIndex, strCategory);
+	if (iIndex < 0 || iIndex >= E(0, "ObjectCount|%s", strCategory)->v[0]) return 0;
+	dropObjects(iIndex, strCategory);
+	if (bSelected) { STR(E(1, "LastObjectCategory"), strCategory); reportSelectedLater(iIndex, 0, -1); }
+	return 1;
+}
 EXPORT int32_t SetObjectSelected(int32_t iIndex, const char* strCategory, int32_t bState)
 {
-	struct ent *e = E(1, "ObjectSelected|%d|%s", iIndex, strCategory), *o; int bChanged = e->v[0] != bState, iOld = -1, i; pthread_t t; struct sel *s;
+	struct ent *e = E(1, "ObjectSelected|%d|%s", iIndex, strCategory), *o; int bChanged = e->v[0] != bState, iOld = -1, i;
 	char k[1024]; snprintf(k, sizeof k, "|%s", strCategory ? strCategory : "");
 	if (bChanged && bState)
 		for (o = entries; o; o = o->next)
 			if (o != e && o->v[0] && sscanf(o->k, "ObjectSelected|%d", &i) == 1 && !strcmp(strchr(o->k + 15, '|'), k)) { o->v[0] = 0; iOld = i; }
 	e->v[0] = bState; STR(E(1, "LastObjectCategory"), strCategory);
-	if (bChanged && (s = malloc(sizeof *s))) { s->i = iIndex; s->b = bState; s->iOld = iOld; if (pthread_create(&t, NULL, reportSelected, s) == 0) pthread_detach(t); else free(s); }
+	if (bChanged) reportSelectedLater(iIndex, bState, iOld);
 	return 1;
 }
 EXPORT int32_t ClearObjectSelection(int32_t bSilent) { return 1; }
@@ -916,9 +943,9 @@ EXPORT int32_t LoadModelWithPositionTarget(const char *strUrl, double dX, double
 EXPORT int32_t LoadModelWithImage(const char *strUrl, int32_t iImage, int32_t bSuspend) { cloud(strUrl); return load(strUrl); }
 EXPORT int32_t LoadModelWithImageTarget(const char *strUrl, int32_t iImage, double dTX, double dTY, double dTZ, int32_t bSuspend) { cloud(strUrl); return load(strUrl); }
 EXPORT int32_t LoadModelWithPassword(const char *strUrl, const char *strPassword, int32_t bSuspend) { cloud(strUrl); return load(strUrl); }
-/* Closing the model drops its feature layers too: the tools create theirs again for the next model. */
+/* Closing the model drops its measurements, objects and feature layers too: the tools create theirs again for the next model. */
 static void dropFeatureLayers(void) { struct ent *e; pthread_mutex_lock(&mtx); for (e = entries; e; e = e->next) if (!strncmp(e->k, "FeatureLayerCount|", 18)) e->v[0] = 0; pthread_mutex_unlock(&mtx); }
-EXPORT void CloseModel(void) { if (bModelLoaded) { bModelLoaded = 0; STR(E(1, "ApplicationState"), ""); E(1, "CurrentPanoramaImageIndex")->v[0] = -1; dropMeasurements(NULL); dropFeatureLayers(); CALL(ModelClosed, vcb); } }
+EXPORT void CloseModel(void) { if (bModelLoaded) { bModelLoaded = 0; STR(E(1, "ApplicationState"), ""); E(1, "CurrentPanoramaImageIndex")->v[0] = -1; dropMeasurements(NULL); dropObjects(-1, NULL); dropFeatureLayers(); CALL(ModelClosed, vcb); } }
 EXPORT int32_t IsModelLoaded(void) { return bModelLoaded; }
 EXPORT void GetApplicationState(char *sbState, int32_t iLength) { text(sbState, E(0, "ApplicationState")->s, iLength); }
 EXPORT int32_t RestoreApplicationState(const char *strState, int32_t bLoadModel, const char *strModelOverride)

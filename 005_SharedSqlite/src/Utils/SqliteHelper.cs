@@ -823,9 +823,10 @@ namespace Shared.Sqlite.Utils
             // Only the table's own name, the first after "CREATE TABLE", becomes the copy's: a column's name may hold it.
             int iName = strSql.IndexOf(strTableName, "CREATE TABLE".Length, StringComparison.Ordinal);
             strSql = strSql.Substring(0, iName) + strBackupName + strSql.Substring(iName + strTableName.Length);
-            // Only a column name written in square brackets in the stored CREATE statement is
-            // renamed in the copy's definition.
-            strSql = strSql.Replace("[" + strOldName + "]", QuoteIdentifier(strNewName));
+            // The old column name is renamed in the copy's definition as the stored CREATE statement writes it:
+            // [old], "old" (AddColumn, the text import) or 'old' (ogr2ogr).
+            foreach(string strQuotedOld in new[] { "[" + strOldName + "]", QuoteIdentifier(strOldName), "'" + strOldName + "'" })
+                strSql = strSql.Replace(strQuotedOld, QuoteIdentifier(strNewName));
 
             using(var cmd = conn.CreateCommand())
             {
@@ -955,9 +956,10 @@ namespace Shared.Sqlite.Utils
             strSql = strSql.Replace("PRIMARY KEY AUTOINCREMENT NOT NULL,", "");
 
             string drop = $"[{strDropColumn}]";
-            // SQLite names are caseless; ogr2ogr writes its columns as "GEOMETRY"
+            // SQLite names are caseless; ogr2ogr writes its geometry column as "GEOMETRY" and its other columns as 'name'
             int p = strSql.IndexOf(drop, StringComparison.OrdinalIgnoreCase);
             if(p < 0) p = strSql.IndexOf(QuoteIdentifier(strDropColumn), StringComparison.OrdinalIgnoreCase);
+            if(p < 0) p = strSql.IndexOf($"'{strDropColumn}'", StringComparison.OrdinalIgnoreCase);
             if(p >= 0)
             {
                 // Searches backward from the column's position for the comma that precedes it, and

@@ -90,5 +90,70 @@ namespace Program.Tests.AlvoZo.Tools
                 project.SetValue(null, null);
             }
         }
+
+        [Fact]
+        public void RemovedObjectsAreGoneAndTheObjectsLeftShowTheirOwnValues()
+        {
+            PropertyInfo project = typeof(TemplateToolControl).GetProperty("Project", BindingFlags.Static | BindingFlags.NonPublic);
+            project.SetValue(null, new AlvoZoProject { DimensionX = 1, DimensionY = 1, DimensionZ = 1, ColorAlpha = 255 });
+            try
+            {
+                using (var scene = new ToolScene("ObjectsTest", Engine.CF_OBJECT) { Answer = System.Windows.Forms.DialogResult.Yes })
+                using (var map = new MapForm())
+                using (var tool = new ObjectsForm(map))
+                {
+                    tool.CreateControl();
+                    tool.Load();
+                    ToolScene.Call(tool, "OnModelLoaded");
+                    Engine.SetCameraDirection(0, 0, 1, 0);
+                    var grid = ToolScene.Field<DevExpress.XtraGrid.Views.Grid.GridView>(tool, "_gvObjects");
+                    var list = ToolScene.Settings<ObjectSettings>(tool).ObjectList;
+                    // the object i stands 5 m north of the camera at 690000 + 1000 i / 5333000 + 1000 i / 500 + i
+                    decimal Shown(decimal dNorthing)
+                    {
+                        var northing = ToolScene.Field<DevExpress.XtraEditors.SpinEdit>(tool, "_udNorthing");
+                        for (System.DateTime end = System.DateTime.Now.AddSeconds(5); northing.Value != dNorthing && System.DateTime.Now < end; System.Threading.Thread.Sleep(10))
+                            System.Windows.Forms.Application.DoEvents();
+                        return northing.Value;
+                    }
+                    void Place(int i)
+                    {
+                        Engine.SetCameraPosition(0, 690000 + 1000 * i, 5333000 + 1000 * i, 500 + i);
+                        tool.CreateObject(ObjectSettings.ObjectWrapper.ObjectTypeBox, AlvoZoProject.ObjectInsertMode.InFrontOfCamera);
+                        Assert.Equal(5333005m + 1000 * i, Shown(5333005m + 1000 * i));
+                    }
+                    void Remove(int iRow)
+                    {
+                        grid.FocusedRowHandle = grid.GetRowHandle(iRow);
+                        ToolScene.Call(tool, "OnObjectsRemoveBtnClick", null, null);
+                    }
+
+                    // of three objects the middle one is removed: a click on each row left shows that row's object
+                    for (int i = 0; i < 3; i++)
+                        Place(i);
+                    Remove(1);
+                    Assert.Equal(2, list.Count);
+                    // it was selected: the engine reports it deselected, and the focus leaves the row that took its place
+                    for (System.DateTime end = System.DateTime.Now.AddSeconds(5); grid.FocusedRowHandle >= 0 && System.DateTime.Now < end; System.Threading.Thread.Sleep(10))
+                        System.Windows.Forms.Application.DoEvents();
+                    grid.FocusedRowHandle = grid.GetRowHandle(1);
+                    Assert.Equal(5335005m, Shown(5335005m));
+                    grid.FocusedRowHandle = grid.GetRowHandle(0);
+                    Assert.Equal(5333005m, Shown(5333005m));
+
+                    // both removed, a new object shows its own values, not those of the removed object at its index
+                    Remove(0);
+                    Remove(0);
+                    Assert.Empty(list);
+                    Place(3);
+                    Assert.Equal(new[] { 693000m, 503m }, new[] { ToolScene.Field<DevExpress.XtraEditors.SpinEdit>(tool, "_udEasting").Value, ToolScene.Field<DevExpress.XtraEditors.SpinEdit>(tool, "_udHeightPos").Value });
+                    Assert.Equal(1, Engine.GetObjectCount(ToolScene.Settings<ObjectSettings>(tool).ObjectCategoryProperties.Name));
+                }
+            }
+            finally
+            {
+                project.SetValue(null, null);
+            }
+        }
     }
 }

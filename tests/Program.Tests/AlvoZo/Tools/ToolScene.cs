@@ -14,7 +14,7 @@ namespace Program.Tests.AlvoZo.Tools
     /// <summary>
     /// What the tool tests stand on, as the program gives it to its tools: a model loaded in the engine's stand-in (an
     /// empty file) with the features given, the viewer's own (unlicensed) licence client, the 3D view control of the main
-    /// form, and the modal dialogs closed as they come up (the first one's type in Asked). Dispose lets it all go, the
+    /// form, and the modal dialogs closed as they come up (the first one's type in Asked, with Answer). Dispose lets it all go, the
     /// tools from the engine's events too.
     /// </summary>
     internal sealed class ToolScene : IDisposable
@@ -39,6 +39,9 @@ namespace Program.Tests.AlvoZo.Tools
         /// <summary>The type name of the first modal dialog that came up (null: none yet).</summary>
         internal string Asked { get; set; }
 
+        /// <summary>The answer the dialogs are closed with (Cancel unless a test says otherwise).</summary>
+        internal DialogResult Answer { get; set; } = DialogResult.Cancel;
+
         internal ToolScene(string strProduct, params int[] arrFeatures)
         {
             _arrFeatures = arrFeatures;
@@ -55,7 +58,7 @@ namespace Program.Tests.AlvoZo.Tools
                 if (dialog != null)
                 {
                     Asked = Asked ?? dialog.GetType().Name;
-                    dialog.DialogResult = DialogResult.Cancel;
+                    dialog.DialogResult = Answer;
                 }
             };
             _timer.Start();

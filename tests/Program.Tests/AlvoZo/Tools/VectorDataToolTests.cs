@@ -370,7 +370,7 @@ namespace Program.Tests.AlvoZo.Tools
             }
         }
 
-        /// <summary>The import dialog converts the file with its own ogr2ogr call and imports the one layer; its name, X, Y, SRID and the table's geometry columns.</summary>
+        /// <summary>The import dialog converts the file with its own ogr2ogr call and imports the one layer; its name, X, Y, SRID, the table's geometry columns and its database.</summary>
         private object[] ImportThroughOgr2ogr(string strFile, int iSrid = 25832)
         {
             SetModelSrid(25832);
@@ -411,7 +411,7 @@ namespace Program.Tests.AlvoZo.Tools
                     using (var reader = cmd.ExecuteReader())
                     {
                         Assert.True(reader.Read());
-                        var arrValues = new object[] { reader.GetString(0), reader.GetDouble(1), reader.GetDouble(2), reader.GetInt32(3), null };
+                        var arrValues = new object[] { reader.GetString(0), reader.GetDouble(1), reader.GetDouble(2), reader.GetInt32(3), null, layer.SourceAbs };
                         Assert.False(reader.Read());
                         // the table's geometry columns, whatever their case
                         arrValues[4] = SqliteHelper.GetTableColumns(conn, layer.Name).Select(c => c.Name).Where(s => s.ToLowerInvariant().Contains("geometry")).ToArray();
@@ -480,6 +480,28 @@ namespace Program.Tests.AlvoZo.Tools
             Assert.Equal(25832, arrValues[3]);
             // the old geometry column is dropped: the table holds the one reprojected column
             Assert.Equal(new[] { "geometry_temp" }, arrValues[4]);
+        }
+
+        [Fact]
+        public void FieldsOfAnImportedLayerAndAnAddedFieldAreRenamedAndRemovedKeepingTheOtherValues()
+        {
+            // ogr2ogr writes the columns 'kind' and 'height', AddColumn writes "note"
+            string strShp = Path.Combine(_strFolder, "shp", "trees.shp");
+            Directory.CreateDirectory(Path.GetDirectoryName(strShp));
+            var attributes = new NetTopologySuite.Features.AttributesTable { { "name", "Linde" }, { "kind", "T" }, { "height", 12 } };
+            Shapefile.WriteAllFeatures(new[] { new NetTopologySuite.Features.Feature(new Point(691000, 5334000), attributes) }, strShp);
+            using (var conn = SqliteHelper.GetSqliteConnection(new SqliteConnectionStringBuilder { DataSource = (string)ImportThroughOgr2ogr(strShp)[5] }.ConnectionString, true))
+            using (var cmd = conn.CreateCommand())
+            {
+                SqliteHelper.AddColumn(conn, "trees", "note", "TEXT", "'n/a'");
+                SqliteHelper.RenameColumn(conn, "trees", "note", "remark");
+                SqliteHelper.RenameColumn(conn, "trees", "kind", "sort");
+                SqliteHelper.DropColumn(conn, "trees", "height");
+                Assert.Equal(new[] { "remark", "sort" }, new[] { "height", "kind", "note", "remark", "sort" }.Intersect(SqliteHelper.GetTableColumns(conn, "trees").Select(c => c.Name)));
+                cmd.CommandText = "SELECT name || sort || remark FROM trees UNION ALL SELECT count(*) FROM sqlite_master WHERE name = 'trees_Back'";
+                using (var reader = cmd.ExecuteReader())
+                    Assert.Equal(new object[] { "LindeTn/a", "0" }, new[] { reader.Read() ? reader.GetString(0) : null, reader.Read() ? reader.GetString(0) : null });
+            }
         }
 
         [Fact]

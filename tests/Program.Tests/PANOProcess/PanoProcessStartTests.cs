@@ -78,6 +78,8 @@ namespace Program.Tests.PANOProcess
                                 var table = ((Control)typeof(NewTaskWizardForm).GetField("_gridPreparsingResults", NonPublic).GetValue(wizard)).Controls.OfType<DataGridView>().Single();
                                 Func<string, int, int> wrapped = (text, width) => TextRenderer.MeasureText(text, table.Font, new System.Drawing.Size(width - 6, 0), TextFormatFlags.WordBreak | TextFormatFlags.TextBoxControl).Height;
                                 cardHeights = new[] { table.Rows[0].Height, wrapped((string)cardText, table.Columns[0].Width), wrapped("Coordinates do not match", table.RowHeadersWidth), table.Font.Height };
+                                // The first card shown, the page is entered again (< Back, Next >) and reads the input anew.
+                                if (pagesSeen.Count(x => x == page.Name) == 1) { control.SelectPrevPage(); return; }
                             }
                             if (page.Name == "_pageInput" && ((DataGridView)typeof(NewTaskWizardForm).GetField("_gvSources", NonPublic).GetValue(wizard)).RowCount == 0)
                                 typeof(NewTaskWizardForm).GetMethod("AddPointInputSource", NonPublic).Invoke(wizard, new object[] { lab.File("cloud.las") });
@@ -103,9 +105,9 @@ namespace Program.Tests.PANOProcess
                 });
 
                 Assert.Equal(DialogResult.OK, result);
-                Assert.Equal(new[] { "_pageWelcome", "_pageInput", "_pageOutput", "_pageSrid", "_pagePreparsing", "_pageRegion", "_pageOptions", "_pageFinish" }, pagesSeen);
-                // The only question on the way: the pre-parsing asks to confirm the input's extent.
-                Assert.True(said.Count == 1 && said[0].StartsWith("Input Boundaries"), string.Join(" | ", said));
+                Assert.Equal(new[] { "_pageWelcome", "_pageInput", "_pageOutput", "_pageSrid", "_pagePreparsing", "_pageSrid", "_pagePreparsing", "_pageRegion", "_pageOptions", "_pageFinish" }, pagesSeen);
+                // The only question on the way, once a pre-parsing: it asks to confirm the input's extent.
+                Assert.True(said.Count == 2 && said.All(x => x.StartsWith("Input Boundaries")), string.Join(" | ", said));
                 Assert.Single(wizard.Conversion.Tasks);
                 // The pre-parsing result card shows its whole warning and caption, each longer than a line.
                 Assert.StartsWith("The data spans more than 500 km.", cardText as string);

@@ -535,7 +535,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public override void EndUpdate()
         {
             if (_iUpdate > 0) _iUpdate--;
-            if (_iUpdate == 0) { BuildColumns(); RebuildRows(); }
+            // The rows shown before may be gone: the table gets its rows after its columns, from the rows now there.
+            if (_iUpdate == 0) { _display.Clear(); BuildColumns(); RebuildRows(); }
         }
 
         public void BeginSort() => BeginUpdate();
@@ -568,6 +569,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (Columns.Count == 0 && _list != null) { _iUpdate++; try { PopulateColumns(); } finally { _iUpdate--; } }
             _iFocused = GridControl.InvalidRowHandle;
             _bRowModified = false;
+            _display.Clear();
             BuildColumns();
             RebuildRows();
             base.OnDataSourceChanged();

@@ -54,7 +54,7 @@ namespace Program.Tests.AlvoZo.Tools
             _propView.SetValue(null, _calleTo);
             _timer.Tick += (s, e) =>
             {
-                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
                 if (dialog != null)
                 {
                     Asked = Asked ?? dialog.GetType().Name;

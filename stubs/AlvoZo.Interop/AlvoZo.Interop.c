@@ -481,14 +481,14 @@ EXPORT void StopObjectEdit(int32_t bCancel) { }
  * category move down an index, as in the engine's list. iIndex < 0 removes the whole category, a NULL category all. */
 static void dropObjects(int32_t iIndex, const char *strCategory)
 {
-	struct ent **pe = &entries, *e; char name[64], *c; int i;
+	struct ent **pe = &entries, *e; char name[64], k[1024], *c; int i;
 	pthread_mutex_lock(&mtx);
 	while ((e = *pe))
 	{
 		if (sscanf(e->k, "Object%63[^|]|%d|", name, &i) == 2 && (c = strchr(strchr(e->k, '|') + 1, '|')) && (!strCategory || !strcmp(c + 1, strCategory)) && i >= iIndex)
 		{
 			if (iIndex < 0 || i == iIndex) { *pe = e->next; free(e->k); free(e->s); free(e->p); free(e); continue; }
-			c = strdup(c + 1); free(e->k); if (asprintf(&e->k, "Object%s|%d|%s", name, i - 1, c) < 0) e->k = strdup(""); free(c);
+			snprintf(k, sizeof k, "Object%s|%d|%s", name, i - 1, c + 1); free(e->k); e->k = strdup(k);
 		}
 		else if (!strncmp(e->k, "ObjectCount|", 12) && (!strCategory || !strcmp(e->k + 12, strCategory)) && e->v[0] > 0) e->v[0] = iIndex < 0 ? 0 : e->v[0] - 1;
 		pe = &e->next;
@@ -510,8 +510,9 @@ static void reportSelectedLater(int iIndex, int bState, int iOld) { pthread_t t;
 /* A removed object that was selected is reported deselected. */
 EXPORT int32_t RemoveObject(int32_t iIndex, const char* strCategory)
 {
-	int bSelected = IsObjectSelected(iIndex, strCategory);
+	int bSelected;
 	if (iIndex < 0 || iIndex >= E(0, "ObjectCount|%s", strCategory)->v[0]) return 0;
+	bSelected = IsObjectSelected(iIndex, strCategory);
 	dropObjects(iIndex, strCategory);
 	if (bSelected) { STR(E(1, "LastObjectCategory"), strCategory); reportSelectedLater(iIndex, 0, -1); }
 	return 1;

@@ -51,11 +51,64 @@ namespace Program.Tests.AlvoZo.Tools
         [Fact]
         public void AnObjectPlacedAtTheCameraIsShownAsTheSelectedObject()
         {
+            OnTheObjectsTool(System.Windows.Forms.DialogResult.Cancel, (scene, tool) =>
+            {
+                // the grid focuses each new object, the first in the empty list too (its group row was focused first), and
+                // selects it in the engine, which reports it selected later: its values fill the Selected object group
+                for (int i = 0; i < 2; i++)
+                    Assert.Equal(Position(i), Place(tool, i));
+                // a click back on the first row selects it, and the engine deselects the second: the first's values
+                var grid = ToolScene.Field<DevExpress.XtraGrid.Views.Grid.GridView>(tool, "_gvObjects");
+                grid.FocusedRowHandle = grid.GetRowHandle(0);
+                Assert.Equal(Position(0), Shown(tool, 5333005m));
+                Assert.Equal(0, Engine.IsObjectSelected(1, ToolScene.Settings<ObjectSettings>(tool).ObjectCategoryProperties.Name));
+                Assert.Null(scene.Asked);
+            });
+        }
+
+        [Fact]
+        public void RemovedObjectsAreGoneAndTheObjectsLeftShowTheirOwnValues()
+        {
+            OnTheObjectsTool(System.Windows.Forms.DialogResult.Yes, (scene, tool) =>
+            {
+                var grid = ToolScene.Field<DevExpress.XtraGrid.Views.Grid.GridView>(tool, "_gvObjects");
+                var list = ToolScene.Settings<ObjectSettings>(tool).ObjectList;
+                void Remove(int iRow)
+                {
+                    grid.FocusedRowHandle = grid.GetRowHandle(iRow);
+                    ToolScene.Call(tool, "OnObjectsRemoveBtnClick", null, null);
+                }
+
+                // of three objects the middle one is removed: a click on each row left shows that row's object
+                for (int i = 0; i < 3; i++)
+                    Place(tool, i);
+                Remove(1);
+                Assert.Equal(2, list.Count);
+                // it was selected: the engine reports it deselected, and the focus leaves the row that took its place
+                for (System.DateTime end = System.DateTime.Now.AddSeconds(5); grid.FocusedRowHandle >= 0 && System.DateTime.Now < end; System.Threading.Thread.Sleep(10))
+                    System.Windows.Forms.Application.DoEvents();
+                grid.FocusedRowHandle = grid.GetRowHandle(1);
+                Assert.Equal(Position(2), Shown(tool, 5335005m));
+                grid.FocusedRowHandle = grid.GetRowHandle(0);
+                Assert.Equal(Position(0), Shown(tool, 5333005m));
+
+                // both removed, a new object shows its own values, not those of the removed object at its index
+                Remove(0);
+                Remove(0);
+                Assert.Empty(list);
+                Assert.Equal(Position(3), Place(tool, 3));
+                Assert.Equal(1, Engine.GetObjectCount(ToolScene.Settings<ObjectSettings>(tool).ObjectCategoryProperties.Name));
+            });
+        }
+
+        /// <summary>The objects tool on a loaded model, the camera looking north, the dialogs closed with the answer given.</summary>
+        private static void OnTheObjectsTool(System.Windows.Forms.DialogResult answer, System.Action<ToolScene, ObjectsForm> job)
+        {
             PropertyInfo project = typeof(TemplateToolControl).GetProperty("Project", BindingFlags.Static | BindingFlags.NonPublic);
             project.SetValue(null, new AlvoZoProject { DimensionX = 1, DimensionY = 1, DimensionZ = 1, ColorAlpha = 255 });
             try
             {
-                using (var scene = new ToolScene("ObjectsTest", Engine.CF_OBJECT))
+                using (var scene = new ToolScene("ObjectsTest", Engine.CF_OBJECT) { Answer = answer })
                 using (var map = new MapForm())
                 using (var tool = new ObjectsForm(map))
                 {
@@ -63,26 +116,7 @@ namespace Program.Tests.AlvoZo.Tools
                     tool.Load();
                     ToolScene.Call(tool, "OnModelLoaded");
                     Engine.SetCameraDirection(0, 0, 1, 0);
-                    var northing = ToolScene.Field<DevExpress.XtraEditors.SpinEdit>(tool, "_udNorthing");
-
-                    // the grid focuses each new object, the first in the empty list too (its group row was focused first), and
-                    // selects it in the engine, which reports it selected later: its values fill the Selected object group
-                    for (int i = 0; i < 2; i++)
-                    {
-                        Engine.SetCameraPosition(0, 690000 + 1000 * i, 5333000 + 1000 * i, 500 + 2 * i);
-                        tool.CreateObject(ObjectSettings.ObjectWrapper.ObjectTypeBox, AlvoZoProject.ObjectInsertMode.InFrontOfCamera);
-                        for (System.DateTime end = System.DateTime.Now.AddSeconds(5); northing.Value != 5333005 + 1000 * i && System.DateTime.Now < end; System.Threading.Thread.Sleep(10))
-                            System.Windows.Forms.Application.DoEvents();
-                        Assert.Equal(new[] { 690000m + 1000 * i, 5333005m + 1000 * i, 500m + 2 * i }, new[] { ToolScene.Field<DevExpress.XtraEditors.SpinEdit>(tool, "_udEasting").Value, northing.Value, ToolScene.Field<DevExpress.XtraEditors.SpinEdit>(tool, "_udHeightPos").Value });
-                    }
-                    // a click back on the first row selects it, and the engine deselects the second: the first's values
-                    var grid = ToolScene.Field<DevExpress.XtraGrid.Views.Grid.GridView>(tool, "_gvObjects");
-                    grid.FocusedRowHandle = grid.GetRowHandle(0);
-                    for (System.DateTime end = System.DateTime.Now.AddSeconds(5); northing.Value != 5333005 && System.DateTime.Now < end; System.Threading.Thread.Sleep(10))
-                        System.Windows.Forms.Application.DoEvents();
-                    Assert.Equal(5333005m, northing.Value);
-                    Assert.Equal(0, Engine.IsObjectSelected(1, ToolScene.Settings<ObjectSettings>(tool).ObjectCategoryProperties.Name));
-                    Assert.Null(scene.Asked);
+                    job(scene, tool);
                 }
             }
             finally
@@ -91,69 +125,24 @@ namespace Program.Tests.AlvoZo.Tools
             }
         }
 
-        [Fact]
-        public void RemovedObjectsAreGoneAndTheObjectsLeftShowTheirOwnValues()
+        /// <summary>Where the box i stands: 5 m north of the camera at 690000 + 1000 i / 5333000 + 1000 i / 500 + 2 i.</summary>
+        private static decimal[] Position(int i) => new[] { 690000m + 1000 * i, 5333005m + 1000 * i, 500m + 2 * i };
+
+        /// <summary>Places the box i in front of the camera; gives the Selected object group's values once they are its own.</summary>
+        private static decimal[] Place(ObjectsForm tool, int i)
         {
-            PropertyInfo project = typeof(TemplateToolControl).GetProperty("Project", BindingFlags.Static | BindingFlags.NonPublic);
-            project.SetValue(null, new AlvoZoProject { DimensionX = 1, DimensionY = 1, DimensionZ = 1, ColorAlpha = 255 });
-            try
-            {
-                using (var scene = new ToolScene("ObjectsTest", Engine.CF_OBJECT) { Answer = System.Windows.Forms.DialogResult.Yes })
-                using (var map = new MapForm())
-                using (var tool = new ObjectsForm(map))
-                {
-                    tool.CreateControl();
-                    tool.Load();
-                    ToolScene.Call(tool, "OnModelLoaded");
-                    Engine.SetCameraDirection(0, 0, 1, 0);
-                    var grid = ToolScene.Field<DevExpress.XtraGrid.Views.Grid.GridView>(tool, "_gvObjects");
-                    var list = ToolScene.Settings<ObjectSettings>(tool).ObjectList;
-                    // the object i stands 5 m north of the camera at 690000 + 1000 i / 5333000 + 1000 i / 500 + i
-                    decimal Shown(decimal dNorthing)
-                    {
-                        var northing = ToolScene.Field<DevExpress.XtraEditors.SpinEdit>(tool, "_udNorthing");
-                        for (System.DateTime end = System.DateTime.Now.AddSeconds(5); northing.Value != dNorthing && System.DateTime.Now < end; System.Threading.Thread.Sleep(10))
-                            System.Windows.Forms.Application.DoEvents();
-                        return northing.Value;
-                    }
-                    void Place(int i)
-                    {
-                        Engine.SetCameraPosition(0, 690000 + 1000 * i, 5333000 + 1000 * i, 500 + i);
-                        tool.CreateObject(ObjectSettings.ObjectWrapper.ObjectTypeBox, AlvoZoProject.ObjectInsertMode.InFrontOfCamera);
-                        Assert.Equal(5333005m + 1000 * i, Shown(5333005m + 1000 * i));
-                    }
-                    void Remove(int iRow)
-                    {
-                        grid.FocusedRowHandle = grid.GetRowHandle(iRow);
-                        ToolScene.Call(tool, "OnObjectsRemoveBtnClick", null, null);
-                    }
+            Engine.SetCameraPosition(0, 690000 + 1000 * i, 5333000 + 1000 * i, 500 + 2 * i);
+            tool.CreateObject(ObjectSettings.ObjectWrapper.ObjectTypeBox, AlvoZoProject.ObjectInsertMode.InFrontOfCamera);
+            return Shown(tool, Position(i)[1]);
+        }
 
-                    // of three objects the middle one is removed: a click on each row left shows that row's object
-                    for (int i = 0; i < 3; i++)
-                        Place(i);
-                    Remove(1);
-                    Assert.Equal(2, list.Count);
-                    // it was selected: the engine reports it deselected, and the focus leaves the row that took its place
-                    for (System.DateTime end = System.DateTime.Now.AddSeconds(5); grid.FocusedRowHandle >= 0 && System.DateTime.Now < end; System.Threading.Thread.Sleep(10))
-                        System.Windows.Forms.Application.DoEvents();
-                    grid.FocusedRowHandle = grid.GetRowHandle(1);
-                    Assert.Equal(5335005m, Shown(5335005m));
-                    grid.FocusedRowHandle = grid.GetRowHandle(0);
-                    Assert.Equal(5333005m, Shown(5333005m));
-
-                    // both removed, a new object shows its own values, not those of the removed object at its index
-                    Remove(0);
-                    Remove(0);
-                    Assert.Empty(list);
-                    Place(3);
-                    Assert.Equal(new[] { 693000m, 503m }, new[] { ToolScene.Field<DevExpress.XtraEditors.SpinEdit>(tool, "_udEasting").Value, ToolScene.Field<DevExpress.XtraEditors.SpinEdit>(tool, "_udHeightPos").Value });
-                    Assert.Equal(1, Engine.GetObjectCount(ToolScene.Settings<ObjectSettings>(tool).ObjectCategoryProperties.Name));
-                }
-            }
-            finally
-            {
-                project.SetValue(null, null);
-            }
+        /// <summary>The Selected object group's easting, northing and height, once the northing is the one asked (5 s at most).</summary>
+        private static decimal[] Shown(ObjectsForm tool, decimal dNorthing)
+        {
+            var northing = ToolScene.Field<DevExpress.XtraEditors.SpinEdit>(tool, "_udNorthing");
+            for (System.DateTime end = System.DateTime.Now.AddSeconds(5); northing.Value != dNorthing && System.DateTime.Now < end; System.Threading.Thread.Sleep(10))
+                System.Windows.Forms.Application.DoEvents();
+            return new[] { ToolScene.Field<DevExpress.XtraEditors.SpinEdit>(tool, "_udEasting").Value, northing.Value, ToolScene.Field<DevExpress.XtraEditors.SpinEdit>(tool, "_udHeightPos").Value };
         }
     }
 }

@@ -500,7 +500,7 @@ namespace Program.Tests.AlvoZo.Tools
                 Assert.Equal(new[] { "remark", "sort" }, new[] { "height", "kind", "note", "remark", "sort" }.Intersect(SqliteHelper.GetTableColumns(conn, "trees").Select(c => c.Name)));
                 cmd.CommandText = "SELECT name || sort || remark FROM trees UNION ALL SELECT count(*) FROM sqlite_master WHERE name = 'trees_Back'";
                 using (var reader = cmd.ExecuteReader())
-                    Assert.Equal(new object[] { "LindeTn/a", "0" }, new[] { reader.Read() ? reader.GetString(0) : null, reader.Read() ? reader.GetString(0) : null });
+                    Assert.Equal(new[] { "LindeTn/a", "0" }, new[] { reader.Read() ? reader.GetString(0) : null, reader.Read() ? reader.GetString(0) : null });
             }
         }
 

@@ -36,8 +36,13 @@ namespace Program.Tests.AlvoZo.Tools
                 form.Show();
                 tool.Load();
                 for (int i = 0; i < 3; i++)
+                {
                     tool.AddProfile("Cut " + i, new List<GeoVector3> { new GeoVector3(10.0 * i, 0.0, 1.0), new GeoVector3(10.0 * i + 5.0, 0.0, 3.0) });
+                    Application.DoEvents();
+                }
                 var profiles = Settings<global::AlvoZo.XML.Tools.ProfileSettings>(tool).Profiles;
+                // the navigator, shown with each one added, counts the three rows at once
+                Assert.Equal("1 / 3", Field<DevExpress.XtraGrid.GridControl>(tool, "_gridProfiles").EmbeddedNavigator.Controls.OfType<ToolStrip>().Single().Items.OfType<ToolStripLabel>().Single().Text);
 
                 // the last one, then upwards to the first (the first stayed unticked and the last ticked), then downwards:
                 // the clicked one stays active, the engine is in profile mode on its points and the active profile's group can be used

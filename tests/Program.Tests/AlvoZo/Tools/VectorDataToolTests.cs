@@ -549,6 +549,34 @@ namespace Program.Tests.AlvoZo.Tools
             }
         }
 
+        [Fact]
+        public void TheFocusedFeaturesCellsWithAButtonShowTheirValueOnTheSelectionColour()
+        {
+            using (var conn = CreateLayer())
+                Execute(conn, "INSERT INTO trees (name, measure, geom) VALUES ('Linde', 1.25, MakePointZ(691000, 5334000, 520, 25832)), ('Eiche', 0.8, MakePointZ(691010, 5334000, 520, 25832))");
+            using (new ToolScene("VectorTest"))
+            using (var map = new global::AlvoZo.UI.Tools.Map.MapForm())
+            using (var address = new global::AlvoZo.UI.Tools.Address.AddressForm())
+            using (var vector = new global::AlvoZo.UI.Tools.VectorData.VectorDataForm(map, address) { Dock = System.Windows.Forms.DockStyle.Fill })
+            using (var form = new System.Windows.Forms.Form { Size = new System.Drawing.Size(1000, 700) })
+            {
+                ToolScene.Settings<VectorDataSettings>(vector).Layers.Add(new VectorDataSettings.LayerWrapper("trees") { IdAttribute = "id", SourceAbs = Path.Combine(_strFolder, "layer.sqlite") });
+                form.Controls.Add(vector);
+                form.Show();
+                // the first row is focused: its Measure cell (a spin editor with its buttons) is drawn as the row's other cells
+                var table = ToolScene.Field<DevExpress.XtraGrid.GridControl>(vector, "_gridData").Controls.OfType<System.Windows.Forms.DataGridView>().Single();
+                var cell = table.Rows[0].Cells.Cast<System.Windows.Forms.DataGridViewCell>().Single(c => ((DevExpress.XtraGrid.Columns.GridColumn)c.OwningColumn.Tag).FieldName == "measure");
+                System.Drawing.Rectangle bounds = table.GetCellDisplayRectangle(cell.ColumnIndex, 0, false);
+                using (var bitmap = new System.Drawing.Bitmap(table.Width, table.Height))
+                {
+                    table.DrawToBitmap(bitmap, new System.Drawing.Rectangle(System.Drawing.Point.Empty, table.Size));
+                    int[] arrText = (from x in Enumerable.Range(bounds.Left + 2, bounds.Width / 2) from y in Enumerable.Range(bounds.Top + 2, bounds.Height - 4) select bitmap.GetPixel(x, y).ToArgb()).ToArray();
+                    Assert.Contains(cell.InheritedStyle.SelectionBackColor.ToArgb(), arrText);
+                    Assert.Contains(cell.InheritedStyle.SelectionForeColor.ToArgb(), arrText);
+                }
+            }
+        }
+
         /// <summary>The tool started with the model loaded and the one layer of that file, shown in its features grid.</summary>
         private void InTool(string strTable, string strIdAttribute, Action<global::AlvoZo.UI.Tools.VectorData.VectorDataForm, DevExpress.XtraGrid.Views.Grid.GridView> action)
         {

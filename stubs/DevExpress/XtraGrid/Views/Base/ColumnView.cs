@@ -646,6 +646,8 @@ namespace DevExpress.XtraGrid.Views.Base
             if (iNew != _iFocused) SetFocusedRow(iNew, true);
             else if (_dgv != null) { _bBuilding = true; try { SetFocusedRowSilently(iNew); } finally { _bBuilding = false; } }
             if (iOldCount != _order.Count) RowCountChanged?.Invoke(this, EventArgs.Empty);
+            // The navigator's count follows the rows.
+            GridControl?.EmbeddedNavigator?.Strip.Invalidate();
         }
 
         private void SetFocusedRowSilently(int rowHandle)
@@ -1053,7 +1055,9 @@ namespace DevExpress.XtraGrid.Views.Base
             if (!bButtons) return;
             var vi = (XtraEditors.ViewInfo.ButtonEditViewInfo)cell.ViewInfo;
             bool bSelected = (e.State & DataGridViewElementStates.Selected) != 0;
-            e.PaintBackground(e.CellBounds, bSelected);
+            // A selected cell is filled with the selection's back colour, as the row's other cells (Mono's PaintBackground paints the plain one).
+            using (var brush = new SolidBrush(bSelected ? e.CellStyle.SelectionBackColor : e.CellStyle.BackColor)) e.Graphics.FillRectangle(brush, e.CellBounds);
+            e.Paint(e.CellBounds, DataGridViewPaintParts.Border);
             TextRenderer.DrawText(e.Graphics, Convert.ToString(e.FormattedValue), e.CellStyle.Font, vi.ClientRect,
                 bSelected ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
             new XtraEditors.Drawing.ButtonEditPainter().Draw(new XtraEditors.Drawing.ControlGraphicsInfoArgs(vi, cache, e.CellBounds));

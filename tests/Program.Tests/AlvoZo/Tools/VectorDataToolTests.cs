@@ -421,6 +421,17 @@ namespace Program.Tests.AlvoZo.Tools
             }
         }
 
+        /// <summary>The imported feature of that name lies at (x, y) in the model's EPSG:25832, in the table's one geometry column.</summary>
+        private static void AssertReprojected(object[] arrValues, string strName, double dX, double dY)
+        {
+            Assert.Equal(strName, arrValues[0]);
+            Assert.Equal(dX, (double)arrValues[1], 0);
+            Assert.Equal(dY, (double)arrValues[2], 0);
+            Assert.Equal(25832, arrValues[3]);
+            // the old geometry column is dropped: the table holds the one reprojected column
+            Assert.Equal(new[] { "geometry_temp" }, arrValues[4]);
+        }
+
         [Fact]
         public void ShapefileConvertedByOgr2ogrIsImportedAsLayer()
         {
@@ -456,13 +467,7 @@ namespace Program.Tests.AlvoZo.Tools
             // an OSM node (WGS 84) that the dialog takes as EPSG:4326 and the import reprojects to the model's EPSG:25832
             string strOsm = Path.Combine(_strFolder, "shops.osm");
             File.WriteAllText(strOsm, "<osm version=\"0.6\"><node id=\"1\" lat=\"48.0005\" lon=\"9.0005\" version=\"1\"><tag k=\"name\" v=\"Backstube\"/></node></osm>");
-            var arrValues = ImportThroughOgr2ogr(strOsm);
-            Assert.Equal("Backstube", arrValues[0]);
-            Assert.Equal(500037, (double)arrValues[1], 0);
-            Assert.Equal(5316356, (double)arrValues[2], 0);
-            Assert.Equal(25832, arrValues[3]);
-            // the table holds the one reprojected geometry column
-            Assert.Equal(new[] { "geometry_temp" }, arrValues[4]);
+            AssertReprojected(ImportThroughOgr2ogr(strOsm), "Backstube", 500037, 5316356);
         }
 
         [Fact]
@@ -473,13 +478,7 @@ namespace Program.Tests.AlvoZo.Tools
             Directory.CreateDirectory(Path.GetDirectoryName(strShp));
             var attributes = new NetTopologySuite.Features.AttributesTable { { "name", "H1" }, { "hydrant_id", 7 }, { "hydrant_ty", "UF" } };
             Shapefile.WriteAllFeatures(new[] { new NetTopologySuite.Features.Feature(new Point(9.0, 48.0), attributes) }, strShp);
-            var arrValues = ImportThroughOgr2ogr(strShp, 4326);
-            Assert.Equal("H1", arrValues[0]);
-            Assert.Equal(500000, (double)arrValues[1], 0);
-            Assert.Equal(5316300, (double)arrValues[2], 0);
-            Assert.Equal(25832, arrValues[3]);
-            // the old geometry column is dropped: the table holds the one reprojected column
-            Assert.Equal(new[] { "geometry_temp" }, arrValues[4]);
+            AssertReprojected(ImportThroughOgr2ogr(strShp, 4326), "H1", 500000, 5316300);
         }
 
         [Fact]

@@ -146,7 +146,7 @@ namespace DevExpress.XtraEditors.Repository
 		/// <summary>The text shown for a value (through CustomDisplayText where handled).</summary>
 		public virtual string GetDisplayText(object editValue)
 		{
-			string text = editValue == null || editValue is DBNull ? NullText : DisplayFormat.GetDisplayText(editValue);
+			string text = editValue == null || editValue is DBNull ? NullText : FormatDisplayText(editValue);
 			CustomDisplayTextEventHandler handler = (CustomDisplayTextEventHandler)Events[EventCustomDisplayText];
 			if (handler != null)
 			{
@@ -156,6 +156,9 @@ namespace DevExpress.XtraEditors.Repository
 			}
 			return text;
 		}
+
+		/// <summary>The text of a value that is set, before CustomDisplayText.</summary>
+		protected virtual string FormatDisplayText(object editValue) { return DisplayFormat.GetDisplayText(editValue); }
 
 		#endregion
 

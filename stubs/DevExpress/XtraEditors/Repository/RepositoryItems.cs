@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
@@ -32,6 +33,16 @@ namespace DevExpress.XtraEditors.Repository
 		public HorzAlignment HorizontalAlignment { get; set; }
 
 		protected override BaseEdit CreateEditorCore() { return new TextEdit(); }
+
+		/// <summary>Where the mask is the display format, a number or date is shown as its numeric or date mask gives it.</summary>
+		protected override string FormatDisplayText(object editValue)
+		{
+			bool bDate = _mask.MaskType == MaskType.DateTime || _mask.MaskType == MaskType.DateTimeAdvancingCaret;
+			bool bMasked = bDate ? editValue is DateTime : _mask.MaskType == MaskType.Numeric && !(editValue is DateTime);
+			if (_mask.UseMaskAsDisplayFormat && bMasked && !string.IsNullOrEmpty(_mask.EditMask) && editValue is IFormattable f)
+				return f.ToString(_mask.EditMask, _mask.Culture ?? CultureInfo.CurrentCulture);
+			return base.FormatDisplayText(editValue);
+		}
 	}
 
 	/// <summary>The settings of a memo editor.</summary>
@@ -155,6 +166,8 @@ namespace DevExpress.XtraEditors.Repository
 		private decimal _dIncrement = 1m;
 		private bool _bIsFloatValue = true;
 
+		public RepositoryItemSpinEdit() { Mask.MaskType = MaskType.Numeric; }
+
 		public decimal MinValue { get { return _dMinValue; } set { _dMinValue = value; OnPropertiesChanged(); } }
 		public decimal MaxValue { get { return _dMaxValue; } set { _dMaxValue = value; OnPropertiesChanged(); } }
 		public decimal Increment { get { return _dIncrement; } set { _dIncrement = value; OnPropertiesChanged(); } }
@@ -168,6 +181,8 @@ namespace DevExpress.XtraEditors.Repository
 	/// <summary>The settings of a date editor.</summary>
 	public class RepositoryItemDateEdit : RepositoryItemButtonEdit
 	{
+		public RepositoryItemDateEdit() { Mask.MaskType = MaskType.DateTime; }
+
 		public DefaultBoolean CalendarTimeEditing { get; set; }
 		public DateTime MinValue { get; set; }
 		public DateTime MaxValue { get; set; }

@@ -37,9 +37,9 @@ namespace DevExpress.XtraEditors.Repository
 		/// <summary>Where the mask is the display format, a number or date is shown as its numeric or date mask gives it.</summary>
 		protected override string FormatDisplayText(object editValue)
 		{
-			bool bDate = _mask.MaskType == MaskType.DateTime || _mask.MaskType == MaskType.DateTimeAdvancingCaret;
-			bool bMasked = bDate ? editValue is DateTime : _mask.MaskType == MaskType.Numeric && !(editValue is DateTime);
-			if (_mask.UseMaskAsDisplayFormat && bMasked && !string.IsNullOrEmpty(_mask.EditMask) && editValue is IFormattable f)
+			bool bNumber = _mask.MaskType == MaskType.Numeric && !(editValue is DateTime);
+			bool bDate = (_mask.MaskType == MaskType.DateTime || _mask.MaskType == MaskType.DateTimeAdvancingCaret) && editValue is DateTime;
+			if (_mask.UseMaskAsDisplayFormat && (bNumber || bDate) && !string.IsNullOrEmpty(_mask.EditMask) && editValue is IFormattable f)
 				return f.ToString(_mask.EditMask, _mask.Culture ?? CultureInfo.CurrentCulture);
 			return base.FormatDisplayText(editValue);
 		}

@@ -84,6 +84,13 @@ namespace DevExpress.XtraEditors
 			_properties.RaiseEditValueChanged(this);
 		}
 
+		/// <summary>Mono's NumericUpDown takes typed text only the first time: the text is taken as the value whenever the box loses focus.</summary>
+		protected override void OnLostFocus(EventArgs e)
+		{
+			ValidateEditText();
+			base.OnLostFocus(e);
+		}
+
 		void IPropertiesOwner.ApplyProperties() { ApplyProperties(); }
 
 		/// <summary>Shows the range, step, decimals and read-only setting of Properties.</summary>

@@ -243,6 +243,46 @@ namespace Program.Tests.AlvoZo
         }
 
         [Fact]
+        public void EveryToolGetsTheEventsOfTheModelThatTheStartRestores()
+        {
+            string strDir = Path.Combine(Path.GetTempPath(), "Start-" + Guid.NewGuid().ToString("N"));
+            string strModel = Path.Combine(strDir, "start.ccf");
+            var client = new LicenseClientNew();
+            Directory.CreateDirectory(strDir);
+            File.WriteAllText(strModel, "");
+            File.WriteAllText(Path.Combine(strDir, "metadata.txt"), "feature 6\n");
+            try
+            {
+                global::AlvoZo.NET.AlvoZoNET.CloseModel();
+                // The default project that an earlier start saved at its exit holds the model.
+                typeof(ProjectHelper).GetMethod("SaveAs", BindingFlags.Static | BindingFlags.NonPublic)
+                    .Invoke(null, new object[] { new AlvoZoProject { CalleToContext = strModel, ModelPath = strModel, Region = "POLYGON((0 0,1 0,1 1,0 0))" }, PathHelper.DefaultProjectPath, new List<TemplateToolControl>(), false });
+                client.InitAsync(null, "StartTest");
+                typeof(AlvoZoApplication).Assembly.GetType("AlvoZo.Program").GetProperty("LicenseClient", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, client);
+                var app = new AlvoZoApplication();
+                using (var form = new AlvoZoForm(Field<string>(app, "_strSolution"), Field<string>(app, "_strProject"), Field<string>(app, "_strModel"),
+                    Field<GeoVector3>(app, "_vecStart"), Field<GeoVector3>(app, "_vecTarget"), Field<int>(app, "_iImage"), Field<Dictionary<string, bool>>(app, "_dicArgs")))
+                {
+                    // The objects tool's model-loaded handler subscribes to the engine's object selections: the tool was made on idle after the model had loaded.
+                    var tools = (Dictionary<AlvoZoForm.ETool, TemplateToolControl>)typeof(AlvoZoForm).GetField("_dictTools", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                    bool bSubscribed = false;
+                    RunUntil(form, () => global::AlvoZo.NET.AlvoZoNET.IsModelLoaded() > 0 && tools.TryGetValue(AlvoZoForm.ETool.Objects, out TemplateToolControl objects)
+                        && (bSubscribed = typeof(global::AlvoZo.NET.AlvoZoNET).GetFields(BindingFlags.Static | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(global::AlvoZo.NET.EntititySelectedCallback))
+                            .SelectMany(f => ((Delegate)f.GetValue(null))?.GetInvocationList() ?? new Delegate[0]).Any(d => d.Target == objects)) | true);
+                    Assert.True(bSubscribed);
+                }
+            }
+            finally
+            {
+                global::AlvoZo.NET.AlvoZoNET.CloseModel();
+                typeof(TemplateToolControl).GetProperty("Project", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+                client.ShutDown();
+                File.Delete(PathHelper.DefaultProjectPath);
+                Directory.Delete(strDir, true);
+            }
+        }
+
+        [Fact]
         public void EveryDockToolButtonOfTheMainFormOpensItsToolPanel()
         {
             PropertyInfo project = typeof(TemplateToolControl).GetProperty("Project", BindingFlags.Static | BindingFlags.NonPublic);

@@ -438,8 +438,12 @@ namespace AlvoZo.UI.Forms
 				return;
 
 			// With the 3D view up, the start-up runs: saved view, licence dialogs, command line.
+			// As in LoadProject, the tools not made yet are made first, so each gets the events of
+			// the model that the start-up loads.
 			BeginInvoke((MethodInvoker)delegate
 			{
+				while (_dictToolFactories.Keys.Select(x => (ETool?)x).FirstOrDefault() is ETool et)
+					GetToolControl(et, true, true);
 				AlvoZo_Shown(this, EventArgs.Empty);
 			});
 		}

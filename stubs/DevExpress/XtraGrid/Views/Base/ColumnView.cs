@@ -616,6 +616,8 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (_iUpdate > 0) return;
             object focused = _objFocused;
+            // An editor whose row left the data closes without writing into the row that takes its place.
+            if (_dgv != null && _dgv.IsCurrentCellInEditMode && focused != null && _list?.Contains(focused) != true) _dgv.CancelEdit();
             int iOldCount = _order.Count;
             _order.Clear();
             if (_list != null)
@@ -1158,7 +1160,14 @@ namespace DevExpress.XtraGrid.Views.Base
         internal virtual void OnViewDoubleClick(EventArgs e) => RaiseDoubleClick(e);
         private void OnTableClick(object sender, EventArgs e) => RaiseClick(e);
         private void OnTableMouseUp(object sender, MouseEventArgs e) => RaiseMouseUp(ToGrid(e));
-        private void OnTableMouseDown(object sender, MouseEventArgs e) => RaiseMouseDown(ToGrid(e));
+
+        private void OnTableMouseDown(object sender, MouseEventArgs e)
+        {
+            // A click on a row's indicator focuses its row, as a click on one of its cells does (Mono's table only selects it).
+            DataGridView.HitTestInfo hit = _dgv.HitTest(e.X, e.Y);
+            if (e.Button == MouseButtons.Left && hit.Type == DataGridViewHitTestType.RowHeader) FocusedRowHandle = HandleOfDisplayRow(hit.RowIndex);
+            RaiseMouseDown(ToGrid(e));
+        }
 
         /// <summary>Where the table sits in the grid control (below the find panel, when shown).</summary>
         internal Point TableOffset => _dgv?.Location ?? Point.Empty;

@@ -266,9 +266,14 @@ namespace Program.Tests.AlvoZo
                     // The objects tool's model-loaded handler subscribes to the engine's object selections: the tool was made on idle after the model had loaded.
                     var tools = (Dictionary<AlvoZoForm.ETool, TemplateToolControl>)typeof(AlvoZoForm).GetField("_dictTools", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
                     bool bSubscribed = false;
-                    RunUntil(form, () => global::AlvoZo.NET.AlvoZoNET.IsModelLoaded() > 0 && tools.TryGetValue(AlvoZoForm.ETool.Objects, out TemplateToolControl objects)
-                        && (bSubscribed = typeof(global::AlvoZo.NET.AlvoZoNET).GetFields(BindingFlags.Static | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(global::AlvoZo.NET.EntititySelectedCallback))
-                            .SelectMany(f => ((Delegate)f.GetValue(null))?.GetInvocationList() ?? new Delegate[0]).Any(d => d.Target == objects)) | true);
+                    RunUntil(form, () =>
+                    {
+                        if (global::AlvoZo.NET.AlvoZoNET.IsModelLoaded() <= 0 || !tools.TryGetValue(AlvoZoForm.ETool.Objects, out TemplateToolControl objects))
+                            return false;
+                        bSubscribed = typeof(global::AlvoZo.NET.AlvoZoNET).GetFields(BindingFlags.Static | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(global::AlvoZo.NET.EntititySelectedCallback))
+                            .SelectMany(f => ((Delegate)f.GetValue(null))?.GetInvocationList() ?? new Delegate[0]).Any(d => d.Target == objects);
+                        return true;
+                    });
                     Assert.True(bSubscribed);
                 }
             }

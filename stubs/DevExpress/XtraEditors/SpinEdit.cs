@@ -1,6 +1,7 @@
 // Stands in for DevExpress (DevExpress.XtraEditors): the plain stand-in over WinForms (see shared/DESIGN.md).
 // SpinEdit is a NumericUpDown: its Value and EditValue are one decimal, kept in Properties.MinValue..MaxValue
-// (no limits where both are equal); a change raises EditValueChanging (cancel restores it) and EditValueChanged.
+// (no limits where both are equal), or EditValue is null or DBNull (an empty box) until a number is typed or spun;
+// a change raises EditValueChanging (cancel restores it) and EditValueChanged.
 using System;
 using System.Globalization;
 using System.Windows.Forms;
@@ -17,7 +18,7 @@ namespace DevExpress.XtraEditors
 		private const decimal Unlimited = 1000000000000m;
 
 		private readonly RepositoryItemSpinEdit _properties;
-		private object _editValue;
+		private object _editValue = 0m;
 		private bool _bInUpdate;
 		private string _strToolTip;
 
@@ -28,7 +29,6 @@ namespace DevExpress.XtraEditors
 			_properties = new RepositoryItemSpinEdit();
 			_properties.SetOwner(this);
 			ApplyProperties();
-			_editValue = base.Value;
 		}
 
 		#region Properties and events
@@ -46,11 +46,29 @@ namespace DevExpress.XtraEditors
 			set { base.Value = Math.Max(base.Minimum, Math.Min(base.Maximum, value)); }
 		}
 
-		/// <summary>The value (a decimal).</summary>
+		/// <summary>The value: a decimal, or null or DBNull kept as given and shown as Properties.NullText (Value then reads 0).</summary>
 		public object EditValue
 		{
 			get { return _editValue; }
-			set { Value = value == null || value is DBNull ? 0m : Convert.ToDecimal(value, CultureInfo.CurrentCulture); }
+			set
+			{
+				if (!IsNull(value))
+				{
+					Value = Convert.ToDecimal(value, CultureInfo.CurrentCulture);
+					if (IsNull(_editValue)) { OnValueChanged(EventArgs.Empty); UpdateEditText(); }
+				}
+				else if (!Equals(value, _editValue) && _properties.RaiseEditValueChanging(this, _editValue, value))
+				{
+					_bInUpdate = true;
+					try { Value = 0m; }
+					finally { _bInUpdate = false; }
+					OldEditValue = _editValue;
+					_editValue = value;
+					IsModified = true;
+					_properties.RaiseEditValueChanged(this);
+					UpdateEditText();
+				}
+			}
 		}
 
 		public object OldEditValue { get; private set; }
@@ -73,7 +91,7 @@ namespace DevExpress.XtraEditors
 			if (!_properties.RaiseEditValueChanging(this, _editValue, newValue))
 			{
 				_bInUpdate = true;
-				try { base.Value = (decimal)_editValue; }
+				try { base.Value = IsNull(_editValue) ? 0m : (decimal)_editValue; }
 				finally { _bInUpdate = false; }
 				return;
 			}
@@ -83,6 +101,23 @@ namespace DevExpress.XtraEditors
 			base.OnValueChanged(e);
 			_properties.RaiseEditValueChanged(this);
 		}
+
+		/// <summary>A number typed into an empty box is taken even where it equals Value.</summary>
+		protected override void ValidateEditText()
+		{
+			decimal d;
+			if (UserEdit && IsNull(_editValue) && decimal.TryParse(Text, NumberStyles.Number, CultureInfo.CurrentCulture, out d)) { UserEdit = false; EditValue = d; }
+			base.ValidateEditText();
+		}
+
+		/// <summary>Shows Properties.NullText while the value is null or DBNull.</summary>
+		protected override void UpdateEditText()
+		{
+			if (!IsNull(_editValue)) base.UpdateEditText();
+			else if (Text != _properties.NullText) { ChangingText = true; Text = _properties.NullText; }
+		}
+
+		private static bool IsNull(object value) { return value == null || value is DBNull; }
 
 		/// <summary>Mono's NumericUpDown takes typed text only the first time: the text is taken as the value whenever the box loses focus.</summary>
 		protected override void OnLostFocus(EventArgs e)
@@ -106,7 +141,7 @@ namespace DevExpress.XtraEditors
 				base.Minimum = Math.Min(min, max);
 			}
 			finally { _bInUpdate = false; }
-			_editValue = base.Value;
+			if (!IsNull(_editValue)) _editValue = base.Value;
 			if (_properties.Increment > 0) Increment = _properties.Increment;
 			DecimalPlaces = _properties.IsFloatValue ? DecimalsOf(_properties.Mask.EditMask, Increment) : 0;
 			ReadOnly = _properties.ReadOnly;

@@ -46,7 +46,7 @@ namespace DevExpress.XtraEditors
 			set { base.Value = Math.Max(base.Minimum, Math.Min(base.Maximum, value)); }
 		}
 
-		/// <summary>The value: a decimal, or null or DBNull kept as given and shown as Properties.NullText (Value then reads 0).</summary>
+		/// <summary>The value: a decimal, or null or DBNull kept as given and shown as Properties.NullText (Value then reads 0, or the limit nearest it).</summary>
 		public object EditValue
 		{
 			get { return _editValue; }

@@ -1,6 +1,6 @@
 // Stands in for DevExpress.XtraBars.BarManager and its collections: a plain stand-in over
 // WinForms. The manager places its bars' ToolStrips in the form's bar dock controls and saves and
-// restores which bars are shown, where, in a small XML layout.
+// restores which bars are shown, where, in a small XML layout, with its DockManager's panels.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -174,7 +174,7 @@ namespace DevExpress.XtraBars
 
         #region Layout
 
-        /// <summary>Writes the bars' names, sides, rows and visibility with the layout version.</summary>
+        /// <summary>Writes the bars' names, sides, rows and visibility with the layout version, and the DockManager's panels.</summary>
         public void SaveLayoutToStream(Stream stream)
         {
             var settings = new XmlWriterSettings { Indent = true, CloseOutput = false };
@@ -202,6 +202,7 @@ namespace DevExpress.XtraBars
                     w.WriteEndElement();
                 }
                 w.WriteEndElement();
+                DockManager?.WritePanels(w);
                 w.WriteEndElement();
             }
         }
@@ -212,7 +213,7 @@ namespace DevExpress.XtraBars
                 SaveLayoutToStream(fs);
         }
 
-        /// <summary>Reads a layout written by SaveLayoutToStream; raises LayoutUpgrade when its version differs.</summary>
+        /// <summary>Reads a layout written by SaveLayoutToStream (bars, and panels for the DockManager); raises LayoutUpgrade when its version differs.</summary>
         public void RestoreLayoutFromStream(Stream stream)
         {
             var doc = new XmlDocument { XmlResolver = null };
@@ -233,6 +234,7 @@ namespace DevExpress.XtraBars
                 if (bool.TryParse(e.GetAttribute("Visible"), out b)) bar.Visible = b;
             }
             string strVersion = doc.SelectSingleNode("//indexes/Property[@Name='LayoutVersion']/Value")?.InnerText ?? "";
+            DockManager?.ReadPanels(doc);
             if (strVersion != (LayoutVersion ?? "")) LayoutUpgrade?.Invoke(this, new LayoutUpgradeEventArgs(strVersion));
             PlaceBars();
         }

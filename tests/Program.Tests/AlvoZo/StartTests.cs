@@ -21,10 +21,14 @@ namespace Program.Tests.AlvoZo
     [Collection("WinForms")]
     public class StartTests : IDisposable
     {
-        /// <summary>Another test's form saves the default project with its model, which is gone by now: a start would stop on "The model could not be loaded".</summary>
+        /// <summary>
+        /// Another test's form saves the default project with its model, which is gone by now: a start would stop on "The model could not be loaded".
+        /// Its window layout would open the panels it left open.
+        /// </summary>
         public StartTests()
         {
             if (File.Exists(PathHelper.DefaultProjectPath)) File.Delete(PathHelper.DefaultProjectPath);
+            if (File.Exists(PathHelper.BarLayoutFilename)) File.Delete(PathHelper.BarLayoutFilename);
         }
 
         /// <summary>Each AlvoZoApplication shows the exceptions CoreTools reports in a dialog for the process's lifetime: the next tests' go unshown.</summary>
@@ -284,6 +288,46 @@ namespace Program.Tests.AlvoZo
                 client.ShutDown();
                 File.Delete(PathHelper.DefaultProjectPath);
                 Directory.Delete(strDir, true);
+            }
+        }
+
+        [Fact]
+        public void AToolPanelOpenAtTheExitIsOpenAtTheNextStartWithItsToolsSettings()
+        {
+            var client = new LicenseClientNew();
+            try
+            {
+                client.InitAsync(null, "StartTest");
+                typeof(AlvoZoApplication).Assembly.GetType("AlvoZo.Program").GetProperty("LicenseClient", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, client);
+                var app = new AlvoZoApplication();
+                Func<AlvoZoForm> start = () => new AlvoZoForm(Field<string>(app, "_strSolution"), Field<string>(app, "_strProject"), Field<string>(app, "_strModel"),
+                    Field<GeoVector3>(app, "_vecStart"), Field<GeoVector3>(app, "_vecTarget"), Field<int>(app, "_iImage"), Field<Dictionary<string, bool>>(app, "_dicArgs"));
+                FieldInfo tools = typeof(AlvoZoForm).GetField("_dictTools", BindingFlags.Instance | BindingFlags.NonPublic);
+                FieldInfo button = typeof(AlvoZoForm).GetField("_barBtnMeasuringTool", BindingFlags.Instance | BindingFlags.NonPublic);
+                // The Measuring button opens its panel, the plane marker radius is set, and the form closes as File > Exit does.
+                using (var form = start())
+                    RunUntil(form, () =>
+                    {
+                        ((DevExpress.XtraBars.BarButtonItem)button.GetValue(form)).PerformClick(null);
+                        Tools.ToolScene.Settings<global::AlvoZo.XML.Tools.MeasurementSettings>(((Dictionary<AlvoZoForm.ETool, TemplateToolControl>)tools.GetValue(form))[AlvoZoForm.ETool.Measurement]).PlaneMarkerRadius = 0.45f;
+                        return true;
+                    });
+
+                // The next start opens the panel from the window layout before the default project hands the tool its settings.
+                using (var form = start())
+                {
+                    TemplateToolControl measuring = null;
+                    RunUntil(form, () => ((Dictionary<AlvoZoForm.ETool, TemplateToolControl>)tools.GetValue(form)).TryGetValue(AlvoZoForm.ETool.Measurement, out measuring));
+                    Assert.Equal(DevExpress.XtraBars.Docking.DockVisibility.Visible, ((DevExpress.XtraBars.Docking.DockPanel)((DevExpress.XtraBars.BarButtonItem)button.GetValue(form)).Tag).Visibility);
+                    Assert.Equal(0.45f, Tools.ToolScene.Settings<global::AlvoZo.XML.Tools.MeasurementSettings>(measuring).PlaneMarkerRadius);
+                }
+            }
+            finally
+            {
+                typeof(TemplateToolControl).GetProperty("Project", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+                client.ShutDown();
+                File.Delete(PathHelper.DefaultProjectPath);
+                File.Delete(PathHelper.BarLayoutFilename);
             }
         }
 

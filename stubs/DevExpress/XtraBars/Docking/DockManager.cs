@@ -209,23 +209,29 @@ namespace DevExpress.XtraBars.Docking
                 w.WriteElementString("Value", LayoutVersion ?? "");
                 w.WriteEndElement();
                 w.WriteEndElement();
-                w.WriteStartElement("Panels");
-                foreach (DockPanel p in _panels)
-                {
-                    w.WriteStartElement("Panel");
-                    w.WriteAttributeString("ID", p.ID.ToString());
-                    w.WriteAttributeString("Text", p.Text ?? "");
-                    w.WriteAttributeString("TabText", p.TabText ?? "");
-                    w.WriteAttributeString("Dock", p.Dock.ToString());
-                    w.WriteAttributeString("Tabbed", p.DockedAsTabbedDocument.ToString());
-                    w.WriteAttributeString("Width", p.Width.ToString());
-                    w.WriteAttributeString("Height", p.Height.ToString());
-                    w.WriteAttributeString("Visibility", p.Visibility.ToString());
-                    w.WriteEndElement();
-                }
-                w.WriteEndElement();
+                WritePanels(w);
                 w.WriteEndElement();
             }
+        }
+
+        /// <summary>Writes the panels; a bar manager whose DockManager this is writes them into its layout too.</summary>
+        internal void WritePanels(XmlWriter w)
+        {
+            w.WriteStartElement("Panels");
+            foreach (DockPanel p in _panels)
+            {
+                w.WriteStartElement("Panel");
+                w.WriteAttributeString("ID", p.ID.ToString());
+                w.WriteAttributeString("Text", p.Text ?? "");
+                w.WriteAttributeString("TabText", p.TabText ?? "");
+                w.WriteAttributeString("Dock", p.Dock.ToString());
+                w.WriteAttributeString("Tabbed", p.DockedAsTabbedDocument.ToString());
+                w.WriteAttributeString("Width", p.Width.ToString());
+                w.WriteAttributeString("Height", p.Height.ToString());
+                w.WriteAttributeString("Visibility", p.Visibility.ToString());
+                w.WriteEndElement();
+            }
+            w.WriteEndElement();
         }
 
         /// <summary>
@@ -237,6 +243,13 @@ namespace DevExpress.XtraBars.Docking
             var doc = new XmlDocument { XmlResolver = null };
             doc.Load(stream);
             string strVersion = doc.SelectSingleNode("//indexes/Property[@Name='LayoutVersion']/Value")?.InnerText ?? "";
+            ReadPanels(doc);
+            if (strVersion != (LayoutVersion ?? "")) LayoutUpgrade?.Invoke(this, new LayoutUpgradeEventArgs(strVersion));
+        }
+
+        /// <summary>Applies the panels of a layout; a bar manager whose DockManager this is hands on its layout.</summary>
+        internal void ReadPanels(XmlDocument doc)
+        {
             foreach (XmlElement e in doc.SelectNodes("//Panels/Panel"))
             {
                 Guid id;
@@ -262,7 +275,6 @@ namespace DevExpress.XtraBars.Docking
                 DockVisibility vis;
                 if (Enum.TryParse(e.GetAttribute("Visibility"), out vis)) p.Visibility = vis;
             }
-            if (strVersion != (LayoutVersion ?? "")) LayoutUpgrade?.Invoke(this, new LayoutUpgradeEventArgs(strVersion));
         }
 
         #endregion

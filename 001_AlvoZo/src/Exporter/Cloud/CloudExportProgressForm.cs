@@ -326,6 +326,7 @@ namespace AlvoZo.Exporter.Cloud
             }
             catch (Exception exc)
             {
+                AlvoZo.NET.AlvoZoNET.ExportDone -= this.OnCalleToExportDone;
                 LogManager.GetLogger(this.GetType()).Error(exc.Message, exc);
                 TemplateMessageBox.ShowDialog(this, Properties.Resources.strError, exc, true);
             }

@@ -40,6 +40,8 @@ namespace AlvoZo.Exporter.Cloud
 
         private Exception _exError;
         private ManualResetEvent _evtReady;
+        private int _iDone;
+        private int _iFailed;
         /// <summary>
         /// Xyz is -1 so Txt starts at 0.
         /// </summary>
@@ -68,6 +70,8 @@ namespace AlvoZo.Exporter.Cloud
             try
             {
                 _exError = null;
+                _iDone = 0;
+                _iFailed = 0;
                 _evtReady = new ManualResetEvent(false);
 
                 // The region is always passed as 2D, so Z is dropped.
@@ -90,7 +94,7 @@ namespace AlvoZo.Exporter.Cloud
                 // A bare file name yields an empty directory, which Directory.Exists rejects and
                 // CreateDirectory throws on.
                 var strDir = Path.GetDirectoryName(strDestinationFile);
-                if (!Directory.Exists(strDir))
+                if (!string.IsNullOrEmpty(strDir) && !Directory.Exists(strDir))
                     Directory.CreateDirectory(strDir);
 
                 // Subscribed before starting so a fast completion cannot be missed.
@@ -118,13 +122,14 @@ namespace AlvoZo.Exporter.Cloud
                     throw _exError;
             }
 
-            // Success is judged only by the output file existing; done and failed counts are
-            // ignored.
-            return File.Exists(strDestinationFile);
+            // Success requires the output file to exist and not every point to have failed.
+            return File.Exists(strDestinationFile) && (_iDone > 0 || _iFailed == 0);
         }
 
         private void OnCalleToExportDone(int iDone, int iFailed, int iTotal, double dOffsetX, double dOffsetY, double dOffsetZ)
         {
+            _iDone = iDone;
+            _iFailed = iFailed;
             _evtReady.Set();
         }
     }

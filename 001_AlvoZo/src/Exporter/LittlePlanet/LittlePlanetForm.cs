@@ -78,7 +78,8 @@ namespace AlvoZo.Exporter.LittlePlanet
                   // Loading through a read-shared stream that is then disposed leaves the preview
                   // file unlocked, so the next run can delete it.
                   using (FileStream f = new FileStream(strFileName, FileMode.Open, FileAccess.Read, FileShare.Read))
-                    _picPreview.Image = Image.FromStream(f);
+                  using (Image img = Image.FromStream(f))
+                    _picPreview.Image = new Bitmap(img);
                 }
                 else
                 {
@@ -187,6 +188,9 @@ namespace AlvoZo.Exporter.LittlePlanet
         e.Cancel = true;
         return;
       }
+
+      AlvoZoNET.ExportDone -= OnPanoramaPrecachingDone;
+      AlvoZoNET.ExportDone -= OnPanoramaExportDone;
 
       try
       {
@@ -351,6 +355,8 @@ namespace AlvoZo.Exporter.LittlePlanet
         Process proc = Process.Start(startInfo);
         // Blocks only the worker thread; the result is read from disk after the process ends.
         proc.WaitForExit();
+        if (proc.ExitCode != 0)
+          throw new Exception(Resources.strError + " (" + proc.ExitCode + ")");
 
         OnProcessingFinished(false, bPreview, null);
       }

@@ -366,9 +366,14 @@ namespace AlvoZo.Exporter.Obfuscator
 					_obImage.ObfuscationsPerformed.Clear();
 
 					CoreTools.TestFileAccess(_strImagePath, false);
+					ImageFormat fmtSource;
 					using(var strBitmap = new FileStream(_strImagePath, FileMode.Open, FileAccess.Read, FileShare.Read))
 					{
-						_obImage.Image = new Bitmap(strBitmap);
+						using(var btmSource = new Bitmap(strBitmap))
+						{
+							_obImage.Image = new Bitmap(btmSource);
+							fmtSource = btmSource.RawFormat;
+						} //Using
 						strBitmap.Close();
 					} //Using
 
@@ -428,7 +433,7 @@ namespace AlvoZo.Exporter.Obfuscator
 					} //If
 					else
 					{
-						_obImage.Image.Save(strTempPath);
+						_obImage.Image.Save(strTempPath, fmtSource);
 					} //Else
 						
 					try
@@ -507,7 +512,10 @@ namespace AlvoZo.Exporter.Obfuscator
 				CoreTools.TestFileAccess(_strImagePath, false);
 				using(var strBitmap = new FileStream(_strImagePath, FileMode.Open, FileAccess.Read, FileShare.Read))
 				{
-					_obImage.Image = (Bitmap) Image.FromStream(strBitmap);
+					using(var btmSource = new Bitmap(strBitmap))
+					{
+						_obImage.Image = new Bitmap(btmSource);
+					} //Using
 					strBitmap.Close();
 				} //Using
 

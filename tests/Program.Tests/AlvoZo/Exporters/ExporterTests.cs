@@ -129,6 +129,35 @@ namespace Program.Tests.AlvoZo.Exporters
             Assert.Equal(2, image.ObfuscationsPerformed.Count);
         }
 
+        [Fact]
+        public void ObfuscatedBitmapIsSavedBackAsABitmap()
+        {
+            string strFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".bmp");
+            using (var bmp = new Bitmap(40, 20))
+                bmp.Save(strFile, ImageFormat.Bmp);
+            try
+            {
+                var mark = new global::AlvoZo.XML.Applications.Obfuscation { Type = global::AlvoZo.XML.Applications.ObfuscationType.Color, GeometryType = global::AlvoZo.XML.Applications.GeometryType.Rectangle,
+                    CenterX = 10, CenterY = 10, RadiusX = 6, RadiusY = 6, ColorR = 255, ColorG = 0, ColorB = 0, ColorA = 255 };
+                // the user saves the picture with its mark
+                using (var form = new global::AlvoZo.Exporter.Obfuscator.ObfuscatorForm(strFile, 90, new List<global::AlvoZo.XML.Applications.Obfuscation> { mark }))
+                {
+                    form.Show();
+                    typeof(global::AlvoZo.Exporter.Obfuscator.ObfuscatorForm).GetMethod("OnSaveBtnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                }
+
+                using (var saved = new Bitmap(strFile))
+                {
+                    Assert.Equal(ImageFormat.Bmp, saved.RawFormat);
+                    Assert.Equal(Color.Red.ToArgb(), saved.GetPixel(10, 10).ToArgb());
+                }
+            }
+            finally
+            {
+                File.Delete(strFile);
+            }
+        }
+
         /// <summary>A SpatiaLite table of two trees (points in EPSG:25832, name and height) in the folder.</summary>
         private static SQLiteConnection CreateLayer(string strFolder)
         {

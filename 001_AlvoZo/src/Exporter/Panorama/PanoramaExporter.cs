@@ -29,14 +29,14 @@ namespace AlvoZo.Exporter.Panorama
             _strFilename = strFilename;
 
             bool bRet = false;
+            _exError = null;
             _evtReady = new ManualResetEvent(false);
             try
             {
                 // Both handlers hang on the same ExportDone event, and the precaching handler
-                // unsubscribes itself after the first firing. The export handler also sees that
-                // first event, so a later firing is what reports the export result.
+                // unsubscribes itself after the first firing. The export handler is attached by the
+                // precaching handler, so only a later firing reports the export result.
                 AlvoZoNET.ExportDone += OnCalleToPrecachingDone;
-                AlvoZoNET.ExportDone += OnCalleToExportDone;
                 int iStarted = AlvoZoNET.StartPanoramaPrecaching(iPanorama);
                 if (iStarted == 0)
                 {
@@ -79,6 +79,7 @@ namespace AlvoZo.Exporter.Panorama
             {
                 // A successful precaching starts the export, and the export handler signals the
                 // waiting thread when that event fires.
+                AlvoZoNET.ExportDone += OnCalleToExportDone;
                 AlvoZoNET.StartPanoramaExport(_strFilename, _iPanorama);
             }
             else

@@ -621,8 +621,7 @@ namespace AlvoZo.Exporter.Pdf
                     try
                     {
                         // Thread.Abort raises a ThreadAbortException in the worker. Its finally
-                        // block then deletes the temp folder and calls OnProcessFinished a second
-                        // time.
+                        // block then deletes the temp folder and calls OnProcessFinished.
                         _threadWorker.Abort();
                     }
                     catch (Exception ex)
@@ -632,8 +631,11 @@ namespace AlvoZo.Exporter.Pdf
                             Debugger.Break();
                     }
                 }
-                // Also runs when no worker exists, so the buttons are reset in every case.
-                OnProcessFinished();
+                else
+                {
+                    // Without a worker the buttons are reset here; otherwise the worker's finally block does it.
+                    OnProcessFinished();
+                }
 
             }
             catch (Exception ex)
@@ -1050,10 +1052,10 @@ namespace AlvoZo.Exporter.Pdf
                                     {
                                         var fullPath = Path.Combine(Path.Combine(Path.GetDirectoryName(_project.Filename), feature_settings.DataPath), info.Texture);
                                         texture = Path.Combine(_strTempDirectory, info.Texture);
-                                        // File.Copy throws if the texture already exists in the
-                                        // temp folder. Two objects with the same texture file then
-                                        // abort the whole export.
-                                        File.Copy(fullPath, texture);
+                                        // A texture already copied for an earlier object is
+                                        // reused.
+                                        if (!File.Exists(texture))
+                                            File.Copy(fullPath, texture);
                                     }
 
                                     CreateGroupsFromSerializedObject(tempFilename, info,  vecCamera, model, dicAttributesSky, texture);

@@ -325,6 +325,10 @@ internal class ScreenshotForm : TemplateDialogForm
     private void OnSaveBtnClick(object sender, EventArgs e)
     {
         try {
+            // The extension is forced to match the selected format before the name is checked and
+            // passed on.
+            UpdateFilename();
+
             // An empty name stops the save only when the target is a file. The clipboard target
             // needs no name.
             if (string.IsNullOrEmpty(_textFilename.Text) && _radioFile.Checked) {
@@ -346,9 +350,6 @@ internal class ScreenshotForm : TemplateDialogForm
             settings.ScreenshotHeightCm = Convert.ToSingle(_udHeightCm.Value);
             settings.LastScreenshotFilename = _textFilename.Text;
             settings.ScreenshotMaintainRatio = _checkMaintainRatio.Checked;
-
-            // The extension is forced to match the selected format before the name is passed on.
-            UpdateFilename();
 
             var eMode = _radioFile.Checked ? ScreenshotHelper.ScreenshotSaveMode.ToFile : ScreenshotHelper.ScreenshotSaveMode.ToClipboard;
             var eFormat = ImageFormat.Png;
@@ -468,6 +469,7 @@ internal class ScreenshotForm : TemplateDialogForm
                 _udHeightPixels.Value = _udHeightCm.Value * CentimerToInchFactor * 96.0M;
             }
             _bUpdating = false;
+            _bWidthChanged = false;
         }
         catch (Exception ex) {
             LogManager.GetLogger(GetType()).Error(ex.Message, ex);
@@ -548,6 +550,7 @@ internal class ScreenshotForm : TemplateDialogForm
                 _udHeightPixels.Value = _udHeightCm.Value * CentimerToInchFactor * 96.0M;
             }
             _bUpdating = false;
+            _bHeightChanged = false;
         }
         catch (Exception ex) {
             LogManager.GetLogger(GetType()).Error(ex.Message, ex);

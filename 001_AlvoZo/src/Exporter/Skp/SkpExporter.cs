@@ -50,10 +50,9 @@ namespace AlvoZo.Exporter.Skp
             {
                 using (var streamWriter = new StreamWriter(fileStream))
                 {
-                    streamWriter.WriteLine(listLines.Count);
-                    // The header count is listLines.Count, but lines with fewer than two points
-                    // are skipped here, so the written count can exceed the number of line blocks
-                    // that follow.
+                    streamWriter.WriteLine(listLines.Count(line => line.V2.Count > 1));
+                    // Lines with fewer than two points are skipped here, so the header counts
+                    // only the line blocks that follow.
                     foreach (var line in listLines.Where(line => line.V2.Count > 1))
                     {
                         streamWriter.WriteLine(line.V1);

@@ -283,14 +283,11 @@ namespace AlvoZo.Exporter.Spatialite
                                     }
                                     catch (Exception)
                                     {
-                                        // write byte array to File
-                                        File.WriteAllBytes("PROBLEMGEOM.geom", bGeom);
                                         // now let us try to repair this
                                         geomReader = new GaiaGeoReader();
                                         geomReader.HandleOrdinates = Ordinates.XYZ;
                                         geomReader.RepairRings = true;
                                         geom = geomReader.Read(bGeom);
-                                        throw;
                                     }
 
                                     // Height is dropped before rounding, so the rounding sees a
@@ -374,7 +371,7 @@ namespace AlvoZo.Exporter.Spatialite
                                 if (cameraIdPos == -1 && strAttribName == "CameraId")
                                 {
                                     cameraIdPos = ii;
-                                    cameraId = oTmpValue != null ? oTmpValue.ToString() : null;
+                                    cameraId = oTmpValue != null && oTmpValue != DBNull.Value ? oTmpValue.ToString() : null;
                                 }
                                 // NaN and infinities cannot be stored in a dBASE numeric field, so
                                 // they are written as empty values.

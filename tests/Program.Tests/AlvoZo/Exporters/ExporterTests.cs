@@ -216,6 +216,48 @@ namespace Program.Tests.AlvoZo.Exporters
         }
 
         [Fact]
+        public void ImagesOfRowsWithoutCameraIdAreWrittenEachToItsOwnFile()
+        {
+            string strFolder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(strFolder);
+            try
+            {
+                SetModelSrid(25832);
+                byte[] arrPng;
+                using (var bmp = new Bitmap(4, 4))
+                using (var ms = new MemoryStream())
+                {
+                    bmp.Save(ms, ImageFormat.Png);
+                    arrPng = ms.ToArray();
+                }
+                var listWarnings = new List<string>();
+                using (var conn = CreateLayer(strFolder))
+                {
+                    // both trees have a photo but no camera id
+                    foreach (string strSql in new[] { "ALTER TABLE trees ADD COLUMN CameraId TEXT", "ALTER TABLE trees ADD COLUMN photo BLOB", "UPDATE trees SET photo = @png" })
+                    {
+                        using (var cmd = conn.CreateCommand())
+                        {
+                            cmd.CommandText = strSql;
+                            cmd.Parameters.AddWithValue("@png", arrPng);
+                            cmd.ExecuteNonQuery();
+                        }
+                    }
+                    Assert.True(new Spatialite2Shp().Convert(Path.Combine(strFolder, "trees.shp"), conn, "trees", listWarnings));
+                }
+
+                Assert.Empty(listWarnings);
+                var listNames = Shapefile.ReadAllFeatures(Path.Combine(strFolder, "trees.shp")).Select(f => (string)f.Attributes["photo"]).ToList();
+                Assert.Equal(2, listNames.Distinct().Count());
+                Assert.All(listNames, strName => Assert.True(File.Exists(Path.Combine(strFolder, "photo", strName))));
+            }
+            finally
+            {
+                Directory.Delete(strFolder, true);
+            }
+        }
+
+        [Fact]
         public void SpatiaLiteLayerExportedToAWorkbookHoldsItsRowsAndRoundedGeometry()
         {
             string strFolder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));

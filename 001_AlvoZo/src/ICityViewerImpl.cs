@@ -111,10 +111,10 @@ namespace AlvoZo
                 if (bFindPanorama)
                 {
                     // A target Z of zero is taken as unplaced and replaced by the terrain level;
-                    // otherwise the camera's current height is used as the look-at height.
+                    // otherwise the target's own height is used as the look-at height.
                     double targetZ = vectorToIPoint.Z == decimal.Zero
                         ? AlvoZoNET.GetTerrainLevelAtPosition((double)vectorToIPoint.X, (double)vectorToIPoint.Y, AlvoZoNET.GetCameraPositionZ(0))
-                        : dCurrPosZ;
+                        : (double)vectorToIPoint.Z;
 
                     int panIdx = AlvoZoNET.GetNearestPanoramaImage((double)vectorToIPoint.X, (double)vectorToIPoint.Y, dCurrPosZ, 50); // 50 meter search radius of panoramas within images database
 
@@ -123,7 +123,7 @@ namespace AlvoZo
                         // A panorama found within the search radius replaces the camera flight.
                         moveCameraAsDefault = false;
                         // prevent accidental smooth switching to next pano
-                        AlvoZoNET.SetCurrentPanoramaImageIndexWithTarget(panIdx, 0, (double)vectorNewPos.X, (double)vectorNewPos.Y, targetZ);    
+                        AlvoZoNET.SetCurrentPanoramaImageIndexWithTarget(panIdx, 0, (double)vectorToIPoint.X, (double)vectorToIPoint.Y, targetZ);    
                     }
                 }
             }

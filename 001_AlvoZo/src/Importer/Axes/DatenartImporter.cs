@@ -27,7 +27,7 @@ namespace AlvoZo.Importer.Axes
         public void Save(IList<string> lstLines, string strOutputFilename, int iSourceSrid, int iTargetSrid, double fPartLength = 10d)
         {
             if (iSourceSrid <= 0 || iTargetSrid <= 0) throw new ShowErrorInDialogException("Source and target SRID must be set!");
-            Regex regex = new Regex(@"(\w{2})(\d{2})(\s*(\d+)(\s*(\d+)(\s*(\d+))?))?(\s*(\d+))?\s+(\d+)\s+(\d+)\s*", RegexOptions.Compiled);
+            Regex regex = new Regex(@"(\w{2})(\d{2})(?:\s*(\d+)(?:\s*(\d+)(?:\s*(\d+))?)?)?(?:\s*(\d+))?(?:\s*(\d+))?\s+(\d+)\s+(\d+)\s*", RegexOptions.Compiled);
             List<Segment> lstSegments = new List<Segment>();
             foreach (string line in lstLines)
             {
@@ -111,7 +111,7 @@ namespace AlvoZo.Importer.Axes
 
                 SqliteHelper.AddColumn(conn, context.SegmentParts.Name, "geometry.type", "INTEGER", 1);
                 SqliteHelper.AddColumn(conn, context.SegmentParts.Name, "geometry.coord_dimension", "INTEGER", "2");
-                SqliteHelper.AddColumn(conn, context.SegmentParts.Name, "geometry.srid", "INTEGER", "32632");
+                SqliteHelper.AddColumn(conn, context.SegmentParts.Name, "geometry.srid", "INTEGER", iTargetSrid.ToString(CultureInfo.InvariantCulture));
                 SqliteHelper.AddColumn(conn, context.SegmentParts.Name, "geometry.spatial_index_enabled", "INTEGER", "0");
             }
         }

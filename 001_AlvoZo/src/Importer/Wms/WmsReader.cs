@@ -303,6 +303,10 @@ namespace AlvoZo.Importer.Wms
                                             }
 
                                             ms.Position = 0;
+                                            using (var check = Image.FromStream(ms))
+                                            {
+                                            }
+                                            ms.Position = 0;
                                             success = true;
                                             curTries = 20;
                                         }
@@ -526,6 +530,7 @@ namespace AlvoZo.Importer.Wms
                     ms = new MemoryStream();
 
                 CoreTools.CopyStream(stream, ms);
+                ms.Position = 0;
 
                 try
                 {

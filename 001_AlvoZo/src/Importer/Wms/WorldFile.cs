@@ -575,11 +575,11 @@ namespace AlvoZo.Importer.Wms
         {
             decimal lowerLeft = this.E;
             decimal lowerRight = this.F;
-            // E and F mark the centre of the upper-left pixel. This adds width·a plus height·B to
+            // E and F mark the centre of the upper-left pixel. This adds width·a plus height·C to
             // reach the far column edge in X. The rotation terms come from the double array,
             // because B and C have no decimal copy.
-            decimal upperRight = this.E + (decimal)width * this.a + (decimal)height * (decimal)this.transform[1];
-            decimal upperLeft = this.F + (decimal)width * (decimal)this.transform[2] + (decimal)height * this.d;
+            decimal upperRight = this.E + (decimal)width * this.a + (decimal)height * (decimal)this.transform[2];
+            decimal upperLeft = this.F + (decimal)width * (decimal)this.transform[1] + (decimal)height * this.d;
             // This shifts by half a pixel from the pixel centres to the outer pixel edges.
             // Example: E=1000, a=2, width=10 gives 999 for the left edge and 1019 for the right.
             lowerLeft = lowerLeft - this.a / new decimal(2);

@@ -230,6 +230,7 @@ namespace AlvoZo.
 			}
 			catch (Exception exception)
 			{
+				AlvoZoNET.ExportDone -= OnCalleToExportDone;
 				var log = LogManager.GetLogger(GetType());
 				log.Error(exception.Message, exception);
 				TemplateMessageBox.ShowDialog(this, Resources.strError, exception, true);
@@ -264,8 +265,7 @@ namespace AlvoZo.
 
 					if (iRet > 0)
 					{
-						// If the hull file cannot be accessed, no finish call is made.
-						// _bProcessing then stays true and the form cannot be closed.
+						// If the hull file cannot be accessed, the calculation is reported as failed.
 						var bAccess = CoreTools.TestFileAccess(HullBufferFilename, false);
 						if (bAccess)
 						{
@@ -276,6 +276,8 @@ namespace AlvoZo.
 							}
 							OnProcessFinished(this, new EventArgs<int>(1));
 						}
+						else
+						OnProcessFinished(this, new EventArgs<int>(-1));
 					}
 					else
 					OnProcessFinished(this, new EventArgs<int>(-1));

@@ -151,10 +151,12 @@ namespace AlvoZo
 				{
 					using (Stream oStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(strName))
 					{
-						// The stream is disposed right after decoding; GDI+ images built with
-						// Image.FromStream usually expect their stream to stay open for the
-						// image's lifetime.
-						oResult.Add(Image.FromStream(oStream));
+						// The decoded image is copied into a new bitmap that does not depend on
+						// the stream, so the stream can be disposed right after decoding.
+						using (Image oImage = Image.FromStream(oStream))
+						{
+							oResult.Add(new Bitmap(oImage));
+						}
 					}
 				}
 			}

@@ -76,7 +76,7 @@ namespace Shared.Geo.Geo
         {
             if (obj == null)
                 return this.wrapped == null;
-            return this.wrapped.Equals(obj);
+            return this.wrapped != null && this.wrapped.Equals(obj);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

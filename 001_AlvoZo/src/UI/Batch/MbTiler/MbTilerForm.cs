@@ -339,7 +339,8 @@ namespace AlvoZo.UI.Batch.MbTiler
                                 {
                                     if (_settings.RequestHqImageTiles)
                                     {
-                                        if (strFormat.Equals("image/jpg", StringComparison.InvariantCultureIgnoreCase))
+                                        if (strFormat.Equals("image/jpeg", StringComparison.InvariantCultureIgnoreCase) ||
+                                            strFormat.Equals("image/jpg", StringComparison.InvariantCultureIgnoreCase))
                                         {
                                             layerWms.SetImageFormat(strFormat);
 

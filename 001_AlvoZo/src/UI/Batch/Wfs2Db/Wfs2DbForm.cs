@@ -215,6 +215,8 @@ namespace AlvoZo.UI.Batch.Wfs2Db
 		{
 			// The dialog cannot be closed while an export thread is running.
 			e.Cancel = _threadProcessing != null;
+			if (!e.Cancel)
+				AlvoZoNET.FeatureLayerRetrievalDone -= OnFeatureLayerRetrievalDone;
 		}
 
 		private void OnFormLoad(object sender, EventArgs e)
@@ -425,9 +427,9 @@ namespace AlvoZo.UI.Batch.Wfs2Db
 					if (!string.IsNullOrEmpty(_textUser.Text) && !string.IsNullOrEmpty(_textPassword.Text))
 					{
 						if (strServiceUri.StartsWith(@"http://", StringComparison.InvariantCultureIgnoreCase))
-							strServiceUri = @"http://" + _textUser.Text + @":" + _textPassword.Text + @"@" + strServiceUri.Substring(7);
+							strServiceUri = @"http://" + Uri.EscapeDataString(_textUser.Text) + @":" + Uri.EscapeDataString(_textPassword.Text) + @"@" + strServiceUri.Substring(7);
 						else if (strServiceUri.StartsWith(@"https://", StringComparison.InvariantCultureIgnoreCase))
-							strServiceUri = @"https://" + _textUser.Text + @":" + _textPassword.Text + @"@" + strServiceUri.Substring(8);
+							strServiceUri = @"https://" + Uri.EscapeDataString(_textUser.Text) + @":" + Uri.EscapeDataString(_textPassword.Text) + @"@" + strServiceUri.Substring(8);
 					}
 					
 					// The order and boxed types here must match the casts in ExportingMethod. The

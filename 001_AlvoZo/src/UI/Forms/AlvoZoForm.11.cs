@@ -139,7 +139,8 @@ namespace AlvoZo.UI.Forms
                     finally
                     {
                         // update status
-                        UpdateOnlineStatus();
+                        if (IsHandleCreated)
+                            BeginInvoke((MethodInvoker)UpdateOnlineStatus);
                     }
                     
                     // in case of no remote connection we could burn local reource usage, so prevent in case (!)

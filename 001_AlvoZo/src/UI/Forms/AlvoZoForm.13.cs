@@ -194,8 +194,8 @@ namespace AlvoZo.UI.Forms
 							Properties.Resources.strVersionHints, Properties.Resources.strUnlicensedUsage,
 							0, true, System.Drawing.SystemIcons.Information);
 						startupHintsForm.ShowDialog(this);
-						// The stored flag takes the dialog's DontShowAgain value as it stands.
-						AlvoZoSettings.GetInstance().ShowVersionHintsOnStartup = startupHintsForm.DontShowAgain;
+						// The stored flag takes the inverse of the dialog's DontShowAgain value.
+						AlvoZoSettings.GetInstance().ShowVersionHintsOnStartup = !startupHintsForm.DontShowAgain;
 					}
 				}
 
@@ -208,7 +208,7 @@ namespace AlvoZo.UI.Forms
 
 				// Be it a solution, project, or model
 				// Just the file name, just the full path, or an absolute path relative to the launch directory
-				if (string.IsNullOrEmpty(_strStartModel) && string.IsNullOrEmpty(_strStartProject))
+				if (string.IsNullOrEmpty(_strStartModel) && string.IsNullOrEmpty(_strStartProject) && string.IsNullOrEmpty(_strStartSolution))
 				{
 					if (AlvoZoSettings.GetInstance().ShowTipsOnStartup)
 					{

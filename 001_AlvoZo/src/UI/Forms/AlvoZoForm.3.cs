@@ -393,8 +393,9 @@ namespace AlvoZo.UI.Forms
 
 				if ((int)keyData == (0x00020000 | (int)settings.ScreenshotShortcut) && AlvoZoNET.IsModelLoaded() > 0)
 				{
-					// The handler is added on every screenshot. The toast in OnScreenshotSaved is
-					// marshalled to the UI thread with BeginInvoke.
+					// Any earlier registration of the handler is removed before it is added again.
+					// The toast in OnScreenshotSaved is marshalled to the UI thread with BeginInvoke.
+					ScreenshotHelper.OperationFinished -= OnScreenshotSaved;
 					ScreenshotHelper.OperationFinished += OnScreenshotSaved;
 					ScreenshotHelper.SaveScreenshot(ScreenshotHelper.ScreenshotSaveMode.ToClipboard, null,
 						System.Drawing.Imaging.ImageFormat.Png, 0, 0, 100);

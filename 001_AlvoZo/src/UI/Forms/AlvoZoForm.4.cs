@@ -186,11 +186,14 @@ namespace AlvoZo.UI.Forms
 
             try
             {
-                // Only for a non-default project whose model path differs from the path just
-                // tried; this makes the retry happen at most once, because the next failure
-                // compares the same path and falls to the else branch.
+                // Only for a non-default project whose model path, stored and resolved, differs
+                // from the path just tried; this makes the retry happen at most once, because the
+                // next failure compares the same path and falls to the else branch.
                 if (!TemplateToolControl.Project.IsDefault && !String.IsNullOrEmpty(_strLoadingModel) &&
-                        !String.Equals(TemplateToolControl.Project.ModelPath, _strLoadingModel, StringComparison.InvariantCultureIgnoreCase))
+                        !String.Equals(TemplateToolControl.Project.ModelPath, _strLoadingModel, StringComparison.InvariantCultureIgnoreCase) &&
+                        !String.Equals(Path.IsPathRooted(TemplateToolControl.Project.ModelPath) ? TemplateToolControl.Project.ModelPath :
+                            Path.Combine(Path.GetDirectoryName(TemplateToolControl.Project.Filename), TemplateToolControl.Project.ModelPath),
+                            _strLoadingModel, StringComparison.InvariantCultureIgnoreCase))
                 {
                     // try to load model relative to the project file
                     _strLoadingModel = Path.IsPathRooted(TemplateToolControl.Project.ModelPath) ? TemplateToolControl.Project.ModelPath :

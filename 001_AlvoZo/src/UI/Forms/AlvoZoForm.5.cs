@@ -489,7 +489,7 @@ namespace AlvoZo.UI.Forms
           // restoring the old layout on the next load.
           TemplateToolControl.Project.DockStates = 
             TemplateToolControl.Project.BarStates = string.Empty;
-          var bOtherDirty = false;
+          var bOtherDirty = TemplateToolControl.Project.IsDirty;
           // Save only when the project wasn't already dirty, so the reset layout is written
           // without quietly saving other unsaved project changes.
           if (!TemplateToolControl.Project.IsDirty)

@@ -388,7 +388,7 @@ namespace AlvoZo.UI.Forms
                 int nNewStep;
                 int nCurrentImageIndex = AlvoZoNET.GetCurrentPanoramaImageIndex();
 
-                if (!_dicArgs.ContainsKey(global::Shared.Core.Constants.strArgView) && _dicArgs.ContainsKey(global::Shared.Core.Constants.strArgMerge) && TemplateToolControl.Project.DuoramaEnabled && TemplateToolControl.Project.DuoramaPositionAsMerged && AlvoZoNET.GetPanoramaSphereType() == Convert.ToInt32(global::Shared.Formats.Panorama.PanoramaMetaData.SphereType.DualPlane as object))
+                if (!_dicArgs.ContainsKey(global::Shared.Core.Constants.strArgView) && !_dicArgs.ContainsKey(global::Shared.Core.Constants.strArgMerge) && TemplateToolControl.Project.DuoramaEnabled && TemplateToolControl.Project.DuoramaPositionAsMerged && AlvoZoNET.GetPanoramaSphereType() == Convert.ToInt32(global::Shared.Formats.Panorama.PanoramaMetaData.SphereType.DualPlane as object))
                 {
                     int nUserStep = TemplateToolControl.Project.PreviousPanoramaStep; // for example 2
                     nNewStep = nCurrentImageIndex;

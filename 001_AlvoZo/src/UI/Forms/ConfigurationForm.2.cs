@@ -258,8 +258,10 @@ namespace AlvoZo.UI.Forms
             XML.Applications.AlvoZoSettings pSettings = XML.Applications.AlvoZoSettings.GetInstance();
             // Null when the stored start measurement type was not among the listed items during
             // loading, because the matching loop then selects nothing.
-            pSettings.StartMeasurementType = ((Utils.MeasurementTypeWrapper)_comboMeasurementType.SelectedItem).Type;
-            pSettings.StartFlashMeasurementType = ((Utils.MeasurementTypeWrapper)_comboFlashMeasurementType.SelectedItem).Type;
+            if (_comboMeasurementType.SelectedItem != null)
+                pSettings.StartMeasurementType = ((Utils.MeasurementTypeWrapper)_comboMeasurementType.SelectedItem).Type;
+            if (_comboFlashMeasurementType.SelectedItem != null)
+                pSettings.StartFlashMeasurementType = ((Utils.MeasurementTypeWrapper)_comboFlashMeasurementType.SelectedItem).Type;
             // The point cloud object types are only listed under that license, so a stored point
             // cloud type leaves this combo without a selection when the feature is unlicensed; the
             // defaults (Marker, AlongLine, twoPointLine) are none of these three combos' items

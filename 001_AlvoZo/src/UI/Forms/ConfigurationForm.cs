@@ -277,7 +277,7 @@ namespace AlvoZo.UI.Forms
                 vkCode == instance.CreateObjectShortcut || vkCode == instance.RepeatMeasurementShortcut ||
                 vkCode == instance.RepeatObjectShortcut || vkCode == instance.CreateFeatureShortcut ||
                 vkCode == instance.RepeatFeatureShortcut || vkCode == instance.RefreshVectorDataShortcut ||
-                vkCode == instance.ScreenshotShortcut ||
+                vkCode == instance.ScreenshotShortcut || vkCode == instance.StartFlashMeasurementShortcut ||
                 (vkCode < Keys.A || vkCode > Keys.Z) && // 'a' - 'z'
                 (vkCode < Keys.D0 || e.KeyCode > Keys.D9) && // 0 - 9
                 (vkCode < Keys.NumPad0 || vkCode > Keys.NumPad9)) && // numpad 0 - numpad 9

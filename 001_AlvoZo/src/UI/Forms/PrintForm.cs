@@ -97,7 +97,7 @@ namespace AlvoZo.UI.Forms {
       e.Cancel = _threadPrinting != null;
 
       try {
-        if(_mapOriginal != null) {
+        if(!e.Cancel && _mapOriginal != null) {
           _mapOriginal.Dispose();
         }
       }

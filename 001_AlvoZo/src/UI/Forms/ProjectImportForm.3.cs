@@ -61,7 +61,7 @@ namespace AlvoZo.UI.Forms
 							string connStrPhotosCreate = new SqliteConnectionStringBuilder { DataSource = photoDatabaseTarget }.ConnectionString;
 
 							// Create and initialize target database
-							DbConnection dbConnTarget = SqliteHelper.GetSqliteConnection(photoDatabaseTarget, true);
+							DbConnection dbConnTarget = SqliteHelper.GetSqliteConnection(connStrPhotosCreate, true);
 							using (DbCommand cmdTarget = dbConnTarget.CreateCommand())
 							{
 								cmdTarget.CommandText = "CREATE TABLE [zlib_version] ([Id] INT NOT NULL DEFAULT 1 , [Version] NVARCHAR(15))";
@@ -138,6 +138,7 @@ namespace AlvoZo.UI.Forms
 														"INSERT INTO [photoData] (Id, [Data]) " +
 														"VALUES (@Id, @Data)";
 
+													SqliteHelper.AddParameter(cmdTarget,"@Id", photoImportWrapper.Id);
 													SqliteHelper.AddParameter(cmdTarget,"@Data", imageData);
 
 													cmdTarget.ExecuteNonQuery();
@@ -148,7 +149,7 @@ namespace AlvoZo.UI.Forms
 
 									using (DbCommand cmd = dbConnSource.CreateCommand())
 									{
-										cmd.CommandText = "SELECT [Imagename], [Metadata], [LocationSrid], [TimeTaken], [Data] "
+										cmd.CommandText = "SELECT [Imagename], [Metadata], [LocationSrid], [TimeTaken], [Location] "
 											+ "FROM [Photos] WHERE Id = " + photoImportWrapper.Id + ";";
 
 										using (DbDataReader reader = cmd.ExecuteReader())
@@ -167,12 +168,15 @@ namespace AlvoZo.UI.Forms
 												using (DbCommand cmdTarget = dbConnTarget.CreateCommand())
 												{
 													cmdTarget.CommandText =
-														"INSERT INTO [Photos] (Imagename, TimeTaken, Metadata, LocationSrid, [Location]) " +
-														"VALUES (@Imagename, @TimeTaken, @Metadata, @LocationSrid, @Location)";
+														"INSERT INTO [Photos] (Id, Imagename, TimeTaken, Metadata, LocationSrid, [Location]) " +
+														"VALUES (@Id, @Imagename, @TimeTaken, @Metadata, @LocationSrid, @Location)";
+
+													SqliteHelper.AddParameter(cmdTarget,"@Id", photoImportWrapper.Id);
 
 													SqliteHelper.AddParameter(cmdTarget,"@Imagename", imagename);
 													SqliteHelper.AddParameter(cmdTarget,"@TimeTaken", timeTaken);
 													SqliteHelper.AddParameter(cmdTarget,"@Metadata", metadata);
+													SqliteHelper.AddParameter(cmdTarget,"@LocationSrid", locationSrid);
 													SqliteHelper.AddParameter(cmdTarget,"@Location", locationdata);
 
 													cmdTarget.ExecuteNonQuery();

@@ -301,23 +301,26 @@ namespace AlvoZo.UI.Forms
                     // overrides it with the first part of the ID.
                     kategory = (values["ONKZ"])?.ToString() ?? "";
                     tbKVZId.Text = (values["KVZ_ID"])?.ToString() ?? "";
-                    // The ID is split on '-' and parts [1] and [2] are taken, so an ID with fewer
-                    // than three dash-separated parts throws IndexOutOfRangeException here.
+                    // The ID is split on '-' and parts [1] and [2] are taken; kvz and asb are only
+                    // set when the ID has at least three dash-separated parts.
                     // Leading 'A' and trailing 'a' to 'e' are stripped from the third part, each
                     // letter only where it sits at the very end after the previous trims; for
                     // example "123A-45-A0815b" gives kvz "0815" and asb "45".
-                    kvz = tbKVZId.Text.Split('-')[2]
+                    string[] idParts = tbKVZId.Text.Split('-');
+                    if (idParts.Length > 2)
+                    {
+                    kvz = idParts[2]
           .TrimStart('A')
           .TrimEnd('a')
           .TrimEnd('b')
           .TrimEnd('c')
           .TrimEnd('d')
           .TrimEnd('e');
-                    asb = tbKVZId.Text.Split('-')[1];
-                    // FindString does a prefix match and returns -1 when nothing matches, which
-                    // clears the selection. "(HK Gs) ROSE" matches "(HK Gs) ROSE stack" first,
-                    // because that item comes earlier in the list.
-                    int index = cbKVZ.FindString(gehaeuse ?? "");
+                    asb = idParts[1];
+                    }
+                    // FindStringExact matches the whole item text and returns -1 when nothing
+                    // matches, which clears the selection.
+                    int index = cbKVZ.FindStringExact(gehaeuse ?? "");
                     cbKVZ.SelectedIndex = index;
                 }
             }
@@ -409,14 +412,14 @@ namespace AlvoZo.UI.Forms
                 int index1 = cbKVZ.FindString("(HK Gs) ROSE stack");
                 cbKVZ.SelectedIndex = index1;
             }
-            // This trim strips only the suffixes 'a' to 'c', while load() also strips 'd' and 'e'.
-            // An ID ending in 'd' or 'e' therefore reaches int.Parse with a letter still on it and
-            // throws FormatException.
+            // This trim strips the suffixes 'a' to 'e', as load() does.
             kvz = tbKVZId.Text.Split('-')[2]
             .TrimStart('A')
             .TrimEnd('a')
             .TrimEnd('b')
-            .TrimEnd('c');
+            .TrimEnd('c')
+            .TrimEnd('d')
+            .TrimEnd('e');
             asb = tbKVZId.Text.Split('-')[1];
             string numberStr = kvz.TrimStart('A');
 

@@ -382,11 +382,10 @@ namespace AlvoZo.UI.Forms
 
             try
             {
-                // Grid rows and _solution.Projects are kept in the same order, since rows are
-                // added in list order on load and appended together on add. That lets one row
-                // index address both. Removing from the solution first keeps the index read here
-                // valid for the second removal.
-                _solution.Projects.RemoveAt(_gvProjects.SelectedRows[0].Index);
+                // Sorting the grid can change its row order relative to _solution.Projects, so
+                // the project is found through the row's Tag and removed by reference. The grid
+                // row is removed by its own index.
+                _solution.Projects.Remove((AlvoZoSolution.ProjectWrapper)_gvProjects.SelectedRows[0].Tag);
                 // SelectedRows is read again after the solution removal; the grid has not changed
                 // yet, so it still names the same row.
                 _gvProjects.Rows.RemoveAt(_gvProjects.SelectedRows[0].Index);

@@ -34,7 +34,7 @@ namespace AlvoZo.UI.Forms
     {
       // The body is only written once a document has completed. Before that, a button click just
       // re-wires whatever links exist.
-      if (_bNavigated && _wbTips.Document != null)
+      if (_bNavigated && _wbTips.Document != null && _arrTips != null && _arrTips.Length > 0)
       {
         _wbTips.Document.Body.InnerHtml = _arrTips[_iCurrentIndex];
       }
@@ -160,6 +160,8 @@ namespace AlvoZo.UI.Forms
     private void OnFormLoad(object sender, EventArgs e)
     {
       string strTips = AlvoZo.Resources.ResourceManager.GetLocalizedTextResource("Application.Tips", "Tips.list");
+
+      _btnNext.Enabled = _btnPrevious.Enabled = false;
 
       if (!String.IsNullOrEmpty(strTips))
       {

@@ -88,13 +88,14 @@ namespace AlvoZo.UI.Tools.Address
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			internal void GetAddressInfoSync(GeoVector3 location, EventHandler<AddressInfoArgs> evAddressReady, global::AlvoZo.XML.Tools.AddressSettings.SearchProvider provider, string GoogleAPIKey)
+			internal List<Pair<string>> GetAddressInfoSync(GeoVector3 location, EventHandler<AddressInfoArgs> evAddressReady, global::AlvoZo.XML.Tools.AddressSettings.SearchProvider provider, string GoogleAPIKey)
 			{
-				// The list is cleared first so that a failure before parsing reports null Info
-				// instead of the previous lookup's results. The field is shared per searcher, so
-				// overlapping lookups on the same instance overwrite each other's results.
-				_listInfos = null;
+				// Each lookup collects into its own list, so a failure before parsing reports null
+				// Info instead of the previous lookup's results, and overlapping lookups on the
+				// same instance do not overwrite each other's results.
+				List<Pair<string>> infos = null;
 				Pair<float> latLon = null;
+				HttpWebResponse response = null;
 				try
 				{
 					// X is taken as latitude and Y as longitude, both here and in the request URL.
@@ -106,18 +107,18 @@ namespace AlvoZo.UI.Tools.Address
 					request.Timeout = 5000;
 					request.ReadWriteTimeout = 5000;
 					request.UserAgent = "e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(685424)";
-					HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+					response = (HttpWebResponse)request.GetResponse();
 					Stream responseStream = response.GetResponseStream();
-					GetInfoResults(responseStream, out _listInfos);
+					GetInfoResults(responseStream, out infos);
 					Dictionary<string, string> dictionary = new Dictionary<string, string>();
-					foreach (Pair<string> info in _listInfos)
+					foreach (Pair<string> info in infos)
 					{
 						if (!string.IsNullOrEmpty(info.V1) && !string.IsNullOrEmpty(info.V2) && !dictionary.ContainsKey(info.V1.ToLower()))
 						{
 							dictionary.Add(info.V1.ToLower(), info.V2);
 						}
 					}
-					IDictionary<string, string> result = TranslateOsmNames(_listInfos);
+					IDictionary<string, string> result = TranslateOsmNames(infos);
 					string cityFromTranslatedOsmNames = GetCityFromTranslatedOsmNames(result);
 					if (!string.IsNullOrEmpty(cityFromTranslatedOsmNames))
 					{
@@ -131,14 +132,14 @@ namespace AlvoZo.UI.Tools.Address
 						}
 					}
 					// The combined address line is built only for the OSM providers and is
-					// appended to _listInfos as one extra pair. Infos therefore contains one more
+					// appended to the list as one extra pair. Infos therefore contains one more
 					// entry than the parser produced.
 					if (provider == global::AlvoZo.XML.Tools.AddressSettings.SearchProvider.OSM || provider == global::AlvoZo.XML.Tools.AddressSettings.SearchProvider.OSMSearch)
 					{
 						string addressLine = "";
 						// When parsing yields an empty list, no address line is added at all, not
 						// even an empty one.
-						if (_listInfos != null && _listInfos.Count > 0)
+						if (infos != null && infos.Count > 0)
 						{
 							if (result.ContainsKey("e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(29932)"))
 							{
@@ -165,7 +166,7 @@ namespace AlvoZo.UI.Tools.Address
 									addressLine = addressLine + "e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(34202)" + City;
 								}
 							}
-							_listInfos.Add(new Pair<string>("e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(685482)", addressLine));
+							infos.Add(new Pair<string>("e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(685482)", addressLine));
 						}
 					}
 					response.Close();
@@ -181,23 +182,32 @@ namespace AlvoZo.UI.Tools.Address
 					// holds whatever was parsed before the exception, possibly null.
 					if (evAddressReady != null)
 					{
-						evAddressReady(this, new AddressInfoArgs(_listInfos, latLon, ex));
+						evAddressReady(this, new AddressInfoArgs(infos, latLon, ex));
 					}
-					return;
+					return infos;
 				}
 				catch (Exception ex2)
 				{
 					if (evAddressReady != null)
 					{
-						evAddressReady(this, new AddressInfoArgs(_listInfos, latLon, ex2));
+						evAddressReady(this, new AddressInfoArgs(infos, latLon, ex2));
 					}
-					return;
+					return infos;
+				}
+				finally
+				{
+					_listInfos = infos;
+					if (response != null)
+					{
+						response.Close();
+					}
 				}
 				// Reached only on success, so Exception is null exactly when the lookup completed.
 				if (evAddressReady != null)
 				{
-					evAddressReady(this, new AddressInfoArgs(_listInfos, latLon, null));
+					evAddressReady(this, new AddressInfoArgs(infos, latLon, null));
 				}
+				return infos;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -479,10 +489,8 @@ namespace AlvoZo.UI.Tools.Address
 			}
 			// This runs on the calling thread and blocks for the whole request. The handler still
 			// fires before the list is returned.
-			addressSearch.GetAddressInfoSync(vecPosition, _evAddressInfoReady, provider, GoogleAPIKey);
-			// This returns the searcher's shared list, which the next lookup on the same provider
-			// replaces.
-			return addressSearch.Infos;
+			// This returns this lookup's own list, not the searcher's shared one.
+			return addressSearch.GetAddressInfoSync(vecPosition, _evAddressInfoReady, provider, GoogleAPIKey);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

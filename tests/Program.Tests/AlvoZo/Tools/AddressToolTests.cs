@@ -55,5 +55,35 @@ namespace Program.Tests.AlvoZo.Tools
             }
             File.Delete(strModel);
         }
+
+        [Fact]
+        public void AnAddressWithAnAmpersandIsSearchedAsAWhole()
+        {
+            var places = new[]
+            {
+                new GeocodingServer.Place { Name = "Müller & Söhne, Hauptstraße 5, Bern", Latitude = 46.95, Longitude = 7.44 },
+                new GeocodingServer.Place { Name = "Müller Bau, Bahnhofstraße 2, Bern", Latitude = 46.94, Longitude = 7.43 }
+            };
+            using (var server = new GeocodingServer(0, places))
+            using (var host = new Form())
+            {
+                server.Start();
+                AddressSearchService.NominatimUrl = AddressSearchService.NominatimOtherUrl = server.BaseUrl + "nominatim/v1/search";
+                var form = new AddressForm { Dock = DockStyle.Fill };
+                host.Controls.Add(form);
+                host.Show();
+                bool bFinished = false;
+                form.SearchFinished += (s, e) => bFinished = true;
+                form.Search("Müller & Söhne");
+                DateTime end = DateTime.Now.AddSeconds(20);
+                while (!bFinished && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+
+                Assert.Equal("Müller & Söhne, Hauptstraße 5, Bern", Assert.Single(form.Results).ToString());
+            }
+        }
     }
 }

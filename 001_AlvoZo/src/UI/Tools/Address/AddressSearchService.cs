@@ -115,7 +115,8 @@ namespace AlvoZo.UI.Tools.Address
 
         internal abstract class AddressSearch
         {
-            private List<SearchResult> _listResult;
+            [ThreadStatic]
+            private static List<SearchResult> _listResult;
 
 
             protected abstract string GenerateRequestUrl(string strAddress);
@@ -155,8 +156,9 @@ namespace AlvoZo.UI.Tools.Address
                     var tries = 3;
                     // Up to three attempts. Each failure is swallowed and followed by a 1.5 s
                     // pause, including after the last one. With the 5 s timeouts a search can take
-                    // about 3 × (5 + 5 + 1.5) s before giving up. If every attempt fails, response
-                    // stays null and parsing is skipped.
+                    // about 3 × (5 + 5 + 1.5) s before giving up. If every attempt fails, the last
+                    // error is passed to listeners.
+                    Exception lastError = null;
                     while (tries-- > 0)
                         try
                         {
@@ -168,10 +170,14 @@ namespace AlvoZo.UI.Tools.Address
                             response = (HttpWebResponse)webRequest.GetResponse();
                             break; //no Exception
                         }
-                        catch (Exception)
+                        catch (Exception exTry)
                         {
+                            lastError = exTry;
                             Thread.Sleep(1500);
                         }
+
+                    if (response == null && lastError != null)
+                        throw lastError;
 
                     if (response != null)
                         try
@@ -222,8 +228,8 @@ namespace AlvoZo.UI.Tools.Address
 
             protected override string GenerateRequestUrl(string strAddress)
             {
-                // Only spaces are replaced with '+'. Other characters go into the query unchanged.
-                var adrEscaped = strAddress.Replace(' ', '+');
+                // The address is percent-encoded for use as a query value.
+                var adrEscaped = Uri.EscapeDataString(strAddress);
                 return GoogleUrl + "?address=" + adrEscaped;
             }
 
@@ -283,7 +289,7 @@ namespace AlvoZo.UI.Tools.Address
 
                 url.Append("?format=xml");
                 url.Append("&q=");
-                string addressEscaped = strAddress.Replace(' ', '+');
+                string addressEscaped = Uri.EscapeDataString(strAddress);
                 url.Append(addressEscaped);
                 url.Append("&polygon=0&addressdetails=1");
                 return url.ToString();

@@ -378,6 +378,8 @@ namespace AlvoZo.UI.Tools.Favorites
           {
             UpdateFavoritesGrid();
 
+            Dirty = true;
+
             AlvoZoNET.RequestRender();
 
             if (_prvFavorites != null)
@@ -513,6 +515,8 @@ namespace AlvoZo.UI.Tools.Favorites
             // Refresh and messages run even when nothing was imported. In that case the count
             // shown is 0.
             UpdateFavoritesGrid();
+
+            Dirty |= iCountImport > 0;
 
             AlvoZoNET.RequestRender();
 

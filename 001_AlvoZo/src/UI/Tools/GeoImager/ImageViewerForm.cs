@@ -106,7 +106,9 @@ namespace AlvoZo.UI.Tools.GeoImager
 							long length = dbDataReader.GetBytes(0, 0L, null, 0, 0);
 							byte[] data = new byte[length];
 							dbDataReader.GetBytes(0, 0L, data, 0, Convert.ToInt32(length));
-							using (MemoryStream stream = new MemoryStream(data))
+							// The stream is not disposed here: the bitmap reads from it for as
+							// long as the bitmap lives.
+							MemoryStream stream = new MemoryStream(data);
 							{
 								// The bitmap is created from the stream, then the EXIF tags are
 								// read from that bitmap while the stream is still open.

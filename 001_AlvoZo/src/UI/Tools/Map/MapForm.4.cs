@@ -568,7 +568,7 @@ namespace AlvoZo.UI.Tools.Map
 
 						break;
 					case OgcGeometryType.MultiPoint:
-						if (_definitionMode == GeometryDefinitionMode.Region)
+						if (_definitionMode == GeometryDefinitionMode.Measurement)
 						{
 							_formMeasurements.AddMeasurement(Properties.Resources.strNewMapRegionCaption, iCount, strCoords, 4, true);
 						}

@@ -78,10 +78,18 @@ namespace AlvoZo.UI.Tools.Map
         private void OnRequestFinished()
         {
             // Called from the worker thread, so it re-posts itself to the UI thread before
-            // touching any controls.
+            // touching any controls. Nothing is done once the dialog has been closed.
+            if (IsDisposed || !IsHandleCreated)
+                return;
             if (InvokeRequired)
             {
-                BeginInvoke(new MethodInvoker(OnRequestFinished));
+                try
+                {
+                    BeginInvoke(new MethodInvoker(OnRequestFinished));
+                }
+                catch (InvalidOperationException)
+                {
+                }
                 return;
             }
 
@@ -152,7 +160,7 @@ namespace AlvoZo.UI.Tools.Map
                         if (string.IsNullOrEmpty(s.LegendUrl.OnlineResource.OnlineResource)) continue;
 
                         HttpWebRequest httpRequest = ProxySettings.GetInstance().GetWebRequest(s.LegendUrl.OnlineResource.OnlineResource);
-                        HttpWebResponse httpResponse = (HttpWebResponse) httpRequest.GetResponse();
+                        using (HttpWebResponse httpResponse = (HttpWebResponse) httpRequest.GetResponse())
                         // Responses without a positive Content-Length, including an unknown length
                         // of -1, are skipped.
                         if (httpResponse.StatusCode == HttpStatusCode.OK && httpResponse.ContentLength > 0)
@@ -161,8 +169,8 @@ namespace AlvoZo.UI.Tools.Map
                             {
                                 if (stream != null)
                                 {
-                                    Image image = new Bitmap(stream);
-                                    _listImages.Add(new Pair<string, Image>(s.Name, image));
+                                    using (Bitmap streamed = new Bitmap(stream))
+                                        _listImages.Add(new Pair<string, Image>(s.Name, new Bitmap(streamed)));
                                 }
                             }
                         }

@@ -267,8 +267,8 @@ namespace AlvoZo.UI.Tools.Map
                                             bEnableBars = true;
                                         }
                                         break;
-                                    // This branch never sets bEnableBars, so the map stays
-                                    // disabled after loading it.
+                                    // This branch loads the file as MBTiles raster tiles in Web
+                                    // Mercator.
                                     case 1:
                                         {
                                             MbTilesTileSource tileSource = new MbTilesTileSource(set.LocalMapFile, null, MbTilesType.Raster);
@@ -278,6 +278,7 @@ namespace AlvoZo.UI.Tools.Map
                                             _mapBox.Map.BackgroundLayer.Add(tileLayer);
 
                                             _iSridMap = MapLayerTools.GoogleMercatorSrid;
+                                            bEnableBars = true;
                                         }
                                         break;
                                 }
@@ -474,7 +475,7 @@ namespace AlvoZo.UI.Tools.Map
                                 }
                             }
                         }
-                        catch (Exception) { if (Debugger.IsAttached) Debugger.Break(); _iSridMap = _iSridModel; bEnableBars = true; }
+                        catch (Exception eX) { LogManager.GetLogger(GetType()).Error(eX.Message, eX); if (Debugger.IsAttached) Debugger.Break(); _iSridMap = _iSridModel; bEnableBars = false; TemplateMessageBox.ShowDialog(this, Properties.Resources.strError, eX, true); }
                         break;
                 }
 

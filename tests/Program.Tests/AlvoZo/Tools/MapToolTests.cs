@@ -172,6 +172,30 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         [Fact]
+        public void AddingAServiceKeepsTheOpacityOfTheServiceSelected()
+        {
+            using (var server = new TileWmsServer())
+            {
+                server.Start();
+                var settings = new MapSettings("AlvoZo.UI.Tools.Map.MapForm");
+                using (var form = new WmsManagerForm(settings, 25832))
+                {
+                    form.Show();
+                    AddService(form, server.WmsUrl + "?service=WMS&request=GetCapabilities");
+                    var services = Field<ListBox>(form, "_lbServices");
+                    services.SelectedIndex = 0;
+                    Field<DevExpress.XtraEditors.TrackBarControl>(form, "_sliderOpacity").Value = 40;
+                    // a second service added while the first is still selected
+                    AddService(form, server.WmsUrl + "?service=WMS&request=GetCapabilities");
+                    Assert.Equal(2, services.Items.Count);
+                    form.Close();
+                }
+
+                Assert.Equal(new[] { 40, 100 }, settings.Services.Select(s => s.Opacity));
+            }
+        }
+
+        [Fact]
         public void WmsLegendIsShownFromTheServer()
         {
             using (var server = new TileWmsServer())

@@ -27,6 +27,7 @@ namespace AlvoZo.UI.Tools.Map
 
         private readonly MapSettings _settings;
         private readonly int _iModelSrid;
+        private bool _bIgnoreOpacityChange;
 
         #endregion
 
@@ -204,7 +205,9 @@ namespace AlvoZo.UI.Tools.Map
 
                 // A new service starts fully opaque with SRID -1, which means no SRID is set.
                 int value = 100; // 100% opaque
+                _bIgnoreOpacityChange = true;
                 _sliderOpacity.Value = value;
+                _bIgnoreOpacityChange = false;
                 // An SRID of -1 means no SRID is set.
                 int SRID = -1;
 
@@ -247,7 +250,7 @@ namespace AlvoZo.UI.Tools.Map
                 _lbServices.Items.Remove(_lbServices.SelectedItem);
 
                 _textCaption.Text = _textUrl.Text = _textTerms.Text = _textDescription.Text = "";
-                _lbLayers.Items.Clear();
+                _tvLayers.Nodes.Clear();
             }
         }
 
@@ -582,7 +585,7 @@ namespace AlvoZo.UI.Tools.Map
         private void OnOpacityValueChanged(object sender, EventArgs e)
         {
             MapSettings.ServiceListItem service = _lbServices.SelectedItem as MapSettings.ServiceListItem;
-            if (service != null)
+            if (service != null && !_bIgnoreOpacityChange)
             {
                 service.Opacity = _sliderOpacity.Value;
             }

@@ -125,9 +125,9 @@ namespace AlvoZo.UI.Tools.Measurement
 
                     // Vertices are joined as "X Y Z" triples separated by commas. The same format
                     // is rebuilt for the fallback geometry further down, so both must stay in step
-                    // with what AddMeasurementSync parses. String.Format uses the current culture
-                    // here, unlike the region transfer, which formats with the invariant culture.
-                    string strGeometry = String.Join(",", verticesTarget.Select(c => String.Format("{0} {1} {2}", c.X, c.Y, c.Z)));
+                    // with what AddMeasurementSync parses. String.Format uses the invariant culture
+                    // here, like the region transfer, so the decimal point never clashes with the comma.
+                    string strGeometry = String.Join(",", verticesTarget.Select(c => String.Format(CultureInfo.InvariantCulture, "{0} {1} {2}", c.X, c.Y, c.Z)));
                     // The label attribute value is used numerically only when it is boxed as a
                     // double. Any other type, including an integer or a string, gives null here,
                     // and the name falls back to the textual label below.
@@ -172,7 +172,7 @@ namespace AlvoZo.UI.Tools.Measurement
                             verticesTarget.Add(GetPosition(verticesDst, nearestVectorLayer.HeightOffsetRelativeToTerrain));
                             verticesTarget.Add(verticesSrc);
 
-                            strGeometry = String.Join(",", verticesTarget.Select(c => String.Format("{0} {1} {2}", c.X, c.Y, c.Z)));
+                            strGeometry = String.Join(",", verticesTarget.Select(c => String.Format(CultureInfo.InvariantCulture, "{0} {1} {2}", c.X, c.Y, c.Z)));
                             iMeasurementIndex = AddMeasurementSync(strMeasurementName, iSrid, strGeometry, iType, false);
                         }
 

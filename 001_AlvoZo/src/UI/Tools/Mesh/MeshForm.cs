@@ -140,7 +140,7 @@ namespace AlvoZo.UI.Tools.Mesh
 
         private void OnColorRadioCheckedChanged(object sender, EventArgs e)
         {
-            if (_bUpdating)
+            if (_bUpdating || !((DevExpress.XtraEditors.CheckEdit)sender).Checked)
             {
                 return;
             }

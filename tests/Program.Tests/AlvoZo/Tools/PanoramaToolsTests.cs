@@ -436,6 +436,22 @@ namespace Program.Tests.AlvoZo.Tools
             }
         }
 
+        [Fact]
+        public void AConcealmentRunningIntoAnotherIsJoinedWithIt()
+        {
+            var part = new ModelExplorerSettings.VariantWrapper("1", "1");
+            part.Concealments.Add(new ModelExplorerSettings.Concealment(5, 105f, 8, 108f));
+            using (var form = new global::AlvoZo.UI.Tools.ModelExplorer.ConcealmentConfigurationForm(part, null))
+            {
+                // the images 3 to 6 picked: they run into the range 5 to 8, which takes them in
+                Field<DevExpress.XtraEditors.SpinEdit>(form, "_spinEnd").Value = 6;
+                Field<DevExpress.XtraEditors.SpinEdit>(form, "_spinStart").Value = 3;
+                Call(form, "OnOkBtnClick", null, EventArgs.Empty);
+                var range = part.Concealments.Single();
+                Assert.Equal(new[] { 3, 8 }, new[] { range.StartIndex, range.EndIndex });
+            }
+        }
+
         private static string Run(string strProgram, string strArguments)
         {
             var info = new System.Diagnostics.ProcessStartInfo(strProgram, strArguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };

@@ -145,19 +145,19 @@ namespace AlvoZo.UI.Tools.ModelExplorer
 					{
 						return;
 					}
-					// Keeps the first range that holds the start; the end match keeps the last
-					// range that holds the end.
-					if (num >= concealment3.StartIndex && num <= concealment3.EndIndex && concealment == null)
+					// Keeps the first range that overlaps the picked range; the second match keeps
+					// the last range that overlaps it.
+					if (num2 >= concealment3.StartIndex && num <= concealment3.EndIndex && concealment == null)
 					{
 						concealment = concealment3;
 					}
-					if (num2 >= concealment3.StartIndex && num2 <= concealment3.EndIndex)
+					if (num2 >= concealment3.StartIndex && num <= concealment3.EndIndex)
 					{
 						concealment2 = concealment3;
 					}
 				}
-				// Merging happens only when the start falls inside a range. If the end lies in no
-				// range, the merge runs to the last entry in the list. This relies on the list
+				// Merging happens when any range overlaps the picked one; all overlapping ranges
+				// from the first to the last are joined. This relies on the list
 				// being sorted by StartIndex.
 				if (concealment != null)
 				{

@@ -180,6 +180,7 @@ namespace AlvoZo.UI.Tools.MultiScreen
                     // loaded. Otherwise the panel stays as it was.
                     _pnlContent.Enabled = Enabled = true;
                     NET.AlvoZoNET.SetFactor(47, 4);
+                    NET.AlvoZoNET.CameraModified -= OnCameraModified;
                     NET.AlvoZoNET.CameraModified += OnCameraModified;
                     UpdateScreenState();
                     MultiScreenSettings settings = (MultiScreenSettings) _settings;
@@ -394,6 +395,10 @@ namespace AlvoZo.UI.Tools.MultiScreen
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                NET.AlvoZoNET.CameraModified -= OnCameraModified;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();

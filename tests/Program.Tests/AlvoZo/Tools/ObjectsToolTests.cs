@@ -101,6 +101,25 @@ namespace Program.Tests.AlvoZo.Tools
             });
         }
 
+        [Fact]
+        public void TheInsertDialogOffersTheOffsetSavedBefore()
+        {
+            PropertyInfo project = typeof(TemplateToolControl).GetProperty("Project", BindingFlags.Static | BindingFlags.NonPublic);
+            project.SetValue(null, new AlvoZoProject { DimensionX = 1, DimensionY = 1, DimensionZ = 1, ColorAlpha = 255, InsertOffset = 2.5f });
+            try
+            {
+                using (var scene = new ToolScene("ObjectsTest", Engine.CF_OBJECT))
+                using (var form = new InsertForm(new ObjectSettings()))
+                {
+                    Assert.Equal(2.5f, form.InsertOffset);
+                }
+            }
+            finally
+            {
+                project.SetValue(null, null);
+            }
+        }
+
         /// <summary>The objects tool on a loaded model, the camera looking north, the dialogs closed with the answer given.</summary>
         private static void OnTheObjectsTool(System.Windows.Forms.DialogResult answer, System.Action<ToolScene, ObjectsForm> job)
         {

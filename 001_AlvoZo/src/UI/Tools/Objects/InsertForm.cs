@@ -195,8 +195,9 @@ namespace AlvoZo.UI.Tools.Objects
 		    // Out-of-range stored offsets are replaced by MinValue, not by the nearest bound, so
 		    // the editor only ever receives a value inside its range. For example, a stored offset
 		    // above MaxValue comes back as MinValue.
-		    if (Convert.ToDecimal(TemplateToolControl.Project.InsertOffset) < _udOffset.Properties.MinValue ||
-		        Convert.ToDecimal(TemplateToolControl.Project.InsertOffset) > _udOffset.Properties.MaxValue)
+		    if (_udOffset.Properties.MinValue != _udOffset.Properties.MaxValue &&
+		        (Convert.ToDecimal(TemplateToolControl.Project.InsertOffset) < _udOffset.Properties.MinValue ||
+		        Convert.ToDecimal(TemplateToolControl.Project.InsertOffset) > _udOffset.Properties.MaxValue))
 		    {
 		        _udOffset.Value = _udOffset.Properties.MinValue;
 		    }
@@ -267,8 +268,9 @@ namespace AlvoZo.UI.Tools.Objects
 			_udHeight.Value = Convert.ToDecimal(fDimZ);
             // Same range fallback as in the other constructor; an offset outside the editor's
             // range becomes MinValue.
-            if (Convert.ToDecimal(TemplateToolControl.Project.InsertOffset) < _udOffset.Properties.MinValue ||
-                Convert.ToDecimal(TemplateToolControl.Project.InsertOffset) > _udOffset.Properties.MaxValue)
+            if (_udOffset.Properties.MinValue != _udOffset.Properties.MaxValue &&
+                (Convert.ToDecimal(TemplateToolControl.Project.InsertOffset) < _udOffset.Properties.MinValue ||
+                Convert.ToDecimal(TemplateToolControl.Project.InsertOffset) > _udOffset.Properties.MaxValue))
             {
                 _udOffset.Value = _udOffset.Properties.MinValue;
             }

@@ -237,6 +237,11 @@ namespace AlvoZo.UI.Tools.Objects
         /// </summary>
         private void OnClosing (object sender, FormClosingEventArgs e)
         {
+            if (_settings.UseFixedMapColor != _checkUseFixedMarkerColor.Checked || _settings.FixedMapColor != _cpeFixedMarkerColor.Color)
+            {
+                _bDirty = true;
+            }
+
             _settings.UseFixedMapColor = _checkUseFixedMarkerColor.Checked;
             _settings.FixedMapColor = _cpeFixedMarkerColor.Color;
 

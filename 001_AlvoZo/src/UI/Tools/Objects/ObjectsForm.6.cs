@@ -38,7 +38,7 @@ namespace AlvoZo.UI.Tools.Objects
                 // with grouping and sorting, while the data source index follows the list order.
                 int iRow = _gvObjects.GetDataSourceRowIndex(e.RowHandle);
     
-                string strCategory = ((ObjectSettings)_settings).MeasurementCategoryProperties.Name;
+                string strCategory = ((ObjectSettings)_settings).ObjectCategoryProperties.Name;
     
                 ObjectSettings.ObjectWrapper objectWrapper =
                     (ObjectSettings.ObjectWrapper)e.Row;
@@ -499,8 +499,11 @@ namespace AlvoZo.UI.Tools.Objects
                                     // direction, in the direction's own units. For example, a
                                     // camera at (10, 20, 1.5) looking along (1, 0, 0) puts the
                                     // object at (15, 20, 1.5). The wrapper added to the list above
-                                    // keeps the unshifted camera position.
+                                    // takes the same shifted position.
                                     positionCurrentCamera = positionCurrentCamera + 5.0 * directionCurrentCamera;
+                                    copyObjectWrapper.PositionX = positionCurrentCamera.X;
+                                    copyObjectWrapper.PositionY = positionCurrentCamera.Y;
+                                    copyObjectWrapper.PositionZ = positionCurrentCamera.Z;
         
                                     AlvoZoNET.SetObjectPosition(
                                         iRow, settings.ObjectCategoryProperties.Name,

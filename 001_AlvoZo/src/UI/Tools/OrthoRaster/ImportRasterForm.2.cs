@@ -575,14 +575,16 @@ namespace AlvoZo.UI.Tools.OrthoRaster
 
                                     // Each pair updates every tile that matches both its level and
                                     // its column, and sets the priority parameter.
+                                    int priority = 0;
                                     foreach (var prior in priorities)
                                     {
                                         using (DbCommand command = connection.CreateCommand())
                                         {
                                             command.CommandText = "UPDATE tiles SET priority = @Priority " +
                                                                   "WHERE zoom_level = @Level AND tile_column = @Column";
-                                            SqliteHelper.AddParameter(command, "@Column", prior.value1);
-                                            SqliteHelper.AddParameter(command, "@Level", prior.value2);
+                                            SqliteHelper.AddParameter(command, "@Priority", ++priority);
+                                            SqliteHelper.AddParameter(command, "@Column", prior.value2);
+                                            SqliteHelper.AddParameter(command, "@Level", prior.value1);
                                             command.ExecuteNonQuery();
                                         }
                                     }

@@ -28,9 +28,19 @@ namespace AlvoZo.UI.Tools.OrthoRaster
         private List<string> FindTextures(string strDirectory)
         {
             List<string> found = new List<string>();
-            // Only the "*.tif" pattern is passed here, so the other cases can apply only to files
-            // this search returns.
-            List<string> rasters = GetFiles(strDirectory, "*.tif", System.IO.SearchOption.AllDirectories);
+            // One search runs per extension handled by the switch below, and duplicates are
+            // dropped.
+            List<string> rasters = new List<string>();
+            foreach (string pattern in new string[] { "*.tif", "*.tiff", "*.jpg", "*.jpeg", "*.jfif", "*.png", "*.pgn", "*.bmp", "*.mbtiles", "*.sqlite" })
+            {
+                foreach (string file in GetFiles(strDirectory, pattern, System.IO.SearchOption.AllDirectories))
+                {
+                    if (!rasters.Contains(file))
+                    {
+                        rasters.Add(file);
+                    }
+                }
+            }
             foreach (string raster in rasters)
             {
                 bool allow = true;

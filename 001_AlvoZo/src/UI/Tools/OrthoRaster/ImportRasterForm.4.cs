@@ -337,7 +337,7 @@ namespace AlvoZo.UI.Tools.OrthoRaster {
             // tableLayoutPanel2
             // 
             resources.ApplyResources(this.tableLayoutPanel2, "tableLayoutPanel2");
-            this.tableLayoutPanel2.Controls.Add(this._textMbTiles, 0, 5);
+            this.tableLayoutPanel2.Controls.Add(this._textMbTiles, 1, 5);
             this.tableLayoutPanel2.Controls.Add(this._btnBrowseRasterlite, 3, 4);
             this.tableLayoutPanel2.Controls.Add(this._btnBrowseDirectory, 3, 0);
             this.tableLayoutPanel2.Controls.Add(this._radioDirectory, 0, 0);

@@ -88,4 +88,29 @@ class P {
             }
         }
     }
+
+    /// <summary>The WMS request of the ortho raster import (ImportRasterForm.BuildWmsUrl).</summary>
+    [Collection("WinForms")]
+    public class OrthoRasterWmsRequestTests
+    {
+        [Fact]
+        public void TheWmsRequestKeepsTheServicesQueryAndEachLayersStyle()
+        {
+            var mapSettings = new global::AlvoZo.XML.Tools.MapSettings("AlvoZo.UI.Tools.Map.MapForm") { SelectedService = 0, ServiceSrid = 25832 };
+            mapSettings.Services.Add(new global::AlvoZo.XML.Tools.MapSettings.ServiceListItem("Ortho", "http://maps.example/wms?map=ortho"));
+            // the first layer in its default style, the second in its own
+            mapSettings.SelectedStyledLayers.Add(new global::AlvoZo.Shared.Classes.Pair<string>("streets", ""));
+            mapSettings.SelectedStyledLayers.Add(new global::AlvoZo.Shared.Classes.Pair<string>("buildings", "red"));
+            using (var form = new ImportRasterForm(new global::AlvoZo.XML.Tools.OrthoRasterSettings("AlvoZo.UI.Tools.OrthoRaster.OrthoRasterForm"), mapSettings,
+                                                   new System.Collections.Generic.List<global::AlvoZo.XML.Tools.RegionsSettings.RegionWrapper>()))
+            {
+                var type = ToolScene.Field<DevExpress.XtraEditors.ComboBoxEdit>(form, "_comboType");
+                type.Properties.Items.Add(global::AlvoZo.XML.Tools.OrthoRasterSettings.RasterType.Png);
+                type.SelectedIndex = 0;
+                string strUrl = (string)ToolScene.Call(form, "BuildWmsUrl");
+                Assert.StartsWith("http://maps.example/wms?map=ortho&SERVICE=WMS&REQUEST=GetMap&layers=streets,buildings&", strUrl);
+                Assert.EndsWith("&styles=,red", strUrl);
+            }
+        }
+    }
 }

@@ -73,8 +73,8 @@ namespace AlvoZo.UI.Tools.OrthoRaster
 
 		public static string ColorToHex(Color color)
 		{
-			// Packs the colour as AARRGGBB hex, alpha first; white gives FFFFFFFF, so the WMS
-			// BGCOLOR parameter sent by BuildWmsUrl ends up as 0xFFFFFFFF.
+			// Packs the colour as AARRGGBB hex, alpha first; white gives FFFFFFFF, and BuildWmsUrl
+			// drops the alpha pair so the WMS BGCOLOR parameter ends up as 0xFFFFFF.
 			return color.A.ToString("X2") + color.R.ToString("X2") + color.G.ToString("X2") + color.B.ToString("X2");
 		}
 
@@ -232,6 +232,7 @@ namespace AlvoZo.UI.Tools.OrthoRaster
 
 				string strLayers = String.Empty;
 				string strStyles = String.Empty;
+				bool bFirstLayer = true;
 				bool bTransparent = false;
 
 				// Build layer names
@@ -246,26 +247,28 @@ namespace AlvoZo.UI.Tools.OrthoRaster
 						strLayers = strLayers + "," + pair.value1;
 					}
 
-					if (!String.IsNullOrEmpty(pair.value2))
+					if (bFirstLayer)
 					{
-						if (String.IsNullOrEmpty(strStyles))
-						{
-							strStyles = pair.value2;
-						}
-						else
-						{
-							strStyles = strStyles + "," + pair.value2;
-						}
+						strStyles = pair.value2 ?? String.Empty;
 					}
+					else
+					{
+						strStyles = strStyles + "," + pair.value2;
+					}
+					bFirstLayer = false;
 				}
 
 				bTransparent = false;
 
 				// Adds a '?' only when the base URL has none; a base URL that already carries a
-				// query gets the parameters appended directly after it.
+				// query gets an '&' before the parameters unless it already ends with a separator.
 				if (!strUrl.Contains("?"))
 				{
 					strUrl += "?";
+				}
+				else if (!strUrl.EndsWith("?") && !strUrl.EndsWith("&"))
+				{
+					strUrl += "&";
 				}
 
 				strUrl = strUrl + "SERVICE=WMS&REQUEST=GetMap&layers=" + strLayers;
@@ -281,7 +284,7 @@ namespace AlvoZo.UI.Tools.OrthoRaster
 					strUrl = strUrl + "&format=image/png&transparent=" + bTransparent.ToString();
 				}
 
-				strUrl = strUrl + "&version=1.3.0&BGCOLOR=0x" + ColorToHex(Color.White);
+				strUrl = strUrl + "&version=1.3.0&BGCOLOR=0x" + ColorToHex(Color.White).Substring(2);
 				strUrl = strUrl + "&crs=EPSG:" + _mapSettings.ServiceSrid.ToString();
 
 				if (!string.IsNullOrEmpty(strStyles))

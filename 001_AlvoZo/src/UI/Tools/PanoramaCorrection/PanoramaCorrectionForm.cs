@@ -198,6 +198,8 @@ namespace AlvoZo.UI.Tools.PanoramaCorrection
 
             _bUpdating = true;
 
+            try
+            {
             // Fill in images
             _lbImages.Items.Clear();
 
@@ -220,8 +222,8 @@ namespace AlvoZo.UI.Tools.PanoramaCorrection
                     fY = NET.AlvoZoNET.GetPanoramaRouteOffsetY(item.Route),
                     fZ = NET.AlvoZoNET.GetPanoramaRouteOffsetZ(item.Route);
 
-                // Assigning a value outside the spin box range of -360 to 360 throws, and this
-                // handler has no catch, so the flag would stay set.
+                // Assigning a value outside the spin box range of -360 to 360 throws; the catch
+                // below reports it and the finally clears the flag.
                 _udYaw.Value = Convert.ToDecimal(fYaw);
                 _udPitch.Value = Convert.ToDecimal(fPitch);
                 _udRoll.Value = Convert.ToDecimal(fRoll);
@@ -229,8 +231,17 @@ namespace AlvoZo.UI.Tools.PanoramaCorrection
                 _udY.Value = Convert.ToDecimal(fY);
                 _udZ.Value = Convert.ToDecimal(fZ);
             }
+            }
+            catch (Exception ex)
+            {
+                log4net.LogManager.GetLogger(this.GetType()).Error(ex.Message, ex);
 
-            _bUpdating = false;
+                TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
+            }
+            finally
+            {
+                _bUpdating = false;
+            }
         }
 
         

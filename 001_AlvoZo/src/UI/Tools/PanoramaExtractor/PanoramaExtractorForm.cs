@@ -304,10 +304,14 @@ namespace AlvoZo.UI.Tools.PanoramaExtractor
         // below.
         CalleToControl.NotificationBar = null;
 
-        // _bActive is set only by the export button. Measurements started any other way are
-        // ignored here.
+        // _bActive is set only by the export button. Measurements started any other way only
+        // restore the export button here.
         if (!_bActive || string.IsNullOrEmpty(strCategory))
         {
+          if (!_bActive)
+          {
+            _btnExport.Enabled = AlvoZoNET.GetCurrentPanoramaImageIndex() >= 0;
+          }
           return;
         }
 

@@ -134,6 +134,8 @@ namespace AlvoZo.UI.Tools.Pointcloud
 					// The ruler spans the model's min to max height, so the legend always covers
 					// the full loaded range.
 					_ctrlRuler.StopValue = AlvoZoNET.GetModelMaxHeight();
+					_ctrlColorLegend.MinHeight = (float)AlvoZoNET.GetModelMinHeight();
+					_ctrlColorLegend.MaxHeight = (float)AlvoZoNET.GetModelMaxHeight();
 					
 					//show license status
 					_barItemLegend.Glyph = Resources.imgLockOpen16;

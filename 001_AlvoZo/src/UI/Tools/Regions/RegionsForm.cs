@@ -509,6 +509,7 @@ namespace AlvoZo.UI.Tools.Regions {
 						for( int j = 0; j < geom.NumGeometries; j++ ) {
 							var geometry      = geom.GetGeometryN( j );
 							string strType    = string.Empty;
+							bArea             = false;
 							// Only line strings and polygons get a type label; polygons are
 							// reduced to their exterior ring, so holes are ignored.
 							switch( geometry.OgcGeometryType ) {
@@ -1329,7 +1330,7 @@ namespace AlvoZo.UI.Tools.Regions {
 						RegionWrapper wrapper    = settings.RegionList[ iIndex ];
 						switch( wrapper.Type ) {
 						case RegionWrapper.RegionType.Polygon:							
-							AlvoZoNET.NavigateToMeasurement( iIndex, ( ( RegionsSettings )_settings ).MeasurementCategoryProperties.Name );
+							AlvoZoNET.NavigateToMeasurement( GetRegionIndex( wrapper ), ( ( RegionsSettings )_settings ).MeasurementCategoryProperties.Name );
 							break;
 						case RegionWrapper.RegionType.Box:
 							NavigateToBox( wrapper );
@@ -1362,7 +1363,14 @@ namespace AlvoZo.UI.Tools.Regions {
 							wrapper.Visible                    = !wrapper.Visible;
 							_gvRegions.RefreshRow( e.RowHandle );
 							int iIndex                         = GetRegionIndex( wrapper );
-							AlvoZoNET.SetMeasurementVisible( iIndex, settings.MeasurementCategoryProperties.Name, wrapper.Visible ? 1 : 0 );
+							switch( wrapper.Type ) {
+							case RegionWrapper.RegionType.Polygon:
+								AlvoZoNET.SetMeasurementVisible( iIndex, settings.MeasurementCategoryProperties.Name, wrapper.Visible ? 1 : 0 );
+								break;
+							case RegionWrapper.RegionType.Box:
+								AlvoZoNET.SetBoxVisible( iIndex, settings.MeasurementCategoryProperties.Name, wrapper.Visible ? 1 : 0 );
+								break;
+							}
 							AlvoZoNET.RequestRender();
 							Dirty = true;
 							if ( _formMap != null ) {

@@ -238,8 +238,8 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
         public static BoundingBox3D Empty
         {
-            // Empty has both corners at a default-constructed GeoVector3.
-            get { return new BoundingBox3D(new GeoVector3(), new GeoVector3()); }
+            // Empty has both corners at decimal.MinValue on every axis.
+            get { return new BoundingBox3D(new GeoVector3(decimal.MinValue, decimal.MinValue, decimal.MinValue), new GeoVector3(decimal.MinValue, decimal.MinValue, decimal.MinValue)); }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -498,17 +498,17 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
         public bool IsEmpty()
         {
-            if (vecLeftLowerFront.X.Equals(float.NaN))
+            if (vecLeftLowerFront.X.Equals(decimal.MinValue))
                 return true;
-            if (vecLeftLowerFront.Y.Equals(float.NaN))
+            if (vecLeftLowerFront.Y.Equals(decimal.MinValue))
                 return true;
-            if (vecLeftLowerFront.Z.Equals(float.NaN))
+            if (vecLeftLowerFront.Z.Equals(decimal.MinValue))
                 return true;
-            if (vecRightUpperBack.X.Equals(float.NaN))
+            if (vecRightUpperBack.X.Equals(decimal.MinValue))
                 return true;
-            if (vecRightUpperBack.Y.Equals(float.NaN))
+            if (vecRightUpperBack.Y.Equals(decimal.MinValue))
                 return true;
-            if (vecRightUpperBack.Z.Equals(float.NaN))
+            if (vecRightUpperBack.Z.Equals(decimal.MinValue))
                 return true;
             return false;
         }

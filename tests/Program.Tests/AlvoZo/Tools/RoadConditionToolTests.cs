@@ -311,6 +311,24 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         [Fact]
+        public void ShareTypedIntoABarsBoxBeyondItsTrackStepsIsKept()
+        {
+            // as the asphalt wizard's patch bar: 20 track steps over the bar's 100 %
+            using (var track = new DevExpress.XtraEditors.TrackBarControl())
+            using (var picture = new DevExpress.XtraEditors.PictureEdit())
+            using (var box = new DevExpress.XtraEditors.TextEdit())
+            {
+                track.Properties.Maximum = 20;
+                using (new ColorHintTrackbar(track, picture, box, new[] { 4, 20, 30 }, 1.0))
+                {
+                    box.Text = "22";
+                    Assert.Equal("22", box.Text);
+                    Assert.Equal(4, track.Value);
+                }
+            }
+        }
+
+        [Fact]
         public void RatingBeyondTheScaleIsCappedAtTheWorstValue()
         {
             // 100 % cracks and patches lie past the end of every scale: each value stops at 5 and

@@ -133,10 +133,11 @@ namespace AlvoZo.UI.Tools.RoadCondition
                     temp *= _ValueFac;
                 TrackValue = temp;
 
-                // Text beyond the range is replaced by the clamped value, without the F3 format
+                // Text beyond the range is replaced by the clamped value, in the F3 format
                 // the track handler uses.
-                if (temp > _track.Properties.Maximum || temp < _track.Properties.Minimum)
-                    _textbox.Text = TrackValue.ToString(CultureInfo.InvariantCulture);
+                double steps = Math.Round(_ValueFac*temp/_TrackFac);
+                if (steps > _track.Properties.Maximum || steps < _track.Properties.Minimum)
+                    _textbox.Text = ((_boxOffset + TrackValue/_boxFactor)/_ValueFac).ToString("F3", CultureInfo.InvariantCulture);
                 else if (_textbox.Text.Contains("."))
                     _textbox.Text = _textbox.Text.Replace(',', '.');
             }

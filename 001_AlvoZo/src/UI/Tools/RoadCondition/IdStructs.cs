@@ -26,7 +26,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
         public override bool Equals(object obj)
         {
-            return s.Equals(obj);
+            return obj is ZWOBSstr && Equals((ZWOBSstr)obj);
         }
 
         public bool Equals(ZWOBSstr other)
@@ -58,7 +58,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
         public override bool Equals(object obj)
         {
-            return s.Equals(obj);
+            return obj is ZWOBAstr && Equals(((ZWOBAstr)obj).s, s);
         }
 
         public bool Equals(ZWOBSstr other)

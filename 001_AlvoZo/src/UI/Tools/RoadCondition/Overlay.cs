@@ -104,12 +104,11 @@ namespace AlvoZo.UI.Tools.RoadCondition
                     using (DbCommand command = oConnection.CreateCommand())
                     {
                         string str2 = layer.UseStringQuery ? "'" : "";
-                        // The colour text is quoted with the same flag as the key, so on layers
-                        // without string queries it goes into the SQL unquoted.
-                        command.CommandText = "UPDATE " + layer.Name + " SET color = " + str2 + text + str2 + " WHERE PK_UID = " + str2 + this._streetPart.PK_UID.ToString() + str2 + ";";
+                        // The colour text is always quoted; only the key follows the layer's flag.
+                        command.CommandText = "UPDATE " + layer.Name + " SET color = '" + text + "' WHERE PK_UID = " + str2 + this._streetPart.PK_UID.ToString() + str2 + ";";
                         command.ExecuteNonQuery();
                     }
-                    AlvoZoNET.UpdateFeatures(layer.LayerId, "PK_UID", new string[] { this._streetPart.Name });
+                    AlvoZoNET.UpdateFeatures(layer.LayerId, "PK_UID", new string[] { this._streetPart.PK_UID.ToString() });
                     // Only this reason redraws the 2D map. Batched calls never reach this, so they
                     // never redraw.
                     if (reason == "StreetSetMaterialAction")

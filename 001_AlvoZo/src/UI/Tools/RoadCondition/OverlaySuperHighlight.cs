@@ -155,7 +155,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                                 t += (float)Overlay.Tag.Part.Layer.HeightOffset;
                             z += t;
                         }
-                        sb.Append(z.ToString(CultureInfo.InvariantCulture));
+                        sb.Append((z + _offset).ToString(CultureInfo.InvariantCulture));
                     }
                     var id = AlvoZoNET.RestoreMeasurement(iMeasurementType, _strCategoryNameHighlight, sb.ToString(), 0, 0, 0);
                     // A negative id means the measurement was not created; it is not stored, so it

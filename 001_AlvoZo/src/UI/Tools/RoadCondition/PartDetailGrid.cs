@@ -337,7 +337,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 			// These indices must match the ones used in InitColums; a cell counts as a length
 			// column when its DataPropertyName contains one of these names, so a name that is a
 			// substring of another also matches.
-			var propNameOfLengthColumns = new List<string> { piList[6].Name, piList[7].Name, piList[8].Name, piList[9].Name, piList[10].Name, piList[11].Name, piList[13].Name, piList[14].Name };
+			var propNameOfLengthColumns = new List<string> { piList[6].Name, piList[7].Name, piList[8].Name, piList[9].Name, piList[10].Name, piList[11].Name, piList[13].Name, piList[14].Name, piList[3].Name, piList[4].Name, piList[5].Name, piList[15].Name, piList[16].Name, piList[17].Name };
 			var propNameOfGWColumn = piList[18].Name;
 			var propNameOfGWInverseColumm = piList[19].Name;
 			var propNameOfConColums = piList[20].Name;
@@ -529,7 +529,8 @@ namespace AlvoZo.UI.Tools.RoadCondition
 				}
 				else if (e.PropertyName == "AttributeValues") // after opening a geo project and adding attributes to that layer
 				{
-					_control._formParts.RefreshGrid();
+					if (_control._formParts != null)
+						_control._formParts.RefreshGrid();
 				}
 
 				if (bRequiresGridRefresh)

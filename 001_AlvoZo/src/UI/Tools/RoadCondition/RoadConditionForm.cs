@@ -1776,7 +1776,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
             {
                 SaveFileDialog dlg = new SaveFileDialog();
                 
-                dlg.Filter = "PDF file|*.pdf";
+                dlg.Filter = "ESRI shape file|*.shp";
                 
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
@@ -2088,7 +2088,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                 DialogResult dr = form.ShowDialog(_form);
                 settings.Layers.Add(w);
                 
-                // The returned id is not written to the wrapper; the steps below use w.LayerId.
+                // The returned id is written to the wrapper; the steps below use w.LayerId.
                 int newlayerid = AlvoZoNET.CreateFeatureLayer(w.Name, Category, w.SourceAbs, null, w.IdAttribute, null, null, w.ColorAttribute, null, null,
                     RoadConditionLayerTools.StreetPartColumnCreate, RoadConditionLayerTools.StreetPartColumnFromC, RoadConditionLayerTools.StreetPartColumnFargeQC, RoadConditionLayerTools.StreetPartColumnPctReady, 
                     w.Type, "", 0
@@ -2096,6 +2096,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
                 _form._dataManager.UpdateColumns();
 
+                w.LayerId = newlayerid;
                 iLayerId = w.LayerId;
                 foreach (KeyValuePair<string, Color> kvMap in w.AttributeColorMappings)
                 {

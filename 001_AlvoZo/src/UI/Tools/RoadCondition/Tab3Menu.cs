@@ -116,9 +116,9 @@ namespace AlvoZo.UI.Tools.RoadCondition
             // Update the owner form's geometry layer:
             var overlaysToAdd = new List<Overlay>();
 
-            // Uses the selected rows, not the checked ones. If no rows are selected, an empty list
+            // Uses every row of the grid, not only the checked ones. If the grid is empty, an empty list
             // is passed on.
-            foreach (DataGridViewRow r in _gv.SelectedRows)
+            foreach (DataGridViewRow r in _gv.Rows)
             {
                 // If a Tag is not a StreetSection, 'as' gives null and the loop below throws.
                 var section = r.Tag as StreetSection;

@@ -591,7 +591,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 		private void OnBtnClearClick(object sender, System.EventArgs e)
 		{
 			// Clear all attributes
-			_partbinding.ClearValues();
+			if (_partbinding != null) _partbinding.ClearValues();
 
 			// Clear all controls
 			ClearFields(true);

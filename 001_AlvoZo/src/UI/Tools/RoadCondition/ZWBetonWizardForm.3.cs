@@ -483,7 +483,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                 {
                     case "isWall":
                         {
-                            int value = (int)e.Value;
+                            int value = Convert.ToInt32(e.Value);
                             BasePersistentClass obj = (BasePersistentClass)e.Row;
                             obj.SetMemberValue("isWall", value);
                             break;

@@ -145,6 +145,7 @@ namespace AlvoZo.UI.Tools.SingleImages
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnModelLoaded()
         {
+            _metadata = null;
             LoadMetadata();
 
             // Without metadata the content stays disabled and the top panel stays visible.
@@ -178,6 +179,9 @@ namespace AlvoZo.UI.Tools.SingleImages
             {
                 form.UpdateImage(null);
             }
+
+            _iSingleImagesLoadedIndex = -1;
+            _dicCurrentlyLoaded = null;
 
             foreach (var image in _listImages)
             {
@@ -314,7 +318,7 @@ namespace AlvoZo.UI.Tools.SingleImages
         {
             try
             {
-                // Metadata is loaded only once per instance. Later calls return at once while it
+                // Metadata is loaded only once per loaded model. Later calls return at once while it
                 // is set.
                 if (_metadata != null)
                 {
@@ -526,7 +530,8 @@ namespace AlvoZo.UI.Tools.SingleImages
                                 _iSingleImagesLoadedIndex = iIndex;
                                 // This is a fresh map for the new panorama. The previous map is
                                 // not modified while forms may still be showing it.
-                                _dicCurrentlyLoaded = new Dictionary<string, (string file, Image image)>();
+                                var dicLoaded = new Dictionary<string, (string file, Image image)>();
+                                _dicCurrentlyLoaded = dicLoaded;
 
                                 foreach (var item in lSingleImageInfo)
                                 {
@@ -536,6 +541,17 @@ namespace AlvoZo.UI.Tools.SingleImages
                                         // one camera at a time. A failed decode only skips that
                                         // camera.
                                         var image = await item.taskFirstStage;
+                                        if (_dicCurrentlyLoaded != dicLoaded)
+                                        {
+                                            // A newer update or a model close has replaced this map.
+                                            if (image != null)
+                                            {
+                                                listImages.Add(image);
+                                            }
+                                            _listImages.AddRange(listImages);
+                                            listImages = null;
+                                            return;
+                                        }
                                         if (image != null)
                                         {
                                             listImages.Add(image);
@@ -570,6 +586,17 @@ namespace AlvoZo.UI.Tools.SingleImages
                                             if (item.taskSecondStage != null)
                                             {
                                                 var image = await item.taskSecondStage;
+                                                if (_dicCurrentlyLoaded != dicLoaded)
+                                                {
+                                                    // A newer update or a model close has replaced this map.
+                                                    if (image != null)
+                                                    {
+                                                        listImages.Add(image);
+                                                    }
+                                                    _listImages.AddRange(listImages);
+                                                    listImages = null;
+                                                    return;
+                                                }
                                                 if (image != null)
                                                 {
                                                     Image imagePrev = null;
@@ -613,6 +640,11 @@ namespace AlvoZo.UI.Tools.SingleImages
                                     }//for
                                 }
 
+                                foreach (var form in _listImageForms)
+                                {
+                                    form.UpdateImage(_dicCurrentlyLoaded);
+                                }
+
                                 // All images are now shown from the new map, so the old batch,
                                 // including replaced first-stage images, can be released.
                                 CoreTools.DisposeAllSafely(_listImages);
@@ -651,8 +683,9 @@ namespace AlvoZo.UI.Tools.SingleImages
         Image ImageFromBytes(byte[] arr)
         {
             using (var ms = new MemoryStream(arr))
+            using (var image = Image.FromStream(ms))
             {
-                return Image.FromStream(ms);
+                return new Bitmap(image);
             }
         }
 

@@ -203,13 +203,13 @@ namespace AlvoZo.UI.Tools.SurfaceProfiler
 
 		private void OnFormLoad (object sender, EventArgs e)
 		{
-			UpdateGraph();
-
 			GraphPane curPane = _graphProfile.GraphPane;
-			// The titles are cleared after the first draw, so later redraws put the default titles
+			// The titles are cleared before the first draw, so every draw puts the default titles
 			// back unless the user sets their own.
 			curPane.YAxis.Title.Text = string.Empty;
 			curPane.XAxis.Title.Text = string.Empty;
+
+			UpdateGraph();
 
 			Text += " - " + _profile.Caption;
 		}
@@ -244,9 +244,11 @@ namespace AlvoZo.UI.Tools.SurfaceProfiler
 								AlvoZoNET.GetCameraPositionZ(0));
 
 						// The index is taken as an index into the file points, which match the
-						// black curve's order. It is taken from whichever curve is nearest,
-						// including the reference curve.
-						var vecPosition = _listPoints[iPointIndex];
+						// black curve's order, or into the reference points when the reference
+						// curve is nearest.
+						var vecPosition = curPathItem.Label.Text == Properties.Resources.strSurfaceProfileReference
+							? new Vector3d(_profile.Points[iPointIndex].X, _profile.Points[iPointIndex].Y, _profile.Points[iPointIndex].Z)
+							: _listPoints[iPointIndex];
 						var vecDirection = vecPosition - vecCameraPosition;
 						var dblDistance = vecDirection.Length;
 						vecDirection.Normalize();

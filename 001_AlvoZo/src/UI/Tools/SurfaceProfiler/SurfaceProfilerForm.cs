@@ -115,6 +115,7 @@ namespace AlvoZo.UI.Tools.SurfaceProfiler {
 					// Any previous path points are cleared before the new ones are added. This
 					// also runs when there were none.
 					AlvoZoNET.RemoveObjectCategory(settings.ObjectCategoryProperties.Name);
+					_gvPoints.Rows.Clear();
 
 					// add objects to list
 					foreach (var point in listPoints) {

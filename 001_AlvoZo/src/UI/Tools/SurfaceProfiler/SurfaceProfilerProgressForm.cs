@@ -89,8 +89,12 @@ namespace AlvoZo.UI.Tools.SurfaceProfiler
 			try
 			{
 				ProfilingParametersForm form = new ProfilingParametersForm();
-				form.ShowDialog(this);
-				// The step size is read whether or not the parameters dialog was confirmed.
+				if (form.ShowDialog(this) != DialogResult.OK)
+				{
+					DialogResult = DialogResult.Cancel;
+					return;
+				}
+				// The step size is read once the parameters dialog was confirmed.
 				_fStepSize = form.StepSize;
 
 				_strProfileFilename = null;
@@ -127,6 +131,8 @@ namespace AlvoZo.UI.Tools.SurfaceProfiler
 			}
 			catch (Exception ex)
 			{
+				AlvoZoNET.ExportDone -= OnCalleToExportDone;
+				AlvoZoNET.CollisionDone -= OnCalleToCollisionDone;
 				LogManager.GetLogger(GetType()).Error(ex.Message, ex);
 				TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
 			}

@@ -311,8 +311,8 @@ namespace AlvoZo.UI.Tools
             {
                 Dirty = false;
 
-                // These handlers attach to static events and are never detached in Dispose, so the
-                // static event holds each instance until the process ends.
+                // These handlers attach to static events and are detached in Dispose, so the
+                // static events do not hold the instance after it is disposed.
                 AlvoZoNET.InitializationComplete += OnInitializationComplete;
                 AlvoZoNET.ModelLoaded += OnModelLoaded;
                 AlvoZoNET.ModelClosed += OnModelClosed;
@@ -509,6 +509,13 @@ namespace AlvoZo.UI.Tools
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                AlvoZoNET.InitializationComplete -= OnInitializationComplete;
+                AlvoZoNET.ModelLoaded -= OnModelLoaded;
+                AlvoZoNET.ModelClosed -= OnModelClosed;
+            }
+
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -1,6 +1,7 @@
 using System;
 using System.Data.Common;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AlvoZo.UI.Tools.TerrainLevel;
@@ -74,6 +75,40 @@ namespace Program.Tests.AlvoZo.Tools
             }
         }
     
+
+        [Fact]
+        public void AnXyzFileThatCannotBeReadIsReportedAsAFailure()
+        {
+            Directory.CreateDirectory(_strFolder);
+            using (var conn = SqliteHelper.GetSqliteConnection(new SqliteConnectionStringBuilder { DataSource = Path.Combine(_strFolder, "TerrainLevel.sqlite") }.ConnectionString, true))
+            {
+                using (var command = conn.CreateCommand())
+                {
+                    command.CommandText = "CREATE TABLE TERRAIN (TE_NAME TEXT, TE_GEOM BLOB);";
+                    command.ExecuteNonQuery();
+                }
+                // the file is gone: the error is shown, and the dialog closed by the user does not report an import
+                bool bAsked = false;
+                using (var form = new ImportPointsForm(conn, Path.Combine(_strFolder, "missing.xyz")))
+                using (var timer = new Timer { Interval = 200 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        Form box = Application.OpenForms.OfType<Shared.UI.Forms.TemplateMessageBox>().FirstOrDefault();
+                        if (box != null)
+                        {
+                            bAsked = true;
+                            box.Close();
+                        }
+                        else if (bAsked)
+                            form.DialogResult = DialogResult.Cancel;
+                    };
+                    timer.Start();
+                    Assert.NotEqual(DialogResult.OK, form.ShowDialog());
+                }
+                Assert.True(bAsked);
+            }
+        }
 
         [Fact]
         public void ShapefilePointsAreImportedWithTheirHeights()

@@ -256,6 +256,7 @@ namespace AlvoZo.UI.Tools.TerrainLevel {
                     }
                 } catch (Exception exceptionImport) {
                     LogManager.GetLogger(GetType()).Error(exceptionImport.Message, exceptionImport);
+                    ex = exceptionImport;
                 }
 
                 // The index is created after the bulk insert. IF NOT EXISTS makes repeated imports

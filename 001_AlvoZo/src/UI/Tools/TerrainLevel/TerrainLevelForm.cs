@@ -1265,10 +1265,10 @@ namespace AlvoZo.UI.Tools.TerrainLevel
 
                             // Retrieve point geometry before deleting it.
                             var geom = VectorLayerTools.FetchGeometry(_connLevelDb, CalleToConstants.kTerrainLevelCategoryName, iId);
+                            VectorLayerTools.DeleteFeature(_connLevelDb, CalleToConstants.kTerrainLevelCategoryName, iId);
+
                             if(geom != null)
                                 AlvoZoNET.UpdateTerrainLevelPoints(geom.Coordinate.X, geom.Coordinate.Y, geom.Coordinate.Z);
-
-                            VectorLayerTools.DeleteFeature(_connLevelDb, CalleToConstants.kTerrainLevelCategoryName, iId);
 
                             list.Add(iId.ToString());
                         }
@@ -1861,6 +1861,8 @@ namespace AlvoZo.UI.Tools.TerrainLevel
             this._barBtnPointsImport.Glyph = global::AlvoZo.Properties.Resources.imgImport16;
             this._barBtnPointsImport.Id = 3;
             this._barBtnPointsImport.Name = "_barBtnPointsImport";
+            this._barBtnPointsImport.ButtonStyle = DevExpress.XtraBars.BarButtonStyle.DropDown;
+            this._barBtnPointsImport.DropDownControl = this._pmImport;
             this._barBtnPointsImport.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnShapeImportItemClick);
             // 
             // _barBtnPointsExport

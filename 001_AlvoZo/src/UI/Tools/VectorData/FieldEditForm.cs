@@ -244,11 +244,11 @@ namespace AlvoZo.UI.Tools.VectorData
 
                 _udMinimum.Properties.Increment = Convert.ToDecimal(1 / Increment);
                 _udMinimum.Properties.IsFloatValue = decimals > 0;
-                _udMinimum.Properties.Mask.EditMask = "D" + decimals;
+                _udMinimum.Properties.Mask.EditMask = "F" + decimals;
 
                 _udMaximum.Properties.Increment = Convert.ToDecimal(1 / Increment);
                 _udMaximum.Properties.IsFloatValue = decimals > 0;
-                _udMaximum.Properties.Mask.EditMask = "D" + decimals;
+                _udMaximum.Properties.Mask.EditMask = "F" + decimals;
             }
             catch (Exception ex)
             {

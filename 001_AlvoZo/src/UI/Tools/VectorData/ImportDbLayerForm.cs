@@ -112,7 +112,7 @@ namespace AlvoZo.UI.Tools.VectorData
 
                     //get attributes from table
                     var columns = connection.GetTableColumns(wrapper.Name, true, true, false);
-                    int iPos = 0;
+                    int iPos = 1;
                     foreach (var item in columns)
                     {
                         //check for existing attributes
@@ -157,6 +157,7 @@ namespace AlvoZo.UI.Tools.VectorData
                         _comboLabel.Properties.Items.Add(column);
                         _comboScale.Properties.Items.Add(column);
                         _comboSymbol.Properties.Items.Add(column);
+                        iPos++;
                     }
 
                     //Preselect searialized values

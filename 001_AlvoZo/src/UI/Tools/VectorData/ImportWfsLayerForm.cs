@@ -189,6 +189,8 @@ namespace AlvoZo.UI.Tools.VectorData
             }
             catch (Exception ex)
             {
+                _btnQuery.Enabled = true;
+
                 LogManager.GetLogger(GetType()).Error(ex.Message, ex);
 
                 TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
@@ -213,8 +215,8 @@ namespace AlvoZo.UI.Tools.VectorData
 
                 string name = _comboLayers.Text;
                 string url = _textUrl.Text;
-                string id = _comboId.SelectedIndex > 0 ? _comboId.Text : string.Empty;
-                string label = _comboLabel.SelectedIndex > 0 ? _comboLabel.Text : string.Empty;
+                string id = _comboId.SelectedIndex >= 0 ? _comboId.Text : string.Empty;
+                string label = _comboLabel.SelectedIndex >= 0 ? _comboLabel.Text : string.Empty;
                 string height = _comboHeight.SelectedIndex > 0 ? _comboHeight.Text : string.Empty;
                 string scale = _comboScale.SelectedIndex > 0 ? _comboScale.Text : string.Empty;
                 string color = _comboColor.SelectedIndex > 0 ? _comboColor.Text : string.Empty;
@@ -274,7 +276,7 @@ namespace AlvoZo.UI.Tools.VectorData
         private void OnFormClosing(object sender, FormClosingEventArgs e)
         {
             // The query button doubles as the "retrieval pending" flag: it is disabled when a
-            // query starts and re-enabled only in OnFeatureLayerRetrievalDone. Closing is refused
+            // query starts and re-enabled in OnFeatureLayerRetrievalDone, or when starting it fails. Closing is refused
             // while a retrieval is running, so the completion handler never fires on a closed form
             // and the event is unsubscribed only once nothing is pending.
             e.Cancel = !_btnQuery.Enabled;

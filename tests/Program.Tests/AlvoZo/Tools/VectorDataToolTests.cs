@@ -657,5 +657,19 @@ namespace Program.Tests.AlvoZo.Tools
                 Assert.Equal(new object[] { "Linde", System.Drawing.Color.Red }, view.Columns.Select(c => view.GetRowCellValue(0, c)).ToArray());
             }
         }
+
+        [Fact]
+        public void PickingALineStyleInTheLayerPropertiesKeepsThePointAndPolygonStyles()
+        {
+            var wrapper = new VectorDataSettings.LayerWrapper("trees") { PointStyle = 2, LineStyle = 3, PolygonStyle = 1 };
+            using (var form = (System.Windows.Forms.Form)Activator.CreateInstance(Tool("LayerPropertiesForm"), 0, wrapper, new List<(string, string)>(), "Trees"))
+            {
+                // the user picks the simple quad line style
+                var radio = ToolScene.Field<DevExpress.XtraEditors.CheckEdit>(form, "_radioLineSimpleQuad");
+                radio.Checked = true;
+                form.GetType().GetMethod("OnStyleRadioCheckedChanged", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { radio, EventArgs.Empty });
+                Assert.Equal(new[] { 2, 0, 1 }, new[] { wrapper.PointStyle, wrapper.LineStyle, wrapper.PolygonStyle });
+            }
+        }
     }
 }

@@ -85,8 +85,8 @@ namespace AlvoZo.UI.Tools.VectorData
 
             try
             {
-                // -1 marks the two geometry kinds that this click does not change. The same values
-                // are copied into the wrapper below.
+                // -1 marks the two geometry kinds that this click does not change. These values
+                // are passed to the viewer below; only the changed kind is copied into the wrapper.
                 int iPointStyle = -1, iLineStyle = -1, iPolygonStyle = -1;
 
                 var checkEdit = sender as CheckEdit;
@@ -109,9 +109,9 @@ namespace AlvoZo.UI.Tools.VectorData
                 else if (sender == _radioPolygonFrame)         iPolygonStyle = 2;
 
                 AlvoZoNET.SetFeatureLayerStyle(_iLayerIndex, _strCategoryName, iPointStyle, iLineStyle, iPolygonStyle);
-                _wrapper.PointStyle = iPointStyle;
-                _wrapper.LineStyle = iLineStyle;
-                _wrapper.PolygonStyle = iPolygonStyle;
+                if (iPointStyle >= 0) _wrapper.PointStyle = iPointStyle;
+                if (iLineStyle >= 0) _wrapper.LineStyle = iLineStyle;
+                if (iPolygonStyle >= 0) _wrapper.PolygonStyle = iPolygonStyle;
 
                 _bDirty = true;
                 AlvoZoNET.RequestRender();
@@ -413,6 +413,7 @@ namespace AlvoZo.UI.Tools.VectorData
 
                 UpdateColorMappings();
                 AlvoZoNET.UpdateFeatureLayer(_iLayerIndex, _strCategoryName, 0);
+                _bDirty = true;
             }
             catch (Exception ex)
             {
@@ -545,8 +546,9 @@ namespace AlvoZo.UI.Tools.VectorData
             finally
             {
                 // The connection is cleared even if saving the options threw, so it is never
-                // disposed twice.
-                _connDb = null;
+                // disposed twice. It is kept while a background thread still runs.
+                if (_threadProcessing == null)
+                    _connDb = null;
             }
 
             // OK tells the caller that something changed and should be persisted. Cancel means

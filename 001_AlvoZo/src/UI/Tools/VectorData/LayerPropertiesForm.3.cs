@@ -403,9 +403,9 @@ namespace AlvoZo.UI.Tools.VectorData
         private void OnShapeExportBtnClick(object sender, EventArgs e)
         {
             if (!Program.LicenseClient.CheckFeature(LicenseFeatures.VectorExport, true)) return;
-            if (_checkExportPoints.Checked && string.IsNullOrEmpty(_textPointExportPath.Text) &&
-                _checkExportLines.Checked && string.IsNullOrEmpty(_textLineExportPath.Text) &&
-                _checkExportPolygons.Checked && string.IsNullOrEmpty(_textPolygonExportPath.Text))
+            if ((_checkExportPoints.Checked && string.IsNullOrEmpty(_textPointExportPath.Text)) ||
+                (_checkExportLines.Checked && string.IsNullOrEmpty(_textLineExportPath.Text)) ||
+                (_checkExportPolygons.Checked && string.IsNullOrEmpty(_textPolygonExportPath.Text)))
             {
                 TemplateMessageBox.ShowDialog(this, Resources.strWarning, Resources.strMissingInput, SystemIcons.Warning, MessageBoxButtons.OK);
                 return;

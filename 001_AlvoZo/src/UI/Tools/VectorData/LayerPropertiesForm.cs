@@ -260,8 +260,9 @@ namespace AlvoZo.UI.Tools.VectorData
                         stream = webResponse.GetResponseStream();
                     }
                     // The stream is closed in the finally block right after this call, so the
-                    // image must be fully decoded here.
-                    _pbSymbol.Image = Image.FromStream(stream);
+                    // decoded image is copied into a bitmap that no longer needs the stream.
+                    using (Image imgDecoded = Image.FromStream(stream))
+                        _pbSymbol.Image = new Bitmap(imgDecoded);
                 }
             }
             catch (System.Exception)

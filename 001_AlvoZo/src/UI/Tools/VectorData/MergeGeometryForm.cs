@@ -307,6 +307,10 @@ namespace AlvoZo.UI.Tools.VectorData
                 if (w != null)
                 {
                     _listSelection.Remove(w);
+                    if (Equals(w, _objCheckedRow))
+                    {
+                        _objCheckedRow = null;
+                    }
                     UpdateGrid();
                 }
             }

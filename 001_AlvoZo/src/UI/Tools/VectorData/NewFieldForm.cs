@@ -116,7 +116,7 @@ namespace AlvoZo.UI.Tools.VectorData
                     _textDefault.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
                     break;
                 case SqliteHelper.FieldDataType.DATE:
-                    _textDefault.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
+                    _textDefault.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.DateTime;
                     _textDefault.Properties.Mask.EditMask = "dd.MM.yyyy";
                     break;
                 case SqliteHelper.FieldDataType.TEXT:

@@ -191,7 +191,8 @@ namespace AlvoZo.UI.Tools.VectorData
                                     $"and minx >= MbrMinX({parameter}) " +
                                     $"and maxx <= MbrMaxX({parameter}) " +
                                     $"and miny >= MbrMinY({parameter}) " +
-                                    $"and maxy <= MbrMaxY({parameter})";
+                                    $"and maxy <= MbrMaxY({parameter}) " +
+                                    "order by distance";
                             using (var reader = command.ExecuteReader())
                             {
                                 // Only the first row read is returned, together with its distance;

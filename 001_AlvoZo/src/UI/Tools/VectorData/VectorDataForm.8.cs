@@ -34,7 +34,7 @@ namespace AlvoZo.UI.Tools.VectorData
 				// Reset the geometry-dependent actions first, so buttons left on from the
 				// previously picked feature never carry over to one without a connection or
 				// geometry.
-				_barBtnFeatureSplit.Enabled = _barBtnFeatureContinue.Enabled = _barBtnFeatureMovePoints.Enabled = _barBtnFeatureEditSegments.Enabled = false;
+				_barBtnFeatureSplit.Enabled = _barBtnFeatureContinue.Enabled = _barBtnFeatureMovePoints.Enabled = _barBtnFeatureEditSegments.Enabled = _barBtnFeatureEditOrientation.Enabled = false;
 				_barBtnFeatureVisible.Enabled = false;
 
 				if (feature != null)
@@ -56,7 +56,7 @@ namespace AlvoZo.UI.Tools.VectorData
 						}
 
 						//Fill boolean options
-						IAttributesTable attributes = VectorLayerTools.FetchAttributes(_dicDbConnections[feature.Layer], feature);
+						IAttributesTable attributes = _dicDbConnections.ContainsKey(feature.Layer) ? VectorLayerTools.FetchAttributes(_dicDbConnections[feature.Layer], feature) : null;
 
 						bool bLocked = false;
 
@@ -65,6 +65,7 @@ namespace AlvoZo.UI.Tools.VectorData
 						_barFeatureMenuOptions.ItemLinks.Clear();
 						_barFeatureMenuScreenshots.ItemLinks.Clear();
 
+						if (attributes != null)
 						foreach (VectorDataSettings.FieldWrapper field in feature.Layer.FieldList)
 						{
 							switch (field.Type)

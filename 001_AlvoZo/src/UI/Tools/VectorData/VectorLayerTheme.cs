@@ -49,7 +49,7 @@ namespace AlvoZo.UI.Tools.VectorData
                 if (feature.Table.Columns.Contains(_wrapper.ColorAttribute))
                 {
                     object value = feature[_wrapper.ColorAttribute];
-                    if (value != null)
+                    if (value != null && value != DBNull.Value)
                     {
                         lineColor = VectorLayerTools.GetFeatureColorByAttribute(value, _wrapper, Convert.ToByte(_wrapper.ColorAlpha));
                     }

@@ -671,5 +671,40 @@ namespace Program.Tests.AlvoZo.Tools
                 Assert.Equal(new[] { 2, 0, 1 }, new[] { wrapper.PointStyle, wrapper.LineStyle, wrapper.PolygonStyle });
             }
         }
+
+        [Fact]
+        public void DeletingAFeatureOfALayerWithAnIdAttributeRemovesThatFeature()
+        {
+            // the trees are numbered in a column of their own, in another order than their rows
+            var layer = new VectorDataSettings.LayerWrapper("trees") { IdAttribute = "tree_no" };
+            using (var conn = CreateLayer())
+            {
+                Execute(conn, "ALTER TABLE trees ADD COLUMN tree_no INTEGER",
+                        "INSERT INTO trees (tree_no, name) VALUES (2, 'Linde'), (1, 'Eiche')");
+                Tools("DeleteFeature", new[] { typeof(DbConnection), Tool("FeatureWrapper") }, conn, Feature(layer, 1));
+                using (var cmd = conn.CreateCommand())
+                {
+                    cmd.CommandText = "SELECT group_concat(name) FROM trees";
+                    Assert.Equal("Linde", cmd.ExecuteScalar());
+                }
+            }
+        }
+
+        [Fact]
+        public void TheGeometryOfAFeatureInATableWithoutTypeColumnIsFetched()
+        {
+            // a table without the tool's internal columns, as the text import makes
+            using (var conn = SqliteHelper.GetSqliteConnection(new SqliteConnectionStringBuilder { DataSource = Path.Combine(_strFolder, "walls.sqlite") }.ConnectionString, true))
+            {
+                Execute(conn, "SELECT InitSpatialMetadata(1)", "CREATE TABLE walls (name TEXT)", "SELECT AddGeometryColumn('walls', 'geometry', 25832, 'POINT', 'XYZ')",
+                        "INSERT INTO walls (name, geometry) VALUES ('north', MakePointZ(691000, 5334000, 520, 25832))");
+                var args = new object[] { conn, Feature(new VectorDataSettings.LayerWrapper("walls"), 1), 0 };
+                var geom = (Geometry)Tool("VectorLayerTools").GetMethod("FetchGeometry", BindingFlags.Static | BindingFlags.NonPublic, null,
+                    new[] { typeof(DbConnection), Tool("FeatureWrapper"), typeof(int).MakeByRefType() }, null).Invoke(null, args);
+                Assert.NotNull(geom);
+                Assert.Equal(691000, geom.Coordinate.X);
+                Assert.Equal(100, args[2]);
+            }
+        }
     }
 }

@@ -967,9 +967,9 @@ namespace AlvoZo.UI.Tools.VectorData
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static long CopyFeature(DbConnection conn, FeatureWrapper w)
         {
-            // Copies a row into a new row of the same table. The feature is chosen by rowid, even
-            // when the layer has an IdAttribute. Returns the new rowid, or -1 if no row was copied
-            // or an error occurred.
+            // Copies a row into a new row of the same table. The feature is chosen by the layer's
+            // IdAttribute, or by rowid when none is set. Returns the new rowid, or -1 if no row was
+            // copied or an error occurred.
             long lRetval = -1;
 
             try
@@ -993,7 +993,8 @@ namespace AlvoZo.UI.Tools.VectorData
 
                 using (DbCommand command = conn.CreateCommand())
                 {
-                    command.CommandText = "INSERT INTO " + w.Layer.Name + " (" + strCols + ") SELECT " + strCols + " FROM " + w.Layer.Name + " WHERE rowid = @id";
+                    string strIdAttribute = !String.IsNullOrEmpty(w.Layer.IdAttribute) ? w.Layer.IdAttribute : "rowid";
+                    command.CommandText = "INSERT INTO " + w.Layer.Name + " (" + strCols + ") SELECT " + strCols + " FROM " + w.Layer.Name + " WHERE " + strIdAttribute + " = @id";
                     SqliteHelper.AddParameter(command, "@id", w.Id);
                     int iRowsAffected = command.ExecuteNonQuery();
                     if (iRowsAffected > 0)
@@ -1226,9 +1227,9 @@ namespace AlvoZo.UI.Tools.VectorData
                 using (DbCommand command = conn.CreateCommand())
                 {
                     string strIdAttribute = !String.IsNullOrEmpty(w.Layer.IdAttribute) ? w.Layer.IdAttribute : "rowid";
-                    // If the table has no type column, strTypeColumn is empty. The SQL then ends
-                    // in a trailing comma and fails, so geom stays null.
-                    command.CommandText = @"SELECT " + strGeometryColumn + ", " + strTypeColumn + " FROM " + w.Layer.Name + " WHERE " + strIdAttribute + " = @id;";
+                    // If the table has no type column, strTypeColumn is empty. NULL is selected in
+                    // its place, so iType stays 100.
+                    command.CommandText = @"SELECT " + strGeometryColumn + ", " + (string.IsNullOrEmpty(strTypeColumn) ? "NULL" : strTypeColumn) + " FROM " + w.Layer.Name + " WHERE " + strIdAttribute + " = @id;";
                     SqliteHelper.AddParameter(command, "@id", w.Id);
                     using (var reader = command.ExecuteReader())
                     {
@@ -1572,8 +1573,18 @@ namespace AlvoZo.UI.Tools.VectorData
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void DeleteFeature(DbConnection conn, FeatureWrapper w)
         {
-            // Convert.ToInt32 throws on an id that is not a number. The delete always goes by
-            // rowid, whatever IdAttribute is set.
+            // Without an IdAttribute the delete goes by rowid, and Convert.ToInt32 throws on an id
+            // that is not a number. Otherwise the row is chosen by the IdAttribute.
+            if (!String.IsNullOrEmpty(w.Layer.IdAttribute))
+            {
+                using (DbCommand command = conn.CreateCommand())
+                {
+                    command.CommandText = @"DELETE FROM " + w.Layer.Name + " WHERE " + w.Layer.IdAttribute + " = @id;";
+                    SqliteHelper.AddParameter(command, "@id", w.Id);
+                    command.ExecuteNonQuery();
+                }
+                return;
+            }
             DeleteFeature(conn, w.Layer.Name, Convert.ToInt32(w.Id));
         }
 

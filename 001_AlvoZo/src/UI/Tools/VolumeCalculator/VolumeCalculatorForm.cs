@@ -697,10 +697,10 @@ protected override void ResetUi()
 protected override void OnPreferencesBtnClick(object sender, ItemClickEventArgs e)
 		{
 			VolumeCalculatorToolPropertiesForm form = new VolumeCalculatorToolPropertiesForm((Settings)_settings);
-			ApplyLayerStyleToMap();
 			// The settings are dirty only when the dialog is confirmed. An earlier dirty state is
 			// kept because of the OR.
 			Dirty |= (form.ShowDialog(this) == DialogResult.OK);
+			ApplyLayerStyleToMap();
 		}
 
 		// -------------------------------------------------------------------
@@ -1168,9 +1168,6 @@ private void OnHullsAddBtnClick(object sender, ItemClickEventArgs e)
 					// then fail.
 					calculation.HullFilename = 
 						CoreTools.GetMD5HashAsString(DateTime.Now.ToString());
-					// The entry is added before the engine object is created. Its list position is
-					// therefore the next engine index, which keeps the two in step.
-					settings.Calculations.Add(calculation);
 
 					//	copy file to path (as it will be later deleted by group calculation dialog)
 					string strPath = Path.Combine(Path.GetDirectoryName(TemplateToolControl.Project.Filename), 
@@ -1183,9 +1180,17 @@ private void OnHullsAddBtnClick(object sender, ItemClickEventArgs e)
 					// The dialog's buffer file is copied rather than moved, because the dialog
 					// deletes its buffer later. File.Copy throws if the target already exists.
 					File.Copy(form.HullBufferFilename, strFilename);
+					// The entry is added before the engine object is created. Its list position is
+					// therefore the next engine index, which keeps the two in step.
+					settings.Calculations.Add(calculation);
 					// The hull is created without an explicit visibility call, while the new entry
 					// is marked visible.
 					int iIndex = AlvoZoNET.CreateHullObject(settings.ObjectCategoryProperties.Name, strFilename);
+					if (iIndex < 0)
+					{
+						settings.Calculations.Remove(calculation);
+						return;
+					}
 					AlvoZoNET.SetObjectCaption(iIndex, 
 						settings.ObjectCategoryProperties.Name, calculation.Caption);
 					AlvoZoNET.SetObjectColor(iIndex, 

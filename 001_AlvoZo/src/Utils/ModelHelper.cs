@@ -39,9 +39,12 @@ namespace AlvoZo.Utils
                                 int idtFrmBuff = imgFileReader.ReadInt32();
                                 int idtFrmTrans = imgFileReader.ReadInt32();
                             }
+                            else
+                            {
+                                imgFileStream.Seek(0, SeekOrigin.Begin);
+                            }
 
-                            // Without the block the tag and size bytes are consumed anyway and the
-                            // reads carry on from there.
+                            // Without the block the reads start again from the beginning of the file.
                             int idtImgCreate = imgFileReader.ReadInt32();
 
                             // The image number follows the image creation value.

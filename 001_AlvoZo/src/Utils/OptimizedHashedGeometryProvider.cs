@@ -109,9 +109,9 @@ namespace AlvoZo.Utils
 
                                 if (_envBounds == null)
                                 {
-                                    // Keeps a reference to the first geometry's envelope, which
+                                    // Copies the first geometry's envelope, which
                                     // ExpandToInclude then grows in place.
-                                    _envBounds = feature.Value.EnvelopeInternal;
+                                    _envBounds = new Envelope(feature.Value.EnvelopeInternal);
                                 }
                                 else
                                 {

@@ -124,7 +124,7 @@ namespace AlvoZo.Utils
                     // The icon entry has the form quoted executable path, comma, minus and icon
                     // id; with id 0 this ends in ",-0".
                     key.CreateSubKey("DefaultIcon").SetValue("", ToShortPathName(uri.LocalPath) + ",-" + iIconId);
-                    key.CreateSubKey(@"shell\open\command").SetValue("", ToShortPathName(uri.LocalPath) + @""" ""%1""");
+                    key.CreateSubKey(@"shell\open\command").SetValue("", ToShortPathName(uri.LocalPath) + @" ""%1""");
                 }
                 // Returns as soon as the machine-wide registration works, so the per-user keys are
                 // then left as they were.
@@ -151,7 +151,7 @@ namespace AlvoZo.Utils
                     key2.SetValue("", strExtension);
                     Uri uri2 = new Uri(Assembly.GetEntryAssembly().CodeBase);
                     key2.CreateSubKey("DefaultIcon").SetValue("", ToShortPathName(uri2.LocalPath) + ",-" + iIconId);
-                    key2.CreateSubKey(@"shell\open\command").SetValue("", ToShortPathName(uri2.LocalPath) + @""" ""%1""");
+                    key2.CreateSubKey(@"shell\open\command").SetValue("", ToShortPathName(uri2.LocalPath) + @" ""%1""");
                 }
                 return true;
             }
@@ -224,7 +224,7 @@ namespace AlvoZo.Utils
                             // is swallowed, leaving this scope unmatched.
                             string str = (string) key.GetValue("");
                             Uri uri = new Uri(Assembly.GetEntryAssembly().CodeBase);
-                            flag = str.Equals(ToShortPathName(uri.LocalPath) + @""" ""%1""", StringComparison.InvariantCultureIgnoreCase);
+                            flag = str.Equals(ToShortPathName(uri.LocalPath) + @" ""%1""", StringComparison.InvariantCultureIgnoreCase);
                         }
                     }
                 }
@@ -246,7 +246,7 @@ namespace AlvoZo.Utils
                         {
                             string str2 = (string) key2.GetValue("");
                             Uri uri2 = new Uri(Assembly.GetEntryAssembly().CodeBase);
-                            flag = flag || str2.Equals(ToShortPathName(uri2.LocalPath) + @""" ""%1""", StringComparison.InvariantCultureIgnoreCase);
+                            flag = flag || str2.Equals(ToShortPathName(uri2.LocalPath) + @" ""%1""", StringComparison.InvariantCultureIgnoreCase);
                         }
                     }
                 }
@@ -279,7 +279,7 @@ namespace AlvoZo.Utils
                     key.SetValue("Viewer", "AlvoZo.Viewer.exe");
                     Uri uri = new Uri(Assembly.GetEntryAssembly().CodeBase);
                     key.CreateSubKey("DefaultIcon").SetValue("", ToShortPathName(uri.LocalPath) + ",-" + 0);
-                    key.CreateSubKey(@"shell\open\command").SetValue("", ToShortPathName(uri.LocalPath) + @""" ""%1""");
+                    key.CreateSubKey(@"shell\open\command").SetValue("", ToShortPathName(uri.LocalPath) + @" ""%1""");
                 }
                 return true;
             }
@@ -299,7 +299,7 @@ namespace AlvoZo.Utils
                     key2.SetValue("Viewer", "AlvoZo.Viewer.exe");
                     Uri uri2 = new Uri(Assembly.GetEntryAssembly().CodeBase);
                     key2.CreateSubKey("DefaultIcon").SetValue("", ToShortPathName(uri2.LocalPath) + ",-" + 0);
-                    key2.CreateSubKey(@"shell\open\command").SetValue("", ToShortPathName(uri2.LocalPath) + @""" ""%1""");
+                    key2.CreateSubKey(@"shell\open\command").SetValue("", ToShortPathName(uri2.LocalPath) + @" ""%1""");
                 }
                 return true;
             }
@@ -359,7 +359,7 @@ namespace AlvoZo.Utils
                     {
                         string str = (string) key.GetValue("");
                         Uri uri = new Uri(Assembly.GetEntryAssembly().CodeBase);
-                        flag = str.Equals(ToShortPathName(uri.LocalPath) + @""" ""%1""", StringComparison.InvariantCultureIgnoreCase);
+                        flag = str.Equals(ToShortPathName(uri.LocalPath) + @" ""%1""", StringComparison.InvariantCultureIgnoreCase);
                     }
                 }
             }
@@ -376,7 +376,7 @@ namespace AlvoZo.Utils
                     {
                         string str2 = (string) key2.GetValue("");
                         Uri uri2 = new Uri(Assembly.GetEntryAssembly().CodeBase);
-                        flag = str2.Equals(ToShortPathName(uri2.LocalPath) + @""" ""%1""", StringComparison.InvariantCultureIgnoreCase);
+                        flag = str2.Equals(ToShortPathName(uri2.LocalPath) + @" ""%1""", StringComparison.InvariantCultureIgnoreCase);
                     }
                 }
             }

@@ -1006,7 +1006,8 @@ namespace CCF3ToWebGLConverter
                         {
                             using (Image image = Image.FromFile(path))
                             {
-                                pixelFormat = image.PixelFormat;
+                                if ((image.PixelFormat & PixelFormat.Indexed) == 0)
+                                    pixelFormat = image.PixelFormat;
 
                                 _v.V2 = new Pair<int>(image.Width, image.Height);
 

@@ -95,6 +95,25 @@ namespace Program.Tests.CCF3ToWebGL
         }
 
         [Fact]
+        public void LowResImageIsMadeFromAPaletteTexture()
+        {
+            Directory.CreateDirectory(Path.Combine(_strDir, "0_0"));
+            using (var palette = new System.Drawing.Bitmap(16, 16, System.Drawing.Imaging.PixelFormat.Format8bppIndexed))
+                palette.Save(Path.Combine(_strDir, "0_0", "0_0.png"), System.Drawing.Imaging.ImageFormat.Png);
+            using (var image = System.Drawing.Image.FromFile(Path.Combine(_strDir, "0_0", "0_0.png")))
+                Assert.NotEqual(0, (int)(image.PixelFormat & System.Drawing.Imaging.PixelFormat.Indexed));
+            var dicTextures = new System.Collections.Generic.Dictionary<string, Shared.Core.Common.Triple<int, string, string>>
+            {
+                { "0_0/0_0", new Shared.Core.Common.Triple<int, string, string>(0, ".png", "0_0/0_0") }
+            };
+            System.Drawing.Color? clearColor = null;
+
+            CCF3ToWebGLConverter.BlockBuffer.CreateLowResImage(_strDir, new System.Collections.Generic.List<string> { "0_0/0_0" }, "0_0", dicTextures, 100, 100, null, null, ref clearColor);
+
+            Assert.True(File.Exists(Path.Combine(_strDir, "0_0", "globetile.png.png")));
+        }
+
+        [Fact]
         public void SixArgumentsOfTheCubeTilerSetTheSwitches()
         {
             string strIn = Path.Combine(_strDir, "in"), strOut = Path.Combine(_strDir, "out");

@@ -229,6 +229,7 @@ namespace CCF3ToWebGLConverter
 				if (pathToUse != null)
 				{
 					File.Delete(pathToUse);
+					File.Delete(Path.ChangeExtension(pathToUse, null));
 				}
 			}
 

@@ -51,7 +51,7 @@ namespace CCF3ToWebGLConverter
 			if (index < marker[0]) return -1;
 			// The cached range [min, max) answers repeated lookups within one run without
 			// rescanning.
-			if (min > -1 && max > -1)
+			if (_lastIdx > -1 && min > -1 && max > -1)
 			{
 				if (index >= min && index < max)
 					return IdMarker[_lastIdx][1];

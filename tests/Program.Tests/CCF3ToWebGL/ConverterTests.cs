@@ -139,6 +139,16 @@ namespace Program.Tests.CCF3ToWebGL
         }
 
         [Fact]
+        public void IDLookupReturnsToTheFirstRunAfterTheLastOne()
+        {
+            var manager = new CCF3ToWebGLConverter.IDManager(new[] { "house1", "house2" }, new System.Collections.Generic.List<int[]> { new[] { 0, 0 }, new[] { 6, 1 } });
+
+            Assert.Equal("house1", manager.GetIDString(3));
+            Assert.Equal("house2", manager.GetIDString(9));
+            Assert.Equal("house1", manager.GetIDString(3));
+        }
+
+        [Fact]
         public void DamagedBlockFileIsLoggedAndTheOtherModelsConvert()
         {
             string strIn = Path.Combine(_strDir, "in"), strOut = Path.Combine(_strDir, "out");

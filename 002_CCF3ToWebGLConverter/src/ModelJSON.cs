@@ -293,9 +293,8 @@ namespace CCF3ToWebGLConverter
                     string relativelegendUrl = Path.Combine("Icons", filename);
 
                     filename = Path.Combine(modelsfolder, relativelegendUrl);
-                    // File.Copy without the overwrite flag throws if the icon already exists in
-                    // Icons. That exception escapes mid-write and leaves the file truncated.
-                    File.Copy(LegendUrl, filename);
+                    // An icon that already exists in Icons is overwritten by the copy.
+                    File.Copy(LegendUrl, filename, true);
 
                     s.WriteLine(",");
                     s.Write("\"LegendUrl\":");
@@ -315,7 +314,7 @@ namespace CCF3ToWebGLConverter
                     string relativecompassUrl = Path.Combine("Icons", filename);
 
                     filename = Path.Combine(modelsfolder, relativecompassUrl);
-                    File.Copy(CompassUrl, filename);
+                    File.Copy(CompassUrl, filename, true);
 
                     s.WriteLine(",");
                     s.Write("\"CompassUrl\":");
@@ -333,7 +332,7 @@ namespace CCF3ToWebGLConverter
                     string relativelogoUrl = Path.Combine("Icons", filename);
 
                     filename = Path.Combine(modelsfolder, relativelogoUrl);
-                    File.Copy(LogoUrl, filename);
+                    File.Copy(LogoUrl, filename, true);
 
                     s.WriteLine(",");
                     s.Write("\"LogoUrl\":");

@@ -42,6 +42,21 @@ namespace Program.Tests.CCF3ToWebGL
         }
 
         [Fact]
+        public void ModelSavedAgainKeepsItsLegend()
+        {
+            string strLegend = Path.Combine(_strDir, "legend.png");
+            File.WriteAllBytes(strLegend, new byte[] { 1, 2, 3 });
+            Directory.CreateDirectory(Path.Combine(_strDir, "out"));
+            string strModel = Path.Combine(_strDir, "out", "model.json");
+            var model = new CCF3ToWebGLConverter.ModelJSON { ModelName = "Testtown", Min = new[] { 0, 0 }, Max = new[] { 0, 0 }, LegendUrl = strLegend };
+
+            model.Save(strModel, null, 0.7);
+            model.Save(strModel, null, 0.7);
+
+            Assert.Equal("Icons/legend.png", (string)JObject.Parse(File.ReadAllText(strModel))["LegendUrl"]);
+        }
+
+        [Fact]
         public void ModelConvertsToWebGLData()
         {
             string strIn = Path.Combine(_strDir, "in"), strOut = Path.Combine(_strDir, "out");

@@ -42,7 +42,7 @@ namespace CCF3ToWebGLConverter
                 IVertex lineDir = new GeoVector3(dirX, dirY, dirZ);
                 GeoVector3.Normalize(lineDir);
 
-                IVertex pointDistLine = new GeoVector3(p.Coordinate.X, p.Coordinate.Y, p.Coordinate.Z) - new GeoVector3(linePt.X, linePt.Y, linePt.Z);
+                IVertex pointDistLine = new GeoVector3(p.Coordinate.X, p.Coordinate.Y, double.IsNaN(p.Coordinate.Z) ? 0 : p.Coordinate.Z) - new GeoVector3(linePt.X, linePt.Y, linePt.Z);
 
                 // Once the direction has unit length, the length of the cross product equals the
                 // perpendicular distance. Example: p(0,1,0), line from (0,0,0) to (2,0,0) gives
@@ -386,10 +386,9 @@ namespace CCF3ToWebGLConverter
                 { //  examples => 0 : 1E-06 : -1.0E09 : -.235 : -5E-10 : 4e+08
                     // The outer group repeats, so adjacent number pieces with no separator between
                     // them join into one match; the caller relies on separators (spaces, commas)
-                    // to get exactly one match per value. Only a lowercase 'e' matches here
-                    // because the regex is case sensitive, so "1E-06" yields the matches "1" and
-                    // "06" rather than one number.
-                    _FloatRegex = new Regex(@"(\-?\.?\d+(?:\.?\d+)?(?:e[+\-]?\d+)?)+",  RegexOptions.Singleline); // singleline means '.' can take '\n'
+                    // to get exactly one match per value. Both 'e' and 'E' are accepted as the
+                    // exponent marker, so "1E-06" yields one match.
+                    _FloatRegex = new Regex(@"(\-?\.?\d+(?:\.?\d+)?(?:[eE][+\-]?\d+)?)+",  RegexOptions.Singleline); // singleline means '.' can take '\n'
                 }
                 return _FloatRegex;
             }
@@ -407,8 +406,8 @@ namespace CCF3ToWebGLConverter
         public static void GetDecimals(string str3Floats, out Decimal d1, out Decimal d2, out Decimal d3, bool bAcceptFloatPattern)
         {
             MatchCollection r = FloatRegex.Matches(str3Floats);
-            // A triple must produce exactly three matches; two or four, including the split pieces
-            // of an uppercase exponent, make the whole string invalid.
+            // A triple must produce exactly three matches; two or four make the whole string
+            // invalid.
             if (r.Count != 3)
                 throw new System.FormatException("Invalid_GetTriple_Argument " + str3Floats);
 

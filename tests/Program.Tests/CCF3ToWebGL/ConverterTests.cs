@@ -141,6 +141,14 @@ namespace Program.Tests.CCF3ToWebGL
         }
 
         [Fact]
+        public void NumbersWithAnUppercaseExponentAreReadWhole()
+        {
+            CCF3ToWebGLConverter.Tools.GetDecimals("1E-06 2.5 4E+02", out decimal[] values);
+
+            Assert.Equal(new[] { 0.000001m, 2.5m, 400m }, values);
+        }
+
+        [Fact]
         public void FeatureFileWithoutItsModelIsReportedAndTheRunEnds()
         {
             string strIn = Path.Combine(_strDir, "in"), strOut = Path.Combine(_strDir, "out");

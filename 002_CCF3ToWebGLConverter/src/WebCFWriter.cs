@@ -261,7 +261,8 @@ namespace CCF3ToWebGLConverter
                     // usable boundary.
                     var b = GetBoundary(RDOlistmodelnamejson[0].V1, listG);
                     tmpm.Save_deprecated(Path.Combine(strOutPath, CSCore.MODEL_JSON));
-                    b.Save(Path.Combine(strOutPath, CSCore.BOUNDARY_JSON));
+                    if (b != null)
+                        b.Save(Path.Combine(strOutPath, CSCore.BOUNDARY_JSON));
                 }
             }
         }
@@ -278,12 +279,10 @@ namespace CCF3ToWebGLConverter
             var tmp = strBlockid.Split('_');
             var iX = int.Parse(tmp[0]);
             var iY = int.Parse(tmp[1]);
-            // The block list is updated outside the lock, while the extent below is updated inside
-            // it.
-            _listBlocks.Add(new Pair<int>(iX, iY));
-
+            // The block list and the extent below are both updated inside the lock.
             lock(this)
             {
+                _listBlocks.Add(new Pair<int>(iX, iY));
                 _minBlockX = Math.Min(_minBlockX, iX);
                 _minBlockY = Math.Min(_minBlockY, iY);
                 _maxBlockX = Math.Max(_maxBlockX, iX);
@@ -304,7 +303,8 @@ namespace CCF3ToWebGLConverter
                     {
                         if (!string.IsNullOrEmpty(tex))
                         {
-                            _listDummyTextures.Add(tex);
+                            lock (this)
+                                _listDummyTextures.Add(tex);
                             break;
                         }
                     }
@@ -855,14 +855,6 @@ namespace CCF3ToWebGLConverter
                         wcurrent.Write(',');
                     var strStreamValue = "\"" + v + "\"";
                     wcurrent.Write(strStreamValue);
-                    if (i == 0)
-                    {
-                        // With debug writers present, the first writer's pass already emits the
-                        // string table into the binary stream. The count-prefixed table below is
-                        // then written again.
-                        wBinaryData.Write(strStreamValue.ToCharArray());
-                        wBinaryData.Write((byte) 0);
-                    }
                 }
                 wcurrent.WriteLine("};");
                 i++;
@@ -1297,8 +1289,8 @@ namespace CCF3ToWebGLConverter
                         var n3 = mesh.textureName;
                         var n2 = ".jpg";
                         var strBPath = Path.Combine(strOutPathModel, mesh.textureName + n2);
-                        // The .png extension is chosen when the .jpg file does exist.
-                        if (File.Exists(strBPath))
+                        // The .png extension is chosen when the .jpg file does not exist.
+                        if (!File.Exists(strBPath))
                             n2 = ".png";
                         var v = new Triple<int, string, string>(dicTextures.Count, n2, n3);
                         // Repeated texture names keep the first entry, and their meshes share its

@@ -187,6 +187,50 @@ namespace Program.Tests.CCF3ToWebGL
             Assert.True(File.Exists(Path.Combine(strOut, "town", "WebGL", "0_0", "mesh.bin.gz")));
         }
 
+        [Fact]
+        public void DebugGeometryKeepsTheBlockFileReadable()
+        {
+            string strIn = Path.Combine(_strDir, "in"), strOut = Path.Combine(_strDir, "out");
+            CityModelFiles.Write(Path.Combine(strIn, "town"), "Testtown");
+
+            Assert.True(Run(strIn, strOut, out string strLog, "1 1 1 1") == 0, strLog);
+
+            string strWebGL = Path.Combine(strOut, "town", "WebGL");
+            Assert.True(File.Exists(Path.Combine(strWebGL, "0_0", "mesh.ascii")), strLog);
+            using (var r = new BinaryReader(new GZipStream(File.OpenRead(Path.Combine(strWebGL, "0_0", "mesh.bin.gz")), CompressionMode.Decompress)))
+            {
+                r.ReadBytes(24);
+                Assert.Equal(3, r.ReadInt32());
+                var ids = new System.Collections.Generic.List<string>();
+                for (int m = 0; m < 3; m++)
+                {
+                    int nStrings = r.ReadInt32();
+                    for (int s = 0; s < nStrings; s++)
+                        ids.Add(ReadZeroString(r));
+                    r.ReadBytes(r.ReadInt32() * 8 + 12);
+                    int nFaces = r.ReadInt32(), nVertices = r.ReadInt32();
+                    r.ReadBytes(nFaces * 6 + nVertices * 32);
+                }
+                Assert.Equal(new[] { "\"house1\"", "\"house2\"" }, ids);
+                Assert.Equal(1, r.ReadInt32());
+                Assert.Equal("\"0_0/0_0.jpg\"", ReadZeroString(r));
+            }
+        }
+
+        [Fact]
+        public void PreviewNamesTheLowResTextureItWrote()
+        {
+            string strIn = Path.Combine(_strDir, "in"), strOut = Path.Combine(_strDir, "out");
+            CityModelFiles.Write(Path.Combine(strIn, "town"), "Testtown");
+
+            Assert.True(Run(strIn, strOut, out string strLog) == 0, strLog);
+
+            string strWebGL = Path.Combine(strOut, "town", "WebGL");
+            string strPreview = System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(Path.Combine(strWebGL, "Preview", "0_0.ascii")));
+            string strTexture = strPreview.Substring(strPreview.LastIndexOf('"', strPreview.Length - 3) + 1).TrimEnd('\0', '"');
+            Assert.True(File.Exists(Path.Combine(strWebGL, strTexture)), strTexture);
+        }
+
         private static string ReadZeroString(BinaryReader r)
         {
             var sb = new System.Text.StringBuilder();

@@ -6,7 +6,7 @@ namespace Shared.Formats.Common {
     /// Virtual index, made out of physical index and variant which allows to have multiple
     /// datasets in the same index space.
     /// </summary>
-    public class GlobalGridIdx : GlobalIdxBase<GlobalGridIdx> {
+    public class GlobalGridIdx : GlobalIdxBase<GlobalGridIdx>, IEquatable<GlobalGridIdx>, IComparable<GlobalGridIdx>, IComparable {
 
         public static int NoVariant = -1;
 
@@ -22,6 +22,20 @@ namespace Shared.Formats.Common {
         /// </summary>
         public override bool Equals(object obj) {
             return base.Equals(obj) && Variant == ((GlobalGridIdx)obj).Variant;
+        }
+
+        public new bool Equals(GlobalGridIdx other) {
+            return base.Equals(other) && Variant == other.Variant;
+        }
+
+        public new int CompareTo(GlobalGridIdx other) {
+            int c = base.CompareTo(other);
+            return c != 0 ? c : Variant.CompareTo(other.Variant);
+        }
+
+        public new int CompareTo(object obj) {
+            GlobalGridIdx other = obj as GlobalGridIdx;
+            return other == null ? -1 : CompareTo(other);
         }
 
         /// <summary>

@@ -1221,17 +1221,35 @@ namespace Shared.Formats.Common {
       int[] iParts;
       this.GetGeomCoordinates(iIndex, out dX, out dY, out dZ, out iParts);
 
-      // All vertices, including those of further parts, go into one ring, and the parts array is
-      // not used. The ring must be closed for CreateLinearRing to accept it.
-      var sequenceLine = Geometry.DefaultFactory.CoordinateSequenceFactory.Create(dY.Length, 3);
-      for (int n = 0; n < dY.Length; n++) {
-        sequenceLine.SetOrdinate(n, Ordinate.X, dX[n]);
-        sequenceLine.SetOrdinate(n, Ordinate.Y, dY[n]);
-        sequenceLine.SetOrdinate(n, Ordinate.Z, dZ[n]);
+      // Each part becomes its own ring. A clockwise ring is an outline and the counter-clockwise
+      // rings after it are its holes. Every ring must be closed for CreateLinearRing to accept it.
+      int[] starts = iParts.Length > 0 ? iParts : new[] { 0 };
+      var rings = new List<ILinearRing>(starts.Length);
+      for (int p = 0; p < starts.Length; p++) {
+        int from = starts[p];
+        int to = p + 1 < starts.Length ? starts[p + 1] : dY.Length;
+        var sequenceLine = Geometry.DefaultFactory.CoordinateSequenceFactory.Create(to - from, 3);
+        for (int n = from; n < to; n++) {
+          sequenceLine.SetOrdinate(n - from, Ordinate.X, dX[n]);
+          sequenceLine.SetOrdinate(n - from, Ordinate.Y, dY[n]);
+          sequenceLine.SetOrdinate(n - from, Ordinate.Z, dZ[n]);
+        }
+
+        rings.Add(Geometry.DefaultFactory.CreateLinearRing(sequenceLine));
       }
 
-      var outline = Geometry.DefaultFactory.CreateLinearRing(sequenceLine);
-      return Geometry.DefaultFactory.CreatePolygon(outline, null);
+      var polygons = new List<IPolygon>();
+      for (int r = 0; r < rings.Count;) {
+        int next = r + 1;
+        while (next < rings.Count && rings[next].IsCCW) {
+          next++;
+        }
+
+        polygons.Add(Geometry.DefaultFactory.CreatePolygon(rings[r], rings.Skip(r + 1).Take(next - r - 1).ToArray()));
+        r = next;
+      }
+
+      return polygons.Count == 1 ? (IGeometry)polygons[0] : Geometry.DefaultFactory.CreateMultiPolygon(polygons.ToArray());
     }
 
     #endregion

@@ -35,6 +35,28 @@ namespace Program.Tests.SharedFormats
         }
 
         [Fact]
+        public void PolygonWithAHoleIsReadBack()
+        {
+            using (var dir = new TempFolder())
+            {
+                var factory = new GeometryFactory();
+                var shell = factory.CreateLinearRing(new[] { new Coordinate(0, 0), new Coordinate(0, 10), new Coordinate(10, 10), new Coordinate(10, 0), new Coordinate(0, 0) });
+                var hole = factory.CreateLinearRing(new[] { new Coordinate(2, 2), new Coordinate(4, 2), new Coordinate(4, 4), new Coordinate(2, 4), new Coordinate(2, 2) });
+                var island = factory.CreatePolygon(new[] { new Coordinate(20, 0), new Coordinate(20, 2), new Coordinate(22, 2), new Coordinate(22, 0), new Coordinate(20, 0) });
+                ShapeFile.WriteShape(dir.File("holes"), new List<Geometry> { factory.CreatePolygon(shell, new[] { hole }), factory.CreateMultiPolygon(new[] { factory.CreatePolygon(shell), island }) }, null);
+
+                using (var shape = new ShapeFile(dir.File("holes.shp")))
+                {
+                    var polygon = (Polygon)shape.GetGeometry(0);
+                    Assert.Equal(1, polygon.NumInteriorRings);
+                    Assert.Equal(96, polygon.Area);
+                    // Two outlines in one record: an island beside the square, not a hole in it.
+                    Assert.Equal(104, shape.GetGeometry(1).Area);
+                }
+            }
+        }
+
+        [Fact]
         public void SquareOutlinesOfAPointCloudAreWritten()
         {
             using (var dir = new TempFolder())

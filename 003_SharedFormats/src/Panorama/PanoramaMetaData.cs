@@ -471,7 +471,7 @@ namespace Shared.Formats.Panorama
 				}
 			}
 
-			strPathShapeFile = Path.GetFileNameWithoutExtension(strPathShapeFile);
+			strPathShapeFile = Path.Combine(Path.GetDirectoryName(strPathShapeFile), Path.GetFileNameWithoutExtension(strPathShapeFile));
 			var mline = new MultiLineString(lstLines.ToArray());
 			ShapefileWriter shapewriterpolygons = new ShapefileWriter(GeometryFactory.Default);
 			shapewriterpolygons.Write(strPathShapeFile, mline);
@@ -790,7 +790,7 @@ namespace Shared.Formats.Panorama
 				}
 			}
 
-			if (UseRoutes && VariantNames == null) VariantNames = new string[0];
+			if ((UseRoutes || (saveVersion ?? SAVE_VERSION) >= DEFAULT_SAVE_VERSION) && VariantNames == null) VariantNames = new string[0];
 			int minTimestamp = int.MaxValue;
 			int maxTimestamp = int.MinValue;
 			foreach (var pic in _Pictures)
@@ -816,7 +816,7 @@ namespace Shared.Formats.Panorama
 					maxTimestamp = Math.Max(maxTimestamp, pic.Timestamp);
 				}
 
-				while (UseRoutes && pic.RouteNr >= VariantNames.Length)
+				while ((UseRoutes || (saveVersion ?? SAVE_VERSION) >= DEFAULT_SAVE_VERSION) && pic.RouteNr >= VariantNames.Length)
 				{
 					VariantNames = VariantNames.Concat(new string[1]).ToArray();
 				}
@@ -846,6 +846,7 @@ namespace Shared.Formats.Panorama
                 else
                     Save_1_6(file);				
 			}
+			else if (fSaveVersion == 1.6f) Save_1_6(file);
 			else throw new NotImplementedException();
 		}
 

@@ -63,6 +63,25 @@ namespace Program.Tests.SharedFormats
         }
 
         [Fact]
+        public void LoadedVersion16SavesAgain()
+        {
+            using (var dir = new TempFolder())
+            {
+                string file = dir.File("Images.panometa");
+                TwoPictures(PanoramaMetaData.SphereType.Trueview).Save(file);
+                var meta = new PanoramaMetaData();
+                meta.Load(file);
+
+                meta.Save(file);
+
+                var again = new PanoramaMetaData();
+                again.Load(file);
+                Assert.Equal(PanoramaMetaData.MagicNumber1_6, again.LoadedMagicNumber);
+                Assert.Equal(1.6f, again._Pictures[1].Yaw2);
+            }
+        }
+
+        [Fact]
         public void PicturesWithoutStampGetTheDistanceTravelled()
         {
             using (var dir = new TempFolder())

@@ -745,7 +745,7 @@ namespace Shared.Formats.Pointcloud
 						// When routes are in use, every RouteNr must have a name. The list is
 						// padded with empty names until RouteNr 3, for example, has an entry at
 						// index 3.
-						if (UseRoutes && VariantNames == null)
+						if ((UseRoutes || saveVersion >= DEFAULT_SAVE_VERSION) && VariantNames == null)
 							VariantNames = new string[0];
 						foreach (var item in Squares) {
 							TotalPointCount += (ulong) item.PointCount;
@@ -755,7 +755,7 @@ namespace Shared.Formats.Pointcloud
 							MaxIndexY = Math.Max(MaxIndexY, item.IndexY);
 							MinHeight = Math.Min(MinHeight, item.MinHeight);
 							MaxHeight = Math.Max(MaxHeight, item.MaxHeight);
-							while (UseRoutes && item.RouteNr >= VariantNames.Length)
+							while ((UseRoutes || saveVersion >= DEFAULT_SAVE_VERSION) && item.RouteNr >= VariantNames.Length)
 								VariantNames = VariantNames.Concat(new string[]{""}).ToArray();
 						}
 					} else {

@@ -46,6 +46,27 @@ namespace Program.Tests.SharedFormats
         }
 
         [Fact]
+        public void Version15FileSavesAs16()
+        {
+            using (var dir = new TempFolder())
+            {
+                var meta = new PointCloudMetaData { SquareLength = 10 };
+                meta.Squares = new[] { new Square { IndexX = 1, IndexY = 1, PointCount = 5 } };
+                meta.Save(dir.File("info.bin"), 1.5);
+                var loaded = new PointCloudMetaData();
+                loaded.Load(dir.File("info.bin"));
+
+                loaded.Save(dir.File("info.bin"), 1.6);
+
+                var again = new PointCloudMetaData();
+                again.Load(dir.File("info.bin"));
+                Assert.Equal(PointCloudMetaData.MagicNumber_1_6, again.LoadedMagicNumber);
+                Assert.Empty(again.VariantNames);
+                Assert.Equal(5, again.Squares[0].PointCount);
+            }
+        }
+
+        [Fact]
         public void UnknownMagicNumberIsRejected()
         {
             using (var dir = new TempFolder())

@@ -32,5 +32,23 @@ namespace Program.Tests.SharedFormats
 
         [Fact]
         public void SevenZipRoundTrip() => RoundTrip(true);
+
+        [Fact]
+        public void MasqueradedZipIsExtracted()
+        {
+            using (var dir = new TempFolder())
+            {
+                File.WriteAllText(dir.File("a.txt"), "first file");
+                CompressionHelper.Compress(false, new[] { dir.File("a.txt") }, dir.File("archive"));
+                var disguised = new MemoryStream();
+                byte[] zip = File.ReadAllBytes(dir.File("archive"));
+                new Shared.Core.IO.MasqueradedZipStream(disguised).Write(zip, 0, zip.Length);
+                disguised.Position = 0;
+
+                CompressionHelper.Extract(new Shared.Core.IO.MasqueradedZipStream(disguised), dir.File("out"), null, false);
+
+                Assert.Equal("first file", File.ReadAllText(Path.Combine(dir.File("out"), "a.txt")));
+            }
+        }
     }
 }

@@ -141,6 +141,7 @@ namespace Shared.Classes
                 if (!bCCF2RawExportHack)
                 {
                     streamArchive.Position = 0;
+                    br = new BinaryReader(streamArchive);
                     // The mask keeps the low seven bytes of the first eight (56 bits). Masqueraded
                     // streams were rewrapped above, so this rewind applies to the fresh wrapper
                     // and not to the six-byte MemoryStream.
@@ -215,11 +216,10 @@ namespace Shared.Classes
                             }
                             if (strExe != null)
                             {
-                                // The console "e" command extracts without stored folder paths.
-                                // Entries from different subfolders that share a name land in
-                                // outPath together, unlike ExtractArchive below, which runs only
-                                // when the console run was skipped or failed.
-                                string args = "e \"" + strFileForArg + "\" -o\"" + outPath + "\"";
+                                // The console "x" command extracts with stored folder paths, like
+                                // ExtractArchive below, which runs only when the console run was
+                                // skipped or failed.
+                                string args = "x \"" + strFileForArg + "\" -o\"" + outPath + "\"";
                                 if (!string.IsNullOrEmpty(password))
                                 {
                                     // The password goes through QuoteArgument so that spaces or
@@ -515,11 +515,17 @@ namespace Shared.Classes
                 try
                 {
                     Exception ex = null;
+                    long lStartPos = zipFile.CanSeek ? zipFile.Position : 0;
                     int nRetries = 3;
                     while (nRetries-- > 0)
                     {
                         try
                         {
+                            if (zipFile.CanSeek)
+                            {
+                                zipFile.Position = lStartPos;
+                                zipFile.SetLength(lStartPos);
+                            }
                             SevenZipCompressor compressor = new SevenZipCompressor();
                             // Lzma2 is set for every attempt. With bCompress false, the level is
                             // None, so the archive stores data uncompressed.
@@ -735,6 +741,10 @@ namespace Shared.Classes
                             if (process.ExitCode == 0)
                             {
                                 bTryTryndardExtraction = false;
+                                if (File.Exists(outputFile))
+                                {
+                                    len = new FileInfo(outputFile).Length;
+                                }
                             }
                             else
                             {
@@ -837,6 +847,7 @@ namespace Shared.Classes
         {
             if (bUse7ZipForCCF3)
             {
+                long lStartPos = fs.CanSeek ? fs.Position : 0;
                 // Despite its name, this flag means "the in-process compressor still has to run".
                 // A successful console run sets it to false.
                 bool bPause7zrConsoleChecked = true;
@@ -950,10 +961,14 @@ namespace Shared.Classes
                             compressor.CompressionMethod = SevenZip.CompressionMethod.Lzma;
                             compressor.CompressionLevel = SevenZip.CompressionLevel.Fast;
                             compressor.DirectoryStructure = true;
+                            if (fs.CanSeek)
+                            {
+                                fs.Position = lStartPos;
+                                fs.SetLength(lStartPos);
+                            }
                             if (string.IsNullOrEmpty(password))
                             {
-                                // fs is not rewound between retries, so a failed attempt can leave
-                                // partial bytes before the next attempt's output.
+                                // fs is rewound to its starting position before each attempt.
                                 compressor.CompressDirectory(inputDirectory, fs, true);
                             }
                             else

@@ -83,11 +83,6 @@ namespace Shared.Formats.Utils
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void GetRasterRegionInModelCoordinatesystem(int indexX, int indexY, bool bWithDelta, out Vector3 min, out Vector3 max)
         {
-            if (bRightHandCoordinateSystem)
-            {
-                indexX = -indexX;
-            }
-
             float minX = (float)blockDimension * (indexX - (indexX > 0 ? 1 : 0));
             float minY = (float)blockDimension * (indexY - (indexY > 0 ? 1 : 0));
 
@@ -254,8 +249,12 @@ namespace Shared.Formats.Utils
                 throw new Exception("Geobox LowerLeft and UpperRight coordinates not defining a valid box.");
             }
 
-            TransformCoordinate_ModelToGeo(BBmin);
-            TransformCoordinate_ModelToGeo(BBmax);
+            IVertex geoMin = TransformCoordinate_ModelToGeo(BBmin);
+            IVertex geoMax = TransformCoordinate_ModelToGeo(BBmax);
+            BBmin.X = geoMin.X;
+            BBmin.Y = geoMin.Y;
+            BBmax.X = geoMax.X;
+            BBmax.Y = geoMax.Y;
 
             if (bRightHandCoordinateSystem)
             {
@@ -270,15 +269,15 @@ namespace Shared.Formats.Utils
         {
             IVertex n = new GeoVector3(model);
 
-            n.X += origin.X;
-            n.Y += origin.Y;
-
-            // Negation is applied after adding the origin here. This is not the exact inverse of
+            // Negation is applied before adding the origin here. This is the exact inverse of
             // GeoToModel, which subtracts the origin first.
             if (bRightHandCoordinateSystem)
             {
                 n.X = -n.X;
             }
+
+            n.X += origin.X;
+            n.Y += origin.Y;
 
             return n;
         }
@@ -288,13 +287,13 @@ namespace Shared.Formats.Utils
         {
             IVertex n = new GeoVector3(X, Y, Z);
 
-            n.X += origin.X;
-            n.Y += origin.Y;
-
             if (bRightHandCoordinateSystem)
             {
                 n.X = -n.X;
             }
+
+            n.X += origin.X;
+            n.Y += origin.Y;
 
             return n;
         }

@@ -26,5 +26,23 @@ namespace Program.Tests.SharedFormats
             Assert.Equal(1150m, center.X);
             Assert.Equal(1950m, center.Y);
         }
+
+        [Fact]
+        public void RightHandedModelMapsBackToGeo()
+        {
+            // Right-handed: model X runs against geo X, so geo 1030 is model -30.
+            var helper = new SquareRasteringHelper(new GeoVector3(1000m, 2000m, 0m), 100m, true);
+            var geo = helper.TransformCoordinate_ModelToGeo(-30f, 50f, 0f);
+            Assert.Equal(new[] { 1030m, 2050m }, new[] { geo.X, geo.Y });
+
+            var min = new GeoVector3(-40m, 10m, 0m);
+            var max = new GeoVector3(-20m, 30m, 0m);
+            helper.TransformCoordinate_ModelToGeo(ref min, ref max);
+            Assert.Equal(new[] { 1020m, 2010m, 1040m, 2030m }, new[] { min.X, min.Y, max.X, max.Y });
+
+            // The square of model point -30 spans model X -100..0.
+            helper.GetSquareRegion(helper.GetIndex(new GeoVector3(-30m, 50m, 0m)), out var regionMin, out var regionMax);
+            Assert.Equal(new[] { -100f, 0f }, new[] { regionMin.X, regionMax.X });
+        }
     }
 }

@@ -41,6 +41,11 @@ namespace Shared.Formats.Utils
 					if (bTrimLongColumNames && name.Length > ShapeHelper.MaxShapeHeaderNameLength + 1)
 					{
 						name = name.Substring(0, ShapeHelper.MaxShapeHeaderNameLength + 1);
+						if (!f.Attributes.Exists(name))
+						{
+							f.Attributes.Add(name, f.Attributes[s]);
+							f.Attributes.DeleteAttribute(s);
+						}
 					}
 					// After trimming, two long names with the same prefix collapse into one
 					// column; the first spelling seen wins.

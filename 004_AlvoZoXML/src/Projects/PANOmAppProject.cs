@@ -496,7 +496,7 @@ namespace AlvoZo.XML.Projects
             ColorBlue = 0;
             ColorAlpha = 200;
             DimensionX = DimensionY = DimensionZ = 1;
-            NextPanoramaStep = NextPanoramaStep = 1;
+            NextPanoramaStep = PreviousPanoramaStep = 1;
             // The lists are created here because their setters ignore null, and the class relies
             // on them being present from the start.
             Settings = new List<ToolSettings>();

@@ -88,7 +88,7 @@ namespace AlvoZo.XML.Tools
                 {
                     return "[...]";
                 }
-                else if (!string.IsNullOrEmpty(this._attributes))
+                else if (!string.IsNullOrEmpty(this._attributes) && this._attributes != "[...]")
                 {
                     return this._attributes;
                 }
@@ -414,7 +414,7 @@ namespace AlvoZo.XML.Tools
                 }
                 catch (Exception)
                 {
-
+                    throw;
                 }
             }
         }
@@ -438,7 +438,7 @@ namespace AlvoZo.XML.Tools
                 string strAttPath = Path.Combine(Path.GetDirectoryName(strPath), Path.GetFileNameWithoutExtension(strPath) + "Attributes" + ".xml");
                 // Reads attributes only if the main file carries the "[...]" marker and the side
                 // file exists; otherwise the pattern keeps an empty attribute set.
-                if (cp.Attributes == "[...]" && File.Exists(strAttPath))
+                if (cp._attributes == "[...]" && File.Exists(strAttPath))
                 {
                     using (Yaowi.Common.Serialization.XmlDeserializer de = new Yaowi.Common.Serialization.XmlDeserializer())
                     {

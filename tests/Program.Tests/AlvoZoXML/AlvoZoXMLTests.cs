@@ -179,5 +179,19 @@ namespace Program.Tests.AlvoZoXML
             Assert.False(wrapper.ProjectReady);
             Assert.Equal("Missing project", wrapper.Name);
         }
+
+        [Fact]
+        public void ConditionPatternKeepsItsAttributesRemovedAfterLoading()
+        {
+            string strDir = Path.Combine(_strDir, "patterns");
+            new ConditionPattern("Cracks", StreetPartWorkingStatus.DONE, new Dictionary<string, string> { { "Kind", "Asphalt" } }, new Condition()).Save(strDir);
+            ConditionPattern read = ConditionPattern.Load(Path.Combine(strDir, "Cracks.xml"));
+            Assert.Equal("Asphalt", read._dicAttributes["Kind"]);
+
+            read._dicAttributes.Clear();
+            read.Save(strDir);
+
+            Assert.Empty(ConditionPattern.Load(Path.Combine(strDir, "Cracks.xml"))._dicAttributes);
+        }
     }
 }

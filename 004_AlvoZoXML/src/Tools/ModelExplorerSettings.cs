@@ -278,9 +278,9 @@ namespace AlvoZo.XML.Tools
 			get {
 				if (_dicVariants == null)
 					_dicVariants = new Dictionary<string, VariantWrapper>();
-				// The cache is rebuilt only when the counts differ, so replacing or renaming a
-				// variant without changing the count leaves stale entries.
-				if (_dicVariants.Count != Variants.Count) {
+				// The cache is rebuilt when the counts differ or any variant is not stored
+				// under its current Id.
+				if (_dicVariants.Count != Variants.Count || !VariantsCacheMatches()) {
 					_dicVariants.Clear();
 					foreach (VariantWrapper variant in Variants)
 						_dicVariants.Add(variant.Id, variant);
@@ -288,6 +288,18 @@ namespace AlvoZo.XML.Tools
 				return(_dicVariants);
 			} set { _dicVariants = value; }
 		} // Variants By Name
+
+        /// Checks that every variant is cached under its current Id
+        private bool VariantsCacheMatches()
+        {
+            foreach (VariantWrapper variant in Variants) {
+                VariantWrapper cached;
+                if (variant == null || variant.Id == null
+                    || !_dicVariants.TryGetValue(variant.Id, out cached) || cached != variant)
+                    return(false);
+            }
+            return(true);
+        }
 
         /// Setting auto-activation (load stuff immediately after launch)
         public bool AutoActivation { get { return(bAutoActivation); } set { bAutoActivation = value; } }

@@ -193,5 +193,18 @@ namespace Program.Tests.AlvoZoXML
 
             Assert.Empty(ConditionPattern.Load(Path.Combine(strDir, "Cracks.xml"))._dicAttributes);
         }
+
+        [Fact]
+        public void ModelVariantReplacedInTheListIsFoundByItsId()
+        {
+            var settings = new ModelExplorerSettings(typeof(ModelExplorerSettings).FullName);
+            settings.Variants.Add(new ModelExplorerSettings.VariantWrapper("0", "North"));
+            Assert.Equal("North", settings.VariantsByName["0"].Caption);
+
+            settings.Variants[0] = new ModelExplorerSettings.VariantWrapper("1", "South");
+
+            Assert.Equal("South", settings.VariantsByName["1"].Caption);
+            Assert.False(settings.VariantsByName.ContainsKey("0"));
+        }
     }
 }

@@ -112,7 +112,7 @@ namespace AlvoZo.XML.Tools
         // settings object.
         Index = iIndex;
         Filename = strFilename;
-        // IsExtra has a private setter, so only this constructor sets it.
+        // IsExtra is also restored by the XML serializer when settings are loaded.
         IsExtra = bIsExtra;
       }
 
@@ -120,7 +120,7 @@ namespace AlvoZo.XML.Tools
       /// Whether or not the panorama image is an additional one, added to the project or belonging to one of the streamed *.PANO files
       /// If true it will be automatically added by the ToolManager after loading the project file
       /// </summary>
-      public bool IsExtra { get; private set; }
+      public bool IsExtra { get; set; }
 
       /// <summary>
       /// The id of the panorama

@@ -93,14 +93,14 @@ namespace AlvoZo.XML.Tools
                         // Points are copied in list order, so the line follows the order the
                         // profile points were added; three points give a line with two segments.
                         var coord = new List<Coordinate>();
-                        foreach (var p in Points)
+                        foreach (var p in Points ?? new List<PointWrapper>())
                         {
                             // Z is carried into the coordinate so the profile line keeps its
                             // height values.
                             Coordinate c = new CoordinateZ(p.X, p.Y, p.Z);
                             coord.Add(c);
                         }
-                        _geom = new LineString(coord.ToArray());
+                        _geom = coord.Count == 1 ? LineString.Empty : new LineString(coord.ToArray());
                     }
                     // Never returns null: a missing or empty point list still yields a LineString,
                     // so callers can use the result without a null check.

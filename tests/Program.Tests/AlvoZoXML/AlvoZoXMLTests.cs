@@ -206,5 +206,14 @@ namespace Program.Tests.AlvoZoXML
             Assert.Equal("South", settings.VariantsByName["1"].Caption);
             Assert.False(settings.VariantsByName.ContainsKey("0"));
         }
+
+        [Fact]
+        public void SurfaceProfileWithOnePointHasAnEmptyLine()
+        {
+            var profile = new SurfaceProfilerSettings.ProfileWrapper();
+            profile.Points.Add(new SurfaceProfilerSettings.PointWrapper { X = 1, Y = 2, Z = 3 });
+
+            Assert.True(profile.Geometry.IsEmpty);
+        }
     }
 }

@@ -133,7 +133,6 @@ namespace Shared.Sqlite.Common
         {
             var obj = new FileSegment()
 			{
-				Id = _iNextId++,
 				Filename = strName,
 				Data = arrData
 			};
@@ -147,6 +146,7 @@ namespace Shared.Sqlite.Common
 					_dbTransaction = GetConnection().BeginTransaction();
 				}
 
+				obj.Id = _iNextId++;
 				_db.FileSegments.Add(obj, _dbTransaction.Connection);
 			}
         }
@@ -156,15 +156,20 @@ namespace Shared.Sqlite.Common
         {
             lock(_lckConnection)
 		    {
+			    try
+			    {
 			    if(_dbTransaction != null)
 			    {
 				    // Commit happens only here; without Dispose, all pending writes are lost.
 				    _dbTransaction.Commit();
 			    }
-
+			    }
+			    finally
+			    {
 			    CoreTools.SaveDispose(ref _dbTransaction);
                 // The transaction is released before the context that owns its connection.
                 CoreTools.SaveDispose(ref _db);
+			    }
             }
         }
     }

@@ -230,8 +230,28 @@ public class TransactionWorker<TCtx> : Worker where TCtx : DbContext
                 return;
             }
 
-            // If Commit throws, the transaction is not disposed and the field is not cleared.
-            _activeTransaction.V1.Commit();
+            // If Commit throws, the batch is rolled back and its segments are run again one by one.
+            try
+            {
+                _activeTransaction.V1.Commit();
+            }
+            catch (Exception ex)
+            {
+                ex.Handle(this);
+
+                try
+                {
+                    _activeTransaction.V1.Rollback();
+                }
+                catch (Exception)
+                {
+                    // Ignore: Rollback exception can be ignored.
+                }
+
+                // Disposes and clears the current transaction, then runs each segment again.
+                RetryTransaction(_activeTransaction.V2);
+                return;
+            }
             _activeTransaction.V1.DisposeSafely();
             _activeTransaction = null;
         }

@@ -83,7 +83,7 @@ namespace Shared.Sqlite.EntityFramework
             {
                 lock (_lck.Global)
                 {
-                    return new DataReader(_dbCommand.ExecuteReader(), _lck);
+                    return new DataReader(behavior.HasValue ? _dbCommand.ExecuteReader(behavior.Value) : _dbCommand.ExecuteReader(), _lck);
                 }
             }
             catch (System.Exception)

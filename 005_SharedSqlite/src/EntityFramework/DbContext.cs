@@ -151,6 +151,12 @@ namespace Shared.Sqlite.EntityFramework
                             }
                             catch (SkipTable)
                             {
+                                // Once the table set is fixed, a skipped table cannot be removed.
+                                if (m_tables.IsReadOnly)
+                                {
+                                    throw;
+                                }
+
                                 // The property is cleared so that a skipped table reads as null
                                 // rather than as an unvalidated instance.
                                 kv.Value.SetValue(this, null);

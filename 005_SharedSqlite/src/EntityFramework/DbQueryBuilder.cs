@@ -268,14 +268,14 @@ namespace Shared.Sqlite.EntityFramework
 			IGeometry geometry2 = second.Transform(geometryType.SRID_DB);
 			Envelope envelope = geometry2.Envelope.EnvelopeInternal;
 
-			// Matches rows whose bounding box contains the area's box: the column's min must be <=
-			// the area's min and its max >= the area's max. Invariant culture keeps the decimal
+			// Matches rows whose bounding box intersects the area's box: the column's min must be <=
+			// the area's max and its max >= the area's min. Invariant culture keeps the decimal
 			// point as "." in the SQL text.
 			string condition =
-				$"(MbrMinX({member}) <= " + $"{Convert.ToString(envelope.MinX, CultureInfo.InvariantCulture)}" + //minX
-				$" AND MbrMinY({member}) <= " + $"{Convert.ToString(envelope.MinY, CultureInfo.InvariantCulture)}" + //minY
-				$" AND MbrMaxX({member}) >= " + $"{Convert.ToString(envelope.MaxX, CultureInfo.InvariantCulture)}" + //maxX
-				$" AND MbrMaxY({member}) >= " + $"{Convert.ToString(envelope.MaxY, CultureInfo.InvariantCulture)})"; //maxY
+				$"(MbrMinX({member}) <= " + $"{Convert.ToString(envelope.MaxX, CultureInfo.InvariantCulture)}" + //maxX
+				$" AND MbrMinY({member}) <= " + $"{Convert.ToString(envelope.MaxY, CultureInfo.InvariantCulture)}" + //maxY
+				$" AND MbrMaxX({member}) >= " + $"{Convert.ToString(envelope.MinX, CultureInfo.InvariantCulture)}" + //minX
+				$" AND MbrMaxY({member}) >= " + $"{Convert.ToString(envelope.MinY, CultureInfo.InvariantCulture)})"; //minY
 
 			if (string.IsNullOrWhiteSpace(s_where))
 			{

@@ -50,5 +50,30 @@ namespace Program.Tests.SharedSqlite
                 }
             }
         }
+
+        [Fact]
+        public void PlaceInsideAnAreaIsFoundByTheBoundingBoxes()
+        {
+            using (var file = new SqliteTestDb())
+            {
+                using (var conn = SqliteHelper.GetSqliteConnection(file.ConnectionString, true))
+                using (var trans = conn.BeginTransaction())
+                {
+                    SqliteHelper.InitializeSpatialiteDb(conn);
+                    trans.Commit();
+                }
+
+                using (var db = new PlacesDb(file.ConnectionString))
+                {
+                    db.Places.Add(new Place { Id = 1, Geometry = new Point(7.25, 47.5, 420.0) { SRID = 4326 } });
+
+                    var area = new Polygon(new LinearRing(new[] { new Coordinate(7, 47), new Coordinate(8, 47), new Coordinate(8, 48), new Coordinate(7, 48), new Coordinate(7, 47) })) { SRID = 4326 };
+                    var query = db.Places.Select();
+                    query.MBRIntersects(p => p.Geometry, area);
+
+                    Assert.Equal(1, Assert.Single(query.ExecuteQuery()).Id);
+                }
+            }
+        }
     }
 }

@@ -357,10 +357,14 @@ namespace Shared.Sqlite.EntityFramework {
 
             using (IDbCommand cmd = con.CreateCommand()) {
                 foreach (DbColumn column in m_columns) {
-                    // Key columns only appear in the WHERE clause. If every column is a key, SET
-                    // is left empty.
+                    // Key columns only appear in the WHERE clause. If every column is a key, there
+                    // is nothing to set and no statement runs.
                     if (!column.IsPrimaryKey)
                         values = CoreTools.AppendCsv(values, String.Format("{0} = {1}", column.Name, column.DataType.ToSql(cmd, column.GetValue(element))));
+                }
+
+                if (string.IsNullOrEmpty(values)) {
+                    return;
                 }
 
                 String where = string.Join(" AND ",

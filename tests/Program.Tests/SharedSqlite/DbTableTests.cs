@@ -29,6 +29,20 @@ namespace Program.Tests.SharedSqlite
             public DbTable<Person> Absent { get; set; }
         }
 
+        public class Tag
+        {
+            [PrimaryKey]
+            public int Id { get; set; }
+        }
+
+        public class TagsDb : SqliteContext
+        {
+            public TagsDb(string strConnection) : base(strConnection) { }
+
+            [Table("tags")]
+            public DbTable<Tag> Tags { get; set; }
+        }
+
         [Fact]
         public void EntityWrittenIsFoundByAQueryWithAParameter()
         {
@@ -72,6 +86,20 @@ namespace Program.Tests.SharedSqlite
 
                 using (var con = db.GetConnection())
                     Assert.Equal("Ada", db.People.GetAll(con).Single().Name);
+            }
+        }
+
+        [Fact]
+        public void RowOfKeysOnlyIsAddedOrUpdatedAgain()
+        {
+            using (var file = new SqliteTestDb())
+            using (var db = new TagsDb(file.ConnectionString))
+            using (var con = db.GetConnection())
+            {
+                db.Tags.AddOrUpdate(new Tag { Id = 1 }, con);
+                db.Tags.AddOrUpdate(new Tag { Id = 1 }, con);
+
+                Assert.Equal(1, db.Tags.GetAll(con).Single().Id);
             }
         }
     }

@@ -116,7 +116,7 @@ namespace Shared.Sqlite.Utils
                     // flattens with, are no SpatiaLite functions either: they orient polygon rings by the
                     // right-hand rule (exterior clockwise) through SpatiaLite's ST_ForcePolygonCW, and
                     // reduce an XYZM geometry to XYZ (SpatiaLite's CoordDimension gives 'XY', 'XYZ', ...,
-                    // so CleanupDatabase's "> 3" hands every geometry over; the others stay as they are).
+                    // and CleanupDatabase hands over only 'XYZM'; the others stay as they are).
                     // Its RecoverGeometryColumn(table, column, srid) takes the geometry type and
                     // dimension from the stored data.
                     conn.CreateFunction("ForceSfRhr", (byte[] arrGeometry) => CallGeometryFunction(conn, "ST_ForcePolygonCW", arrGeometry));
@@ -240,7 +240,7 @@ namespace Shared.Sqlite.Utils
         {
             using(var cmd = conn.CreateCommand())
             {
-                cmd.CommandText = $"SELECT load_extension('mod_spatialite')";
+                cmd.CommandText = $"SELECT spatialite_version()";
                 using(var reader = cmd.ExecuteReader())
                 {
                     while(reader.Read())
@@ -922,6 +922,7 @@ namespace Shared.Sqlite.Utils
                 {
                     Debugger.Break();
                 }
+                return false;
             }
             return true;
         }
@@ -970,6 +971,15 @@ namespace Shared.Sqlite.Utils
                 if(p2 < 0)
                 {
                     p2 = strSql.IndexOf(')', p);
+                }
+
+                if(pi < 0)
+                {
+                    pi = p;
+                    if(p2 >= 0 && strSql[p2] == ',')
+                    {
+                        p2 += 1;
+                    }
                 }
 
                 strSql = strSql.Remove(pi, p2 - pi);
@@ -1053,6 +1063,7 @@ namespace Shared.Sqlite.Utils
                 {
                     Debugger.Break();
                 }
+                throw;
             }
         }
 
@@ -1201,7 +1212,7 @@ namespace Shared.Sqlite.Utils
                 {
                     // Only geometries with more than three coordinate dimensions, such as XYZM,
                     // are reduced to XYZ.
-                    cmd.CommandText = $"UPDATE {strTable} SET {strGeometry} = ForceXyz({strGeometry}) WHERE CoordDimension({strGeometry}) > 3";
+                    cmd.CommandText = $"UPDATE {strTable} SET {strGeometry} = ForceXyz({strGeometry}) WHERE CoordDimension({strGeometry}) = 'XYZM'";
                     cmd.ExecuteNonQuery();
                 }
             }

@@ -75,5 +75,32 @@ namespace Program.Tests.SharedSqlite
                 }
             }
         }
+
+        [Fact]
+        public void FirstColumnOfATableIsDropped()
+        {
+            using (var file = new SqliteTestDb())
+            using (var conn = SqliteHelper.GetSqliteConnection(file.ConnectionString, true))
+            using (var cmd = conn.CreateCommand())
+            {
+                using (var trans = conn.BeginTransaction())
+                {
+                    SqliteHelper.InitializeSpatialiteDb(conn);
+                    trans.Commit();
+                }
+                cmd.CommandText = "CREATE TABLE \"trees\" (\"height\" INTEGER, \"name\" TEXT); INSERT INTO trees VALUES (12, 'Linde')";
+                cmd.ExecuteNonQuery();
+
+                SqliteHelper.DropColumn(conn, "trees", "height");
+
+                cmd.CommandText = "SELECT * FROM trees";
+                using (var reader = cmd.ExecuteReader())
+                {
+                    Assert.True(reader.Read());
+                    Assert.Equal(1, reader.FieldCount);
+                    Assert.Equal("Linde", reader.GetString(0));
+                }
+            }
+        }
     }
 }

@@ -23,9 +23,9 @@ namespace AlvoZo.Shared.Classes
         {
             lock (w)
             {
-                // The lock is held only while the enumerator is obtained; moving through it runs
+                // The entries are copied while the lock is held; moving through the copy runs
                 // outside the lock.
-                return w.GetEnumerator();
+                return new List<KeyValuePair<K, V>>(w).GetEnumerator();
             }
         }
 

@@ -307,10 +307,9 @@ namespace AlvoZo.Shared.Classes
                         }
                         list2.Add(triple3);
                     }
-                    // A row left with no supported columns is not added. Every later row then
-                    // moves up one DBF record compared with its geometry.
-                    if (list2.Count > 0)
-                        list1.Add(list2);
+                    // A row left with no supported columns is still added, so every row keeps
+                    // the DBF record number of its geometry.
+                    list1.Add(list2);
                 }
                 return list1;
             }
@@ -619,6 +618,7 @@ namespace AlvoZo.Shared.Classes
             y = new double[shpObject.nVertices];
             Marshal.Copy(shpObject.padfX, x, 0, shpObject.nVertices);
             Marshal.Copy(shpObject.padfY, y, 0, shpObject.nVertices);
+            ShapeLib.SHPDestroyObject(num);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void GetGeomCoordinates(int i, out double[] x, out double[] y, out double[] z)
@@ -632,6 +632,7 @@ namespace AlvoZo.Shared.Classes
             Marshal.Copy(shpObject.padfX, x, 0, shpObject.nVertices);
             Marshal.Copy(shpObject.padfY, y, 0, shpObject.nVertices);
             Marshal.Copy(shpObject.padfZ, z, 0, shpObject.nVertices);
+            ShapeLib.SHPDestroyObject(num);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void CheckDbf()

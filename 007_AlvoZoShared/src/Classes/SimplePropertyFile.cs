@@ -64,7 +64,7 @@ namespace AlvoZo.Shared.Classes
                     else if (obj is decimal)
                         objStr = ((decimal)obj).ToString(CultureInfo.InvariantCulture);
                     else
-                        objStr = obj.ToString();
+                        objStr = obj == null ? String.Empty : obj.ToString();
 
                     // Neither key nor value is escaped, so an '=' in either produces a line that
                     // Load skips, and a newline in either splits the entry.

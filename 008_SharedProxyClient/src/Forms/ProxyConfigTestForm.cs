@@ -117,6 +117,7 @@ namespace Shared.ProxyClient.Forms
                             _textLog.Text += Resources.strProxyTestFailed;
                             break;
                     }
+                    webResponse.Close();
                 }
                 while(false);
             }

@@ -226,7 +226,7 @@ namespace Shared.ProxyClient.XML
                                 Shared.UI.Forms.TemplateMessageBox.ShowDialog((IWin32Window)null, @"Proxy authentication failed. Please fix your 'Proxy Settings' via (""Internet Options"" > ""Connections"" > ""Proxy Server"" -or- NOT via ""LAN Settings"" -or- ""Advanced"")." + System.Environment.NewLine + @"*** The following URLs must be correct: '" + _instance.TestUrl + @"', AND your global proxy settings, and your e-mail settings (e.g. for sending reports)***" + System.Environment.NewLine + System.Environment.NewLine + @"Originating exception message:", exc2.Message, System.Drawing.SystemIcons.Error, MessageBoxButtons.OK, null, null, true);
                             }
                             _instance = null;
-                            _instance = GetInstanceEx();
+                            _instance = new ProxySettings();
                         }
 
                     }
@@ -502,7 +502,7 @@ namespace Shared.ProxyClient.XML
                                 }
                                 ((WebProxy)p).Address = new Uri(strHostPort);
                                 ((WebProxy)p).BypassProxyOnLocal = BypassLocal;
-                                ((WebProxy)p).BypassList = ExcludeList.ToArray();
+                                ((WebProxy)p).BypassList = BypassLocal ? ExcludeList.ToArray() : new string[0];
                             }
                             else
                             {
@@ -661,7 +661,7 @@ namespace Shared.ProxyClient.XML
                             }
                             p.Address = new Uri(strHostPort);
                             p.BypassProxyOnLocal = bBypassLocal;
-                            p.BypassList = (listExcludes ?? ExcludeList).ToArray();
+                            p.BypassList = bBypassLocal ? (listExcludes ?? ExcludeList).ToArray() : new string[0];
                         }
                         else
                         {

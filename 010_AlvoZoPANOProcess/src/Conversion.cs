@@ -73,9 +73,9 @@ namespace AlvoZo.PANOProcess
         {
             if (!Program.LicenseClient.CheckFeature("PointCloudConversion")) return;
 
-            // Once a task is current it stays current; the field is never cleared here, so later
-            // pending tasks are not picked after it finishes.
-            if (CurrentTask == null) // if no task is running then get the next pending one
+            // A current task that is ready is replaced by the next pending one, if any, so the
+            // next pending task is picked after it finishes; the last one stays current.
+            if (CurrentTask == null || CurrentTask.IsReady) // if no task is running then get the next pending one
             {
                 foreach (var task in Tasks)
                 {

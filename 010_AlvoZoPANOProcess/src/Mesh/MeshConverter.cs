@@ -107,7 +107,7 @@ namespace AlvoZo.PANOProcess.Mesh
     private double _dTrianglesPerSquareMeter;
     private IVertex _vOffset;
     private Vector3d _OffsetDouble;
-    private double _dRectSize;
+    private double _dRectSize = double.NaN;
     private SquareRasteringHelper _rasteringRaster;
     private readonly int _iMaxThreads;
 
@@ -554,15 +554,15 @@ namespace AlvoZo.PANOProcess.Mesh
       _metadataNew.SRID = OutputSrid;
 
       // Update existing data with new import
-      _metadataExisting.OriginX = _OffsetDouble.X;
-      _metadataExisting.OriginY = _OffsetDouble.Y;
-      _metadataExisting.TileSize = _dTileSize;
-      _metadataExisting.Squares = null;
+      _metadataNew.OriginX = _OffsetDouble.X;
+      _metadataNew.OriginY = _OffsetDouble.Y;
+      _metadataNew.TileSize = _dTileSize;
+      _metadataNew.Squares = null;
 
       // The extremes are reset to their opposite limits so that the first real value that gets
       // merged replaces them.
-      _metadataExisting.MaxIndexX = _metadataExisting.MaxIndexY = int.MinValue;
-      _metadataExisting.MinIndexX = _metadataExisting.MinIndexY = int.MaxValue;
+      _metadataNew.MaxIndexX = _metadataNew.MaxIndexY = int.MinValue;
+      _metadataNew.MinIndexX = _metadataNew.MinIndexY = int.MaxValue;
 
       _metadataNew.MinHeight = _fMinHeight;
       _metadataNew.MaxHeight = _fMaxHeight;
@@ -693,9 +693,9 @@ namespace AlvoZo.PANOProcess.Mesh
             break;
           }
 
-          // A retry request without an exception leaves exception null and also reaches this
-          // branch. Any failure that is not out-of-memory is thrown here.
-          if (exception is OutOfMemoryException)
+          // A retry request without an exception leaves exception null and raises the
+          // interleaving as well. Any other failure that is not out-of-memory is thrown here.
+          if (exception == null || exception is OutOfMemoryException)
             ++i;
           else
             throw exception;

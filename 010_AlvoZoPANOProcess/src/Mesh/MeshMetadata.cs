@@ -132,9 +132,8 @@ namespace AlvoZo.PANOProcess.Mesh
                     this.VariantNames.Add(strVariant);
                 }
 
-                // Save writes TileSize as a 4-byte float and this reads 4 bytes as an int, so the
-                // value read back will not match what was written.
-                this.TileSize = reader.ReadInt32();
+                // Save writes TileSize as a 4-byte float, so it is read back as a 4-byte float.
+                this.TileSize = reader.ReadSingle();
                 this.OriginX = reader.ReadDouble();
                 this.OriginY = reader.ReadDouble();
                 // Each tile record has 3 ints of identity, 2 int offsets and 6 single-precision

@@ -180,6 +180,7 @@ namespace AlvoZo.PANOProcess.Mesh
                 // read while the writer is open.
                 if (this._writer == null)
                 {
+                    Directory.CreateDirectory(Path.GetDirectoryName(this._strFilename));
                     FileStream e = new FileStream(this._strFilename, FileMode.Create, FileAccess.Write, FileShare.None);
                     this._writer = new BinaryWriter(e);
                 }

@@ -254,15 +254,14 @@ namespace AlvoZo.PANOProcess.Mesh
 
             //rebuild all nodes in a convenient way
             arrNodes = new Node[listBuildNodes.Count];
-            // Child indices are narrowed to ushort, which only holds node indices up to 65535.
-            // Larger trees would wrap around silently.
+            // Child indices are stored as int, so any node index in the list fits.
             for (int i = 0; i < arrNodes.Length; i++)
             {
                 //assing node child nodes array
-                arrNodes[i].arrNodeIndices = new ushort[listBuildNodes[i].listNodeIndices.Count];
+                arrNodes[i].arrNodeIndices = new int[listBuildNodes[i].listNodeIndices.Count];
                 for (int c = 0; c < arrNodes[i].arrNodeIndices.Length; c++)
                 {
-                    arrNodes[i].arrNodeIndices[c] = (ushort)listBuildNodes[i].listNodeIndices[c];
+                    arrNodes[i].arrNodeIndices[c] = listBuildNodes[i].listNodeIndices[c];
                 }
 
                 //assign triangle array of this node
@@ -396,7 +395,7 @@ namespace AlvoZo.PANOProcess.Mesh
             /// <summary>
             /// Indices into arrNodes of this node's children, at most eight.
             /// </summary>
-            public ushort[] arrNodeIndices;
+            public int[] arrNodeIndices;
             public int[] arrTreeIndices;
             public BoundingBox bbNode;
 

@@ -88,10 +88,10 @@ namespace AlvoZo.PANOProcess.Panorama.Datasources {
             return false;
         }
         protected override void RepairLine(ref string line) {
-            // A minus that directly follows another value is turned into a space, e.g. "12 -78"
-            // becomes "12  78" and "3--5" becomes "3 -5", so the split yields separate columns;
-            // this also drops the sign of negative numbers.
-            string l = System.Text.RegularExpressions.Regex.Replace(line, "( -(?=-))|(-(?=([0-9])))", " "); // convert 12 -78 to 12  78
+            // A minus that directly follows another value gets a space inserted before it, e.g. "12-78"
+            // becomes "12 -78", so the split yields separate columns;
+            // the sign of negative numbers is kept.
+            string l = System.Text.RegularExpressions.Regex.Replace(line, "(?<=[0-9.])-", " -"); // convert 12-78 to 12 -78
             line = l;
         }
     

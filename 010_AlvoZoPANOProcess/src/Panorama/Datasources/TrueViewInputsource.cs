@@ -88,9 +88,8 @@ namespace AlvoZo.PANOProcess.Panorama.Datasources
                 string strAxis = strLine.Substring(iIndexStart, iIndexEnd - iIndexStart);
                 if (string.IsNullOrEmpty(strAxis)) throw new Exception("Invalid TrueVision line");
                 strAxis = strAxis.Trim(new[] { '(', ')' });
-                // The axis is split on commas, so a space-separated axis fails here and the whole
-                // line is rejected.
-                string[] strlist = strAxis.Split(',');
+                // The axis is split on commas and spaces; empty entries are dropped.
+                string[] strlist = strAxis.Split(new[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries);
                 float x = float.Parse(strlist[0].Trim(), CultureInfo.InvariantCulture);
                 float y = float.Parse(strlist[1].Trim(), CultureInfo.InvariantCulture);
                 float z = float.Parse(strlist[2].Trim(), CultureInfo.InvariantCulture);
@@ -105,12 +104,13 @@ namespace AlvoZo.PANOProcess.Panorama.Datasources
                 dateTime = DateTime.Now;
 
                 strToken = "MESSAGE TIME= '";
+                if (!strLine.Contains(strToken)) return true;
                 iIndexStart = strLine.IndexOf(strToken) + strToken.Length;
                 iIndexEnd = strLine.IndexOf('\'', iIndexStart);
                 string strDate = strLine.Substring(iIndexStart, iIndexEnd - iIndexStart);
                 if (string.IsNullOrEmpty(strDate)) throw new Exception("Invalid TrueVision line");
                 // The time must match exactly, e.g. 2017-04-28T09:37:34Z; a line without "MESSAGE
-                // TIME" fails here.
+                // TIME" keeps the current time.
                 dateTime = DateTime.ParseExact(strDate, "yyyy-MM-ddTHH:mm:ssZ", CultureInfo.InvariantCulture);
 
 
@@ -148,7 +148,7 @@ namespace AlvoZo.PANOProcess.Panorama.Datasources
                         // Index, route number and timestamp advance only for lines that parsed, so
                         // skipped lines leave no gaps.
                         PictureMeta pic = new PictureMeta(iIncremental);
-                        pic.FileName = strName + ".JPG";
+                        pic.FileName = strName.EndsWith(".JPG", StringComparison.OrdinalIgnoreCase) ? strName : strName + ".JPG";
                         pic.Timestamp = iTimestamp;
                         pic.RouteNr = iIncremental;
                         pic.VariantName = strName;

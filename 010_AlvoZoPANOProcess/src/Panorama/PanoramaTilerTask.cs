@@ -101,7 +101,7 @@ namespace AlvoZo.PANOProcess.Panorama
                     // One core is left free, but at least one worker is always used.
                     _imagePreprocessor.Start(Math.Max(1, Environment.ProcessorCount - 1), onError, log);
 
-                    int imagesExisting = _imagePreprocessor.ImagesExisting;
+                    int imagesExisting = _imagePreprocessor.ImagesExisting - _imagePreprocessor.ImagesAlreadyExistedBefore;
                     // Images already present before the run are excluded from the expected count,
                     // so a resumed run is not measured against output it did not need to create.
                     int imagesExpected = _imagePreprocessor.TotalRecords - _imagePreprocessor.ImagesAlreadyExistedBefore;

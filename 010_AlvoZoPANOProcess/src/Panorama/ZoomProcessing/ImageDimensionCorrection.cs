@@ -113,6 +113,7 @@ namespace AlvoZo.PANOProcess.Panorama.ZoomProcessing
 
         void Work()
         {
+            while (true)
             try
             {
                 DateTime time = DateTime.Now;

@@ -157,6 +157,23 @@ namespace Program.Tests.PANOProcess
         }
 
         [Fact]
+        public void SemicolonCsvWithDecimalCommasKeepsItsPointsInsideTheRegion()
+        {
+            using (var lab = new PanoProcessLab())
+            {
+                var csv = PanoProcessLab.GridPoints(20);
+                File.WriteAllLines(lab.File("cloud.csv"), new[] { "X;Y;Z;I;R;G;B" }.Concat(csv.Select(p => string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0.00};{1:0.00};{2:0.00};0;10;20;30", p[0], p[1], p[2]).Replace('.', ','))));
+                var region = new GeometryFactory().ToGeometry(new Envelope(499990, 500200, 5399990, 5400100));
+
+                var meta = Convert(lab, new[] { lab.File("cloud.csv") }, region, out var readBack, out var error);
+
+                Assert.Null(error);
+                Assert.Equal((ulong)csv.Count, meta.TotalPointCount);
+                AssertSamePoints(csv, readBack);
+            }
+        }
+
+        [Fact]
         public void AnUnreadableSourceIsReported()
         {
             using (var lab = new PanoProcessLab())

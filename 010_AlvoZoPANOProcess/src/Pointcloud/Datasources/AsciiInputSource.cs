@@ -224,7 +224,10 @@ namespace AlvoZo.PANOProcess.Pointcloud.Datasources
                         {
                             // Each entry's path is checked against the extraction folder before
                             // anything is written to it.
+                            if (extr.ArchiveFileData[i].IsDirectory)
+                                continue;
                             var file = GetArchiveEntryPath(neuinput, extr.ArchiveFileNames[i]);
+                            Directory.CreateDirectory(Path.GetDirectoryName(file));
                             using (FileStream fs = new FileStream(file, FileMode.Create))
                             {
                                 extr.ExtractFile(i, fs);
@@ -353,7 +356,8 @@ namespace AlvoZo.PANOProcess.Pointcloud.Datasources
                 string dir = Path.GetDirectoryName(_strInputFile);
                 // Files matching the name plus ".dat_" followed by digits are used as they are,
                 // and the archive is not extracted.
-                string[] fs = Directory.GetFiles(dir, Path.GetFileNameWithoutExtension(_strInputFile) + ".dat_\\d*\\d*");
+                string[] fs = Array.FindAll(Directory.GetFiles(dir, Path.GetFileNameWithoutExtension(_strInputFile) + ".dat_*"),
+                    f => Regex.IsMatch(Path.GetFileName(f), "^" + Regex.Escape(Path.GetFileNameWithoutExtension(_strInputFile)) + "\\.dat_\\d*$", RegexOptions.IgnoreCase));
                 if (fs.Length != 0)
                 {
                     files = fs;
@@ -435,10 +439,9 @@ namespace AlvoZo.PANOProcess.Pointcloud.Datasources
                                     continue;
 
                                 // A field that fails to parse gives 0 and still moves the bounds
-                                // toward 0. Note that this pass does not turn commas into dots the
-                                // way ReadPoints does.
-                                double.TryParse(str[IdxX], NumberStyles.Any, CultureInfo.InvariantCulture, out x);
-                                double.TryParse(str[IdxY], NumberStyles.Any, CultureInfo.InvariantCulture, out y);
+                                // toward 0. Commas are turned into dots the way ReadPoints does.
+                                double.TryParse(str[IdxX].Replace(',', '.'), NumberStyles.Any, CultureInfo.InvariantCulture, out x);
+                                double.TryParse(str[IdxY].Replace(',', '.'), NumberStyles.Any, CultureInfo.InvariantCulture, out y);
 
                                 //calc input envelope
                                 if (x < fileMinX) fileMinX = x;
@@ -579,9 +582,10 @@ namespace AlvoZo.PANOProcess.Pointcloud.Datasources
                     fs.Position = 0;
                     StreamReader sr = new StreamReader(fs);
 
-                    // Unlike GetMinMax, a leading "sep=" line is not skipped here. RepairLine runs
+                    // As in GetMinMax, a leading "sep=" line is skipped here. RepairLine runs
                     // before the '#' characters are stripped.
                     string line = sr.ReadLine();
+                    if (line.StartsWith("sep=")) line = sr.ReadLine();
                     line = RepairLine(line);
                     while (line.StartsWith("#")) line = line.Remove(0, 1);
 
@@ -610,6 +614,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Datasources
 
                     //Read first line from the data!
                     line = sr.ReadLine();
+                    if (line.StartsWith("sep=")) line = sr.ReadLine();
                     //for debugging if something breaks in first line
                     var firstLine = line.Split(splitter);
                     // May raise ColorSpreadFactor to 255 when the first grey value lies between 0
@@ -617,11 +622,15 @@ namespace AlvoZo.PANOProcess.Pointcloud.Datasources
                     // on it.
                     InspectFirstLine(firstLine);
 
-                    // Rewinds once more so the data loop starts at offset 0 whether or not there
-                    // is a header. A header row then fails to parse and is read as a point at
-                    // 0,0,0 unless CheckLength rejects it.
+                    // Rewinds once more so the data loop starts at the first line, and skips the
+                    // header (with any leading "sep=" line) when there is one.
                     fs.Position = 0;
                     sr = new StreamReader(fs);
+                    if (FirstLineAreColumnnames)
+                    {
+                        line = sr.ReadLine();
+                        if (line.StartsWith("sep=")) sr.ReadLine();
+                    }
 
                     double x, y, z;
 
@@ -790,7 +799,8 @@ namespace AlvoZo.PANOProcess.Pointcloud.Datasources
                                 if (context.Corrector != null)
                                 {
                                     double cx = x, cy = y;
-                                    delTransform(ref cx, ref cy);
+                                    if (delTransform != null)
+                                        delTransform(ref cx, ref cy);
                                     // Only the height is corrected, and only when a time column
                                     // exists.
                                     z += context.Corrector.GetHeightCorrection(gps_time);

@@ -91,8 +91,8 @@ namespace AlvoZo.PANOProcess.Pointcloud.Datasources
             foreach (var square in _pointCloudMetaData.Squares)
             {
                 double leftX = square.PositionCenterX - squareHalfLength;
-                double topY = square.PositionCenterY + squareHalfLength;
-                double rightX = square.PositionCenterX - squareHalfLength;
+                double topY = square.PositionCenterY - squareHalfLength;
+                double rightX = square.PositionCenterX + squareHalfLength;
                 double bottomY = square.PositionCenterY + squareHalfLength;
 
                 minX = System.Math.Min(leftX, minX);

@@ -174,6 +174,35 @@ namespace Program.Tests.PANOProcess
         }
 
         [Fact]
+        public void LasRecordsWithExtraBytesReadBackThePoints()
+        {
+            using (var lab = new PanoProcessLab())
+            {
+                var las = PanoProcessLab.GridPoints(30);
+                PanoProcessLab.WriteLas1(lab.File("plain.las"), las);
+                // The same file with two extra bytes after each 28-byte record, the record length
+                // in the header saying 30.
+                var bytes = File.ReadAllBytes(lab.File("plain.las"));
+                using (var w = new BinaryWriter(File.Create(lab.File("cloud.las"))))
+                {
+                    BitConverter.GetBytes((ushort)30).CopyTo(bytes, 105);
+                    w.Write(bytes, 0, 227);
+                    for (int i = 0; i < las.Count; i++)
+                    {
+                        w.Write(bytes, 227 + i * 28, 28);
+                        w.Write(new byte[] { 0xAB, 0xCD });
+                    }
+                }
+
+                var meta = Convert(lab, new[] { lab.File("cloud.las") }, null, out var readBack, out var error);
+
+                Assert.Null(error);
+                Assert.Equal((ulong)las.Count, meta.TotalPointCount);
+                AssertSamePoints(las, readBack);
+            }
+        }
+
+        [Fact]
         public void AnUnreadableSourceIsReported()
         {
             using (var lab = new PanoProcessLab())

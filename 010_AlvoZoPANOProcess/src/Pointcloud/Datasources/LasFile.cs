@@ -113,12 +113,12 @@ namespace AlvoZo.PANOProcess.Pointcloud.Datasources
       _WriteMinY = Math.Min(_WriteMinY, r.Y);
       _WriteMinZ = Math.Min(_WriteMinZ, r.Z);
 
-      // Stored value is (world - offset) / scale truncated toward zero, e.g. X 1000.127 with
-      // offset 1000 and scale 0.01 gives 12. The int cast makes results outside the int range
+      // Stored value is (world - offset) / scale rounded to the nearest integer, e.g. X 1000.127 with
+      // offset 1000 and scale 0.01 gives 13. The int cast makes results outside the int range
       // unusable, so offset and scale in the header must fit every written point.
-      int xi = (int)((r.X - Header.OffsetX) / Header.ScaleFactorX);
-      int yi = (int)((r.Y - Header.OffsetY) / Header.ScaleFactorY);
-      int zi = (int)((r.Z - Header.OffsetZ) / Header.ScaleFactorZ);
+      int xi = (int)Math.Round((r.X - Header.OffsetX) / Header.ScaleFactorX);
+      int yi = (int)Math.Round((r.Y - Header.OffsetY) / Header.ScaleFactorY);
+      int zi = (int)Math.Round((r.Z - Header.OffsetZ) / Header.ScaleFactorZ);
 
       _Writer.Write(xi);
       _Writer.Write(yi);
@@ -281,6 +281,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Datasources
         throw new NotImplementedException("Point Data Record Format is currently not supported! ID: " + Header.PointDataFormatID);
       }
 
+      long recordStart = _Reader.BaseStream.Position;
       int x = _Reader.ReadInt32();
       int y = _Reader.ReadInt32();
       int z = _Reader.ReadInt32();
@@ -306,8 +307,8 @@ namespace AlvoZo.PANOProcess.Pointcloud.Datasources
       {
         f6.Bits = _Reader.ReadUInt16();
         f6.Classification = _Reader.ReadSByte();
-        f6.ScanAngleRank = _Reader.ReadInt16();
         f6.UserData = _Reader.ReadSByte();
+        f6.ScanAngleRank = _Reader.ReadInt16();
         f6.PointSourceID = _Reader.ReadUInt16();
       }
 
@@ -338,6 +339,9 @@ namespace AlvoZo.PANOProcess.Pointcloud.Datasources
         f4o.Y_t = _Reader.ReadSingle();
         f4o.Z_t = _Reader.ReadSingle();
       }
+
+      if (_Reader.BaseStream.Position < recordStart + Header.PointDataRecordLength)
+        _Reader.BaseStream.Position = recordStart + Header.PointDataRecordLength;
 
       return p;
     }

@@ -118,6 +118,22 @@ namespace Program.Tests.PANOProcess
         }
 
         [Fact]
+        public void Las14HeaderGivesThePointCount()
+        {
+            using (var lab = new PanoProcessLab())
+            {
+                PanoProcessLab.WriteLas7(lab.File("cloud.las"), PanoProcessLab.GridPoints(30));
+
+                using (var las = new global::AlvoZo.PANOProcess.Pointcloud.Datasources.LasFile())
+                {
+                    las.Read(lab.File("cloud.las"));
+
+                    Assert.Equal(30UL, las.TotalRecordCount);
+                }
+            }
+        }
+
+        [Fact]
         public void RegionFilterKeepsOnlyThePointsInside()
         {
             using (var lab = new PanoProcessLab())

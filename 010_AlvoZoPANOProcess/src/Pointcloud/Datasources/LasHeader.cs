@@ -290,12 +290,12 @@ namespace AlvoZo.PANOProcess.Pointcloud.Datasources
             // These three values are read only to keep the stream aligned.
             UInt64 iWaveformDataPacketRecord = r.ReadUInt64();
             UInt64 iStartWFDataRecord = r.ReadUInt64();
-            UInt64 iNumExtendedVariableLengthRecords = r.ReadUInt64();
+            UInt32 iNumExtendedVariableLengthRecords = r.ReadUInt32();
             // In this layout the point count is 64-bit and there are 15 per-return counts.
             this.NumberOfPointRecords = r.ReadUInt64();
             this.NumberOfPointsByReturn = new UInt32[15];
             for (i = 0; i < 15; i++)
-                this.NumberOfPointsByReturn[i] = r.ReadUInt32();
+                this.NumberOfPointsByReturn[i] = (UInt32)r.ReadUInt64();
 
             long pos = r.BaseStream.Position;
 
@@ -353,7 +353,8 @@ namespace AlvoZo.PANOProcess.Pointcloud.Datasources
             this.MinZ = r.ReadDouble();
 
             long pos = r.BaseStream.Position;
-            Debug.Assert(pos == 227);
+            Debug.Assert(pos <= this.HeaderSize);
+            r.BaseStream.Position = this.HeaderSize;
 
             CheckVariableLengthRecordCount(r, this.NumberOfVariableLengthRecords);
             this.VariableLengthRecordHeaders = new VariableLengthRecordHeader[this.NumberOfVariableLengthRecords];

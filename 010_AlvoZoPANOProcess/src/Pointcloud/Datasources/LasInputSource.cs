@@ -100,9 +100,12 @@ namespace AlvoZo.PANOProcess.Pointcloud.Datasources
         Directory.CreateDirectory(_strUnzipDirectory = strInputFile + "_las");
         using (var extractor = new SevenZip.SevenZipExtractor(strFile))
         {
-          string strExtracted = Path.Combine(_strUnzipDirectory, Path.GetFileName(extractor.ArchiveFileNames[0]));
+          // Folder entries are skipped, so the first file entry is the one extracted.
+          int iEntry = 0;
+          while (extractor.ArchiveFileData[iEntry].IsDirectory) iEntry++;
+          string strExtracted = Path.Combine(_strUnzipDirectory, Path.GetFileName(extractor.ArchiveFileNames[iEntry]));
           using (var fs = new FileStream(strExtracted, FileMode.Create))
-            extractor.ExtractFile(0, fs);
+            extractor.ExtractFile(iEntry, fs);
           strFile = strExtracted;
         }
         strExtension = Path.GetExtension(strFile).ToLower();
@@ -292,9 +295,10 @@ namespace AlvoZo.PANOProcess.Pointcloud.Datasources
       Int64 iNrPoints = 0;
       _iPointsRead = 0;
 
-      // Recreated on every read, so the cached per-file greyscale decision never outlives a single
-      // call.
-      _bForceIntensity = new Dictionary<string, bool>();
+      // Created once and kept across reads, so the cached per-file greyscale decision outlives a
+      // single call.
+      if (_bForceIntensity == null)
+        _bForceIntensity = new Dictionary<string, bool>();
 
       #region Read las file for each points
 

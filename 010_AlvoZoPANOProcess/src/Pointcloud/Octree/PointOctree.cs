@@ -37,6 +37,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Octree
 		private byte[] _arrglobal;
 		private DMergeTags _dMergeTags;
 		private int _iCleanedPoints = 0;
+		private long _lTagSize;
 
 		private int _iPointCount;
 		public int PointCount { get { return _iPointCount; } }
@@ -169,6 +170,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Octree
 				{
 					BinaryWriter w = new BinaryWriter(stream);
 					List<OctreeInfo.NodeInfo> listNodes = new List<OctreeInfo.NodeInfo>();
+					_lTagSize = metaData.VertexMetadataLength;
 					SaveTraverse(listNodes, root, w, delSaveTagCallback);
 
 					info.NodeCount = listNodes.Count;
@@ -226,9 +228,10 @@ namespace AlvoZo.PANOProcess.Pointcloud.Octree
 					w.Write(v.Vector.X);
 					w.Write(v.Vector.Y);
 					w.Write(v.Vector.Z);
-					// Tag bytes are written only for points that have a tag. The per-point record
-					// length in the stream can therefore vary whenever some tags are null.
+					// Tag bytes come from the callback for points that have a tag; points without
+					// one get zero bytes of the tag size, so every record has the same length.
 					if (delSaveTagCallback != null && v.Tag != null) delSaveTagCallback(w, v.Tag);
+					else if (delSaveTagCallback != null) w.Write(new byte[_lTagSize]);
 				}
 			}
 

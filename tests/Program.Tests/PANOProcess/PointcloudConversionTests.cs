@@ -219,6 +219,21 @@ namespace Program.Tests.PANOProcess
         }
 
         [Fact]
+        public void InterleavedSquareKeepsEveryNthPoint()
+        {
+            // Nine 12-byte points with x = 0..8; an interleaving of 3 keeps points 0, 3 and 6.
+            var stream = new MemoryStream();
+            using (var w = new BinaryWriter(stream, System.Text.Encoding.UTF8, true))
+                for (int i = 0; i < 9; i++) { w.Write((float)i); w.Write(1f); w.Write(2f); }
+            stream.Position = 0;
+            var provider = new PointProvider(new PointCloudMetaData());
+
+            provider.AddFile(stream, "square.cpc", 3);
+
+            Assert.Equal(new[] { 0f, 3f, 6f }, Enumerable.Range(0, (int)provider.Count).Select(i => provider.GetPoint(i).Vector.X));
+        }
+
+        [Fact]
         public void AnUnreadableSourceIsReported()
         {
             using (var lab = new PanoProcessLab())

@@ -79,7 +79,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Octree
                 }
                 else
                 {
-                    int iPointCount = iPointByteLength/iBytesPerPoint;
+                    int iPointCount = (int) (streamInput.Length - streamInput.Position)/iBytesPerPoint;
                     for (int i = 0; i < iPointCount; i++)
                     {
                         byte[] arrVertexBytes = br.ReadBytes(iBytesPerPoint);

@@ -294,6 +294,8 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 			{
 				public readonly string panorama;
 
+				private PanoramaReducer.Filter requestedFilterfunction = PanoramaReducer.Filter.exclude;
+
 				public PanoramaReducer.Filter filterfunction
 				{
 					[MethodImpl(MethodImplOptions.NoInlining)]
@@ -490,6 +492,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 
 					// The conversion only happens if the filter function is already include, so
 					// the order of filter and filterfunction lines in the config does not matter.
+					this.filterfunction = this.requestedFilterfunction;
 					this.ConvertIncludeToExclude();
 
 				}
@@ -524,6 +527,8 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 
 					}
 
+
+					this.requestedFilterfunction = this.filterfunction;
 
 					this.ConvertIncludeToExclude();
 
@@ -701,7 +706,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 										}
 
 
-										filterByInputfile = new PanoramaReducer.PanoPicFilter.FilterByInputfile(array[1]);
+										filterByInputfile = new PanoramaReducer.PanoPicFilter.FilterByInputfile(array[1].Trim());
 
 										break;
 

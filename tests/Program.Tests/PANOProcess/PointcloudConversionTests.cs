@@ -234,6 +234,25 @@ namespace Program.Tests.PANOProcess
         }
 
         [Fact]
+        public void HeightCorrectionAtAPanoramasOwnTimeIsItsCorrection()
+        {
+            using (var lab = new PanoProcessLab())
+            {
+                // Three panoramas two seconds apart with corrections 1, 2 and 3 m; camera height 2.5 m.
+                var times = new[] { "2020-05-01T10:00:00", "2020-05-01T10:00:02", "2020-05-01T10:00:04" };
+                var pictures = Enumerable.Range(0, 3).Select(i => new Shared.Formats.Panorama.PictureMeta(i) { FileName = "p" + i + ".jpg", Date = DateTime.Parse(times[i], System.Globalization.CultureInfo.InvariantCulture),
+                    Timestamp = i * 10, RouteNr = 0, PositionX = 500000 + i * 5, PositionY = 5400000, PositionZ = 120 }).ToArray();
+                new Shared.Formats.Panorama.PanoramaMetaData { OriginalWidth = 8192, TileSize = 512, ZoomLevels = 3, SRID = PanoProcessLab.Srid,
+                    CameraHeightAboveGround = 2.5f, _Pictures = pictures }.Save(lab.File("Images.panometa"));
+                File.WriteAllLines(lab.File("heights.txt"), Enumerable.Range(0, 3).Select(i => "x;p" + i + ".jpg;" + (i + 1) + ";" + times[i]));
+                var corrector = new global::AlvoZo.PANOProcess.Pointcloud.Reduction.PointcloudHeightCorrector(lab.File("heights.txt"), null, lab.File("Images.panometa"), null);
+                DateTime.TryParse(times[1], out var dtSecond);
+
+                Assert.Equal(2.5 + 2, corrector.GetHeightCorrection(Shared.Core.CoreTools.GPSTimeFromDateTime(dtSecond)), 6);
+            }
+        }
+
+        [Fact]
         public void AnUnreadableSourceIsReported()
         {
             using (var lab = new PanoProcessLab())

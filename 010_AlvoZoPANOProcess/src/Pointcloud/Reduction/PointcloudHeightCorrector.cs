@@ -116,9 +116,8 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
                         string lastImage = arrParts[1];
                         try
                         {
-                            // Both operands are the first image's correction, so dVal equals that
-                            // value.
-                            double dVal = (headersByFile[firstImage].HeightCorrection + headersByFile[firstImage].HeightCorrection)/2;
+                            // dVal is the mean of the first and last image's corrections.
+                            double dVal = (headersByFile[firstImage].HeightCorrection + headersByFile[lastImage].HeightCorrection)/2;
                             decimal[] v = default;
                             CoreTools.GetDecimals(firstImage, ref v);
                             int topIdx = (int) v[v.Length - 1];
@@ -128,10 +127,9 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
                             string left = firstImage.Substring(0, j);
                             CoreTools.GetDecimals(lastImage, ref v);
                             int bottomIdx = (int) v[v.Length - 1];
-                            // Only images strictly between the two endpoints get the value, and
-                            // bottomIdx - 1 is excluded too. For example, with 10 and 15 the loop
-                            // covers 11 to 13.
-                            for (int down = topIdx + 1; down < bottomIdx - 1; down++)
+                            // Only images strictly between the two endpoints get the value. For
+                            // example, with 10 and 15 the loop covers 11 to 14.
+                            for (int down = topIdx + 1; down < bottomIdx; down++)
                             {
                                 string filename = left + down + ".jpg";
                                 Panorama header;
@@ -159,7 +157,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
             decimal dMinDist = decimal.MaxValue;
 
             Panorama previous = _arr[0];
-            for (int i = 1; i < _arr.Length; i++)
+            for (int i = 0; i < _arr.Length; i++)
             {
                 Panorama current = _arr[i];
                 // The check is skipped while the previous time is 0, which is the value for an
@@ -266,7 +264,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
                 else if (_iPrevIdx > 0)
                     _iPrevIdx--;
 
-                if (gpsTime > _arr[_iPrevIdx].GPSTime)
+                if (gpsTime >= _arr[_iPrevIdx].GPSTime)
                 {
                     prev = _arr[_iPrevIdx];
                     if (_iPrevIdx + 1 < _arr.Length)
@@ -278,7 +276,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
                 }
                 else
                 {
-                    // gpsTime is at or before the first panorama, so only next is known and the
+                    // gpsTime is before the first panorama, so only next is known and the
                     // cache stays invalid.
                     next = _arr[_iPrevIdx];
                     prev = null;

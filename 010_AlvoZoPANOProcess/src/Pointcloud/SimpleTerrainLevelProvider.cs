@@ -87,6 +87,8 @@ namespace AlvoZo.PANOProcess.Pointcloud
             {
                 // The probe item carries the query position and a dummy height of 0. If the list
                 // is empty, there is no neighbour to return.
+                if (_list.Count == 0)
+                    return 0f;
                 Pair<Pair<double>, float> response = _tree.NearestNeighbour(envelope, new Pair<Pair<double>, float>(new Pair<double>(x, y), 0), this);
                 return response.V2;
             }
@@ -148,6 +150,8 @@ namespace AlvoZo.PANOProcess.Pointcloud
                     }
                     return (float)finalHeight;
                 }
+                if (sizeSearchRasterSize <= 0)
+                    break;
             }
 
             return 0f;

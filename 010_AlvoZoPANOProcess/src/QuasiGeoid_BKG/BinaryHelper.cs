@@ -102,10 +102,9 @@ namespace QuasiGeoid_BKG
             if (gridPoints.Count == 0 && !_bThrowPositionOutOfGridException)
                 return Double.NaN;
 
-            // The inverse is built from the first query's neighbours and then reused. It only fits
-            // later queries whose neighbour list has the same size and layout.
-            if (_invertedCMatrix == null)
-                CreateInvertedCMatrix(gridPoints);
+            // The inverse is built from this query's neighbours, so it always matches their size
+            // and layout.
+            CreateInvertedCMatrix(gridPoints);
             double dUndulation = CalcUndulationByMultiQuadrInterpolation(gridPoints, new GridPoint(latitude, longitude));
             return dUndulation;
         }
@@ -127,9 +126,9 @@ namespace QuasiGeoid_BKG
             {
                 for (int j = longitudeIndexBottom - gridWidth; j <= longitudeIndexTop + gridWidth; j++)
                 {
-                    // Column 0 is skipped as well as negative indices, because GetGridPoint would
-                    // seek before the first stored value there.
-                    if (i < 0 || j <= 0)
+                    // Indices outside the stored rows and columns are skipped, because GetGridPoint
+                    // would seek outside the grid there.
+                    if (i < 0 || j < 0 || i > NumberTilesLatitude || j > NumberTilesLongitude)
                     {
                         if (_bThrowPositionOutOfGridException)
                         {
@@ -164,7 +163,7 @@ namespace QuasiGeoid_BKG
                 {
                     for (int j = longitudeIndexBottom - gridWidth; j <= longitudeIndexTop + gridWidth; j++)
                     {
-                        if (i < 0 || j <= 0)
+                        if (i < 0 || j < 0 || i > NumberTilesLatitude || j > NumberTilesLongitude)
                         {
                             continue;
                         }
@@ -274,15 +273,15 @@ namespace QuasiGeoid_BKG
             // longitude index runs from the east edge toward the west.
             int linesToWalk = latitudeCount * (NumberTilesLongitude + 1) + (NumberTilesLongitude - longitudeCount);
 
-            // The minus 4 makes the stored order one-based after the header. For example, row 0,
-            // column 1 with 10 tiles gives 9 steps, so the value is read at offset 72 + 32.
-            _reader.BaseStream.Seek(HeaderLenght + (4 * linesToWalk) - 4, SeekOrigin.Begin);
+            // The stored order is zero-based after the header. For example, row 0,
+            // column 1 with 10 tiles gives 9 steps, so the value is read at offset 72 + 36.
+            _reader.BaseStream.Seek(HeaderLenght + (4 * linesToWalk), SeekOrigin.Begin);
             GridPoint gridPoint = new GridPoint();
             gridPoint.Undulation = _reader.ReadInt32() / 10000.0;
             gridPoint.Latitude = MaxLatitude - (latitudeCount * LatitudeWidth);
-            // This longitude is offset by one column from the seek formula above. Because
+            // This longitude matches the column of the seek formula above. Because
             // distances use these coordinates, the weights depend on it.
-            gridPoint.Longitude = MinLongitude + ((NumberTilesLongitude - 1 - longitudeCount) * LongitudeWidth);
+            gridPoint.Longitude = MinLongitude + ((NumberTilesLongitude - longitudeCount) * LongitudeWidth);
             return gridPoint;
         }
 

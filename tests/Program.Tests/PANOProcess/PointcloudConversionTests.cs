@@ -253,6 +253,32 @@ namespace Program.Tests.PANOProcess
         }
 
         [Fact]
+        public void QuasigeoidInterpolatesAPlaneExactlyInACellCentre()
+        {
+            using (var lab = new PanoProcessLab())
+            {
+                // Grid 50..52 N, 10..12 E in half degrees: rows from the north, each row from the west,
+                // undulation 40 + lon + 2 lat as 1/10000 m.
+                using (var w = new BinaryWriter(File.Create(lab.File("geoid.bin"))))
+                {
+                    foreach (var d in new[] { 50.0, 52.0, 10.0, 12.0, 0.5, 0.5 })
+                    {
+                        w.Write((int)d); w.Write((int)((d - (int)d) * 60)); w.Write(0);
+                    }
+                    for (int row = 0; row <= 4; row++)
+                        for (int col = 0; col <= 4; col++)
+                            w.Write((int)Math.Round((40 + (10 + col * 0.5) + 2 * (52 - row * 0.5)) * 10000));
+                }
+                using (var geoid = new QuasiGeoid_BKG.BinaryHelper())
+                {
+                    geoid.LoadBinaryFile(lab.File("geoid.bin"));
+
+                    Assert.Equal(40 + 10.75 + 2 * 51.25, geoid.GetUndulationByLinerarInterpolation(51.25, 10.75), 6);
+                }
+            }
+        }
+
+        [Fact]
         public void AnUnreadableSourceIsReported()
         {
             using (var lab = new PanoProcessLab())

@@ -354,7 +354,7 @@ public partial class RouteEditorModelControl : UserControl
                         // exist.
                         if(panoMeta != null && dictRoutes.TryGetValue(i, out var route))
                         {
-                            if(route.HasPanorama && route.HasPointcloud)
+                            if(route.HasPanorama && pointMeta.Squares.Any(s => s.RouteNr == i))
                             {
                                 if(!string.Equals(route.PanoVariant, strVariant, StringComparison.InvariantCulture))
                                 {
@@ -820,9 +820,13 @@ public partial class RouteEditorModelControl : UserControl
             // only moved further down.
             var toDirFile = Path.Combine(fromDir, CoreConstants.nm_fileRouteBase.Replace("{0}", "Y"));
 
-            // The database is changed before the directory checks, so if a check below fails, the
-            // database keeps the new route number while the directory and metadata keep the old
-            // one.
+            // Sanity checks first, before the database is changed, so a failed check leaves the
+            // database untouched.
+            if(!CoreTools.IsDirectory(fromDir))
+                throw new ShowErrorInDialogException("No folder", $"Expected a directory but found none at {fromDir}.");
+            if(CoreTools.IsFile(toDir) || CoreTools.IsDirectory(toDir))
+                throw new ShowErrorInDialogException("Folder already exists", $"Expected nothing at {toDir} but found something.");
+
             if(CoreTools.IsFile(toDirFile))
             {
                 // Update base route.
@@ -834,18 +838,21 @@ public partial class RouteEditorModelControl : UserControl
                     using var tran = dbConnection.BeginTransaction(IsolationLevel.Serializable);
 
                     using var cmd = dbConnection.CreateCommand();
-                    // Rewrites every row whose route value is as long as the old number plus one
-                    // character. With fromIdx 12 the length is 3, so every three-character route
-                    // value becomes toIdx.
-                    cmd.CommandText = "UPDATE route SET route = @toIdx WHERE LENGTH(route) = @length";
+                    // Rewrites only rows whose route value is the old number plus one suffix
+                    // character; the number is replaced by toIdx and the suffix is kept.
+                    cmd.CommandText = "UPDATE route SET route = @toIdx || SUBSTR(route, @length) WHERE LENGTH(route) = @length AND SUBSTR(route, 1, @length - 1) = @fromIdx";
                     var paramTo = cmd.CreateParameter();
                     paramTo.ParameterName = "@toIdx";
-                    paramTo.Value = toIdx;
+                    paramTo.Value = toIdx.ToString();
                     cmd.Parameters.Add(paramTo);
                     var paramLength = cmd.CreateParameter();
                     paramLength.ParameterName = "@length";
                     paramLength.Value = fromIdx.ToString().Length + 1;
                     cmd.Parameters.Add(paramLength);
+                    var paramFrom = cmd.CreateParameter();
+                    paramFrom.ParameterName = "@fromIdx";
+                    paramFrom.Value = fromIdx.ToString();
+                    cmd.Parameters.Add(paramFrom);
                     var iRows = cmd.ExecuteNonQuery();
 
                     tran.Commit();
@@ -855,12 +862,6 @@ public partial class RouteEditorModelControl : UserControl
                     throw;
                 }
             }
-
-            // Sanity checks first.
-            if(!CoreTools.IsDirectory(fromDir))
-                throw new ShowErrorInDialogException("No folder", $"Expected a directory but found none at {fromDir}.");
-            if(CoreTools.IsFile(toDir) || CoreTools.IsDirectory(toDir))
-                throw new ShowErrorInDialogException("Folder already exists", $"Expected nothing at {toDir} but found something.");
 
             // Move the directory.
             Directory.Move(fromDir, toDir);
@@ -1206,14 +1207,15 @@ public partial class RouteEditorModelControl : UserControl
                         RemoveEmptyPanoramaRoutes();
                     if(bHasPoint)
                         RemoveEmptyPointcloudRoutes();
+                    break;
                 }
                 else
                 {
                     // The panorama and the point cloud of route j both move into slot i, so the
                     // two kinds keep the same route number.
-                    if(bHasPano)
+                    if(bHasPano && _lstRoutes[j].HasPanorama)
                         MovePanoramaInternal(_lstRoutes[j], _lstRoutes[i]);
-                    if(bHasPoint)
+                    if(bHasPoint && _lstRoutes[j].HasPointcloud)
                         MovePointcloudInternal(_lstRoutes[j], _lstRoutes[i]);
                 }
             }

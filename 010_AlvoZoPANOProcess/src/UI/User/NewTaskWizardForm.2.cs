@@ -223,6 +223,7 @@ namespace AlvoZo.PANOProcess.UI.User
                       // Breaks only when a debugger is attached; otherwise the error text is set
                       // and the page stays invalid.
                       if (Debugger.IsAttached) Debugger.Break();
+                        e.Valid = false;
                         e.ErrorText = Resources.strInvalidCoordinateSystem;
                     }
                 }
@@ -337,6 +338,7 @@ namespace AlvoZo.PANOProcess.UI.User
                                                                                   .strIncompatiblePathWarning,
                                                   SystemIcons.Warning, MessageBoxButtons.OK);
                     // Returns with the wizard still open so the user can pick another folder.
+                    e.Cancel = true;
                     return;
                 }
             }

@@ -216,6 +216,7 @@ namespace AlvoZo.PANOProcess.Utils
         {
             #region Fields
             private List<SearchResult> _listResult;
+            private readonly object _syncRoot = new object();
             #endregion
             #region Public methods
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -244,9 +245,13 @@ namespace AlvoZo.PANOProcess.Utils
 
                 string strRequestUrl = GenerateRequestUrl(strAddress);
 
+                lock (_syncRoot)
+                {
+                _listResult = null;
                 try
                 {
                     HttpWebResponse webResponse = null;
+                    Exception lastError = null;
 
                     int attempts = 3;
                     while (attempts-- > 0)
@@ -259,11 +264,15 @@ namespace AlvoZo.PANOProcess.Utils
                             webResponse = (HttpWebResponse)webRequest.GetResponse();
                             break;
                         }
-                        catch (Exception)
+                        catch (Exception exAttempt)
                         {
+                            lastError = exAttempt;
                             Thread.Sleep(1500);
                         }
                     }
+
+                    if (webResponse == null)
+                        throw lastError;
 
                     if (webResponse != null)
                     {
@@ -293,6 +302,7 @@ namespace AlvoZo.PANOProcess.Utils
 
                 if (evHandler != null)
                     evHandler(this, new SearchResultArgs(_listResult, null));
+                }
             }
 
             protected abstract string GenerateRequestUrl(string strAddress);

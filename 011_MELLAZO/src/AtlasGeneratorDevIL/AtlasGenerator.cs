@@ -578,8 +578,7 @@ namespace MELLAZO.AtlasGeneratorDevIL
 			// Work around this by loading the image with GDI+
 			string ext = Path.GetExtension( strFilename );
 			string format;
-			// Only formats with a GDI+ encoder are accepted; any other extension throws instead of
-			// returning null.
+			// Only formats with a GDI+ encoder are accepted; any other extension returns null.
 			switch( ext.ToLower() )
 			{
 				case ".png":
@@ -601,7 +600,8 @@ namespace MELLAZO.AtlasGeneratorDevIL
 					format = "BMP";
 					break;
 				default:
-					throw new Exception("Texture being repaired cannot be of file format type: " + ext + " with filename: " + strFilename);
+					log.Debug("Texture being repaired cannot be of file format type: " + ext + " with filename: " + strFilename);
+					return null;
 			}
 
 			// Go through all encoders, find the one with a matching format description

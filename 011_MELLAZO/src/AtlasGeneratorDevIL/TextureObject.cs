@@ -48,6 +48,8 @@ namespace MELLAZO.AtlasGeneratorDevIL
         private bool HasImageData = false;
 
         private bool LoadMIPMAPSLazy = false;
+
+        private bool m_bFlipOnLoad = false;
         #endregion
 
         #region Properties
@@ -385,7 +387,8 @@ namespace MELLAZO.AtlasGeneratorDevIL
                 }
 
                 // Perform y-axis flipping
-                if (!options.CreateFlippedImages)
+                m_bFlipOnLoad = !options.CreateFlippedImages;
+                if (m_bFlipOnLoad)
                     Ilu.iluFlipImage();
 
                 // In lazy mode only the metadata stays. EnsureImageDataLoaded reloads the pixels
@@ -413,6 +416,8 @@ namespace MELLAZO.AtlasGeneratorDevIL
                     Il.ilBindImage(m_Texture);
                     bool bLoadOK = Il.ilLoadImage(m_strFilenameLazy);
                     CheckError(bLoadOK);
+                    if (m_bFlipOnLoad)
+                        Ilu.iluFlipImage();
                     int iWidthCheck = Il.ilGetInteger(Il.IL_IMAGE_WIDTH);
                     int iHeightCheck = Il.ilGetInteger(Il.IL_IMAGE_HEIGHT);
                     // The remembered size is the target. Width and Height are first set to the

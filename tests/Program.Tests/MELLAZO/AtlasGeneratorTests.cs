@@ -73,8 +73,10 @@ namespace Program.Tests.MELLAZO
             };
         }
 
-        [Fact]
-        public void ImagesPackedIntoAnAtlasKeepTheirPixelsWithoutOverlap()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ImagesPackedIntoAnAtlasKeepTheirPixelsWithoutOverlap(bool bKeepImageDataLazy)
         {
             var files = new List<string>
             {
@@ -84,6 +86,7 @@ namespace Program.Tests.MELLAZO
                 MakeImage(_strDir, "d.png", 128, 64, 250),
             };
             AtlasOptions options = Options(256);
+            options.KeepImageDataLazy = bKeepImageDataLazy;
 
             AtlasTextureMapping mapping;
             using (var gen = new AtlasGenerator())

@@ -127,9 +127,9 @@ namespace AlvoZo.UI.Tools.RoadCondition
             // Update the owner form's geometry layer:
             var overlaysToAdd = new List<Overlay>();
 
-            // Only the selected rows count here, not the check boxes. With no selected rows an
+            // Every row of the grid counts here, not only the checked ones. With an empty grid an
             // empty list is still passed on.
-            foreach (DataGridViewRow r in _gv.SelectedRows)
+            foreach (DataGridViewRow r in _gv.Rows)
             {
                 // If a Tag is not a Street, 'as' gives null and the loop below throws.
                 var street = r.Tag as Street;
@@ -143,7 +143,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                 }
             }
 
-            // All street parts of the selected rows are highlighted at once.
+            // All street parts of the grid's rows are highlighted at once.
             _control._highlighter.AddHighLightFake(overlaysToAdd, false, null);
         }
 

@@ -609,7 +609,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
         private void ClearFields(bool bClearStatus)
         {
             _textNote.Text = "";
-            if (bClearStatus)
+            if (bClearStatus && _partbinding != null)
             {
                 if (_partbinding.Status == StreetPartWorkingStatus.DONE)
                 {
@@ -718,7 +718,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
         private void OnBtnClearClick(object sender, EventArgs e)
         {
-            _partbinding.ClearValues();
+            if (_partbinding != null) _partbinding.ClearValues();
             ClearFields(true);
         }
 

@@ -1117,7 +1117,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                 switch (e.Column.Name)
                 {
                     case "flag":
-                        int i = (int) e.Value;
+                        int i = Convert.ToInt32(e.Value);
                         var part = (SqliteDataBindingHelper.BasePersistentClass) e.Row;
                         part.SetMemberValue("flag", i);
                         break;

@@ -1573,7 +1573,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 				{
 					case "Bearbeitet":
 						// cast value from object to it's original type
-						int i = (int)e.Value;
+						int i = Convert.ToInt32(e.Value);
 						// write the value back to the row object
 						BasePersistentClass p = (BasePersistentClass)e.Row;
 						p.SetMemberValue("Bearbeitet", i);

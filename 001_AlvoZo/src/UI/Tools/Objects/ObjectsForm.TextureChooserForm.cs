@@ -164,8 +164,8 @@ namespace AlvoZo.UI.Tools.Objects
 					{
 						using (FileStream fileStream = new FileStream(files[i], FileMode.Open, FileAccess.Read, FileShare.Read))
 						{
-							Image image = Image.FromStream(fileStream);
-							images.Add(image);
+							using (Image image = Image.FromStream(fileStream))
+								images.Add(new Bitmap(image));
 						}
 					}
 					catch (Exception)

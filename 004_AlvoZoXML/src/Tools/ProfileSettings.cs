@@ -258,7 +258,7 @@ namespace AlvoZo.XML.Tools
                     // since the last build, so repeated reads reuse the same instance.
                     if (_geom == null || _bDirty)
                     {
-                        string[] strPoints = _strPoints.Split(' ');
+                        string[] strPoints = (_strPoints ?? "").Split(' ');
                         // Integer division drops any incomplete trailing triple. For example, "0 0
                         // 0 10 5 2 7" gives 7 / 3 = 2 coordinates, and the lone 7 is ignored.
                         Coordinate[] coords = new Coordinate[strPoints.Length / 3];
@@ -269,8 +269,8 @@ namespace AlvoZo.XML.Tools
                             coords[i] = new CoordinateZ(Convert.ToDouble(strPoints[i * 3], CultureInfo.InvariantCulture), Convert.ToDouble(strPoints[i * 3 + 1], CultureInfo.InvariantCulture), Convert.ToDouble(strPoints[i * 3 + 2], CultureInfo.InvariantCulture));
                         }
                         // A NetTopologySuite LineString accepts zero or at least two coordinates,
-                        // so a single triple makes this constructor throw.
-                        _geom = new NetTopologySuite.Geometries.LineString(coords);
+                        // so a single triple gives an empty line.
+                        _geom = coords.Length == 1 ? NetTopologySuite.Geometries.LineString.Empty : new NetTopologySuite.Geometries.LineString(coords);
                         _bDirty = false;
                     }
 

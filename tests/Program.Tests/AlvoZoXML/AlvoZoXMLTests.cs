@@ -215,5 +215,13 @@ namespace Program.Tests.AlvoZoXML
 
             Assert.True(profile.Geometry.IsEmpty);
         }
+
+        [Fact]
+        public void ProfileWithOnePointHasAnEmptyLine()
+        {
+            var profile = new ProfileSettings.ProfileWrapper { Points = "1 2 3" };
+
+            Assert.True(profile.Geometry.IsEmpty);
+        }
     }
 }

@@ -964,7 +964,8 @@ namespace AlvoZo.UI.Tools.VectorData
 					case TableCommandType.RenameColumn:
 						string oldName = (string)arrParams[1];
 						string newName = (string)arrParams[2];
-						SqliteHelper.RenameColumn(_conn, _wrapper.Name, oldName, newName);
+						if (!SqliteHelper.RenameColumn(_conn, _wrapper.Name, oldName, newName))
+							throw new Exception("Failed to rename column " + oldName);
 						break;
 				}
 

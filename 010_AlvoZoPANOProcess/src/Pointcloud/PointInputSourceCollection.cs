@@ -145,17 +145,18 @@ namespace AlvoZo.PANOProcess.Pointcloud
                     // only look at the first file.. all other files are ignored
                     for (uint i = 0; i < sevenZipExtractor.FilesCount; i++)
                     {
-                        // Index 0 is used on every pass and the loop always returns or breaks on
-                        // its first iteration, so only the first archive entry decides the format;
+                        // Folder entries are skipped and the loop returns or breaks on the first
+                        // file entry, so only the first file in the archive decides the format;
                         // an empty archive leaves the archive's own extension.
-                        var extension2 = Path.GetExtension(sevenZipExtractor.ArchiveFileNames[0]).ToLower();
+                        if (sevenZipExtractor.ArchiveFileData[(int)i].IsDirectory) continue;
+                        var extension2 = Path.GetExtension(sevenZipExtractor.ArchiveFileNames[(int)i]).ToLower();
                         if (extension2 == ".7z" || extension2 == ".zip" ||
                             extension2 == ".gz")
                         {
-                            var fileNameExtracted = Path.Combine(newInputFile, Path.GetFileName(sevenZipExtractor.ArchiveFileNames[0]));
+                            var fileNameExtracted = Path.Combine(newInputFile, Path.GetFileName(sevenZipExtractor.ArchiveFileNames[(int)i]));
                             using (var fsUnzipped = new FileStream(fileNameExtracted, FileMode.Create))
                             {
-                                sevenZipExtractor.ExtractFile(0, fsUnzipped);
+                                sevenZipExtractor.ExtractFile((int)i, fsUnzipped);
                             }
 
                             // Nested archives are extracted into the folder and examined in turn;

@@ -279,6 +279,30 @@ namespace Program.Tests.PANOProcess
         }
 
         [Fact]
+        public void XyzInAFolderOfAZipConverts()
+        {
+            using (var lab = new PanoProcessLab())
+            {
+                var xyz = PanoProcessLab.GridPoints(40);
+                PanoProcessLab.WriteXyz(lab.File("cloud.xyz"), xyz);
+                using (var zip = new ZipArchive(File.Create(lab.File("cloud.zip")), ZipArchiveMode.Create))
+                {
+                    zip.CreateEntry("part/");
+                    using (var entry = zip.CreateEntry("part/cloud.xyz").Open())
+                    using (var source = File.OpenRead(lab.File("cloud.xyz")))
+                        source.CopyTo(entry);
+                }
+                File.Delete(lab.File("cloud.xyz"));
+
+                var meta = Convert(lab, new[] { lab.File("cloud.zip") }, null, out var readBack, out var error);
+
+                Assert.Null(error);
+                Assert.Equal((ulong)xyz.Count, meta.TotalPointCount);
+                AssertSamePoints(xyz, readBack);
+            }
+        }
+
+        [Fact]
         public void AnUnreadableSourceIsReported()
         {
             using (var lab = new PanoProcessLab())

@@ -312,7 +312,8 @@ namespace CCF3ToWebGLConverter
 											modelJson, 
 											WebCFWriter.GetBoundaryGeometrys(modelJson, new List<Pair<int>>(this._dicBlock.Keys))
 										);
-				boundary.Save(Path.Combine(strOutPathModelBefore, "bbox.json"));
+				if (boundary != null)
+					boundary.Save(Path.Combine(strOutPathModelBefore, "bbox.json"));
 			}
 
 			CopyViewerToOutput();

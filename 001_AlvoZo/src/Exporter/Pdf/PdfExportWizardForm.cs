@@ -228,8 +228,8 @@ namespace AlvoZo.Exporter.Pdf
                     string resource = "PreviewPDF" + _comboBackground.SelectedIndex.ToString() + ".jpg";
                     using (Stream s = global::AlvoZo.Resources.ResourceManager.GetBinaryResourceStream(resource))
                     {
-                        Image img = Image.FromStream(s);
-                        _peBackground.Image = img;
+                        using (Image img = Image.FromStream(s))
+                            _peBackground.Image = new Bitmap(img);
                     }
                 }
                 else

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Reflection;
 using System.Collections;
@@ -150,7 +151,7 @@ namespace EmbeddedAssemblies
                                     tempFile = Path.Combine(tempDirectory, resourceAssemblyName + e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(1388));
                                     // An existing file is reused only when its content matches the
                                     // embedded resource; otherwise it is rewritten.
-                                    if (!File.Exists(tempFile) || !SameBytes(File.ReadAllBytes(tempFile), data))
+                                    if (!File.Exists(tempFile) || !File.ReadAllBytes(tempFile).SequenceEqual(data))
                                     {
                                         Directory.CreateDirectory(Path.GetDirectoryName(tempFile));
                                         fileStream = new FileStream(tempFile, FileMode.Create, FileAccess.Write);
@@ -212,24 +213,6 @@ namespace EmbeddedAssemblies
                 result = result.Substring(0, commaIndex);
             }
             return result;
-        }
-        /// <summary>
-        /// vergleicht zwei Bytefelder auf gleichen Inhalt
-        /// </summary>
-        private static bool SameBytes(byte[] first, byte[] second)
-        {
-            if (first.Length != second.Length)
-            {
-                return false;
-            }
-            for (int i = 0; i < first.Length; i++)
-            {
-                if (first[i] != second[i])
-                {
-                    return false;
-                }
-            }
-            return true;
         }
     }
 }

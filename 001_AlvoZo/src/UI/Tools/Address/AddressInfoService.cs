@@ -169,7 +169,6 @@ namespace AlvoZo.UI.Tools.Address
 							infos.Add(new Pair<string>("e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(685482)", addressLine));
 						}
 					}
-					response.Close();
 					if (responseStream != null)
 					{
 						responseStream.Close();

@@ -1357,20 +1357,11 @@ namespace AlvoZo.UI.Tools.Regions {
 			if ( e.RowHandle >= 0 ) {
 				if ( e.Button == MouseButtons.Left ) {						
 					if ( e.Column == _colVisible ) {
-						RegionsSettings settings               = ( RegionsSettings )_settings;
 						RegionWrapper wrapper                  = ( RegionWrapper )_gvRegions.GetRow( e.RowHandle );
 						if ( wrapper != null ) {
 							wrapper.Visible                    = !wrapper.Visible;
 							_gvRegions.RefreshRow( e.RowHandle );
-							int iIndex                         = GetRegionIndex( wrapper );
-							switch( wrapper.Type ) {
-							case RegionWrapper.RegionType.Polygon:
-								AlvoZoNET.SetMeasurementVisible( iIndex, settings.MeasurementCategoryProperties.Name, wrapper.Visible ? 1 : 0 );
-								break;
-							case RegionWrapper.RegionType.Box:
-								AlvoZoNET.SetBoxVisible( iIndex, settings.MeasurementCategoryProperties.Name, wrapper.Visible ? 1 : 0 );
-								break;
-							}
+							SetRegionVisible( wrapper );
 							AlvoZoNET.RequestRender();
 							Dirty = true;
 							if ( _formMap != null ) {
@@ -1754,20 +1745,27 @@ namespace AlvoZo.UI.Tools.Regions {
 			}
 		}
 
+		/// <summary>
+		/// Shows or hides the region's measurement or box in the engine as its Visible flag says.
+		/// </summary>
+		private void SetRegionVisible( RegionWrapper wrapper ) {
+			RegionsSettings settings              = ( RegionsSettings )_settings;
+			int iIndex                            = GetRegionIndex( wrapper );
+			switch( wrapper.Type ) {
+			case RegionWrapper.RegionType.Polygon:
+				AlvoZoNET.SetMeasurementVisible( iIndex, settings.MeasurementCategoryProperties.Name, wrapper.Visible ? 1 : 0 );
+				break;
+			case RegionWrapper.RegionType.Box:
+				AlvoZoNET.SetBoxVisible( iIndex, settings.MeasurementCategoryProperties.Name, wrapper.Visible ? 1 : 0 );
+				break;
+			}
+		}
+
 		private void OnVisibleItemClick( object sender, ItemClickEventArgs e ) {
 			try {
-				RegionsSettings settings              = ( RegionsSettings )_settings;
 				RegionWrapper wrapper                 = ( RegionWrapper )_barLblRegion.Tag;
 				wrapper.Visible                       = !wrapper.Visible;
-				int iIndex                            = GetRegionIndex( wrapper );
-				switch( wrapper.Type ) {
-				case RegionWrapper.RegionType.Polygon:
-					AlvoZoNET.SetMeasurementVisible( iIndex, settings.MeasurementCategoryProperties.Name, wrapper.Visible ? 1 : 0 );
-					break;
-				case RegionWrapper.RegionType.Box:
-					AlvoZoNET.SetBoxVisible( iIndex, settings.MeasurementCategoryProperties.Name, wrapper.Visible ? 1 : 0 );
-					break;
-				}				
+				SetRegionVisible( wrapper );
 				AlvoZoNET.RequestRender();
 				UpdateRegionsGrid();
 				Dirty = true;

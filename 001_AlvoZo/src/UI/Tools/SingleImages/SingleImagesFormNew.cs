@@ -533,6 +533,21 @@ namespace AlvoZo.UI.Tools.SingleImages
                                 var dicLoaded = new Dictionary<string, (string file, Image image)>();
                                 _dicCurrentlyLoaded = dicLoaded;
 
+                                // A newer update or a model close has replaced this map. This batch, with the
+                                // image just decoded, then joins the shown images, so it is released with them.
+                                bool IsReplaced(Image image)
+                                {
+                                    if (_dicCurrentlyLoaded == dicLoaded)
+                                        return false;
+                                    if (image != null)
+                                    {
+                                        listImages.Add(image);
+                                    }
+                                    _listImages.AddRange(listImages);
+                                    listImages = null;
+                                    return true;
+                                }
+
                                 foreach (var item in lSingleImageInfo)
                                 {
                                     try
@@ -541,17 +556,8 @@ namespace AlvoZo.UI.Tools.SingleImages
                                         // one camera at a time. A failed decode only skips that
                                         // camera.
                                         var image = await item.taskFirstStage;
-                                        if (_dicCurrentlyLoaded != dicLoaded)
-                                        {
-                                            // A newer update or a model close has replaced this map.
-                                            if (image != null)
-                                            {
-                                                listImages.Add(image);
-                                            }
-                                            _listImages.AddRange(listImages);
-                                            listImages = null;
+                                        if (IsReplaced(image))
                                             return;
-                                        }
                                         if (image != null)
                                         {
                                             listImages.Add(image);
@@ -586,17 +592,8 @@ namespace AlvoZo.UI.Tools.SingleImages
                                             if (item.taskSecondStage != null)
                                             {
                                                 var image = await item.taskSecondStage;
-                                                if (_dicCurrentlyLoaded != dicLoaded)
-                                                {
-                                                    // A newer update or a model close has replaced this map.
-                                                    if (image != null)
-                                                    {
-                                                        listImages.Add(image);
-                                                    }
-                                                    _listImages.AddRange(listImages);
-                                                    listImages = null;
+                                                if (IsReplaced(image))
                                                     return;
-                                                }
                                                 if (image != null)
                                                 {
                                                     Image imagePrev = null;

@@ -77,6 +77,7 @@ namespace MELLAZO.MellaZoImageLib
                 try
                 {
                     bitmap.Save(_newFile, ImageFormat.Png);
+                    bitmap.Dispose();
                 }
                 catch(Exception ex)
                 {                    
@@ -86,8 +87,8 @@ namespace MELLAZO.MellaZoImageLib
             }
             catch (Exception )
             {
-                // The bitmap is disposed only when a step fails, which also releases its lock on
-                // the source file before DevIL opens it. On success the bitmap is never disposed.
+                // When a step fails the bitmap is disposed here, which also releases its lock on
+                // the source file before DevIL opens it. On success it is disposed after saving.
                 if (bitmap != null) bitmap.Dispose();
                 // using system drawing failed.. re-save with DevIL
                 if (!ConvertImageToPNG_usingDevIL(fileToConvert, _newFile))

@@ -46,9 +46,9 @@ namespace MELLAZO.MellaZoImageLib
          out int height,
          out int width)
         {
-            // This overload opens the file with default access and sharing, unlike the overload
-            // that also reports the palette flag.
-            using (FileStream fs = new FileStream(filename, FileMode.Open))
+            // This overload opens the file read-only with shared read, like the overload that
+            // also reports the palette flag.
+            using (FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read))
             {
                 GetDimensions(fs, filename, out height, out width);
                 fs.Close();
@@ -252,7 +252,7 @@ namespace MELLAZO.MellaZoImageLib
                     bHasColorPalette = false;
                     return false;
                 }
-                return true;
+                return height != 0 && width != 0;
             }
             finally
             {

@@ -79,5 +79,23 @@ namespace Program.Tests.MELLAZO
                 }
             }
         }
+
+        [Fact]
+        public void AMissingTextureKeepsItsOwnMaterialWhileTheOthersArePacked()
+        {
+            var model = new TexturedModel();
+            string strMissing = Path.Combine(_strDir, "missing.png");
+            for (int i = 0; i < 3; i++)
+            {
+                string strTexture = i == 2 ? strMissing : AtlasGeneratorTests.MakeImage(_strDir, "tex" + i + ".png", 64, 64, 40 + 80 * i);
+                model.Groups.Add(Triangle(i, model.Materials.GetMaterial(200, 200, 200, 1f, strTexture, 255, 255)));
+            }
+
+            new Tmp3DAtlasTool().BuildOptimizedAtlases(model, _strDir, false);
+
+            Assert.Equal(strMissing, model.Groups[2].Faces[0].Material.Texture);
+            Assert.Same(model.Groups[0].Faces[0].Material, model.Groups[1].Faces[0].Material);
+            Assert.True(File.Exists(model.Groups[0].Faces[0].Material.Texture));
+        }
     }
 }

@@ -363,7 +363,7 @@ namespace Tmp3D.Atlas
 						foreach (String texture in allclearedpaths)
 						{
 							Pair<Int32> currentTextureSize;
-							if (dictTextureSizeCache.TryGetValue(texture, out currentTextureSize))
+							if (dictTextureSizeCache.TryGetValue(texture, out currentTextureSize) && currentTextureSize != null)
 							{
 								Int32 maxDim = Math.Max(currentTextureSize.V1, currentTextureSize.V2);
 								// Textures too large for the atlas are excluded and keep their own

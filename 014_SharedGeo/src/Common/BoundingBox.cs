@@ -35,8 +35,8 @@ namespace Shared.Geo.Common
 
         public Single right { get { return _ru.X; } }
 
-        public Single left { get { return _lo.X; } set { _ru.X += value; _lo.X = value; } }
-        public Single top { get { return _lo.Y; } set { _ru.Y += value; _lo.Y = value; } }
+        public Single left { get { return _lo.X; } set { _ru.X += value - _lo.X; _lo.X = value; } }
+        public Single top { get { return _lo.Y; } set { _ru.Y += value - _lo.Y; _lo.Y = value; } }
 
         public Single bottom { get { return _ru.Y; } }
 
@@ -98,7 +98,7 @@ namespace Shared.Geo.Common
         /// </summary>
         public static BoundingBox2D intersect(BoundingBox2D b1, BoundingBox2D b2)
         {
-            BoundingBox2D result = null;
+            BoundingBox2D result = new BoundingBox2D();
             if (Location.UpAxis != CoordinateSystemAxis.Y)
             {
                 if (b1.isEmtpy())
@@ -213,11 +213,14 @@ namespace Shared.Geo.Common
         }
         /// <summary>
         /// Bounds are inclusive: points on an edge count as inside. A box with NaN corners contains
-        /// no point, because every comparison with NaN is false.
+        /// no point.
         /// </summary>
         public bool Contains(Vector2 vecPoint)
         {
             Vector2 vecP = vecPoint;
+
+            if (isEmtpy())
+                return false;
 
             if (vecP.X < _lo.X)
                 return false;

@@ -1,0 +1,23 @@
+using Shared.Geo.Common;
+using SharpDX;
+using Xunit;
+
+namespace Program.Tests.SharedGeo
+{
+    public class BoundingBoxTests
+    {
+        [Fact]
+        public void IntersectOfOverlappingRectanglesIsTheirOverlap()
+        {
+            // Y is the default up axis.
+            var a = new BoundingBox2D(new Vector2(0, 0), new Vector2(10, 10));
+            var b = new BoundingBox2D(new Vector2(4, 2), new Vector2(20, 6));
+
+            var r = BoundingBox2D.intersect(a, b);
+
+            Assert.Equal(4f, r.left);
+            Assert.Equal(6f, r.Width);
+            Assert.Equal(4f, r.Height);
+        }
+    }
+}

@@ -233,19 +233,19 @@ namespace Shared.Geo.Common
                     if (Debugger.IsAttached) Debugger.Break();
                     result.left = vecLeftLowerFront.Y;
                     result.top = vecLeftLowerFront.Z;
-                    result.Height = Math.Abs(Depth);
-                    result.Width = Math.Abs(Height);
+                    result.Height = Math.Abs((float)(vecLeftLowerFront - vecRightUpperBack).Z);
+                    result.Width = Math.Abs((float)(vecLeftLowerFront - vecRightUpperBack).Y);
                     break;
                 case CoordinateSystemPlane.XY:
                     result.left = vecLeftLowerFront.X;
                     result.top = vecLeftLowerFront.Y;
-                    result.Height = Math.Abs(Depth);
+                    result.Height = Math.Abs((float)(vecLeftLowerFront - vecRightUpperBack).Y);
                     result.Width = Math.Abs(Width);
                     break;
                 case CoordinateSystemPlane.XZ:
                     result.left = vecLeftLowerFront.X;
                     result.top = vecLeftLowerFront.Z;
-                    result.Height = Math.Abs(Depth);
+                    result.Height = Math.Abs((float)(vecLeftLowerFront - vecRightUpperBack).Z);
                     result.Width = Math.Abs(Width);
                     break;
             }
@@ -458,7 +458,7 @@ namespace Shared.Geo.Common
         }
 
         /// <summary>
-        /// Goes through the static Intersect. Its constructor sets disjoint axes to NaN, and that
+        /// Goes through the static Intersect. It sets disjoint axes to NaN, and that
         /// NaN is what reports false. Example: X in [0,1] and [2,3] gives lower 2 and upper 1, so
         /// the result is empty. Boxes that only touch share a face of zero width and count as
         /// intersecting.
@@ -548,6 +548,8 @@ namespace Shared.Geo.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool IsInBox(Vector3 vecPos)
         {
+            if (IsEmpty())
+                return false;
             if (vecPos.X < vecLeftLowerFront.X || vecPos.Y < vecLeftLowerFront.Y || vecPos.Z < vecLeftLowerFront.Z || vecPos.X > vecRightUpperBack.X || vecPos.Y > vecRightUpperBack.Y || vecPos.Z > vecRightUpperBack.Z)
             {
                 return false;
@@ -707,7 +709,7 @@ namespace Shared.Geo.Common
 
         /// <summary>
         /// Does not test for empty inputs. A NaN component in a makes both comparisons false, so
-        /// b's value is taken. The constructor then marks any axis with no overlap as NaN.
+        /// b's value is taken. Any axis with no overlap is then marked as NaN.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static BoundingBox3D Intersect(BoundingBox3D a, BoundingBox3D b)
@@ -722,6 +724,13 @@ namespace Shared.Geo.Common
 
             resLoc.Z = (a.vecLeftLowerFront.Z > b.vecLeftLowerFront.Z) ? a.vecLeftLowerFront.Z : b.vecLeftLowerFront.Z;
             resUR.Z = (a.vecRightUpperBack.Z < b.vecRightUpperBack.Z) ? a.vecRightUpperBack.Z : b.vecRightUpperBack.Z;
+
+            if (resLoc.X > resUR.X)
+                resUR.X = resLoc.X = float.NaN;
+            if (resLoc.Y > resUR.Y)
+                resUR.Y = resLoc.Y = float.NaN;
+            if (resLoc.Z > resUR.Z)
+                resUR.Z = resLoc.Z = float.NaN;
 
             return new BoundingBox3D(resLoc, resUR);
         }
@@ -749,8 +758,8 @@ namespace Shared.Geo.Common
 
         /// <summary>
         /// Boxes are equal when each pair of corners lies within 0.001 model units of each other,
-        /// measured as straight-line distance. A box with NaN corners gives a NaN length; that
-        /// comparison is false, so this check does not reject it.
+        /// measured as straight-line distance. A box with NaN corners is empty, and equals only
+        /// another empty box.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool Equals(object obj)
@@ -758,6 +767,10 @@ namespace Shared.Geo.Common
 			if (!(obj is BoundingBox3D))
 			{
 				return false;
+			}
+			if (IsEmpty() || ((BoundingBox3D)obj).IsEmpty())
+			{
+				return IsEmpty() && ((BoundingBox3D)obj).IsEmpty();
 			}
 			if ((vecLeftLowerFront - ((BoundingBox3D)obj).vecLeftLowerFront).Length() > 0.001f)
 			{
@@ -975,12 +988,12 @@ namespace Shared.Geo.Common
 				Vector3 center = vecCenter;
 				if (Location.UpAxis == CoordinateSystemAxis.Y)
 				{
-					_vecLeftLowerFront.Y = center.Y + value / 2f;
-					_vecRightUpperBack.Y = center.Y - value / 2f;
+					_vecLeftLowerFront.Y = center.Y - value / 2f;
+					_vecRightUpperBack.Y = center.Y + value / 2f;
 					return;
 				}
-				_vecLeftLowerFront.Z = center.Z + value / 2f;
-				_vecRightUpperBack.Z = center.Z - value / 2f;
+				_vecLeftLowerFront.Z = center.Z - value / 2f;
+				_vecRightUpperBack.Z = center.Z + value / 2f;
 			}
 		}
 
@@ -999,8 +1012,8 @@ namespace Shared.Geo.Common
             set
             {
                 Vector3 center = vecCenter;
-                _vecLeftLowerFront.X = center.X + value / 2f;
-                _vecRightUpperBack.X = center.X - value / 2f;
+                _vecLeftLowerFront.X = center.X - value / 2f;
+                _vecRightUpperBack.X = center.X + value / 2f;
             }
         }
 
@@ -1024,12 +1037,12 @@ namespace Shared.Geo.Common
 				Vector3 center = vecCenter;
 				if (Location.UpAxis == CoordinateSystemAxis.Y)
 				{
-					_vecLeftLowerFront.Z = center.Z + value / 2f;
-					_vecRightUpperBack.Z = center.Z - value / 2f;
+					_vecLeftLowerFront.Z = center.Z - value / 2f;
+					_vecRightUpperBack.Z = center.Z + value / 2f;
 					return;
 				}
-				_vecLeftLowerFront.Y = center.Y + value / 2f;
-				_vecRightUpperBack.Y = center.Y - value / 2f;
+				_vecLeftLowerFront.Y = center.Y - value / 2f;
+				_vecRightUpperBack.Y = center.Y + value / 2f;
 			}
 		}
 

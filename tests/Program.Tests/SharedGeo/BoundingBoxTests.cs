@@ -19,5 +19,14 @@ namespace Program.Tests.SharedGeo
             Assert.Equal(6f, r.Width);
             Assert.Equal(4f, r.Height);
         }
+
+        [Fact]
+        public void BoxesApartOnOneAxisDoNotIntersect()
+        {
+            var a = new BoundingBox3D(new Vector3(0, 0, 0), new Vector3(1, 1, 1));
+            var b = new BoundingBox3D(new Vector3(2, 0, 0), new Vector3(3, 1, 1));
+
+            Assert.False(a.Intersects(b));
+        }
     }
 }

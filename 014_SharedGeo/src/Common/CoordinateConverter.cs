@@ -74,8 +74,9 @@ namespace Shared.Geo.Common
             // Gauss-Krüger zone 2 or 3. All other pairs rely on DotSpatial alone.
             if (iMapSrid == 3857 && (_iModelSrid == 31466 || _iModelSrid == 31467))
             {
-                _renbetecConverterToModel = new Converter(3857, _iModelSrid);
-                _renbetecConverterToMap = new Converter(_iModelSrid, 3857);
+                piModel = ResolveProjectionInfo(25832); // ETRS89
+                _renbetecConverterToModel = new Converter(25832, _iModelSrid);
+                _renbetecConverterToMap = new Converter(_iModelSrid, 25832);
             }
 
             _piModel = piModel;

@@ -48,8 +48,8 @@ namespace Shared.Geo.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static ICoordinateTransformation GetTransformation(int iInSrid, int iOutSrid, IGeometry geometry, out bool bCacheTransformation)
         {
-            // A result is cacheable unless it depended on having no geometry, because a
-            // geometry-dependent choice cannot be reused for other geometries.
+            // A result is cacheable unless it depended on the geometry or on having no geometry,
+            // because a geometry-dependent choice cannot be reused for other geometries.
             bCacheTransformation = true;
 
             // ReSharper disable InconsistentNaming
@@ -109,6 +109,7 @@ namespace Shared.Geo.Common
                     // because a later call with a geometry may resolve differently.
                     if (geometry != null)
                     {
+                        bCacheTransformation = false;
                         // The zone lookup transforms from geometry.SRID, so a missing SRID is set
                         // to the input SRID first.
                         if (geometry.SRID <= 0) geometry.SRID = iInSrid;

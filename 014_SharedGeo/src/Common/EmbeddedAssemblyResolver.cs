@@ -3,6 +3,7 @@ namespace Shared.Geo.Common
     using System;
     using System.Collections;
     using System.IO;
+    using System.Linq;
     using System.Reflection;
     using System.Runtime.CompilerServices;
     using System.Security.Cryptography;
@@ -131,9 +132,9 @@ namespace Shared.Geo.Common
                                     string path = Path.Combine(Path.GetTempPath(), manifestResourceName);
                                     string fileName = Path.Combine(path, name + ".dll");
 
-                                    // An existing file is reused as is, without checking that it
-                                    // matches the embedded bytes.
-                                    if (!File.Exists(fileName))
+                                    // An existing file is reused only when it matches the embedded
+                                    // bytes; otherwise it is overwritten.
+                                    if (!File.Exists(fileName) || !File.ReadAllBytes(fileName).SequenceEqual(buffer))
                                     {
                                         Directory.CreateDirectory(Path.GetDirectoryName(fileName));
                                         FileStream fileStream = new FileStream(fileName, FileMode.Create, FileAccess.Write);

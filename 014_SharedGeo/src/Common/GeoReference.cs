@@ -347,9 +347,10 @@ namespace Shared.Geo.Common
                 orig_y = (decimal)y;
             }
 
-            // Centring, scaling and rotation are skipped entirely when they would be identity. The
-            // centre is then neither subtracted nor added.
-            if (this.m_mScaleX != 1.0m || this.m_mScaleY != 1.0m || this.m_mScaleZ != 1.0m || this.m_fYaw != 0.0f)
+            // Centring, scaling and rotation are skipped entirely when the centre is at the origin
+            // and they would be identity.
+            if (this.m_mScaleX != 1.0m || this.m_mScaleY != 1.0m || this.m_mScaleZ != 1.0m || this.m_fYaw != 0.0f
+                || this.m_CenterX != 0.0m || this.m_CenterY != 0.0m || this.m_CenterZ != 0.0m)
             {
                 orig_x -= this.m_CenterX;
                 orig_y -= this.m_CenterY;

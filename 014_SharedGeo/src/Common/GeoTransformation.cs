@@ -260,9 +260,8 @@ namespace Shared.Geo.Common
             {
                 if (outputSrid >= 31466 && outputSrid <= 31469)
                 {
-                    // Uses the fixed zone 32 overload, so the actual zone within the input SRID
-                    // range is ignored.
-                    var p = UtmToGk(x, y);
+                    // The zone is taken from the input SRID and the latitude band is always "U".
+                    var p = UtmToGk(28 + inputSrid - 25828, "U", x, y);
                     x = p.X;
                     y = p.Y;
                     return true;
@@ -270,7 +269,7 @@ namespace Shared.Geo.Common
 
                 if (outputSrid == 4326)
                 {
-                    var p = UtmToLbwGs84(x, y);
+                    var p = UtmToLbwGs84(28 + inputSrid - 25828, "U", x, y);
                     // For SRID 4326, x holds longitude and y latitude, the reverse of the LbPos
                     // field order.
                     x = p.Lon;

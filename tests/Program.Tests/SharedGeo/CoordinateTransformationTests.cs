@@ -17,6 +17,17 @@ namespace Program.Tests.SharedGeo
         }
 
         [Fact]
+        public void Utm33NPointConvertsInItsOwnZone()
+        {
+            // ETRS89 / UTM zone 33N (500000, 5500000) lies on zone 33's central meridian, 15° E.
+            double x = 500000.0, y = 5500000.0;
+
+            Assert.True(GeoTransformation.Transform(ref x, ref y, 25833, 4326));
+            Assert.Equal(15.0, x, 6);
+            Assert.Equal(49.652543, y, 6);
+        }
+
+        [Fact]
         public void UnknownSridThrows()
         {
             var t = CoordinateTransformationService.GetTransformation(25832, 999999);

@@ -179,7 +179,7 @@ namespace Shared.Geo.Common {
         }
 
         public string ToStringXML() {
-            return string.Format("<x>{0}</x><y>{1}</y><z>{2}</z>", X, Y, Z).Replace("<y>NaN</y>", "<y>0</y>");
+            return string.Format(CultureInfo.InvariantCulture, "<x>{0}</x><y>{1}</y><z>{2}</z>", X, Y, Z).Replace("<y>NaN</y>", "<y>0</y>");
         }
 
         public static void SwitchYZ(IVertex v) {

@@ -88,16 +88,19 @@ namespace Shared.Geo.Common
 
         public static void TransformCoordinate(IVertex v, GeoMatrix m, bool bChangeYZ)
         {
-            v.X = (m.m[0, 0] * v.X) + (m.m[1, 0] * v.X) + (m.m[2, 0] * v.X) + (m.m[3, 0] * 1);
+            decimal x = v.X;
+            decimal y = bChangeYZ ? v.Z : v.Y;
+            decimal z = bChangeYZ ? v.Y : v.Z;
+            v.X = (m.m[0, 0] * x) + (m.m[1, 0] * y) + (m.m[2, 0] * z) + (m.m[3, 0] * 1);
             if (bChangeYZ)
             {
-                v.Z = (m.m[0, 1] * v.Z) + (m.m[1, 1] * v.Z) + (m.m[2, 1] * v.Z) + (m.m[3, 1] * 1);
-                v.Y = (m.m[0, 2] * v.Y) + (m.m[1, 2] * v.Y) + (m.m[2, 2] * v.Y) + (m.m[3, 2] * 1);
+                v.Z = (m.m[0, 1] * x) + (m.m[1, 1] * y) + (m.m[2, 1] * z) + (m.m[3, 1] * 1);
+                v.Y = (m.m[0, 2] * x) + (m.m[1, 2] * y) + (m.m[2, 2] * z) + (m.m[3, 2] * 1);
             }
             else
             {
-                v.Y = (m.m[0, 1] * v.Y) + (m.m[1, 1] * v.Y) + (m.m[2, 1] * v.Y) + (m.m[3, 1] * 1);
-                v.Z = (m.m[0, 2] * v.Z) + (m.m[1, 2] * v.Z) + (m.m[2, 2] * v.Z) + (m.m[3, 2] * 1);
+                v.Y = (m.m[0, 1] * x) + (m.m[1, 1] * y) + (m.m[2, 1] * z) + (m.m[3, 1] * 1);
+                v.Z = (m.m[0, 2] * x) + (m.m[1, 2] * y) + (m.m[2, 2] * z) + (m.m[3, 2] * 1);
             }
         }
 

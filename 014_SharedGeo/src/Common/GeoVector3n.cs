@@ -124,7 +124,7 @@ namespace Shared.Geo.Common
 
         public override bool Equals(object obj)
         {
-            return typeof(GeoVector3).IsAssignableFrom(obj.GetType()) &&
+            return obj is GeoVector3n &&
                    this.Equals((IVertexWithNormal)obj);
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
+using System.Runtime.Serialization;
 using Shared.Geo.Interfaces;
 using SlimMath;
 using Shared.Core.Common;
@@ -281,8 +282,8 @@ namespace Shared.Geo.Common {
 		}
 
 		/// <summary>
-		/// Setting one component keeps the other two model components, but only if the model form
-		/// was valid before. Otherwise they hold whatever the field had.
+		/// Setting one component keeps the other two model components, deriving the model form
+		/// first when only the geo form is held.
 		/// </summary>
 		public Single ModelX {
 			get {
@@ -293,6 +294,9 @@ namespace Shared.Geo.Common {
 				return m_vecModel.X;
 			}
 			set {
+				if (!m_bModelValid) {
+					TransformModel();
+				}
 				m_vecModel.X = value;
 				m_bModelValid = true;
 				m_bGeoValid = false;
@@ -308,6 +312,9 @@ namespace Shared.Geo.Common {
 				return m_vecModel.Y;
 			}
 			set {
+				if (!m_bModelValid) {
+					TransformModel();
+				}
 				m_vecModel.Y = value;
 				m_bModelValid = true;
 				m_bGeoValid = false;
@@ -323,6 +330,9 @@ namespace Shared.Geo.Common {
 				return m_vecModel.Z;
 			}
 			set {
+				if (!m_bModelValid) {
+					TransformModel();
+				}
 				m_vecModel.Z = value;
 				m_bModelValid = true;
 				m_bGeoValid = false;
@@ -423,6 +433,13 @@ namespace Shared.Geo.Common {
 			return Clone() as Location;
 		}
 
+		[OnSerializing]
+		private void OnSerializing(StreamingContext context) {
+			if (!m_bModelValid) {
+				TransformModel();
+			}
+		}
+
 		public bool Equals(Location other) {
 			if (ReferenceEquals(other, null)) {
 				return false;
@@ -449,9 +466,8 @@ namespace Shared.Geo.Common {
 
 		[SuppressMessage("Microsoft.Naming", "CA1720:IdentifiersShouldNotContainTypeNames", MessageId = "long")]
 		public override int GetHashCode() {
-			// Hashes the cached geo field without converting it, so a Location holding only its
-			// model form hashes its default geo value.
-			return m_vecGeo.GetHashCode();
+			// Hashes the geo form, converting it first when only the model form is held.
+			return Geo.GetHashCode();
 		}
 
 		/// <summary>

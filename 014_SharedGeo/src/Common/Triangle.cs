@@ -213,7 +213,7 @@ namespace Shared.Geo.Common
             IVertex vector = new GeoVector3(x, y, z);
             // Operand order matters: Cross(b, a) equals minus Cross(a, b), so swapping the
             // arguments reverses the normal.
-            IVertex vertex4 = Shared.Geo.Common.GeoVector3.Cross(new GeoVector3(x2, y2, z2), vector);
+            IVertex vertex4 = Shared.Geo.Common.GeoVector3.Cross(vector, new GeoVector3(x2, y2, z2));
             if (bNormalizes)
             {
                 // Normalize is called without using a return value, so it must change vertex4 in

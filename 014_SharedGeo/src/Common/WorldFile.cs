@@ -89,7 +89,7 @@ namespace Shared.Geo.Common
             WorldFile wf = null;
 
             // Fixed probe order: first-and-last letter plus 'w', then the last letter replaced by
-            // 'w', then 'w' appended, then the folder-level "wld" name. The first file that exists
+            // 'w', then 'w' appended, then the image name with ".wld". The first file that exists
             // wins.
             wf = TryGetWorldFile(texturePath, WorldFileExtension.FIRST_LAST_W);
             if (wf != null)
@@ -115,20 +115,23 @@ namespace Shared.Geo.Common
             int lastSeparetorIdx = texturePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
             string pathDir = texturePath.Substring(0, lastSeparetorIdx + 1);
             string fileNameFirstChar = texturePath.Substring(lastSeparetorIdx + 1, 1);
-            // The last character of the full path is used here, so for "map.png" the FIRST_LAST_W
-            // candidate is the directory plus "mgw".
+            // The FIRST_LAST_W candidate takes its letters from the image extension, so for
+            // "map.png" it is "map.pgw".
             string fileNameLastChar = texturePath.Substring(texturePath.Length - 1, 1);
 
             switch (extType)
             {
                 case WorldFileExtension.FIRST_LAST_W:
                     {
-                        string path = pathDir + fileNameFirstChar + fileNameLastChar + "w";
-                        if (File.Exists(path))
+                        if (System.IO.Path.GetExtension(texturePath).Length > 1)
                         {
-                            WorldFile wf = GetWorldFile_helper(path);
-                            m_LastWFExtUsage = WorldFileExtension.FIRST_LAST_W;
-                            return wf;
+                            string path = System.IO.Path.ChangeExtension(texturePath, GetWorldExtensionFromTexture(texturePath));
+                            if (File.Exists(path))
+                            {
+                                WorldFile wf = GetWorldFile_helper(path);
+                                m_LastWFExtUsage = WorldFileExtension.FIRST_LAST_W;
+                                return wf;
+                            }
                         }
                         break;
                     }
@@ -161,9 +164,9 @@ namespace Shared.Geo.Common
                     }
                 case WorldFileExtension.WLD:
                     {
-                        // Builds the directory path plus "wld" without a dot or base name, so this
-                        // candidate depends only on the folder.
-                        string path = pathDir + "wld";
+                        // The image's base name with the extension ".wld", so for "map.png" it is
+                        // "map.wld".
+                        string path = System.IO.Path.ChangeExtension(texturePath, ".wld");
                         if (File.Exists(path))
                         {
                             WorldFile wf = GetWorldFile_helper(path);
@@ -217,8 +220,8 @@ namespace Shared.Geo.Common
                 this.C = c;
                 this.d = System.Convert.ToDecimal(d);
                 this.D = d;
-                this.e = System.Convert.ToDecimal(e);
-                this.f = System.Convert.ToDecimal(f);
+                this.E = System.Convert.ToDecimal(e);
+                this.F = System.Convert.ToDecimal(f);
             }
             catch (Exception ex)
             {
@@ -236,8 +239,8 @@ namespace Shared.Geo.Common
                 this.C = c;
                 this.d = d;
                 this.D = (double)d;
-                this.e = e;
-                this.f = f;
+                this.E = e;
+                this.F = f;
             }
             catch (Exception ex)
             {

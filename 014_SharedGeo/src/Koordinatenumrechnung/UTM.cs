@@ -174,9 +174,9 @@ namespace Shared.Geo.Koordinatenumrechnung
                 East = y + 500000.0D;
             else if (_eastWertStellen == 7)
             {
-                // Seven-digit East keeps only the second digit of the zone, so zone 32 adds
+                // Seven-digit East keeps only the last digit of the zone, so zone 32 adds
                 // 2,000,000 and 512345 becomes 2512345.
-                East = y + 500000.0D + int.Parse(W.ToString()[1].ToString()) * Math.Pow(10, 6);
+                East = y + 500000.0D + ((int)W % 10) * Math.Pow(10, 6);
             }
             else
             {

@@ -287,7 +287,7 @@ namespace PanoramaFlatten
 					{
 						outputWidth,
 						outputHeight,
-						horizontalDegree,
+						horizontalDegree.ToString(new System.Globalization.CultureInfo("en-US", false)),
 						format
 					});
 

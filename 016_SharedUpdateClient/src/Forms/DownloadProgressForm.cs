@@ -68,10 +68,11 @@ namespace Shared.UpdateClient.Forms
                             do
                             {
                                 // Read may return fewer bytes than the buffer holds; only the
-                                // count it returns is copied and written. A zero-byte read before
-                                // ContentLength is reached adds nothing, so the loop does not end
-                                // on its own.
+                                // count it returns is copied and written. A zero-byte read marks
+                                // the end of the stream and ends the loop.
                                 long iByteReaded = str.Read(byBuffer, 0, byBuffer.Length);
+                                if (iByteReaded == 0)
+                                    break;
                                 byte[] byBufferToWrite = new byte[iByteReaded];
                                 Array.Copy(byBuffer, byBufferToWrite, iByteReaded);
                                 fs.Write(byBufferToWrite, 0, byBufferToWrite.Length);
@@ -82,7 +83,10 @@ namespace Shared.UpdateClient.Forms
                                 // bytes gives 3 and shows as "3MB".
                                 float fPercentage = (iDownloadedBytes / 1024f / 1024f);
                                 OnDownloadProgressChanged(fPercentage);
-                            } while (iDownloadedBytes < iFileSize);
+                            } while (iFileSize < 0 || iDownloadedBytes < iFileSize);
+
+                            if (iFileSize > 0 && iDownloadedBytes < iFileSize)
+                                throw new Exception(Resources.strDownloadHasFailed);
 
                         }
                     }
@@ -142,6 +146,7 @@ namespace Shared.UpdateClient.Forms
 			catch (Exception ex)
 			{
 				TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
+				DialogResult = DialogResult.Cancel;
 			}
 		}
 		#endregion

@@ -84,6 +84,36 @@ namespace Program.Tests.SharedUpdateClient
         }
 
         [Fact]
+        public void AnInstallerSentWithoutLengthArrivesWhole()
+        {
+            // The fallback download from a server that sends no Content-Length (chunked).
+            int iPort = FreePort();
+            var chunked = new HttpListener();
+            chunked.Prefixes.Add("http://127.0.0.1:" + iPort + "/");
+            chunked.Start();
+            ThreadPool.QueueUserWorkItem(_ =>
+            {
+                try
+                {
+                    HttpListenerContext context = chunked.GetContext();
+                    context.Response.SendChunked = true;
+                    context.Response.OutputStream.Write(_arrInstaller, 0, _arrInstaller.Length);
+                    context.Response.Close();
+                }
+                catch (Exception) { } // closed unasked
+            });
+            string strFile = Path.Combine(_strDir, "chunked.exe");
+            using (var dlg = new DownloadProgressForm("http://127.0.0.1:" + iPort + "/download/setup.exe"))
+            {
+                typeof(DownloadProgressForm).GetProperty("Filename").SetValue(dlg, strFile);
+                typeof(DownloadProgressForm).GetMethod("DownloadingThreadProcedure", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, null);
+                Assert.Equal(DialogResult.OK, dlg.DialogResult);
+            }
+            chunked.Close();
+            Assert.Equal(_arrInstaller, File.ReadAllBytes(strFile));
+        }
+
+        [Fact]
         public void AServerAnsweringGarbageIsReportedAsAnError()
         {
             int iPort = FreePort();

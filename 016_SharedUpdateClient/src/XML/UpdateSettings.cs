@@ -52,7 +52,7 @@ namespace Shared.UpdateClient.XML
 					if (Path.GetFileName(Path.GetDirectoryName(UpdateSettings.SettingsFilename)) != strProduct)
 					{
 						// product changed
-						UpdateSettings.SettingsFilename = Path.Combine(Path.GetDirectoryName(Paths.UserSettingsPath + "CityGMLInfo2.uxi"), Path.GetFileName(UpdateSettings.SettingsFilename));
+						UpdateSettings.SettingsFilename = Path.Combine(Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(Paths.UserSettingsPath + "CityGMLInfo2.uxi")), strProduct), Path.GetFileName(UpdateSettings.SettingsFilename));
 					}
 
 					// A missing, unreadable or malformed file throws here, and the catch falls

@@ -175,6 +175,7 @@ namespace ThreeDeePdfWriter
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MemoryStream Close()
         {
+            Writer.CloseStream = false;
             Doc.Close();
             Writer.Close();
             return Ms;

@@ -245,13 +245,13 @@ namespace ThreeDeePdfWriter.Tmp3D
                     if (bExportGeoOffset)
                     {
                         // The Geo Orientation isn't set, but we want to set the geo offset.
-                        writer.Write(-(v.Position.X + model.GeoReference.X));
+                        writer.Write(-Convert.ToSingle(v.Position.X + model.GeoReference.X));
 
                         //Z is up for PDF, Z is North in KMZ
-                        writer.Write((v.Position.Z + model.GeoReference.Z));
+                        writer.Write(Convert.ToSingle(v.Position.Z + model.GeoReference.Z));
 
                         //Y is up for KMZs
-                        writer.Write((v.Position.Y + model.GeoReference.Y));
+                        writer.Write(Convert.ToSingle(v.Position.Y + model.GeoReference.Y));
                     }
                     else
                     {
@@ -264,9 +264,15 @@ namespace ThreeDeePdfWriter.Tmp3D
             foreach (V vert in g.Vertices)
             {
                 VertexPositionNormalTexture v = vert;
-                // Normals always get the same axis change as unoriented positions, whatever the
-                // geo flags say.
-                writer.Write(-v.Normal.X); writer.Write(v.Normal.Z); writer.Write(v.Normal.Y);
+                // Normals get the same axis change as the positions.
+                if (bExportGeoOrientation)
+                {
+                    writer.Write(v.Normal.X); writer.Write(v.Normal.Y); writer.Write(v.Normal.Z);
+                }
+                else
+                {
+                    writer.Write(-v.Normal.X); writer.Write(v.Normal.Z); writer.Write(v.Normal.Y);
+                }
             }
 
             // Write out UVs.
@@ -509,15 +515,15 @@ namespace ThreeDeePdfWriter.Tmp3D
                                     System.Globalization.CultureInfo.InvariantCulture);
                                 double z = Convert.ToDouble(splitArray[2],
                                     System.Globalization.CultureInfo.InvariantCulture);
-                                // Red is fixed at 1 and the last three columns fill green, blue
-                                // and alpha, each scaled from 0 to 255 into 0 to 1.
-                                float r = 1.0f;
-                                float g = (Convert.ToInt32(splitArray[3],
+                                // The last three columns fill red, green and blue, each scaled
+                                // from 0 to 255 into 0 to 1; alpha is fixed at 1.
+                                float r = (Convert.ToInt32(splitArray[3],
                                     System.Globalization.CultureInfo.InvariantCulture))/255.0f;
-                                float b = (Convert.ToInt32(splitArray[4],
+                                float g = (Convert.ToInt32(splitArray[4],
                                     System.Globalization.CultureInfo.InvariantCulture))/255.0f;
-                                float a = (Convert.ToInt32(splitArray[5],
+                                float b = (Convert.ToInt32(splitArray[5],
                                     System.Globalization.CultureInfo.InvariantCulture))/255.0f;
+                                float a = 1.0f;
                                 
                                 // The offset is subtracted in double before narrowing so large
                                 // survey coordinates keep their precision in float.

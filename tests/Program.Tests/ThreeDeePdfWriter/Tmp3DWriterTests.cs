@@ -41,5 +41,25 @@ namespace Program.Tests.ThreeDeePdfWriter
             using (var reader = new BinaryReader(File.OpenRead(writer.MaterialsFilename)))
                 Assert.Equal(1, reader.ReadInt32());
         }
+
+        [Fact]
+        public void GeoOffsetPositionsAreWrittenAsFloats()
+        {
+            var model = new TexturedModel { GeoReference = new SlimMath.Vector3d(10, 20, 30) };
+            var group = new Group(0, new Dictionary<string, string>());
+            group.Vertices.Add(new VertexPositionNormalTexture(new Vector3(1, 2, 3), new Vector3(), new Vector2(0, 0)));
+            model.Groups.Add(group);
+
+            var writer = new Tmp3DWriter();
+            writer.Write(model, _strDir, false, true, false, 90, false, false, true);
+
+            using (var reader = new BinaryReader(File.OpenRead(writer.ObjectsFilename)))
+            {
+                reader.ReadInt32(); reader.ReadString(); reader.ReadByte();
+                Assert.Equal(1, reader.ReadInt32());
+                // without geo orientation X is negated and Y and Z are swapped
+                Assert.Equal(new[] { -11f, 33f, 22f }, new[] { reader.ReadSingle(), reader.ReadSingle(), reader.ReadSingle() });
+            }
+        }
     }
 }

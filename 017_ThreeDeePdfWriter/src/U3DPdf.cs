@@ -289,8 +289,8 @@ namespace ThreeDeePdfWriter
 
                                 // i + added is the output position the next input page would take.
                                 // Example: a key of 2 goes in after two pages have been written.
-                                // At most one U3D page is inserted per input page, so a
-                                // consecutive key like 3 waits for the next pass.
+                                // After an insertion the same input page is checked again, so a
+                                // consecutive key like 3 goes in right after key 2.
                                 if (i + added == firstPage)
                                 {
                                     var u3DPanoramaPage = _u3DPages[firstPage];
@@ -311,6 +311,8 @@ namespace ThreeDeePdfWriter
                                         // Removing the entry leaves only the pages not yet written
                                         // for the trailing loop below.
                                         _u3DPages.Remove(firstPage);
+                                        i--;
+                                        continue;
                                     }
                                 }
 
@@ -334,6 +336,36 @@ namespace ThreeDeePdfWriter
                                 }
                             }
 
+
+                            if (string.IsNullOrEmpty(_strTitle) == false)
+                            {
+                                document.AddTitle(_strTitle);
+                            }
+
+                            if (string.IsNullOrEmpty(_strAuthor) == false)
+                            {
+                                document.AddAuthor(_strAuthor);
+                            }
+
+                            if (string.IsNullOrEmpty(_strCreator) == false)
+                            {
+                                document.AddCreator(_strCreator);
+                                document.AddProducer();
+                            }
+
+                            if (string.IsNullOrEmpty(_strSubject) == false)
+                            {
+                                document.AddSubject(_strSubject);
+                            }
+
+                            if (string.IsNullOrEmpty(_strKeywords) == false)
+                            {
+                                document.AddKeywords(_strKeywords);
+                            }
+
+                            writer.ExtraCatalog.Put(PdfName.Lang, new PdfString(CultureInfo.CurrentUICulture.DisplayName));
+
+                            document.AddCreationDate();
 
                             document.Close();
                             reader.Close();

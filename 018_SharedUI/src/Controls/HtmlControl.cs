@@ -20,12 +20,13 @@ namespace Shared.UI.Controls
                 set
                 {
                     _bEnable = value;
+                    base.Enabled = value;
                 }
             }
             public MyWebBrower()
             {
-                // The flag starts from the base value at construction. Later changes are only
-                // stored here.
+                // The flag starts from the base value at construction. Later changes are stored
+                // here and passed on to the base control.
                 _bEnable = base.Enabled;
             }
             public bool InvokeRequired

@@ -146,8 +146,8 @@ namespace Shared.UI.Forms
 		/// </summary>
 		public Thread ClosingThread
 		{
-			// OnClosing aborts this thread if it is still alive when the form closes, so the
-			// thread doing the work must expect a ThreadAbortException.
+			// OnClosing aborts this thread if it is still alive when the user closes the form, so
+			// the thread doing the work must expect a ThreadAbortException.
 			get{ return threadToClose;}
 			set{ threadToClose=value;}
 		}
@@ -267,7 +267,7 @@ namespace Shared.UI.Forms
 				IsClosed = true;
 				if(null!=ClosingThread)
 				{
-					if(ClosingThread.IsAlive)
+					if(ClosingThread.IsAlive && !bClosedExternal)
 					{
 						// The worker is stopped before DialogResult is set, so a user close also
 						// ends the work it was showing.

@@ -68,6 +68,26 @@ namespace Program.Tests.SharedUI
                 Assert.Equal(DialogResult.Abort, form.ShowDialog(null));
             }
         }
+
+        [Fact]
+        public void ProgressDialogClosedByItsWorkerLetsTheWorkerFinish()
+        {
+            bool bFinished = false;
+            using (var form = new ProgressForm("Working", ProgressBarStyle.Continuous, 0, 10))
+            {
+                form.ClosingThread = new Thread(() =>
+                {
+                    form.CloseFromThread();
+                    Thread.Sleep(500);
+                    bFinished = true;
+                });
+                form.Shown += (s, e) => form.ClosingThread.Start();
+                Thread worker = form.ClosingThread;
+                Assert.Equal(DialogResult.OK, form.ShowDialog(null));
+                worker.Join(5000);
+            }
+            Assert.True(bFinished);
+        }
     
 
         [Fact]

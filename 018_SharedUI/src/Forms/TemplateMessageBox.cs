@@ -155,7 +155,7 @@ namespace Shared.UI.Forms
 				icon = SystemIcons.Information;
 			}
 			TemplateMessageBox box;
-			if (FireFoxMode)
+			if (FireFoxMode && !(owner is Control && ((Control)owner).InvokeRequired))
 			{
 				box = new TemplateMessageBox(owner, strTitle, strDescription, icon, buttons, delOnClosed, arrButtonsText, false, bAutoTextSize, ex);
 				// In FireFoxMode a box equal to the one still open (same auto-size flag, buttons,

@@ -79,7 +79,7 @@ namespace Shared.UI.Forms
 			var p = _sender.PointToScreen(Point.Empty);
 
 			var tp  = _textBox.PointToScreen(Point.Empty);
-			var dlp = PointToScreen(Point.Empty);
+			var dlp = Location;
 
 			// Places the dialog so its text box lies exactly over the sender, by offsetting the
 			// form's screen origin by the text box's offset inside the form.

@@ -352,6 +352,9 @@ namespace AlvoZo.NET
             delObjectContextMenuRequested = OnObjectContextMenuRequested;
             SetObjectContextMenuRequestedCallback(delObjectContextMenuRequested);
 
+            delApplicationContextMenuRequested = OnApplicationContextMenuRequested;
+            SetApplicationContextMenuRequestedCallback(delApplicationContextMenuRequested);
+
             delError = OnError;
             SetErrorCallback(delError);
 

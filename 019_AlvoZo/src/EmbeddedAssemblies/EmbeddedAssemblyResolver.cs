@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
@@ -104,8 +105,9 @@ namespace EmbeddedAssemblies
                                 {
                                     string path = Path.Combine(Path.GetTempPath(), name);
                                     string text4 = Path.Combine(path, text3 + "fb9a8633-e116-4902-a6e1-aaeecdb5e5c9");
-                                    // An existing temp file is reused and never rewritten.
-                                    if (!File.Exists(text4))
+                                    // An existing temp file is reused only when it matches the
+                                    // embedded bytes; otherwise it is rewritten.
+                                    if (!File.Exists(text4) || !File.ReadAllBytes(text4).SequenceEqual(array))
                                     {
                                         Directory.CreateDirectory(Path.GetDirectoryName(text4));
                                         FileStream fileStream = new FileStream(text4, FileMode.Create, FileAccess.Write);

@@ -215,38 +215,7 @@ namespace ThreeDeePdfWriter
                             }
                         }
 
-                        if (string.IsNullOrEmpty(_strTitle) == false)
-                        {
-                            document.AddTitle(_strTitle);
-                        }
-
-                        if (string.IsNullOrEmpty(_strAuthor) == false)
-                        {
-                            document.AddAuthor(_strAuthor);
-                        }
-
-                        if (string.IsNullOrEmpty(_strCreator) == false)
-                        {
-                            document.AddCreator(_strCreator);
-                            // A producer entry is written only when a creator is set.
-                            document.AddProducer();
-                        }
-
-                        if (string.IsNullOrEmpty(_strSubject) == false)
-                        {
-                            document.AddSubject(_strSubject);
-                        }
-
-                        if (string.IsNullOrEmpty(_strKeywords) == false)
-                        {
-                            document.AddKeywords(_strKeywords);
-                        }
-
-                        // language
-                        writer.ExtraCatalog.Put(PdfName.Lang, new PdfString(CultureInfo.CurrentUICulture.DisplayName));
-
-
-                        document.AddCreationDate();
+                        WriteMetaInformation(document, writer);
 
                         // The document is closed before the writer so the content and info
                         // dictionary are flushed first.
@@ -255,6 +224,46 @@ namespace ThreeDeePdfWriter
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Writes the meta information set by AddMetaInformation, the language and the creation
+        /// date into the document; empty values are left out.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void WriteMetaInformation(Document document, PdfCopy writer)
+        {
+            if (string.IsNullOrEmpty(_strTitle) == false)
+            {
+                document.AddTitle(_strTitle);
+            }
+
+            if (string.IsNullOrEmpty(_strAuthor) == false)
+            {
+                document.AddAuthor(_strAuthor);
+            }
+
+            if (string.IsNullOrEmpty(_strCreator) == false)
+            {
+                document.AddCreator(_strCreator);
+                // A producer entry is written only when a creator is set.
+                document.AddProducer();
+            }
+
+            if (string.IsNullOrEmpty(_strSubject) == false)
+            {
+                document.AddSubject(_strSubject);
+            }
+
+            if (string.IsNullOrEmpty(_strKeywords) == false)
+            {
+                document.AddKeywords(_strKeywords);
+            }
+
+            // language
+            writer.ExtraCatalog.Put(PdfName.Lang, new PdfString(CultureInfo.CurrentUICulture.DisplayName));
+
+            document.AddCreationDate();
         }
 
         /// <summary>
@@ -337,35 +346,7 @@ namespace ThreeDeePdfWriter
                             }
 
 
-                            if (string.IsNullOrEmpty(_strTitle) == false)
-                            {
-                                document.AddTitle(_strTitle);
-                            }
-
-                            if (string.IsNullOrEmpty(_strAuthor) == false)
-                            {
-                                document.AddAuthor(_strAuthor);
-                            }
-
-                            if (string.IsNullOrEmpty(_strCreator) == false)
-                            {
-                                document.AddCreator(_strCreator);
-                                document.AddProducer();
-                            }
-
-                            if (string.IsNullOrEmpty(_strSubject) == false)
-                            {
-                                document.AddSubject(_strSubject);
-                            }
-
-                            if (string.IsNullOrEmpty(_strKeywords) == false)
-                            {
-                                document.AddKeywords(_strKeywords);
-                            }
-
-                            writer.ExtraCatalog.Put(PdfName.Lang, new PdfString(CultureInfo.CurrentUICulture.DisplayName));
-
-                            document.AddCreationDate();
+                            WriteMetaInformation(document, writer);
 
                             document.Close();
                             reader.Close();

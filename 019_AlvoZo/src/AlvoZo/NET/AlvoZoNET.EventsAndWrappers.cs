@@ -29,7 +29,7 @@ namespace AlvoZo.NET
         {
             // Copying the event into a local first means a subscriber removed on another thread
             // between the null check and the loop cannot cause a null dereference.
-            SimpleVoidCallback eventHandler = az;
+            SimpleVoidCallback eventHandler = streamingStarted;
 
             if (eventHandler != null)
             {

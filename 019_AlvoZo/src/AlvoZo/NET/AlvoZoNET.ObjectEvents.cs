@@ -15,13 +15,13 @@ namespace AlvoZo.NET
         }
 
         /// <summary>
-        /// Subscribing and unsubscribing combine into the aj field, which
+        /// Subscribing and unsubscribing combine into the measurementDraggingStopped field, which
         /// OnMeasurementDraggingStopped reads to dispatch.
         /// </summary>
         public static event IntStringCallback MeasurementDraggingStopped
         {
-            add { aj += value; }
-            remove { aj -= value; }
+            add { measurementDraggingStopped += value; }
+            remove { measurementDraggingStopped -= value; }
         }
 
         /// <summary>
@@ -32,7 +32,7 @@ namespace AlvoZo.NET
         {
             // With no subscribers the category query is skipped entirely, so the native side is
             // only asked for the category when someone will receive it.
-            if (aj != null)
+            if (measurementDraggingStopped != null)
             {
                 try
                 {
@@ -44,7 +44,7 @@ namespace AlvoZo.NET
 
                     // GetInvocationList takes a snapshot. Handlers added or removed while this
                     // loop runs take effect only from the next notification.
-                    Delegate[] Delegates = aj.GetInvocationList();
+                    Delegate[] Delegates = measurementDraggingStopped.GetInvocationList();
                     foreach (Delegate d in Delegates)
                     {
                         try
@@ -76,14 +76,14 @@ namespace AlvoZo.NET
 
         public static event IntStringCallback ObjectEditStarted
         {
-            add { ak += value; }
-            remove { ak -= value; }
+            add { objectEditStarted += value; }
+            remove { objectEditStarted -= value; }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void OnObjectEditStarted(int iIndex)
         {
-            if (ak != null)
+            if (objectEditStarted != null)
             {
                 try
                 {
@@ -93,7 +93,7 @@ namespace AlvoZo.NET
                     // and selected notifications.
                     GetLastObjectCategory(sbCat);
 
-                    Delegate[] Delegates = ak.GetInvocationList();
+                    Delegate[] Delegates = objectEditStarted.GetInvocationList();
                     foreach (Delegate d in Delegates)
                     {
                         try
@@ -124,14 +124,14 @@ namespace AlvoZo.NET
         /// </summary>
         public static event IntStringCallback ObjectEditStopped
         {
-            add { al += value; }
-            remove { al -= value; }
+            add { objectEditStopped += value; }
+            remove { objectEditStopped -= value; }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void OnObjectEditStopped(int iIndex)
         {
-            if (al != null)
+            if (objectEditStopped != null)
             {
                 try
                 {
@@ -139,7 +139,7 @@ namespace AlvoZo.NET
                     StringBuilder sbCat = new StringBuilder(256);
                     GetLastObjectCategory(sbCat);
 
-                    Delegate[] Delegates = al.GetInvocationList();
+                    Delegate[] Delegates = objectEditStopped.GetInvocationList();
                     foreach (Delegate d in Delegates)
                     {
                         try
@@ -164,18 +164,18 @@ namespace AlvoZo.NET
 
 
         /// <summary>
-        /// The pattern matches ObjectEditStarted, with subscribers stored in am.
+        /// The pattern matches ObjectEditStarted, with subscribers stored in objectUpdated.
         /// </summary>
         public static event IntStringCallback ObjectUpdated
         {
-            add { am += value; }
-            remove { am -= value; }
+            add { objectUpdated += value; }
+            remove { objectUpdated -= value; }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void OnObjectUpdated(int iIndex)
         {
-            if (am != null)
+            if (objectUpdated != null)
             {
                 try
                 {
@@ -183,7 +183,7 @@ namespace AlvoZo.NET
                     StringBuilder sbCat = new StringBuilder(256);
                     GetLastObjectCategory(sbCat);
 
-                    Delegate[] Delegates = am.GetInvocationList();
+                    Delegate[] Delegates = objectUpdated.GetInvocationList();
                     foreach (Delegate d in Delegates)
                     {
                         try
@@ -211,14 +211,14 @@ namespace AlvoZo.NET
         //Event Creation
         public static event EntititySelectedCallback ObjectSelected
         {
-            add { an += value; }
-            remove { an -= value; }
+            add { objectSelected += value; }
+            remove { objectSelected -= value; }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void OnObjectSelected(int iIndex, int iState)
         {
-            if (an != null)
+            if (objectSelected != null)
             {
                 try
                 {
@@ -226,7 +226,7 @@ namespace AlvoZo.NET
                     StringBuilder sbCat = new StringBuilder(256);
                     GetLastObjectCategory(sbCat);
 
-                    Delegate[] Delegates = an.GetInvocationList();
+                    Delegate[] Delegates = objectSelected.GetInvocationList();
                     foreach (Delegate d in Delegates)
                     {
                         try
@@ -255,14 +255,14 @@ namespace AlvoZo.NET
 
         public static event FeatureSelectedCallback FeatureSelected
         {
-            add { ao += value; }
-            remove { ao -= value; }
+            add { featureSelected += value; }
+            remove { featureSelected -= value; }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static void OnFeatureSelected(int iLayerIndex)
         {
-            if (ao != null)
+            if (featureSelected != null)
             {
                 try
                 {
@@ -275,7 +275,7 @@ namespace AlvoZo.NET
                     // a builder. It is passed to subscribers as the fourth argument.
                     int nId = GetSelectedFeature(sbId, sbCat, sbAct);
 
-                    Delegate[] Delegates = ao.GetInvocationList();
+                    Delegate[] Delegates = featureSelected.GetInvocationList();
                     foreach (Delegate d in Delegates)
                     {
                         try
@@ -301,14 +301,14 @@ namespace AlvoZo.NET
 
         public static event FeatureDoubleClickCallback FeatureDoubleClick
         {
-            add { ap += value; }
-            remove { ap -= value; }
+            add { featureDoubleClick += value; }
+            remove { featureDoubleClick -= value; }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static void OnFeatureDoubleClick(int iLayerIndex)
         {
-            if (ap != null)
+            if (featureDoubleClick != null)
             {
                 try
                 {
@@ -319,7 +319,7 @@ namespace AlvoZo.NET
                     // Subscribers get only the three strings and the layer index.
                     GetDoubleClickedFeature(sbId, sbCat, sbAct);
 
-                    Delegate[] Delegates = ap.GetInvocationList();
+                    Delegate[] Delegates = featureDoubleClick.GetInvocationList();
                     foreach (Delegate d in Delegates)
                     {
                         try
@@ -346,14 +346,14 @@ namespace AlvoZo.NET
 
         public static event FeatureLayerCreatedCallback FeatureLayerCreated
         {
-            add { aq += value; }
-            remove { aq -= value; }
+            add { featureLayerCreated += value; }
+            remove { featureLayerCreated -= value; }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static void OnFeatureLayerCreated(int iParam)
         {
-            if (aq != null)
+            if (featureLayerCreated != null)
             {
                 try
                 {
@@ -366,7 +366,7 @@ namespace AlvoZo.NET
                     // appended last.
                     GetCreatedFeatureLayer(sbId, sbCat, sbAct);
 
-                    Delegate[] Delegates = aq.GetInvocationList();
+                    Delegate[] Delegates = featureLayerCreated.GetInvocationList();
                     foreach (Delegate d in Delegates)
                     {
                         try
@@ -396,14 +396,14 @@ namespace AlvoZo.NET
 
         public static event FeatureLayerCreationFailedCallback FeatureLayerCreationFailed
         {
-            add { ar += value; }
-            remove { ar -= value; }
+            add { featureLayerCreationFailed += value; }
+            remove { featureLayerCreationFailed -= value; }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static void OnFeatureLayerCreationFailed()
         {
-            if (ar != null)
+            if (featureLayerCreationFailed != null)
             {
                 try
                 {
@@ -414,7 +414,7 @@ namespace AlvoZo.NET
                     // the failure notification carries whatever that query reports.
                     GetCreatedFeatureLayer(sbId, sbCat, sbAct);
 
-                    Delegate[] Delegates = ar.GetInvocationList();
+                    Delegate[] Delegates = featureLayerCreationFailed.GetInvocationList();
                     foreach (Delegate d in Delegates)
                     {
                         try
@@ -440,18 +440,18 @@ namespace AlvoZo.NET
 
         public static event SimpleVoidCallback FeatureLayerRetrievalDone
         {
-            add { at += value; }
-            remove { at -= value; }
+            add { featureLayerRetrievalDone += value; }
+            remove { featureLayerRetrievalDone -= value; }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static void OnFeatureLayerRetrievalDone()
         {
-            if (at != null)
+            if (featureLayerRetrievalDone != null)
             {
                 try
                 {
-                    Delegate[] Delegates = at.GetInvocationList();
+                    Delegate[] Delegates = featureLayerRetrievalDone.GetInvocationList();
                     foreach (Delegate d in Delegates)
                     {
                         try
@@ -477,24 +477,24 @@ namespace AlvoZo.NET
 
         public static event SimpleVoidCallback FeatureLayersUpdated
         {
-            add { au += value; }
-            remove { au -= value; }
+            add { featureLayersUpdated += value; }
+            remove { featureLayersUpdated -= value; }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static void OnFeatureLayersUpdated()
         {
-            if (au != null)
+            if (featureLayersUpdated != null)
             {
                 try
                 {
-                    Delegate[] Delegates = au.GetInvocationList();
+                    Delegate[] Delegates = featureLayersUpdated.GetInvocationList();
                     foreach (Delegate d in Delegates)
                     {
                         try
                         {
                             // This has the same parameterless dispatch as
-                            // FeatureLayerRetrievalDone, with subscribers stored in au.
+                            // FeatureLayerRetrievalDone, with subscribers stored in featureLayersUpdated.
                             d.DynamicInvoke(new object[] { });
                         }
                         catch (Exception e)
@@ -513,18 +513,18 @@ namespace AlvoZo.NET
 
         public static event ExportDoneCallback ExportDone
         {
-            add { av += value; }
-            remove { av -= value; }
+            add { exportDone += value; }
+            remove { exportDone -= value; }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static void OnExportDone(int iDone, int iFailed, int iTotal, double dOffsetX, double dOffsetY, double dOffsetZ)
         {
-            if (av != null)
+            if (exportDone != null)
             {
                 try
                 {
-                    Delegate[] Delegates = av.GetInvocationList();
+                    Delegate[] Delegates = exportDone.GetInvocationList();
                     foreach (Delegate d in Delegates)
                     {
                         try
@@ -549,18 +549,18 @@ namespace AlvoZo.NET
 
         public static event ExportProgressCallback ExportProgress
         {
-            add { aw += value; }
-            remove { aw -= value; }
+            add { exportProgress += value; }
+            remove { exportProgress -= value; }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static void OnExportProgress(int iDone, int iFailed, int iTotal, int iStage)
         {
-            if (aw != null)
+            if (exportProgress != null)
             {
                 try
                 {
-                    Delegate[] Delegates = aw.GetInvocationList();
+                    Delegate[] Delegates = exportProgress.GetInvocationList();
                     foreach (Delegate d in Delegates)
                     {
                         try
@@ -586,18 +586,18 @@ namespace AlvoZo.NET
 
         public static event SimpleFloatCallback CollisionProgress
         {
-            add { ax += value; }
-            remove { ax -= value; }
+            add { collisionProgress += value; }
+            remove { collisionProgress -= value; }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static void OnCollisionProgress(float fProgress)
         {
-            if (ax != null)
+            if (collisionProgress != null)
             {
                 try
                 {
-                    Delegate[] Delegates = ax.GetInvocationList();
+                    Delegate[] Delegates = collisionProgress.GetInvocationList();
                     foreach (Delegate d in Delegates)
                     {
                         try
@@ -622,18 +622,18 @@ namespace AlvoZo.NET
 
         public static event SimpleBoolCallback CollisionDone
         {
-            add { ay += value; }
-            remove { ay -= value; }
+            add { collisionDone += value; }
+            remove { collisionDone -= value; }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static void OnCollisionDone(int bRes)
         {
-            if (ay != null)
+            if (collisionDone != null)
             {
                 try
                 {
-                    Delegate[] Delegates = ay.GetInvocationList();
+                    Delegate[] Delegates = collisionDone.GetInvocationList();
                     foreach (Delegate d in Delegates)
                     {
                         try
@@ -668,12 +668,12 @@ namespace AlvoZo.NET
 
 
         /// <summary>
-        /// Subscribing and unsubscribing combine into the az field.
+        /// Subscribing and unsubscribing combine into the streamingStarted field.
         /// </summary>
         public static event SimpleVoidCallback StreamingStarted
         {
-            add { az += value; }
-            remove { az -= value; }
+            add { streamingStarted += value; }
+            remove { streamingStarted -= value; }
         }
         
     }

@@ -2078,26 +2078,26 @@ namespace AlvoZo.NET
 		private static EntititySelectedCallback ah = default(EntititySelectedCallback);
 		private static MeasurementDraggingStartedCallback ai = default(MeasurementDraggingStartedCallback);
 		
-		private static IntStringCallback aj = default(IntStringCallback);
-		private static IntStringCallback ak = default(IntStringCallback);
-		private static IntStringCallback al = default(IntStringCallback);
-		private static IntStringCallback am = default(IntStringCallback);
+		private static IntStringCallback measurementDraggingStopped = default(IntStringCallback);
+		private static IntStringCallback objectEditStarted = default(IntStringCallback);
+		private static IntStringCallback objectEditStopped = default(IntStringCallback);
+		private static IntStringCallback objectUpdated = default(IntStringCallback);
 		
-		private static EntititySelectedCallback an = default(EntititySelectedCallback);
-		private static FeatureSelectedCallback ao = default(FeatureSelectedCallback);
-		private static FeatureDoubleClickCallback ap = default(FeatureDoubleClickCallback);
-		private static FeatureLayerCreatedCallback aq = default(FeatureLayerCreatedCallback);
-		private static FeatureLayerCreationFailedCallback ar = default(FeatureLayerCreationFailedCallback);
-		private static SimpleVoidCallback at = default(SimpleVoidCallback);
-		private static SimpleVoidCallback au = default(SimpleVoidCallback);
+		private static EntititySelectedCallback objectSelected = default(EntititySelectedCallback);
+		private static FeatureSelectedCallback featureSelected = default(FeatureSelectedCallback);
+		private static FeatureDoubleClickCallback featureDoubleClick = default(FeatureDoubleClickCallback);
+		private static FeatureLayerCreatedCallback featureLayerCreated = default(FeatureLayerCreatedCallback);
+		private static FeatureLayerCreationFailedCallback featureLayerCreationFailed = default(FeatureLayerCreationFailedCallback);
+		private static SimpleVoidCallback featureLayerRetrievalDone = default(SimpleVoidCallback);
+		private static SimpleVoidCallback featureLayersUpdated = default(SimpleVoidCallback);
 		
-		private static ExportDoneCallback av = default(ExportDoneCallback);
-		private static ExportProgressCallback aw = default(ExportProgressCallback);
+		private static ExportDoneCallback exportDone = default(ExportDoneCallback);
+		private static ExportProgressCallback exportProgress = default(ExportProgressCallback);
 		
-		private static SimpleFloatCallback ax = default(SimpleFloatCallback);
-		private static SimpleBoolCallback ay = default(SimpleBoolCallback);
+		private static SimpleFloatCallback collisionProgress = default(SimpleFloatCallback);
+		private static SimpleBoolCallback collisionDone = default(SimpleBoolCallback);
 		
-		private static SimpleVoidCallback az = default(SimpleVoidCallback);
+		private static SimpleVoidCallback streamingStarted = default(SimpleVoidCallback);
 		private static SimpleVoidCallback ba = default(SimpleVoidCallback);
 		
 		private static SimpleVoidCallback bb = default(SimpleVoidCallback);

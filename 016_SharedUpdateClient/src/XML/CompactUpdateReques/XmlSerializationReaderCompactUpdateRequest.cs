@@ -62,10 +62,10 @@ namespace Shared.UpdateClient.XML.CompactUpdateReques
 			}
 			// xsi:type is read only when checkType is set, which is true for the top-level call.
 			global::System.Xml.XmlQualifiedName xsiType = checkType ? GetXsiType() : null;
-			bool flag = false;
+			bool isNull = false;
 			if (isNullable)
 			{
-				flag = ReadNull();
+				isNull = ReadNull();
 			}
 			if (checkType && !(xsiType == null))
 			{
@@ -77,14 +77,14 @@ namespace Shared.UpdateClient.XML.CompactUpdateReques
 				}
 			}
 			// The element was nil, so null is returned before any attribute or child is read.
-			if (flag)
+			if (isNull)
 			{
 				return null;
 			}
 			result = new CompactUpdateRequest();
 			// One flag per child, so a repeated child is not taken twice; the repeat goes to
 			// UnknownNode.
-			bool[] array = new bool[4];
+			bool[] paramsRead = new bool[4];
 			while (base.Reader.MoveToNextAttribute())
 			{
 				// Namespace declarations are allowed; every other attribute goes to UnknownNode.
@@ -104,33 +104,33 @@ namespace Shared.UpdateClient.XML.CompactUpdateReques
 			base.Reader.MoveToContent();
 			int state = 0;
 			// ReaderCount and CheckReaderCount stop the loop if the reader stops moving forward.
-			int num = ReaderCount;
+			int readerCount = ReaderCount;
 			while (base.Reader.NodeType != global::System.Xml.XmlNodeType.EndElement && base.Reader.NodeType != global::System.Xml.XmlNodeType.None)
 			{
 				if (base.Reader.NodeType == global::System.Xml.XmlNodeType.Element)
 				{
 					// Children are matched by name, not position, so they can arrive in any order.
-					if (!array[0] && (object)base.Reader.LocalName == (object)id4_UUID && (object)base.Reader.NamespaceURI == (object)id2_Item)
+					if (!paramsRead[0] && (object)base.Reader.LocalName == (object)id4_UUID && (object)base.Reader.NamespaceURI == (object)id2_Item)
 					{
 						result.UUID = base.Reader.ReadElementString();
-						array[0] = true;
+						paramsRead[0] = true;
 					}
-					else if (!array[1] && (object)base.Reader.LocalName == (object)id5_ProductId && (object)base.Reader.NamespaceURI == (object)id2_Item)
+					else if (!paramsRead[1] && (object)base.Reader.LocalName == (object)id5_ProductId && (object)base.Reader.NamespaceURI == (object)id2_Item)
 					{
 						result.ProductId = base.Reader.ReadElementString();
-						array[1] = true;
+						paramsRead[1] = true;
 					}
-					else if (!array[2] && (object)base.Reader.LocalName == (object)id6_ProductVersion && (object)base.Reader.NamespaceURI == (object)id2_Item)
+					else if (!paramsRead[2] && (object)base.Reader.LocalName == (object)id6_ProductVersion && (object)base.Reader.NamespaceURI == (object)id2_Item)
 					{
 						result.ProductVersion = base.Reader.ReadElementString();
-						array[2] = true;
+						paramsRead[2] = true;
 					}
-					else if (!array[3] && (object)base.Reader.LocalName == (object)id7_ProductBuild && (object)base.Reader.NamespaceURI == (object)id2_Item)
+					else if (!paramsRead[3] && (object)base.Reader.LocalName == (object)id7_ProductBuild && (object)base.Reader.NamespaceURI == (object)id2_Item)
 					{
 						// ToInt16 throws on text that is not a number or lies outside -32768 to
 						// 32767.
 						result.ProductBuild = global::System.Xml.XmlConvert.ToInt16(base.Reader.ReadElementString());
-						array[3] = true;
+						paramsRead[3] = true;
 					}
 					else
 					{
@@ -142,7 +142,7 @@ namespace Shared.UpdateClient.XML.CompactUpdateReques
 					UnknownNode(result, global::e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(1424));
 				}
 				base.Reader.MoveToContent();
-				CheckReaderCount(ref state, ref num);
+				CheckReaderCount(ref state, ref readerCount);
 			}
 			ReadEndElement();
 			return result;

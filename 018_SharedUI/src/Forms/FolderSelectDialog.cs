@@ -71,7 +71,7 @@ namespace Shared.UI.Forms
             {
                 var r = new Reflector("System.Windows.Forms");
 
-                uint num = 0;
+                uint cookie = 0;
                 Type typeIFileDialog = r.GetType("FileDialogNative.IFileDialog");
                 object dialog = r.Call(ofd, "CreateVistaDialog");
                 r.Call(ofd, "OnBeforeVistaDialog", dialog);
@@ -83,9 +83,9 @@ namespace Shared.UI.Forms
 
                 object pfde = r.New("FileDialog.VistaDialogEvents", ofd);
                 // Advise returns its cookie through an out parameter, read back from the array.
-                var parameters = new object[] {pfde, num};
+                var parameters = new object[] {pfde, cookie};
                 r.CallAs2(typeIFileDialog, dialog, "Advise", parameters);
-                num = (uint) parameters[1];
+                cookie = (uint) parameters[1];
                 try
                 {
                     // Show returns 0 only on confirmation; any other value keeps Cancel.
@@ -96,7 +96,7 @@ namespace Shared.UI.Forms
                 {
                     // Unadvise runs even if Show throws. KeepAlive keeps the event sink reachable
                     // until then.
-                    r.CallAs(typeIFileDialog, dialog, "Unadvise", num);
+                    r.CallAs(typeIFileDialog, dialog, "Unadvise", cookie);
                     GC.KeepAlive(pfde);
                 }
             }

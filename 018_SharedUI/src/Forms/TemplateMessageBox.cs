@@ -337,9 +337,9 @@ namespace Shared.UI.Forms
 				if (this._owner != null)
 				{
 					string strPath = Path.GetDirectoryName(base.GetType().Assembly.Location);
-					string path = Path.Combine(strPath, "Feedback.Interface.dll");
-					string path2 = Path.Combine(strPath, "Bugreporter.Interface.dll");
-					if (File.Exists(path) && File.Exists(path2))
+					string strFeedbackInterfacePath = Path.Combine(strPath, "Feedback.Interface.dll");
+					string strBugreporterInterfacePath = Path.Combine(strPath, "Bugreporter.Interface.dll");
+					if (File.Exists(strFeedbackInterfacePath) && File.Exists(strBugreporterInterfacePath))
 					{
 						//调用方法来反射检测是否存在反馈系统
 						Type type = System.Reflection.Assembly.Load("Feedback.Interface").GetType("Feedback.Interface.BugreportInterface");
@@ -359,13 +359,12 @@ namespace Shared.UI.Forms
 						});
 						bool featureCode = false;
 						ConstructorInfo[] constructors = System.Reflection.Assembly.Load("Feedback.Interface").GetType("Feedback.Interface.UI.Forms.FeedbackForm").GetConstructors();
-						Form obj = null;
-						ConstructorInfo[] array = constructors;
+						Form feedbackForm = null;
 						// The first constructor that accepts these six arguments wins.
 						// Constructors that throw are skipped.
-						for (int i = 0; i < array.Length; i++)
+						for (int i = 0; i < constructors.Length; i++)
 						{
-							ConstructorInfo constructor = array[i];
+							ConstructorInfo constructor = constructors[i];
 							try
 							{
 								object[] objects = new object[]
@@ -377,16 +376,16 @@ namespace Shared.UI.Forms
 									ex,
 									this._owner
 								};
-								obj = (Form)constructor.Invoke(objects);
+								feedbackForm = (Form)constructor.Invoke(objects);
 								break;
 							}
 							catch
 							{
 							}
 						}
-						if (obj != null)
+						if (feedbackForm != null)
 						{
-							this._FeedBackForm = obj;
+							this._FeedBackForm = feedbackForm;
 							this._btnMiddle.Visible = true;
 							this._btnMiddle.Text = Resources.strFeedback;
 							this._btnMiddle.AutoSize = true;

@@ -407,10 +407,10 @@ namespace ThreeDeePdfWriter
 
         public static void AddWatermark(PdfWriter writer, string text, float posX, float posY, int size)
         {
-            // Sine and cosine of a fixed angle. Line 374 uses them in the matrix (cos, sin, -sin,
+            // Sine and cosine of a fixed angle. SetTextMatrix below uses them in the matrix (cos, sin, -sin,
             // cos), which turns the text counter-clockwise about posX, posY.
-            float r1 = (float)Math.Sin(0.05235987755982988);
-            float r2 = (float)Math.Cos(0.05235987755982988);
+            float fSin = (float)Math.Sin(0.05235987755982988);
+            float fCos = (float)Math.Cos(0.05235987755982988);
 
             PdfContentByte cb = writer.DirectContent;
             cb.SaveState();
@@ -421,7 +421,7 @@ namespace ThreeDeePdfWriter
             cb.SetTextRenderingMode(PdfContentByte.TEXT_RENDER_MODE_FILL_STROKE);
             cb.SetRgbColorStroke(32, 32, 32);
             cb.SetRgbColorFill(187, 187, 187);
-            cb.SetTextMatrix(r2, r1, -r1, r2, posX, posY);
+            cb.SetTextMatrix(fCos, fSin, -fSin, fCos, posX, posY);
             cb.ShowText(text);
 
             cb.EndText();

@@ -29,31 +29,31 @@ namespace EmbeddedAssemblies
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static Assembly OnAssemblyResolve(object o, ResolveEventArgs @as)
+        private static Assembly OnAssemblyResolve(object sender, ResolveEventArgs args)
         {
             Hashtable hashtable;
             // One lock over the cache serializes concurrent resolve requests, so the same name is
             // never added twice.
-            Hashtable obj = hashtable = EmbeddedAssemblyResolver.loadedAssemblies;
-            bool flag = false;
+            Hashtable cache = hashtable = EmbeddedAssemblyResolver.loadedAssemblies;
+            bool lockTaken = false;
             try
             {
-                Monitor.Enter(hashtable, ref flag);
-                string text = @as.Name.Trim();
+                Monitor.Enter(hashtable, ref lockTaken);
+                string strRequestedName = args.Name.Trim();
                 // The full requested name is the cache key, so two versions of one simple name are
                 // cached separately.
-                object obj2 = EmbeddedAssemblyResolver.loadedAssemblies[text];
-                if (obj2 == null)
+                object cachedAssembly = EmbeddedAssemblyResolver.loadedAssemblies[strRequestedName];
+                if (cachedAssembly == null)
                 {
                     try
                     {
                         // An assembly already loaded under the same simple name is returned
                         // whatever its version, and the comparison ignores case.
-                        string text2 = EmbeddedAssemblyResolver.GetSimpleName(text);
+                        string strSimpleName = EmbeddedAssemblyResolver.GetSimpleName(strRequestedName);
                         Assembly[] assemblies = AppDomain.CurrentDomain.GetAssemblies();
                         foreach (Assembly assembly in assemblies)
                         {
-                            if (assembly.GetName().Name.ToUpper() == text2.ToUpper())
+                            if (assembly.GetName().Name.ToUpper() == strSimpleName.ToUpper())
                             {
                                 return assembly;
                             }
@@ -61,13 +61,13 @@ namespace EmbeddedAssemblies
                     }
                     catch { }
                 }
-                if (obj2 == null)
+                if (cachedAssembly == null)
                 {
                     try
                     {
                         RSACryptoServiceProvider.UseMachineKeyStore = true;
-                        string text3 = EmbeddedAssemblyResolver.GetSimpleName(text);
-                        byte[] bytes = Encoding.Unicode.GetBytes(text3);
+                        string strSimpleName = EmbeddedAssemblyResolver.GetSimpleName(strRequestedName);
+                        byte[] bytes = Encoding.Unicode.GetBytes(strSimpleName);
                         // The resource name is a fixed prefix plus the Base64 hash of the UTF-16
                         // simple name, so it must match how the resources were named when
                         // embedded.
@@ -81,47 +81,47 @@ namespace EmbeddedAssemblies
                             {
                                 BinaryReader binaryReader = new BinaryReader(manifestResourceStream);
                                 binaryReader.BaseStream.Position = 0L;
-                                byte[] array = new byte[manifestResourceStream.Length];
-                                binaryReader.Read(array, 0, array.Length);
+                                byte[] assemblyBytes = new byte[manifestResourceStream.Length];
+                                binaryReader.Read(assemblyBytes, 0, assemblyBytes.Length);
                                 binaryReader.Close();
-                                bool flag2 = false;
-                                Assembly assembly2 = null;
+                                bool bLoadFromFile = false;
+                                Assembly loadedAssembly = null;
                                 try
                                 {
                                     // Loading from a byte array is tried first; the catch blocks
                                     // below switch to a temp file when the image cannot be loaded
                                     // from memory.
-                                    assembly2 = Assembly.Load(array);
+                                    loadedAssembly = Assembly.Load(assemblyBytes);
                                 }
                                 catch (FileLoadException)
                                 {
-                                    flag2 = true;
+                                    bLoadFromFile = true;
                                 }
                                 catch (BadImageFormatException)
                                 {
-                                    flag2 = true;
+                                    bLoadFromFile = true;
                                 }
-                                if (flag2)
+                                if (bLoadFromFile)
                                 {
-                                    string path = Path.Combine(Path.GetTempPath(), name);
-                                    string text4 = Path.Combine(path, text3 + "fb9a8633-e116-4902-a6e1-aaeecdb5e5c9");
+                                    string strTempDir = Path.Combine(Path.GetTempPath(), name);
+                                    string strTempFile = Path.Combine(strTempDir, strSimpleName + "fb9a8633-e116-4902-a6e1-aaeecdb5e5c9");
                                     // An existing temp file is reused only when it matches the
                                     // embedded bytes; otherwise it is rewritten.
-                                    if (!File.Exists(text4) || !File.ReadAllBytes(text4).SequenceEqual(array))
+                                    if (!File.Exists(strTempFile) || !File.ReadAllBytes(strTempFile).SequenceEqual(assemblyBytes))
                                     {
-                                        Directory.CreateDirectory(Path.GetDirectoryName(text4));
-                                        FileStream fileStream = new FileStream(text4, FileMode.Create, FileAccess.Write);
-                                        fileStream.Write(array, 0, array.Length);
+                                        Directory.CreateDirectory(Path.GetDirectoryName(strTempFile));
+                                        FileStream fileStream = new FileStream(strTempFile, FileMode.Create, FileAccess.Write);
+                                        fileStream.Write(assemblyBytes, 0, assemblyBytes.Length);
                                         fileStream.Close();
                                     }
-                                    assembly2 = Assembly.LoadFile(text4);
-                                    EmbeddedAssemblyResolver.loadedAssemblies.Add(text, assembly2);
+                                    loadedAssembly = Assembly.LoadFile(strTempFile);
+                                    EmbeddedAssemblyResolver.loadedAssemblies.Add(strRequestedName, loadedAssembly);
                                 }
                                 else
                                 {
-                                    EmbeddedAssemblyResolver.loadedAssemblies.Add(text, assembly2);
+                                    EmbeddedAssemblyResolver.loadedAssemblies.Add(strRequestedName, loadedAssembly);
                                 }
-                                return assembly2;
+                                return loadedAssembly;
                             }
                             catch { }
                         }
@@ -130,28 +130,27 @@ namespace EmbeddedAssemblies
                 }
                 else
                 {
-                    Assembly assembly3 = (Assembly)obj2;
-                    return assembly3;
+                    return (Assembly)cachedAssembly;
                 }
             }
-            finally { if (flag) Monitor.Exit(hashtable); }
+            finally { if (lockTaken) Monitor.Exit(hashtable); }
             // Reached when nothing matched or any step failed, since each failure is swallowed and
             // the runtime gets null.
             return null;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static string GetSimpleName(string o)
+        private static string GetSimpleName(string strFullName)
         {
             // Everything after the first comma is dropped, so the version, culture and token parts
             // never affect lookup.
-            string text = o.Trim();
-            int num = text.IndexOf(',');
-            if (num >= 0)
+            string strName = strFullName.Trim();
+            int iComma = strName.IndexOf(',');
+            if (iComma >= 0)
             {
-                text = text.Substring(0, num);
+                strName = strName.Substring(0, iComma);
             }
-            return text;
+            return strName;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -79,10 +79,10 @@ namespace ThreeDeePdfWriter.Tmp3D
 								// reordered to red first for the material.
 								byte b = r.ReadByte();
 								byte g = r.ReadByte();
-								byte r1 = r.ReadByte();
+								byte red = r.ReadByte();
 								byte a = r.ReadByte();
 
-								Material m = new Material(r1, g, b, a, null, 0, 100, true);
+								Material m = new Material(red, g, b, a, null, 0, 100, true);
 								// Single-file models get one material per vertex, so the list
 								// index matches the vertex index.
 								materials.Add(m);

@@ -48,15 +48,15 @@ namespace Shared.UI.Forms
 			// expects. For example, 50 items in 10 s (100,000,000 ticks) and 150 remaining give 30
 			// s.
 			TimeSpan timeElapsed = DateTime.Now.Subtract(startTime);
-			long runtimeInMs = timeElapsed.Ticks;
+			long runtimeInTicks = timeElapsed.Ticks;
 			// A start time equal to or later than now gives no elapsed time, so zero is returned
 			// instead of dividing by zero.
-			if (runtimeInMs > 0)
+			if (runtimeInTicks > 0)
 			{
 				int numMilliseconds = 1000;
 				// The product is computed in int, so more than about 2.1 million processed items
 				// overflows before the cast to double.
-				double itemsPerSecond = (double)(numMilliseconds*iProcessedItemsSinceStart) / (double)runtimeInMs;
+				double itemsPerSecond = (double)(numMilliseconds*iProcessedItemsSinceStart) / (double)runtimeInTicks;
 				// Zero processed items gives a rate of zero; the estimate is then zero rather than
 				// infinite.
 				if(itemsPerSecond > 0)

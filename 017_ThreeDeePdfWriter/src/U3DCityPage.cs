@@ -25,7 +25,7 @@ namespace ThreeDeePdfWriter
 
             // The view name gets the page Guid appended so that pages in the same document do not
             // share a view name.
-            MyWriter.AddU3DWithTextBox(Writer, u3DFilePath, "3", positionU3D, positionTextBox, 90, fov, position, targetPosition, dictJsPath, "View" + Guid, fHorizontalFactor, fVerticalFactor);
+            MyWriter.AddU3DWithTextBox(Writer, u3DFilePath, "3", positionU3D, positionTextBox, Rotation, fov, position, targetPosition, dictJsPath, "View" + Guid, fHorizontalFactor, fVerticalFactor);
         }
 
         public U3DCityPage(string u3DFilePath, Rectangle positionU3D, double fov, Vector position, Vector targetPosition, Single fHorizontalFactor, Single fVerticalFactor, BaseColor color = null)
@@ -47,7 +47,7 @@ namespace ThreeDeePdfWriter
             positionU3D = ConvertMmToPoint(positionU3D);
             positionTextBox = ConvertMmToPoint(positionTextBox);
 
-            MyWriter.AddU3DWithTextBox(Writer, u3DFilePath, "3", positionU3D, positionTextBox, 90, fov, position, targetPosition, dictJsPath, "View" + Guid, views, fHorizontalFactor, fVerticalFactor);
+            MyWriter.AddU3DWithTextBox(Writer, u3DFilePath, "3", positionU3D, positionTextBox, Rotation, fov, position, targetPosition, dictJsPath, "View" + Guid, views, fHorizontalFactor, fVerticalFactor);
         }
 
         public U3DCityPage(string u3DFilePath, Rectangle positionU3D, double fov, Vector position, Vector targetPosition, IList<View> views, Single fHorizontalFactor, Single fVerticalFactor, BaseColor color = null)
@@ -89,30 +89,30 @@ namespace ThreeDeePdfWriter
             var rect = MyWriter.GetRectangle(24, posX + 24, posY + 168 + 24);
             // Field names get the page Guid appended so they stay unique when several pages carry
             // buttons.
-            MyWriter.AddButton(Writer, "ButtUp" + Guid, "^", ".", "^", rect, 90);
+            MyWriter.AddButton(Writer, "ButtUp" + Guid, "^", ".", "^", rect, Rotation);
             rect = MyWriter.GetRectangle(24, posX + 48, posY + 144 + 24);
-            MyWriter.AddButton(Writer, "ButtRight" + Guid, ">", ".", ">", rect, 90);
+            MyWriter.AddButton(Writer, "ButtRight" + Guid, ">", ".", ">", rect, Rotation);
             rect = MyWriter.GetRectangle(24, posX + 0, posY + 144 + 24);
-            MyWriter.AddButton(Writer, "ButtLeft" + Guid, "<", ".", "<", rect, 90);
+            MyWriter.AddButton(Writer, "ButtLeft" + Guid, "<", ".", "<", rect, Rotation);
             rect = MyWriter.GetRectangle(24, posX + 24, posY + 120 + 24);
-            MyWriter.AddButton(Writer, "ButtDown" + Guid, "v", ".", "v", rect, 90);
+            MyWriter.AddButton(Writer, "ButtDown" + Guid, "v", ".", "v", rect, Rotation);
 
             // smaller arrows
             rect = MyWriter.GetRectangle(24, posX + 24 + 16, posY + 96 + 16);
-            MyWriter.AddButton(Writer, "ButtUpT" + Guid, "^", ".", "^", rect, 90);
+            MyWriter.AddButton(Writer, "ButtUpT" + Guid, "^", ".", "^", rect, Rotation);
             rect = MyWriter.GetRectangle(24, posX + 8 + 0, posY + 96 + 16);
-            MyWriter.AddButton(Writer, "ButtRightT" + Guid, ">", ".", ">", rect, 90);
+            MyWriter.AddButton(Writer, "ButtRightT" + Guid, ">", ".", ">", rect, Rotation);
             rect = MyWriter.GetRectangle(24, posX + 24, posY + 72 + 8);
-            MyWriter.AddButton(Writer, "ButtLeftT" + Guid, "<", ".", "<", rect, 90);
+            MyWriter.AddButton(Writer, "ButtLeftT" + Guid, "<", ".", "<", rect, Rotation);
             rect = MyWriter.GetRectangle(24, posX + 48, posY + 48 + 8);
-            MyWriter.AddButton(Writer, "ButtDownT" + Guid, "v", ".", "v", rect, 90);
+            MyWriter.AddButton(Writer, "ButtDownT" + Guid, "v", ".", "v", rect, Rotation);
             rect = MyWriter.GetRectangle(24, posX + 0, posY + 48 + 8);
-            MyWriter.AddButton(Writer, "ButtZoomIn" + Guid, "+", ".", "+", rect, 90);
+            MyWriter.AddButton(Writer, "ButtZoomIn" + Guid, "+", ".", "+", rect, Rotation);
             rect = MyWriter.GetRectangle(24, posX + 24, posY + 24 + 8);
-            MyWriter.AddButton(Writer, "ButtZoomOut" + Guid, "-", ".", "-", rect, 90);
+            MyWriter.AddButton(Writer, "ButtZoomOut" + Guid, "-", ".", "-", rect, Rotation);
             rect = MyWriter.GetRectangle(24, posX + 24, posY);
             // The lowest button sits exactly at posY.
-            MyWriter.AddButton(Writer, "ChMul" + Guid, "0", ".", "0", rect, 90);
+            MyWriter.AddButton(Writer, "ChMul" + Guid, "0", ".", "0", rect, Rotation);
         }
     }
 }

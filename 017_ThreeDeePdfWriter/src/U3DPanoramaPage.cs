@@ -38,7 +38,7 @@ namespace ThreeDeePdfWriter
             positionU3D = ConvertMmToPoint(positionU3D);
             positionTextBox = ConvertMmToPoint(positionTextBox);
             MyWriter.AddU3DWithTextBox(Writer, u3DFilePath, Protection.GetString(2504),
-                    positionU3D, positionTextBox, 90, fov, position, targetPosition,
+                    positionU3D, positionTextBox, Rotation, fov, position, targetPosition,
                     dictJsPath, Protection.GetString(344) + Guid, 1, 1);
         }
 
@@ -87,7 +87,7 @@ namespace ThreeDeePdfWriter
             positionU3D = ConvertMmToPoint(positionU3D);
             positionTextBox = ConvertMmToPoint(positionTextBox);
             MyWriter.AddU3DWithTextBox(Writer, u3DFilePath, Protection.GetString(2504),
-                positionU3D, positionTextBox, 90, fov, position,
+                positionU3D, positionTextBox, Rotation, fov, position,
                 targetPosition, dictJsPath, Protection.GetString(344) + Guid, views, 1, 1);
         }
 
@@ -152,44 +152,44 @@ namespace ThreeDeePdfWriter
             rectangle = MyWriter.GetRectangle(24, posX + (24 / 1), posY + (24 * 4 + 8 * 2) / 1);
             MyWriter.AddButton(Writer, Protection.GetString(2610) + Guid.ToString(),
                 Protection.GetString(2624), Protection.GetString(2660),
-                Protection.GetString(2682), rectangle, 90);
+                Protection.GetString(2682), rectangle, Rotation);
 
             // Right button of the row below the top one: column +48, height 88 pt.
             rectangle = MyWriter.GetRectangle(24, posX + (24 * 2), posY + (24 * 3 + 8 * 2) / 1);
             MyWriter.AddButton(Writer, Protection.GetString(2826) + Guid.ToString(),
                 Protection.GetString(2846), Protection.GetString(2888),
-                Protection.GetString(2916), rectangle, 90);
+                Protection.GetString(2916), rectangle, Rotation);
 
             // Left button of the same 88 pt row, at the starting column.
             rectangle = MyWriter.GetRectangle(24, posX, posY + (24 * 3 + 8 * 2) / 1);
             MyWriter.AddButton(Writer, Protection.GetString(3060) + Guid.ToString(),
                 Protection.GetString(3078), Protection.GetString(3118),
-                Protection.GetString(3144), rectangle, 90);
+                Protection.GetString(3144), rectangle, Rotation);
 
             // Centre button of the cross: column +24, height 64 pt.
             rectangle = MyWriter.GetRectangle(24, posX + (24 * 1), posY + (24 * 2 + 8 * 2) / 1);
             MyWriter.AddButton(Writer, Protection.GetString(3286) + Guid.ToString(),
                 Protection.GetString(3304), Protection.GetString(3344),
-                Protection.GetString(3370), rectangle, 90);
+                Protection.GetString(3370), rectangle, Rotation);
 
             // Lower pair at height 32 pt. This one is shifted right by 24 + 16 = 40 pt.
             rectangle = MyWriter.GetRectangle(24, posX + (24 * 1 + 8 * 2), posY + (24 * 1 + 8 * 1));
             MyWriter.AddButton(Writer, Protection.GetString(3516) + Guid.ToString(),
                 Protection.GetString(3538), Protection.GetString(3582),
-                Protection.GetString(3600), rectangle, 90);
+                Protection.GetString(3600), rectangle, Rotation);
 
             // Partner of the previous button, shifted right by only 8 pt, so the two sit side by
             // side.
             rectangle = MyWriter.GetRectangle(24, posX + (8 * 1), posY + (24 * 1 + 8 * 1));
             MyWriter.AddButton(Writer, Protection.GetString(3736) + Guid.ToString(),
                 Protection.GetString(3760), Protection.GetString(3806),
-                Protection.GetString(3826), rectangle, 90);
+                Protection.GetString(3826), rectangle, Rotation);
 
             // Bottom button, in the middle column at the base height posY.
             rectangle = MyWriter.GetRectangle(24, posX + (24 / 1), posY);
             MyWriter.AddButton(Writer, Protection.GetString(3960) + Guid.ToString(),
                 Protection.GetString(3978), Protection.GetString(3998),
-                Protection.GetString(4010), rectangle, 90);
+                Protection.GetString(4010), rectangle, Rotation);
         }
     }
 }

@@ -362,12 +362,12 @@ namespace AlvoZo.NET
                 // the inner try instead.
                 try
                 {
-                    StringBuilder p = new StringBuilder(256);
+                    StringBuilder sbCat = new StringBuilder(256);
                     // The category is fetched once, before the loop, so every subscriber sees the
                     // same value for this notification. The buffer starts with a capacity of 256
                     // characters. The fetch only happens when at least one handler is attached, so
                     // with no subscribers no category query is made at all.
-                    GetLastMeasurementCategory(p);
+                    GetLastMeasurementCategory(sbCat);
 
                     foreach (var d in MeasurementStarted.GetInvocationList())
                     {
@@ -378,7 +378,7 @@ namespace AlvoZo.NET
                             // them, or changing the delegate signature without updating this call,
                             // turns every notification into a caught exception rather than a
                             // compile error.
-                            d.DynamicInvoke(iIndex, p.ToString(), iType);
+                            d.DynamicInvoke(iIndex, sbCat.ToString(), iType);
                         }
                         catch (Exception ex)
                         {
@@ -398,10 +398,10 @@ namespace AlvoZo.NET
             {
                 try
                 {
-                    StringBuilder p = new StringBuilder(256);
+                    StringBuilder sbCat = new StringBuilder(256);
                     // Stopped, segment-added and updated notifications share the same shape. They
                     // differ only in which event list is walked.
-                    GetLastMeasurementCategory(p);
+                    GetLastMeasurementCategory(sbCat);
 
                     foreach (var d in MeasurementStopped.GetInvocationList())
                     {
@@ -410,7 +410,7 @@ namespace AlvoZo.NET
                             // The argument order must match the delegate's parameter order: index,
                             // category, type, distance, height difference, area, timestamp. All
                             // three float measures are passed through unchanged.
-                            d.DynamicInvoke(iIndex, p.ToString(), iType, fDistance, fHeightDifference, fArea, fTimestamp);
+                            d.DynamicInvoke(iIndex, sbCat.ToString(), iType, fDistance, fHeightDifference, fArea, fTimestamp);
                         }
                         catch (Exception ex)
                         {
@@ -430,14 +430,14 @@ namespace AlvoZo.NET
             {
                 try
                 {
-                    StringBuilder p = new StringBuilder(256);
-                    GetLastMeasurementCategory(p);
+                    StringBuilder sbCat = new StringBuilder(256);
+                    GetLastMeasurementCategory(sbCat);
 
                     foreach (var d in MeasurementSegmentAdded.GetInvocationList())
                     {
                         try
                         {
-                            d.DynamicInvoke(iIndex, p.ToString(), iType, fDistance, fHeightDifference, fArea, fTimestamp);
+                            d.DynamicInvoke(iIndex, sbCat.ToString(), iType, fDistance, fHeightDifference, fArea, fTimestamp);
                         }
                         catch (Exception ex)
                         {
@@ -458,17 +458,17 @@ namespace AlvoZo.NET
             {
                 try
                 {
-                    StringBuilder p = new StringBuilder(256);
+                    StringBuilder sbCat = new StringBuilder(256);
                     // This runs on every update notification that reaches managed code, so
                     // frequent updates each pay for one category query plus one DynamicInvoke per
                     // subscriber.
-                    GetLastMeasurementCategory(p);
+                    GetLastMeasurementCategory(sbCat);
 
                     foreach (var d in MeasurementUpdated.GetInvocationList())
                     {
                         try
                         {
-                            d.DynamicInvoke(iIndex, p.ToString(), iType, fDistance, fHeightDifference, fArea, fTimestamp);
+                            d.DynamicInvoke(iIndex, sbCat.ToString(), iType, fDistance, fHeightDifference, fArea, fTimestamp);
                         }
                         catch (Exception ex)
                         {
@@ -516,8 +516,8 @@ namespace AlvoZo.NET
             {
                 try
                 {
-                    StringBuilder p = new StringBuilder(256);
-                    GetLastMeasurementCategory(p);
+                    StringBuilder sbCat = new StringBuilder(256);
+                    GetLastMeasurementCategory(sbCat);
 
                     foreach(var d in MeasurementSelected.GetInvocationList())
                     {
@@ -525,7 +525,7 @@ namespace AlvoZo.NET
                         {
                             // The index is passed as the first argument and the category string as
                             // the second. The state value follows as the third.
-                            d.DynamicInvoke(iIndex, p.ToString(), iState);
+                            d.DynamicInvoke(iIndex, sbCat.ToString(), iState);
 
                         }
                         catch (Exception ex) { if (Debugger.IsAttached) Debugger.Break(); }
@@ -542,8 +542,8 @@ namespace AlvoZo.NET
             {
                 try
                 {
-                    StringBuilder p = new StringBuilder(256);
-                    GetLastMeasurementCategory(p);
+                    StringBuilder sbCat = new StringBuilder(256);
+                    GetLastMeasurementCategory(sbCat);
 
                     foreach (var d in MeasurementDraggingStarted.GetInvocationList())
                     {
@@ -551,7 +551,7 @@ namespace AlvoZo.NET
                         {
                             // The mode and orientation values are passed through as plain ints,
                             // exactly as received, after the index and category.
-                            d.DynamicInvoke(iIndex, p.ToString(), iMode, iOrientationMode);
+                            d.DynamicInvoke(iIndex, sbCat.ToString(), iMode, iOrientationMode);
                         }
                         catch (Exception ex) { if (Debugger.IsAttached) Debugger.Break(); }
                     }

@@ -196,34 +196,34 @@ namespace ThreeDeePdfWriter.Tmp3D
 			group.chGenerateNormals = r.ReadByte();
 
 			// Vertices
-			int i_cnt = r.ReadInt32();
+			int iVertexCount = r.ReadInt32();
 			// Vertices, normals and texture coordinates are stored as three separate blocks
 			// sharing one count, so the reads must stay in this order.
-			for (int i = 0; i < i_cnt; ++i)
+			for (int i = 0; i < iVertexCount; ++i)
 				group.arrVertices.Add(GetVector(new Vector3(r.ReadSingle(), r.ReadSingle(), r.ReadSingle()), Tmp3dCoordSystem.nXZY, targetCoordSystem));
 
-			for (int i = 0; i < i_cnt; ++i)
+			for (int i = 0; i < iVertexCount; ++i)
 				group.arrNormals.Add(GetVector(new Vector3(r.ReadSingle(), r.ReadSingle(), r.ReadSingle()), Tmp3dCoordSystem.nXZY, targetCoordSystem));
 
-			for (int i = 0; i < i_cnt; ++i)
+			for (int i = 0; i < iVertexCount; ++i)
 				group.arrTexCoords.Add(new Vector2(r.ReadSingle(), r.ReadSingle()));
 
 			// Faces
-			int i_cnt3 = r.ReadInt32();
-			for (int i = 0; i < i_cnt3; ++i)
+			int iFaceCount = r.ReadInt32();
+			for (int i = 0; i < iFaceCount; ++i)
 				group.arrFaces.Add(new Face(r.ReadInt32(), r.ReadInt32(), r.ReadInt32()));
 
 			// Material indices follow the faces as a parallel block; an out-of-range index leaves
 			// that face without a material.
-			for (int i = 0; i < i_cnt3; ++i)
+			for (int i = 0; i < iFaceCount; ++i)
 			{
 				int index = r.ReadInt32();
 				if (index >= 0 && index < materials.Count)
 					group.arrFaces[i].Material = materials[index];
 			}
 
-			int i_cnt2 = r.ReadInt32();
-			for (int i = 0; i < i_cnt2; ++i)
+			int iAttributeCount = r.ReadInt32();
+			for (int i = 0; i < iAttributeCount; ++i)
 			{
 				string strName = r.ReadString();
 				string strValue = r.ReadString();
@@ -232,8 +232,8 @@ namespace ThreeDeePdfWriter.Tmp3D
 				group.attributes.Add(strName, strValue);
 			}
 
-			int i_cnt4 = r.ReadInt32();
-			for (int i = 0; i < i_cnt4; ++i)
+			int iChildCount = r.ReadInt32();
+			for (int i = 0; i < iChildCount; ++i)
 			{
 				// Children are nested recursively in the same layout, sharing the material list.
 				group.children.Add(ReadObject(r, materials, targetCoordSystem));

@@ -10,7 +10,7 @@ internal static class Program
 	{
 		PanoramaFlatter panoramaFlatter = new PanoramaFlatter("pano_hd.jpg");
 
-        List<OutputParameter> list = new List<OutputParameter>();
+        List<OutputParameter> parameters = new List<OutputParameter>();
         
         // The first window spans 340° to 20°, crossing 0, so it is 40° wide.
         float leftAngle = 340;
@@ -29,7 +29,7 @@ internal static class Program
                 outputFile = "" + i,
                 outputWidth = 0
             };
-            list.Add(outputParameter);
+            parameters.Add(outputParameter);
 
             leftAngle += 10;
             rightAngle += 10;
@@ -49,10 +49,10 @@ internal static class Program
 
         // Runs on a background thread, so Main waits for the end of the run before it returns.
         ManualResetEvent finished = new ManualResetEvent(false);
-        panoramaFlatter.GenerateFlattenedImagesAsync(list, delegate(bool suc, string file)
+        panoramaFlatter.GenerateFlattenedImagesAsync(parameters, delegate(bool success, string file)
         {
-            Console.WriteLine((suc ? "FINISHED: " : "ERROR WHILE GENERATING: ") + file);
-        }, delegate(bool suc)
+            Console.WriteLine((success ? "FINISHED: " : "ERROR WHILE GENERATING: ") + file);
+        }, delegate(bool success)
         {
             Console.WriteLine("Generation finished");
             finished.Set();

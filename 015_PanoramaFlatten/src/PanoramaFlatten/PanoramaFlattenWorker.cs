@@ -321,7 +321,7 @@ namespace PanoramaFlatten
 
                     // The absolute path is written because the tool runs with the config in a temp
                     // folder.
-                    string cr = Path.GetFullPath(inputImage);
+                    string inputImagePath = Path.GetFullPath(inputImage);
                     string srcImage = string.Format("i w{0} h{1} f4 r{2} p{3} y{4} v360  u10 n\"TIFF_m \\\"{5}\\\"\"", new object[]
 					{
 						inputImageWidth,
@@ -329,7 +329,7 @@ namespace PanoramaFlatten
 						roll.ToString("F6", new System.Globalization.CultureInfo("en-US", false)),
 						pitch.ToString("F6", new System.Globalization.CultureInfo("en-US", false)),
 						yaw.ToString("F6", new System.Globalization.CultureInfo("en-US", false)),
-						cr
+						inputImagePath
 					});
 
                     config.WriteLine(srcImage);
@@ -359,48 +359,48 @@ namespace PanoramaFlatten
         /// </summary>
         private static void toEulerianAngle(Matrix m, out float yaw, out float pitch, out float roll)
         {
-            Vector3 x = new Vector3(0, 0, 1);
-            Vector3 z = new Vector3(1, 0, 0);
+            Vector3 forwardAxis = new Vector3(0, 0, 1);
+            Vector3 sideAxis = new Vector3(1, 0, 0);
 
-            Vector4 rv = Vector3.Transform(x, m);
+            Vector4 rv = Vector3.Transform(forwardAxis, m);
             Vector3 rvN = new Vector3(rv.X, rv.Y, rv.Z);
             // Projects the forward vector onto the horizontal plane so only the yaw is measured.
             rvN.Y = 0;
             rvN.Normalize();
 
-            yaw = (float)Math.Acos(dot(x, rvN));
+            yaw = (float)Math.Acos(dot(forwardAxis, rvN));
             // Acos only gives 0 to π, so the sign of X picks the other half of the circle.
             if (rvN.X < 0)
             {
                 yaw = (float)(2 * Math.PI - yaw);
             }
-            Matrix dmy = Matrix.RotationYawPitchRoll(-yaw, 0, 0);
+            Matrix undoYaw = Matrix.RotationYawPitchRoll(-yaw, 0, 0);
 
-            m = m * dmy;
+            m = m * undoYaw;
 
-            rv = Vector3.Transform(x, m);
+            rv = Vector3.Transform(forwardAxis, m);
             rvN = new Vector3(rv.X, rv.Y, rv.Z);
-            x.Normalize();
+            forwardAxis.Normalize();
             rvN.Normalize();
 
-            pitch = (float)Math.Acos(dot(x, rvN));
+            pitch = (float)Math.Acos(dot(forwardAxis, rvN));
             // Upward-pointing forward vectors count as negative pitch.
             if (rvN.Y > 0)
             {
                 pitch = pitch * (-1);
             }
 
-            Matrix dmx = Matrix.RotationYawPitchRoll(0, -pitch, 0);
+            Matrix undoPitch = Matrix.RotationYawPitchRoll(0, -pitch, 0);
 
-            m = m * dmx;
+            m = m * undoPitch;
 
-            rv = Vector3.Transform(z, m);
+            rv = Vector3.Transform(sideAxis, m);
             Vector3 rvT = new Vector3(rv.X, rv.Y, rv.Z);
 
-            z.Normalize();
+            sideAxis.Normalize();
             rvT.Normalize();
 
-            roll = (float)Math.Acos(dot(z, rvT));
+            roll = (float)Math.Acos(dot(sideAxis, rvT));
             // Roll is kept in 0 to 2π using the sign of Y.
             if (rvT.Y < 0)
             {

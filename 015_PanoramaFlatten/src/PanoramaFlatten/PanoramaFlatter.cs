@@ -50,9 +50,9 @@ namespace PanoramaFlatten
                 param.outputFile = outputImage;
                 param.format = format;
                 param.outputWidth = imageWidth;
-                List<OutputParameter> list = new List<OutputParameter>();
-                list.Add(param);
-                PanoramaFlattenWorker worker = new PanoramaFlattenWorker(inputImage, list, null, null, false);
+                List<OutputParameter> parameters = new List<OutputParameter>();
+                parameters.Add(param);
+                PanoramaFlattenWorker worker = new PanoramaFlattenWorker(inputImage, parameters, null, null, false);
 
                 return worker.generateImages();
             }
@@ -80,9 +80,9 @@ namespace PanoramaFlatten
                 param.outputFile = outputImage;
                 param.format = format;
                 param.outputWidth = imageWidth;
-                List<OutputParameter> list = new List<OutputParameter>();
-                list.Add(param);
-                PanoramaFlattenWorker worker = new PanoramaFlattenWorker(inputImage, list, finishedDelegate, null, false);
+                List<OutputParameter> parameters = new List<OutputParameter>();
+                parameters.Add(param);
+                PanoramaFlattenWorker worker = new PanoramaFlattenWorker(inputImage, parameters, finishedDelegate, null, false);
                 // Only the last started thread is kept; starting again does not wait for or stop
                 // an earlier run.
                 workerThread = new Thread(worker.run);

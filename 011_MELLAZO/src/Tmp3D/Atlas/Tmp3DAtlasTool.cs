@@ -309,7 +309,7 @@ namespace Tmp3D.Atlas
 									if (idxDone != idxblock)
 									{
 										//set texture as cleared
-										bool bhadit = dicNeedMultipleAtlasesTextures.Remove(material.Texture);
+										bool bRemoved = dicNeedMultipleAtlasesTextures.Remove(material.Texture);
 									}
 									else
 									{
@@ -425,12 +425,12 @@ namespace Tmp3D.Atlas
 				}
 
 
-				int iint = model.Materials.MaterialCount;
+				int materialCountBefore = model.Materials.MaterialCount;
 				TransformModelTextureCoordinates(model, mappings, strTempPath, dictGroupTextureOffsets, dicGroupIdx);
 				// The pool is rebuilt only after textures are swapped, so materials now pointing
 				// at the same atlas can be merged.
 				model.RebuildMaterialPool(bAllowMaterialWithTextureAndColor);
-				int iintf = model.Materials.MaterialCount;
+				int materialCountAfter = model.Materials.MaterialCount;
 
 			}
 		}
@@ -678,22 +678,22 @@ namespace Tmp3D.Atlas
 				if (mappings.Count == 0)
 					return;
 
-				Dictionary<Pair<BlockIdx, String>, Pair<String, AtlasTextureMappingTexture>> mapping2 = new Dictionary<Pair<BlockIdx, string>, Pair<string, AtlasTextureMappingTexture>>();
+				Dictionary<Pair<BlockIdx, String>, Pair<String, AtlasTextureMappingTexture>> textureMappings = new Dictionary<Pair<BlockIdx, string>, Pair<string, AtlasTextureMappingTexture>>();
 				Dictionary<String, String> dictAtlases = new Dictionary<string, string>();
 				foreach (KeyValuePair<BlockIdx, List<Pair<string, List<AtlasTextureMappingTexture>>>> key in mappings)
 				{
 					BlockIdx blockIdx = key.Key;
-					List<Pair<string, List<AtlasTextureMappingTexture>>> mappings1 = key.Value;
-					foreach (Pair<string, List<AtlasTextureMappingTexture>> mapping1 in mappings1)
+					List<Pair<string, List<AtlasTextureMappingTexture>>> blockMappings = key.Value;
+					foreach (Pair<string, List<AtlasTextureMappingTexture>> atlasMapping in blockMappings)
 					{
-						foreach (AtlasTextureMappingTexture mapping12 in mapping1.V2)
+						foreach (AtlasTextureMappingTexture textureMapping in atlasMapping.V2)
 						{
-							String pathOriginal = Path.Combine(basePathTexture, mapping12.name);
-							String atlasPath = mapping1.V1;
-							String path = Path.Combine(atlasPath, mapping12.atlas);
-							mapping2.Add(new Pair<BlockIdx, String>(blockIdx, pathOriginal), new Pair<string, AtlasTextureMappingTexture>(atlasPath, mapping12));
-							if (!dictAtlases.ContainsKey(mapping12.atlas))
-								dictAtlases.Add(mapping12.atlas, path);
+							String pathOriginal = Path.Combine(basePathTexture, textureMapping.name);
+							String atlasPath = atlasMapping.V1;
+							String path = Path.Combine(atlasPath, textureMapping.atlas);
+							textureMappings.Add(new Pair<BlockIdx, String>(blockIdx, pathOriginal), new Pair<string, AtlasTextureMappingTexture>(atlasPath, textureMapping));
+							if (!dictAtlases.ContainsKey(textureMapping.atlas))
+								dictAtlases.Add(textureMapping.atlas, path);
 						}
 					}
 				}
@@ -716,7 +716,7 @@ namespace Tmp3D.Atlas
 
 					// Marks each vertex with the mapping it was already moved by, so a vertex
 					// shared by several faces is transformed only once.
-					object[] objArry = new object[group.Vertices.Count];
+					object[] vertexMappings = new object[group.Vertices.Count];
 
 					V[] verticeCopy = null;
 
@@ -734,19 +734,19 @@ namespace Tmp3D.Atlas
 						{
 							tempTexture = face.Material.Texture;
 							key = new Pair<BlockIdx, String>(groupIdx, face.Material.Texture);
-							mapping2.TryGetValue(key, out mapping);
+							textureMappings.TryGetValue(key, out mapping);
 						}
 						if (mapping == null)
 							continue;
 
-						object objX = objArry[face.Index1];
-						object objY = objArry[face.Index2];
-						object objZ = objArry[face.Index3];
+						object vertex1Mapping = vertexMappings[face.Index1];
+						object vertex2Mapping = vertexMappings[face.Index2];
+						object vertex3Mapping = vertexMappings[face.Index3];
 
 						String atlasPath = mapping.V1;
 
 						AtlasTextureMappingTexture uvMap = mapping.V2;
-						if ((objX == null) || (objY == null) || (objZ == null))
+						if ((vertex1Mapping == null) || (vertex2Mapping == null) || (vertex3Mapping == null))
 						{
 							String atlasPathFull = Path.Combine(atlasPath, uvMap.atlas);
 							if (dictOriginalToAtlas.TryGetValue(face.Material.Texture, out String pathExisting))
@@ -770,20 +770,20 @@ namespace Tmp3D.Atlas
 							float height = (float)uvMap.height;
 							int originFlipFactor = uvMap.OriginFlipFactor;
 
-							if (objX == null)
+							if (vertex1Mapping == null)
 								newUV[0] = verticeCopy[face[0]].Texture;
 							else
-								Debug.Assert(ReferenceEquals(objX, uvMap));
+								Debug.Assert(ReferenceEquals(vertex1Mapping, uvMap));
 
-							if (objY == null)
+							if (vertex2Mapping == null)
 								newUV[1] = verticeCopy[face[1]].Texture;
 							else
-								Debug.Assert(ReferenceEquals(objY, uvMap));
+								Debug.Assert(ReferenceEquals(vertex2Mapping, uvMap));
 
-							if (objZ == null)
+							if (vertex3Mapping == null)
 								newUV[2] = verticeCopy[face[2]].Texture;
 							else
-								Debug.Assert(ReferenceEquals(objZ, uvMap));
+								Debug.Assert(ReferenceEquals(vertex3Mapping, uvMap));
 
 							Pair<Pair<float>> minmax = dictionaryTextueMinMax[face.Material.Texture];
 
@@ -832,15 +832,15 @@ namespace Tmp3D.Atlas
 								Debug.Assert(fAbsY >= 0 && fAbsY <= 1);
 								verticeCopy[face[i]].Texture = uv;
 
-								objArry[face[i]] = uvMap;
+								vertexMappings[face[i]] = uvMap;
 							}
 						}
 						else
 						{
 							Debug.Assert(dictOriginalToAtlas.ContainsKey(face.Material.Texture));
-							Debug.Assert(ReferenceEquals(objX, uvMap));
-							Debug.Assert(ReferenceEquals(objY, uvMap));
-							Debug.Assert(ReferenceEquals(objZ, uvMap));
+							Debug.Assert(ReferenceEquals(vertex1Mapping, uvMap));
+							Debug.Assert(ReferenceEquals(vertex2Mapping, uvMap));
+							Debug.Assert(ReferenceEquals(vertex3Mapping, uvMap));
 						}
 					}
 
@@ -850,7 +850,7 @@ namespace Tmp3D.Atlas
 						group.Vertices.AddRange(verticeCopy);
 					}
 				}
-				Debug.Assert(dictOriginalToAtlas.Count == mapping2.Count);
+				Debug.Assert(dictOriginalToAtlas.Count == textureMappings.Count);
 
 				int countReplaced = 0;
 				// Texture paths are replaced only after all groups are done, because the face

@@ -372,8 +372,8 @@ namespace MELLAZO.AtlasGeneratorDevIL
 			int nOneOccurences     = 0;
 			for( int i = 0; i < no_of_bits; i++ )
 			{
-				Int32 flag = (Int32)( 1 << i );
-				if( ( n & flag ) != 0 )
+				Int32 bit = 1 << i;
+				if( ( n & bit ) != 0 )
 					if( ++nOneOccurences > 1 )
 						return false;
 			}

@@ -354,7 +354,7 @@ namespace MELLAZO.AtlasGeneratorDevIL
                     CheckError();
 
                     DebugLog.log("ilTexImage"); 
-                    bool b = Il.ilTexImage(
+                    bool bOK = Il.ilTexImage(
                         m_iWidth,
                         m_iHeight,
                         1,
@@ -362,11 +362,11 @@ namespace MELLAZO.AtlasGeneratorDevIL
                         Il.IL_RGBA,
                         Il.IL_UNSIGNED_BYTE,
                         IntPtr.Zero);
-                    CheckError(b);
+                    CheckError(bOK);
 
                     DebugLog.log("ilCopyImage"); 
-                    b = Il.ilCopyImage(m_Texture);
-                    CheckError(b);
+                    bOK = Il.ilCopyImage(m_Texture);
+                    CheckError(bOK);
 
                     DebugLog.log("ilDeleteImage"); 
                     // And replace the old DevIL image with the new one

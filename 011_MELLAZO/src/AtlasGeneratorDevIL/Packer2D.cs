@@ -188,27 +188,27 @@ namespace MELLAZO.AtlasGeneratorDevIL
     {
       var arrayBuffer = (byte*)data.ToPointer();
 
-      var c = 0;
+      var alphaBytes = 0;
       switch (format)
       {
         case Il.IL_RGB:
-          c = 0;
+          alphaBytes = 0;
           break;
         case Il.IL_BGR:
-          c = 0;
+          alphaBytes = 0;
           break;
         case Il.IL_RGBA:
-          c = 1;
+          alphaBytes = 1;
           break;
         case Il.IL_BGRA:
-          c = 1;
+          alphaBytes = 1;
           break;
         default:
           return Color.Black;
       }
       // Pixel count, for example 64 bytes of RGBA gives 16 pixels, or 48 bytes of RGB also gives
       // 16.
-      var size = dataSize / (c == 0 ? 3 : 4);
+      var size = dataSize / (alphaBytes == 0 ? 3 : 4);
       var iR = 0L;
       var iG = 0L;
       var iB = 0L;
@@ -218,7 +218,7 @@ namespace MELLAZO.AtlasGeneratorDevIL
         iR += *arrayBuffer++;
         iG += *arrayBuffer++;
         iB += *arrayBuffer++;
-        if (c > 0)
+        if (alphaBytes > 0)
           ++arrayBuffer;
       }
 
@@ -259,7 +259,7 @@ namespace MELLAZO.AtlasGeneratorDevIL
     private unsafe void BlendToAverageColor(IntPtr data, int dataSize, int format, Color avgColor, float alpha, float fBlendWhite)
     {
       var arrayBuffer = (byte*)data.ToPointer();
-      var c = 0;
+      var alphaBytes = 0;
       var NewWeightDest = 1f - alpha;
       var NewWeightDest2 = 1f - fBlendWhite;
       // Because this truncates, fBlendWhite values below 1/255 come out as 0 and switch the white
@@ -269,21 +269,21 @@ namespace MELLAZO.AtlasGeneratorDevIL
       switch (format)
       {
         case Il.IL_RGB:
-          c = 0;
+          alphaBytes = 0;
           break;
         case Il.IL_BGR:
-          c = 0;
+          alphaBytes = 0;
           break;
         case Il.IL_RGBA:
-          c = 1;
+          alphaBytes = 1;
           break;
         case Il.IL_BGRA:
-          c = 1;
+          alphaBytes = 1;
           break;
         default:
           return;
       }
-      var size = dataSize / (c == 0 ? 3 : 4);
+      var size = dataSize / (alphaBytes == 0 ? 3 : 4);
       byte rr, gr, br; // red, green blue
       if (format == Il.IL_RGB || format == Il.IL_RGBA)
       {
@@ -311,7 +311,7 @@ namespace MELLAZO.AtlasGeneratorDevIL
           *arrayBuffer = br;
           arrayBuffer++;
           //is this alpha capable? ->ignore A
-          if (c > 0)
+          if (alphaBytes > 0)
             ++arrayBuffer;
         }
       }
@@ -342,7 +342,7 @@ namespace MELLAZO.AtlasGeneratorDevIL
           arrayBuffer++;
 
           //is this alpha capable? ->ignore A
-          if (c > 0)
+          if (alphaBytes > 0)
             ++arrayBuffer;
         }
       }
@@ -370,8 +370,8 @@ namespace MELLAZO.AtlasGeneratorDevIL
       var avgColor = Color.Black;
       // Step added to the blend weight per mip level: level 1 uses 0.2, level 2 uses 0.4, and so
       // on, capped at 0.9 by blendAlphaMax.
-      var dBend1 = 0.2f;
-      var blendAlpha = dBend1;
+      var blendAlphaStep = 0.2f;
+      var blendAlpha = blendAlphaStep;
       var blendAlphaMax = 0.9f;
       var blendWhite = 0f;
 
@@ -386,30 +386,30 @@ namespace MELLAZO.AtlasGeneratorDevIL
 
           // Each level halves the size, but it is clamped to at least 1; for example a width of 64
           // at level 3 becomes 8.
-          int mipMapWith = Math.Max(1, regTarget.Width / div);
+          int mipMapWidth = Math.Max(1, regTarget.Width / div);
           int mipMapHeight = Math.Max(1, regTarget.Height / div);
 
-          rectSource.Width = Convert.ToInt32(mipMapWith);
-          rectSource.Height = Convert.ToInt32(mipMapHeight);
+          rectSource.Width = mipMapWidth;
+          rectSource.Height = mipMapHeight;
 
           // The destination origin also scales with the level, so a region at lLeft 128 lands at x
           // 16 on mip 3.
           rectDest.X = Math.Max(0, regTarget.lLeft / div);
           rectDest.Y = Math.Max(0, regTarget.lTop / div);
-          rectDest.Width = Convert.ToInt32(mipMapWith);
-          rectDest.Height = Convert.ToInt32(mipMapHeight);
+          rectDest.Width = mipMapWidth;
+          rectDest.Height = mipMapHeight;
 
           Il.ilBindImage(srcTexture);
           Il.ilActiveMipmap(iMipMap);
 
 
           // dxt compression requires texture dims to be atleast 4x4
-          var minm_iWidth = Math.Max(4, rectSource.Width);
-          var minm_iHeight = Math.Max(4, rectSource.Height);
+          var minWidth = Math.Max(4, rectSource.Width);
+          var minHeight = Math.Max(4, rectSource.Height);
 
           // The buffer is sized for at least 4x4 pixels, so for small mips it is larger than the
           // rectangle actually copied.
-          var minRowBytes = minm_iWidth * minm_iHeight * m_Atlas.m_iBytesPerPixel * m_Atlas.BytesPerChannel;
+          var minRowBytes = minWidth * minHeight * m_Atlas.m_iBytesPerPixel * m_Atlas.BytesPerChannel;
           DebugLog.log("Size in Bytes = " + minRowBytes);
 
           #region Reserve and read mipmap from local DevIL
@@ -457,7 +457,7 @@ namespace MELLAZO.AtlasGeneratorDevIL
               else
               {
                 BlendToAverageColor(ptrData, minRowBytes, m_Atlas.Format, avgColor, blendAlpha, blendWhite);
-                blendAlpha += dBend1;
+                blendAlpha += blendAlphaStep;
                 if (blendAlpha > blendAlphaMax)
                   blendAlpha = blendAlphaMax;
               }
@@ -472,18 +472,18 @@ namespace MELLAZO.AtlasGeneratorDevIL
             Il.ilBindImage(m_Atlas.Texture);
             Il.ilActiveMipmap(iMipMap); // select mipmap on the shadow texture
 
-            int dh;
+            int destHeightOffset;
             if (destHeightBugfix > 0)
             {
               // The vertical flip relies on destHeightBugfix being halved in step with each mip
               // level; a negative result means the region falls outside the level.
-              dh = destHeightBugfix - rectDest.Y - rectDest.Height;
+              destHeightOffset = destHeightBugfix - rectDest.Y - rectDest.Height;
               destHeightBugfix /= 2;
             }
             else
-              dh = 0;
+              destHeightOffset = 0;
 
-            if (dh < 0)
+            if (destHeightOffset < 0)
             {
               if (Debugger.IsAttached) Debugger.Break();
               throw new DevILException("height out of bounds");
@@ -491,7 +491,7 @@ namespace MELLAZO.AtlasGeneratorDevIL
 
             DebugLog.log("buffer param: ilCopyPixels<(rectDest.X, dh, 0,  rectDest.Width, rectDest.Height, 1,format, imageType)");
             Il.ilSetPixels(
-              rectDest.X, dh, 0,
+              rectDest.X, destHeightOffset, 0,
               rectDest.Width, rectDest.Height, 1,
               m_Atlas.Format, // format of image, do not convert
               m_Atlas.m_iImageType, // force type
@@ -540,15 +540,15 @@ namespace MELLAZO.AtlasGeneratorDevIL
 
       foreach (var dim in atlasDimensions)
       {
-        int maxWidthPixels = dim.V1;
-        int maxHeightPixels = dim.V2;
+        int maxHeightPixels = dim.V1;
+        int maxWidthPixels = dim.V2;
         // Positions are searched on a grid of the texture's own size, so a region can only start
         // at multiples of the width and height.
-        for (var y = 0; (y + 1) * texture.Height <= maxWidthPixels; y++)
+        for (var y = 0; (y + 1) * texture.Height <= maxHeightPixels; y++)
         {
           regionCurrent.lTop = y * texture.Height;
           regionCurrent.lBottom = (y + 1) * texture.Height;
-          for (var x = 0; (x + 1) * texture.Width <= maxHeightPixels; x++)
+          for (var x = 0; (x + 1) * texture.Width <= maxWidthPixels; x++)
           {
             regionCurrent.lLeft = x * texture.Width;
             regionCurrent.lRight = (x + 1) * texture.Width;

@@ -520,28 +520,28 @@ namespace Shared.Geo
                     throw new Exception("lowerleft > upperright?");
             }
 
-            bool bXYZz = false;
+            bool bWithinX = false;
             if (LowerLeft.X >= bb1.LowerLeft.X && UpperRight.X <= bb1.UpperRight.X)
-                bXYZz = true;
+                bWithinX = true;
             else
                 return false;
 
-            bool bXYZ2 = false;
+            bool bWithinSecondAxis = false;
             if (Z_is_Up)
             {
                 if (LowerLeft.Y >= bb1.LowerLeft.Y && UpperRight.Y <= bb1.UpperRight.Y)
-                    bXYZ2 = true;
+                    bWithinSecondAxis = true;
                 else
                     return false;
             }
             else
             {
                 if (LowerLeft.Z >= bb1.LowerLeft.Z && UpperRight.Z <= bb1.UpperRight.Z)
-                    bXYZ2 = true;
+                    bWithinSecondAxis = true;
                 else
                     return false;
             }
-            return bXYZz && bXYZ2;
+            return bWithinX && bWithinSecondAxis;
         }
 
 
@@ -1750,34 +1750,34 @@ namespace Shared.Geo
         private static void Split(IEnumerable<IGeometry> geoms
             , out IGeometry[] split1, out IGeometry[] split2, bool bSwitch)
         {
-            IGeometry[] array = null;
+            IGeometry[] aGeoms = null;
             {
                 if (geoms is IGeometry[])
                 {
-                    array = (IGeometry[])geoms;
+                    aGeoms = (IGeometry[])geoms;
                 }
                 else if (geoms is List<IGeometry>)
                 {
-                    array = ((List<IGeometry>)geoms).ToArray();
+                    aGeoms = ((List<IGeometry>)geoms).ToArray();
                 }
                 else if (geoms is IList<IGeometry>)
                 {
-                    array = new IGeometry[((IList<IGeometry>)geoms).Count];
+                    aGeoms = new IGeometry[((IList<IGeometry>)geoms).Count];
                     int c = 0;
                     foreach (IGeometry geom in geoms)
                     {
-                        array[c++] = geom;
+                        aGeoms[c++] = geom;
                     }
                 }
                 else
                 {
-                    array = new List<IGeometry>(geoms).ToArray();
+                    aGeoms = new List<IGeometry>(geoms).ToArray();
                 }
             }
 
             // Envelope takes x1, x2, y1, y2, hence the argument order used two lines below.
             double minx = double.MaxValue, miny = double.MaxValue, maxx = double.MinValue, maxy = double.MinValue;
-            foreach (var geom in array)
+            foreach (var geom in aGeoms)
             {
                 var env = geom.EnvelopeInternal;
                 minx = Math.Min(minx, env.MinX);
@@ -1791,9 +1791,9 @@ namespace Shared.Geo
             var dx = (maxx + minx) / 2;
             var dy = (maxy + miny) / 2;
 
-            var subs1 = new List<IGeometry>(array.Length / 2);
-            var subs2 = new List<IGeometry>(array.Length / 2);
-            foreach (var element in array)
+            var subs1 = new List<IGeometry>(aGeoms.Length / 2);
+            var subs2 = new List<IGeometry>(aGeoms.Length / 2);
+            foreach (var element in aGeoms)
             {
                 var env = element.EnvelopeInternal;
 
@@ -1820,15 +1820,15 @@ namespace Shared.Geo
             }
             else
             {
-                split1 = new IGeometry[array.Length / 2];
+                split1 = new IGeometry[aGeoms.Length / 2];
                 if (split1.Length > 0)
                 {
-                    Array.Copy(array, 0, split1, 0, split1.Length);
+                    Array.Copy(aGeoms, 0, split1, 0, split1.Length);
                 }
-                split2 = new IGeometry[array.Length - split1.Length];
+                split2 = new IGeometry[aGeoms.Length - split1.Length];
                 if (split2.Length > 0)
                 {
-                    Array.Copy(array, split1.Length, split2, 0, split2.Length);
+                    Array.Copy(aGeoms, split1.Length, split2, 0, split2.Length);
                 }
             }
         }
@@ -2003,8 +2003,8 @@ namespace Shared.Geo
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public static decimal GetTriangleArea(IVertex v1, IVertex v2, IVertex v3)
         {        //http://www.mathopenref.com/coordtrianglearea.html
-            IVertex v12 = (IVertex)new GeoVector3(v1.X - v2.X, v1.Y - v2.Y, v1.Z - v2.Z);
-            IVertex v13 = (IVertex)new GeoVector3(v1.X - v3.X, v1.Y - v3.Y, v1.Z - v3.Z);
+            IVertex v12 = new GeoVector3(v1.X - v2.X, v1.Y - v2.Y, v1.Z - v2.Z);
+            IVertex v13 = new GeoVector3(v1.X - v3.X, v1.Y - v3.Y, v1.Z - v3.Z);
 
             return GeoVector3.Length(GeoVector3.Cross(v12, v13)) / 2;
         }
@@ -2014,8 +2014,8 @@ namespace Shared.Geo
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static decimal GetTriangleArea2d(IVertex v1, IVertex v2, IVertex v3)
 		{        //http://www.mathopenref.com/coordtrianglearea.html
-			IVertex v12 = (IVertex)new GeoVector3(v1.X - v2.X, v1.Y - v2.Y, v1.Z - v2.Z);
-			IVertex v13 = (IVertex)new GeoVector3(v1.X - v3.X, v1.Y - v3.Y, v1.Z - v3.Z);
+			IVertex v12 = new GeoVector3(v1.X - v2.X, v1.Y - v2.Y, v1.Z - v2.Z);
+			IVertex v13 = new GeoVector3(v1.X - v3.X, v1.Y - v3.Y, v1.Z - v3.Z);
 			// Flattens by zeroing the up axis so the cross product gives the area in plan view.
 			if (Location.UpAxis == CoordinateSystemAxis.Y)
 			{
@@ -2034,8 +2034,8 @@ namespace Shared.Geo
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public static decimal GetTriangleArea(Vector3 v1, Vector3 v2, Vector3 v3)
         {        //http://www.mathopenref.com/coordtrianglearea.html
-            IVertex v12 = (IVertex)new GeoVector3(v1.X - v2.X, v1.Y - v2.Y, v1.Z - v2.Z);
-            IVertex v13 = (IVertex)new GeoVector3(v1.X - v3.X, v1.Y - v3.Y, v1.Z - v3.Z);
+            IVertex v12 = new GeoVector3(v1.X - v2.X, v1.Y - v2.Y, v1.Z - v2.Z);
+            IVertex v13 = new GeoVector3(v1.X - v3.X, v1.Y - v3.Y, v1.Z - v3.Z);
 
             return GeoVector3.Length(GeoVector3.Cross(v12, v13)) / 2;
         }

@@ -300,13 +300,13 @@ namespace MELLAZO.MellaZoImageLib
         {
             // Only files starting with a JPEG start marker followed immediately by an APP0 marker
             // are accepted; anything else returns null.
-            var exifMarker = new List<byte>() { 0xFF, 0xD8, 0xFF, 0xE0 };
+            var jfifMarker = new List<byte>() { 0xFF, 0xD8, 0xFF, 0xE0 };
             if (!fs.CanSeek)
                 throw new ArgumentException("Stream must be seekable");
             var buffer = new byte[4];
             fs.Read(buffer, 0, 4);
 
-            if (!SequenceEquals(exifMarker, new List<byte>(buffer)))
+            if (!SequenceEquals(jfifMarker, new List<byte>(buffer)))
             {
                 return (null);
             }

@@ -79,10 +79,10 @@ namespace Tmp3D.Atlas
 					{
 						try
 						{
-							Int32 width, height;
-							bool bUseAlpha;
-							if (MELLAZO.MellaZoImageLib.ImageDimensionGetter.GetDimensions(material.Texture, out width, out height, out bUseAlpha))
-								texSize = new Pair<int>(width, height);
+							Int32 height, width;
+							bool bHasColorPalette;
+							if (MELLAZO.MellaZoImageLib.ImageDimensionGetter.GetDimensions(material.Texture, out height, out width, out bHasColorPalette))
+								texSize = new Pair<int>(height, width);
 						}
 						catch (Exception excp)
 						{
@@ -118,27 +118,27 @@ namespace Tmp3D.Atlas
 							// The snap distance is at least 1/512 of the UV range, and grows to
 							// one texel when the texture size is known. A 256-pixel texture gives
 							// 1/256 (about 0.0039).
-							float minThreshould = 1.0f / 512;
-							float threshouldY = minThreshould;
-							float threshouldX = minThreshould;
+							float minThreshold = 1.0f / 512;
+							float thresholdY = minThreshold;
+							float thresholdX = minThreshold;
 							Pair<Int32> size = dictTextureSizeCache[face.Material.Texture];
 							if (size != null)
 							{
-								float fSizeInvertedX = (1.0f / size.V1);
-								float fSizeInvertedY = (1.0f / size.V2);
+								float fSizeInvertedY = (1.0f / size.V1);
+								float fSizeInvertedX = (1.0f / size.V2);
 
-								float thresholdX = fSizeInvertedY - Single.Epsilon;
-								float thresholdY = fSizeInvertedX - Single.Epsilon;
+								float texelThresholdX = fSizeInvertedX - Single.Epsilon;
+								float texelThresholdY = fSizeInvertedY - Single.Epsilon;
 
-								threshouldX = Math.Max(threshouldX, thresholdX);
-								threshouldY = Math.Max(threshouldY, thresholdY);
+								thresholdX = Math.Max(thresholdX, texelThresholdX);
+								thresholdY = Math.Max(thresholdY, texelThresholdY);
 							}
 
 							for (int f = 0; f < 3; f++)
 							{
 								Vector2 uvCoords = uvCoordsCopy[face[f]].Texture;
-								uvCoords.X = TrimThreshold(uvCoords.X, threshouldX);
-								uvCoords.Y = TrimThreshold(uvCoords.Y, threshouldY);
+								uvCoords.X = TrimThreshold(uvCoords.X, thresholdX);
+								uvCoords.Y = TrimThreshold(uvCoords.Y, thresholdY);
 								uvCoordsCopy[face[f]].Texture = uvCoords;
 							}
 						}
@@ -334,7 +334,7 @@ namespace Tmp3D.Atlas
 				int countAtlasMaterials = 0;
 				foreach (KeyValuePair<Pair<BlockIdx, RGBAL>, Dictionary<Material, Object>> block in blocks)
 				{
-					Pair<BlockIdx, RGBAL> key1 = block.Key;
+					Pair<BlockIdx, RGBAL> blockKey = block.Key;
 					Dictionary<Material, Object> materials = block.Value;
 					List<String> allclearedpaths = new List<string>();
 
@@ -401,7 +401,7 @@ namespace Tmp3D.Atlas
 						int wrongCount = listWrongTexturePaths.Count;
 						// Each tile/colour key gets its own output folder under the temp path,
 						// named from the key's string form.
-						string dirName = Path.Combine(strTempPath, ("atlasMatGroup" + key1));
+						string dirName = Path.Combine(strTempPath, ("atlasMatGroup" + blockKey));
 						if (!Directory.Exists(dirName))
 							Directory.CreateDirectory(dirName);
 						options.OutputFile = Path.Combine(dirName, "texatlastemplate");
@@ -411,11 +411,11 @@ namespace Tmp3D.Atlas
 						AtlasTextureMapping mapping = gen.CreateTextureAtlases(listAtlasedTextures, listTextureSizes.ToArray(), options,
 							MappingFileNameFromAbsolutePath);
 
-						Dictionary<string, string> temp = new Dictionary<string, string>();
+						Dictionary<string, string> atlasNames = new Dictionary<string, string>();
 						foreach (AtlasTextureMappingTexture t in mapping.Mappings)
-							temp[t.atlas] = t.atlas;
-						if (!mappings.TryGetValue(key1.V1, out var directoryList))
-							mappings.Add(key1.V1, directoryList = new List<Pair<string, List<AtlasTextureMappingTexture>>>());
+							atlasNames[t.atlas] = t.atlas;
+						if (!mappings.TryGetValue(blockKey.V1, out var directoryList))
+							mappings.Add(blockKey.V1, directoryList = new List<Pair<string, List<AtlasTextureMappingTexture>>>());
 						directoryList.Add(new Pair<string, List<AtlasTextureMappingTexture>>(dirName, mapping.Mappings));
 					}
 					finally

@@ -42,11 +42,11 @@ namespace MELLAZO.AtlasGeneratorDevIL
 			{
 				bool bInserted = false;
 
-		        List<Atlas2D> v  = m_listAtlases[i];
+		        List<Atlas2D> formatAtlases  = m_listAtlases[i];
 
-                foreach (Atlas2D a in v)
+                foreach (Atlas2D candidate in formatAtlases)
 				{	
-					if (bInserted = a.Insert(texture, iTotalPixels, iRemainingPixels))
+					if (bInserted = candidate.Insert(texture, iTotalPixels, iRemainingPixels))
 					{	
 						break;
 					}
@@ -108,10 +108,10 @@ namespace MELLAZO.AtlasGeneratorDevIL
 
         public void Dispose()
         {
-            foreach (List<Atlas2D> v in m_listAtlases)
+            foreach (List<Atlas2D> atlasVector in m_listAtlases)
             {
-                foreach (Atlas2D a in v) a.Dispose();
-                v.Clear();
+                foreach (Atlas2D atlas in atlasVector) atlas.Dispose();
+                atlasVector.Clear();
             }
             m_listAtlases.Clear();
         }

@@ -158,11 +158,11 @@ namespace MELLAZO.AtlasGeneratorDevIL
                 // Images of at most 4x4 get their own key. For example, an RGBA image with 4 bytes
                 // per pixel and byte channels gives "<IL_RGBA>-4-1-1" at 4x4 and "<IL_RGBA>-4-1-0"
                 // at 8x8.
-                int bSmallSize = Width <= 4 && Height <= 4 ? 1 : 0;
+                int iSmallSize = Width <= 4 && Height <= 4 ? 1 : 0;
                 return baseformat + "-" +
                        m_iBytesPerPixel + "-" + 
                        BytesPerChannel + "-" + 
-                       bSmallSize;
+                       iSmallSize;
             }
         }
 
@@ -231,7 +231,7 @@ namespace MELLAZO.AtlasGeneratorDevIL
             // process only if the first construction is not concurrent.
             if (!DevILInitiated)
             {
-                int currentip = Il.ilGetInteger(Il.IL_FILE_MODE); 
+                int iFileMode = Il.ilGetInteger(Il.IL_FILE_MODE); 
                 // Later saves through DevIL may replace existing files.
                 Il.ilEnable(Il.IL_FILE_OVERWRITE);
                 CheckError();

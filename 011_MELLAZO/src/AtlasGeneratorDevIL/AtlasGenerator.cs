@@ -402,7 +402,7 @@ namespace MELLAZO.AtlasGeneratorDevIL
 			var arrTextures               = new List<Texture2D>( arrFiles.Count );
 			var dicSortedTextures = new Dictionary<string, List<Texture2D>>();
 
-			AtlasContainer con = null;
+			AtlasContainer container = null;
 			try
 			{
 				{
@@ -482,7 +482,7 @@ namespace MELLAZO.AtlasGeneratorDevIL
 						sorted.Add( tex );
 					}
 
-					con = new AtlasContainer( options, dicSortedTextures.Count );
+					container = new AtlasContainer( options, dicSortedTextures.Count );
 
 					foreach( var pair in dicSortedTextures )
 					{
@@ -497,11 +497,11 @@ namespace MELLAZO.AtlasGeneratorDevIL
 								}
 					}
 
-					int ctr = 0;
+					int formatIndex = 0;
 					foreach( var file in dicSortedTextures.Keys )
-						con.Insert( ctr++, dicSortedTextures[ file ] );
+						container.Insert( formatIndex++, dicSortedTextures[ file ] );
 
-					if( !con.FinalizeAndWriteToDisk( options ) )
+					if( !container.FinalizeAndWriteToDisk( options ) )
 						throw new Exception( "Output file count be written to hard drive" );
 				}
 				// The mapping is written only after the atlases are on disk, since each texture's
@@ -520,7 +520,7 @@ namespace MELLAZO.AtlasGeneratorDevIL
 
 				foreach( var atTex in arrTextures )
 					atTex.Dispose();
-				if( con != null ) con.Dispose();
+				if( container != null ) container.Dispose();
 			}
 		}
 

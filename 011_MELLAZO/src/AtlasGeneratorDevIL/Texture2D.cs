@@ -49,13 +49,13 @@ namespace MELLAZO.AtlasGeneratorDevIL
             m_strFilename = strFilename;
 
             // Lock the devIL thread (devIL isn't thread safe)
-            object objObj = DevILImageLibrary_C.lockDevIL;
+            object devILLock = DevILImageLibrary_C.lockDevIL;
             TextureScaleHint scaleHint = new TextureScaleHint();
             bool scaleHintFound = false;
 
             // Every DevIL call made while loading, scaling and mipmapping runs under this shared
             // lock.
-            lock (objObj)
+            lock (devILLock)
             {
                 Width = iWidth;
                 Height = iHeight;

@@ -181,14 +181,14 @@ namespace Shared.Geo.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static CoordinateTransformationWithMathTransform CreateRenbetecConverter(int iInSrid, int iOutSrid, string strParFile)
         {
-            var b = new Converter(iInSrid, iOutSrid, strParFile);
+            var converter = new Converter(iInSrid, iOutSrid, strParFile);
             var csIn = SridReader.GetProjCoordinateSystemBySrid(iInSrid);
             var csOut = SridReader.GetProjCoordinateSystemBySrid(iOutSrid);
-            var t1 = CoordinateTransformationFactory.CreateFromCoordinateSystems(csIn, csOut);
+            var transformation = CoordinateTransformationFactory.CreateFromCoordinateSystems(csIn, csOut);
             // The inverse is available only when the converter does not use a parameter file.
             // Otherwise Inverse throws.
-            var m = new MathTransformWithConverter(b, t1.MathTransform, b.UsesParFile ? (Func<IMathTransform>)null : () => CoordinateTransformationService.GetTransformation(iOutSrid, iInSrid).MathTransform);
-            return new CoordinateTransformationWithMathTransform(t1, m);
+            var mathTransform = new MathTransformWithConverter(converter, transformation.MathTransform, converter.UsesParFile ? (Func<IMathTransform>)null : () => CoordinateTransformationService.GetTransformation(iOutSrid, iInSrid).MathTransform);
+            return new CoordinateTransformationWithMathTransform(transformation, mathTransform);
         }
 
         public int SourceSrid

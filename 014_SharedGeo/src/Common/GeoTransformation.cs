@@ -128,10 +128,10 @@ namespace Shared.Geo.Common
 
                 // SRIDs 25828 to 25838 map onto UTM zones 28 to 38, so 25832 gives zone 32.
                 // Eastings of 100000 or less fall through to the fallback.
-                if (srid >= 25828 && srid <= 25838 && x > 100000)
+                if (srid >= GeoTools.SRID_UTM_min && srid <= GeoTools.SRID_UTM_max && x > 100000)
                 {
                     // The latitude band is always "U" here.
-                    var zone = 28 + srid - 25828;
+                    var zone = 28 + srid - GeoTools.SRID_UTM_min;
                     var band = "U";
                     // An easting above one million carries a zone prefix. For example, 32361000
                     // gives prefix 32 and easting 361000.
@@ -149,12 +149,12 @@ namespace Shared.Geo.Common
                     lbwGs84 = UtmToLbwGs84(zone, band, x, y);
                     bRet = true;
                 }
-                else if (srid >= 31466 && srid <= 31469 && x > 100000)
+                else if (srid >= GeoTools.SRID_GK_min && srid <= GeoTools.SRID_GK_max && x > 100000)
                 {
                     lbwGs84 = GkToLbwGs84(x, y);
                     bRet = true;
                 }
-                else if (srid == -1)
+                else if (srid == GeoTools.SRID_INVALID)
                 {
                     lbwGs84 = new LbPos(51.838981, 6.655918); // Markt
                 }
@@ -256,12 +256,12 @@ namespace Shared.Geo.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool Transform(ref double x, ref double y, int inputSrid, int outputSrid)
         {
-            if (inputSrid >= 25828 && inputSrid <= 25838)
+            if (inputSrid >= GeoTools.SRID_UTM_min && inputSrid <= GeoTools.SRID_UTM_max)
             {
-                if (outputSrid >= 31466 && outputSrid <= 31469)
+                if (outputSrid >= GeoTools.SRID_GK_min && outputSrid <= GeoTools.SRID_GK_max)
                 {
                     // The zone is taken from the input SRID and the latitude band is always "U".
-                    var p = UtmToGk(28 + inputSrid - 25828, "U", x, y);
+                    var p = UtmToGk(28 + inputSrid - GeoTools.SRID_UTM_min, "U", x, y);
                     x = p.X;
                     y = p.Y;
                     return true;
@@ -269,7 +269,7 @@ namespace Shared.Geo.Common
 
                 if (outputSrid == 4326)
                 {
-                    var p = UtmToLbwGs84(28 + inputSrid - 25828, "U", x, y);
+                    var p = UtmToLbwGs84(28 + inputSrid - GeoTools.SRID_UTM_min, "U", x, y);
                     // For SRID 4326, x holds longitude and y latitude, the reverse of the LbPos
                     // field order.
                     x = p.Lon;
@@ -279,9 +279,9 @@ namespace Shared.Geo.Common
                 return false;
             }
 
-            if (inputSrid >= 31466 && inputSrid <= 31469)
+            if (inputSrid >= GeoTools.SRID_GK_min && inputSrid <= GeoTools.SRID_GK_max)
             {
-                if (outputSrid >= 25828 && outputSrid <= 25838)
+                if (outputSrid >= GeoTools.SRID_UTM_min && outputSrid <= GeoTools.SRID_UTM_max)
                 {
                     var p = GkToUtm(x, y);
                     x = p.X;
@@ -300,7 +300,7 @@ namespace Shared.Geo.Common
 
             if (inputSrid == 4326)
             {
-                if (outputSrid >= 25828 && outputSrid <= 25838)
+                if (outputSrid >= GeoTools.SRID_UTM_min && outputSrid <= GeoTools.SRID_UTM_max)
                 {
                     // Latitude is passed from y and longitude from x. No zone is forced, so the
                     // target SRID within its range does not choose the zone.
@@ -309,7 +309,7 @@ namespace Shared.Geo.Common
                     y = p.Y;
                     return true;
                 }
-                if (outputSrid >= 31466 && outputSrid <= 31469)
+                if (outputSrid >= GeoTools.SRID_GK_min && outputSrid <= GeoTools.SRID_GK_max)
                 {
                     var p = LbwGs84ToGk(y, x);
                     x = p.X;

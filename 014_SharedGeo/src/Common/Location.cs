@@ -159,9 +159,9 @@ namespace Shared.Geo.Common {
 		/// </summary>
 		public static bool IsGaussKruegerMethod(int iSrid)
 		{
-			return  iSrid >= 31466
+			return  iSrid >= GeoTools.SRID_GK_min
 					&&
-					iSrid <= 31469;
+					iSrid <= GeoTools.SRID_GK_max;
 		}
 
 		public static bool IsUTM
@@ -174,9 +174,9 @@ namespace Shared.Geo.Common {
 		/// </summary>
 		public static bool IsUtmMethod(int iSrid)
 		{
-			return	iSrid >= 25828 
+			return	iSrid >= GeoTools.SRID_UTM_min 
 					&&
-					iSrid <= 25838;
+					iSrid <= GeoTools.SRID_UTM_max;
 		}
 		#endregion
 

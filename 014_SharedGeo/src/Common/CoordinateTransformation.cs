@@ -58,9 +58,9 @@ namespace Shared.Geo.Common
 
             const int iSrid3857 = 3857;
 
-            const int iSridUtm31466 = 31466;
-            const int iSridUtm31467 = 31467;
-            const int iSridUtm31468 = 31468;
+            const int iSridGk31466 = 31466;
+            const int iSridGk31467 = 31467;
+            const int iSridGk31468 = 31468;
             // ReSharper restore InconsistentNaming
 
             try
@@ -100,8 +100,8 @@ namespace Shared.Geo.Common
             try
             {
                 // up/downchange degree/meter
-                bool bToSrid3857 = iOutSrid == iSrid3857 && (iInSrid == iSridUtm31466 || iInSrid == iSridUtm31467 || iInSrid == iSridUtm31468);
-                bool bFromSrid3857 = iInSrid == iSrid3857 && (iOutSrid == iSridUtm31466 || iOutSrid == iSridUtm31467 || iOutSrid == iSridUtm31468);
+                bool bToSrid3857 = iOutSrid == iSrid3857 && (iInSrid == iSridGk31466 || iInSrid == iSridGk31467 || iInSrid == iSridGk31468);
+                bool bFromSrid3857 = iInSrid == iSrid3857 && (iOutSrid == iSridGk31466 || iOutSrid == iSridGk31467 || iOutSrid == iSridGk31468);
                 if (bFromSrid3857 || bToSrid3857)
                 {
                     // The Gauss-Krüger/3857 paths need a sample geometry to choose the UTM zone.

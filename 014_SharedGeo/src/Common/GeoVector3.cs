@@ -183,9 +183,9 @@ namespace Shared.Geo.Common {
         }
 
         public static void SwitchYZ(IVertex v) {
-            decimal num = v.Y;
+            decimal y = v.Y;
             v.Y = v.Z;
-            v.Z = num;
+            v.Z = y;
         }
 
         /// <summary>
@@ -198,12 +198,12 @@ namespace Shared.Geo.Common {
                 decimal x = v.X;
                 decimal y = v.Y;
                 decimal z = v.Z;
-                decimal num1 = x * m.m[0, 0] + y * m.m[0, 1] + z * m.m[0, 2] + m.m[0, 3];
-                decimal num2 = x * m.m[1, 0] + y * m.m[1, 1] + z * m.m[1, 2] + m.m[1, 3];
-                decimal num3 = x * m.m[2, 0] + y * m.m[2, 1] + z * m.m[2, 2] + m.m[2, 3];
-                v.X = num1;
-                v.Y = num2;
-                v.Z = num3;
+                decimal newX = x * m.m[0, 0] + y * m.m[0, 1] + z * m.m[0, 2] + m.m[0, 3];
+                decimal newY = x * m.m[1, 0] + y * m.m[1, 1] + z * m.m[1, 2] + m.m[1, 3];
+                decimal newZ = x * m.m[2, 0] + y * m.m[2, 1] + z * m.m[2, 2] + m.m[2, 3];
+                v.X = newX;
+                v.Y = newY;
+                v.Z = newZ;
             }
         }
 
@@ -220,12 +220,12 @@ namespace Shared.Geo.Common {
             double X = (double)this.X;
             double Y = (double)this.Y;
             double Z = (double)this.Z;
-            double num1 = X * m.Array[0][0] + Y * m.Array[0][1] + Z * m.Array[0][2] + m.Array[0][3];
-            double num2 = X * m.Array[1][0] + Y * m.Array[1][1] + Z * m.Array[1][2] + m.Array[1][3];
-            double num3 = X * m.Array[2][0] + Y * m.Array[2][1] + Z * m.Array[2][2] + m.Array[2][3];
-            this.X = (decimal)num1;
-            this.Y = (decimal)num2;
-            this.Z = (decimal)num3;
+            double newX = X * m.Array[0][0] + Y * m.Array[0][1] + Z * m.Array[0][2] + m.Array[0][3];
+            double newY = X * m.Array[1][0] + Y * m.Array[1][1] + Z * m.Array[1][2] + m.Array[1][3];
+            double newZ = X * m.Array[2][0] + Y * m.Array[2][1] + Z * m.Array[2][2] + m.Array[2][3];
+            this.X = (decimal)newX;
+            this.Y = (decimal)newY;
+            this.Z = (decimal)newZ;
         }
 
         /// <summary>
@@ -240,12 +240,12 @@ namespace Shared.Geo.Common {
             double x = (double)v.X;
             double y = (double)v.Y;
             double z = (double)v.Z;
-            double num1 = x * m.Array[0][0] + y * m.Array[0][1] + z * m.Array[0][2] + m.Array[0][3];
-            double num2 = x * m.Array[1][0] + y * m.Array[1][1] + z * m.Array[1][2] + m.Array[1][3];
-            double num3 = x * m.Array[2][0] + y * m.Array[2][1] + z * m.Array[2][2] + m.Array[2][3];
-            v.X = (decimal)num1;
-            v.Y = (decimal)num2;
-            v.Z = (decimal)num3;
+            double newX = x * m.Array[0][0] + y * m.Array[0][1] + z * m.Array[0][2] + m.Array[0][3];
+            double newY = x * m.Array[1][0] + y * m.Array[1][1] + z * m.Array[1][2] + m.Array[1][3];
+            double newZ = x * m.Array[2][0] + y * m.Array[2][1] + z * m.Array[2][2] + m.Array[2][3];
+            v.X = (decimal)newX;
+            v.Y = (decimal)newY;
+            v.Z = (decimal)newZ;
         }
 
         public static string ToString2D(IVertex v) {
@@ -280,9 +280,9 @@ namespace Shared.Geo.Common {
                     break;
                 case CoordinateSystemAxis.Y:
                 case CoordinateSystemAxis.Z:
-                    decimal num = v.Y;
+                    decimal y = v.Y;
                     v.Y = v.Z;
-                    v.Z = num;
+                    v.Z = y;
                     break;
             }
         }
@@ -293,14 +293,14 @@ namespace Shared.Geo.Common {
         public static void ChangeEastingDirection(IVertex v, CoordinateSystemAxis axis) {
             switch (axis) {
                 case CoordinateSystemAxis.Z:
-                    decimal num1 = v.Z;
+                    decimal z = v.Z;
                     v.Z = v.X;
-                    v.X = num1;
+                    v.X = z;
                     break;
                 case CoordinateSystemAxis.Y:
-                    decimal num2 = v.Y;
+                    decimal y = v.Y;
                     v.Y = v.X;
-                    v.X = num2;
+                    v.X = y;
                     break;
             }
         }
@@ -403,10 +403,10 @@ namespace Shared.Geo.Common {
         /// 1e14.
         /// </summary>
         public static double Dist(IVertex v1, IVertex v2) {
-            decimal num1 = v1.X - v2.X;
-            decimal num2 = v1.Y - v2.Y;
-            decimal num3 = v1.Z - v2.Z;
-            return Math.Sqrt((double)(num1 * num1 + num2 * num2 + num3 * num3));
+            decimal dx = v1.X - v2.X;
+            decimal dy = v1.Y - v2.Y;
+            decimal dz = v1.Z - v2.Z;
+            return Math.Sqrt((double)(dx * dx + dy * dy + dz * dz));
         }
 
         public static decimal Length(IVertex v) {

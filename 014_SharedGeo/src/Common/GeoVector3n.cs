@@ -134,10 +134,10 @@ namespace Shared.Geo.Common
         /// </summary>
         public override int GetHashCode()
         {
-            int num = this.X.GetHashCode();
-            num = 29 * num + this.Y.GetHashCode();
-            num = 29 * num + this.Z.GetHashCode();
-            return num;
+            int hash = this.X.GetHashCode();
+            hash = 29 * hash + this.Y.GetHashCode();
+            hash = 29 * hash + this.Z.GetHashCode();
+            return hash;
         }
 
         /// <summary>

@@ -13,7 +13,7 @@ namespace PanoramaFlatten
     /// </summary>
     class PanoramaFlattenWorker
     {
-        private Queue<OutputParameter> parameter;
+        private Queue<OutputParameter> queuedParameters;
         private string inputImage;
         private PanoramaFlatter.finishedDelegate finishedDelegate;
         private PanoramaFlatter.generationStopped stoppedDelegate;
@@ -27,14 +27,14 @@ namespace PanoramaFlatten
         // Debian's hugin-tools puts nona on PATH; SetNonaPath points at another copy.
         public static string nonaPath = "nona";
 
-        public PanoramaFlattenWorker(string inputImage, List<OutputParameter> parameter, PanoramaFlatter.finishedDelegate finishedDelegate, PanoramaFlatter.generationStopped stoppedDelegate, bool continueOnError)
+        public PanoramaFlattenWorker(string inputImage, List<OutputParameter> parameters, PanoramaFlatter.finishedDelegate finishedDelegate, PanoramaFlatter.generationStopped stoppedDelegate, bool continueOnError)
         {
             // Copies the caller's list into a queue so later changes to that list do not affect a
             // running job.
-            this.parameter = new Queue<OutputParameter>();
-            foreach (OutputParameter param in parameter)
+            this.queuedParameters = new Queue<OutputParameter>();
+            foreach (OutputParameter param in parameters)
             {
-                this.parameter.Enqueue(param);
+                this.queuedParameters.Enqueue(param);
             }
             this.inputImage = inputImage;
             this.finishedDelegate = finishedDelegate;
@@ -97,10 +97,10 @@ namespace PanoramaFlatten
 
 			try
 			{
-				while (parameter.Count > 0)
+				while (queuedParameters.Count > 0)
 				{
 					bool curSuccess = true;
-					OutputParameter outparam = parameter.Dequeue();
+					OutputParameter outparam = queuedParameters.Dequeue();
 
                     // Every view reuses this one path, so configs must be written and consumed
                     // strictly one after another.

@@ -71,41 +71,41 @@ namespace Shared.Formats.Utils
 			int[] decimalCounts;
 			// This call also mutates the features: it adds missing attributes as null and nulls
 			// out values that cannot be stored.
-			int num = ShapeHelper.GetOptimalFieldSizesForDBF(names, types, features, out lengths, out decimalCounts);
+			int recordCount = ShapeHelper.GetOptimalFieldSizesForDBF(names, types, features, out lengths, out decimalCounts);
 			// Code page 1252 is used for the text in the table.
 			DbaseFileHeader dbaseFileHeader = new DbaseFileHeader(System.Text.Encoding.GetEncoding(1252));
-			dbaseFileHeader.NumRecords = num;
-			int num2 = 0;
-			while (num2 < names.Length)
+			dbaseFileHeader.NumRecords = recordCount;
+			int columnIndex = 0;
+			while (columnIndex < names.Length)
 			{
-				string text = names[num2];
-				Type type = types[num2];
+				string columnName = names[columnIndex];
+				Type type = types[columnIndex];
 				if (type == typeof(double) || type == typeof(float))
 				{
-					dbaseFileHeader.AddColumn(text, 'N', lengths[num2], decimalCounts[num2]);
+					dbaseFileHeader.AddColumn(columnName, 'N', lengths[columnIndex], decimalCounts[columnIndex]);
 				}
 				else if (type == typeof(byte) || type == typeof(short) || type == typeof(int) || type == typeof(uint) || type == typeof(long) || type == typeof(ulong))
 				{
-					dbaseFileHeader.AddColumn(text, 'N', lengths[num2], decimalCounts[num2]);
+					dbaseFileHeader.AddColumn(columnName, 'N', lengths[columnIndex], decimalCounts[columnIndex]);
 				}
 				else if (type == typeof(string))
 				{
 					// Width for strings is the longest value seen, at least 1.
-					dbaseFileHeader.AddColumn(text, 'C', (int)lengths[num2], decimalCounts[num2]);
+					dbaseFileHeader.AddColumn(columnName, 'C', lengths[columnIndex], decimalCounts[columnIndex]);
 				}
 				else if (type == typeof(bool))
 				{
-					dbaseFileHeader.AddColumn(text, 'L', (int)lengths[num2], decimalCounts[num2]);
+					dbaseFileHeader.AddColumn(columnName, 'L', lengths[columnIndex], decimalCounts[columnIndex]);
 				}
 				else if (type == typeof(DateTime))
 				{
-					dbaseFileHeader.AddColumn(text, 'D', (int)lengths[num2], decimalCounts[num2]);
+					dbaseFileHeader.AddColumn(columnName, 'D', lengths[columnIndex], decimalCounts[columnIndex]);
 				}
 				else
 				{
 					throw new ArgumentException("Can not convert type '" + type.Name + "'");
 				}
-				num2++;
+				columnIndex++;
 			}
 			return dbaseFileHeader;
 		}
@@ -115,15 +115,15 @@ namespace Shared.Formats.Utils
 		{
 			fieldWidth = new int[names.Length];
 			fieldDecimal = new int[names.Length];
-			// Per column: array holds the longest string, array2 and array3 the float max and min,
-			// array4 and array5 the integer max and min. All start at 0, so the range always
-			// includes 0.
-			int[] array = new int[names.Length];
-			double[] array2 = new double[names.Length];
-			double[] array3 = new double[names.Length];
-			int[] array4 = new int[names.Length];
-			int[] array5 = new int[names.Length];
-			int num = 0;
+			// Per column: maxStringLength holds the longest string, floatMax and floatMin the float
+			// max and min, integerMax and integerMin the integer max and min. All start at 0, so the
+			// range always includes 0.
+			int[] maxStringLength = new int[names.Length];
+			double[] floatMax = new double[names.Length];
+			double[] floatMin = new double[names.Length];
+			int[] integerMax = new int[names.Length];
+			int[] integerMin = new int[names.Length];
+			int recordCount = 0;
 			foreach( IFeature feature in listFeatures)
 			{
 				IAttributesTable dbase = feature.Attributes;
@@ -138,10 +138,10 @@ namespace Shared.Formats.Utils
 					}
 					else
 					{
-						object obj = dbase[names[i]] ;
-						if (obj != null)
+						object value = dbase[names[i]] ;
+						if (value != null)
 						{
-							Type type = obj.GetType();
+							Type type = value.GetType();
 							// The column type comes from the first non-null value; later values of
 							// another type are measured by their own type only.
 							if (types[i] == null)
@@ -150,52 +150,52 @@ namespace Shared.Formats.Utils
 							}
 							if (type == typeof(double) || type == typeof(float))
 							{
-								double num2 = 0.0;
+								double number = 0.0;
 								if (type == typeof(double))
 								{
-									double num3 = Convert.ToDouble(obj);
-									if (double.IsNaN(num3) || double.IsInfinity(num3))
+									double doubleValue = Convert.ToDouble(value);
+									if (double.IsNaN(doubleValue) || double.IsInfinity(doubleValue))
 									{
 										// NaN and infinity cannot be written as numbers, so the
 										// value becomes null and is not counted in the range.
 										dbase[names[i]] = null;
 										continue;
 									}
-									num2 = num3;
+									number = doubleValue;
 								}
 								else
 								{
-									float num4 = Convert.ToSingle(obj);
-									if (float.IsNaN(num4) || float.IsInfinity(num4))
+									float floatValue = Convert.ToSingle(value);
+									if (float.IsNaN(floatValue) || float.IsInfinity(floatValue))
 									{
 										dbase[names[i]] = null;
 										continue;
 									}
-									num2 = num4;
+									number = floatValue;
 								}
-								array2[i] = Math.Max(array2[i], num2);
-								array3[i] = Math.Min(array3[i], num2);
+								floatMax[i] = Math.Max(floatMax[i], number);
+								floatMin[i] = Math.Min(floatMin[i], number);
 							}
 							else if (type == typeof(byte) || type == typeof(short) || type == typeof(int) || type == typeof(uint) || type == typeof(long) || type == typeof(ulong))
 							{
 								// Convert.ToInt32 throws OverflowException for long, uint or ulong
 								// values outside the Int32 range.
-								array4[i] = Math.Max(array4[i], Convert.ToInt32(obj));
-								array5[i] = Math.Min(array5[i], Convert.ToInt32(obj));
+								integerMax[i] = Math.Max(integerMax[i], Convert.ToInt32(value));
+								integerMin[i] = Math.Min(integerMin[i], Convert.ToInt32(value));
 							}
 							else if (type == typeof(string))
 							{
-								int length = ((string)obj).Length;
-								if (array[i] < length)
+								int length = ((string)value).Length;
+								if (maxStringLength[i] < length)
 								{
-									array[i] = length;
+									maxStringLength[i] = length;
 								}
 							}
 							else if (type != typeof(bool))
 							{
 								if (type == typeof(DateTime))
 								{
-									DateTime dateTime = (DateTime)obj;
+									DateTime dateTime = (DateTime)value;
 									// A zero-tick DateTime (DateTime.MinValue) is treated as no
 									// date and written as null.
 									if (dateTime.Ticks == 0L)
@@ -231,7 +231,7 @@ namespace Shared.Formats.Utils
 						}
 					}
 				}
-				num++;
+				recordCount++;
 			}
 			for (int i = 0; i < names.Length; i++)
 			{
@@ -240,47 +240,46 @@ namespace Shared.Formats.Utils
 			}
 			for (int i = 0; i < names.Length; i++)
 			{
-				Type left = types[i];
-				if (left == typeof(DateTime))
+				Type columnType = types[i];
+				if (columnType == typeof(DateTime))
 				{
 					fieldWidth[i] = 8;
 					fieldDecimal[i] = 0;
 				}
-				else if (left == typeof(double) || left == typeof(float))
+				else if (columnType == typeof(double) || columnType == typeof(float))
 				{
-					int length2 = ((int)Math.Ceiling(array2[i])).ToString().Length;
-					int length3 = ((int)Math.Floor(array3[i])).ToString().Length;
+					int maxDigits = ((int)Math.Ceiling(floatMax[i])).ToString().Length;
+					int minDigits = ((int)Math.Floor(floatMin[i])).ToString().Length;
 					fieldWidth[i] = 15;
 					// Fixed width 15 with one place for the point; the integer digits of the
 					// larger bound take the rest. Example: range -123.4..56.7 gives "-124" (4) and
 					// "57" (2), so 15-4-1 = 10 decimals.
-					fieldDecimal[i] = 15 - Math.Max(length2, length3) - 1;
+					fieldDecimal[i] = 15 - Math.Max(maxDigits, minDigits) - 1;
 				}
-				else if (left == typeof(byte) || left == typeof(short) || left == typeof(int) || left == typeof(uint) || left == typeof(long) || left == typeof(ulong))
+				else if (columnType == typeof(byte) || columnType == typeof(short) || columnType == typeof(int) || columnType == typeof(uint) || columnType == typeof(long) || columnType == typeof(ulong))
 				{
-					int length4 = array4[i].ToString().Length;
-					int length5 = array5[i].ToString().Length;
+					int maxDigits = integerMax[i].ToString().Length;
+					int minDigits = integerMin[i].ToString().Length;
 					// The minus sign is part of the string length, so -500 needs 4 characters.
-					fieldWidth[i] = Math.Max(length4, length5);
+					fieldWidth[i] = Math.Max(maxDigits, minDigits);
 					fieldDecimal[i] = 0;
 				}
-				else if (left == typeof(bool))
+				else if (columnType == typeof(bool))
 				{
 					fieldWidth[i] = 1;
 					fieldDecimal[i] = 0;
 				}
 				else
 				{
-					if (!(left == typeof(string)))
+					if (!(columnType == typeof(string)))
 					{
-						throw new ArgumentException("Can not convert type '" + left.Name + "'");
+						throw new ArgumentException("Can not convert type '" + columnType.Name + "'");
 					}
-					int num5 = array[i];
-					fieldWidth[i] = Math.Max(1, num5);
+					fieldWidth[i] = Math.Max(1, maxStringLength[i]);
 					fieldDecimal[i] = 0;
 				}
 			}
-			return num;
+			return recordCount;
 		}
 		
 	}

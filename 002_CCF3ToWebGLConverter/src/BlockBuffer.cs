@@ -394,7 +394,7 @@ namespace CCF3ToWebGLConverter
                 // Index position where the tin range ends: the first building start if there are
                 // buildings, otherwise the full index count (triangles times three). For buildings
                 // it is always the full count.
-                uint num8 = iIndex == 1 || listStartIndices[1].Count == 0 ? (uint)(geom32.i1.Length * 3) : listStartIndices[1][0];
+                uint rangeEnd = iIndex == 1 || listStartIndices[1].Count == 0 ? (uint)(geom32.i1.Length * 3) : listStartIndices[1][0];
 
                 var startIndicesBasetruct = listStartIndices[iIndex];
 
@@ -429,7 +429,7 @@ namespace CCF3ToWebGLConverter
                     }
                     else // until reach geometry end
                     {
-                        nextIndexPerFrame = num8;
+                        nextIndexPerFrame = rangeEnd;
                     }
 
 

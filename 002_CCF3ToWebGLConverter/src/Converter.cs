@@ -906,12 +906,12 @@ namespace CCF3ToWebGLConverter
 					// PrepareBlock uses the same form, so both paths name the same files.
 					string relativ = Path.Combine(blockIdx.ToString(), strBlockTileLetter + tileIdx.X + "_" + tileIdx.Y);
 					string textureFilename = relativ;
-					if (!dicTexturesOnBlock.TryGetValue(textureFilename, out var kkk))
+					if (!dicTexturesOnBlock.TryGetValue(textureFilename, out var texturePath))
 					{
-						kkk = new Triple<int, string, string>(dicTexturesOnBlock.Count, ext, textureFilename);
-						dicTexturesOnBlock.Add(textureFilename, kkk);
+						texturePath = new Triple<int, string, string>(dicTexturesOnBlock.Count, ext, textureFilename);
+						dicTexturesOnBlock.Add(textureFilename, texturePath);
 					}
-					ProcessCCTImages(cct, derString, strOutPathModel, textureFilename, ref ext, bWriteJPG, dicSameTextures, dicTexturesOnBlock, null, kkk.V3, tempImageFile);
+					ProcessCCTImages(cct, derString, strOutPathModel, textureFilename, ref ext, bWriteJPG, dicSameTextures, dicTexturesOnBlock, null, texturePath.V3, tempImageFile);
 				}
 				if (bCreatePreviews)
 				{
@@ -1320,16 +1320,14 @@ namespace CCF3ToWebGLConverter
 			blockBuffer.IDMarkerStringTable = listIDMarkerStrings.ToArray();
 
 			// The buffer is split into parts whose indices fit 16 bits for WebGL.
-			List<BlockBuffer> o = BlockBuffer.Make16BitGeoms(blockBuffer);
-
-			return o;
+			return BlockBuffer.Make16BitGeoms(blockBuffer);
 		}
 
 		private static void ProcessCCTImages(CCT cct, string file, string outDir, string textureFilename, ref string ext, bool bWriteJPG, 
 			Dictionary<string, Pair<string>> dicSameTextures, 
 			Dictionary<string, Triple<int, string, string>> dicTexturesOnBlock,
 			BlockBuffer blockBuffer, 
-			string tripleFallbackValue3,
+			string fallbackTextureName,
 			string tempImageFile)
 		{
 			Stream fs = null;
@@ -1379,19 +1377,19 @@ namespace CCF3ToWebGLConverter
 
 					if (bTransform)
 					{
-						Triple<int, string, string> kkk;
-						if (!dicTexturesOnBlock.TryGetValue(textureFilenameWithPacking, out kkk))
+						Triple<int, string, string> texturePath;
+						if (!dicTexturesOnBlock.TryGetValue(textureFilenameWithPacking, out texturePath))
 						{
-							kkk = new Triple<int, string, string>(dicTexturesOnBlock.Count, ext, textureFilenameWithPacking);
-							dicTexturesOnBlock.Add(textureFilenameWithPacking, kkk);
+							texturePath = new Triple<int, string, string>(dicTexturesOnBlock.Count, ext, textureFilenameWithPacking);
+							dicTexturesOnBlock.Add(textureFilenameWithPacking, texturePath);
 						}
 						if(blockBuffer!=null)
-							blockBuffer.texturesTin.Add(kkk.V3);
+							blockBuffer.texturesTin.Add(texturePath.V3);
 					}
 					else
 					{
 						if (blockBuffer != null)
-							blockBuffer.texturesTin.Add(tripleFallbackValue3);
+							blockBuffer.texturesTin.Add(fallbackTextureName);
 					}				
 				}
 			}

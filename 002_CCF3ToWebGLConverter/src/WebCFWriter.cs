@@ -1255,28 +1255,28 @@ namespace CCF3ToWebGLConverter
             var fsPreview = new FileStream(strPreviewUri, FileMode.Create);
             using (var wBinaryData = new BinaryWriter(fsPreview))
             {
-                var min = new BlockBuffer();
+                var bounds = new BlockBuffer();
 
-                min.minPX = min.minPY = min.minPZ = float.MaxValue;
-                min.maxPX = min.maxPY = min.maxPZ = float.MinValue;
+                bounds.minPX = bounds.minPY = bounds.minPZ = float.MaxValue;
+                bounds.maxPX = bounds.maxPY = bounds.maxPZ = float.MinValue;
 
                 foreach (var p in previewsBigTile)
                 {
-                    float a1;
-                    float a2;
-                    float a3;
-                    float a4;
-                    float a5;
-                    float a6;
+                    float minX;
+                    float minY;
+                    float minZ;
+                    float maxX;
+                    float maxY;
+                    float maxZ;
 
-                    p.GetBoundingbox(out a1, out a2, out a3, out a4, out a5, out a6);
+                    p.GetBoundingbox(out minX, out minY, out minZ, out maxX, out maxY, out maxZ);
 
-                    min.minPX = Math.Min(min.minPX, a1);
-                    min.minPY = Math.Min(min.minPY, a2);
-                    min.minPZ = Math.Min(min.minPZ, a3);
-                    min.maxPX = Math.Max(min.maxPX, a4);
-                    min.maxPY = Math.Max(min.maxPY, a5);
-                    min.maxPZ = Math.Max(min.maxPZ, a6);
+                    bounds.minPX = Math.Min(bounds.minPX, minX);
+                    bounds.minPY = Math.Min(bounds.minPY, minY);
+                    bounds.minPZ = Math.Min(bounds.minPZ, minZ);
+                    bounds.maxPX = Math.Max(bounds.maxPX, maxX);
+                    bounds.maxPY = Math.Max(bounds.maxPY, maxY);
+                    bounds.maxPZ = Math.Max(bounds.maxPZ, maxZ);
                 }
 
                 var dicMaterials = new Dictionary<short, short>();
@@ -1286,17 +1286,17 @@ namespace CCF3ToWebGLConverter
                 {
                     if(!string.IsNullOrEmpty(mesh.textureName))
                     {
-                        var n3 = mesh.textureName;
-                        var n2 = ".jpg";
-                        var strBPath = Path.Combine(strOutPathModel, mesh.textureName + n2);
+                        var textureName = mesh.textureName;
+                        var extension = ".jpg";
+                        var strBPath = Path.Combine(strOutPathModel, mesh.textureName + extension);
                         // The .png extension is chosen when the .jpg file does not exist.
                         if (!File.Exists(strBPath))
-                            n2 = ".png";
-                        var v = new Triple<int, string, string>(dicTextures.Count, n2, n3);
+                            extension = ".png";
+                        var v = new Triple<int, string, string>(dicTextures.Count, extension, textureName);
                         // Repeated texture names keep the first entry, and their meshes share its
                         // index.
-                        if (!dicTextures.ContainsKey(n3))
-                            dicTextures.Add(n3, v);
+                        if (!dicTextures.ContainsKey(textureName))
+                            dicTextures.Add(textureName, v);
                         else if (Debugger.IsAttached)
                         {
                             Debugger.Break();
@@ -1304,7 +1304,7 @@ namespace CCF3ToWebGLConverter
                     }
                 }
 
-                WriteStartGeom(ww, min, wBinaryData, n);
+                WriteStartGeom(ww, bounds, wBinaryData, n);
                 WriteMeshes(previewsBigTile, ww, wBinaryData, dicTextures, dicMaterials, null, null);
                 WriteTextures(ww, wBinaryData, dicTextures, string.Empty);
             }

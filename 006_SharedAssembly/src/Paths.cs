@@ -23,8 +23,8 @@ namespace Shared.Assembly
 				}
 				string path = "";
 				string str = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-				Uri _Uri = new Uri(str);
-				if (!_Uri.IsAbsoluteUri)
+				Uri uri = new Uri(str);
+				if (!uri.IsAbsoluteUri)
 				{
 					str = Paths.ProductTempPath;
 				}
@@ -33,7 +33,7 @@ namespace Shared.Assembly
 					string[] assemblyCompany = new string[] { Paths.GetAssemblyCompany(System.Reflection.Assembly.GetEntryAssembly()), StringTable.Strings.e8Z2cyNK3(1178), Paths.GetAssemblyTitle(System.Reflection.Assembly.GetEntryAssembly()) };
 					path = string.Concat(Path.Combine(str, string.Concat(assemblyCompany)), StringTable.Strings.e8Z2cyNK3(1178));
 				}
-				catch (Exception exception)
+				catch (Exception)
 				{
 				}
 				try
@@ -44,7 +44,7 @@ namespace Shared.Assembly
 						path = string.Concat(Path.Combine(str, string.Concat(strArrays)), StringTable.Strings.e8Z2cyNK3(1178));
 					}
 				}
-				catch (Exception exception1)
+				catch (Exception)
 				{
 				}
 				try
@@ -55,7 +55,7 @@ namespace Shared.Assembly
 						path = string.Concat(Path.Combine(str, string.Concat(assemblyCompany1)), StringTable.Strings.e8Z2cyNK3(1178));
 					}
 				}
-				catch (Exception exception2)
+				catch (Exception)
 				{
 				}
 				if (string.IsNullOrEmpty(path.Trim(new char[] { '\\' })))
@@ -70,7 +70,7 @@ namespace Shared.Assembly
 						Paths.SetFullDirectoryPermissions(path);
 					}
 				}
-				catch (Exception exception3)
+				catch (Exception)
 				{
 				}
 				Paths._GlobalSettingsPath = path;
@@ -91,8 +91,8 @@ namespace Shared.Assembly
 				}
 				string path = "";
 				string str = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-				Uri _Uri = new Uri(str);
-				if (!_Uri.IsAbsoluteUri)
+				Uri uri = new Uri(str);
+				if (!uri.IsAbsoluteUri)
 				{
 					str = Paths.ProductTempPath;
 				}
@@ -101,7 +101,7 @@ namespace Shared.Assembly
 					string[] assemblyCompany = new string[] { Paths.GetAssemblyCompany(System.Reflection.Assembly.GetEntryAssembly()), StringTable.Strings.e8Z2cyNK3(1178), Paths.GetAssemblyTitle(System.Reflection.Assembly.GetEntryAssembly()) };
 					path = string.Concat(Path.Combine(str, string.Concat(assemblyCompany)), StringTable.Strings.e8Z2cyNK3(1178));
 				}
-				catch (Exception exception)
+				catch (Exception)
 				{
 				}
 				try
@@ -112,7 +112,7 @@ namespace Shared.Assembly
 						path = string.Concat(Path.Combine(str, string.Concat(strArrays)), StringTable.Strings.e8Z2cyNK3(1178));
 					}
 				}
-				catch (Exception exception1)
+				catch (Exception)
 				{
 				}
 				try
@@ -123,7 +123,7 @@ namespace Shared.Assembly
 						path = string.Concat(Path.Combine(str, string.Concat(assemblyCompany1)), StringTable.Strings.e8Z2cyNK3(1178));
 					}
 				}
-				catch (Exception exception2)
+				catch (Exception)
 				{
 				}
 				if (string.IsNullOrEmpty(path.Trim(new char[] { '\\' })))
@@ -138,7 +138,7 @@ namespace Shared.Assembly
 						Paths.SetFullDirectoryPermissions(path);
 					}
 				}
-				catch (Exception exception3)
+				catch (Exception)
 				{
 				}
 				Paths._UserSettingsPath = path;
@@ -161,7 +161,7 @@ namespace Shared.Assembly
 					{
 						str = string.Concat(new string[] { Paths.GetAssemblyCompany(System.Reflection.Assembly.GetEntryAssembly()), StringTable.Strings.e8Z2cyNK3(1178), Paths.GetAssemblyTitle(System.Reflection.Assembly.GetEntryAssembly()), StringTable.Strings.e8Z2cyNK3(1178) });
 					}
-					catch (Exception exception)
+					catch (Exception)
 					{
 					}
 					try
@@ -171,7 +171,7 @@ namespace Shared.Assembly
 							str = string.Concat(new string[] { Paths.GetAssemblyCompany(System.Reflection.Assembly.GetCallingAssembly()), StringTable.Strings.e8Z2cyNK3(1178), Paths.GetAssemblyTitle(System.Reflection.Assembly.GetCallingAssembly()), StringTable.Strings.e8Z2cyNK3(1178) });
 						}
 					}
-					catch (Exception exception1)
+					catch (Exception)
 					{
 					}
 					try
@@ -181,7 +181,7 @@ namespace Shared.Assembly
 							str = string.Concat(new string[] { Paths.GetAssemblyCompany(System.Reflection.Assembly.GetExecutingAssembly()), StringTable.Strings.e8Z2cyNK3(1178), Paths.GetAssemblyTitle(System.Reflection.Assembly.GetExecutingAssembly()), StringTable.Strings.e8Z2cyNK3(1178) });
 						}
 					}
-					catch (Exception exception2)
+					catch (Exception)
 					{
 					}
 					if (string.IsNullOrEmpty(str.Trim(new char[] { '\\' })))
@@ -204,7 +204,7 @@ namespace Shared.Assembly
 				directorySecurity.SetAccessRule(fileSystemAccessRule);
 				System.IO.Directory.SetAccessControl(strDirectory, directorySecurity);
 			}
-			catch (Exception exception)
+			catch (Exception)
 			{
 				if (Debugger.IsAttached)
 				{
@@ -223,7 +223,7 @@ namespace Shared.Assembly
 				fileSecurity.SetAccessRule(fileSystemAccessRule);
 				System.IO.File.SetAccessControl(strFilename, fileSecurity);
 			}
-			catch (Exception exception)
+			catch (Exception)
 			{
 				if (Debugger.IsAttached)
 				{
@@ -240,7 +240,7 @@ namespace Shared.Assembly
 				return "";
 			}
 			object[] customAttributes = assembly.GetCustomAttributes(typeof(AssemblyCompanyAttribute), false);
-			if ((int)customAttributes.Length == 0)
+			if (customAttributes.Length == 0)
 			{
 				return "";
 			}
@@ -255,7 +255,7 @@ namespace Shared.Assembly
 				return "";
 			}
 			object[] customAttributes = assembly.GetCustomAttributes(typeof(AssemblyCopyrightAttribute), false);
-			if ((int)customAttributes.Length == 0)
+			if (customAttributes.Length == 0)
 			{
 				return "";
 			}
@@ -270,7 +270,7 @@ namespace Shared.Assembly
 				return "";
 			}
 			object[] customAttributes = assembly.GetCustomAttributes(typeof(AssemblyDescriptionAttribute), false);
-			if ((int)customAttributes.Length == 0)
+			if (customAttributes.Length == 0)
 			{
 				return "";
 			}
@@ -285,7 +285,7 @@ namespace Shared.Assembly
 				return "";
 			}
 			object[] customAttributes = assembly.GetCustomAttributes(typeof(AssemblyProductAttribute), false);
-			if ((int)customAttributes.Length == 0)
+			if (customAttributes.Length == 0)
 			{
 				return "";
 			}
@@ -308,7 +308,7 @@ namespace Shared.Assembly
 			if (assembly != null)
 			{
 				object[] customAttributes = assembly.GetCustomAttributes(typeof(AssemblyTitleAttribute), false);
-				if ((int)customAttributes.Length != 0)
+				if (customAttributes.Length != 0)
 				{
 					AssemblyTitleAttribute assemblyTitleAttribute = (AssemblyTitleAttribute)customAttributes[0];
 					if (assemblyTitleAttribute.Title != "")

@@ -611,9 +611,9 @@ namespace CCF3ToWebGLConverter
 
 			// The raster origin uses translation X and Z. This matches the swapped axes used by
 			// GetDecimals in ConvertVariant.
-			decimal fMin = v.X;
-            decimal fMax = v.Z;
-            this._raster = new BlockRasteringHelper(new GeoVector3(fMin, fMax, 0), this._Ccm.BlockDimension, true);
+			decimal originX = v.X;
+            decimal originZ = v.Z;
+            this._raster = new BlockRasteringHelper(new GeoVector3(originX, originZ, 0), this._Ccm.BlockDimension, true);
 
 			string[] files = Directory.GetFiles(this._strPathModel);
 			Dictionary<BlockIdx, BlockFiles> dicFilesToConvert = new Dictionary<BlockIdx, BlockFiles>();
@@ -916,13 +916,13 @@ namespace CCF3ToWebGLConverter
 				if (bCreatePreviews)
 				{
 					string strBlockIndex = idx.ToString();
-					List<string> l2 = new List<string>(dicTexturesOnBlock.Keys);
+					List<string> textures = new List<string>(dicTexturesOnBlock.Keys);
 					Pair<float> wHeightWidth;
 
 					// A low-resolution preview needs the block size recorded by the writer.
 					// Without it, the preview is skipped.
 					if(writer._dicWidthHeight!=null && writer._dicWidthHeight.TryGetValue(strBlockIndex, out wHeightWidth))
-						BlockBuffer.CreateLowResImage(strOutPathModel, l2, strBlockIndex, dicTexturesOnBlock, wHeightWidth.V1
+						BlockBuffer.CreateLowResImage(strOutPathModel, textures, strBlockIndex, dicTexturesOnBlock, wHeightWidth.V1
 							, wHeightWidth.V2, null, null, ref writer._previewDefaultClearColor);
 				}
 			}

@@ -208,11 +208,11 @@ namespace Shared.Formats.Common
             var t = parse.Split('_');
             if (t.Length == 4)
             {
-                localIdxValue = (T)Activator.CreateInstance(typeof(T), (object)short.Parse(t[2]), (object)short.Parse(t[3]));
+                localIdxValue = (T)Activator.CreateInstance(typeof(T), short.Parse(t[2]), short.Parse(t[3]));
             }
             else if (t.Length == 2)
             {
-                localIdxValue = (T)Activator.CreateInstance(typeof(T), (object)short.Parse(t[0]), (object)short.Parse(t[1]));
+                localIdxValue = (T)Activator.CreateInstance(typeof(T), short.Parse(t[0]), short.Parse(t[1]));
             }
             else throw new Exception("Parse error! Invalid string: " + parse);
 

@@ -220,7 +220,7 @@ namespace Shared.Formats.Panorama
 					bw.Write(prevIndex);
 					bw.Write(nextIndex);
 
-					bw.Write((int)neighbours.Count);
+					bw.Write(neighbours.Count);
 					foreach (PictureMeta nb in neighbours)
 					{
 

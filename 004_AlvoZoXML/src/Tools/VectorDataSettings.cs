@@ -298,12 +298,12 @@ namespace AlvoZo.XML.Tools
             {
                 if (other == null)
                     return false;
-                if (object.ReferenceEquals((object)this, (object)other))
+                if (object.ReferenceEquals(this, other))
                     return true;
                 // Two layers are equal when their Source strings are equal. Title, Name, styling
                 // and fields are not compared, so two layers with the same Source but different
                 // settings count as the same layer in lists and dictionaries.
-                return object.Equals((object)other.Source, (object)this.Source);
+                return object.Equals(other.Source, this.Source);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -311,7 +311,7 @@ namespace AlvoZo.XML.Tools
             {
                 if (obj == null)
                     return false;
-                if (object.ReferenceEquals((object)this, obj))
+                if (object.ReferenceEquals(this, obj))
                     return true;
                 // An exact type check is used here, so an instance of a subclass never equals a
                 // LayerWrapper, even when its Source is the same.

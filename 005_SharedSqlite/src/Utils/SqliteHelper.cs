@@ -835,7 +835,7 @@ namespace Shared.Sqlite.Utils
             }
             List<(string Name, string Type)> vCols = GetTableColumns(conn, strTableName, false, false, true);
             string strColSql = string.Empty;
-            List<string> vCols2 = new List<string>();
+            List<string> vNewCols = new List<string>();
             foreach((string Name, string Type) vCol in vCols)
             {
                 if(vCol.Name == strNewName)
@@ -854,25 +854,25 @@ namespace Shared.Sqlite.Utils
 
                 // The copy list keeps source order, and only the old name is swapped, so position
                 // n in the source list feeds position n in the target list.
-                vCols2.Add(vCol.Name.Equals(strOldName, StringComparison.Ordinal) ? strNewName : vCol.Name);
+                vNewCols.Add(vCol.Name.Equals(strOldName, StringComparison.Ordinal) ? strNewName : vCol.Name);
             }
 
-            string strColSql2 = string.Empty;
-            foreach(string col in vCols2)
+            string strNewColSql = string.Empty;
+            foreach(string col in vNewCols)
             {
-                if(string.IsNullOrEmpty(strColSql2))
+                if(string.IsNullOrEmpty(strNewColSql))
                 {
-                    strColSql2 = QuoteIdentifier(col);
+                    strNewColSql = QuoteIdentifier(col);
                 }
                 else
                 {
-                    strColSql2 += "," + QuoteIdentifier(col);
+                    strNewColSql += "," + QuoteIdentifier(col);
                 }
             }
 
             try
             {
-                string strRun = "insert into " + QuoteIdentifier(strBackupName) + "(" + strColSql2 + ") select " + strColSql + " FROM " + QuoteIdentifier(strTableName);
+                string strRun = "insert into " + QuoteIdentifier(strBackupName) + "(" + strNewColSql + ") select " + strColSql + " FROM " + QuoteIdentifier(strTableName);
                 using(var cmd = conn.CreateCommand())
                 {
                     cmd.CommandText = strRun;
@@ -991,19 +991,19 @@ namespace Shared.Sqlite.Utils
                 cmd.ExecuteNonQuery();
             }
             List<(string Name, string Type)> vCols = GetTableColumns(conn, strTableName, false, false, true);
-            List<string> vCols2 = new List<string>();
+            List<string> vKeptCols = new List<string>();
             foreach((string Name, string Type) vCol in vCols)
             {
                 // The dropped column is left out of both the insert list and the select list, so
                 // every other column is copied under its own name.
                 if(vCol.Name.Equals(strDropColumn, StringComparison.OrdinalIgnoreCase) == false)
                 {
-                    vCols2.Add(vCol.Name);
+                    vKeptCols.Add(vCol.Name);
                 }
             }
 
             string strColSql = string.Empty;
-            foreach(string col in vCols2)
+            foreach(string col in vKeptCols)
             {
                 if(string.IsNullOrEmpty(strColSql))
                 {

@@ -75,11 +75,11 @@ public partial class SegmentedDatabaseFileStorage : AbstractSegmentedFileStorage
     [MethodImpl(MethodImplOptions.NoInlining)]
     public override void Dispose()
     {
-     var v = _dictDatabaseCache.Values;
+     var stores = _dictDatabaseCache.Values;
      // The empty dictionary is swapped in before disposing, so a lookup that runs in the meantime
      // cannot return a store that is being disposed.
      _dictDatabaseCache = ImmutableDictionary<string, DatabaseFileStorage>.Empty;
-     v.DisposeAllSafely(ErrorHandling.LogAndIgnore);
+     stores.DisposeAllSafely(ErrorHandling.LogAndIgnore);
 
         base.Dispose();
     }

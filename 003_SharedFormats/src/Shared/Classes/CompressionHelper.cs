@@ -848,10 +848,10 @@ namespace Shared.Classes
             if (bUse7ZipForCCF3)
             {
                 long lStartPos = fs.CanSeek ? fs.Position : 0;
-                // Despite its name, this flag means "the in-process compressor still has to run".
-                // A successful console run sets it to false.
-                bool bPause7zrConsoleChecked = true;
-                if (bPause7zrConsoleChecked && tryUseConsole)
+                // The in-process compressor still has to run; a successful console run sets this
+                // to false.
+                bool bCompressInProcess = true;
+                if (bCompressInProcess && tryUseConsole)
                 {
                     try
                     {
@@ -911,7 +911,7 @@ namespace Shared.Classes
                                         // position, so fs is not rewound or truncated first.
                                         Shared.Core.CoreTools.CopyStream(fs2, fs);
                                     }
-                                    bPause7zrConsoleChecked = false;
+                                    bCompressInProcess = false;
                                 }
                                 else
                                 {
@@ -943,10 +943,10 @@ namespace Shared.Classes
                         }
                         // Any exception in the console path falls back to the in-process
                         // compressor.
-                        bPause7zrConsoleChecked = true;
+                        bCompressInProcess = true;
                     }
                 }
-                if (bPause7zrConsoleChecked)
+                if (bCompressInProcess)
                 {
                     Exception ex = null;
                     int nRetries = 3;

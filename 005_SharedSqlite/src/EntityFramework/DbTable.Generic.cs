@@ -66,7 +66,7 @@ namespace Shared.Sqlite.EntityFramework {
         /// Stays null until Validate has run, so the Get, GetAll and Exists methods depend on
         /// Validate having been called first.
         /// </summary>
-        private string s_selectAll;
+        private string m_selectAll;
 
         public IList<DbColumn> Columns {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -85,7 +85,7 @@ namespace Shared.Sqlite.EntityFramework {
 
         public string SelectAll {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return s_selectAll; }
+            get { return m_selectAll; }
         }
 
         /// <summary>
@@ -293,7 +293,7 @@ namespace Shared.Sqlite.EntityFramework {
                 string where = string.Join(" AND ",
                     m_primaryKeys.Select(
                         dbColumn => String.Format("{0} = {1}", dbColumn.Name, dbColumn.DataType.ToSql(cmd, dbColumn.GetValue(element)))));
-                cmd.CommandText = String.Format("{0} WHERE {1}", s_selectAll, where);
+                cmd.CommandText = String.Format("{0} WHERE {1}", m_selectAll, where);
                 // SequentialAccess requires each row's fields to be read in ascending ordinal
                 // order. Deserialize keeps that order because the cache dictionaries are filled by
                 // increasing index.
@@ -317,7 +317,7 @@ namespace Shared.Sqlite.EntityFramework {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IEnumerable<T> GetAll(IDbConnection con) {
             using(IDbCommand command = con.CreateCommand()) {
-                command.CommandText = String.Format("{0}", s_selectAll);
+                command.CommandText = String.Format("{0}", m_selectAll);
                 using (IDataReader data = command.ExecuteReader(CommandBehavior.SequentialAccess)) {
                     DeserializeCache cache = new DeserializeCache();
                     while (data.Read()) {
@@ -333,7 +333,7 @@ namespace Shared.Sqlite.EntityFramework {
                 string where = string.Join(" AND ",
                     m_primaryKeys.Select(
                         dbColumn => String.Format("{0} = {1}", dbColumn.Name, dbColumn.DataType.ToSql(cmd, dbColumn.GetValue(element)))));
-                cmd.CommandText = String.Format("{0} WHERE {1}", s_selectAll, where);
+                cmd.CommandText = String.Format("{0} WHERE {1}", m_selectAll, where);
                 using(IDataReader r = cmd.ExecuteReader(CommandBehavior.SequentialAccess)) {
                     return r.Read();
                 }
@@ -602,7 +602,7 @@ namespace Shared.Sqlite.EntityFramework {
             }
             // Built only after validation, because the select list includes the unmapped columns
             // discovered above.
-            s_selectAll = CreateSelectAll();
+            m_selectAll = CreateSelectAll();
         }
     } // DbTable
 } // namespace

@@ -131,7 +131,7 @@ namespace Shared.Sqlite.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Write(string strName, byte[] arrData)
         {
-            var obj = new FileSegment()
+            var segment = new FileSegment()
 			{
 				Filename = strName,
 				Data = arrData
@@ -146,8 +146,8 @@ namespace Shared.Sqlite.Common
 					_dbTransaction = GetConnection().BeginTransaction();
 				}
 
-				obj.Id = _iNextId++;
-				_db.FileSegments.Add(obj, _dbTransaction.Connection);
+				segment.Id = _iNextId++;
+				_db.FileSegments.Add(segment, _dbTransaction.Connection);
 			}
         }
 

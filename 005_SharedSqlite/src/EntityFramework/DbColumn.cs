@@ -127,12 +127,12 @@ namespace Shared.Sqlite.EntityFramework
 			NotNull = !DataType.IsNullable(propertyInfo.PropertyType);
 			
 			// SingleOrDefault throws if the property carries more than one Column attribute.
-			var val = propertyInfo.GetCustomAttributes(typeof(Column), true).SingleOrDefault() as Column;
-			if (val != null)
+			var columnAttribute = propertyInfo.GetCustomAttributes(typeof(Column), true).SingleOrDefault() as Column;
+			if (columnAttribute != null)
 			{
-				if (!string.IsNullOrWhiteSpace(val.Name))
+				if (!string.IsNullOrWhiteSpace(columnAttribute.Name))
 				{
-					Name = val.Name;
+					Name = columnAttribute.Name;
 				}
 
 				// The mapping is looked up only when a Column attribute is present, and by the
@@ -143,7 +143,7 @@ namespace Shared.Sqlite.EntityFramework
 					Name = jMapping.Map;
 				}
 
-				NotNull = val.NotNull;
+				NotNull = columnAttribute.NotNull;
 			}
 
 			IsPrimaryKey = propertyInfo.GetCustomAttributes(typeof(PrimaryKey), true).Length > 0;

@@ -96,16 +96,16 @@ namespace AlvoZo.XML.Projects
                 // so older or partial project files still open.
                 xd.IgnoreCreationErrors = true;
 
-                AlvoZoProject xvnc = (AlvoZoProject)xd.Deserialize(strFilename);
+                AlvoZoProject project = (AlvoZoProject)xd.Deserialize(strFilename);
 
-                if (xvnc != null)
+                if (project != null)
                 {
                     // Filename is not serialized, so it is set from the path the project was read
                     // from; Save writes back to that same file.
-                    xvnc.Filename = strFilename;
+                    project.Filename = strFilename;
                 }
 
-                return xvnc;
+                return project;
             }
         }
         #endregion

@@ -28,17 +28,17 @@ namespace AlvoZo.XML.Projects
                 // object creation errors during reading are not reported to the caller.
                 serializer.IgnoreCreationErrors = true;
 
-                PANOmAppProject obj = (PANOmAppProject)serializer.Deserialize(strFilename);
+                PANOmAppProject project = (PANOmAppProject)serializer.Deserialize(strFilename);
                 // Deserialize can give back null, so the file name is only attached to a real
                 // result and a null is passed on to the caller unchanged.
-                if (obj != null)
+                if (project != null)
                 {
                     // Filename is marked XmlIgnore and is never part of the stored XML, so it must
                     // be set after reading or a later Save would have no target file.
-                    obj.Filename = strFilename;
+                    project.Filename = strFilename;
                 }
 
-                return obj;
+                return project;
             }
 
 

@@ -242,25 +242,23 @@ namespace CCF3ToWebGLConverter
 
                     // The first model is cloned and its block extent is widened to cover every
                     // cluster. All other fields keep the values of the first model.
-                    var tmpm = RDOlistmodelnamejson[0].V1.Clone();
+                    var mergedModel = RDOlistmodelnamejson[0].V1.Clone();
                     foreach (var triple in RDOlistmodelnamejson)
                     {
-                        var tr = triple;
+                        mergedModel.Min[0] = Math.Min(mergedModel.Min[0], triple.V1.Min[0]);
+                        mergedModel.Min[1] = Math.Min(mergedModel.Min[1], triple.V1.Min[1]);
+                        mergedModel.Max[0] = Math.Max(mergedModel.Max[0], triple.V1.Max[0]);
+                        mergedModel.Max[1] = Math.Max(mergedModel.Max[1], triple.V1.Max[1]);
 
-                        tmpm.Min[0] = Math.Min(tmpm.Min[0], tr.V1.Min[0]);
-                        tmpm.Min[1] = Math.Min(tmpm.Min[1], tr.V1.Min[1]);
-                        tmpm.Max[0] = Math.Max(tmpm.Max[0], tr.V1.Max[0]);
-                        tmpm.Max[1] = Math.Max(tmpm.Max[1], tr.V1.Max[1]);
-
-                        if (tr.V3 != null && !string.IsNullOrEmpty(tr.V3.ModelBoundary))
-                            listG.Add(new NetTopologySuite.IO.WKTReader().Read(tr.V3.ModelBoundary));
+                        if (triple.V3 != null && !string.IsNullOrEmpty(triple.V3.ModelBoundary))
+                            listG.Add(new NetTopologySuite.IO.WKTReader().Read(triple.V3.ModelBoundary));
                     }
 
                     // Block size and geo offset come from the first model, and the cluster
                     // outlines are merged with its settings. b is null when no cluster produced a
                     // usable boundary.
                     var b = GetBoundary(RDOlistmodelnamejson[0].V1, listG);
-                    tmpm.Save_deprecated(Path.Combine(strOutPath, CSCore.MODEL_JSON));
+                    mergedModel.Save_deprecated(Path.Combine(strOutPath, CSCore.MODEL_JSON));
                     if (b != null)
                         b.Save(Path.Combine(strOutPath, CSCore.BOUNDARY_JSON));
                 }

@@ -1209,7 +1209,7 @@ namespace Shared.Formats.Panorama
 						case MagicNumber1_0:
 							{
 								_SphereType = (SphereType)reader.ReadInt32();
-								_PictureCount = (uint)reader.ReadUInt32();
+								_PictureCount = reader.ReadUInt32();
 								_Pictures = new PictureMeta[_PictureCount];
 								for (int i = 0; i < _PictureCount; i++)
 								{
@@ -1249,7 +1249,7 @@ namespace Shared.Formats.Panorama
 								SRID = reader.ReadInt32();
 								CameraHeightAboveGround = reader.ReadSingle();
                                 TrajectoryLength = reader.ReadSingle();
-								_PictureCount = (uint)reader.ReadUInt32();
+								_PictureCount = reader.ReadUInt32();
 								_Pictures = new PictureMeta[_PictureCount];
 								Pair<int>[] neighbours = new Pair<int>[_PictureCount];
 								for (int i = 0; i < _PictureCount; i++)
@@ -1295,7 +1295,7 @@ namespace Shared.Formats.Panorama
 								SRID = reader.ReadInt32();
 								CameraHeightAboveGround = reader.ReadSingle();
                                 TrajectoryLength = reader.ReadSingle();
-								_PictureCount = (uint)reader.ReadUInt32();
+								_PictureCount = reader.ReadUInt32();
 								_Pictures = new PictureMeta[_PictureCount];
 								Pair<int>[] neighbours = new Pair<int>[_PictureCount];
 								for (int i = 0; i < _PictureCount; i++)
@@ -1343,7 +1343,7 @@ namespace Shared.Formats.Panorama
 								SRID = reader.ReadInt32();
 								CameraHeightAboveGround = reader.ReadSingle();
                                 TrajectoryLength = reader.ReadSingle();
-								_PictureCount = (uint)reader.ReadUInt32();
+								_PictureCount = reader.ReadUInt32();
 								_Pictures = new PictureMeta[_PictureCount];
 								Pair<int>[] neighbours = new Pair<int>[_PictureCount];
 								for (int i = 0; i < _PictureCount; i++)
@@ -1391,7 +1391,7 @@ namespace Shared.Formats.Panorama
 								SRID = reader.ReadInt32();
 								CameraHeightAboveGround = reader.ReadSingle();
                                 TrajectoryLength = reader.ReadSingle();
-								_PictureCount = (uint)reader.ReadUInt32();
+								_PictureCount = reader.ReadUInt32();
 								_Pictures = new PictureMeta[_PictureCount];
 								Pair<int>[] neighbours = new Pair<int>[_PictureCount];
 								for (int i = 0; i < _PictureCount; i++)
@@ -1437,12 +1437,12 @@ namespace Shared.Formats.Panorama
 								VariantNames = new string[variantCount];
 								for(int i = 0; i < variantCount; i++)
 								{
-									int strl = reader.ReadInt32();
-									var str = new string(reader.ReadChars(strl));
+									int nameLength = reader.ReadInt32();
+									var str = new string(reader.ReadChars(nameLength));
 									VariantNames[i] = str;
 								}
 
-								_PictureCount = (uint)reader.ReadUInt32();
+								_PictureCount = reader.ReadUInt32();
 								_Pictures = new PictureMeta[_PictureCount];
 								Pair<int>[] neighbours = new Pair<int>[_PictureCount];
 								for (int i = 0; i < _PictureCount; i++)

@@ -86,12 +86,12 @@ namespace Shared.Formats.Pointcloud
             // The read order must mirror Write field for field.
             this.TagSize = r.ReadInt32();
             this.RootSize = r.ReadSingle();
-            this.OctBoxMinX = (float)r.ReadSingle();
-            this.OctBoxMinY = (float)r.ReadSingle();
-            this.OctBoxMinZ = (float)r.ReadSingle();
-            this.OctBoxMaxX = (float)r.ReadSingle();
-            this.OctBoxMaxY = (float)r.ReadSingle();
-            this.OctBoxMaxZ = (float)r.ReadSingle();
+            this.OctBoxMinX = r.ReadSingle();
+            this.OctBoxMinY = r.ReadSingle();
+            this.OctBoxMinZ = r.ReadSingle();
+            this.OctBoxMaxX = r.ReadSingle();
+            this.OctBoxMaxY = r.ReadSingle();
+            this.OctBoxMaxZ = r.ReadSingle();
             this.NodeCount = r.ReadInt32();
             // A negative NodeCount throws here.
             this.Nodes = new NodeInfo[this.NodeCount];
@@ -107,13 +107,13 @@ namespace Shared.Formats.Pointcloud
         public void Write(System.IO.BinaryWriter w)
         {
             w.Write(this.TagSize);
-            w.Write((float)this.RootSize);
-            w.Write((float)this.OctBoxMinX);
-            w.Write((float)this.OctBoxMinY);
-            w.Write((float)this.OctBoxMinZ);
-            w.Write((float)this.OctBoxMaxX);
-            w.Write((float)this.OctBoxMaxY);
-            w.Write((float)this.OctBoxMaxZ);
+            w.Write(this.RootSize);
+            w.Write(this.OctBoxMinX);
+            w.Write(this.OctBoxMinY);
+            w.Write(this.OctBoxMinZ);
+            w.Write(this.OctBoxMaxX);
+            w.Write(this.OctBoxMaxY);
+            w.Write(this.OctBoxMaxZ);
             w.Write(this.NodeCount);
             // This writes every element of Nodes, not NodeCount entries, so the two must agree or
             // Load will misread the stream. A null Nodes throws here.

@@ -475,18 +475,18 @@ namespace CCF3ToWebGLConverter
 			{
 				if (_Ccm.HasStartLocation())
 				{
-					Location l = _Ccm.GetStartPosition();
-					_StartPosition = new NetTopologySuite.Geometries.Point((Double)l.Geo.X, (Double)l.Geo.Y, (Double)l.Geo.Z);
+					Location startLocation = _Ccm.GetStartPosition();
+					_StartPosition = new NetTopologySuite.Geometries.Point((Double)startLocation.Geo.X, (Double)startLocation.Geo.Y, (Double)startLocation.Geo.Z);
 
 					Vector3 vStartDir = _Ccm.GetStartDirection();
 					// A look-at point is written only for a non-zero start direction. It is the
 					// start point moved one direction vector further in model space.
 					if (vStartDir.Length() > 0)
 					{
-						Location lTemp = new Location(l.Model + vStartDir);
-						modelJson.StartLocationGeoLookAtX = lTemp.Geo.X;
-						modelJson.StartLocationGeoLookAtY = lTemp.Geo.Y;
-						modelJson.StartLocationGeoLookAtZ = lTemp.Geo.Z;
+						Location lookAtLocation = new Location(startLocation.Model + vStartDir);
+						modelJson.StartLocationGeoLookAtX = lookAtLocation.Geo.X;
+						modelJson.StartLocationGeoLookAtY = lookAtLocation.Geo.Y;
+						modelJson.StartLocationGeoLookAtZ = lookAtLocation.Geo.Z;
 					}
 				}
 				else
@@ -583,10 +583,10 @@ namespace CCF3ToWebGLConverter
 
 				string[] strTerrain = Directory.GetFiles(this._strPathModel, "terrain.ccm", SearchOption.TopDirectoryOnly);
 				string[] strBuilding = Directory.GetFiles(this._strPathModel, "buildings*.ccm", SearchOption.TopDirectoryOnly);
-				List<String> _strFiles = new List<string>();
-				_strFiles.AddRange(strTerrain);
-				_strFiles.AddRange(strBuilding);
-				foreach (String strFile in _strFiles)
+				List<String> listCcmFiles = new List<string>();
+				listCcmFiles.AddRange(strTerrain);
+				listCcmFiles.AddRange(strBuilding);
+				foreach (String strFile in listCcmFiles)
 				{
 					string strMyPath = strFile;
 
@@ -661,7 +661,7 @@ namespace CCF3ToWebGLConverter
 			}
 
 			//Remove all files laying outside the selected area
-			List<BlockIdx> _newList = new List<BlockIdx>();
+			List<BlockIdx> listBlocksToRemove = new List<BlockIdx>();
 			List<String> RespectedBlocksIdx = new List<String>();
 			List<IGeometry> refGeoms = new List<IGeometry>();
 			foreach (BlockFiles bf in dicFilesToConvert.Values)
@@ -672,7 +672,7 @@ namespace CCF3ToWebGLConverter
 				if (bf.CCBPath == null || bf.CCGPath == null
 					|| (RespectedBlocksIdx.Count > 0 && !RespectedBlocksIdx.Contains(bf.Index.ToString())))
 				{
-					_newList.Add(bf.Index);
+					listBlocksToRemove.Add(bf.Index);
 					continue;
 				}
 
@@ -685,7 +685,7 @@ namespace CCF3ToWebGLConverter
 					if (_Region.Disjoint(polygon))
 					{
 						bAdd = false;
-						_newList.Add(bf.Index);
+						listBlocksToRemove.Add(bf.Index);
 					}
 					else if (_StartPosition != null && _StartPositionIdx == null)
 						if (polygon.Contains(_StartPosition))
@@ -695,8 +695,8 @@ namespace CCF3ToWebGLConverter
 				if (bAdd)
 					refGeoms.Add(polygon);
 			}
-			foreach (BlockIdx _idx in _newList)
-				dicFilesToConvert.Remove(_idx);
+			foreach (BlockIdx idxToRemove in listBlocksToRemove)
+				dicFilesToConvert.Remove(idxToRemove);
 
 			//Calculate the union of all non disjoint blocks
 			this._geometryModel = Shared.Geo.GeoTools.UnionRobust(refGeoms);
@@ -899,7 +899,7 @@ namespace CCF3ToWebGLConverter
 					BlockIdx blockIdx = tileIdx.Block;
 					Pair<CCT, string> pair = kvp.Value;
 					CCT cct = pair.V1;
-					string derString = pair.V2;
+					string cctFile = pair.V2;
 					string ext = ".jpg";
 
 					// The tile texture name is the block folder, the tile letter and the tile X_Y.
@@ -911,7 +911,7 @@ namespace CCF3ToWebGLConverter
 						texturePath = new Triple<int, string, string>(dicTexturesOnBlock.Count, ext, textureFilename);
 						dicTexturesOnBlock.Add(textureFilename, texturePath);
 					}
-					ProcessCCTImages(cct, derString, strOutPathModel, textureFilename, ref ext, bWriteJPG, dicSameTextures, dicTexturesOnBlock, null, texturePath.V3, tempImageFile);
+					ProcessCCTImages(cct, cctFile, strOutPathModel, textureFilename, ref ext, bWriteJPG, dicSameTextures, dicTexturesOnBlock, null, texturePath.V3, tempImageFile);
 				}
 				if (bCreatePreviews)
 				{
@@ -1151,8 +1151,8 @@ namespace CCF3ToWebGLConverter
 						{
 							//Search for primitives with invisible materials, but valid texture-indices 
 							Dictionary<Int32, Int32> dicTexId_Alpha = new Dictionary<int, int>();
-							List<CCG.SegmentListElement.PrimitiveListElement> ll = CCG.SegmentListElement.GetPrimitiveList(segment.PrimitiveList);
-							foreach (CCG.SegmentListElement.PrimitiveListElement primitive in ll)
+							List<CCG.SegmentListElement.PrimitiveListElement> primitives = CCG.SegmentListElement.GetPrimitiveList(segment.PrimitiveList);
+							foreach (CCG.SegmentListElement.PrimitiveListElement primitive in primitives)
 							{
 								// Partial opacity is folded into a new material: the material
 								// colour, or black, with alpha = opacity*255. For example, 0.5
@@ -1489,12 +1489,12 @@ namespace CCF3ToWebGLConverter
 				CoreTools.CopyStream(fs, s, (int)textureSize);
 			}
 
-			String outP = null;
+			String strPngPath = null;
 
 			if (bIsPNG)
 			{
 				extConverted = ".png";
-				outP = Path.Combine(outpath, textureFilename + ".png");
+				strPngPath = Path.Combine(outpath, textureFilename + ".png");
 
 				bRetPNG = true;
 			}
@@ -1525,9 +1525,9 @@ namespace CCF3ToWebGLConverter
 
 			// The raw copy is moved only when the target does not exist yet. Otherwise the temp
 			// file stays and is deleted later in ConvertVariant.
-			if (outP != null && !File.Exists(outP))
+			if (strPngPath != null && !File.Exists(strPngPath))
 			{
-				File.Move(tempImageFile, outP);
+				File.Move(tempImageFile, strPngPath);
 			}
 
 			// Success requires the conversion to succeed whenever JPG output was requested or

@@ -274,9 +274,9 @@ namespace CCF3ToWebGLConverter
         public List<BlockMesh> WriteBlock(List<BlockBuffer> geoms, string idx, Dictionary<string, Triple<int, string, string>> dicTexturesOnBlock, bool bGzip, bool bWithDebugAsciGeometry, bool bCreatePreviews, GetGeolocationFromBlockIndex getGeolocationFromBlockIndex = null, ModelJSON modelJson = null)
         {
             var strBlockid = idx;
-            var tmp = strBlockid.Split('_');
-            var iX = int.Parse(tmp[0]);
-            var iY = int.Parse(tmp[1]);
+            var arrXY = strBlockid.Split('_');
+            var iX = int.Parse(arrXY[0]);
+            var iY = int.Parse(arrXY[1]);
             // The block list and the extent below are both updated inside the lock.
             lock(this)
             {

@@ -67,8 +67,8 @@ namespace CCF3ToWebGLConverter
                             // be spelled the same way as in the found paths. For example, input
                             // "C:\in" and file "C:\in\a\b\x.ccf" give "a\b", and output becomes
                             // "<out>\a\b". Files in one folder share one output folder.
-                            System.String newEnding = System.IO.Path.GetDirectoryName(fullPath).Replace(inputFolder, "").TrimStart('\\', '/');
-                            outputPaths[idxCollectedPaths] = System.IO.Path.Combine(outputFolder, newEnding);
+                            System.String relativeFolder = System.IO.Path.GetDirectoryName(fullPath).Replace(inputFolder, "").TrimStart('\\', '/');
+                            outputPaths[idxCollectedPaths] = System.IO.Path.Combine(outputFolder, relativeFolder);
 
                             idxCollectedPaths++;
                         }
@@ -152,9 +152,9 @@ namespace CCF3ToWebGLConverter
                         LogLine(ex.Message + ex.StackTrace);
                     }
 
-                    System.DateTime ende = System.DateTime.Now;
+                    System.DateTime end = System.DateTime.Now;
 
-                    LogLine("Done, Time: " + (ende - start).TotalMinutes + " Minutes");
+                    LogLine("Done, Time: " + (end - start).TotalMinutes + " Minutes");
                 }
 
                 // Keeps the console open after the last file (not without console input).

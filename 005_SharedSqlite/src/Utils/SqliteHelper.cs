@@ -407,10 +407,10 @@ namespace Shared.Sqlite.Utils
                 return false;
             }
             List<char> chars = new List<char>();
-            char[] invalid = System.IO.Path.GetInvalidFileNameChars();
-            char[] invalid2 = System.IO.Path.GetInvalidPathChars();
-            chars.AddRange(invalid);
-            chars.AddRange(invalid2);
+            char[] invalidFileNameChars = System.IO.Path.GetInvalidFileNameChars();
+            char[] invalidPathChars = System.IO.Path.GetInvalidPathChars();
+            chars.AddRange(invalidFileNameChars);
+            chars.AddRange(invalidPathChars);
             chars.AddRange(new char[] { 'ä', 'ü', 'ö', 'ß' });
             foreach(char c in strColumnName)
             {

@@ -304,7 +304,7 @@ namespace CCF3ToWebGLConverter
 					if (subGroup.Entries.Count > 0)
 						layerList.Layer.Add(subGroup);
 				}
-				modelJson.Save(Path.Combine(strOutPathModelBefore, "model.json"), null, 0.7);
+				modelJson.Save(Path.Combine(strOutPathModelBefore, CSCore.USE_MODEL_JSON), null, WebCFWriter.WebCFFormatVersionVariant);
 
 				// The boundary is built from every block written across all variants, not only the
 				// last one.
@@ -313,7 +313,7 @@ namespace CCF3ToWebGLConverter
 											WebCFWriter.GetBoundaryGeometrys(modelJson, new List<Pair<int>>(this._dicBlock.Keys))
 										);
 				if (boundary != null)
-					boundary.Save(Path.Combine(strOutPathModelBefore, "bbox.json"));
+					boundary.Save(Path.Combine(strOutPathModelBefore, CSCore.BOUNDARY_USE_JSON));
 			}
 
 			CopyViewerToOutput();

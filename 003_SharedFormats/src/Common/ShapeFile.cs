@@ -334,8 +334,8 @@ namespace Shared.Formats.Common {
         var strName = tData.V2;
         // Field names are cut to 10 characters. Two names that share their first 10 characters end
         // up with the same field name.
-        if (tData.V2.Length > 10) {
-          strName = tData.V2.Substring(0, 10);
+        if (tData.V2.Length > Utils.ShapeHelper.MaxShapeHeaderNameLength) {
+          strName = tData.V2.Substring(0, Utils.ShapeHelper.MaxShapeHeaderNameLength);
         }
 
         switch (tData.V1) {
@@ -447,13 +447,13 @@ namespace Shared.Formats.Common {
           IList < Triple < ShapeLib.DBFFieldType, string, object>> recordOut = new List<Triple<ShapeLib.DBFFieldType, string, object>>();
           foreach (var data in recData) {
             Triple <ShapeLib.DBFFieldType, string, object> dataOut = new Triple<ShapeLib.DBFFieldType, string, object>();
-            if (data.V2 != null && data.V2.Length > 10) {
+            if (data.V2 != null && data.V2.Length > Utils.ShapeHelper.MaxShapeHeaderNameLength) {
               if (bThrowExceptionIfColumnnameToLong) {
                 throw new Exception("Column name to long, only up to 10 characters are supported: " + data.V2);
               }
 
               // This truncation changes the caller's triple in place, not only the converted copy.
-              data.V2 = data.V2.Substring(0, 10);
+              data.V2 = data.V2.Substring(0, Utils.ShapeHelper.MaxShapeHeaderNameLength);
             }
 
             dataOut.V2 = data.V2;

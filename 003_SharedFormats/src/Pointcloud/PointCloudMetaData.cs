@@ -218,11 +218,11 @@ namespace Shared.Formats.Pointcloud
 
 				// Tile files are found next to the metadata and named "IndexX_IndexY.cpc". For
 				// example, the tile (3, -2) is read from "3_-2.cpc".
-				string strSquareFile = Path.Combine(strSectionDir, item.IndexX + "_" + item.IndexY + ".cpc");
+				string strSquareFile = Path.Combine(strSectionDir, item.IndexX + "_" + item.IndexY + Utils.FormatNamingConvention.PointCloudCpcFileExt);
 				if (!File.Exists(strSquareFile)) continue;
 
 
-				string strOutFile = Path.Combine( strOutputDirectory, item.IndexX + "_" + item.IndexY + ".cpc");
+				string strOutFile = Path.Combine( strOutputDirectory, item.IndexX + "_" + item.IndexY + Utils.FormatNamingConvention.PointCloudCpcFileExt);
 				using (FileStream str = new FileStream(strSquareFile, FileMode.Open)) {
 					BinaryReader r = new BinaryReader(str);
 

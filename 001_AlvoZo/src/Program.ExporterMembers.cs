@@ -2,8 +2,7 @@ using System.Runtime.CompilerServices;
 using Shared.LicenseClient.Client;
 
 namespace AlvoZo {
-    // The members of Program that the exporters and batch tools read; they build before Main
-    // (Program.cs) joins the build.
+    // The members of Program that the exporters and batch tools read.
     static partial class Program {
         internal static LicenseClientNew LicenseClient { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] private set; }
 

@@ -42,9 +42,9 @@ namespace AlvoZo
             UI.Tools.RoadCondition.BoundingBox3D selectedBBox = ov.BoundingBox;
 
             bool bOrthoImg = false;
-            // Factor 44 is used as the view distance; it caps the target radius below, so large
+            // The range of sight is used as the view distance; it caps the target radius below, so large
             // areas do not push the camera too far out.
-            float distanceInMeter = AlvoZoNET.GetFactor(44);
+            float distanceInMeter = AlvoZoNET.GetFactor(AlvoZoNET.CS_CAMERA_RANGE_OF_SIGHT);
 
             double dCurrPosX = AlvoZoNET.GetCameraPositionX(0);
             double dCurrPosY = AlvoZoNET.GetCameraPositionY(0);

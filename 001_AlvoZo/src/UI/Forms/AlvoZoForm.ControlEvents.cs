@@ -650,7 +650,7 @@ namespace AlvoZo.UI.Forms
 
                 if (e.Item == _barBtnCameraPerspective)
                 {
-                    AlvoZoNET.SetMode(46, 0);
+                    AlvoZoNET.SetMode(AlvoZoNET.CS_CAMERA_PROJECTION_MODE, AlvoZoNET.PM_PERSPECTIVE);
                 }
                 else if (e.Item == _barBtnCameraBird)
                 {
@@ -661,7 +661,7 @@ namespace AlvoZo.UI.Forms
                         AlvoZoNET.ExitPanoramaMode();
                     }
 
-                    AlvoZoNET.SetMode(46, 1);
+                    AlvoZoNET.SetMode(AlvoZoNET.CS_CAMERA_PROJECTION_MODE, AlvoZoNET.PM_ORTHO_BIRD);
                 }
                 else if (e.Item == _barBtnCameraOrtho)
                 {
@@ -672,7 +672,7 @@ namespace AlvoZo.UI.Forms
                         AlvoZoNET.ExitPanoramaMode();
                     }
 
-                    AlvoZoNET.SetMode(46, 2);
+                    AlvoZoNET.SetMode(AlvoZoNET.CS_CAMERA_PROJECTION_MODE, AlvoZoNET.PM_ORTHO_CAD);
                 }
 
                 // Camera controls
@@ -687,7 +687,7 @@ namespace AlvoZo.UI.Forms
                 else if (e.Item == _barBtnFrustum)
                 {
                     // Toggle: a reported 1 switches to 0, and any other value switches to 1.
-                    AlvoZoNET.SetVisible(42, (AlvoZoNET.IsVisible(42) == 1) ? 0 : 1);
+                    AlvoZoNET.SetVisible(AlvoZoNET.CS_HUD_FRUSTUM_VISIBLE, (AlvoZoNET.IsVisible(AlvoZoNET.CS_HUD_FRUSTUM_VISIBLE) == 1) ? 0 : 1);
                 }
 
                 UpdateUi(bUpdateSettingsState: true, bUpdateToolState: false);
@@ -717,7 +717,7 @@ namespace AlvoZo.UI.Forms
             _bUpdating = true;
             try
             {
-                AlvoZoNET.SetFactor(44, Convert.ToSingle(e.NewValue));
+                AlvoZoNET.SetFactor(AlvoZoNET.CS_CAMERA_RANGE_OF_SIGHT, Convert.ToSingle(e.NewValue));
                 AlvoZoNET.FireSettingsChangedEvent();
 
                 return;
@@ -746,11 +746,11 @@ namespace AlvoZo.UI.Forms
         {
             try
             {
-                AlvoZoNET.SetFactor(45, Convert.ToSingle(Math.PI / 4));
+                AlvoZoNET.SetFactor(AlvoZoNET.CS_CAMERA_ZOOM, Convert.ToSingle(Math.PI / 4));
 
                 // The trackbar stores the factor times 100. For example, π/4 ≈ 0.785 becomes 79
                 // after Convert.ToInt32 rounds it.
-                _barTrackCameraZoom.EditValue = Convert.ToInt32((AlvoZoNET.GetFactor(45) * 100.0f));
+                _barTrackCameraZoom.EditValue = Convert.ToInt32((AlvoZoNET.GetFactor(AlvoZoNET.CS_CAMERA_ZOOM) * 100.0f));
 
                 AlvoZoNET.FireSettingsChangedEvent();
             }
@@ -777,7 +777,7 @@ namespace AlvoZo.UI.Forms
             {
                 // This reverses the ×100 scale of the trackbar, so 79 becomes 0.79.
                 float w = Convert.ToSingle(e.NewValue) / 100.0f;
-                AlvoZoNET.SetFactor(45, w);
+                AlvoZoNET.SetFactor(AlvoZoNET.CS_CAMERA_ZOOM, w);
                 AlvoZoNET.FireSettingsChangedEvent();
             }
             catch (Exception ex)

@@ -64,9 +64,9 @@ namespace AlvoZo.UI.Forms
 				{
 					// The camera mode is a single value of 0, 1 or 2, so exactly one of the three
 					// camera buttons ends up pressed.
-					_barBtnCameraPerspective.Down = AlvoZoNET.GetMode((int)CameraMode.Perspective) == 0;
-					_barBtnCameraBird.Down = AlvoZoNET.GetMode((int)CameraMode.Perspective) == 1;
-					_barBtnCameraOrtho.Down = AlvoZoNET.GetMode((int)CameraMode.Perspective) == 2;
+					_barBtnCameraPerspective.Down = AlvoZoNET.GetMode((int)CameraMode.Perspective) == AlvoZoNET.PM_PERSPECTIVE;
+					_barBtnCameraBird.Down = AlvoZoNET.GetMode((int)CameraMode.Perspective) == AlvoZoNET.PM_ORTHO_BIRD;
+					_barBtnCameraOrtho.Down = AlvoZoNET.GetMode((int)CameraMode.Perspective) == AlvoZoNET.PM_ORTHO_CAD;
 					_barBtnControls.Down = _ctrlCalleTo.CameraControlsVisible;
 					_barBtnFrustum.Down = AlvoZoNET.IsVisible((int)VisibilityObject.Frustum) == 1;
 

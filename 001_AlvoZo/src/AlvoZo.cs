@@ -154,7 +154,7 @@ namespace AlvoZo
                     // nothing is to be written. This could be a timing issue, when the database is already locked on
                     // a second run.
 
-                    var e = new
+                    var qgisExport = new
                     {
                         Errors = new List<string>(),
                         Layers = new List<(string title, string source)>()
@@ -165,8 +165,8 @@ namespace AlvoZo
                     // before any GUI appears.
                     if (bNextInstance == false)
                     {
-                        e.Errors.Add("The project does not appear to be open in any instance.");
-                        File.WriteAllText(_strExportQgis, JsonConvert.SerializeObject(e));
+                        qgisExport.Errors.Add("The project does not appear to be open in any instance.");
+                        File.WriteAllText(_strExportQgis, JsonConvert.SerializeObject(qgisExport));
                         Environment.Exit(-1);
                     }
 
@@ -178,13 +178,13 @@ namespace AlvoZo
 
                     if (vectorDataSettings != null && vectorDataSettings.Layers != null)
                     {
-                        foreach (var x in vectorDataSettings.Layers)
+                        foreach (var layer in vectorDataSettings.Layers)
                         {
-                            e.Layers.Add((x.Title, x.SourceAbs));
+                            qgisExport.Layers.Add((layer.Title, layer.SourceAbs));
                         }
                     }
 
-                    File.WriteAllText(_strExportQgis, JsonConvert.SerializeObject(e));
+                    File.WriteAllText(_strExportQgis, JsonConvert.SerializeObject(qgisExport));
 
                     // Returning false keeps the running window from being activated or asked to
                     // open anything for an export request.

@@ -52,9 +52,9 @@ namespace AlvoZo.UI.Forms
                 bool bDirty = TemplateToolControl.Project.IsDirty;
                 // Bitwise OR on bools does not short-circuit. Every tool is visited, and any
                 // single dirty tool blocks the import.
-                foreach (TemplateToolControl t in _listTools)
+                foreach (TemplateToolControl tool in _listTools)
                 {
-                    bDirty = bDirty | t.Dirty;
+                    bDirty = bDirty | tool.Dirty;
                 }
 
                 if (bDirty)
@@ -266,14 +266,14 @@ namespace AlvoZo.UI.Forms
         {
             // The caption is the step size. Tag was set to the activating button when the menu
             // popped up.
-            int n = Convert.ToInt32(e.Item.Caption);
+            int iStep = Convert.ToInt32(e.Item.Caption);
             if (e.Item.Tag == _barBtnPanoramaNext)
             {
-                TemplateToolControl.Project.NextPanoramaStep = n;
+                TemplateToolControl.Project.NextPanoramaStep = iStep;
             }
             else
             {
-                TemplateToolControl.Project.PreviousPanoramaStep = n;
+                TemplateToolControl.Project.PreviousPanoramaStep = iStep;
             }
 
             TemplateToolControl.Project.IsDirty = true;
@@ -284,25 +284,25 @@ namespace AlvoZo.UI.Forms
         private void OnBeforePanoramaStepMenuPopup(object sender, CancelEventArgs e)
 
         {
-            foreach (DevExpress.XtraBars.BarItemLink l in _pmImageStep.ItemLinks)
+            foreach (DevExpress.XtraBars.BarItemLink link in _pmImageStep.ItemLinks)
             {
-                DevExpress.XtraBars.BarCheckItem m = (DevExpress.XtraBars.BarCheckItem)(l.Item);
+                DevExpress.XtraBars.BarCheckItem stepItem = (DevExpress.XtraBars.BarCheckItem)(link.Item);
                 // Item captions are plain integers and double as the step value.
-                int n = Convert.ToInt32(m.Caption);
+                int iStep = Convert.ToInt32(stepItem.Caption);
 
-                DevExpress.XtraBars.PopupMenu p = (DevExpress.XtraBars.PopupMenu)(sender);
-                DevExpress.XtraBars.BarButtonItemLink blink = (DevExpress.XtraBars.BarButtonItemLink)(p.Activator);
-                if (blink.Item == _barBtnPanoramaNext)
+                DevExpress.XtraBars.PopupMenu menu = (DevExpress.XtraBars.PopupMenu)(sender);
+                DevExpress.XtraBars.BarButtonItemLink activatorLink = (DevExpress.XtraBars.BarButtonItemLink)(menu.Activator);
+                if (activatorLink.Item == _barBtnPanoramaNext)
                 {
-                    m.Checked = n == TemplateToolControl.Project.NextPanoramaStep;
+                    stepItem.Checked = iStep == TemplateToolControl.Project.NextPanoramaStep;
                 }
                 else
                 {
-                    m.Checked = n == TemplateToolControl.Project.PreviousPanoramaStep;
+                    stepItem.Checked = iStep == TemplateToolControl.Project.PreviousPanoramaStep;
                 }
                 // Tag records which button opened the menu, so the step item click knows whether
                 // to set the next or the previous step.
-                m.Tag = blink.Item;
+                stepItem.Tag = activatorLink.Item;
             }
         }
 
@@ -462,24 +462,24 @@ namespace AlvoZo.UI.Forms
                 if (e.Item.Tag != null)
                 {
                     bool bCreated = false;
-                    DockPanel p = (DockPanel)e.Item.Tag;
+                    DockPanel pnlDock = (DockPanel)e.Item.Tag;
                     // A panel with no DockManager is not attached to the dock manager. It is added
                     // back and always shown, regardless of its previous visibility.
-                    if (p.DockManager == null)
+                    if (pnlDock.DockManager == null)
                     {
-                        _mgrDock.AddPanel(p.Dock, p);
+                        _mgrDock.AddPanel(pnlDock.Dock, pnlDock);
                         bCreated = true;
                     }
                     // Show a panel that is hidden or was just attached; otherwise the click hides
                     // it, so the button toggles the panel.
-                    if (p.Visibility == DockVisibility.Hidden | bCreated)
+                    if (pnlDock.Visibility == DockVisibility.Hidden | bCreated)
                     {
-                        p.Visible = true;
-                        p.Show();
+                        pnlDock.Visible = true;
+                        pnlDock.Show();
                     }
                     else
                     {
-                        p.Hide();
+                        pnlDock.Hide();
                     }
                     UpdateUi(bUpdateSettingsState: false, bUpdateToolState: true);
                 }
@@ -776,8 +776,8 @@ namespace AlvoZo.UI.Forms
             try
             {
                 // This reverses the ×100 scale of the trackbar, so 79 becomes 0.79.
-                float w = Convert.ToSingle(e.NewValue) / 100.0f;
-                AlvoZoNET.SetFactor(AlvoZoNET.CS_CAMERA_ZOOM, w);
+                float fZoom = Convert.ToSingle(e.NewValue) / 100.0f;
+                AlvoZoNET.SetFactor(AlvoZoNET.CS_CAMERA_ZOOM, fZoom);
                 AlvoZoNET.FireSettingsChangedEvent();
             }
             catch (Exception ex)

@@ -154,17 +154,17 @@ namespace AlvoZo.UI.Forms
 
                     // Links are copied first because removing items while walking ItemLinks would
                     // change the collection during enumeration.
-                    var list = new List<BarItemLink>();
-                    foreach (BarItemLink link in _barMenuRecentModels.ItemLinks) list.Add(link);
-                    foreach (var link in list)
+                    var links = new List<BarItemLink>();
+                    foreach (BarItemLink link in _barMenuRecentModels.ItemLinks) links.Add(link);
+                    foreach (var link in links)
                     {
                         if (link.Item == _barLblNoModel) link.Visible = true;
                         else _mgrBar.Items.Remove(link.Item);
                     }
 
-                    list = new List<BarItemLink>();
-                    foreach (BarItemLink link in _barMenuRecentProjects.ItemLinks) list.Add(link);
-                    foreach (var link in list)
+                    links = new List<BarItemLink>();
+                    foreach (BarItemLink link in _barMenuRecentProjects.ItemLinks) links.Add(link);
+                    foreach (var link in links)
                     {
                         if (link?.Item != null)
                         {
@@ -234,10 +234,10 @@ namespace AlvoZo.UI.Forms
                 {
                     if (e.Data.GetDataPresent(DataFormats.FileDrop))
                     {
-                        var arr = (Array)e.Data.GetData(DataFormats.FileDrop);
-                        if (arr != null && arr.Length > 0)
+                        var droppedFiles = (Array)e.Data.GetData(DataFormats.FileDrop);
+                        if (droppedFiles != null && droppedFiles.Length > 0)
                         {
-                            string path = arr.GetValue(0).ToString();
+                            string path = droppedFiles.GetValue(0).ToString();
                             if (path.EndsWith(IO::Path.FileExtensionTextures, StringComparison.InvariantCultureIgnoreCase) ||
                                 path.EndsWith(IO::Path.FileExtensionModelsDae, StringComparison.InvariantCultureIgnoreCase) ||
                                 path.EndsWith(IO::Path.FileExtensionProjects, StringComparison.InvariantCultureIgnoreCase))
@@ -268,9 +268,9 @@ namespace AlvoZo.UI.Forms
                 {
                     if (e.Data.GetDataPresent(DataFormats.FileDrop))
                     {
-                        var arr = (Array)e.Data.GetData(DataFormats.FileDrop);
+                        var droppedFiles = (Array)e.Data.GetData(DataFormats.FileDrop);
                         // Only the first file is used, matching the check in OnDragEnter.
-                        string path = arr.GetValue(0).ToString();
+                        string path = droppedFiles.GetValue(0).ToString();
                         if (path.ToLower().EndsWith(IO::Path.FileExtensionTextures, StringComparison.InvariantCultureIgnoreCase) ||
                             path.ToLower().EndsWith(IO::Path.FileExtensionModelsDae, StringComparison.InvariantCultureIgnoreCase))
                         {

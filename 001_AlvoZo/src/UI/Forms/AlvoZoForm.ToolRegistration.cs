@@ -463,7 +463,7 @@ namespace AlvoZo.UI.Forms
         /// One-Time full enforcement of form initialization and with this all given controls to execute internal logic on startup
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void InitializeToolsOnIdle(object o, EventArgs eventArgs)
+        private void InitializeToolsOnIdle(object sender, EventArgs eventArgs)
         {
             // hole index (better than for loop)
             ETool? toolIndex = _dictToolFactories.Keys.Select(key => (ETool?)key).FirstOrDefault();

@@ -449,9 +449,9 @@ namespace AlvoZo.UI.Forms
         /// Check a stream whether it's layout version is equal to the specified one
         /// </summary>
         /// <param name="stream">The stream containing the data to load</param>
-        /// <param name="BarManager_LayoutVersion">The layout version to compare with</param>
+        /// <param name="strLayoutVersion">The layout version to compare with</param>
         /// <returns>true if the layout in stream has matching version; false otherwise</returns>
-        private bool CheckLayoutCompability(Stream stream, string BarManager_LayoutVersion)
+        private bool CheckLayoutCompability(Stream stream, string strLayoutVersion)
         {
             try
             {
@@ -462,11 +462,11 @@ namespace AlvoZo.UI.Forms
 
                 // Any LayoutVersion property value anywhere under an indexes element is accepted.
                 // The first exact string match wins.
-                var nl = doc.SelectNodes("//indexes/Property[@Name='LayoutVersion']/Value/text()");
+                var versionTexts = doc.SelectNodes("//indexes/Property[@Name='LayoutVersion']/Value/text()");
 
-                foreach (XmlText item in nl)
+                foreach (XmlText versionText in versionTexts)
                 {
-                    if (item.Value == BarManager_LayoutVersion)
+                    if (versionText.Value == strLayoutVersion)
                     {
                         return true;
                     }

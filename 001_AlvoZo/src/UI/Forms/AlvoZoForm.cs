@@ -322,15 +322,15 @@ namespace AlvoZo.UI.Forms
                         {
                             // Only LinkPersistInfo entries carry the Item reference that is
                             // compared against the element; other link objects are ignored.
-                            var l = link as LinkPersistInfo;
-                            if (l != null)
+                            var persistInfo = link as LinkPersistInfo;
+                            if (persistInfo != null)
                             {
                                 // Items are compared by reference, so the element must be the same
                                 // instance the designer added to the bar.
-                                if (l.Item == element)
+                                if (persistInfo.Item == element)
                                 {
                                     // Verstecke das Menu Item
-                                    l.Visible = false;
+                                    persistInfo.Visible = false;
                                     bHasLink = true;
                                     break;
                                 }

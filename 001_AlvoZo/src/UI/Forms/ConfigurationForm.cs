@@ -160,10 +160,10 @@ namespace AlvoZo.UI.Forms
 
             try
             {
-                System.Drawing.Color c = _cpeBackground.Color;
+                System.Drawing.Color color = _cpeBackground.Color;
                 // Only RGB is taken from the picker; alpha is fixed at 255, so the background is
                 // always opaque.
-                AlvoZoNET.SetColor((int)AlvoZoNET.ColorType.Background, c.R, c.G, c.B, 255);
+                AlvoZoNET.SetColor((int)AlvoZoNET.ColorType.Background, color.R, color.G, color.B, 255);
             }
             catch (Exception ex)
             {

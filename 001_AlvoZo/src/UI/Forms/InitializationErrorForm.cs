@@ -52,8 +52,8 @@ namespace AlvoZo.UI.Forms
             }
             catch (Exception x)
             {
-                ILog log1 = LogManager.GetLogger(this.GetType());
-                log1.Error(x.Message, x);
+                ILog log = LogManager.GetLogger(this.GetType());
+                log.Error(x.Message, x);
                 if (Debugger.IsAttached)
                     Debugger.Break();
             }

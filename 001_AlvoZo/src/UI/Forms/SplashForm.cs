@@ -56,7 +56,7 @@ namespace AlvoZo.UI.Forms
                 replacedhBitmap = API.SelectObject( mem, hBitmap );
 
                 Size drawingSize = backgroundBitmap.Size;
-                Point p1 = new Point(0, 0);
+                Point sourcePos = new Point(0, 0);
                 Point windowPos = new Point(Left, Top);
 
                 API.BLENDFUNCTION blend;
@@ -68,7 +68,7 @@ namespace AlvoZo.UI.Forms
                 blend.AlphaFormat = API.AC_SRC_ALPHA;
                 // The window's painted content is replaced by the bitmap at its current screen
                 // position, sized to the bitmap rather than the client area.
-                API.UpdateLayeredWindow( Handle, screenDc, ref windowPos, ref drawingSize, mem, ref p1, 0, ref blend, API.ULW_ALPHA );
+                API.UpdateLayeredWindow( Handle, screenDc, ref windowPos, ref drawingSize, mem, ref sourcePos, 0, ref blend, API.ULW_ALPHA );
 
                 // Release GDI resources
                 backgroundBitmap.Dispose();

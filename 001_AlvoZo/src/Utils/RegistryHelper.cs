@@ -29,10 +29,10 @@ namespace AlvoZo.Utils
         {
             // The && stops at the first failing type, so later types are then not registered at
             // all, and the result is true only if all three succeeded.
-            bool statement = AssociateFiletype(".ccf", "Object3D.CompressedContinuum", 0);
-            statement = statement && AssociateFiletype(".zcf", "Object3D.CompressedStreaming", 0);
-            statement = statement && AssociateFiletype(".meta", "Object3D.Meta", 0);
-            return statement;
+            bool associated = AssociateFiletype(".ccf", "Object3D.CompressedContinuum", 0);
+            associated = associated && AssociateFiletype(".zcf", "Object3D.CompressedStreaming", 0);
+            associated = associated && AssociateFiletype(".meta", "Object3D.Meta", 0);
+            return associated;
         }
 
         /// <summary>Fragt ab, ob die 3D-Modell-Dateitypen aktuell verknüpft sind.</summary>
@@ -41,10 +41,10 @@ namespace AlvoZo.Utils
         {
             // True only when every model type points to this executable; one foreign or missing
             // link makes the result false.
-            bool statement = IsFiletypeAssociated(".ccf", "Object3D.CompressedContinuum");
-            statement = statement && IsFiletypeAssociated(".zcf", "Object3D.CompressedStreaming");
-            statement = statement && IsFiletypeAssociated(".meta", "Object3D.Meta");
-            return statement;
+            bool associated = IsFiletypeAssociated(".ccf", "Object3D.CompressedContinuum");
+            associated = associated && IsFiletypeAssociated(".zcf", "Object3D.CompressedStreaming");
+            associated = associated && IsFiletypeAssociated(".meta", "Object3D.Meta");
+            return associated;
         }
 
         /// <summary>Löst die Verknüpfungen der 3D-Modell-Dateitypen mit dem Produkt.</summary>
@@ -52,10 +52,10 @@ namespace AlvoZo.Utils
         public static bool DisassociateModels()
         {
             // As with registration, a failure on one type skips the remaining ones.
-            bool statement = DisassociateFiletype(".ccf", "Object3D.CompressedContinuum");
-            statement = statement && DisassociateFiletype(".zcf", "Object3D.CompressedStreaming");
-            statement = statement && DisassociateFiletype(".meta", "Object3D.Meta");
-            return statement;
+            bool removed = DisassociateFiletype(".ccf", "Object3D.CompressedContinuum");
+            removed = removed && DisassociateFiletype(".zcf", "Object3D.CompressedStreaming");
+            removed = removed && DisassociateFiletype(".meta", "Object3D.Meta");
+            return removed;
         }
 
         /// <summary>Trägt alle CalleTo-3D-Projektdateitypen in die Registry des aktuell angemeldeten Users ein.</summary>
@@ -123,8 +123,8 @@ namespace AlvoZo.Utils
                     Uri uri = new Uri(Assembly.GetEntryAssembly().CodeBase);
                     // The icon entry has the form quoted executable path, comma, minus and icon
                     // id; with id 0 this ends in ",-0".
-                    key.CreateSubKey("DefaultIcon").SetValue("", ToShortPathName(uri.LocalPath) + ",-" + iIconId);
-                    key.CreateSubKey(@"shell\open\command").SetValue("", ToShortPathName(uri.LocalPath) + @" ""%1""");
+                    key.CreateSubKey("DefaultIcon").SetValue("", QuotePath(uri.LocalPath) + ",-" + iIconId);
+                    key.CreateSubKey(@"shell\open\command").SetValue("", QuotePath(uri.LocalPath) + @" ""%1""");
                 }
                 // Returns as soon as the machine-wide registration works, so the per-user keys are
                 // then left as they were.
@@ -150,8 +150,8 @@ namespace AlvoZo.Utils
                 {
                     key2.SetValue("", strExtension);
                     Uri uri2 = new Uri(Assembly.GetEntryAssembly().CodeBase);
-                    key2.CreateSubKey("DefaultIcon").SetValue("", ToShortPathName(uri2.LocalPath) + ",-" + iIconId);
-                    key2.CreateSubKey(@"shell\open\command").SetValue("", ToShortPathName(uri2.LocalPath) + @" ""%1""");
+                    key2.CreateSubKey("DefaultIcon").SetValue("", QuotePath(uri2.LocalPath) + ",-" + iIconId);
+                    key2.CreateSubKey(@"shell\open\command").SetValue("", QuotePath(uri2.LocalPath) + @" ""%1""");
                 }
                 return true;
             }
@@ -168,7 +168,7 @@ namespace AlvoZo.Utils
         {
             // Both scopes are always cleaned; the result is true if at least one of the two
             // cleanups ran without throwing.
-            bool flag = false;
+            bool removed = false;
             try
             {
                 if (Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(strExtension) != null)
@@ -179,7 +179,7 @@ namespace AlvoZo.Utils
                 {
                     Microsoft.Win32.Registry.ClassesRoot.DeleteSubKeyTree(strId);
                 }
-                flag = true;
+                removed = true;
             }
             catch (Exception)
             {
@@ -194,12 +194,12 @@ namespace AlvoZo.Utils
                 {
                     Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(@"Software\Classes\" + strId);
                 }
-                flag = true;
+                removed = true;
             }
             catch (Exception)
             {
             }
-            return flag;
+            return removed;
         }
 
         /// <summary>Prüft, ob ein Dateityp mit dem Produkt verknüpft ist.</summary>
@@ -208,7 +208,7 @@ namespace AlvoZo.Utils
         {
             // A type counts as linked when its command in either scope matches this executable;
             // the comparison ignores case because Windows paths do.
-            bool flag = false;
+            bool associated = false;
             try
             {
                 Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(strExtension);
@@ -222,9 +222,9 @@ namespace AlvoZo.Utils
                         {
                             // A missing default value gives null here, which throws on Equals and
                             // is swallowed, leaving this scope unmatched.
-                            string str = (string) key.GetValue("");
+                            string command = (string) key.GetValue("");
                             Uri uri = new Uri(Assembly.GetEntryAssembly().CodeBase);
-                            flag = str.Equals(ToShortPathName(uri.LocalPath) + @" ""%1""", StringComparison.InvariantCultureIgnoreCase);
+                            associated = command.Equals(QuotePath(uri.LocalPath) + @" ""%1""", StringComparison.InvariantCultureIgnoreCase);
                         }
                     }
                 }
@@ -244,9 +244,9 @@ namespace AlvoZo.Utils
                         key2 = key2.OpenSubKey(@"shell\open\command");
                         if (key2 != null)
                         {
-                            string str2 = (string) key2.GetValue("");
+                            string userCommand = (string) key2.GetValue("");
                             Uri uri2 = new Uri(Assembly.GetEntryAssembly().CodeBase);
-                            flag = flag || str2.Equals(ToShortPathName(uri2.LocalPath) + @" ""%1""", StringComparison.InvariantCultureIgnoreCase);
+                            associated = associated || userCommand.Equals(QuotePath(uri2.LocalPath) + @" ""%1""", StringComparison.InvariantCultureIgnoreCase);
                         }
                     }
                 }
@@ -254,7 +254,7 @@ namespace AlvoZo.Utils
             catch (Exception)
             {
             }
-            return flag;
+            return associated;
         }
 
         /// <summary>Trägt den Scheme-Handler für Webviewer in die Registry des aktuell angemeldeten Users ein.</summary>
@@ -278,8 +278,8 @@ namespace AlvoZo.Utils
                     // Extra value read by the program itself; Windows does not use it.
                     key.SetValue("Viewer", "AlvoZo.Viewer.exe");
                     Uri uri = new Uri(Assembly.GetEntryAssembly().CodeBase);
-                    key.CreateSubKey("DefaultIcon").SetValue("", ToShortPathName(uri.LocalPath) + ",-" + 0);
-                    key.CreateSubKey(@"shell\open\command").SetValue("", ToShortPathName(uri.LocalPath) + @" ""%1""");
+                    key.CreateSubKey("DefaultIcon").SetValue("", QuotePath(uri.LocalPath) + ",-" + 0);
+                    key.CreateSubKey(@"shell\open\command").SetValue("", QuotePath(uri.LocalPath) + @" ""%1""");
                 }
                 return true;
             }
@@ -298,8 +298,8 @@ namespace AlvoZo.Utils
                     key2.SetValue("URL Protocol", "");
                     key2.SetValue("Viewer", "AlvoZo.Viewer.exe");
                     Uri uri2 = new Uri(Assembly.GetEntryAssembly().CodeBase);
-                    key2.CreateSubKey("DefaultIcon").SetValue("", ToShortPathName(uri2.LocalPath) + ",-" + 0);
-                    key2.CreateSubKey(@"shell\open\command").SetValue("", ToShortPathName(uri2.LocalPath) + @" ""%1""");
+                    key2.CreateSubKey("DefaultIcon").SetValue("", QuotePath(uri2.LocalPath) + ",-" + 0);
+                    key2.CreateSubKey(@"shell\open\command").SetValue("", QuotePath(uri2.LocalPath) + @" ""%1""");
                 }
                 return true;
             }
@@ -315,7 +315,7 @@ namespace AlvoZo.Utils
         {
             // Only access-denied errors are caught here; any other registry exception leaves this
             // method.
-            bool flag = false;
+            bool removed = false;
             try
             {
                 if (Microsoft.Win32.Registry.ClassesRoot.OpenSubKey("calleto") != null)
@@ -323,7 +323,7 @@ namespace AlvoZo.Utils
                     Microsoft.Win32.Registry.ClassesRoot.DeleteSubKeyTree("calleto");
                 }
                 // Set even when no key existed, so a missing registration also counts as removed.
-                flag = true;
+                removed = true;
             }
             catch (UnauthorizedAccessException)
             {
@@ -334,12 +334,12 @@ namespace AlvoZo.Utils
                 {
                     Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(@"Software\Classes\calleto");
                 }
-                flag = true;
+                removed = true;
             }
             catch (UnauthorizedAccessException)
             {
             }
-            return flag;
+            return removed;
         }
 
         /// <summary>Prüft, ob der Scheme-Handler mit dem Produkt verknüpft ist.</summary>
@@ -348,7 +348,7 @@ namespace AlvoZo.Utils
         {
             // The per-user result, when that key and its command exist, replaces the machine-wide
             // one instead of being combined with it.
-            bool flag = false;
+            bool associated = false;
             try
             {
                 Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey("calleto");
@@ -357,9 +357,9 @@ namespace AlvoZo.Utils
                     key = key.OpenSubKey(@"shell\open\command");
                     if (key != null)
                     {
-                        string str = (string) key.GetValue("");
+                        string command = (string) key.GetValue("");
                         Uri uri = new Uri(Assembly.GetEntryAssembly().CodeBase);
-                        flag = str.Equals(ToShortPathName(uri.LocalPath) + @" ""%1""", StringComparison.InvariantCultureIgnoreCase);
+                        associated = command.Equals(QuotePath(uri.LocalPath) + @" ""%1""", StringComparison.InvariantCultureIgnoreCase);
                     }
                 }
             }
@@ -374,16 +374,16 @@ namespace AlvoZo.Utils
                     key2 = key2.OpenSubKey(@"shell\open\command");
                     if (key2 != null)
                     {
-                        string str2 = (string) key2.GetValue("");
+                        string userCommand = (string) key2.GetValue("");
                         Uri uri2 = new Uri(Assembly.GetEntryAssembly().CodeBase);
-                        flag = str2.Equals(ToShortPathName(uri2.LocalPath) + @" ""%1""", StringComparison.InvariantCultureIgnoreCase);
+                        associated = userCommand.Equals(QuotePath(uri2.LocalPath) + @" ""%1""", StringComparison.InvariantCultureIgnoreCase);
                     }
                 }
             }
             catch (Exception)
             {
             }
-            return flag;
+            return associated;
         }
 
         /// <summary>Prüft, ob die Auto-Updates für ein Produkt deaktiviert sind.</summary>
@@ -403,13 +403,13 @@ namespace AlvoZo.Utils
                 Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\OBVIVIA\" + strProduct + @"\", false);
                 if (key != null)
                 {
-                    object obj2 = key.GetValue("DisableUpdate");
-                    if (obj2 != null)
+                    object disableUpdate = key.GetValue("DisableUpdate");
+                    if (disableUpdate != null)
                     {
                         // Convert.ToInt32 accepts both DWORD and string values; only exactly 1
                         // means disabled, any other number means enabled.
-                        int num = Convert.ToInt32(obj2);
-                        return (num == 1);
+                        int value = Convert.ToInt32(disableUpdate);
+                        return (value == 1);
                     }
                 }
             }
@@ -423,11 +423,11 @@ namespace AlvoZo.Utils
                 Microsoft.Win32.RegistryKey key2 = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SOFTWARE\OBVIVIA\" + strProduct + @"\", false);
                 if (key2 != null)
                 {
-                    object obj3 = key2.GetValue("DisableUpdate");
-                    if (obj3 != null)
+                    object userDisableUpdate = key2.GetValue("DisableUpdate");
+                    if (userDisableUpdate != null)
                     {
-                        int num2 = Convert.ToInt32(obj3);
-                        return (num2 == 1);
+                        int userValue = Convert.ToInt32(userDisableUpdate);
+                        return (userValue == 1);
                     }
                 }
             }
@@ -453,7 +453,7 @@ namespace AlvoZo.Utils
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static string ToShortPathName(string strLongName) => 
-            "\"" + strLongName + "\"";
+        private static string QuotePath(string strPath) => 
+            "\"" + strPath + "\"";
     }
 }

@@ -131,22 +131,22 @@ namespace AlvoZo.Importer.Wms
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static WorldFile TryGetWorldFile(string texturePath, WorldFile.WorldFileExtension extType)
         {
-            // If the separator is missing, num is -1. str is then empty and str1 is the first
-            // character of the path.
-            int num = texturePath.LastIndexOf(e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(148724));
-            string str = texturePath.Substring(0, num + 1);
-            string str1 = texturePath.Substring(num + 1, 1);
-            string str2 = texturePath.Substring(texturePath.Length - 1, 1);
+            // If the separator is missing, iSeparator is -1. strBase is then empty and strFirstChar
+            // is the first character of the path.
+            int iSeparator = texturePath.LastIndexOf(e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(148724));
+            string strBase = texturePath.Substring(0, iSeparator + 1);
+            string strFirstChar = texturePath.Substring(iSeparator + 1, 1);
+            string strLastChar = texturePath.Substring(texturePath.Length - 1, 1);
             switch (extType)
             {
                 case WorldFile.WorldFileExtension.FIRST_LAST_W:
                     {
-                        string str3 = string.Concat(str, str1, str2, e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(619544));
-                        if (File.Exists(str3))
+                        string strPath = string.Concat(strBase, strFirstChar, strLastChar, e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(619544));
+                        if (File.Exists(strPath))
                         {
-                            WorldFile worldFileHelper = WorldFile.GetWorldFile_helper(str3);
+                            WorldFile worldFile = WorldFile.GetWorldFile_helper(strPath);
                             WorldFile.m_LastWFExtUsage = WorldFile.WorldFileExtension.FIRST_LAST_W;
-                            return worldFileHelper;
+                            return worldFile;
                         }
                         return null;
                     }
@@ -157,12 +157,12 @@ namespace AlvoZo.Importer.Wms
                         // itself.
                         if (!texturePath.EndsWith(e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(619544)))
                         {
-                            string str4 = string.Concat(texturePath.Substring(0, texturePath.Length - 1), e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(619544));
-                            if (File.Exists(str4))
+                            string strPath = string.Concat(texturePath.Substring(0, texturePath.Length - 1), e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(619544));
+                            if (File.Exists(strPath))
                             {
-                                WorldFile worldFileHelper1 = WorldFile.GetWorldFile_helper(str4);
+                                WorldFile worldFile = WorldFile.GetWorldFile_helper(strPath);
                                 WorldFile.m_LastWFExtUsage = WorldFile.WorldFileExtension.REPLACE_LAST;
-                                return worldFileHelper1;
+                                return worldFile;
                             }
                             return null;
                         }
@@ -170,23 +170,23 @@ namespace AlvoZo.Importer.Wms
                     }
                 case WorldFile.WorldFileExtension.APPEND_END:
                     {
-                        string str5 = string.Concat(texturePath, e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(619544));
-                        if (File.Exists(str5))
+                        string strPath = string.Concat(texturePath, e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(619544));
+                        if (File.Exists(strPath))
                         {
-                            WorldFile worldFileHelper2 = WorldFile.GetWorldFile_helper(str5);
+                            WorldFile worldFile = WorldFile.GetWorldFile_helper(strPath);
                             WorldFile.m_LastWFExtUsage = WorldFile.WorldFileExtension.APPEND_END;
-                            return worldFileHelper2;
+                            return worldFile;
                         }
                         return null;
                     }
                 case WorldFile.WorldFileExtension.WLD:
                     {
-                        string str6 = string.Concat(str, e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(619550));
-                        if (File.Exists(str6))
+                        string strPath = string.Concat(strBase, e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(619550));
+                        if (File.Exists(strPath))
                         {
-                            WorldFile worldFileHelper3 = WorldFile.GetWorldFile_helper(str6);
+                            WorldFile worldFile = WorldFile.GetWorldFile_helper(strPath);
                             WorldFile.m_LastWFExtUsage = WorldFile.WorldFileExtension.WLD;
-                            return worldFileHelper3;
+                            return worldFile;
                         }
                         return null;
                     }
@@ -277,41 +277,41 @@ namespace AlvoZo.Importer.Wms
                 // Commas become dots so that sidecars written with a decimal comma still parse
                 // under the invariant culture. This also means no value may use a comma as a
                 // thousands separator.
-                string str = streamReader.ReadLine().Replace(',', '.');
-                this.a = Convert.ToDecimal(str, CultureInfo.InvariantCulture);
-                this.A = Convert.ToDouble(str, CultureInfo.InvariantCulture);
-                str = streamReader.ReadLine().Replace(',', '.');
-                this.B = Convert.ToDouble(str, CultureInfo.InvariantCulture);
-                str = streamReader.ReadLine().Replace(',', '.');
-                this.C = Convert.ToDouble(str, CultureInfo.InvariantCulture);
-                str = streamReader.ReadLine().Replace(',', '.');
-                this.d = Convert.ToDecimal(str, CultureInfo.InvariantCulture);
-                this.D = Convert.ToDouble(str, CultureInfo.InvariantCulture);
-                str = streamReader.ReadLine().Replace(',', '.');
+                string strLine = streamReader.ReadLine().Replace(',', '.');
+                this.a = Convert.ToDecimal(strLine, CultureInfo.InvariantCulture);
+                this.A = Convert.ToDouble(strLine, CultureInfo.InvariantCulture);
+                strLine = streamReader.ReadLine().Replace(',', '.');
+                this.B = Convert.ToDouble(strLine, CultureInfo.InvariantCulture);
+                strLine = streamReader.ReadLine().Replace(',', '.');
+                this.C = Convert.ToDouble(strLine, CultureInfo.InvariantCulture);
+                strLine = streamReader.ReadLine().Replace(',', '.');
+                this.d = Convert.ToDecimal(strLine, CultureInfo.InvariantCulture);
+                this.D = Convert.ToDouble(strLine, CultureInfo.InvariantCulture);
+                strLine = streamReader.ReadLine().Replace(',', '.');
                 // E and F first try decimal parsing to keep full precision. Exponent notation or
                 // values outside the decimal range fail that parse and fall back to parsing as a
                 // double.
                 try
                 {
-                    this.E = Convert.ToDecimal(str, CultureInfo.InvariantCulture);
+                    this.E = Convert.ToDecimal(strLine, CultureInfo.InvariantCulture);
                 }
                 catch (Exception)
                 {
-                    this.E = (decimal)Convert.ToDouble(str, CultureInfo.InvariantCulture);
+                    this.E = (decimal)Convert.ToDouble(strLine, CultureInfo.InvariantCulture);
                 }
-                str = streamReader.ReadLine().Replace(',', '.');
+                strLine = streamReader.ReadLine().Replace(',', '.');
                 try
                 {
-                    this.F = Convert.ToDecimal(str, CultureInfo.InvariantCulture);
+                    this.F = Convert.ToDecimal(strLine, CultureInfo.InvariantCulture);
                 }
                 catch (Exception)
                 {
-                    this.F = (decimal)Convert.ToDouble(str, CultureInfo.InvariantCulture);
+                    this.F = (decimal)Convert.ToDouble(strLine, CultureInfo.InvariantCulture);
                 }
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
-                throw new WorldFileException(exception2.Message, exception2);
+                throw new WorldFileException(exception.Message, exception);
             }
         }
 
@@ -353,9 +353,9 @@ namespace AlvoZo.Importer.Wms
                     }
                 }
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
-                throw new WorldFileException(exception2.Message, exception2);
+                throw new WorldFileException(exception.Message, exception);
             }
         }
 
@@ -596,17 +596,17 @@ namespace AlvoZo.Importer.Wms
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetBoundingBoxWKT(int width, int height)
         {
-            IVertex vertex;
-            IVertex vertex1;
-            this.GetBoundingBox(width, height, out vertex, out vertex1);
+            IVertex min;
+            IVertex max;
+            this.GetBoundingBox(width, height, out min, out max);
             // Normalize strips trailing zeros, so the text shows no artificial precision.
-            string str = vertex.X.Normalize().ToString(CultureInfo.InvariantCulture);
-            string str1 = vertex.Y.Normalize().ToString(CultureInfo.InvariantCulture);
-            string str2 = vertex1.X.Normalize().ToString(CultureInfo.InvariantCulture);
-            string str3 = vertex1.Y.Normalize().ToString(CultureInfo.InvariantCulture);
+            string strMinX = min.X.Normalize().ToString(CultureInfo.InvariantCulture);
+            string strMinY = min.Y.Normalize().ToString(CultureInfo.InvariantCulture);
+            string strMaxX = max.X.Normalize().ToString(CultureInfo.InvariantCulture);
+            string strMaxY = max.Y.Normalize().ToString(CultureInfo.InvariantCulture);
             // The ring runs min, (maxX,minY), max, (minX,maxY) and back to min. It is closed by
             // repeating the first point.
-            return e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(619948) + str + e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(34202) + str1 + e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(2086) + str2 + e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(34202) + str1 + e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(2086) + str2 + e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(34202) + str3 + e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(2086) + str + e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(34202) + str3 + e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(2086) + str + e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(34202) + str1 + e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(619970);
+            return e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(619948) + strMinX + e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(34202) + strMinY + e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(2086) + strMaxX + e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(34202) + strMinY + e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(2086) + strMaxX + e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(34202) + strMaxY + e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(2086) + strMinX + e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(34202) + strMaxY + e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(2086) + strMinX + e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(34202) + strMinY + e5d1OZESgxkHKTAiuF.eqqrt5LE3cVaS2s6Kr.e8Z2cyNK3(619970);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -16,8 +16,8 @@ namespace AlvoZo.Utils {
             // continues.
             if (Environment.OSVersion.Version.Major >= 6) {
                 try {
-                    var toolsForLoading = strGdalPluginPath.Split(';');
-                    foreach (var strPath in toolsForLoading) {
+                    var dllDirectories = strGdalPluginPath.Split(';');
+                    foreach (var strPath in dllDirectories) {
                         Native.AddDllDirectory(strPath);
                     }
 
@@ -28,19 +28,19 @@ namespace AlvoZo.Utils {
                 }
             }
 
-            var strGdalPluginPath2 = $"{strRootDir}//Natives_x64;{strRootDir}//Natives_x64//gdalplugins";
+            var strGdalPlugins = $"{strRootDir}//Natives_x64;{strRootDir}//Natives_x64//gdalplugins";
             // These variables are set for this process only, so they must be set before GDAL reads
             // them.
-            Environment.SetEnvironmentVariable("GDAL_PLUGINS", strGdalPluginPath2);
+            Environment.SetEnvironmentVariable("GDAL_PLUGINS", strGdalPlugins);
 
-            var strGdalPluginPath3 = $"{strRootDir}//Natives_x64;{strRootDir}//Natives_x64//gdalplugins";
-            Environment.SetEnvironmentVariable("GDAL_DATA", strGdalPluginPath3);
+            var strGdalData = $"{strRootDir}//Natives_x64;{strRootDir}//Natives_x64//gdalplugins";
+            Environment.SetEnvironmentVariable("GDAL_DATA", strGdalData);
 
-            var strTileGdalPath = $"{strRootDir}//Natives_x64;{strRootDir}//Natives_x64//gdalplugins";
-            Environment.SetEnvironmentVariable("TILE_GDAL_PLUGINS", strTileGdalPath);
+            var strTileGdalPlugins = $"{strRootDir}//Natives_x64;{strRootDir}//Natives_x64//gdalplugins";
+            Environment.SetEnvironmentVariable("TILE_GDAL_PLUGINS", strTileGdalPlugins);
 
-            var strTileGdalPath2 = $"{strRootDir}//Natives_x64;{strRootDir}//Natives_x64//gdalplugins";
-            Environment.SetEnvironmentVariable("TILE_GDAL_DATA", strTileGdalPath2);
+            var strTileGdalData = $"{strRootDir}//Natives_x64;{strRootDir}//Natives_x64//gdalplugins";
+            Environment.SetEnvironmentVariable("TILE_GDAL_DATA", strTileGdalData);
         }
     }
 }

@@ -129,8 +129,8 @@ namespace AlvoZo.Exporter.Obfuscator
 			ob.Name = _obImage.Name;
 			_obImage.Obfuscations.List.Add(ob);
 
-			var perfromer = new Obfuscator();
-			perfromer.PerformObfuscate(_obImage, ob, true, true);
+			var performer = new Obfuscator();
+			performer.PerformObfuscate(_obImage, ob, true, true);
 
 			// ich gehe davon aus, das maximal 3 obfuscations hinzugefuegt werden müssen.
 			// nichts hinzufuegen, wenn auf der seite nichts übersteht
@@ -138,10 +138,10 @@ namespace AlvoZo.Exporter.Obfuscator
 			{
 				// ob rechts ausserhalb
 				var xExtraRight = _obImage.Image.Width + x;
-				Obfuscation ob3 = GetNewObfuscation(xExtraRight, y, Convert.ToInt32(_barSpinMaskSize.EditValue), pano3DSets.ObfuscationMode == AlvoZoSettings.ObfuscationType.Pixelize ? ObfuscationType.Pixelize : ObfuscationType.Color, pano3DSets.ObfuscationMode == AlvoZoSettings.ObfuscationType.Pixelize ? Color.Yellow : pano3DSets.ObfuscationColor);
-				ob3.Name = _obImage.Name;
-				_obImage.Obfuscations.List.Add(ob3);
-				perfromer.PerformObfuscate(_obImage, ob3, true, true);
+				Obfuscation obCopy = GetNewObfuscation(xExtraRight, y, Convert.ToInt32(_barSpinMaskSize.EditValue), pano3DSets.ObfuscationMode == AlvoZoSettings.ObfuscationType.Pixelize ? ObfuscationType.Pixelize : ObfuscationType.Color, pano3DSets.ObfuscationMode == AlvoZoSettings.ObfuscationType.Pixelize ? Color.Yellow : pano3DSets.ObfuscationColor);
+				obCopy.Name = _obImage.Name;
+				_obImage.Obfuscations.List.Add(obCopy);
+				performer.PerformObfuscate(_obImage, obCopy, true, true);
 			} //If
 
 			// A mark that crosses the right edge gets a copy shifted one image width to the left.
@@ -150,11 +150,11 @@ namespace AlvoZo.Exporter.Obfuscator
 			if(x + ob.RadiusX > _obImage.Image.Width)
 			{
 				// ob links ausserhalb
-				var xExtraRight = -(_obImage.Image.Width - x);
-				Obfuscation ob3 = GetNewObfuscation(xExtraRight, y, Convert.ToInt32(_barSpinMaskSize.EditValue), pano3DSets.ObfuscationMode == AlvoZoSettings.ObfuscationType.Pixelize ? ObfuscationType.Pixelize : ObfuscationType.Color, pano3DSets.ObfuscationMode == AlvoZoSettings.ObfuscationType.Pixelize ? Color.Yellow : pano3DSets.ObfuscationColor);
-				ob3.Name = _obImage.Name;
-				_obImage.Obfuscations.List.Add(ob3);
-				perfromer.PerformObfuscate(_obImage, ob3, true, true);
+				var xExtraLeft = -(_obImage.Image.Width - x);
+				Obfuscation obCopy = GetNewObfuscation(xExtraLeft, y, Convert.ToInt32(_barSpinMaskSize.EditValue), pano3DSets.ObfuscationMode == AlvoZoSettings.ObfuscationType.Pixelize ? ObfuscationType.Pixelize : ObfuscationType.Color, pano3DSets.ObfuscationMode == AlvoZoSettings.ObfuscationType.Pixelize ? Color.Yellow : pano3DSets.ObfuscationColor);
+				obCopy.Name = _obImage.Name;
+				_obImage.Obfuscations.List.Add(obCopy);
+				performer.PerformObfuscate(_obImage, obCopy, true, true);
 			} //If
 
 			_obImage.Obfuscations.Dirty = true;
@@ -282,11 +282,11 @@ namespace AlvoZo.Exporter.Obfuscator
 			// The list of performed marks is cleared before they are all applied again to the
 			// reloaded bitmap.
 			_obImage.ObfuscationsPerformed.Clear();
-			using(var strBitmap = new FileStream(_strImagePath, FileMode.Open))
+			using(var fsBitmap = new FileStream(_strImagePath, FileMode.Open))
 			{
-				var btmTemp = new Bitmap(strBitmap);
+				var btmTemp = new Bitmap(fsBitmap);
 				_obImage.Image = btmTemp;
-				strBitmap.Close();
+				fsBitmap.Close();
 			} //Using
 
 			var perf = new Obfuscator();
@@ -367,14 +367,14 @@ namespace AlvoZo.Exporter.Obfuscator
 
 					CoreTools.TestFileAccess(_strImagePath, false);
 					ImageFormat fmtSource;
-					using(var strBitmap = new FileStream(_strImagePath, FileMode.Open, FileAccess.Read, FileShare.Read))
+					using(var fsBitmap = new FileStream(_strImagePath, FileMode.Open, FileAccess.Read, FileShare.Read))
 					{
-						using(var btmSource = new Bitmap(strBitmap))
+						using(var btmSource = new Bitmap(fsBitmap))
 						{
 							_obImage.Image = new Bitmap(btmSource);
 							fmtSource = btmSource.RawFormat;
 						} //Using
-						strBitmap.Close();
+						fsBitmap.Close();
 					} //Using
 
 					// Imagefilter ausführen
@@ -510,13 +510,13 @@ namespace AlvoZo.Exporter.Obfuscator
 
 				// Image once loaded, doesn't load it once again. Therefor load it without Image.FromFile
 				CoreTools.TestFileAccess(_strImagePath, false);
-				using(var strBitmap = new FileStream(_strImagePath, FileMode.Open, FileAccess.Read, FileShare.Read))
+				using(var fsBitmap = new FileStream(_strImagePath, FileMode.Open, FileAccess.Read, FileShare.Read))
 				{
-					using(var btmSource = new Bitmap(strBitmap))
+					using(var btmSource = new Bitmap(fsBitmap))
 					{
 						_obImage.Image = new Bitmap(btmSource);
 					} //Using
-					strBitmap.Close();
+					fsBitmap.Close();
 				} //Using
 
 				_picMain.Image = _obImage.Image;

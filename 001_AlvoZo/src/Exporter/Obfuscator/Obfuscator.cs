@@ -59,9 +59,8 @@ namespace AlvoZo.Exporter.Obfuscator
                     // set overwrite from project settings over obfuscation-/scene-settings
                     ObfuscationType type = _typeOverwrite.HasValue ? _typeOverwrite.Value : ob.Type;
                     // RadiusX and RadiusY are used as full width and height, and the rectangle is
-                    // centred on CenterX/CenterY. For example, RadiusX 21.4 gives wid 21 and x 11
-                    // (10.5 rounds to even, then to 11? no, Math.Round(10.5) is 10), so the left
-                    // edge is CenterX - 10.
+                    // centred on CenterX/CenterY. For example, RadiusX 21.4 gives wid 21 and x 10
+                    // (Math.Round rounds 10.5 to even), so the left edge is CenterX - 10.
                     int wid = (int)Math.Round(ob.RadiusX);
                     int hgt = (int)Math.Round(ob.RadiusY);
                     int x = (int)Math.Round(wid / 2.0f);
@@ -363,11 +362,11 @@ namespace AlvoZo.Exporter.Obfuscator
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static bool Circle2InCircle1(double centerX1, double centerY1, double radius1, double centerX2, double centerY2, double radius2)
         {
-            double xDiffSqr = centerX1 - centerX2;
-            double yDiffSqr = centerY1 - centerY2;
+            double xDiff = centerX1 - centerX2;
+            double yDiff = centerY1 - centerY2;
             // The distance is doubled before it is compared. In practice a cell counts as inside
             // only when twice its centre distance is less than radius1 - radius2.
-            double dist = 2.0 * Math.Sqrt(xDiffSqr * xDiffSqr + yDiffSqr * yDiffSqr);
+            double dist = 2.0 * Math.Sqrt(xDiff * xDiff + yDiff * yDiff);
             if (dist < radius1 - radius2)
             {
                 return true;

@@ -107,15 +107,15 @@ namespace AlvoZo.Exporter.Spatialite
                     if (!Double.IsNaN(coord.Z))
                     {
                         coords.Add(new CoordinateZ(
-                        (double)Math.Truncate(coord.X * _iFactor) / _iFactor,
-                        (double)Math.Truncate(coord.Y * _iFactor) / _iFactor,
-                        (double)Math.Truncate(coord.Z * _iFactor) / _iFactor));
+                        Math.Truncate(coord.X * _iFactor) / _iFactor,
+                        Math.Truncate(coord.Y * _iFactor) / _iFactor,
+                        Math.Truncate(coord.Z * _iFactor) / _iFactor));
                     }
                     else
                     {
                         coords.Add(new Coordinate(
-                        (double)Math.Truncate(coord.X * _iFactor) / _iFactor,
-                        (double)Math.Truncate(coord.Y * _iFactor) / _iFactor));
+                        Math.Truncate(coord.X * _iFactor) / _iFactor,
+                        Math.Truncate(coord.Y * _iFactor) / _iFactor));
                     }
 
                 }

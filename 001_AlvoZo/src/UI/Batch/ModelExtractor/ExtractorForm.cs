@@ -84,11 +84,11 @@ namespace AlvoZo.UI.Batch.ModelExtractor
 			{
 				// The payload order must match the array built in OnStartStopBtnClick: input file,
 				// output folder, point cloud flag, panorama flag.
-				var iTmp = (object[]) objParam;
-				var strInputFile = (string) iTmp[0];
-				var strOutputDir = (string) iTmp[1];
-				var bPointcloud = (bool)iTmp[2];
-				var bPanorama = (bool) iTmp[3];
+				var arrParams = (object[]) objParam;
+				var strInputFile = (string) arrParams[0];
+				var strOutputDir = (string) arrParams[1];
+				var bPointcloud = (bool)arrParams[2];
+				var bPanorama = (bool) arrParams[3];
 
 				// The two flags are passed as 1 or 0 integers. The call blocks until extraction
 				// ends and reports progress through OnExtractionProgress on this worker thread.

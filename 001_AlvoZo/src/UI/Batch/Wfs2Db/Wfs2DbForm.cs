@@ -140,12 +140,12 @@ namespace AlvoZo.UI.Batch.Wfs2Db
 			_textLog.ScrollToCaret();
 		}
 
-		private void OnOnProcessingFinished(Exception ex)
+		private void OnProcessingFinished(Exception ex)
 		{
 			if (InvokeRequired)
 			{
 				// BeginInvoke lets the worker thread finish without waiting for the message box.
-				BeginInvoke((MethodInvoker) delegate { OnOnProcessingFinished(ex); });
+				BeginInvoke((MethodInvoker) delegate { OnProcessingFinished(ex); });
 				return;
 			}
 
@@ -576,7 +576,7 @@ namespace AlvoZo.UI.Batch.Wfs2Db
 				_threadProcessing = null;
 			}
 
-			OnOnProcessingFinished(exception);
+			OnProcessingFinished(exception);
 		}
 
 		private void OnProcessMessageReceived(object sender, EventArgs<string> e)

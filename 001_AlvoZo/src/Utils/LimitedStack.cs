@@ -68,21 +68,21 @@ namespace AlvoZo.Utils {
 
         public bool IsTop(T value)
         {
-            bool bool_value = false;
+            bool bIsTop = false;
             if (Count > 0)
             {
-                bool_value = Peek().Equals(value);
+                bIsTop = Peek().Equals(value);
             }
-            return bool_value;
+            return bIsTop;
         }
         public bool Contains(T value)
         {
-            bool bool_value = false;
+            bool bContains = false;
             if (Count > 0)
             {
-                bool_value =  _list.Contains(value);
+                bContains =  _list.Contains(value);
             }
-            return bool_value;
+            return bContains;
         }
 
         /// <summary>

@@ -17,7 +17,7 @@ namespace AlvoZo.Utils
         public static IList<Triangle> Triangulate(IList<GeoVector3> listPoints)
         {
             // shift the points relative to the first point
-            GeoVector3 center = listPoints[0];
+            GeoVector3 origin = listPoints[0];
 
             // Coordinates are made relative to the first point so the triangulator works with
             // small values and keeps precision on large geographic coordinates. The offset is
@@ -26,7 +26,7 @@ namespace AlvoZo.Utils
 
             foreach (GeoVector3 p in listPoints)
             {
-                listCorrected.Add(new Vector3d(Convert.ToDouble(p.X - center.X), Convert.ToDouble(p.Y - center.Y), Convert.ToDouble(p.Z - center.Z)));
+                listCorrected.Add(new Vector3d(Convert.ToDouble(p.X - origin.X), Convert.ToDouble(p.Y - origin.Y), Convert.ToDouble(p.Z - origin.Z)));
             }
 
             // triangulation
@@ -57,13 +57,13 @@ namespace AlvoZo.Utils
                     Triangle outT = new Triangle();
 
                     Vector3d resV = tri.Vertices[tri.Indices[3 * i]];
-                    outT.v1 = new GeoVector3(resV.X + Convert.ToDouble(center.X), resV.Y + Convert.ToDouble(center.Y), resV.Z + Convert.ToDouble(center.Z));
+                    outT.v1 = new GeoVector3(resV.X + Convert.ToDouble(origin.X), resV.Y + Convert.ToDouble(origin.Y), resV.Z + Convert.ToDouble(origin.Z));
 
                     resV = tri.Vertices[tri.Indices[3 * i + 1]];
-                    outT.v2 = new GeoVector3(resV.X + Convert.ToDouble(center.X), resV.Y + Convert.ToDouble(center.Y), resV.Z + Convert.ToDouble(center.Z));
+                    outT.v2 = new GeoVector3(resV.X + Convert.ToDouble(origin.X), resV.Y + Convert.ToDouble(origin.Y), resV.Z + Convert.ToDouble(origin.Z));
 
                     resV = tri.Vertices[tri.Indices[3 * i + 2]];
-                    outT.v3 = new GeoVector3(resV.X + Convert.ToDouble(center.X), resV.Y + Convert.ToDouble(center.Y), resV.Z + Convert.ToDouble(center.Z));
+                    outT.v3 = new GeoVector3(resV.X + Convert.ToDouble(origin.X), resV.Y + Convert.ToDouble(origin.Y), resV.Z + Convert.ToDouble(origin.Z));
 
                     triOut.Add(outT);
                 }

@@ -41,7 +41,7 @@ namespace AlvoZo.Utils
         /// </summary>
         public static XPServerCollectionSource CreateServerModeQuerySource(DbConnection conn, String strTable, String strQuery)
         {
-            XPServerCollectionSource cs = null as XPServerCollectionSource;
+            XPServerCollectionSource cs = null;
 
             try
             {
@@ -71,7 +71,7 @@ namespace AlvoZo.Utils
         /// </summary>
         public static XPServerCollectionSource CreateServerModeTableSource(DbConnection conn, String strTable, Boolean bFilterBinary = false, List<String> listExcludeColumns = null)
         {
-            XPServerCollectionSource cs = null as XPServerCollectionSource;
+            XPServerCollectionSource cs = null;
             Dictionary<String, String> dictCols = new Dictionary<String, String>();
 
             if (null != listExcludeColumns)
@@ -175,7 +175,7 @@ namespace AlvoZo.Utils
         /// </summary>
         public static XPInstantFeedbackSource CreateAsyncServerModeQuerySource(DbConnection conn, String strTable, String strQuery)
         {
-            XPInstantFeedbackSource cs = null as XPInstantFeedbackSource;
+            XPInstantFeedbackSource cs = null;
 
             try
             {
@@ -199,7 +199,7 @@ namespace AlvoZo.Utils
 
         public static XPInstantFeedbackSource CreateAsyncServerModeTableSource(DbConnection conn, String strTable)
         {
-            XPInstantFeedbackSource cs = null as XPInstantFeedbackSource;
+            XPInstantFeedbackSource cs = null;
 
             try
             {

@@ -213,8 +213,7 @@ namespace AlvoZo.Importer.Wms
                     return listTextures;
                 }
 
-                var reqs = InitRequests(Convert.ToDecimal(dMinX), Convert.ToDecimal(dMinY), Convert.ToDecimal(dMaxX), Convert.ToDecimal(dMaxY), Convert.ToDecimal(dResolution));
-                var requests = reqs;
+                var requests = InitRequests(Convert.ToDecimal(dMinX), Convert.ToDecimal(dMinY), Convert.ToDecimal(dMaxX), Convert.ToDecimal(dMaxY), Convert.ToDecimal(dResolution));
 
                 string fileext;
                 // Only these MIME types are accepted. The extension picked here also sets the
@@ -534,8 +533,7 @@ namespace AlvoZo.Importer.Wms
 
                 try
                 {
-                    var ret = Image.FromStream(ms);
-                    return ret;
+                    return Image.FromStream(ms);
                 }
                 catch (Exception)
                 {

@@ -489,10 +489,10 @@ namespace AlvoZo.Importer.Skp
 
                 Material material = null;
 
-                int tureColor = reader.ReadInt32();
+                int iMaterialKind = reader.ReadInt32();
                 double transparency = reader.ReadDouble();
 
-                switch (tureColor)
+                switch (iMaterialKind)
                 {
                     case 1:
                         {

@@ -75,10 +75,10 @@ namespace AlvoZo.Exporter.Pdf
             // The name is an Int32 character count followed by that many characters, decoded with
             // the reader's encoding, which is UTF-8 by default.
             var iStrLen = reader.ReadInt32();
-            var text = reader.ReadChars(iStrLen);
-            var str = new string(text);
+            var arrName = reader.ReadChars(iStrLen);
+            var strLayer = new string(arrName);
             // Add throws if the caller already put a "layer" key into the dictionary.
-            dicAttributes.Add("layer", str);
+            dicAttributes.Add("layer", strLayer);
 
             ReadFeatures(reader, null, vecOffset, model, dicAttributes, strTexture);
         }
@@ -944,7 +944,7 @@ namespace AlvoZo.Exporter.Pdf
                         //Skybox, Pano und Cloud zusammenfügen
                         Dictionary<string, string> dicAttributesSky = new Dictionary<string, string>();
                         dicAttributesSky.Add("layer", "panorama_environment");
-                        var gropSky = new ThreeDeePdfWriter.Tmp3D.Data.Group(model.Groups.Count, dicAttributesSky);
+                        var groupSky = new ThreeDeePdfWriter.Tmp3D.Data.Group(model.Groups.Count, dicAttributesSky);
                         // Same corner layout as the panorama cube but with the U coordinates
                         // flipped, and without the orientation rotation.
                         List<ThreeDeePdfWriter.Tmp3D.Data.VertexPositionNormalTexture> lstVerticesSky = new List<ThreeDeePdfWriter.Tmp3D.Data.VertexPositionNormalTexture>()
@@ -981,9 +981,9 @@ namespace AlvoZo.Exporter.Pdf
                         new ThreeDeePdfWriter.Tmp3D.Data.VertexPositionNormalTexture(new Vector3(vecZero.X + dSkyboxNormal, vecZero.Y - dSkyboxNormal, vecZero.Z + dSkyboxNormal), new Vector3(), new Vector2(0.999f, 0.001f))
                         };
 
-                        gropSky.Vertices.AddRange(lstVerticesSky);
+                        groupSky.Vertices.AddRange(lstVerticesSky);
                         //Faces
-                        gropSky.Faces.AddRange(new List<ThreeDeePdfWriter.Tmp3D.Data.Face>()
+                        groupSky.Faces.AddRange(new List<ThreeDeePdfWriter.Tmp3D.Data.Face>()
                         {
                             new ThreeDeePdfWriter.Tmp3D.Data.Face() {Index1 = 0, Index2 = 1, Index3 = 2, Material = materialLeftSky},
                             new ThreeDeePdfWriter.Tmp3D.Data.Face() {Index1 = 3, Index2 = 2, Index3 = 1, Material = materialLeftSky},
@@ -1000,7 +1000,7 @@ namespace AlvoZo.Exporter.Pdf
                         });
 
                         //Group hinzufügen
-                        model.Groups.Add(gropSky);
+                        model.Groups.Add(groupSky);
                     }
                     catch (Exception)
                     {

@@ -76,16 +76,16 @@ namespace AlvoZo.Exporter.Cloud
 
                 // The region is always passed as 2D, so Z is dropped.
                 var strRegionData = GetRegionString(listRegion, false);
-                int iResult;
+                int iFormat;
                 // Only Xyz and XyzRgb are accepted; their enum values are passed as the native
                 // format code.
                 switch (outputPointFormat)
                 {
                     case CloudPointFormat.Xyz:
-                        iResult = (int)CloudPointFormat.Xyz;
+                        iFormat = (int)CloudPointFormat.Xyz;
                         break;
                     case CloudPointFormat.XyzRgb:
-                        iResult = (int)CloudPointFormat.XyzRgb;
+                        iFormat = (int)CloudPointFormat.XyzRgb;
                         break;
                     default:
                         throw new Exception(Resources.strUnsupportExportFormat);
@@ -99,7 +99,7 @@ namespace AlvoZo.Exporter.Cloud
 
                 // Subscribed before starting so a fast completion cannot be missed.
                 AlvoZoNET.ExportDone += OnCalleToExportDone;
-                int iSucc = AlvoZoNET.StartCloudExport(strDestinationFile, iResult, strRegionData, fVoxelSize, bLocalCoordinates ? 1 : 0);
+                int iSucc = AlvoZoNET.StartCloudExport(strDestinationFile, iFormat, strRegionData, fVoxelSize, bLocalCoordinates ? 1 : 0);
                 if (iSucc == 0)
                 {
                     throw new Exception(Resources.strExportInitializationFailed);

@@ -230,10 +230,10 @@ namespace AlvoZo.Exporter.Cloud
                 switch (pointFormat)
                 {
                     case CloudExporter.CloudPointFormat.Xyz:
-                        iOutputFormat = 0;
+                        iOutputFormat = (int)CloudExporter.CloudPointFormat.Xyz;
                         break;
                     case CloudExporter.CloudPointFormat.XyzRgb:
-                        iOutputFormat = 1;
+                        iOutputFormat = (int)CloudExporter.CloudPointFormat.XyzRgb;
                         break;
                     default:
                         throw new Exception(Properties.Resources.strUnsupportExportFormat);

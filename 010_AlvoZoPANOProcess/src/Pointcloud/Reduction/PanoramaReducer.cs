@@ -199,13 +199,13 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 					Debug.Assert(panoPic.Chain == this.Chain);
 
 
-					foreach (PanoramaReducer.PanoPic panoPic2 in panoPic.ClosePanos)
+					foreach (PanoramaReducer.PanoPic closePano in panoPic.ClosePanos)
 					{
 
-						if (panoPic2.Chain != this.Chain && panoPic2.Chain != -1)
+						if (closePano.Chain != this.Chain && closePano.Chain != -1)
 						{
 
-							PanoramaReducer.PanoChain panoChain = existing[panoPic2.Chain];
+							PanoramaReducer.PanoChain panoChain = existing[closePano.Chain];
 
 							AddNeighbour(panoChain, existing);
 
@@ -337,47 +337,47 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 					if (this.filterfunction == PanoramaReducer.Filter.include)
 					{
 
-						List<Triple<int, int, string>> list = this.Panos;
+						List<Triple<int, int, string>> includeRanges = this.Panos;
 
 						this.Panos = new List<Triple<int, int, string>>();
 
 
-						if (list.Count == 0)
+						if (includeRanges.Count == 0)
 						{
 
-							this.Panos.Add(new Triple<int, int, string>(-2147483648, 2147483647, this.panorama));
+							this.Panos.Add(new Triple<int, int, string>(int.MinValue, int.MaxValue, this.panorama));
 
 						}
 
 						else
 						{
 
-							int num = -2147483648;
+							int nextStart = int.MinValue;
 
 
-							foreach (Triple<int, int, string> triple in list)
+							foreach (Triple<int, int, string> triple in includeRanges)
 							{
 
-								if (num < triple.V1)
+								if (nextStart < triple.V1)
 								{
 
-									this.Panos.Add(new Triple<int, int, string>(num, triple.V1 - 1, this.panorama));
+									this.Panos.Add(new Triple<int, int, string>(nextStart, triple.V1 - 1, this.panorama));
 
 								}
 
 
 								// Guards against overflow when a range ends at int.MaxValue.
-								if (triple.V2 < 2147483647)
+								if (triple.V2 < int.MaxValue)
 								{
 
-									num = triple.V2 + 1;
+									nextStart = triple.V2 + 1;
 
 								}
 
 							}
 
 
-							this.Panos.Add(new Triple<int, int, string>(num, 2147483647, this.panorama));
+							this.Panos.Add(new Triple<int, int, string>(nextStart, int.MaxValue, this.panorama));
 
 						}
 
@@ -400,7 +400,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 
 					this.Panos = new List<Triple<int, int, string>>();
 
-					string[] array = filter.Split(new char[]
+					string[] elements = filter.Split(new char[]
 					{
 
 						';'
@@ -408,50 +408,50 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 					});
 
 
-					foreach (string text in array)
+					foreach (string element in elements)
 					{
 
-						if (!string.IsNullOrEmpty(text))
+						if (!string.IsNullOrEmpty(element))
 						{
 
-							int num;
+							int number;
 
-							if (int.TryParse(text.Trim(), out num))
+							if (int.TryParse(element.Trim(), out number))
 							{
 
-								this.Panos.Add(new Triple<int, int, string>(num, num, this.panorama));
+								this.Panos.Add(new Triple<int, int, string>(number, number, this.panorama));
 
 							}
 
 							else
 							{
 
-								string[] array3 = text.Split(new char[]
+								string[] limits = element.Split(new char[]
 								{
 
 									'-'
 
 								});
 
-								if (array3.Length != 2)
+								if (limits.Length != 2)
 								{
 
-									throw new Exception("unable to interprete limit " + text);
+									throw new Exception("unable to interprete limit " + element);
 
 								}
 
-								int num2 = int.Parse(array3[0].Trim());
+								int lower = int.Parse(limits[0].Trim());
 
-								int num3 = int.Parse(array3[1].Trim());
+								int upper = int.Parse(limits[1].Trim());
 
-								if (num3 < num2)
+								if (upper < lower)
 								{
 
-									throw new Exception("element " + text + " in filter expression less then 0");
+									throw new Exception("element " + element + " in filter expression less then 0");
 
 								}
 
-								this.Panos.Add(new Triple<int, int, string>(num2, num3, this.panorama));
+								this.Panos.Add(new Triple<int, int, string>(lower, upper, this.panorama));
 
 							}
 
@@ -466,24 +466,24 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 					if (this.Panos.Count > 1)
 					{
 
-						Triple<int, int, string> triple = this.Panos[0];
+						Triple<int, int, string> previous = this.Panos[0];
 
 
 						for (int k = 1; k < this.Panos.Count; k++)
 						{
 
-							Triple<int, int, string> triple2 = this.Panos[k];
+							Triple<int, int, string> current = this.Panos[k];
 
 							// Intervals sorted by start must not overlap. Touching ends, such as
 							// 1-5 and 5-9, pass this check.
-							if (triple2.V1 < triple.V2)
+							if (current.V1 < previous.V2)
 							{
 
 								throw new Exception("overlapping intervals in filter expreesion " + filter);
 
 							}
 
-							triple = triple2;
+							previous = current;
 
 						}
 
@@ -542,20 +542,20 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 					string fileName = pic.FileName;
 
 
-					decimal[] array = null;
+					decimal[] numbers = null;
 
-					CoreTools.GetDecimals(fileName, ref array);
-
-
-					int num;
+					CoreTools.GetDecimals(fileName, ref numbers);
 
 
-					if (array != null && array.Length != 0)
+					int photoNumber;
+
+
+					if (numbers != null && numbers.Length != 0)
 					{
 
 						// The photo number is the last number found in the file name, taken as its
 						// absolute value.
-						num = (int)array[array.Length - 1];
+						photoNumber = (int)numbers[numbers.Length - 1];
 
 					}
 
@@ -567,10 +567,10 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 					}
 
 
-					if (num < 0)
+					if (photoNumber < 0)
 					{
 
-						num = -num;
+						photoNumber = -photoNumber;
 
 					}
 
@@ -578,7 +578,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 					foreach (Triple<int, int, string> triple in this.Panos)
 					{
 
-						if (num >= triple.V1 && num <= triple.V2)
+						if (photoNumber >= triple.V1 && photoNumber <= triple.V2)
 						{
 
 							filterobject = triple;
@@ -648,7 +648,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 				PanoramaReducer.PanoPicFilter.FilterByInputfile filterByInputfile = null;
 
 
-				int num2 = 0;
+				int lineNumber = 0;
 
 
 				try
@@ -663,15 +663,15 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 						while (!streamReader.EndOfStream)
 						{
 
-							string text = streamReader.ReadLine();
+							string line = streamReader.ReadLine();
 
-							num2++;
+							lineNumber++;
 
 
-							if (!string.IsNullOrEmpty(text) && !text.StartsWith("#"))
+							if (!string.IsNullOrEmpty(line) && !line.StartsWith("#"))
 							{
 
-								string[] array = text.Split(new char[]
+								string[] keyValue = line.Split(new char[]
 								{
 
 									'='
@@ -679,7 +679,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 								});
 
 
-								if (array.Length != 2)
+								if (keyValue.Length != 2)
 								{
 
 									throw new Exception("no equal sign in line ");
@@ -687,9 +687,9 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 								}
 
 
-								string text2 = array[0].Trim().ToLower();
+								string key = keyValue[0].Trim().ToLower();
 
-								switch (text2)
+								switch (key)
 								{
 
 									case "panorama":
@@ -706,7 +706,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 										}
 
 
-										filterByInputfile = new PanoramaReducer.PanoPicFilter.FilterByInputfile(array[1].Trim());
+										filterByInputfile = new PanoramaReducer.PanoPicFilter.FilterByInputfile(keyValue[1].Trim());
 
 										break;
 
@@ -723,7 +723,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 										}
 
 
-										filterByInputfile.SetFilter(array[1]);
+										filterByInputfile.SetFilter(keyValue[1]);
 
 										break;
 
@@ -740,7 +740,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 										}
 
 
-										filterByInputfile.SetFilterFunction(array[1]);
+										filterByInputfile.SetFilterFunction(keyValue[1]);
 
 										break;
 
@@ -776,7 +776,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 
 						" line ",
 
-						num2,
+						lineNumber,
 
 						" : ",
 
@@ -909,12 +909,12 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 				if (this.RoutePriorities != null && x.RouteNr != y.RouteNr)
 				{
 
-					int index = this.RoutePriorities.IndexOf(x.RouteNr);
+					int xIndex = this.RoutePriorities.IndexOf(x.RouteNr);
 
-					int index2 = this.RoutePriorities.IndexOf(y.RouteNr);
+					int yIndex = this.RoutePriorities.IndexOf(y.RouteNr);
 
 
-					return Comparer<int>.Default.Compare(index, index2);
+					return Comparer<int>.Default.Compare(xIndex, yIndex);
 
 				}
 
@@ -922,41 +922,41 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 				// Seconds away from noon for the chain's first photo. For example, 10:30:00 gives
 				// 2*3600 - 1800 = 5400 and 13:30:00 gives 3600 + 1800 = 5400, so both are equally
 				// far from noon.
-				int num = Math.Abs(x.Date.Hour - 12) * 60 * 60;
+				int xSecondsFromNoon = Math.Abs(x.Date.Hour - 12) * 60 * 60;
 
 				if (x.Date.Hour < 12)
 				{
 
-					num -= x.Date.Minute * 60 + x.Date.Second;
+					xSecondsFromNoon -= x.Date.Minute * 60 + x.Date.Second;
 
 				}
 
 				else
 				{
 
-					num += x.Date.Minute * 60 + x.Date.Second;
+					xSecondsFromNoon += x.Date.Minute * 60 + x.Date.Second;
 
 				}
 
 
-				int num2 = Math.Abs(y.Date.Hour - 12) * 60 * 60;
+				int ySecondsFromNoon = Math.Abs(y.Date.Hour - 12) * 60 * 60;
 
 				if (y.Date.Hour < 12)
 				{
 
-					num2 -= y.Date.Minute * 60 + y.Date.Second;
+					ySecondsFromNoon -= y.Date.Minute * 60 + y.Date.Second;
 
 				}
 
 				else
 				{
 
-					num2 += y.Date.Minute * 60 + y.Date.Second;
+					ySecondsFromNoon += y.Date.Minute * 60 + y.Date.Second;
 
 				}
 
 
-				return Comparer<int>.Default.Compare(num, num2);
+				return Comparer<int>.Default.Compare(xSecondsFromNoon, ySecondsFromNoon);
 
 			}
 
@@ -1082,11 +1082,11 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 		private void LogRemovedPanoChain(PanoramaReducer.PanoChain panochain)
 		{
 
-			PanoramaReducer.PanoPic panoPic = panochain.Panos[0];
+			PanoramaReducer.PanoPic first = panochain.Panos[0];
 
-			PanoramaReducer.PanoPic panoPic2 = panochain.Panos[panochain.Count - 1];
+			PanoramaReducer.PanoPic last = panochain.Panos[panochain.Count - 1];
 
-			LogRemovedPanoChain(panoPic.Meta, panoPic2.Meta);
+			LogRemovedPanoChain(first.Meta, last.Meta);
 
 		}
 
@@ -1156,24 +1156,24 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 		/// logs each photo and then the chain. It always returns true.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private bool Remove(PanoramaReducer.PanoChain list)
+		private bool Remove(PanoramaReducer.PanoChain chain)
 		{
 
-			foreach (PanoramaReducer.PanoPic panoPic in list.Panos)
+			foreach (PanoramaReducer.PanoPic panoPic in chain.Panos)
 			{
 
-				List<PanoramaReducer.PanoPic> list2 = this.dicPano[panoPic.Index];
+				List<PanoramaReducer.PanoPic> cell = this.dicPano[panoPic.Index];
 
 
-				bool flag = list2.Remove(panoPic);
+				bool removed = cell.Remove(panoPic);
 
-				Debug.Assert(flag);
+				Debug.Assert(removed);
 
 
 				this.LogRemovedPano(panoPic.Meta);
 
 
-				if (list2.Count == 0)
+				if (cell.Count == 0)
 				{
 
 					this.dicPano.Remove(panoPic.Index);
@@ -1183,7 +1183,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 			}
 
 
-			this.LogRemovedPanoChain(list);
+			this.LogRemovedPanoChain(chain);
 
 
 			return true;
@@ -1197,17 +1197,17 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 			try
 			{
 
-				PanoramaReducer.PanoPic[] array = this.Init(pictures);
+				PanoramaReducer.PanoPic[] panos = this.Init(pictures);
 
 				this.Candidate2Count = 1;
 
 
-				int num = 0;
+				int pass = 0;
 
-				List<int> list = new List<int>();
+				List<int> candidateCounts = new List<int>();
 
 
-				bool flag = false;
+				bool removedAny = false;
 
 
 				List<PanoramaReducer.PanoChain> chains = null;
@@ -1216,57 +1216,57 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 				while (this.Candidate2Count > 0)
 				{
 
-					num++;
+					pass++;
 
 
-					this.SetCandidates(array);
+					this.SetCandidates(panos);
 
 
-					flag = false;
+					removedAny = false;
 
 
 					// Stops when no chain candidates remain, or when the candidate count repeats
 					// the last recorded value after more than two passes; the repeat check ends a
 					// loop that has stopped making progress.
-					if (this.Candidate2Count == 0 || (list.Count > 2 && this.Candidate2Count == list[list.Count - 1]))
+					if (this.Candidate2Count == 0 || (candidateCounts.Count > 2 && this.Candidate2Count == candidateCounts[candidateCounts.Count - 1]))
 					{
 
-						chains = GetChains(array);
+						chains = GetChains(panos);
 
 						break;
 
 					}
 
 
-					list.Add(this.Candidate2Count);
+					candidateCounts.Add(this.Candidate2Count);
 
 
-					List<PanoramaReducer.PanoChain> list2 = this.GetChains(array);
+					List<PanoramaReducer.PanoChain> passChains = this.GetChains(panos);
 
 
-					PanoramaReducer.PanoChain[] clones = list2.ToArray();
+					PanoramaReducer.PanoChain[] clones = passChains.ToArray();
 
 
 					// The parameterless sorter has no route priorities, so chains are ordered only
 					// by distance of their start time from noon, closest to noon first.
 					PanoramaReducer.PanoChainSorter comparer = new PanoramaReducer.PanoChainSorter();
 
-					list2.Sort(comparer);
+					passChains.Sort(comparer);
 
 
-					int num2 = 0;
+					int removedChains = 0;
 
-					int num3 = 0;
+					int maxDirtyMarked = 0;
 
-					int num4 = 0;
+					int cleanChains = 0;
 
-					int num5 = 0;
+					int totalDirtyMarked = 0;
 
 
-					for (int i = 0; i < list2.Count; i++)
+					for (int i = 0; i < passChains.Count; i++)
 					{
 
-						PanoramaReducer.PanoChain panoChain = list2[i];
+						PanoramaReducer.PanoChain panoChain = passChains[i];
 
 
 						// A chain marked dirty touched a chain removed earlier in this pass and is
@@ -1274,7 +1274,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 						if (!panoChain.Dirty)
 						{
 
-							num4++;
+							cleanChains++;
 
 
 							// A chain with no overlapping neighbours is kept; only a chain that
@@ -1284,12 +1284,12 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 							if (panoChain.NeighboursChains.Count != 0)
 							{
 
-								int num6 = 0;
+								int dirtyMarked = 0;
 
-								List<int> list3 = new List<int>();
+								List<int> dirtyChains = new List<int>();
 
 
-								int num7 = 0;
+								int maxMarked = 0;
 
 
 								foreach (int index in panoChain.NeighboursChains)
@@ -1298,37 +1298,37 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 									// Neighbour indexes are chain numbers, which equal positions
 									// in the unsorted array, so lookups use clones rather than the
 									// sorted list.
-									PanoramaReducer.PanoChain panoChain2 = clones[index];
+									PanoramaReducer.PanoChain neighbour = clones[index];
 
 
-									int num8 = panoChain2.MarkDirty(clones, list3);
+									int marked = neighbour.MarkDirty(clones, dirtyChains);
 
-									num6 += num8;
+									dirtyMarked += marked;
 
-									num7 = Math.Max(num8, num7);
+									maxMarked = Math.Max(marked, maxMarked);
 
 								}
 
 
-								num5 += num6;
+								totalDirtyMarked += dirtyMarked;
 
-								num3 = Math.Max(num3, num7);
+								maxDirtyMarked = Math.Max(maxDirtyMarked, maxMarked);
 
-								num2++;
+								removedChains++;
 
-								bool flag2 = this.Remove(panoChain);
+								bool removed = this.Remove(panoChain);
 
-								if (flag2)
+								if (removed)
 								{
 
 									// The index is stepped back so that the element shifted into
 									// this slot is not skipped.
-									list2.RemoveAt(i--);
+									passChains.RemoveAt(i--);
 
 								}
 
 
-								flag = true;
+								removedAny = true;
 
 							}
 
@@ -1339,28 +1339,28 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 
 					// The survivors are rebuilt from the grid dictionary, because Remove deletes
 					// photos there and not in the working array.
-					PanoramaReducer.PanoPic[] array2 = this.Get();
+					PanoramaReducer.PanoPic[] survivors = this.Get();
 
-					array = array2;
+					panos = survivors;
 
 				}
 
 
-				List<PanoramaReducer.PanoPic> list4 = new List<PanoramaReducer.PanoPic>(array);
+				List<PanoramaReducer.PanoPic> sorted = new List<PanoramaReducer.PanoPic>(panos);
 
 
-				list4.Sort(new PanoramaReducer.SortByDateComparer());
+				sorted.Sort(new PanoramaReducer.SortByDateComparer());
 
-				array = list4.ToArray();
-
-
-				PictureMeta[] array3 = new PictureMeta[array.Length];
+				panos = sorted.ToArray();
 
 
-				for (int j = 0; j < array.Length; j++)
+				PictureMeta[] result = new PictureMeta[panos.Length];
+
+
+				for (int j = 0; j < panos.Length; j++)
 				{
 
-					array3[j] = array[j].Meta;
+					result[j] = panos[j].Meta;
 
 				}
 
@@ -1384,7 +1384,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 				}
 
 
-				return array3;
+				return result;
 
 			}
 
@@ -1455,61 +1455,61 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 		private PanoramaReducer.PanoPic[] Init(PictureMeta[] pictures_in)
 		{
 
-			PictureMeta[] array = pictures_in;
+			PictureMeta[] sortedMetas = pictures_in;
 
 
-			List<PictureMeta> list = new List<PictureMeta>(array);
+			List<PictureMeta> metaList = new List<PictureMeta>(sortedMetas);
 
 
-			list.Sort(new PanoramaReducer.SortByDateComparer());
+			metaList.Sort(new PanoramaReducer.SortByDateComparer());
 
-			array = list.ToArray();
-
-
-			bool flag = true;
-
-			decimal d = new decimal(99999999);
+			sortedMetas = metaList.ToArray();
 
 
-			while (flag)
+			bool removedDuplicate = true;
+
+			decimal minDistance = new decimal(99999999);
+
+
+			while (removedDuplicate)
 			{
 
-				flag = false;
+				removedDuplicate = false;
 
 
-				for (int i = 0; i < array.Length - 1; i++)
+				for (int i = 0; i < sortedMetas.Length - 1; i++)
 				{
 
-					PictureMeta panoPic2 = array[i];
+					PictureMeta current = sortedMetas[i];
 
-					PictureMeta panoPic3 = array[i + 1];
-
-
-					IVertex vertex = new GeoVector3(panoPic2.PositionX - panoPic3.PositionX, panoPic2.PositionY - panoPic3.PositionY, 0.0);
+					PictureMeta next = sortedMetas[i + 1];
 
 
-					decimal num = GeoVector3.Length(vertex);
+					IVertex vertex = new GeoVector3(current.PositionX - next.PositionX, current.PositionY - next.PositionY, 0.0);
 
 
-					d = Math.Min(num, d);
+					decimal distance = GeoVector3.Length(vertex);
+
+
+					minDistance = Math.Min(distance, minDistance);
 
 
 					// Exact duplicates, meaning the same planar position and the same timestamp,
 					// are removed one at a time, and the scan restarts after each removal because
 					// the array is rebuilt.
-					if (!(num > decimal.Zero))
+					if (!(distance > decimal.Zero))
 					{
 
-						if (panoPic2.Timestamp == panoPic3.Timestamp)
+						if (current.Timestamp == next.Timestamp)
 						{
 
 
-							list.Remove(panoPic3);
+							metaList.Remove(next);
 
-							array = list.ToArray();
+							sortedMetas = metaList.ToArray();
 
 
-							flag = true;
+							removedDuplicate = true;
 
 							break;
 
@@ -1522,93 +1522,93 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 			}
 
 
-			Dictionary<Pair<int>, Pair<int>> dictionary = new Dictionary<Pair<int>, Pair<int>>();
+			Dictionary<Pair<int>, Pair<int>> cellIndex = new Dictionary<Pair<int>, Pair<int>>();
 
 
-			PanoramaReducer.PanoPic panoPic = null;
+			PanoramaReducer.PanoPic last = null;
 
 
-			Vector3d? vector3d = null;
+			Vector3d? origin = null;
 
 
-			PanoramaReducer.PanoPic[] array2 = new PanoramaReducer.PanoPic[array.Length];
+			PanoramaReducer.PanoPic[] panos = new PanoramaReducer.PanoPic[sortedMetas.Length];
 
 
-			int num2 = 0;
+			int count = 0;
 
 
-			foreach (PictureMeta panoPic2 in array)
+			foreach (PictureMeta meta in sortedMetas)
 			{
 
-				if (vector3d == null)
+				if (origin == null)
 				{
 
-					vector3d = new Vector3d?(new Vector3d(panoPic2.PositionX, panoPic2.PositionY, 0.0));
+					origin = new Vector3d?(new Vector3d(meta.PositionX, meta.PositionY, 0.0));
 
 
-					array2[num2++] = (panoPic = new PanoramaReducer.PanoPic(null, panoPic2, vector3d.Value, dictionary));
+					panos[count++] = (last = new PanoramaReducer.PanoPic(null, meta, origin.Value, cellIndex));
 
 				}
 
 				else
 				{
 
-					if (panoPic != null)
+					if (last != null)
 					{
 
 						// A gap in time and in distance breaks the linked list, so the new photo
 						// starts a new route segment with no Last.
-						if (!AreNeighbours(panoPic.Meta, panoPic2))
+						if (!AreNeighbours(last.Meta, meta))
 						{
 
-							panoPic = null;
+							last = null;
 
 						}
 
 					}
 
 
-					PanoramaReducer.PanoPic panoPic4 = new PanoramaReducer.PanoPic(panoPic, panoPic2, vector3d.Value, dictionary);
+					PanoramaReducer.PanoPic pano = new PanoramaReducer.PanoPic(last, meta, origin.Value, cellIndex);
 
 
-					if (panoPic != null)
+					if (last != null)
 					{
 
-						panoPic.SetNext(panoPic4);
+						last.SetNext(pano);
 
 					}
 
 
-					panoPic = panoPic4;
+					last = pano;
 
 
-					array2[num2++] = panoPic4;
+					panos[count++] = pano;
 
 				}
 
 			}
 
 
-			int num3 = 0;
+			int segmentStarts = 0;
 
-			int num4 = 0;
+			int segmentEnds = 0;
 
 
-			foreach (PanoramaReducer.PanoPic panoPic5 in array2)
+			foreach (PanoramaReducer.PanoPic pano in panos)
 			{
 
-				if (panoPic5.Last == null)
+				if (pano.Last == null)
 				{
 
-					num3++;
+					segmentStarts++;
 
 				}
 
 
-				if (panoPic5.Next == null)
+				if (pano.Next == null)
 				{
 
-					num4++;
+					segmentEnds++;
 
 				}
 
@@ -1616,31 +1616,31 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 
 
 			// Groups photos by grid cell so that the overlap search only looks at nearby cells.
-			this.dicPano = new Dictionary<Pair<int>, List<PanoramaReducer.PanoPic>>(dictionary.Count);
+			this.dicPano = new Dictionary<Pair<int>, List<PanoramaReducer.PanoPic>>(cellIndex.Count);
 
 
-			foreach (PanoramaReducer.PanoPic panoPic6 in array2)
+			foreach (PanoramaReducer.PanoPic pano in panos)
 			{
 
-				List<PanoramaReducer.PanoPic> list3;
+				List<PanoramaReducer.PanoPic> cell;
 
 
-				if (!this.dicPano.TryGetValue(panoPic6.Index, out list3))
+				if (!this.dicPano.TryGetValue(pano.Index, out cell))
 				{
 
-					list3 = new List<PanoramaReducer.PanoPic>();
+					cell = new List<PanoramaReducer.PanoPic>();
 
-					this.dicPano.Add(panoPic6.Index, list3);
+					this.dicPano.Add(pano.Index, cell);
 
 				}
 
 
-				list3.Add(panoPic6);
+				cell.Add(pano);
 
 			}
 
 
-			return array2;
+			return panos;
 
 		}
 
@@ -1663,9 +1663,9 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 			IVertex vertex = new GeoVector3(x.PositionX - y.PositionX, x.PositionY - y.PositionY, 0.0);
 
 
-			decimal num = GeoVector3.Length(vertex);
+			decimal distance = GeoVector3.Length(vertex);
 
-			if (num < 10)
+			if (distance < 10)
 			{
 
 				return true;
@@ -1703,13 +1703,13 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 			else
 			{
 
-				float num = this._fOverlapThreshold;
+				float threshold = this._fOverlapThreshold;
 
 
-				float num2 = x.PositionModel.X - y.PositionModel.X;
+				float dx = x.PositionModel.X - y.PositionModel.X;
 
 				// Cheap per-axis rejection before the vector length is computed.
-				if (num2 < -num || num2 > num)
+				if (dx < -threshold || dx > threshold)
 				{
 
 					result = false;
@@ -1719,9 +1719,9 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 				else
 				{
 
-					float num3 = x.PositionModel.Y - y.PositionModel.Y;
+					float dy = x.PositionModel.Y - y.PositionModel.Y;
 
-					if (num3 < -num || num3 > num)
+					if (dy < -threshold || dy > threshold)
 					{
 
 						result = false;
@@ -1734,17 +1734,17 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 						float length = (x.PositionModel - y.PositionModel).Length();
 
 
-						bool flag = length < num;
+						bool close = length < threshold;
 
 
-						if (flag)
+						if (close)
 						{
 
 							// Direct route neighbours are always close, so they are not counted as
 							// an overlap; only photos that do not follow each other directly are.
-							flag = (x.Last != y && x.Next != y && y.Last != x && y.Next != x);
+							close = (x.Last != y && x.Next != y && y.Last != x && y.Next != x);
 
-							if (flag)
+							if (close)
 							{
 
 								x.AddClosePano(y);
@@ -1756,7 +1756,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 						}
 
 
-						result = flag;
+						result = close;
 
 					}
 
@@ -1779,22 +1779,22 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 		{
 
 
-			bool flag = true;
+			bool isCandidate = true;
 
 
-			PanoramaReducer.PanoPic panoPic = pano;
+			PanoramaReducer.PanoPic current = pano;
 
 
-			int num = 0;
+			int steps = 0;
 
 
-			while (panoPic != null)
+			while (current != null)
 			{
 
-				if (!panoPic.Candidate1)
+				if (!current.Candidate1)
 				{
 
-					flag = false;
+					isCandidate = false;
 
 
 					break;
@@ -1802,7 +1802,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 				}
 
 
-				if (num++ == 2)
+				if (steps++ == 2)
 				{
 
 					break;
@@ -1810,33 +1810,33 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 				}
 
 
-				panoPic = panoPic.Last;
+				current = current.Last;
 
-				if (panoPic == null)
+				if (current == null)
 				{
 
-					flag = false;
+					isCandidate = false;
 
 				}
 
 			}
 
 
-			if (flag)
+			if (isCandidate)
 			{
 
-				panoPic = pano.Next;
+				current = pano.Next;
 
-				num = 0;
+				steps = 0;
 
 
-				while (panoPic != null)
+				while (current != null)
 				{
 
-					if (!panoPic.Candidate1)
+					if (!current.Candidate1)
 					{
 
-						flag = false;
+						isCandidate = false;
 
 
 						break;
@@ -1844,7 +1844,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 					}
 
 
-					if (num++ == 2)
+					if (steps++ == 2)
 					{
 
 						break;
@@ -1852,12 +1852,12 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 					}
 
 
-					panoPic = panoPic.Next;
+					current = current.Next;
 
-					if (panoPic == null)
+					if (current == null)
 					{
 
-						flag = false;
+						isCandidate = false;
 
 					}
 
@@ -1866,7 +1866,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 			}
 
 
-			return flag;
+			return isCandidate;
 
 		}
 
@@ -1874,25 +1874,25 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 		private void SetCandidates(PanoramaReducer.PanoPic[] panos)
 		{
 
-			int num = 0;
+			int candidate1Count = 0;
 
 
-			foreach (PanoramaReducer.PanoPic panoPic in panos)
+			foreach (PanoramaReducer.PanoPic pano in panos)
 			{
 
-				panoPic.Candidate2 = (panoPic.Candidate1 = false);
+				pano.Candidate2 = (pano.Candidate1 = false);
 
-				panoPic.ClosePanos = new List<PanoramaReducer.PanoPic>();
+				pano.ClosePanos = new List<PanoramaReducer.PanoPic>();
 
-				panoPic.Chain = -1;
+				pano.Chain = -1;
 
 			}
 
 
-			int num2 = 0;
+			int cellsVisited = 0;
 
 
-			foreach (List<PanoramaReducer.PanoPic> list in this.dicPano.Values)
+			foreach (List<PanoramaReducer.PanoPic> cell in this.dicPano.Values)
 			{
 
 				if (!this.Run)
@@ -1903,13 +1903,13 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 				}
 
 
-				num2++;
+				cellsVisited++;
 
 
-				foreach (PanoramaReducer.PanoPic panoPic2 in list)
+				foreach (PanoramaReducer.PanoPic pano in cell)
 				{
 
-					if (!panoPic2.Candidate1)
+					if (!pano.Candidate1)
 					{
 
 						// Checks the 3x3 block of grid cells around the photo. The step of 10 is
@@ -1920,19 +1920,19 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 							for (int k = -10; k < 20; k += 10)
 							{
 
-								Pair<int> key = new Pair<int>(panoPic2.Index.V1 + j, panoPic2.Index.V2 + k);
+								Pair<int> key = new Pair<int>(pano.Index.V1 + j, pano.Index.V2 + k);
 
 
-								List<PanoramaReducer.PanoPic> list2;
+								List<PanoramaReducer.PanoPic> neighbourCell;
 
 
-								if (this.dicPano.TryGetValue(key, out list2))
+								if (this.dicPano.TryGetValue(key, out neighbourCell))
 								{
 
-									Debug.Assert(j != 0 || k != 0 || list == list2);
+									Debug.Assert(j != 0 || k != 0 || cell == neighbourCell);
 
 
-									foreach (PanoramaReducer.PanoPic panoPic3 in list2)
+									foreach (PanoramaReducer.PanoPic other in neighbourCell)
 									{
 
 										if (!this.Run)
@@ -1943,35 +1943,35 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 										}
 
 
-										if (panoPic2 != panoPic3)
+										if (pano != other)
 										{
 
 											// A pair is skipped only when both photos are already
 											// candidates, since testing it again would add no new
 											// flag.
-											if (!panoPic2.Candidate1 || !panoPic3.Candidate1)
+											if (!pano.Candidate1 || !other.Candidate1)
 											{
 
-												if (this.AreCandidates1(panoPic2, panoPic3))
+												if (this.AreCandidates1(pano, other))
 												{
 
-													if (!panoPic2.Candidate1)
+													if (!pano.Candidate1)
 													{
 
-														num++;
+														candidate1Count++;
 
 													}
 
 
-													if (!panoPic3.Candidate1)
+													if (!other.Candidate1)
 													{
 
-														num++;
+														candidate1Count++;
 
 													}
 
 
-													panoPic2.Candidate1 = (panoPic3.Candidate1 = true);
+													pano.Candidate1 = (other.Candidate1 = true);
 
 												}
 
@@ -1994,29 +1994,29 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 			}
 
 
-			int num3 = num;
+			int candidate1Total = candidate1Count;
 
-			int num4 = 0;
+			int candidate2Count = 0;
 
-			foreach (PanoramaReducer.PanoPic panoPic4 in panos)
+			foreach (PanoramaReducer.PanoPic pano in panos)
 			{
 
-				if (panoPic4.Candidate1)
+				if (pano.Candidate1)
 				{
 
-					if (AreCandidates2(panoPic4))
+					if (AreCandidates2(pano))
 					{
 
-						panoPic4.Candidate2 = true;
+						pano.Candidate2 = true;
 
-						num4++;
+						candidate2Count++;
 
 					}
 
 					else
 					{
 
-						panoPic4.Candidate2 = false;
+						pano.Candidate2 = false;
 
 					}
 
@@ -2025,49 +2025,49 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 			}
 
 
-			int num5 = 0;
+			int settled = 0;
 
-			int num6 = 0;
+			int spreadCount = 0;
 
 
 			// Spreads the chain flag to overlap candidates whose direct predecessor or successor
 			// on the same route is already flagged. The loop repeats until a full sweep changes
 			// nothing, that is, until every photo is counted as settled.
-			while (num5 != panos.Length)
+			while (settled != panos.Length)
 			{
 
-				num5 = 0;
+				settled = 0;
 
 				for (int i = 0; i < panos.Length; i++)
 				{
 
-					PanoramaReducer.PanoPic panoPic5 = panos[i];
+					PanoramaReducer.PanoPic pano = panos[i];
 
-					if (panoPic5.Candidate1 && !panoPic5.Candidate2)
+					if (pano.Candidate1 && !pano.Candidate2)
 					{
 
-						if (panoPic5.Last != null && panoPic5.Last.Candidate2 && panoPic5.Last.Meta.RouteNr == panoPic5.Meta.RouteNr)
+						if (pano.Last != null && pano.Last.Candidate2 && pano.Last.Meta.RouteNr == pano.Meta.RouteNr)
 						{
 
-							panoPic5.Candidate2 = true;
+							pano.Candidate2 = true;
 
-							num6++;
+							spreadCount++;
 
 						}
 
-						else if (panoPic5.Next != null && panoPic5.Next.Candidate2 && panoPic5.Next.Meta.RouteNr == panoPic5.Meta.RouteNr)
+						else if (pano.Next != null && pano.Next.Candidate2 && pano.Next.Meta.RouteNr == pano.Meta.RouteNr)
 						{
 
-							panoPic5.Candidate2 = true;
+							pano.Candidate2 = true;
 
-							num6++;
+							spreadCount++;
 
 						}
 
 						else
 						{
 
-							num5++;
+							settled++;
 
 						}
 
@@ -2076,7 +2076,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 					else
 					{
 
-						num5++;
+						settled++;
 
 					}
 
@@ -2085,22 +2085,22 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 			}
 
 
-			int num7 = 0;
+			int unchainedCount = 0;
 
-			foreach (PanoramaReducer.PanoPic panoPic6 in panos)
+			foreach (PanoramaReducer.PanoPic pano in panos)
 			{
 
-				if (panoPic6.Candidate1 && !panoPic6.Candidate2)
+				if (pano.Candidate1 && !pano.Candidate2)
 				{
 
-					num7++;
+					unchainedCount++;
 
 				}
 
 			}
 
 
-			this.Candidate2Count = num4 + num6;
+			this.Candidate2Count = candidate2Count + spreadCount;
 
 		}
 
@@ -2108,12 +2108,12 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 		private List<PanoramaReducer.PanoChain> GetChains(PanoramaReducer.PanoPic[] panos)
 		{
 
-			int num = 0;
+			int chainNr = 0;
 
-			Dictionary<int, List<PanoramaReducer.PanoPic>> dictionary = new Dictionary<int, List<PanoramaReducer.PanoPic>>();
+			Dictionary<int, List<PanoramaReducer.PanoPic>> chainsByNr = new Dictionary<int, List<PanoramaReducer.PanoPic>>();
 
 
-			List<PanoramaReducer.PanoChain> list = new List<PanoramaReducer.PanoChain>();
+			List<PanoramaReducer.PanoChain> chains = new List<PanoramaReducer.PanoChain>();
 
 
 			foreach (PanoramaReducer.PanoPic panoPic in panos)
@@ -2122,75 +2122,75 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 				if (panoPic.Candidate2 && panoPic.Chain == -1)
 				{
 
-					List<PanoramaReducer.PanoPic> list2 = new List<PanoramaReducer.PanoPic>();
+					List<PanoramaReducer.PanoPic> chainPanos = new List<PanoramaReducer.PanoPic>();
 
-					list2.Add(panoPic);
+					chainPanos.Add(panoPic);
 
-					int meta = panoPic.Meta.RouteNr;
+					int routeNr = panoPic.Meta.RouteNr;
 
-					panoPic.Chain = num;
+					panoPic.Chain = chainNr;
 
 
-					PanoramaReducer.PanoPic last = panoPic.Last;
+					PanoramaReducer.PanoPic neighbour = panoPic.Last;
 
 					// Walks backwards and then forwards along the linked route while photos stay
 					// flagged and stay on the same route. The resulting list is sorted by date, so
 					// Panos[0] is the earliest photo.
-					while (last != null && last.Candidate2 && last.Meta.RouteNr == meta)
+					while (neighbour != null && neighbour.Candidate2 && neighbour.Meta.RouteNr == routeNr)
 					{
 
-						Debug.Assert(last.Chain == -1);
+						Debug.Assert(neighbour.Chain == -1);
 
 
-						list2.Add(last);
+						chainPanos.Add(neighbour);
 
-						last.Chain = num;
+						neighbour.Chain = chainNr;
 
-						last = last.Last;
+						neighbour = neighbour.Last;
 
 					}
 
 
-					last = panoPic.Next;
+					neighbour = panoPic.Next;
 
-					while (last != null && last.Candidate2 && last.Meta.RouteNr == meta)
+					while (neighbour != null && neighbour.Candidate2 && neighbour.Meta.RouteNr == routeNr)
 					{
 
-						Debug.Assert(last.Chain == -1);
+						Debug.Assert(neighbour.Chain == -1);
 
 
-						list2.Add(last);
+						chainPanos.Add(neighbour);
 
-						last.Chain = num;
+						neighbour.Chain = chainNr;
 
-						last = last.Next;
+						neighbour = neighbour.Next;
 
 					}
 
 
-					list2.Sort(new PanoramaReducer.SortByDateComparer());
+					chainPanos.Sort(new PanoramaReducer.SortByDateComparer());
 
-					dictionary.Add(num, list2);
+					chainsByNr.Add(chainNr, chainPanos);
 
 
-					PanoramaReducer.PanoChain panoChain = new PanoramaReducer.PanoChain(num, list2);
+					PanoramaReducer.PanoChain panoChain = new PanoramaReducer.PanoChain(chainNr, chainPanos);
 
-					list.Add(panoChain);
+					chains.Add(panoChain);
 
 					// Adding neighbours right after each chain is created lets links be made in
 					// both directions to chains that already exist. Close photos in chains created
 					// later still have Chain == -1 at this point, so they are linked from the
 					// later chain's side.
-					panoChain.AddNeighbourHood(list);
+					panoChain.AddNeighbourHood(chains);
 
-					num++;
+					chainNr++;
 
 				}
 
 			}
 
 
-			return list;
+			return chains;
 
 		}
 

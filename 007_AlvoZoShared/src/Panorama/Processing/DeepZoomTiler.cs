@@ -60,12 +60,12 @@ namespace AlvoZo.Shared.Panorama.Processing
 				Console.WriteLine("get tiles for the following image: {0}", inFile);
 			}
 			string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(Path.GetFileName(inFile));
-			string text = Path.Combine(outputDir, fileNameWithoutExtension);
-			int num = 0;
+			string outputBase = Path.Combine(outputDir, fileNameWithoutExtension);
+			int tileCount = 0;
 			// A missing input returns 0 tiles and raises no error.
 			if (!File.Exists(inFile))
 			{
-				return num;
+				return tileCount;
 			}
 			int result;
 			using (FileStream fileStream = File.Open(inFile, FileMode.Open, FileAccess.Read, FileShare.Read))
@@ -77,20 +77,20 @@ namespace AlvoZo.Shared.Panorama.Processing
 				{
 					if (bitmapFrame.Width != (double)this.ScaleImageToWidth)
 					{
-						double num2 = (double)this.ScaleImageToWidth / bitmapFrame.Width;
-						bitmapFrame = BitmapFrame.Create(new TransformedBitmap(bitmapFrame, new ScaleTransform(num2, num2)));
+						double scale = (double)this.ScaleImageToWidth / bitmapFrame.Width;
+						bitmapFrame = BitmapFrame.Create(new TransformedBitmap(bitmapFrame, new ScaleTransform(scale, scale)));
 					}
 					// An image that is not 2:1 is drawn top-left onto a black canvas of width ×
 					// width/2. For example, 4000×1800 gets a black band at the bottom to reach
 					// 4000×2000, and 4000×2200 loses its bottom 200 rows.
 					if (bitmapFrame.Width != bitmapFrame.Height * 2.0)
 					{
-						int num3 = (int)bitmapFrame.Width;
-						int num4 = num3 / 2;
+						int canvasWidth = (int)bitmapFrame.Width;
+						int canvasHeight = canvasWidth / 2;
 						DrawingVisual drawingVisual = new DrawingVisual();
 						using (DrawingContext drawingContext = drawingVisual.RenderOpen())
 						{
-							drawingContext.DrawRectangle(Brushes.Black, new Pen(Brushes.Black, 2.0), new Rect(0.0, 0.0, (double)num3, (double)num4));
+							drawingContext.DrawRectangle(Brushes.Black, new Pen(Brushes.Black, 2.0), new Rect(0.0, 0.0, (double)canvasWidth, (double)canvasHeight));
 							drawingContext.DrawImage(bitmapFrame, new Rect(0.0, 0.0, bitmapFrame.Width, bitmapFrame.Height));
 						}
 						RenderTargetBitmap renderTargetBitmap = new RenderTargetBitmap((int)bitmapFrame.Width, (int)bitmapFrame.Width / 2, bitmapFrame.DpiX, bitmapFrame.DpiY, PixelFormats.Default);
@@ -102,58 +102,58 @@ namespace AlvoZo.Shared.Panorama.Processing
 				{
 					imageLoaded(this, bitmapFrame, routeNr, fileStorage);
 				}
-				int num5 = (int)bitmapFrame.Width;
-				int num6 = (int)bitmapFrame.Height;
+				int width = (int)bitmapFrame.Width;
+				int height = (int)bitmapFrame.Height;
 				// The top level is ceil(log2(longest side)). For example, 4000×2000 gives 12,
 				// because 2^12 = 4096. MaxLevel caps it.
-				int num7 = (int)Math.Ceiling(Math.Log((double)Math.Max(num5, num6)) / Math.Log(2.0));
-				num7 = Math.Min(num7, this.MaxLevel);
+				int topLevel = (int)Math.Ceiling(Math.Log((double)Math.Max(width, height)) / Math.Log(2.0));
+				topLevel = Math.Min(topLevel, this.MaxLevel);
 				// A negative MinLevel counts down from the top level. With a top level of 12 and
 				// MinLevel -3, it becomes 10, so levels 12, 11 and 10 are written. The field keeps
 				// the resolved value for later calls.
 				if (this.MinLevel < 0)
 				{
-					this.MinLevel = Math.Max(0, num7 + this.MinLevel + 1);
+					this.MinLevel = Math.Max(0, topLevel + this.MinLevel + 1);
 				}
 				if (this.verboseMode)
 				{
-					Console.WriteLine("max level: {0}", num7);
+					Console.WriteLine("max level: {0}", topLevel);
 				}
 				// Earlier output is deleted directly on disk, not through fileStorage.
-				string text2 = text + ".dzi";
-				if (File.Exists(text2))
+				string dziFile = outputBase + ".dzi";
+				if (File.Exists(dziFile))
 				{
 					if (this.verboseMode)
 					{
-						Console.WriteLine("deleting:{0} ", text2);
+						Console.WriteLine("deleting:{0} ", dziFile);
 					}
-					DeepZoomTiler.deleteFile(text2);
+					DeepZoomTiler.deleteFile(dziFile);
 				}
-				string text3 = text;
-				if (Directory.Exists(text3))
+				string tileDir = outputBase;
+				if (Directory.Exists(tileDir))
 				{
 					if (this.verboseMode)
 					{
-						Console.WriteLine("deleting:{0} ", text3);
+						Console.WriteLine("deleting:{0} ", tileDir);
 					}
-					DeepZoomTiler.deleteDir(text3);
+					DeepZoomTiler.deleteDir(tileDir);
 				}
 				if (bSubDirs)
 				{
-					text3 = Path.Combine(outputDir, fileNameWithoutExtension);
+					tileDir = Path.Combine(outputDir, fileNameWithoutExtension);
 				}
 				else
 				{
-					text3 = outputDir;
+					tileDir = outputDir;
 				}
-				Console.WriteLine("deleting:{0} ", text3);
-				int num8 = 0;
-				for (int i = num7; i >= this.MinLevel; i--)
+				Console.WriteLine("deleting:{0} ", tileDir);
+				int levelCount = 0;
+				for (int i = topLevel; i >= this.MinLevel; i--)
 				{
 					// For example, a width of 4000 with 256-pixel tiles gives ceil(15.625) = 16
 					// columns.
-					int num9 = (int)Math.Ceiling(bitmapFrame.Width / (double)iMaxTileSize);
-					int num10 = (int)Math.Ceiling(bitmapFrame.Height / (double)iMaxTileSize);
+					int columns = (int)Math.Ceiling(bitmapFrame.Width / (double)iMaxTileSize);
+					int rows = (int)Math.Ceiling(bitmapFrame.Height / (double)iMaxTileSize);
 					if (this.debugMode)
 					{
 						Console.WriteLine("level {0} {1}x{2} ({3}x{4} tiles)", new object[]
@@ -161,44 +161,44 @@ namespace AlvoZo.Shared.Panorama.Processing
 							i,
 							bitmapFrame.Width,
 							bitmapFrame.Height,
-							num9,
-							num10
+							columns,
+							rows
 						});
 					}
-					string text4 = null;
+					string levelDir = null;
 					if (bSubDirs)
 					{
-						text4 = Path.Combine(text3, i.ToString());
+						levelDir = Path.Combine(tileDir, i.ToString());
 					}
-					for (int j = 0; j < num9; j++)
+					for (int j = 0; j < columns; j++)
 					{
-						for (int k = 0; k < num10; k++)
+						for (int k = 0; k < rows; k++)
 						{
 							BitmapFrame tile = this.getTile(bitmapFrame, k, j, iMaxTileSize);
 							// The level in the name is either the real pyramid level or a count
 							// that starts at 0 for full size.
-							int num11 = this.bLevelCountDirection ? num8 : i;
+							int level = this.bLevelCountDirection ? levelCount : i;
 							string path;
 							if (bSubDirs)
 							{
 								// The pattern receives the name, level, column and row. The
 								// default pattern with ".jpg" added yields "pano12_3_5.jpg".
-								path = text4 + "\\" + string.Format(this.NamingPattern, fileNameWithoutExtension, num11, j, k);
+								path = levelDir + "\\" + string.Format(this.NamingPattern, fileNameWithoutExtension, level, j, k);
 							}
 							else
 							{
-								path = text3 + "\\" + string.Format(this.NamingPattern, fileNameWithoutExtension, num11, j, k);
+								path = tileDir + "\\" + string.Format(this.NamingPattern, fileNameWithoutExtension, level, j, k);
 							}
 							DeepZoomTiler.saveImageAtQuality(tile, path, this.quality, fileStorage);
-							num++;
+							tileCount++;
 						}
 					}
-					num8++;
+					levelCount++;
 					// When enabled, the run stops once a level fits into a single tile, even if
 					// MinLevel has not been reached.
-					if (this.BreakIfReachedMaxTileSize && num9 <= 1 && num10 <= 1)
+					if (this.BreakIfReachedMaxTileSize && columns <= 1 && rows <= 1)
 					{
-						return num;
+						return tileCount;
 					}
 					// No halving takes place after the last level.
 					if (i != this.MinLevel)
@@ -206,7 +206,7 @@ namespace AlvoZo.Shared.Panorama.Processing
 						bitmapFrame = BitmapFrame.Create(new TransformedBitmap(bitmapFrame, new ScaleTransform(0.5, 0.5)));
 					}
 				}
-				result = num;
+				result = tileCount;
 			}
 			return result;
 		}
@@ -232,25 +232,25 @@ namespace AlvoZo.Shared.Panorama.Processing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private BitmapFrame getTile(BitmapFrame img, int row, int col, int tileSize)
 		{
-			int num;
-			int num2;
-			int num3;
-			int num4;
+			int x;
+			int y;
+			int width;
+			int height;
 			// Tiles after the first in a row or column start tileOverlap pixels earlier and get
 			// the overlap on both sides. With tileSize 256 and an overlap of 1, column 0 spans x 0
 			// with width 257, and column 1 spans x 255 with width 258.
-			num = col * tileSize - ((col == 0) ? 0 : this.tileOverlap);
-			num2 = row * tileSize - ((row == 0) ? 0 : this.tileOverlap);
-			num3 = tileSize + ((col == 0) ? 1 : 2) * this.tileOverlap;
-			num4 = tileSize + ((row == 0) ? 1 : 2) * this.tileOverlap;
+			x = col * tileSize - ((col == 0) ? 0 : this.tileOverlap);
+			y = row * tileSize - ((row == 0) ? 0 : this.tileOverlap);
+			width = tileSize + ((col == 0) ? 1 : 2) * this.tileOverlap;
+			height = tileSize + ((row == 0) ? 1 : 2) * this.tileOverlap;
 			// Tiles on the right and bottom edges are clipped to the image.
-			if ((double)(num + num3) > img.Width)
+			if ((double)(x + width) > img.Width)
 			{
-				num3 = (int)img.Width - num;
+				width = (int)img.Width - x;
 			}
-			if ((double)(num2 + num4) > img.Height)
+			if ((double)(y + height) > img.Height)
 			{
-				num4 = (int)img.Height - num2;
+				height = (int)img.Height - y;
 			}
 			if (this.debugMode)
 			{
@@ -258,28 +258,28 @@ namespace AlvoZo.Shared.Panorama.Processing
 				{
 					row,
 					col,
-					num,
-					num2,
-					num3,
-					num4
+					x,
+					y,
+					width,
+					height
 				});
 			}
-			return BitmapFrame.Create(new CroppedBitmap(img, new Int32Rect(num, num2, num3, num4)));
+			return BitmapFrame.Create(new CroppedBitmap(img, new Int32Rect(x, y, width, height)));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static System.Drawing.Image resizeImage(System.Drawing.Image img, double width, double height)
 		{
-			int num = (int)width;
-			int num2 = (int)height;
-			return ImageProcessing.ResizeImage(img, num, num2);
+			int iWidth = (int)width;
+			int iHeight = (int)height;
+			return ImageProcessing.ResizeImage(img, iWidth, iHeight);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static void saveImageAtQuality(BitmapFrame img, string path, float quality, IFileStorage storage)
 		{
-			string path2 = path + ".jpg";
-			storage.Write(path2, delegate(Stream streamOut)
+			string jpgPath = path + ".jpg";
+			storage.Write(jpgPath, delegate(Stream streamOut)
 			{
 				new JpegBitmapEncoder
 				{

@@ -164,10 +164,10 @@ namespace AlvoZo.Shared.Classes
                         // minus sign counted. For example, max 123.4 gives ceiling 124 (3 chars)
                         // and min -5.2 gives floor -6 (2 chars), so decimals = 15 - 3 - 1 = 11 in
                         // a width of 15.
-                        int num1 = (int)Math.Ceiling(arrDouble1[iCol]);
-                        int length1 = num1.ToString().Length;
-                        num1 = (int)Math.Floor(arrDouble2[iCol]);
-                        int length2 = num1.ToString().Length;
+                        int rounded = (int)Math.Ceiling(arrDouble1[iCol]);
+                        int length1 = rounded.ToString().Length;
+                        rounded = (int)Math.Floor(arrDouble2[iCol]);
+                        int length2 = rounded.ToString().Length;
                         arrWidth[iCol] = 15;
                         arrDecimals[iCol] = 15 - Math.Max(length1, length2) - 1;
                         break;
@@ -197,7 +197,7 @@ namespace AlvoZo.Shared.Classes
                 ++iCol;
             }
             iCol = 0;
-            int num = 0;
+            int fieldIndex = 0;
             foreach (Triple<ShapeLib.DBFFieldType, string, object> triple in firstTriple)
             {
                 string strName = triple.V2;
@@ -208,27 +208,27 @@ namespace AlvoZo.Shared.Classes
                 switch (triple.V1)
                 {
                     case ShapeLib.DBFFieldType.Date:
-                        num = ShapeLib.DBFAddField(dbf, strName, triple.V1, arrWidth[iCol], arrDecimals[iCol]);
+                        fieldIndex = ShapeLib.DBFAddField(dbf, strName, triple.V1, arrWidth[iCol], arrDecimals[iCol]);
                         break;
 
                     case ShapeLib.DBFFieldType.Double:
-                        num = ShapeLib.DBFAddField(dbf, strName, triple.V1, arrWidth[iCol], arrDecimals[iCol]);
+                        fieldIndex = ShapeLib.DBFAddField(dbf, strName, triple.V1, arrWidth[iCol], arrDecimals[iCol]);
                         break;
 
                     case ShapeLib.DBFFieldType.Int:
-                        num = ShapeLib.DBFAddField(dbf, strName, triple.V1, arrWidth[iCol], arrDecimals[iCol]);
+                        fieldIndex = ShapeLib.DBFAddField(dbf, strName, triple.V1, arrWidth[iCol], arrDecimals[iCol]);
                         break;
 
                     case ShapeLib.DBFFieldType.Logical:
-                        num = ShapeLib.DBFAddField(dbf, strName, triple.V1, arrWidth[iCol], arrDecimals[iCol]);
+                        fieldIndex = ShapeLib.DBFAddField(dbf, strName, triple.V1, arrWidth[iCol], arrDecimals[iCol]);
                         break;
 
                     case ShapeLib.DBFFieldType.String:
-                        num = ShapeLib.DBFAddField(dbf, strName, triple.V1, arrWidth[iCol], arrDecimals[iCol]);
+                        fieldIndex = ShapeLib.DBFAddField(dbf, strName, triple.V1, arrWidth[iCol], arrDecimals[iCol]);
                         break;
                 }
                 // DBFAddField returns the new field index, or a negative value on failure.
-                if (num < 0)
+                if (fieldIndex < 0)
                 {
                     if (Debugger.IsAttached)
                         Debugger.Break();
@@ -244,74 +244,74 @@ namespace AlvoZo.Shared.Classes
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static IList<IList<Triple<ShapeLib.DBFFieldType, string, object>>> ConvertDataToDbf(IList<IList<Triple<Type, string, object>>> listData)
         {
-            IList<IList<Triple<ShapeLib.DBFFieldType, string, object>>> list1 = new List<IList<Triple<ShapeLib.DBFFieldType, string, object>>>();
+            IList<IList<Triple<ShapeLib.DBFFieldType, string, object>>> dbfRows = new List<IList<Triple<ShapeLib.DBFFieldType, string, object>>>();
             if (listData != null && listData.Count > 0)
             {
-                foreach (IList<Triple<Type, string, object>> triple1 in listData)
+                foreach (IList<Triple<Type, string, object>> row in listData)
                 {
-                    IList<Triple<ShapeLib.DBFFieldType, string, object>> list2 = new List<Triple<ShapeLib.DBFFieldType, string, object>>();
-                    foreach (Triple<Type, string, object> triple2 in triple1)
+                    IList<Triple<ShapeLib.DBFFieldType, string, object>> dbfRow = new List<Triple<ShapeLib.DBFFieldType, string, object>>();
+                    foreach (Triple<Type, string, object> column in row)
                     {
-                        Triple<ShapeLib.DBFFieldType, string, object> triple3 = new Triple<ShapeLib.DBFFieldType, string, object>();
+                        Triple<ShapeLib.DBFFieldType, string, object> dbfColumn = new Triple<ShapeLib.DBFFieldType, string, object>();
                         // The truncation is written back into the caller's triple, so the input
                         // row is changed in place.
-                        if (triple2.V2.Length > 10)
-                            triple2.V2 = triple2.V2.Substring(0, 10);
-                        triple3.V2 = triple2.V2;
-                        if (triple2.V1 == typeof(int))
+                        if (column.V2.Length > 10)
+                            column.V2 = column.V2.Substring(0, 10);
+                        dbfColumn.V2 = column.V2;
+                        if (column.V1 == typeof(int))
                         {
-                            triple3.V1 = ShapeLib.DBFFieldType.Int;
-                            if (triple2.V3 != null)
-                                triple3.V3 = triple2.V3;
+                            dbfColumn.V1 = ShapeLib.DBFFieldType.Int;
+                            if (column.V3 != null)
+                                dbfColumn.V3 = column.V3;
                         }
-                        else if (triple2.V1 == typeof(uint) || triple2.V1 == typeof(short))
+                        else if (column.V1 == typeof(uint) || column.V1 == typeof(short))
                         {
-                            triple3.V1 = ShapeLib.DBFFieldType.Int;
-                            if (triple2.V3 != null)
-                                triple3.V3 = Convert.ToInt32(triple2.V3);
+                            dbfColumn.V1 = ShapeLib.DBFFieldType.Int;
+                            if (column.V3 != null)
+                                dbfColumn.V3 = Convert.ToInt32(column.V3);
                         }
-                        else if (triple2.V1 == typeof(System.Decimal))
+                        else if (column.V1 == typeof(System.Decimal))
                         {
-                            triple3.V1 = ShapeLib.DBFFieldType.Double;
-                            triple3.V3 = triple2.V3;
+                            dbfColumn.V1 = ShapeLib.DBFFieldType.Double;
+                            dbfColumn.V3 = column.V3;
                         }
-                        else if (triple2.V1 == typeof(long))
+                        else if (column.V1 == typeof(long))
                         {
-                            triple3.V1 = ShapeLib.DBFFieldType.Double;
-                            triple3.V3 = triple2.V3;
+                            dbfColumn.V1 = ShapeLib.DBFFieldType.Double;
+                            dbfColumn.V3 = column.V3;
                         }
-                        else if (triple2.V1 == typeof(double))
+                        else if (column.V1 == typeof(double))
                         {
-                            triple3.V1 = ShapeLib.DBFFieldType.Double;
-                            if (triple2.V3 != null)
-                                triple3.V3 = triple2.V3;
+                            dbfColumn.V1 = ShapeLib.DBFFieldType.Double;
+                            if (column.V3 != null)
+                                dbfColumn.V3 = column.V3;
                         }
-                        else if (triple2.V1 == typeof(string))
+                        else if (column.V1 == typeof(string))
                         {
-                            triple3.V1 = ShapeLib.DBFFieldType.String;
-                            triple3.V3 = triple2.V3;
+                            dbfColumn.V1 = ShapeLib.DBFFieldType.String;
+                            dbfColumn.V3 = column.V3;
                         }
-                        else if (triple2.V1 == typeof(DateTime))
+                        else if (column.V1 == typeof(DateTime))
                         {
-                            triple3.V1 = ShapeLib.DBFFieldType.Date;
-                            triple3.V3 = triple2.V3;
+                            dbfColumn.V1 = ShapeLib.DBFFieldType.Date;
+                            dbfColumn.V3 = column.V3;
                         }
                         else
                         {
                             // Columns of any other type are dropped from the row, so the remaining
                             // columns shift left.
-                            if (!(triple2.V1 == typeof(bool)))
+                            if (!(column.V1 == typeof(bool)))
                                 continue;
-                            triple3.V1 = ShapeLib.DBFFieldType.Logical;
-                            triple3.V3 = triple2.V3;
+                            dbfColumn.V1 = ShapeLib.DBFFieldType.Logical;
+                            dbfColumn.V3 = column.V3;
                         }
-                        list2.Add(triple3);
+                        dbfRow.Add(dbfColumn);
                     }
                     // A row left with no supported columns is still added, so every row keeps
                     // the DBF record number of its geometry.
-                    list1.Add(list2);
+                    dbfRows.Add(dbfRow);
                 }
-                return list1;
+                return dbfRows;
             }
             return null;
         }
@@ -325,10 +325,10 @@ namespace AlvoZo.Shared.Classes
         {
             if (listPolygons.Count == 0)
                 return;
-            IGeometry[] array = listPolygons as IGeometry[];
-            if (array == null)
-                array = new List<IGeometry>((IEnumerable<IGeometry>)listPolygons).ToArray();
-            GeometryCollection geometryCollection = new GeometryCollection(array);
+            IGeometry[] geometries = listPolygons as IGeometry[];
+            if (geometries == null)
+                geometries = new List<IGeometry>((IEnumerable<IGeometry>)listPolygons).ToArray();
+            GeometryCollection geometryCollection = new GeometryCollection(geometries);
             NetTopologySuite.IO.ShapefileWriter.WriteGeometryCollection(strFilename, geometryCollection);
             if (listData == null)
                 return;
@@ -349,7 +349,7 @@ namespace AlvoZo.Shared.Classes
         public static bool WritePolygonShape(string strFilename, IList<IPolygon> listPolygons, bool bUseZ, IList<IList<Triple<Type, string, object>>> listData)
         {
             IntPtr hSHP = IntPtr.Zero;
-            IntPtr num1 = IntPtr.Zero;
+            IntPtr hDBF = IntPtr.Zero;
             try
             {
                 if (listPolygons != null)
@@ -358,50 +358,50 @@ namespace AlvoZo.Shared.Classes
                     if (hSHP == IntPtr.Zero)
                         return false;
                 }
-                IList<IList<Triple<ShapeLib.DBFFieldType, string, object>>> listData1 = ConvertDataToDbf(listData);
-                if (listData1 != null && listData1.Count > 0)
+                IList<IList<Triple<ShapeLib.DBFFieldType, string, object>>> dbfRows = ConvertDataToDbf(listData);
+                if (dbfRows != null && dbfRows.Count > 0)
                 {
                     string directoryName = Path.GetDirectoryName(strFilename);
                     // Any extension is stripped, so "dir\\a.shp" and "dir\\a" both give
                     // "dir\\a.dbf", next to the shape file.
                     strFilename = Path.GetFileNameWithoutExtension(strFilename) + ".dbf";
-                    num1 = ShapeLib.DBFCreate(Path.Combine(directoryName, strFilename));
-                    InitializeDbfFields(num1, listData1);
+                    hDBF = ShapeLib.DBFCreate(Path.Combine(directoryName, strFilename));
+                    InitializeDbfFields(hDBF, dbfRows);
                 }
-                int num2 = 0;
+                int iRecord = 0;
                 if (listPolygons != null)
                 {
                     foreach (IPolygon iPolygon in listPolygons)
                     {
                         IGeometry geometry = (IGeometry)((IPolygon)iPolygon).Shell;
                         int length = ((IGeometry)geometry).Coordinates.Length;
-                        List<double> list1 = new List<double>(length);
-                        List<double> list2 = new List<double>(length);
-                        List<double> list3 = new List<double>(length);
+                        List<double> xs = new List<double>(length);
+                        List<double> ys = new List<double>(length);
+                        List<double> zs = new List<double>(length);
                         foreach (Coordinate coordinate in ((IGeometry)iPolygon).Coordinates)
                         {
-                            list1.Add(coordinate.X);
-                            list2.Add(coordinate.Y);
-                            list3.Add(bUseZ ? coordinate.Z : 0.0);
+                            xs.Add(coordinate.X);
+                            ys.Add(coordinate.Y);
+                            zs.Add(bUseZ ? coordinate.Z : 0.0);
                         }
-                        IntPtr safeIntPtr = ShapeLib.SHPCreateSimpleObject(bUseZ ? ShapeLib.ShapeType.PolygonZ : ShapeLib.ShapeType.Polygon, length, list1.ToArray(), list2.ToArray(), list3.ToArray());
+                        IntPtr safeIntPtr = ShapeLib.SHPCreateSimpleObject(bUseZ ? ShapeLib.ShapeType.PolygonZ : ShapeLib.ShapeType.Polygon, length, xs.ToArray(), ys.ToArray(), zs.ToArray());
                         // Index -1 appends a new record, so shapes are numbered in list order and
                         // match the DBF record numbers below.
                         ShapeLib.SHPWriteObject(hSHP, -1, safeIntPtr);
                         // The native object is freed at once after it is written. The handle must
                         // not be used again after this call.
                         ShapeLib.SHPDestroyObject(safeIntPtr);
-                        ++num2;
+                        ++iRecord;
                     }
                 }
-                if (listData1 != null)
+                if (dbfRows != null)
                 {
-                    num2 = 0;
+                    iRecord = 0;
                     // Rows are written as records 0..n-1 in list order, separately from the shape
                     // loop. The row count therefore decides the record count, not the polygon
                     // count.
-                    foreach (IList<Triple<ShapeLib.DBFFieldType, string, object>> listData2 in (IEnumerable<IList<Triple<ShapeLib.DBFFieldType, string, object>>>)listData1)
-                        WriteToDbf(num1, num2++, listData2);
+                    foreach (IList<Triple<ShapeLib.DBFFieldType, string, object>> row in dbfRows)
+                        WriteToDbf(hDBF, iRecord++, row);
                 }
                 return true;
             }
@@ -409,8 +409,8 @@ namespace AlvoZo.Shared.Classes
             {
                 if (hSHP != IntPtr.Zero)
                     ShapeLib.SHPClose(hSHP);
-                if (num1 != IntPtr.Zero)
-                    ShapeLib.DBFClose(num1);
+                if (hDBF != IntPtr.Zero)
+                    ShapeLib.DBFClose(hDBF);
             }
         }
         /// <summary>
@@ -421,42 +421,42 @@ namespace AlvoZo.Shared.Classes
         public static bool WritePointShape(string strFilename, IList<IPoint> listPoints, bool bUseZ, IList<IList<Triple<Type, string, object>>> listData)
         {
             IntPtr hSHP = IntPtr.Zero;
-            IntPtr num1 = IntPtr.Zero;
+            IntPtr hDBF = IntPtr.Zero;
             try
             {
                 ShapeLib.ShapeType nShapeType = bUseZ ? ShapeLib.ShapeType.PointZ : ShapeLib.ShapeType.Point;
                 hSHP = ShapeLib.SHPCreate(strFilename, nShapeType);
                 if (hSHP == IntPtr.Zero)
                     return false;
-                IList<IList<Triple<ShapeLib.DBFFieldType, string, object>>> listData1 = ConvertDataToDbf(listData);
-                if (listData1 != null && listData1.Count > 0)
+                IList<IList<Triple<ShapeLib.DBFFieldType, string, object>>> dbfRows = ConvertDataToDbf(listData);
+                if (dbfRows != null && dbfRows.Count > 0)
                 {
                     string directoryName = Path.GetDirectoryName(strFilename);
                     strFilename = Path.GetFileNameWithoutExtension(strFilename) + ".dbf";
-                    num1 = ShapeLib.DBFCreate(Path.Combine(directoryName, strFilename));
-                    InitializeDbfFields(num1, listData1);
+                    hDBF = ShapeLib.DBFCreate(Path.Combine(directoryName, strFilename));
+                    InitializeDbfFields(hDBF, dbfRows);
                 }
-                int num2 = 0;
+                int iRecord = 0;
                 foreach (IPoint iPoint in (IEnumerable<IPoint>)listPoints)
                 {
                     int length = ((IGeometry)iPoint).Coordinates.Length;
-                    List<double> list1 = new List<double>(length);
-                    List<double> list2 = new List<double>(length);
-                    List<double> list3 = new List<double>(length);
+                    List<double> xs = new List<double>(length);
+                    List<double> ys = new List<double>(length);
+                    List<double> zs = new List<double>(length);
                     foreach (Coordinate coordinate in ((IGeometry)iPoint).Coordinates)
                     {
-                        list1.Add(coordinate.X);
-                        list2.Add(coordinate.Y);
-                        list3.Add(coordinate.Z);
+                        xs.Add(coordinate.X);
+                        ys.Add(coordinate.Y);
+                        zs.Add(coordinate.Z);
                     }
-                    IntPtr safeIntPtr = ShapeLib.SHPCreateSimpleObject(nShapeType, length, list1.ToArray(), list2.ToArray(), list3.ToArray());
+                    IntPtr safeIntPtr = ShapeLib.SHPCreateSimpleObject(nShapeType, length, xs.ToArray(), ys.ToArray(), zs.ToArray());
                     ShapeLib.SHPWriteObject(hSHP, -1, safeIntPtr);
                     ShapeLib.SHPDestroyObject(safeIntPtr);
                     // The row is looked up by the geometry position, so listData must give at
                     // least as many rows that survive conversion as there are points.
-                    if (listData1 != null)
-                        WriteToDbf(num1, num2, (IList<Triple<ShapeLib.DBFFieldType, string, object>>)listData1[num2]);
-                    ++num2;
+                    if (dbfRows != null)
+                        WriteToDbf(hDBF, iRecord, dbfRows[iRecord]);
+                    ++iRecord;
                 }
                 return true;
             }
@@ -464,8 +464,8 @@ namespace AlvoZo.Shared.Classes
             {
                 if (hSHP != IntPtr.Zero)
                     ShapeLib.SHPClose(hSHP);
-                if (num1 != IntPtr.Zero)
-                    ShapeLib.DBFClose(num1);
+                if (hDBF != IntPtr.Zero)
+                    ShapeLib.DBFClose(hDBF);
             }
         }
         /// <summary>
@@ -475,42 +475,42 @@ namespace AlvoZo.Shared.Classes
         public static bool WriteLineShape(string strFilename, IList<ILineString> listLines, bool bUseZ, IList<IList<Triple<Type, string, object>>> listData)
         {
             IntPtr hSHP = IntPtr.Zero;
-            IntPtr num1 = IntPtr.Zero;
+            IntPtr hDBF = IntPtr.Zero;
             try
             {
                 ShapeLib.ShapeType nShapeType = bUseZ ? ShapeLib.ShapeType.ArcZ : ShapeLib.ShapeType.Arc;
                 hSHP = ShapeLib.SHPCreate(strFilename, nShapeType);
                 if (hSHP == IntPtr.Zero)
                     return false;
-                IList<IList<Triple<ShapeLib.DBFFieldType, string, object>>> listData1 =
+                IList<IList<Triple<ShapeLib.DBFFieldType, string, object>>> dbfRows =
                     listData != null ? ConvertDataToDbf(listData) : null;
-                if (listData1 != null && listData1.Count > 0)
+                if (dbfRows != null && dbfRows.Count > 0)
                 {
                     string directoryName = Path.GetDirectoryName(strFilename);
                     strFilename = Path.GetFileNameWithoutExtension(strFilename) + ".dbf";
-                    num1 = ShapeLib.DBFCreate(Path.Combine(directoryName, strFilename));
-                    InitializeDbfFields(num1, listData1);
+                    hDBF = ShapeLib.DBFCreate(Path.Combine(directoryName, strFilename));
+                    InitializeDbfFields(hDBF, dbfRows);
                 }
-                int num2 = 0;
+                int iRecord = 0;
                 foreach (ILineString iLineString in (IEnumerable<ILineString>)listLines)
                 {
                     int length = ((IGeometry)iLineString).Coordinates.Length;
-                    List<double> list1 = new List<double>(length);
-                    List<double> list2 = new List<double>(length);
-                    List<double> list3 = new List<double>(length);
+                    List<double> xs = new List<double>(length);
+                    List<double> ys = new List<double>(length);
+                    List<double> zs = new List<double>(length);
                     foreach (Coordinate coordinate in ((IGeometry)iLineString).Coordinates)
                     {
-                        list1.Add(coordinate.X);
-                        list2.Add(coordinate.Y);
-                        list3.Add(coordinate.Z);
+                        xs.Add(coordinate.X);
+                        ys.Add(coordinate.Y);
+                        zs.Add(coordinate.Z);
                     }
-                    IntPtr safeIntPtr = ShapeLib.SHPCreateSimpleObject(nShapeType, length, list1.ToArray(), list2.ToArray(), list3.ToArray());
+                    IntPtr safeIntPtr = ShapeLib.SHPCreateSimpleObject(nShapeType, length, xs.ToArray(), ys.ToArray(), zs.ToArray());
                     ShapeLib.SHPWriteObject(hSHP, -1, safeIntPtr);
                     ShapeLib.SHPDestroyObject(safeIntPtr);
                     // The same index rule as for points applies: data row i belongs to line i.
-                    if (listData1 != null)
-                        WriteToDbf(num1, num2, (IList<Triple<ShapeLib.DBFFieldType, string, object>>)listData1[num2]);
-                    ++num2;
+                    if (dbfRows != null)
+                        WriteToDbf(hDBF, iRecord, dbfRows[iRecord]);
+                    ++iRecord;
                 }
                 return true;
             }
@@ -518,8 +518,8 @@ namespace AlvoZo.Shared.Classes
             {
                 if (hSHP != IntPtr.Zero)
                     ShapeLib.SHPClose(hSHP);
-                if (num1 != IntPtr.Zero)
-                    ShapeLib.DBFClose(num1);
+                if (hDBF != IntPtr.Zero)
+                    ShapeLib.DBFClose(hDBF);
             }
         }
         public ShapeType Type
@@ -610,29 +610,29 @@ namespace AlvoZo.Shared.Classes
         {
             // The native record is copied into a managed SHPObject, and its vertex arrays are then
             // copied into new managed arrays.
-            IntPtr num = ShapeLib.SHPReadObject(this._shp, i);
+            IntPtr ptrObject = ShapeLib.SHPReadObject(this._shp, i);
             ShapeLib.SHPObject shpObject = new ShapeLib.SHPObject();
-            Marshal.PtrToStructure(num, (object)shpObject);
+            Marshal.PtrToStructure(ptrObject, (object)shpObject);
             // All parts of a multi-part record end up in one flat vertex list.
             x = new double[shpObject.nVertices];
             y = new double[shpObject.nVertices];
             Marshal.Copy(shpObject.padfX, x, 0, shpObject.nVertices);
             Marshal.Copy(shpObject.padfY, y, 0, shpObject.nVertices);
-            ShapeLib.SHPDestroyObject(num);
+            ShapeLib.SHPDestroyObject(ptrObject);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void GetGeomCoordinates(int i, out double[] x, out double[] y, out double[] z)
         {
-            IntPtr num = ShapeLib.SHPReadObject(this._shp, i);
+            IntPtr ptrObject = ShapeLib.SHPReadObject(this._shp, i);
             ShapeLib.SHPObject shpObject = new ShapeLib.SHPObject();
-            Marshal.PtrToStructure(num, (object)shpObject);
+            Marshal.PtrToStructure(ptrObject, (object)shpObject);
             x = new double[shpObject.nVertices];
             y = new double[shpObject.nVertices];
             z = new double[shpObject.nVertices];
             Marshal.Copy(shpObject.padfX, x, 0, shpObject.nVertices);
             Marshal.Copy(shpObject.padfY, y, 0, shpObject.nVertices);
             Marshal.Copy(shpObject.padfZ, z, 0, shpObject.nVertices);
-            ShapeLib.SHPDestroyObject(num);
+            ShapeLib.SHPDestroyObject(ptrObject);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void CheckDbf()
@@ -653,63 +653,63 @@ namespace AlvoZo.Shared.Classes
             if (this._arrTypes == null)
                 this.FillTypes();
             ShapeLib.DBFFieldType arrType = this._arrTypes[columnIndex];
-            object obj1 = (object)null;
+            object value = null;
             switch (arrType)
             {
                 case ShapeLib.DBFFieldType.Date:
-                    obj1 = (object)ShapeLib.DBFReadDateAttribute(this._dbf, index, columnIndex);
+                    value = ShapeLib.DBFReadDateAttribute(this._dbf, index, columnIndex);
                     break;
                 case ShapeLib.DBFFieldType.Double:
-                    obj1 = (object)ShapeLib.DBFReadDoubleAttribute(this._dbf, index, columnIndex);
+                    value = ShapeLib.DBFReadDoubleAttribute(this._dbf, index, columnIndex);
                     break;
                 case ShapeLib.DBFFieldType.Int:
-                    obj1 = (object)ShapeLib.DBFReadIntegerAttribute(this._dbf, index, columnIndex);
+                    value = ShapeLib.DBFReadIntegerAttribute(this._dbf, index, columnIndex);
                     break;
                 case ShapeLib.DBFFieldType.String:
                     if (ShapeLib.DBFIsAttributeNULL(this._dbf, index, columnIndex) != 0)
                         break;
                     // The buffer starts at 256 bytes and is kept in _ptrStringBuf across calls, so
                     // it grows only as needed and is freed in Dispose.
-                    int num1 = 256;
-                    byte[] numArray = new byte[num1];
-                    bool flag;
+                    int bufferSize = 256;
+                    byte[] buffer = new byte[bufferSize];
+                    bool complete;
                     string s;
                     do
                     {
-                        flag = true;
+                        complete = true;
                         if (this._ptrStringBuf == IntPtr.Zero)
-                            this._ptrStringBuf = Marshal.AllocHGlobal(num1);
-                        ShapeLib.DBFReadStringAttribute(this._dbf, index, columnIndex, this._ptrStringBuf, num1);
+                            this._ptrStringBuf = Marshal.AllocHGlobal(bufferSize);
+                        ShapeLib.DBFReadStringAttribute(this._dbf, index, columnIndex, this._ptrStringBuf, bufferSize);
                         if (this._ptrStringBuf != IntPtr.Zero)
-                            Marshal.Copy(this._ptrStringBuf, numArray, 0, num1);
+                            Marshal.Copy(this._ptrStringBuf, buffer, 0, bufferSize);
                         else
-                            numArray[0] = (byte)0;
-                        int index1 = 0;
+                            buffer[0] = 0;
+                        int length = 0;
                         // The copied bytes end at the first zero byte.
-                        while (index1 < numArray.Length && (int)numArray[index1] != 0)
-                            ++index1;
-                        s = this._FileEncoding.GetString(numArray, 0, index1);
+                        while (length < buffer.Length && buffer[length] != 0)
+                            ++length;
+                        s = this._FileEncoding.GetString(buffer, 0, length);
                         // A string that fills the buffer up to its terminator may have been cut
                         // off. The size is doubled and the read is repeated, for example 256 to
                         // 512 to 1024, until the text ends before the last byte.
-                        if (s != null && s.Length >= num1 - 1)
+                        if (s != null && s.Length >= bufferSize - 1)
                         {
-                            num1 *= 2;
+                            bufferSize *= 2;
                             Marshal.FreeHGlobal(this._ptrStringBuf);
                             this._ptrStringBuf = IntPtr.Zero;
-                            this._ptrStringBuf = Marshal.AllocHGlobal(num1);
-                            numArray = new byte[num1];
-                            flag = false;
+                            this._ptrStringBuf = Marshal.AllocHGlobal(bufferSize);
+                            buffer = new byte[bufferSize];
+                            complete = false;
                         }
                     }
-                    while (!flag);
-                    obj1 = (object)s;
+                    while (!complete);
+                    value = s;
                     break;
                 case ShapeLib.DBFFieldType.Logical:
-                    obj1 = (object)ShapeLib.DBFReadLogicalAttribute(this._dbf, index, columnIndex);
+                    value = ShapeLib.DBFReadLogicalAttribute(this._dbf, index, columnIndex);
                     break;
             }
-            return obj1;
+            return value;
         }
         /// <summary>
         /// Exact, case-sensitive name match. Returns -1 when no field has that name.
@@ -718,20 +718,20 @@ namespace AlvoZo.Shared.Classes
         public int GetColumnIndex(string columnName)
         {
             this.CheckDbf();
-            int num1 = -1;
+            int result = -1;
             StringBuilder pszFieldName = new StringBuilder();
             int pnWidth = -1;
             int pnDecimals = -1;
-            for (int index2 = 0; index2 < ShapeLib.DBFGetFieldCount(this._dbf); ++index2)
+            for (int iField = 0; iField < ShapeLib.DBFGetFieldCount(this._dbf); ++iField)
             {
-                ShapeLib.DBFGetFieldInfo(this._dbf, index2, pszFieldName, ref pnWidth, ref pnDecimals);
+                ShapeLib.DBFGetFieldInfo(this._dbf, iField, pszFieldName, ref pnWidth, ref pnDecimals);
                 if (((object)pszFieldName).ToString() == columnName)
                 {
-                    num1 = index2;
+                    result = iField;
                     break;
                 }
             }
-            return num1;
+            return result;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ShapeLib.DBFFieldType GetColumnDataType(int ColumnIndex)

@@ -88,8 +88,8 @@ namespace AlvoZo.PANOProcess.Panorama.rect
 			{
 				throw new ArgumentException("Only Support PixelFormat24bppRgb and PixelFormat32bppABGR");
 			}
-			byte[] array;
-			int num;
+			byte[] pixels;
+			int stride;
 			Bitmap bitmap = null;
 			try
 			{
@@ -107,13 +107,13 @@ namespace AlvoZo.PANOProcess.Panorama.rect
 				// The lock rectangle uses the planar size, so the file must be at least that
 				// large.
 				BitmapData bitmapData = bitmap.LockBits(new Rectangle(0, 0, this.planarImageWidth, this.planarImageHeight), ImageLockMode.ReadWrite, this.planarImagePixelFormat);
-				int num2 = bitmapData.Stride * bitmapData.Height;
-				array = new byte[num2];
+				int byteCount = bitmapData.Stride * bitmapData.Height;
+				pixels = new byte[byteCount];
 				// Stride × height bytes are copied, so any padding at row ends comes along.
 				// Offsets therefore step by stride.
-				Marshal.Copy(bitmapData.Scan0, array, 0, num2);
+				Marshal.Copy(bitmapData.Scan0, pixels, 0, byteCount);
 				bitmap.UnlockBits(bitmapData);
-				num = bitmapData.Stride;
+				stride = bitmapData.Stride;
 			}
 			finally
 			{
@@ -124,24 +124,24 @@ namespace AlvoZo.PANOProcess.Panorama.rect
 			}
 			for (int i = 0; i < this.planarImageHeight; i++)
 			{
-				int[] array2 = new int[this.planarImageWidth];
-				for (int j = 0; j < array2.Length; j++)
+				int[] row = new int[this.planarImageWidth];
+				for (int j = 0; j < row.Length; j++)
 				{
 					// With 24 bpp, a width of 1001 gives a stride of 3004. Row 2, column 5 is then
 					// at 2*3004 + 5*3 = 6023.
-					int num5 = i * num + j * (pixelFormatSize / 8);
-					byte b;
-					byte b2;
-					byte b3;
+					int offset = i * stride + j * (pixelFormatSize / 8);
+					byte blue;
+					byte green;
+					byte red;
 					if (pixelFormatSize == 24)
 					{
 						if (this.planarImagePixelFormat == PixelFormat.Format24bppRgb)
 						{
 							// In memory the byte order is blue, green, red. For 32-bit pixels the
 							// fourth byte, alpha, is dropped.
-							b = array[num5];
-							b2 = array[num5 + 1];
-							b3 = array[num5 + 2];
+							blue = pixels[offset];
+							green = pixels[offset + 1];
+							red = pixels[offset + 2];
 						}
 						else
 						{
@@ -153,9 +153,9 @@ namespace AlvoZo.PANOProcess.Panorama.rect
 						PixelFormat pixelFormat = this.planarImagePixelFormat;
 						if (pixelFormat == PixelFormat.Format32bppArgb)
 						{
-							b = array[num5];
-							b2 = array[num5 + 1];
-							b3 = array[num5 + 2];
+							blue = pixels[offset];
+							green = pixels[offset + 1];
+							red = pixels[offset + 2];
 						}
 						else if (pixelFormat == PixelFormat.Format32bppRgb)
 						{
@@ -167,9 +167,9 @@ namespace AlvoZo.PANOProcess.Panorama.rect
 						}
 					}
 					// Red 255, green 128, blue 0 packs to 0xFF8000 = 16744448.
-					array2[j] = ((int)b3 << 16) + ((int)b2 << 8) + (int)b;
+					row[j] = ((int)red << 16) + ((int)green << 8) + (int)blue;
 				}
-				this.buffer[i] = array2;
+				this.buffer[i] = row;
 			}
 		}
 
@@ -183,34 +183,34 @@ namespace AlvoZo.PANOProcess.Panorama.rect
 		{
 			if (this.verboseMode)
 			{
-				long num = (long)new TimeSpan(DateTime.Now.Ticks - this.startTime).TotalMilliseconds;
+				long elapsed = (long)new TimeSpan(DateTime.Now.Ticks - this.startTime).TotalMilliseconds;
 				string format = string.Format("{{0,{0}}}", 2);
-				num /= 1000L;
-				string arg = string.Format(format, num % 60L);
+				elapsed /= 1000L;
+				string secs = string.Format(format, elapsed % 60L);
 				// 3725 s splits into 1 h, 2 min and 5 s.
-				string arg2 = string.Format(format, num % 3600L / 60L);
-				string arg3 = string.Format(format, num / 3600L);
-				if (arg3.Equals("00"))
+				string mins = string.Format(format, elapsed % 3600L / 60L);
+				string hours = string.Format(format, elapsed / 3600L);
+				if (hours.Equals("00"))
 				{
-					if (arg2.Equals("00"))
+					if (mins.Equals("00"))
 					{
-						if (arg.Equals("00"))
+						if (secs.Equals("00"))
 						{
 							Console.WriteLine("done in: " + (long)new TimeSpan(DateTime.Now.Ticks - this.startTime).TotalMilliseconds + "ms");
 						}
 						else
 						{
-							Console.WriteLine("done in: " + arg + "s");
+							Console.WriteLine("done in: " + secs + "s");
 						}
 					}
 					else
 					{
-						Console.WriteLine("done in: " + arg2 + "min " + arg + "s");
+						Console.WriteLine("done in: " + mins + "min " + secs + "s");
 					}
 				}
 				else
 				{
-					Console.WriteLine("done in: " + arg3 + "h " + arg2 + "min " + arg + "s");
+					Console.WriteLine("done in: " + hours + "h " + mins + "min " + secs + "s");
 				}
 			}
 		}

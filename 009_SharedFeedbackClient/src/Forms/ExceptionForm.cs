@@ -89,26 +89,26 @@ namespace Shared.FeedbackClient.Forms
 			// Two errors match when the texts are equal and either both exceptions are null or
 			// both have the same type and stack trace; the message of the exception is not
 			// compared.
-			bool flag = strError == s_lastStrError;
-			if (flag)
+			bool isSame = strError == s_lastStrError;
+			if (isSame)
 			{
-				flag = false;
+				isSame = false;
 				if (ex == null && s_lastException == null)
 				{
-					flag = true;
+					isSame = true;
 				}
 				else if (ex != null && s_lastException != null && ex.GetType() == s_lastException.GetType() && ex.StackTrace == s_lastException.StackTrace)
 				{
-					flag = true;
+					isSame = true;
 				}
 			}
 			// A zero tick count means no error was seen yet. A match older than 60 seconds counts
 			// as new, e.g. a repeat after 61 s shows again and restarts the window.
-			if (flag && s_lastTime.Ticks > 0)
+			if (isSame && s_lastTime.Ticks > 0)
 			{
 				if ((DateTime.Now - s_lastTime).TotalSeconds > 60.0)
 				{
-					flag = false;
+					isSame = false;
 					s_lastTime = DateTime.Now;
 				}
 			}
@@ -118,7 +118,7 @@ namespace Shared.FeedbackClient.Forms
 				// so the minute runs from the first occurrence.
 				s_lastTime = DateTime.Now;
 			}
-			return flag;
+			return isSame;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -584,19 +584,19 @@ namespace AlvoZo.PANOProcess.Pointcloud
             ""
                         }));
                     }
-                    Envelope local = pair.V2;
+                    Envelope inputEnv = pair.V2;
                     stringBuilder.AppendLine(string.Format("\n\nInput {0}, Type {1}:", i++, pair.V1.GetType().Name));
                     stringBuilder.AppendLine(pair.V1.InputFile);
                     stringBuilder.AppendLine(string.Concat(new object[]
                     {
             " • width: ",
-            (local.Width / 1000.0).ToString("0.000"),
+            (inputEnv.Width / 1000.0).ToString("0.000"),
             " km,  height: ",
-            (local.Height / 1000.0).ToString("0.000"),
+            (inputEnv.Height / 1000.0).ToString("0.000"),
             " km,  left: ",
-            local.Left(),
+            inputEnv.Left(),
             ", top: ",
-            local.Top(),
+            inputEnv.Top(),
             ""
                     }));
                 }
@@ -614,14 +614,14 @@ namespace AlvoZo.PANOProcess.Pointcloud
             long totalPointCount = _InputSourcesBundle.GetTotalPoints();
 
             if (totalPointCount > 1000000000) {
-                int num = listInputFiles.Count;
-                if (num > 2) {
+                int fileCount = listInputFiles.Count;
+                if (fileCount > 2) {
                     // Above one billion points with more than two files, each file is capped at
                     // twice its average share when that is above 5,000,000. Example: 1.2e9 points
                     // in 4 files give a cap of 600,000,000.
-                    long num3 = 2 * totalPointCount / ((long)num);
-                    if (num3 > 5000000) {
-                        _lMaximalPointCount4SquareMeterCalculation = num3;
+                    long cap = 2 * totalPointCount / fileCount;
+                    if (cap > 5000000) {
+                        _lMaximalPointCount4SquareMeterCalculation = cap;
                     }
                 }
             }

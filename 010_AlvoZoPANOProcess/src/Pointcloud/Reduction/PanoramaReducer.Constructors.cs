@@ -23,8 +23,8 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 		{
 			_fsLog = new FileStream(strRemovedLog, FileMode.Create);
 			_logWriter = new StreamWriter(_fsLog);
-			_fsLog2 = new FileStream(strRemovedChainsLog, FileMode.Create);
-			_logWriter2 = new StreamWriter(_fsLog2);
+			_fsChainsLog = new FileStream(strRemovedChainsLog, FileMode.Create);
+			_chainsLogWriter = new StreamWriter(_fsChainsLog);
 
 			if (File.Exists(strInputfilesLog))
 				_filter = new PanoramaReducer.PanoPicFilter(strInputfilesLog);

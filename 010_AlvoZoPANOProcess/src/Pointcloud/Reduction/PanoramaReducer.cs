@@ -986,9 +986,9 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 
 		private StreamWriter _logWriter;
 
-		private FileStream _fsLog2;
+		private FileStream _fsChainsLog;
 
-		private StreamWriter _logWriter2;
+		private StreamWriter _chainsLogWriter;
 
 		private readonly PanoramaReducer.PanoPicFilter _filter;
 
@@ -1094,7 +1094,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 		public void LogRemovedPanoChain(PictureMeta first, PictureMeta last)
 		{
 
-			if (_logWriter2 == null) return ;
+			if (_chainsLogWriter == null) return ;
 
 			StringBuilder stringBuilder = new StringBuilder();
 
@@ -1119,7 +1119,7 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 			stringBuilder.Append(last.Date.Ticks).Append(';');
 
 
-			this._logWriter2.WriteLine(stringBuilder.ToString());
+			this._chainsLogWriter.WriteLine(stringBuilder.ToString());
 
 		}
 
@@ -1376,10 +1376,10 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 				}
 
 
-				if (this._logWriter2 != null)
+				if (this._chainsLogWriter != null)
 				{
 
-					this._logWriter2.Flush();
+					this._chainsLogWriter.Flush();
 
 				}
 
@@ -1421,10 +1421,10 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 				}
 
 
-				if (this._logWriter2 != null)
+				if (this._chainsLogWriter != null)
 				{
 
-					this._logWriter2.Flush();
+					this._chainsLogWriter.Flush();
 
 				}
 
@@ -2225,10 +2225,10 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 			}
 
 
-			if (_logWriter2 != null)
+			if (_chainsLogWriter != null)
 			{
 
-				_logWriter2.Flush();
+				_chainsLogWriter.Flush();
 
 			}
 
@@ -2241,17 +2241,17 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
 			}
 
 
-			if (_fsLog2 != null)
+			if (_fsChainsLog != null)
 			{
 
-				_fsLog2.Close();
+				_fsChainsLog.Close();
 
 			}
 
 
-			this._fsLog = (this._fsLog2 = null);
+			this._fsLog = (this._fsChainsLog = null);
 
-			this._logWriter = (this._logWriter2 = null);
+			this._logWriter = (this._chainsLogWriter = null);
 
 		}
 

@@ -95,61 +95,61 @@ namespace AlvoZo.Shared.Classes
             if (listData.Count == 0)
                 return;
             //init arrays
-            IList<Triple<ShapeLib.DBFFieldType, string, object>> firstTriple = listData[0];
+            IList<Triple<ShapeLib.DBFFieldType, string, object>> firstRow = listData[0];
             // One slot per column of the first row. A later row with more columns than the first
             // would index past these arrays.
-            int[] arr1 = new int[firstTriple.Count];
+            int[] arrMaxLength = new int[firstRow.Count];
             // Max and min both start at 0, so the range always includes zero. For example, values
             // that are all positive still get a minimum of 0.
-            double[] arrDouble1 = new double[firstTriple.Count];
-            double[] arrDouble2 = new double[firstTriple.Count];
-            int[] arrInt1 = new int[firstTriple.Count];
-            int[] arrInt2 = new int[firstTriple.Count];
-            foreach (IList<Triple<ShapeLib.DBFFieldType, string, object>> triple1 in listData)
+            double[] arrDoubleMax = new double[firstRow.Count];
+            double[] arrDoubleMin = new double[firstRow.Count];
+            int[] arrIntMax = new int[firstRow.Count];
+            int[] arrIntMin = new int[firstRow.Count];
+            foreach (IList<Triple<ShapeLib.DBFFieldType, string, object>> row in listData)
             {
-                int iRow = 0;
-                foreach (Triple<ShapeLib.DBFFieldType, string, object> triple2 in triple1)
+                int iColumn = 0;
+                foreach (Triple<ShapeLib.DBFFieldType, string, object> column in row)
                 {
-                    if (triple2.V3 != null)
+                    if (column.V3 != null)
                     {
-                        switch (triple2.V1)
+                        switch (column.V1)
                         {
                             case ShapeLib.DBFFieldType.Date:
                                 break;
 
                             case ShapeLib.DBFFieldType.Double:
-                                double dbl1 = Convert.ToDouble(triple2.V3);
-                                arrDouble1[iRow] = Math.Max(arrDouble1[iRow], dbl1);
-                                arrDouble2[iRow] = Math.Min(arrDouble2[iRow], dbl1);
+                                double dbl = Convert.ToDouble(column.V3);
+                                arrDoubleMax[iColumn] = Math.Max(arrDoubleMax[iColumn], dbl);
+                                arrDoubleMin[iColumn] = Math.Min(arrDoubleMin[iColumn], dbl);
                                 break;
 
                             case ShapeLib.DBFFieldType.Int:
-                                arrInt1[iRow] = Math.Max(arrInt1[iRow], Convert.ToInt32(triple2.V3));
-                                arrInt2[iRow] = Math.Min(arrInt2[iRow], Convert.ToInt32(triple2.V3));
+                                arrIntMax[iColumn] = Math.Max(arrIntMax[iColumn], Convert.ToInt32(column.V3));
+                                arrIntMin[iColumn] = Math.Min(arrIntMin[iColumn], Convert.ToInt32(column.V3));
                                 break;
 
                             case ShapeLib.DBFFieldType.Logical:
                                 break;
 
                             case ShapeLib.DBFFieldType.String:
-                                int length = ((string)triple2.V3).Length;
-                                if (arr1[iRow] < length)
-                                    arr1[iRow] = length;
+                                int length = ((string)column.V3).Length;
+                                if (arrMaxLength[iColumn] < length)
+                                    arrMaxLength[iColumn] = length;
                                 break;
 
                             default:
-                                throw new Exception("Unhandled field type: " + triple2.V1);
+                                throw new Exception("Unhandled field type: " + column.V1);
                         }
                     }
                     // The counter goes up for null values too, so it stays aligned with the column
                     // position.
-                    ++iRow;
+                    ++iColumn;
                 }
             }
             int iCol = 0;
-            int[] arrWidth = new int[firstTriple.Count];
-            int[] arrDecimals = new int[firstTriple.Count];
-            foreach (Triple<ShapeLib.DBFFieldType, string, object> triple in firstTriple)
+            int[] arrWidth = new int[firstRow.Count];
+            int[] arrDecimals = new int[firstRow.Count];
+            foreach (Triple<ShapeLib.DBFFieldType, string, object> triple in firstRow)
             {
                 switch (triple.V1)
                 {
@@ -164,17 +164,17 @@ namespace AlvoZo.Shared.Classes
                         // minus sign counted. For example, max 123.4 gives ceiling 124 (3 chars)
                         // and min -5.2 gives floor -6 (2 chars), so decimals = 15 - 3 - 1 = 11 in
                         // a width of 15.
-                        int rounded = (int)Math.Ceiling(arrDouble1[iCol]);
+                        int rounded = (int)Math.Ceiling(arrDoubleMax[iCol]);
                         int length1 = rounded.ToString().Length;
-                        rounded = (int)Math.Floor(arrDouble2[iCol]);
+                        rounded = (int)Math.Floor(arrDoubleMin[iCol]);
                         int length2 = rounded.ToString().Length;
                         arrWidth[iCol] = 15;
                         arrDecimals[iCol] = 15 - Math.Max(length1, length2) - 1;
                         break;
 
                     case ShapeLib.DBFFieldType.Int:
-                        int length3 = arrInt1[iCol].ToString().Length;
-                        int length4 = arrInt2[iCol].ToString().Length;
+                        int length3 = arrIntMax[iCol].ToString().Length;
+                        int length4 = arrIntMin[iCol].ToString().Length;
                         // The width fits the longer of the largest and smallest value as text. For
                         // example, 4711 and -3 give lengths 4 and 2, so the width is 4. Because
                         // the minimum starts at 0, the width is at least 1.
@@ -190,7 +190,7 @@ namespace AlvoZo.Shared.Classes
                     case ShapeLib.DBFFieldType.String:
                         // A column that is empty or all null still gets width 1, because a
                         // zero-width character field cannot be added.
-                        arrWidth[iCol] = Math.Max(1, arr1[iCol]);
+                        arrWidth[iCol] = Math.Max(1, arrMaxLength[iCol]);
                         arrDecimals[iCol] = 0;
                         break;
                 }
@@ -198,7 +198,7 @@ namespace AlvoZo.Shared.Classes
             }
             iCol = 0;
             int fieldIndex = 0;
-            foreach (Triple<ShapeLib.DBFFieldType, string, object> triple in firstTriple)
+            foreach (Triple<ShapeLib.DBFFieldType, string, object> triple in firstRow)
             {
                 string strName = triple.V2;
                 // dBase field names hold at most 10 characters, so longer names are cut. Two names

@@ -77,7 +77,7 @@ namespace AlvoZo.Shared.Panorama.Processing
 				{
 					if (bitmapFrame.Width != (double)this.ScaleImageToWidth)
 					{
-						double scale = (double)this.ScaleImageToWidth / bitmapFrame.Width;
+						double scale = this.ScaleImageToWidth / bitmapFrame.Width;
 						bitmapFrame = BitmapFrame.Create(new TransformedBitmap(bitmapFrame, new ScaleTransform(scale, scale)));
 					}
 					// An image that is not 2:1 is drawn top-left onto a black canvas of width ×
@@ -90,7 +90,7 @@ namespace AlvoZo.Shared.Panorama.Processing
 						DrawingVisual drawingVisual = new DrawingVisual();
 						using (DrawingContext drawingContext = drawingVisual.RenderOpen())
 						{
-							drawingContext.DrawRectangle(Brushes.Black, new Pen(Brushes.Black, 2.0), new Rect(0.0, 0.0, (double)canvasWidth, (double)canvasHeight));
+							drawingContext.DrawRectangle(Brushes.Black, new Pen(Brushes.Black, 2.0), new Rect(0.0, 0.0, canvasWidth, canvasHeight));
 							drawingContext.DrawImage(bitmapFrame, new Rect(0.0, 0.0, bitmapFrame.Width, bitmapFrame.Height));
 						}
 						RenderTargetBitmap renderTargetBitmap = new RenderTargetBitmap((int)bitmapFrame.Width, (int)bitmapFrame.Width / 2, bitmapFrame.DpiX, bitmapFrame.DpiY, PixelFormats.Default);
@@ -106,7 +106,7 @@ namespace AlvoZo.Shared.Panorama.Processing
 				int height = (int)bitmapFrame.Height;
 				// The top level is ceil(log2(longest side)). For example, 4000×2000 gives 12,
 				// because 2^12 = 4096. MaxLevel caps it.
-				int topLevel = (int)Math.Ceiling(Math.Log((double)Math.Max(width, height)) / Math.Log(2.0));
+				int topLevel = (int)Math.Ceiling(Math.Log(Math.Max(width, height)) / Math.Log(2.0));
 				topLevel = Math.Min(topLevel, this.MaxLevel);
 				// A negative MinLevel counts down from the top level. With a top level of 12 and
 				// MinLevel -3, it becomes 10, so levels 12, 11 and 10 are written. The field keeps
@@ -152,8 +152,8 @@ namespace AlvoZo.Shared.Panorama.Processing
 				{
 					// For example, a width of 4000 with 256-pixel tiles gives ceil(15.625) = 16
 					// columns.
-					int columns = (int)Math.Ceiling(bitmapFrame.Width / (double)iMaxTileSize);
-					int rows = (int)Math.Ceiling(bitmapFrame.Height / (double)iMaxTileSize);
+					int columns = (int)Math.Ceiling(bitmapFrame.Width / iMaxTileSize);
+					int rows = (int)Math.Ceiling(bitmapFrame.Height / iMaxTileSize);
 					if (this.debugMode)
 					{
 						Console.WriteLine("level {0} {1}x{2} ({3}x{4} tiles)", new object[]
@@ -244,11 +244,11 @@ namespace AlvoZo.Shared.Panorama.Processing
 			width = tileSize + ((col == 0) ? 1 : 2) * this.tileOverlap;
 			height = tileSize + ((row == 0) ? 1 : 2) * this.tileOverlap;
 			// Tiles on the right and bottom edges are clipped to the image.
-			if ((double)(x + width) > img.Width)
+			if (x + width > img.Width)
 			{
 				width = (int)img.Width - x;
 			}
-			if ((double)(y + height) > img.Height)
+			if (y + height > img.Height)
 			{
 				height = (int)img.Height - y;
 			}

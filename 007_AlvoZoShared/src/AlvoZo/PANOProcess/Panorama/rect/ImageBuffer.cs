@@ -167,7 +167,7 @@ namespace AlvoZo.PANOProcess.Panorama.rect
 						}
 					}
 					// Red 255, green 128, blue 0 packs to 0xFF8000 = 16744448.
-					row[j] = ((int)red << 16) + ((int)green << 8) + (int)blue;
+					row[j] = (red << 16) + (green << 8) + blue;
 				}
 				this.buffer[i] = row;
 			}

@@ -292,17 +292,17 @@ namespace AlvoZo.PANOProcess.UI.BackOffice
 							  // checked, so a name taken between the probe and this call is opened
 							  // rather than failing.
 							  var t = new MutexObject {Mutex = new Mutex(true, name_i, out var created)};
-					          MutexObject dummy = null;
+					          MutexObject replaced = null;
 
 					          // Enqueuing the same task object twice replaces its entry; the
 					          // replaced mutex is captured here and disposed after AddOrUpdate,
 					          // outside the update delegate, which may run more than once.
 					          _tasks.AddOrUpdate(task, t, (_, existingT) =>
 					          {
-						          dummy = existingT;
+						          replaced = existingT;
 						          return t;
 					          });
-					          dummy?.Mutex.Dispose();
+					          replaced?.Mutex.Dispose();
 
 				              // Subscribed once per enqueue; TaskOnTaskReady unsubscribes it again
 				              // so a task only triggers one rescheduling pass.

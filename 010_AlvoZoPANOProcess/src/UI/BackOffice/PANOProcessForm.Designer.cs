@@ -120,19 +120,19 @@ namespace AlvoZo.PANOProcess.UI.BackOffice
 
 		private void _btnApplySettings_Click(object sender, EventArgs e)
 		{
-			var pf4 = _textInputFilePano.Text;
-			var po4 = _textOutputpathPano.Text;
-			var sp4 = _textSRIDInputPano.Text;
-			var su4 = _textSRIDOutputPano.Text;
-			_textInputFilePoint.Text = pf4;
-			_textOutputpathPoint.Text = po4;
-			_textSRIDInputPoint.Text = sp4;
-			_textSRIDOutputPoint.Text = su4;
+			var strInputFile = _textInputFilePano.Text;
+			var strOutputPath = _textOutputpathPano.Text;
+			var strSridInput = _textSRIDInputPano.Text;
+			var strSridOutput = _textSRIDOutputPano.Text;
+			_textInputFilePoint.Text = strInputFile;
+			_textOutputpathPoint.Text = strOutputPath;
+			_textSRIDInputPoint.Text = strSridInput;
+			_textSRIDOutputPoint.Text = strSridOutput;
 			_checkPointcloudUndulation.Checked = _checkPanoramaUndulation.Checked;
-			var o = Path.Combine(po4, "Texture");
-			_textPanoramaMetadata2.Text = System.IO.Path.Combine(o, @"panorama.3");
-			_textPictureTilesInput.Text = pf4;
-			_textPictureTilesOutput.Text = o;
+			var strTextureDir = Path.Combine(strOutputPath, "Texture");
+			_textPanoramaMetadata2.Text = System.IO.Path.Combine(strTextureDir, @"panorama.3");
+			_textPictureTilesInput.Text = strInputFile;
+			_textPictureTilesOutput.Text = strTextureDir;
 		}
 
 		private void _checkQuickHack_CheckedChanged(object sender, EventArgs e)

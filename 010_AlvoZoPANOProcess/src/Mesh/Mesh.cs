@@ -93,19 +93,19 @@ namespace AlvoZo.PANOProcess.Mesh
 					// The tile offset X shifts position X, and offset Y shifts position Z, so Z
 					// and Y are written in swapped order.
 					var x = ((ThreeDeePdfWriter.Tmp3D.Data.VertexPositionNormalTexture)v).Position.X;
-					var x1 = ((ThreeDeePdfWriter.Tmp3D.Data.VertexPositionNormalTexture)v).Position.Z;
+					var z = ((ThreeDeePdfWriter.Tmp3D.Data.VertexPositionNormalTexture)v).Position.Z;
 					if (meshTile.OffsetX != 0)
 					{
 						x += meshTile.OffsetX;
 					}
 					if (meshTile.OffsetY != 0)
 					{
-						x1 += meshTile.OffsetY;
+						z += meshTile.OffsetY;
 					}
 					w.Write (x);
 
 					w.Write (((ThreeDeePdfWriter.Tmp3D.Data.VertexPositionNormalTexture)v).Position.Y);
-					w.Write (x1);
+					w.Write (z);
 					w.Write (((ThreeDeePdfWriter.Tmp3D.Data.VertexPositionNormalTexture)v).Normal.X);
 					w.Write (((ThreeDeePdfWriter.Tmp3D.Data.VertexPositionNormalTexture)v).Normal.Y);
 					w.Write (((ThreeDeePdfWriter.Tmp3D.Data.VertexPositionNormalTexture)v).Normal.Z);

@@ -39,15 +39,15 @@ namespace AlvoZo.PANOProcess.Pointcloud.Reduction
                     string iRouteId1 = arrParts[1];
                     bool isFirst = bool.Parse(arrParts[2]);
                     // Fields 4 and 9 are DateTime tick counts. Fields 3 and 8 are not read.
-                    long l1 = long.Parse(arrParts[4]);
-                    DateTime _dtGpsTime1 = new DateTime(l1);
+                    long lStartTicks = long.Parse(arrParts[4]);
+                    DateTime _dtGpsTime1 = new DateTime(lStartTicks);
                     double dStart = CoreTools.GPSTimeFromDateTime(_dtGpsTime1);
 
                     string strFile2 = arrParts[5];
                     string iRouteId2 = arrParts[6];
                     bool isLast = bool.Parse(arrParts[7]);
-                    long l2 = long.Parse(arrParts[9]);
-                    DateTime _dtGpsTime2 = new DateTime(l2);
+                    long lEndTicks = long.Parse(arrParts[9]);
+                    DateTime _dtGpsTime2 = new DateTime(lEndTicks);
                     double dEnd = CoreTools.GPSTimeFromDateTime(_dtGpsTime2);
                     Chain chainThis = new Chain {file1 = strFile1, file2 = strFile2, gpsTime1 = dStart, gpsTime2 = dEnd};
                     chainThis.IsFirst = isFirst;

@@ -725,7 +725,7 @@ namespace AlvoZo.Shared.Classes
             for (int iField = 0; iField < ShapeLib.DBFGetFieldCount(this._dbf); ++iField)
             {
                 ShapeLib.DBFGetFieldInfo(this._dbf, iField, pszFieldName, ref pnWidth, ref pnDecimals);
-                if (((object)pszFieldName).ToString() == columnName)
+                if (pszFieldName.ToString() == columnName)
                 {
                     result = iField;
                     break;
@@ -793,7 +793,7 @@ namespace AlvoZo.Shared.Classes
             for (int index = 0; index < ShapeLib.DBFGetFieldCount(this._dbf); ++index)
             {
                 dbfFieldType = ShapeLib.DBFGetFieldInfo(this._dbf, index, pszFieldName, ref pnWidth, ref pnDecimals);
-                if (((object)pszFieldName).ToString() == ColumnName)
+                if (pszFieldName.ToString() == ColumnName)
                     break;
             }
             return dbfFieldType;
@@ -815,7 +815,7 @@ namespace AlvoZo.Shared.Classes
                 if (index == columnIndex)
                     break;
             }
-            return ((object)pszFieldName).ToString();
+            return pszFieldName.ToString();
         }
         /// <summary>
         /// Returns null instead of an empty list when no DBF is open.
@@ -833,7 +833,7 @@ namespace AlvoZo.Shared.Classes
                 int pnWidth = -1;
                 int pnDecimals = -1;
                 ShapeLib.DBFFieldType dbfFieldInfo = ShapeLib.DBFGetFieldInfo(this._dbf, index, pszFieldName, ref pnWidth, ref pnDecimals);
-                list.Add(new Pair<string, ShapeLib.DBFFieldType>(((object)pszFieldName).ToString(), dbfFieldInfo));
+                list.Add(new Pair<string, ShapeLib.DBFFieldType>(pszFieldName.ToString(), dbfFieldInfo));
             }
             return list;
         }

@@ -22,8 +22,8 @@ namespace AlvoZo.UI.Tools.Measurement
             var isActive = _barComboCategories.EditValue != null;
             if (isActive)
             {
-                var str = _barComboCategories.EditValue.ToString();
-                isActive = (str != Resources.strCategoryDefault);
+                var strCategory = _barComboCategories.EditValue.ToString();
+                isActive = (strCategory != Resources.strCategoryDefault);
                 if (isActive)
                 {
                     var settings = (MeasurementSettings)_settings;

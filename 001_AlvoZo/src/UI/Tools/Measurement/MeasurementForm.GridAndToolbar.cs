@@ -40,27 +40,27 @@ namespace AlvoZo.UI.Tools.Measurement
                     AlvoZoNET.ExitPanoramaMode();
                 // While this stays true, the panorama jump did not happen, and the code falls back
                 // to plain 3D navigation below.
-                bool flag = true;
+                bool bNavigateIn3D = true;
                 try
                 {
                     // Points is space separated. Only the first three values are used, as x, y and
                     // z, and fewer than three skips the panorama jump.
-                    string[] strArray = tag.Points.Split(' ');
-                    if (strArray.Length >= 3)
+                    string[] strPoints = tag.Points.Split(' ');
+                    if (strPoints.Length >= 3)
                     {
                         // The invariant culture makes "1.5" parse the same on any system locale.
-                        double num1 = Convert.ToDouble(strArray[0], (IFormatProvider) CultureInfo.InvariantCulture);
-                        double num2 = Convert.ToDouble(strArray[1], (IFormatProvider) CultureInfo.InvariantCulture);
-                        double num3 = Convert.ToDouble(strArray[2], (IFormatProvider) CultureInfo.InvariantCulture);
+                        double dX = Convert.ToDouble(strPoints[0], CultureInfo.InvariantCulture);
+                        double dY = Convert.ToDouble(strPoints[1], CultureInfo.InvariantCulture);
+                        double dZ = Convert.ToDouble(strPoints[2], CultureInfo.InvariantCulture);
                         // A negative result means no panorama image was found for these
                         // coordinates. In that case the flag stays set.
-                        int imageIndex = AlvoZoNET.GetNearestPanoramaImage(num1, num2, num3, 20f);
+                        int imageIndex = AlvoZoNET.GetNearestPanoramaImage(dX, dY, dZ, 20f);
                         if (imageIndex >= 0)
                         {
-                            AlvoZoNET.SetCurrentPanoramaImageIndexWithTarget(imageIndex, 0, num1, num2, num3);
+                            AlvoZoNET.SetCurrentPanoramaImageIndexWithTarget(imageIndex, 0, dX, dY, dZ);
                             // 45 degrees converted to radians: 45 / 180 * pi ≈ 0.7854.
-                            AlvoZoNET.SetFactor(45, Convert.ToSingle(45.0 / 180.0 * 3.14159265358979));
-                            flag = false;
+                            AlvoZoNET.SetFactor(AlvoZoNET.CS_CAMERA_ZOOM, Convert.ToSingle(45.0 / 180.0 * 3.14159265358979));
+                            bNavigateIn3D = false;
                         }
                     }
                 }
@@ -71,7 +71,7 @@ namespace AlvoZo.UI.Tools.Measurement
                     if (Debugger.IsAttached)
                         Debugger.Break();
                 }
-                if (!flag)
+                if (!bNavigateIn3D)
                     return;
                 AlvoZo.XML.Tools.MeasurementSettings settings = (AlvoZo.XML.Tools.MeasurementSettings) this._settings;
                 AlvoZoNET.NavigateToMeasurement(index, settings.MeasurementCategoryProperties.Name);
@@ -115,7 +115,7 @@ namespace AlvoZo.UI.Tools.Measurement
         {
             if (!this._gvMeasurements.IsGroupRow(e.RowHandle))
                 return;
-            string str = this._gvMeasurements.GetGroupRowValue(e.RowHandle).ToString();
+            string strCategory = this._gvMeasurements.GetGroupRowValue(e.RowHandle).ToString();
             GridViewInfo viewInfo = this._gvMeasurements.GetViewInfo() as GridViewInfo;
             GridGroupRowInfo info = viewInfo.RowsInfo.GetInfoByHandle(e.RowHandle) as GridGroupRowInfo;
             // The category menu only opens when the click lands on the drawn button. Other clicks
@@ -123,7 +123,7 @@ namespace AlvoZo.UI.Tools.Measurement
             if (!GridViewHelper.GetButtonBounds(info, this._btnGroup).Contains(e.Location))
                 return;
             // The Tag carries the clicked category name to the category popup's item handlers.
-            this._barLblCategory.Tag = (object) str;
+            this._barLblCategory.Tag = strCategory;
             this._pmCategory.ShowPopup(Cursor.Position);
             e.Handled = true;
         }
@@ -151,8 +151,8 @@ namespace AlvoZo.UI.Tools.Measurement
                         int dataSourceRowIndex = this._gvMeasurements.GetDataSourceRowIndex(e.FocusedRowHandle);
                         // Selection is only pushed when the native state differs from selected
                         // (1), which avoids a redundant render.
-                        int num = AlvoZoNET.IsMeasurementSelected(dataSourceRowIndex, name);
-                        if (num != 1)
+                        int iSelected = AlvoZoNET.IsMeasurementSelected(dataSourceRowIndex, name);
+                        if (iSelected != 1)
                         {
                             AlvoZoNET.SetMeasurementSelected(dataSourceRowIndex, name, 1);
                             AlvoZoNET.RequestRender();

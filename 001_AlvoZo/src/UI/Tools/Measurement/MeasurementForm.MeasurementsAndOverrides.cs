@@ -195,10 +195,10 @@ namespace AlvoZo.UI.Tools.Measurement
                         settings.MeasurementCategoryProperties.Scale);
                     // These view options are pushed before every start so a measurement always
                     // uses the current settings, even if they changed since the last one.
-                    AlvoZoNET.SetVisible(54, settings.ShowPlaneMarker ? 1 : 0);
-                    AlvoZoNET.SetFactor(56, settings.PlaneMarkerRadius);
-                    AlvoZoNET.SetMode(85, settings.SnapToLineCenter ? 1 : 0);
-                    AlvoZoNET.SetColor(57,
+                    AlvoZoNET.SetVisible(AlvoZoNET.CS_POINT_CAPUTRE_MARKER_PLANE_VISIBLE, settings.ShowPlaneMarker ? 1 : 0);
+                    AlvoZoNET.SetFactor(AlvoZoNET.CS_POINT_CAPTURE_HIT_PLANE_RADIUS, settings.PlaneMarkerRadius);
+                    AlvoZoNET.SetMode(AlvoZoNET.CS_FEATURE_CAPTURE_LINE_SNAP_MODE, settings.SnapToLineCenter ? 1 : 0);
+                    AlvoZoNET.SetColor(AlvoZoNET.CS_MEASUREMENT_COLOR,
                         settings.DefaultColor.R, settings.DefaultColor.G, settings.DefaultColor.B, settings.DefaultColor.A);
                     AlvoZoNET.StartMeasurement(iType, settings.MeasurementCategoryProperties.Name, 0);
                 }

@@ -87,7 +87,7 @@ namespace AlvoZo.UI.Tools.Measurement
 			{
 				// Tooltip visibility is kept by AlvoZoNET under the same id 59 read in
 				// OnLoad, not in _settings.
-				AlvoZoNET.SetVisible(59, _checkShowTooltips.IsOn ? 1 : 0);
+				AlvoZoNET.SetVisible(AlvoZoNET.CS_MEASUREMENT_TOOLTIP_VISIBLE, _checkShowTooltips.IsOn ? 1 : 0);
 				_bDirty = true;
 			}
 			catch (Exception ex)
@@ -183,7 +183,7 @@ namespace AlvoZo.UI.Tools.Measurement
 
 				// Any value above zero counts as visible, matching the 1/0 written by
 				// OnTooltipSwitchToggled.
-				_checkShowTooltips.IsOn = AlvoZoNET.IsVisible(59) > 0;
+				_checkShowTooltips.IsOn = AlvoZoNET.IsVisible(AlvoZoNET.CS_MEASUREMENT_TOOLTIP_VISIBLE) > 0;
 				_checkInputRequest.IsOn = _settings.NewObjectCaptionInputRequest;
 				_checkShowPlaneMarker.IsOn = _settings.ShowPlaneMarker;
 				_checkSnapToLineCenter.IsOn = _settings.SnapToLineCenter;

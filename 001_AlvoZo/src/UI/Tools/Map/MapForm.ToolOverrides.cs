@@ -644,7 +644,7 @@ namespace AlvoZo.UI.Tools.Map
 
                     try
                     {
-                        AlvoZoNET.SetFactor(47, 4.0f);
+                        AlvoZoNET.SetFactor(AlvoZoNET.CS_CAMERA_MODIFIED_DISTANCE_THRESHOLD, 4.0f);
                         _iSridModel = AlvoZoNET.GetModelSrid();
                         // A model without a positive SRID cannot be placed on a map, so the
                         // content panel stays locked. The map is still initialized after this

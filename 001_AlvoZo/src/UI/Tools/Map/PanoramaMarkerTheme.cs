@@ -55,10 +55,10 @@ namespace AlvoZo.UI.Tools.Map
                 // The configured colour is read once and cached until Reset.
                 if (_colPanoramaMarker == System.Drawing.Color.Empty)
                 {
-                    var markerColorRed = AlvoZoNET.GetColorRed(69);
-                    var markerColorGreen = AlvoZoNET.GetColorGreen(69);
-                    var markerColorBlue = AlvoZoNET.GetColorBlue(69);
-                    var markerColorAlpha = AlvoZoNET.GetColorAlpha(69);
+                    var markerColorRed = AlvoZoNET.GetColorRed(AlvoZoNET.CS_PANORAMA_MARKER_COLOR);
+                    var markerColorGreen = AlvoZoNET.GetColorGreen(AlvoZoNET.CS_PANORAMA_MARKER_COLOR);
+                    var markerColorBlue = AlvoZoNET.GetColorBlue(AlvoZoNET.CS_PANORAMA_MARKER_COLOR);
+                    var markerColorAlpha = AlvoZoNET.GetColorAlpha(AlvoZoNET.CS_PANORAMA_MARKER_COLOR);
                     _colPanoramaMarker = System.Drawing.Color.FromArgb(markerColorAlpha, markerColorRed, markerColorGreen, markerColorBlue);
                 }
                 var markerColor = _colPanoramaMarker;

@@ -76,7 +76,7 @@ namespace AlvoZo.UI.Tools.Objects
             get
             {
                 // Type 9 always reports white, whatever the colour editor holds.
-                return ObjectType != 9 ? _ceColor.Color : Color.White;
+                return ObjectType != ObjectSettings.ObjectWrapper.ObjectType3dModel ? _ceColor.Color : Color.White;
             }
 	    }
 

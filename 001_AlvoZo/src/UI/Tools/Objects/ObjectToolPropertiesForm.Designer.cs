@@ -102,7 +102,7 @@ namespace AlvoZo.UI.Tools.Objects
             try
             {
                 // Set the use cad lighting mode
-                AlvoZo.NET.AlvoZoNET.SetMode(87, _checkUseCadLighting.IsOn ? 1 : 0);
+                AlvoZo.NET.AlvoZoNET.SetMode(AlvoZo.NET.AlvoZoNET.CS_LIGHTING_MODE, _checkUseCadLighting.IsOn ? 1 : 0);
 
                 // Ok
                 _bDirty = true;
@@ -157,7 +157,7 @@ namespace AlvoZo.UI.Tools.Objects
             try
             {
                 // Show tooltip
-                AlvoZo.NET.AlvoZoNET.SetVisible(86, _checkShowTooltips.IsOn ? 1 : 0);
+                AlvoZo.NET.AlvoZoNET.SetVisible(AlvoZo.NET.AlvoZoNET.CS_OBJECT_TOOLTIP_VISIBLE, _checkShowTooltips.IsOn ? 1 : 0);
 
                 // Ok
                 _bDirty = true;
@@ -212,8 +212,8 @@ namespace AlvoZo.UI.Tools.Objects
                 _ctrlCustomizer.MeasurementCategory = _settings.MeasurementCategoryProperties;
 
                 _checkShowLabels.IsOn = _settings.ObjectCategoryProperties.LabelsVisible;
-                _checkShowTooltips.IsOn = (AlvoZo.NET.AlvoZoNET.IsVisible(86) > 0);
-                _checkUseCadLighting.IsOn = AlvoZo.NET.AlvoZoNET.GetMode(87) == 1;
+                _checkShowTooltips.IsOn = (AlvoZo.NET.AlvoZoNET.IsVisible(AlvoZo.NET.AlvoZoNET.CS_OBJECT_TOOLTIP_VISIBLE) > 0);
+                _checkUseCadLighting.IsOn = AlvoZo.NET.AlvoZoNET.GetMode(AlvoZo.NET.AlvoZoNET.CS_LIGHTING_MODE) == 1;
                 _checkInputRequest.IsOn = _settings.NewObjectCaptionInputRequest;
 
                 _udMapMarkerSize.Value = Convert.ToDecimal(_settings.MapMarkerSize);

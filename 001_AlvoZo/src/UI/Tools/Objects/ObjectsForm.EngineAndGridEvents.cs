@@ -125,7 +125,7 @@ namespace AlvoZo.UI.Tools.Objects
                 Int32 iObjectIndex;
                 // Type 9 is built from a mesh file under the project's data path instead of a
                 // built-in shape, so it needs a different creation call.
-                if (_nextObjectWrapper.Type == 9)
+                if (_nextObjectWrapper.Type == ObjectWrapper.ObjectType3dModel)
                 {
                     iObjectIndex = AlvoZoNET.CreateMeshObject(s.ObjectCategoryProperties.Name, Path.Combine(Path.GetDirectoryName(Project.Filename), _settings.DataPath + _nextObjectWrapper.Texture));
                 }

@@ -55,9 +55,9 @@ namespace AlvoZo.UI.Tools.Objects
 					// The item index is used as an index into the current directory listing, so it
 					// matches only if every cached file loaded as an image and the folder is
 					// unchanged since the form loaded.
-					int num = this._lvSymbol.SelectedItems[0].Index;
+					int iIndex = this._lvSymbol.SelectedItems[0].Index;
 					string[] files = Directory.GetFiles(this._strTextureCachePath);
-					texturePath = files[num];
+					texturePath = files[iIndex];
 				}
 				else
 				{
@@ -84,9 +84,9 @@ namespace AlvoZo.UI.Tools.Objects
 				}
 				else if (this._lvSymbol.SelectedItems.Count > 0)
 				{
-					int num = this._lvSymbol.SelectedItems[0].Index;
+					int iIndex = this._lvSymbol.SelectedItems[0].Index;
 					string[] files = Directory.GetFiles(this._strTextureCachePath);
-					symbolStream = new FileStream(files[num], FileMode.Open, FileAccess.Read, FileShare.Read);
+					symbolStream = new FileStream(files[iIndex], FileMode.Open, FileAccess.Read, FileShare.Read);
 				}
 				return symbolStream;
 			}
@@ -181,12 +181,12 @@ namespace AlvoZo.UI.Tools.Objects
 			{
 				this._ilSymbols.Images.Add(image);
 			}
-			int num = 0;
+			int iImageIndex = 0;
 			foreach (Image image1 in images)
 			{
 				// Item key and image index are both the running position, so item n shows image n.
-				this._lvSymbol.Items.Add(num.ToString(), string.Empty, num);
-				num++;
+				this._lvSymbol.Items.Add(iImageIndex.ToString(), string.Empty, iImageIndex);
+				iImageIndex++;
 			}
 			// Integrated is selected first and the handler is called directly so the group panels
 			// are enabled to match even if the check state did not change.

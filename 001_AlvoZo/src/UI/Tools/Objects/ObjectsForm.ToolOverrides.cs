@@ -43,8 +43,8 @@ namespace AlvoZo.UI.Tools.Objects
                     saveFileDialog.DefaultExt = "shp";
                     if (saveFileDialog.ShowDialog(this) == DialogResult.OK)
                     {
-                        IList<IFeature> list = new List<IFeature>();
-                        IList<IFeature> list2 = new List<IFeature>();
+                        IList<IFeature> listPoints = new List<IFeature>();
+                        IList<IFeature> listFootprints = new List<IFeature>();
                         foreach (ObjectSettings.ObjectWrapper objectWrapper in objectSettings.ObjectList)
                         {
                             // Hidden objects are left out of both point and footprint output.
@@ -76,7 +76,7 @@ namespace AlvoZo.UI.Tools.Objects
                                 Coordinate position = new CoordinateZ(objectWrapper.PositionX, objectWrapper.PositionY, objectWrapper.PositionZ);
                                 // The point uses the stored position as it is, in the same axis
                                 // order as the polygon offset below.
-                                list.Add(new Feature(new global::NetTopologySuite.Geometries.Point(position), attributesTable));
+                                listPoints.Add(new Feature(new global::NetTopologySuite.Geometries.Point(position), attributesTable));
                                 continue;
                             }
                             // Footprint corners of a unit square on the XZ plane (Y is up in the
@@ -111,7 +111,7 @@ namespace AlvoZo.UI.Tools.Objects
                             // The scene's Z becomes the map's Y and the scene's Y (height) becomes
                             // the map's Z. The first corner is repeated at the end because a
                             // LinearRing needs five points to close four corners.
-                            Coordinate[] array = new Coordinate[5]
+                            Coordinate[] coordsRing = new Coordinate[5]
                             {
                                 new CoordinateZ(Convert.ToDouble(vector.X), Convert.ToDouble(vector.Z), vector.Y),
                                 new CoordinateZ(Convert.ToDouble(vector2.X), Convert.ToDouble(vector2.Z), vector2.Y),
@@ -122,31 +122,31 @@ namespace AlvoZo.UI.Tools.Objects
                             // The corners were turned about the origin, so the object's position
                             // is added to each one afterwards. Position is taken as map X, Y and Z
                             // with no axis swap.
-                            for (int i = 0; i < array.GetLength(0); i++)
+                            for (int i = 0; i < coordsRing.GetLength(0); i++)
                             {
-                                array[i].X += objectWrapper.PositionX;
-                                array[i].Y += objectWrapper.PositionY;
-                                array[i].Z += objectWrapper.PositionZ;
+                                coordsRing[i].X += objectWrapper.PositionX;
+                                coordsRing[i].Y += objectWrapper.PositionY;
+                                coordsRing[i].Z += objectWrapper.PositionZ;
                             }
-                            list2.Add(new Feature(new global::NetTopologySuite.Geometries.Polygon(new LinearRing(array)), attributesTable));
+                            listFootprints.Add(new Feature(new global::NetTopologySuite.Geometries.Polygon(new LinearRing(coordsRing)), attributesTable));
                         }
                         // ShapefileDataWriter adds its own .shp, .shx and .dbf extensions, so the
                         // chosen name is passed to it without its extension.
-                        string text = Path.Combine(Path.GetDirectoryName(saveFileDialog.FileName), Path.GetFileNameWithoutExtension(saveFileDialog.FileName));
-                        ShapefileDataWriter shapefileDataWriter = new ShapefileDataWriter(text);
+                        string strBasePath = Path.Combine(Path.GetDirectoryName(saveFileDialog.FileName), Path.GetFileNameWithoutExtension(saveFileDialog.FileName));
+                        ShapefileDataWriter shapefileDataWriter = new ShapefileDataWriter(strBasePath);
                         if (bPointOnly)
                         {
                             // Only the list that matches the chosen mode is written; the other one
                             // stays empty.
-                            shapefileDataWriter.Header = ShapeHelper.GetOptimizedHeader(list);
-                            shapefileDataWriter.Write(list);
+                            shapefileDataWriter.Header = ShapeHelper.GetOptimizedHeader(listPoints);
+                            shapefileDataWriter.Write(listPoints);
                         }
                         else
                         {
-                            shapefileDataWriter.Header = ShapeHelper.GetOptimizedHeader(list2);
-                            shapefileDataWriter.Write(list2);
+                            shapefileDataWriter.Header = ShapeHelper.GetOptimizedHeader(listFootprints);
+                            shapefileDataWriter.Write(listFootprints);
                         }
-                        string path = Path.ChangeExtension(text, ".prj");
+                        string path = Path.ChangeExtension(strBasePath, ".prj");
                         ProjectionInfo projectionInfo = CoordinateConverter.ResolveProjectionInfo(AlvoZoNET.GetModelSrid());
                         // No .prj file is written when the model's SRID cannot be resolved; the
                         // shapefile is still saved.
@@ -197,26 +197,26 @@ namespace AlvoZo.UI.Tools.Objects
                         // texture's file name is used, so it is matched inside the data folder
                         // wherever it was first loaded from.
                         string[] files = Directory.GetFiles(path);
-                        foreach (string text in files)
+                        foreach (string strFile in files)
                         {
-                            bool flag = true;
+                            bool bUnused = true;
                             foreach (ObjectSettings.ObjectWrapper objectWrapper in objectSettings.ObjectList)
                             {
                                 if (!string.IsNullOrEmpty(objectWrapper.Texture))
                                 {
-                                    string text2 = Path.Combine(Path.Combine(Path.GetDirectoryName(Project.Filename), objectSettings.DataPath), Path.GetFileName(objectWrapper.Texture));
-                                    if (text.ToLower() == text2.ToLower())
+                                    string strTexturePath = Path.Combine(Path.Combine(Path.GetDirectoryName(Project.Filename), objectSettings.DataPath), Path.GetFileName(objectWrapper.Texture));
+                                    if (strFile.ToLower() == strTexturePath.ToLower())
                                     {
-                                        flag = false;
+                                        bUnused = false;
                                         break;
                                     }
                                 }
                             }
-                            if (flag)
+                            if (bUnused)
                             {
                                 try
                                 {
-                                    File.Delete(text);
+                                    File.Delete(strFile);
                                 }
                                 catch (Exception)
                                 {
@@ -337,22 +337,22 @@ namespace AlvoZo.UI.Tools.Objects
                             // Type 9 is a mesh object, and its Texture field holds the mesh file.
                             // It is appended to DataPath by plain string concatenation, so
                             // DataPath has to end in a separator.
-                            int num = ((@object.Type != 9) ? AlvoZoNET.CreateObject(@object.Type, objectSettings.ObjectCategoryProperties.Name) : AlvoZoNET.CreateMeshObject(objectSettings.ObjectCategoryProperties.Name, Path.Combine(Path.GetDirectoryName(Project.Filename), objectSettings.DataPath + @object.Texture)));
+                            int iObjectId = ((@object.Type != ObjectSettings.ObjectWrapper.ObjectType3dModel) ? AlvoZoNET.CreateObject(@object.Type, objectSettings.ObjectCategoryProperties.Name) : AlvoZoNET.CreateMeshObject(objectSettings.ObjectCategoryProperties.Name, Path.Combine(Path.GetDirectoryName(Project.Filename), objectSettings.DataPath + @object.Texture)));
                             // An object the engine could not create is skipped and the rest are
                             // still restored.
-                            if (num < 0)
+                            if (iObjectId < 0)
                             {
                                 continue;
                             }
-                            AlvoZoNET.SetObjectVisible(num, objectSettings.ObjectCategoryProperties.Name, @object.Visible ? 1 : 0);
-                            AlvoZoNET.SetObjectPosition(num, objectSettings.ObjectCategoryProperties.Name, @object.PositionX, @object.PositionY, @object.PositionZ);
-                            AlvoZoNET.SetObjectCaption(num, objectSettings.ObjectCategoryProperties.Name, @object.Caption);
-                            AlvoZoNET.SetObjectColor(num, objectSettings.ObjectCategoryProperties.Name, @object.ColorRed, @object.ColorGreen, @object.ColorBlue, @object.ColorAlpha);
-                            AlvoZoNET.SetObjectOrientationYawPitchRoll(num, objectSettings.ObjectCategoryProperties.Name, @object.OrientationYaw, @object.OrientationPitch, @object.OrientationRoll);
-                            AlvoZoNET.SetObjectDimensions(num, objectSettings.ObjectCategoryProperties.Name, @object.DimensionX, @object.DimensionY, @object.DimensionZ);
+                            AlvoZoNET.SetObjectVisible(iObjectId, objectSettings.ObjectCategoryProperties.Name, @object.Visible ? 1 : 0);
+                            AlvoZoNET.SetObjectPosition(iObjectId, objectSettings.ObjectCategoryProperties.Name, @object.PositionX, @object.PositionY, @object.PositionZ);
+                            AlvoZoNET.SetObjectCaption(iObjectId, objectSettings.ObjectCategoryProperties.Name, @object.Caption);
+                            AlvoZoNET.SetObjectColor(iObjectId, objectSettings.ObjectCategoryProperties.Name, @object.ColorRed, @object.ColorGreen, @object.ColorBlue, @object.ColorAlpha);
+                            AlvoZoNET.SetObjectOrientationYawPitchRoll(iObjectId, objectSettings.ObjectCategoryProperties.Name, @object.OrientationYaw, @object.OrientationPitch, @object.OrientationRoll);
+                            AlvoZoNET.SetObjectDimensions(iObjectId, objectSettings.ObjectCategoryProperties.Name, @object.DimensionX, @object.DimensionY, @object.DimensionZ);
                             if (!string.IsNullOrEmpty(@object.Texture) && HasTextureSupport(@object.Type))
                             {
-                                AlvoZoNET.SetObjectTexture(num, objectSettings.ObjectCategoryProperties.Name, Path.Combine(Path.GetDirectoryName(Project.Filename), objectSettings.DataPath + @object.Texture));
+                                AlvoZoNET.SetObjectTexture(iObjectId, objectSettings.ObjectCategoryProperties.Name, Path.Combine(Path.GetDirectoryName(Project.Filename), objectSettings.DataPath + @object.Texture));
                             }
                         }
                         // Applied again once all objects exist, so label visibility also covers

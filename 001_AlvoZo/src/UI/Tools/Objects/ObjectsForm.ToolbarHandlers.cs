@@ -184,7 +184,7 @@ namespace AlvoZo.UI.Tools.Objects
 
                     // The first argument selects the measurement kind: 0 (two points) along a line
                     // here, 3 at a point and 9 at a point with offset, which alone passes the offset.
-                    AlvoZoNET.StartMeasurement(0, objectSettings.MeasurementCategoryProperties.Name, 0.0f);
+                    AlvoZoNET.StartMeasurement((int)AlvoZoNET.XMeasurementMode.xMeasurementLine, objectSettings.MeasurementCategoryProperties.Name, 0.0f);
                     break;
                 case AlvoZoProject.ObjectInsertMode.AtPoint:
                     _bActive = true;
@@ -210,7 +210,7 @@ namespace AlvoZo.UI.Tools.Objects
                         _nextObjectWrapper.Texture = Path.GetFileName(strSource);
                     }
 
-                    AlvoZoNET.StartMeasurement(3, objectSettings.MeasurementCategoryProperties.Name, 0.0f);
+                    AlvoZoNET.StartMeasurement((int)AlvoZoNET.XMeasurementMode.xMeasurementPoint, objectSettings.MeasurementCategoryProperties.Name, 0.0f);
                     break;
                 case AlvoZoProject.ObjectInsertMode.AtPointWithOffset:
                     _bActive = true;
@@ -236,7 +236,7 @@ namespace AlvoZo.UI.Tools.Objects
                         _nextObjectWrapper.Texture = Path.GetFileName(strSource);
                     }
 
-                    AlvoZoNET.StartMeasurement(9, objectSettings.MeasurementCategoryProperties.Name, fInsertOffset);
+                    AlvoZoNET.StartMeasurement((int)AlvoZoNET.XMeasurementMode.xMeasurementCompass, objectSettings.MeasurementCategoryProperties.Name, fInsertOffset);
                     break;
             }
 
@@ -602,7 +602,7 @@ namespace AlvoZo.UI.Tools.Objects
             foreach (ObjectWrapper objectWrapper in objectSettings.ObjectList)
             {
                 if (objectWrapper.Category == strCategory &&
-                    objectWrapper.Type != 9)
+                    objectWrapper.Type != ObjectWrapper.ObjectType3dModel)
                 {
                     objectWrapper.ColorRed = objectColor.R;
                     objectWrapper.ColorGreen = objectColor.G;

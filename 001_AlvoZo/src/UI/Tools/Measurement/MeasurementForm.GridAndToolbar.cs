@@ -78,8 +78,8 @@ namespace AlvoZo.UI.Tools.Measurement
             }
             catch (Exception ex)
             {
-                LogManager.GetLogger(this.GetType()).Error((object) ex.Message, ex);
-                TemplateMessageBox.ShowDialog((IWin32Window) this, Resources.strError, ex, true);
+                LogManager.GetLogger(this.GetType()).Error(ex.Message, ex);
+                TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
             }
         }
 
@@ -210,15 +210,15 @@ namespace AlvoZo.UI.Tools.Measurement
                     AlvoZo.XML.Tools.MeasurementSettings.MeasurementWrapper row = (AlvoZo.XML.Tools.MeasurementSettings.MeasurementWrapper) this._gvMeasurements.GetRow(e.RowHandle);
                     // The Tag hands the clicked row to the measurement popup's handlers, which are
                     // navigate and remove. The row may be null.
-                    this._barLblMeasurement.Tag = (object) row;
+                    this._barLblMeasurement.Tag = row;
                     this._pmMeasurement.ShowPopup(this._gridMeasurements.PointToScreen(e.Location));
                     e.Handled = true;
                 }
             }
             catch (Exception ex)
             {
-                LogManager.GetLogger(this.GetType()).Error((object) ex.Message, ex);
-                TemplateMessageBox.ShowDialog((IWin32Window) this, Resources.strError, ex, true);
+                LogManager.GetLogger(this.GetType()).Error(ex.Message, ex);
+                TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
             }
         }
 
@@ -241,8 +241,8 @@ namespace AlvoZo.UI.Tools.Measurement
             }
             catch (Exception ex)
             {
-                LogManager.GetLogger(this.GetType()).Error((object) ex.Message, ex);
-                TemplateMessageBox.ShowDialog((IWin32Window) this, Resources.strError, ex, true);
+                LogManager.GetLogger(this.GetType()).Error(ex.Message, ex);
+                TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
             }
         }
 
@@ -257,15 +257,15 @@ namespace AlvoZo.UI.Tools.Measurement
                     {
                         // The colour column is unbound. It is composed from the four stored
                         // channels on read, and split back into them on write.
-                        e.Value = (object) Color.FromArgb(row.ColorAlpha, row.ColorRed, row.ColorGreen, row.ColorBlue);
+                        e.Value = Color.FromArgb(row.ColorAlpha, row.ColorRed, row.ColorGreen, row.ColorBlue);
                     }
                     else
                     {
                         Color color = (Color) e.Value;
-                        row.ColorAlpha = (int) color.A;
-                        row.ColorRed = (int) color.R;
-                        row.ColorGreen = (int) color.G;
-                        row.ColorBlue = (int) color.B;
+                        row.ColorAlpha = color.A;
+                        row.ColorRed = color.R;
+                        row.ColorGreen = color.G;
+                        row.ColorBlue = color.B;
                     }
                 }
                 else
@@ -273,13 +273,13 @@ namespace AlvoZo.UI.Tools.Measurement
                     // The type column is read only. Writes to it are ignored.
                     if (e.Column != this._colType || !e.IsGetData)
                         return;
-                    e.Value = (object) GetMeasurementTypeString(row.Type);
+                    e.Value = GetMeasurementTypeString(row.Type);
                 }
             }
             catch (Exception ex)
             {
-                LogManager.GetLogger(this.GetType()).Error((object) ex.Message, ex);
-                TemplateMessageBox.ShowDialog((IWin32Window) this, Resources.strError, ex, true);
+                LogManager.GetLogger(this.GetType()).Error(ex.Message, ex);
+                TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
             }
         }
 
@@ -304,8 +304,8 @@ namespace AlvoZo.UI.Tools.Measurement
             }
             catch (Exception ex)
             {
-                LogManager.GetLogger(this.GetType()).Error((object) ex.Message, ex);
-                TemplateMessageBox.ShowDialog((IWin32Window) this, Resources.strError, ex, true);
+                LogManager.GetLogger(this.GetType()).Error(ex.Message, ex);
+                TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
             }
             finally
             {
@@ -356,8 +356,8 @@ namespace AlvoZo.UI.Tools.Measurement
             }
             catch (Exception ex)
             {
-                LogManager.GetLogger(this.GetType()).Error((object) ex.Message, ex);
-                TemplateMessageBox.ShowDialog((IWin32Window) this, Resources.strError, ex, true);
+                LogManager.GetLogger(this.GetType()).Error(ex.Message, ex);
+                TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
             }
         }
 
@@ -391,8 +391,8 @@ namespace AlvoZo.UI.Tools.Measurement
             }
             catch (Exception ex)
             {
-                LogManager.GetLogger(this.GetType()).Error((object) ex.Message, ex);
-                TemplateMessageBox.ShowDialog((IWin32Window) this, Resources.strError, ex, true);
+                LogManager.GetLogger(this.GetType()).Error(ex.Message, ex);
+                TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
             }
         }
 
@@ -401,7 +401,7 @@ namespace AlvoZo.UI.Tools.Measurement
             // Export is only offered when the license check passes.
             if (!Program.LicenseClient.CheckLicenseStatus(true))
                 return;
-            new MeasurementExportForm((AlvoZo.XML.Tools.MeasurementSettings) this._settings).ShowDialog((IWin32Window) this);
+            new MeasurementExportForm((AlvoZo.XML.Tools.MeasurementSettings) this._settings).ShowDialog(this);
         }
 
         private void OnRemoveBtnClick(object sender, ItemClickEventArgs e)
@@ -475,7 +475,7 @@ namespace AlvoZo.UI.Tools.Measurement
             try
             {
                 NewCategoryForm newCategoryForm = new NewCategoryForm(Resources.icoTapeMeasure);
-                if (newCategoryForm.ShowDialog((IWin32Window) this) != DialogResult.OK)
+                if (newCategoryForm.ShowDialog(this) != DialogResult.OK)
                     return;
                 string category = newCategoryForm.Category;
                 AlvoZo.XML.Tools.MeasurementSettings settings = (AlvoZo.XML.Tools.MeasurementSettings) this._settings;
@@ -487,21 +487,21 @@ namespace AlvoZo.UI.Tools.Measurement
                 this.UpdateCategories();
                 // Setting the selection after UpdateCategories makes sure the new name is already
                 // among the combo items.
-                this._barComboCategories.EditValue = (object) category;
+                this._barComboCategories.EditValue = category;
             }
             catch (Exception ex)
             {
-                LogManager.GetLogger(this.GetType()).Error((object) ex.Message, ex);
-                TemplateMessageBox.ShowDialog((IWin32Window) this, Resources.strError, ex, true);
+                LogManager.GetLogger(this.GetType()).Error(ex.Message, ex);
+                TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
             }
         }
 
         private void OnRemoveCategoryBtnClick(object sender, ItemClickEventArgs e)
         {
-            DialogResult? nullable = TemplateMessageBox.ShowDialog((IWin32Window) this, Resources.strDeleteCategory, Resources.strDeleteCategoryQuestion, SystemIcons.Question, MessageBoxButtons.YesNo);
+            DialogResult? answer = TemplateMessageBox.ShowDialog(this, Resources.strDeleteCategory, Resources.strDeleteCategoryQuestion, SystemIcons.Question, MessageBoxButtons.YesNo);
             // Only an explicit Yes goes on. A null result, or closing the dialog, counts as No.
             DialogResult dialogResult = DialogResult.Yes;
-            if (!(nullable.GetValueOrDefault() == dialogResult & nullable.HasValue))
+            if (!(answer.GetValueOrDefault() == dialogResult & answer.HasValue))
                 return;
             try
             {
@@ -542,8 +542,8 @@ namespace AlvoZo.UI.Tools.Measurement
             }
             catch (Exception ex)
             {
-                LogManager.GetLogger(this.GetType()).Error((object) ex.Message, ex);
-                TemplateMessageBox.ShowDialog((IWin32Window) this, Resources.strError, ex, true);
+                LogManager.GetLogger(this.GetType()).Error(ex.Message, ex);
+                TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
             }
         }
 
@@ -555,7 +555,7 @@ namespace AlvoZo.UI.Tools.Measurement
             {
                 string editValue = this._barComboCategories.EditValue.ToString();
                 RenameCategoryForm renameCategoryForm = new RenameCategoryForm(this._barComboCategories.EditValue.ToString(), Resources.icoTapeMeasure);
-                if (renameCategoryForm.ShowDialog((IWin32Window) this) != DialogResult.OK)
+                if (renameCategoryForm.ShowDialog(this) != DialogResult.OK)
                     return;
                 string category = renameCategoryForm.Category;
                 AlvoZo.XML.Tools.MeasurementSettings settings = (AlvoZo.XML.Tools.MeasurementSettings) this._settings;
@@ -568,7 +568,7 @@ namespace AlvoZo.UI.Tools.Measurement
                 // to the end of the category list.
                 settings.Categories.Remove(editValue);
                 settings.Categories.Add(category);
-                this._barComboCategories.EditValue = (object) category;
+                this._barComboCategories.EditValue = category;
                 this.UpdateCategories();
                 this.UpdateMeasurementsGrid();
                 // Renaming only changes settings data and the grid. The 3D view and the map are
@@ -577,8 +577,8 @@ namespace AlvoZo.UI.Tools.Measurement
             }
             catch (Exception ex)
             {
-                LogManager.GetLogger(this.GetType()).Error((object) ex.Message, ex);
-                TemplateMessageBox.ShowDialog((IWin32Window) this, Resources.strError, ex, true);
+                LogManager.GetLogger(this.GetType()).Error(ex.Message, ex);
+                TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
             }
         }
     }

@@ -798,7 +798,7 @@ namespace AlvoZo.UI.Tools.Objects
                         ObjectSettings.ObjectWrapper wrapper = new ObjectSettings.ObjectWrapper()
                         {
                             Visible = true,
-                            Category = ((object) _barComboCategories.EditValue).ToString(),
+                            Category = _barComboCategories.EditValue.ToString(),
                             Type = 9,
                             ColorRed = 255,
                             ColorGreen = 255,

@@ -164,28 +164,28 @@ namespace AlvoZo.UI.Tools.Measurement
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			add
 			{
-				Action<MeasurementSettings.MeasurementWrapper, int, string> action = this.measurementCreatedHandler;
-				Action<MeasurementSettings.MeasurementWrapper, int, string> action2;
+				Action<MeasurementSettings.MeasurementWrapper, int, string> current = this.measurementCreatedHandler;
+				Action<MeasurementSettings.MeasurementWrapper, int, string> expected;
 				do
 				{
-					action2 = action;
-					Action<MeasurementSettings.MeasurementWrapper, int, string> value2 = (Action<MeasurementSettings.MeasurementWrapper, int, string>)Delegate.Combine(action2, value);
-					action = Interlocked.CompareExchange<Action<MeasurementSettings.MeasurementWrapper, int, string>>(ref this.measurementCreatedHandler, value2, action2);
+					expected = current;
+					Action<MeasurementSettings.MeasurementWrapper, int, string> combined = (Action<MeasurementSettings.MeasurementWrapper, int, string>)Delegate.Combine(expected, value);
+					current = Interlocked.CompareExchange<Action<MeasurementSettings.MeasurementWrapper, int, string>>(ref this.measurementCreatedHandler, combined, expected);
 				}
-				while (action != action2);
+				while (current != expected);
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			remove
 			{
-				Action<MeasurementSettings.MeasurementWrapper, int, string> action = this.measurementCreatedHandler;
-				Action<MeasurementSettings.MeasurementWrapper, int, string> action2;
+				Action<MeasurementSettings.MeasurementWrapper, int, string> current = this.measurementCreatedHandler;
+				Action<MeasurementSettings.MeasurementWrapper, int, string> expected;
 				do
 				{
-					action2 = action;
-					Action<MeasurementSettings.MeasurementWrapper, int, string> value2 = (Action<MeasurementSettings.MeasurementWrapper, int, string>)Delegate.Remove(action2, value);
-					action = Interlocked.CompareExchange<Action<MeasurementSettings.MeasurementWrapper, int, string>>(ref this.measurementCreatedHandler, value2, action2);
+					expected = current;
+					Action<MeasurementSettings.MeasurementWrapper, int, string> remaining = (Action<MeasurementSettings.MeasurementWrapper, int, string>)Delegate.Remove(expected, value);
+					current = Interlocked.CompareExchange<Action<MeasurementSettings.MeasurementWrapper, int, string>>(ref this.measurementCreatedHandler, remaining, expected);
 				}
-				while (action != action2);
+				while (current != expected);
 			}
 		}
 

@@ -317,14 +317,14 @@ namespace AlvoZo.UI.Tools.Objects
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void OnObjectUpdated(Int32 iParam, String strCategory)
+        private void OnObjectUpdated(Int32 iIndex, String strCategory)
         {
             ObjectSettings s = (ObjectSettings)_settings; if (!strCategory.StartsWith(s.ObjectCategoryProperties.Name)) return;
             if (InvokeRequired)
             {
                 BeginInvoke(new MethodInvoker(() =>
                 {
-                    OnObjectUpdated(iParam, strCategory);
+                    OnObjectUpdated(iIndex, strCategory);
                 }));
                 return;
             }
@@ -337,9 +337,9 @@ namespace AlvoZo.UI.Tools.Objects
                     ObjectWrapper ow = (ObjectWrapper)_gvObjects.GetRow(_gvObjects.FocusedRowHandle);
                     if (ow != null)
                     {
-                        ow.PositionX = AlvoZoNET.GetObjectPositionX(iParam, strCategory);
-                        ow.PositionY = AlvoZoNET.GetObjectPositionY(iParam, strCategory);
-                        ow.PositionZ = AlvoZoNET.GetObjectPositionZ(iParam, strCategory);
+                        ow.PositionX = AlvoZoNET.GetObjectPositionX(iIndex, strCategory);
+                        ow.PositionY = AlvoZoNET.GetObjectPositionY(iIndex, strCategory);
+                        ow.PositionZ = AlvoZoNET.GetObjectPositionZ(iIndex, strCategory);
                         Dirty = true;
                     }
                 }
@@ -353,13 +353,13 @@ namespace AlvoZo.UI.Tools.Objects
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void OnObjectEditStopped(Int32 iParam, String strCategory)
+        private void OnObjectEditStopped(Int32 iIndex, String strCategory)
         {
             if (InvokeRequired)
             {
                 BeginInvoke(new MethodInvoker(() =>
                 {
-                    OnObjectEditStopped(iParam, strCategory);
+                    OnObjectEditStopped(iIndex, strCategory);
                 }));
                 return;
             }
@@ -389,13 +389,13 @@ namespace AlvoZo.UI.Tools.Objects
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void OnObjectEditStarted(Int32 iParam, String strCategory)
+        private void OnObjectEditStarted(Int32 iIndex, String strCategory)
         {
             if (InvokeRequired)
             {
                 BeginInvoke(new MethodInvoker(() =>
                 {
-                    OnObjectEditStarted(iParam, strCategory);
+                    OnObjectEditStarted(iIndex, strCategory);
                 }));
                 return;
             }

@@ -525,28 +525,28 @@ namespace AlvoZo.UI.Tools.Panorama
         /// values.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void OnPanoramaModePreparing(int iParam, int bExternal)
+        private void OnPanoramaModePreparing(int iId, int bExternal)
         {
             try
             {
                 PanoramaSettings pano = (PanoramaSettings)_settings;
-                if (pano.Panoramas.ContainsKey(iParam))
+                if (pano.Panoramas.ContainsKey(iId))
                 {
-                    AlvoZoNET.SetFactor((int)AlvoZo.NET.Settings.Factors.IMAGE_GAMMA, pano.Panoramas[iParam].Gamma);
-                    AlvoZoNET.SetFactor((int)AlvoZo.NET.Settings.Factors.IMAGE_BRIGHTNESS, pano.Panoramas[iParam].Brightness);
-                    AlvoZoNET.SetFactor((int)AlvoZo.NET.Settings.Factors.IMAGE_CONTRAST, pano.Panoramas[iParam].Contrast);
+                    AlvoZoNET.SetFactor((int)AlvoZo.NET.Settings.Factors.IMAGE_GAMMA, pano.Panoramas[iId].Gamma);
+                    AlvoZoNET.SetFactor((int)AlvoZo.NET.Settings.Factors.IMAGE_BRIGHTNESS, pano.Panoramas[iId].Brightness);
+                    AlvoZoNET.SetFactor((int)AlvoZo.NET.Settings.Factors.IMAGE_CONTRAST, pano.Panoramas[iId].Contrast);
 
-                    bool bSharpness = pano.Panoramas[iParam].Sharpness > 0;
+                    bool bSharpness = pano.Panoramas[iId].Sharpness > 0;
                     // The mode switch follows the same rule as on model load: sharpness above 0
                     // turns sharpening on.
                     AlvoZoNET.SetMode((int)AlvoZo.NET.Settings.Modes.PANORAMA_SHARPEN, bSharpness ? 1 : 0);
-                    AlvoZoNET.SetFactor((int)AlvoZo.NET.Settings.Factors.IMAGE_SHARPNESS, pano.Panoramas[iParam].Sharpness);
+                    AlvoZoNET.SetFactor((int)AlvoZo.NET.Settings.Factors.IMAGE_SHARPNESS, pano.Panoramas[iId].Sharpness);
 
                     // Orientation offsets are set on the route that holds the image, so they
                     // affect every image on that route. The three translation offsets are always
                     // 0.
-                    int iRouteId = AlvoZoNET.GetPanoramaImageRoute(iParam);
-                    AlvoZoNET.SetPanoramaRouteOffsets(iRouteId, pano.Panoramas[iParam].Yaw, pano.Panoramas[iParam].Pitch, pano.Panoramas[iParam].Roll, 0f, 0f, 0f);
+                    int iRouteId = AlvoZoNET.GetPanoramaImageRoute(iId);
+                    AlvoZoNET.SetPanoramaRouteOffsets(iRouteId, pano.Panoramas[iId].Yaw, pano.Panoramas[iId].Pitch, pano.Panoramas[iId].Roll, 0f, 0f, 0f);
 
 
                     if (this.InvokeRequired)
@@ -586,11 +586,11 @@ namespace AlvoZo.UI.Tools.Panorama
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void OnPanoramaModeEntered(int iParam, int bExternal)
+        private void OnPanoramaModeEntered(int iId, int bExternal)
         {
             if (this.InvokeRequired)
             {
-                this.BeginInvoke(new MethodInvoker(() => OnPanoramaModeEntered(iParam, bExternal)));
+                this.BeginInvoke(new MethodInvoker(() => OnPanoramaModeEntered(iId, bExternal)));
                 return;
             }
 

@@ -250,7 +250,7 @@ namespace AlvoZo.UI.Tools.PanoramaExtractor
       }
     }
 
-    private void OnPanoramaModeEntered(int iParam, int iTwo)
+    private void OnPanoramaModeEntered(int iId, int bExternal)
     {
       if (!IsHandleCreated)
       {
@@ -261,7 +261,7 @@ namespace AlvoZo.UI.Tools.PanoramaExtractor
       {
         BeginInvoke((MethodInvoker) delegate
         {
-          OnPanoramaModeEntered(iParam, iTwo);
+          OnPanoramaModeEntered(iId, bExternal);
         });
         return;
       }

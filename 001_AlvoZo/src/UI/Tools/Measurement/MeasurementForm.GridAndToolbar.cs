@@ -132,7 +132,7 @@ namespace AlvoZo.UI.Tools.Measurement
         {
             // Group rows have negative handles, so Remove is only enabled for data rows.
             this._barBtnRemove.Enabled = e.FocusedRowHandle >= 0;
-            AlvoZo.XML.Tools.MeasurementSettings.MeasurementWrapper wrapper = (AlvoZo.XML.Tools.MeasurementSettings.MeasurementWrapper) null;
+            AlvoZo.XML.Tools.MeasurementSettings.MeasurementWrapper wrapper = null;
             if (e.FocusedRowHandle >= 0)
             {
                 wrapper = (AlvoZo.XML.Tools.MeasurementSettings.MeasurementWrapper) this._gvMeasurements.GetRow(e.FocusedRowHandle);

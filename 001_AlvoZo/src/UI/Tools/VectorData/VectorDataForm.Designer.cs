@@ -4,7 +4,7 @@ using Shared.UI.Controls.Grid;
 
 namespace AlvoZo.UI.Tools.VectorData {
     partial class VectorDataForm {
-        // components and Dispose stand in VectorDataForm.cs and VectorDataForm.11.cs.
+        // components and Dispose stand in VectorDataForm.cs and VectorDataForm.FeatureFormButtons.cs.
 
         #region Vom Komponenten-Designer generierter Code
 

@@ -92,15 +92,15 @@ namespace AlvoZo.UI.Tools.ModelExplorer
 		private void UpdateImageNames()
 		{
 			StringBuilder stringBuilder = new StringBuilder(1024);
-			int num = Convert.ToInt32(_spinStart.Value);
-			if (num >= 0)
+			int iImageIndex = Convert.ToInt32(_spinStart.Value);
+			if (iImageIndex >= 0)
 			{
-				AlvoZoNET.GetPanoramaImageFilename(num, stringBuilder);
+				AlvoZoNET.GetPanoramaImageFilename(iImageIndex, stringBuilder);
 				_textStartName.Text = stringBuilder.ToString();
 			}
 			stringBuilder.Clear();
-			num = Convert.ToInt32(_spinEnd.Value);
-			if (num >= 0)
+			iImageIndex = Convert.ToInt32(_spinEnd.Value);
+			if (iImageIndex >= 0)
 			{
 				AlvoZoNET.GetPanoramaImageFilename(Convert.ToInt32(_spinEnd.Value), stringBuilder);
 				_textEndName.Text = stringBuilder.ToString();
@@ -126,67 +126,67 @@ namespace AlvoZo.UI.Tools.ModelExplorer
 			DialogResult = DialogResult.OK;
 			try
 			{
-				int num = Convert.ToInt32(_spinStart.Value);
-				int num2 = Convert.ToInt32(_spinEnd.Value);
+				int iStart = Convert.ToInt32(_spinStart.Value);
+				int iEnd = Convert.ToInt32(_spinEnd.Value);
 				// An edited range is taken out first, so it neither blocks nor merges with its own
 				// new bounds.
 				if (_con != null && _wrapper.Concealments.Contains(_con))
 				{
 					_wrapper.Concealments.Remove(_con);
 				}
-				Concealment concealment = null;
-				Concealment concealment2 = null;
+				Concealment firstOverlap = null;
+				Concealment lastOverlap = null;
 				for (int i = 0; i < _wrapper.Concealments.Count; i++)
 				{
-					Concealment concealment3 = _wrapper.Concealments[i];
+					Concealment existing = _wrapper.Concealments[i];
 					// If the picked range lies fully inside an existing one, nothing is inserted
 					// or merged.
-					if (num >= concealment3.StartIndex && num2 <= concealment3.EndIndex)
+					if (iStart >= existing.StartIndex && iEnd <= existing.EndIndex)
 					{
 						return;
 					}
 					// Keeps the first range that overlaps the picked range; the second match keeps
 					// the last range that overlaps it.
-					if (num2 >= concealment3.StartIndex && num <= concealment3.EndIndex && concealment == null)
+					if (iEnd >= existing.StartIndex && iStart <= existing.EndIndex && firstOverlap == null)
 					{
-						concealment = concealment3;
+						firstOverlap = existing;
 					}
-					if (num2 >= concealment3.StartIndex && num <= concealment3.EndIndex)
+					if (iEnd >= existing.StartIndex && iStart <= existing.EndIndex)
 					{
-						concealment2 = concealment3;
+						lastOverlap = existing;
 					}
 				}
 				// Merging happens when any range overlaps the picked one; all overlapping ranges
 				// from the first to the last are joined. This relies on the list
 				// being sorted by StartIndex.
-				if (concealment != null)
+				if (firstOverlap != null)
 				{
-					num = Math.Min(num, concealment.StartIndex);
-					if (concealment2 == null)
+					iStart = Math.Min(iStart, firstOverlap.StartIndex);
+					if (lastOverlap == null)
 					{
-						concealment2 = _wrapper.Concealments[_wrapper.Concealments.Count - 1];
+						lastOverlap = _wrapper.Concealments[_wrapper.Concealments.Count - 1];
 					}
-					num2 = Math.Max(num2, concealment2.EndIndex);
-					int num3 = _wrapper.Concealments.IndexOf(concealment);
-					int num4 = _wrapper.Concealments.IndexOf(concealment2);
+					iEnd = Math.Max(iEnd, lastOverlap.EndIndex);
+					int iFirst = _wrapper.Concealments.IndexOf(firstOverlap);
+					int iLast = _wrapper.Concealments.IndexOf(lastOverlap);
 					// Removes from the back so the lower indices stay valid while removing.
-					for (int num5 = num4; num5 >= num3; num5--)
+					for (int iRemove = iLast; iRemove >= iFirst; iRemove--)
 					{
-						_wrapper.Concealments.RemoveAt(num5);
+						_wrapper.Concealments.RemoveAt(iRemove);
 					}
 				}
 				// Timestamps are widened by 0.002 on each side, and the start is clamped at 0.
 				// Example: a start timestamp of 0.001 gives 0, not -0.001.
-				Concealment concealment4 = new Concealment(num, Math.Max(0f, AlvoZoNET.GetPanoramaImageTimestamp(num) - 0.002f), num2, AlvoZoNET.GetPanoramaImageTimestamp(num2) + 0.002f);
-				int num6 = 0;
+				Concealment newConcealment = new Concealment(iStart, Math.Max(0f, AlvoZoNET.GetPanoramaImageTimestamp(iStart) - 0.002f), iEnd, AlvoZoNET.GetPanoramaImageTimestamp(iEnd) + 0.002f);
+				int iInsert = 0;
 				// Inserts after every entry whose StartIndex is less than or equal to the new
 				// start, which keeps the order. Example: starts 5 and 20 with new start 12 give
 				// index 1.
-				while (num6 < _wrapper.Concealments.Count && num >= _wrapper.Concealments[num6].StartIndex)
+				while (iInsert < _wrapper.Concealments.Count && iStart >= _wrapper.Concealments[iInsert].StartIndex)
 				{
-					num6++;
+					iInsert++;
 				}
-				_wrapper.Concealments.Insert(num6, concealment4);
+				_wrapper.Concealments.Insert(iInsert, newConcealment);
 				Close();
 			}
 			catch (Exception ex)
@@ -205,21 +205,21 @@ namespace AlvoZo.UI.Tools.ModelExplorer
 			}
 			try
 			{
-				int num = Convert.ToInt32(e.NewValue);
+				int iNewValue = Convert.ToInt32(e.NewValue);
 				// Rejects a start above the end, or an end below the start, so that start is never
 				// greater than end.
 				if (sender == _spinStart)
 				{
-					int num2 = Convert.ToInt32(_spinEnd.Value);
-					if (num > num2)
+					int iEnd = Convert.ToInt32(_spinEnd.Value);
+					if (iNewValue > iEnd)
 					{
 						e.Cancel = true;
 					}
 				}
 				else
 				{
-					int num3 = Convert.ToInt32(_spinStart.Value);
-					if (num < num3)
+					int iStart = Convert.ToInt32(_spinStart.Value);
+					if (iNewValue < iStart)
 					{
 						e.Cancel = true;
 					}
@@ -254,7 +254,7 @@ namespace AlvoZo.UI.Tools.ModelExplorer
 				int panoramaRouteStartImageIndex = AlvoZoNET.GetPanoramaRouteStartImageIndex(_wrapper.PanoramaVariant);
 				int panoramaRouteEndImageIndex = AlvoZoNET.GetPanoramaRouteEndImageIndex(_wrapper.PanoramaVariant);
 				TextEdit textEdit = _textPartImages;
-				string[] obj = new string[6]
+				string[] astrText = new string[6]
 				{
 					null,
 					null,
@@ -263,16 +263,15 @@ namespace AlvoZo.UI.Tools.ModelExplorer
 					null,
 					null
 				};
-				int num = panoramaRouteEndImageIndex;
 				// Both ends are counted. Example: images 10 to 19 give 20.
-				int num2 = num - panoramaRouteStartImageIndex + 1;
-				obj[0] = num2.ToString();
-				obj[1] = Resources.strPanoramaModelConcealmentConfigurationFormPictures;
-				obj[2] = panoramaRouteStartImageIndex.ToString();
-				obj[3] = Resources.strPanoramaModelConcealmentConfigurationFormTo;
-				obj[4] = panoramaRouteEndImageIndex.ToString();
-				obj[5] = Resources.strPanoramaModelConcealmentConfigurationFormClosed;
-				textEdit.Text = string.Concat(obj);
+				int iImageCount = panoramaRouteEndImageIndex - panoramaRouteStartImageIndex + 1;
+				astrText[0] = iImageCount.ToString();
+				astrText[1] = Resources.strPanoramaModelConcealmentConfigurationFormPictures;
+				astrText[2] = panoramaRouteStartImageIndex.ToString();
+				astrText[3] = Resources.strPanoramaModelConcealmentConfigurationFormTo;
+				astrText[4] = panoramaRouteEndImageIndex.ToString();
+				astrText[5] = Resources.strPanoramaModelConcealmentConfigurationFormClosed;
+				textEdit.Text = string.Concat(astrText);
 				if (_con != null)
 				{
 					// These are set before the limits below, while _bUpdating blocks the start and

@@ -215,8 +215,8 @@ namespace AlvoZo.UI.Tools.VectorData
                             {
                                 // The bound object is reloaded from the database before the row is
                                 // redrawn, so the grid shows the new visibility value.
-                                var obj = (SqliteDataBindingHelper.BasePersistentClass) _gvData.GetRow(rh);
-                                obj.Reload();
+                                var rowObject = (SqliteDataBindingHelper.BasePersistentClass) _gvData.GetRow(rh);
+                                rowObject.Reload();
                                 _gvData.RefreshRow(rh);
                             }
                         }
@@ -630,8 +630,8 @@ namespace AlvoZo.UI.Tools.VectorData
                         // reloaded only when a row is focused.
                         if (_gvData.FocusedRowHandle >= 0)
                         {
-                            var obj = (SqliteDataBindingHelper.BasePersistentClass) _gvData.GetRow(_gvData.FocusedRowHandle);
-                            obj.Reload();
+                            var rowObject = (SqliteDataBindingHelper.BasePersistentClass) _gvData.GetRow(_gvData.FocusedRowHandle);
+                            rowObject.Reload();
                             _gvData.RefreshRow(_gvData.FocusedRowHandle);
                         }
                     }

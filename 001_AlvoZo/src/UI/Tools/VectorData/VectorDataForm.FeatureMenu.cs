@@ -606,15 +606,15 @@ namespace AlvoZo.UI.Tools.VectorData
 				DialogResult? result = TemplateMessageBox.ShowDialog(this, Resources.strDeleteObjectTitle, Resources.strDeleteObjectQuestion, SystemIcons.Question, MessageBoxButtons.YesNo);
 				if (result != null && result == DialogResult.Yes)
 				{
-					BasePersistentClass obj = _gvData.GetRow(_gvData.FocusedRowHandle) as BasePersistentClass;
-					if (obj != null)
+					BasePersistentClass rowObject = _gvData.GetRow(_gvData.FocusedRowHandle) as BasePersistentClass;
+					if (rowObject != null)
 					{
 						VectorDataSettings.LayerWrapper layer = _barComboFeaturesLayer.EditValue as VectorDataSettings.LayerWrapper;
 
 						// A layer without its own id attribute falls back to the default id
 						// attribute name.
 						string raw_attribute = !string.IsNullOrEmpty(layer.IdAttribute) ? layer.IdAttribute : VectorLayerSettings.DEFAULT_ID_ATTRIBUTE_NAME;
-						string id = obj.GetMemberValue(raw_attribute).ToString();
+						string id = rowObject.GetMemberValue(raw_attribute).ToString();
 						// An empty id cannot be matched to a stored feature, so nothing is
 						// deleted.
 						if (!string.IsNullOrEmpty(id))

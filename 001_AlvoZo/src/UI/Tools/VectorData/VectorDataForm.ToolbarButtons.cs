@@ -172,16 +172,16 @@ namespace AlvoZo.UI.Tools.VectorData
 				VectorDataSettings.LayerWrapper layerWrapper = (VectorDataSettings.LayerWrapper)this._barComboFeaturesLayer.EditValue;
 				// Batch lookup needs at least one field of type Address; the first match is
 				// enough.
-				bool flag = false;
+				bool bHasAddressField = false;
 				foreach (VectorDataSettings.FieldWrapper fieldWrapper in layerWrapper.FieldList)
 				{
 					if (fieldWrapper.Type == VectorDataSettings.FieldWrapper.FieldType.Address)
 					{
-						flag = true;
+						bHasAddressField = true;
 						break;
 					}
 				}
-				if (!flag)
+				if (!bHasAddressField)
 				{
 					TemplateMessageBox.ShowDialog(this, Resources.strWarning, Resources.strVectorLayerNoAddressField, SystemIcons.Warning, MessageBoxButtons.OK, null, null, true, null);
 				}
@@ -409,14 +409,14 @@ namespace AlvoZo.UI.Tools.VectorData
 				{
 					VectorDataSettings vectorDataSettings = (VectorDataSettings)this._settings;
 					VectorDataSettings.LayerWrapper layerWrapper = (VectorDataSettings.LayerWrapper)this._gvLayers.GetRow(this._gvLayers.FocusedRowHandle);
-					int num = vectorDataSettings.Layers.IndexOf(layerWrapper);
+					int iLayerIndex = vectorDataSettings.Layers.IndexOf(layerWrapper);
 					// Index 0 is the top of the list, so the first layer cannot move up.
-					if (num != 0)
+					if (iLayerIndex != 0)
 					{
 						// Remove, then insert one place earlier: [A,B,C] moving C (2) gives [A,B]
 						// and then [A,C,B].
 						vectorDataSettings.Layers.Remove(layerWrapper);
-						vectorDataSettings.Layers.Insert(num - 1, layerWrapper);
+						vectorDataSettings.Layers.Insert(iLayerIndex - 1, layerWrapper);
 						this.UpdateLayerGrid();
 						// The feature-layer combo lists layers in the same order and is rebuilt to
 						// match.
@@ -440,14 +440,14 @@ namespace AlvoZo.UI.Tools.VectorData
 				{
 					VectorDataSettings vectorDataSettings = (VectorDataSettings)this._settings;
 					VectorDataSettings.LayerWrapper layerWrapper = (VectorDataSettings.LayerWrapper)this._gvLayers.GetRow(this._gvLayers.FocusedRowHandle);
-					int num = vectorDataSettings.Layers.IndexOf(layerWrapper);
+					int iLayerIndex = vectorDataSettings.Layers.IndexOf(layerWrapper);
 					// The last layer cannot move down.
-					if (num != vectorDataSettings.Layers.Count - 1)
+					if (iLayerIndex != vectorDataSettings.Layers.Count - 1)
 					{
 						// Remove, then insert one place later: [A,B,C] moving A (0) gives [B,C]
 						// and then [B,A,C].
 						vectorDataSettings.Layers.Remove(layerWrapper);
-						vectorDataSettings.Layers.Insert(num + 1, layerWrapper);
+						vectorDataSettings.Layers.Insert(iLayerIndex + 1, layerWrapper);
 						this.UpdateLayerGrid();
 						this.UpdateLayerCombo();
 					}

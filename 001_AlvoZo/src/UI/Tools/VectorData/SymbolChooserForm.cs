@@ -100,13 +100,13 @@ namespace AlvoZo.UI.Tools.VectorData
 		private void OnFormLoad(object sender, EventArgs e)
 		{
 			global::System.Collections.Generic.IList<global::System.Drawing.Image> symbols = global::AlvoZo.Resources.ResourceManager.GetSymbols();
-			foreach (System.Drawing.Image image in (global::System.Collections.Generic.IEnumerable<global::System.Drawing.Image>)symbols)
+			foreach (System.Drawing.Image image in symbols)
 				this._ilSymbols.Images.Add(image);
-			int num = 0;
-			foreach (System.Drawing.Image image in (global::System.Collections.Generic.IEnumerable<global::System.Drawing.Image>)symbols)
+			int iSymbolIndex = 0;
+			foreach (System.Drawing.Image image in symbols)
 			{
-				this._lvSymbol.Items.Add(num.ToString(), string.Empty, num);
-				++num;
+				this._lvSymbol.Items.Add(iSymbolIndex.ToString(), string.Empty, iSymbolIndex);
+				++iSymbolIndex;
 			}
 			// The handler is also called directly because CheckedChanged may not fire if the radio
 			// is already checked, which would leave both groups in their designer state.

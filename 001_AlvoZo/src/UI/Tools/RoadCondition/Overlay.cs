@@ -56,13 +56,13 @@ namespace AlvoZo.UI.Tools.RoadCondition
         {
             if (this._visible != value)
             {
-                string text = value ? "true" : "false";
+                string strVisible = value ? "true" : "false";
                 RoadConditionSettings.LayerWrapper layer = this._streetPart.Layer;
                 if (updatedIds != null)
                 {
                     // A later call for the same PK_UID overwrites the earlier entry, so the batch
                     // holds the last value.
-                    updatedIds[this._streetPart.PK_UID] = text;
+                    updatedIds[this._streetPart.PK_UID] = strVisible;
                 }
                 else
                 {
@@ -71,8 +71,8 @@ namespace AlvoZo.UI.Tools.RoadCondition
                     {
                         // Layers with string keys need the PK_UID quoted. For example, key 42
                         // becomes '42' on such layers and stays 42 otherwise.
-                        string str2 = layer.UseStringQuery ? "'" : "";
-                        command.CommandText = "UPDATE " + layer.Name + " SET vis_overlay = " + text + " WHERE PK_UID = " + str2 + this._streetPart.PK_UID.ToString() + str2 + ";";
+                        string strKeyQuote = layer.UseStringQuery ? "'" : "";
+                        command.CommandText = "UPDATE " + layer.Name + " SET vis_overlay = " + strVisible + " WHERE PK_UID = " + strKeyQuote + this._streetPart.PK_UID.ToString() + strKeyQuote + ";";
                         command.ExecuteNonQuery();
                     }
                     // The feature refresh runs only after the UPDATE, so the view reloads the
@@ -92,20 +92,20 @@ namespace AlvoZo.UI.Tools.RoadCondition
             if (((c.R != this._color.R) || (c.G != this._color.G)) || ((c.B != this._color.B) || (c.A != this._color.A)))
             {
                 // Stored as #AARRGGBB. For example, A=255, R=0, G=128, B=16 gives "#FF008010".
-                string text = string.Format("#{0}{1}{2}{3}", new object[] { c.A.ToString("X2"), c.R.ToString("X2"), c.G.ToString("X2"), c.B.ToString("X2") });
+                string strColor = string.Format("#{0}{1}{2}{3}", new object[] { c.A.ToString("X2"), c.R.ToString("X2"), c.G.ToString("X2"), c.B.ToString("X2") });
                 RoadConditionSettings.LayerWrapper layer = this._streetPart.Layer;
                 if (updatedColors != null)
                 {
-                    updatedColors[this._streetPart.PK_UID] = text;
+                    updatedColors[this._streetPart.PK_UID] = strColor;
                 }
                 else
                 {
                     DbConnection oConnection = this._roadConditionDataManager._factory.GetConnection(layer, null);
                     using (DbCommand command = oConnection.CreateCommand())
                     {
-                        string str2 = layer.UseStringQuery ? "'" : "";
+                        string strKeyQuote = layer.UseStringQuery ? "'" : "";
                         // The colour text is always quoted; only the key follows the layer's flag.
-                        command.CommandText = "UPDATE " + layer.Name + " SET color = '" + text + "' WHERE PK_UID = " + str2 + this._streetPart.PK_UID.ToString() + str2 + ";";
+                        command.CommandText = "UPDATE " + layer.Name + " SET color = '" + strColor + "' WHERE PK_UID = " + strKeyQuote + this._streetPart.PK_UID.ToString() + strKeyQuote + ";";
                         command.ExecuteNonQuery();
                     }
                     AlvoZoNET.UpdateFeatures(layer.LayerId, "PK_UID", new string[] { this._streetPart.PK_UID.ToString() });
@@ -131,16 +131,16 @@ namespace AlvoZo.UI.Tools.RoadCondition
             if ((this._geom != null) && !this._geom.IsEmpty)
             {
                 Envelope envelopeInternal = this._geom.EnvelopeInternal;
-                double v = double.MaxValue;
-                double num2 = double.MinValue;
+                double dMinZ = double.MaxValue;
+                double dMaxZ = double.MinValue;
                 foreach (Coordinate coordinate in this._geom.Coordinates)
                 {
                     // Z values that are NaN or exactly 0 are treated as missing. If every Z is
                     // missing, the box keeps MaxValue as its minimum and MinValue as its maximum.
                     if (!double.IsNaN(coordinate.Z) && (coordinate.Z != 0.0))
                     {
-                        v = Math.Min(v, coordinate.Z);
-                        num2 = Math.Max(num2, coordinate.Z);
+                        dMinZ = Math.Min(dMinZ, coordinate.Z);
+                        dMaxZ = Math.Max(dMaxZ, coordinate.Z);
                     }
                 }
                 // For terrain-relative layers, the box height collapses to the terrain level at
@@ -148,9 +148,9 @@ namespace AlvoZo.UI.Tools.RoadCondition
                 if (this.Tag.Part.Layer.HeightOffsetRelativeToTerrain)
                 {
                     Coordinate coordinate2 = this._geom.Centroid.Coordinate;
-                    v = num2 = AlvoZoNET.GetTerrainLevelAtPosition(coordinate2.X, coordinate2.Y, coordinate2.Z);
+                    dMinZ = dMaxZ = AlvoZoNET.GetTerrainLevelAtPosition(coordinate2.X, coordinate2.Y, coordinate2.Z);
                 }
-                this._boundingBox = new BoundingBox3D(new GeoVector3(envelopeInternal.MinX, envelopeInternal.MinY, v), new GeoVector3(envelopeInternal.MaxX, envelopeInternal.MaxY, num2));
+                this._boundingBox = new BoundingBox3D(new GeoVector3(envelopeInternal.MinX, envelopeInternal.MinY, dMinZ), new GeoVector3(envelopeInternal.MaxX, envelopeInternal.MaxY, dMaxZ));
             }
         }
 

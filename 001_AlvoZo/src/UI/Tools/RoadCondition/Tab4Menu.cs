@@ -128,9 +128,9 @@ namespace AlvoZo.UI.Tools.RoadCondition
 				// A null cell value throws on the unbox, so each row's checkbox must already hold
 				// a bool; the inverted value is written back before SetRowValue so the grid and
 				// StreetPart.Show agree.
-				bool flag = !(bool)dataGridViewCheckBoxCell.Value;
-				dataGridViewCheckBoxCell.Value = flag;
-				this.SetRowValue(dataGridViewRow, flag, updateVisibles);
+				bool bShow = !(bool)dataGridViewCheckBoxCell.Value;
+				dataGridViewCheckBoxCell.Value = bShow;
+				this.SetRowValue(dataGridViewRow, bShow, updateVisibles);
 			}
 			RoadConditionLayerTools.FinishUpdateOverlayVisible(updateVisibles, this._control._dataManager._factory, this._control._dataManager.TheLayer);
 			this._control.Runtime.Render();

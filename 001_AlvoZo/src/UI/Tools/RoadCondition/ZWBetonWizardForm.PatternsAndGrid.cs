@@ -193,12 +193,12 @@ namespace AlvoZo.UI.Tools.RoadCondition
           
                 if (e.Button == MouseButtons.Left)
                 {
-                    BasePersistentClass obj = (BasePersistentClass)_gvData.GetRow(e.RowHandle);
+                    BasePersistentClass rowObject = (BasePersistentClass)_gvData.GetRow(e.RowHandle);
                     RoadConditionSettings.LayerWrapper layer = _dataManager.TheLayer;
                     // When the layer has no configured id attribute, "FID" is used. This fallback
                     // matches the one in the row update handler.
                     string idAttribute = !string.IsNullOrEmpty(layer.IdAttribute) ? layer.IdAttribute : "FID";
-                    string fid = obj.GetMemberValue(idAttribute).ToString();
+                    string fid = rowObject.GetMemberValue(idAttribute).ToString();
 
                     // Handle clicked checkedit immedately without having to wait twice for the valuechanged event.
                     if (e.Column != _gvData.Columns[0] && e.Column.ColumnEdit is RepositoryItemCheckEdit)
@@ -212,7 +212,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                             if (fw.Type != VectorDataSettings.FieldWrapper.FieldType.BooleanCheck || !fw.LocksForm) continue;
                             if (e.Column.FieldName.Equals(fw.Name)) continue;
 
-                            int value = Convert.ToInt32(obj.GetMemberValue(fw.Name));
+                            int value = Convert.ToInt32(rowObject.GetMemberValue(fw.Name));
 
                             if (value == 1)
                             {
@@ -228,13 +228,13 @@ namespace AlvoZo.UI.Tools.RoadCondition
                 }
                 else if (e.Button == MouseButtons.Right)
                 {
-                    BasePersistentClass obj = _gvData.GetRow(e.RowHandle) as BasePersistentClass;
+                    BasePersistentClass rowObject = _gvData.GetRow(e.RowHandle) as BasePersistentClass;
 
-                    if (obj != null)
+                    if (rowObject != null)
                     {
                         RoadConditionSettings.LayerWrapper layer = _dataManager.TheLayer;
                         string idAttribute = !string.IsNullOrEmpty(layer.IdAttribute) ? layer.IdAttribute : "FID";
-                        string fid = obj.GetMemberValue(idAttribute).ToString();
+                        string fid = rowObject.GetMemberValue(idAttribute).ToString();
                     }
                  
                 }
@@ -400,7 +400,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
             try {
                 RoadConditionSettings.LayerWrapper layer = _dataManager.TheLayer;
 
-                BasePersistentClass obj = (BasePersistentClass)e.Row;
+                BasePersistentClass rowObject = (BasePersistentClass)e.Row;
                 // Listeners of the part binding are told that PartLength may have changed after
                 // the row edit.
                 _partbinding.FirePropertyChanged("PartLength");
@@ -416,7 +416,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                         // duplicates are never added.
                         if (f.AdaptiveOptionList)
                         {
-                            object sValue = obj.GetMemberValue(f.Name);
+                            object sValue = rowObject.GetMemberValue(f.Name);
                             if (sValue != null)
                             {
                                 string sText = sValue.ToString();
@@ -432,7 +432,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                     }
                 }
 
-                string fid = obj.GetMemberValue(idAttribute).ToString();
+                string fid = rowObject.GetMemberValue(idAttribute).ToString();
 
                 int id = layer.LayerId;
                 // Only the edited feature is reloaded, and a render is requested so the map shows
@@ -468,8 +468,8 @@ namespace AlvoZo.UI.Tools.RoadCondition
                 {
                     case "isWall":
                         {
-                            BasePersistentClass obj = (BasePersistentClass)e.Row;
-                            int value = Convert.ToInt32(obj.GetMemberValue("isWall"));
+                            BasePersistentClass rowObject = (BasePersistentClass)e.Row;
+                            int value = Convert.ToInt32(rowObject.GetMemberValue("isWall"));
                             // The stored integer is shown as a check box: any nonzero value means
                             // true, so 2 shows as checked.
                             e.Value = (value != 0);
@@ -484,8 +484,8 @@ namespace AlvoZo.UI.Tools.RoadCondition
                     case "isWall":
                         {
                             int value = Convert.ToInt32(e.Value);
-                            BasePersistentClass obj = (BasePersistentClass)e.Row;
-                            obj.SetMemberValue("isWall", value);
+                            BasePersistentClass rowObject = (BasePersistentClass)e.Row;
+                            rowObject.SetMemberValue("isWall", value);
                             break;
                         }
                 }

@@ -1350,10 +1350,10 @@ namespace AlvoZo.UI.Tools.RoadCondition
 				{
 					if (e.Button == MouseButtons.Left)
 					{
-						BasePersistentClass obj = (BasePersistentClass)_gvData.GetRow(e.RowHandle);
+						BasePersistentClass rowObject = (BasePersistentClass)_gvData.GetRow(e.RowHandle);
 						RoadConditionSettings.LayerWrapper w = _dataManager.TheLayer;
 						string idAttribute = !String.IsNullOrEmpty(w.IdAttribute) ? w.IdAttribute : "part_id";
-						string id = obj.GetMemberValue(idAttribute).ToString();
+						string id = rowObject.GetMemberValue(idAttribute).ToString();
 
 						// Clicks on form-locking check box cells other than the first column are
 						// swallowed, so they cannot be toggled in the row.
@@ -1367,7 +1367,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 									fw.LocksForm &&
 									!e.Column.FieldName.Equals(fw.Name))
 								{
-									int bVal = Convert.ToInt32(obj.GetMemberValue(fw.Name));
+									int bVal = Convert.ToInt32(rowObject.GetMemberValue(fw.Name));
 									if (bVal == 1)
 									{
 										bEnabled = true;
@@ -1380,13 +1380,13 @@ namespace AlvoZo.UI.Tools.RoadCondition
 					}
 					else if (e.Button == MouseButtons.Right)
 					{
-						BasePersistentClass obj = _gvData.GetRow(e.RowHandle) as BasePersistentClass;
-						if (obj != null)
+						BasePersistentClass rowObject = _gvData.GetRow(e.RowHandle) as BasePersistentClass;
+						if (rowObject != null)
 						{
 							RoadConditionSettings.LayerWrapper w = _dataManager.TheLayer;
 							string idAttribute = !String.IsNullOrEmpty(w.IdAttribute) ? w.IdAttribute : "part_id";
 
-							string id = obj.GetMemberValue(idAttribute).ToString();
+							string id = rowObject.GetMemberValue(idAttribute).ToString();
 						}
 					}
 				}
@@ -1499,7 +1499,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 			try
 			{
 				RoadConditionSettings.LayerWrapper w = _dataManager.TheLayer;
-				BasePersistentClass obj = (BasePersistentClass)e.Row;
+				BasePersistentClass rowObject = (BasePersistentClass)e.Row;
 				// Raising DetailAttribut refreshes the whole detail grid, including images.
 				_partbinding.FirePropertyChanged("DetailAttribut");		// refreshes grid completely (for images)
 
@@ -1512,7 +1512,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 						// Adaptive lists learn each new non-empty value entered in the row.
 						if (fw.AdaptiveOptionList)
 						{
-							object value = obj.GetMemberValue(fw.Name);
+							object value = rowObject.GetMemberValue(fw.Name);
 							if (value != null)
 							{
 								string s = value.ToString();
@@ -1528,7 +1528,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 					}
 				}
 
-				string id = obj.GetMemberValue(idAttribute).ToString();
+				string id = rowObject.GetMemberValue(idAttribute).ToString();
 				int layerId = w.LayerId;
 				// Tells the 3D view that this feature changed and requests a redraw.
 				AlvoZoNET.UpdateFeatures(layerId, "DataGrid", new string[] { id });

@@ -110,12 +110,12 @@ namespace AlvoZo.UI.Tools.Address
 					response = (HttpWebResponse)request.GetResponse();
 					Stream responseStream = response.GetResponseStream();
 					GetInfoResults(responseStream, out infos);
-					Dictionary<string, string> dictionary = new Dictionary<string, string>();
+					Dictionary<string, string> dicInfos = new Dictionary<string, string>();
 					foreach (Pair<string> info in infos)
 					{
-						if (!string.IsNullOrEmpty(info.V1) && !string.IsNullOrEmpty(info.V2) && !dictionary.ContainsKey(info.V1.ToLower()))
+						if (!string.IsNullOrEmpty(info.V1) && !string.IsNullOrEmpty(info.V2) && !dicInfos.ContainsKey(info.V1.ToLower()))
 						{
-							dictionary.Add(info.V1.ToLower(), info.V2);
+							dicInfos.Add(info.V1.ToLower(), info.V2);
 						}
 					}
 					IDictionary<string, string> result = TranslateOsmNames(infos);
@@ -495,7 +495,7 @@ namespace AlvoZo.UI.Tools.Address
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static IDictionary<string, string> TranslateOsmNames(IList<Pair<string>> listResults)
 		{
-			Dictionary<string, string> dictionary = new Dictionary<string, string>();
+			Dictionary<string, string> dicTranslated = new Dictionary<string, string>();
 			foreach (Pair<string> listResult in listResults)
 			{
 				if (string.IsNullOrEmpty(listResult.V1) || string.IsNullOrEmpty(listResult.V2))
@@ -596,12 +596,12 @@ namespace AlvoZo.UI.Tools.Address
 				}
 				// Later pairs never overwrite an earlier value, so the input order determines
 				// which duplicate is kept.
-				if (!dictionary.ContainsKey(key))
+				if (!dicTranslated.ContainsKey(key))
 				{
-					dictionary.Add(key, listResult.V2);
+					dicTranslated.Add(key, listResult.V2);
 				}
 			}
-			return dictionary;
+			return dicTranslated;
 		}
 
 		/// <summary>

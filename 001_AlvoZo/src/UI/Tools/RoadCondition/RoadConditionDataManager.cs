@@ -704,10 +704,10 @@ namespace AlvoZo.UI.Tools.RoadCondition
 		/// For classification "NL" all measured values are cleared, unless at least one of them is
 		/// above zero, in which case the row is left as it is.
 		/// </summary>
-		void RepairRow(Dictionary<string, object> dictionary) {
+		void RepairRow(Dictionary<string, object> dicValues) {
 			// We wont to automatically set all condition values to NULL, if the condition-classification is not set.
 			// But, on the other hand, if the classification is set, then at least one value has to be set (not NULL).
-			dictionary.TryGetValue(RoadConditionLayerTools.StreetPartColumnNames[0], out var o);
+			dicValues.TryGetValue(RoadConditionLayerTools.StreetPartColumnNames[0], out var o);
 			if (o == null)
 				return;
 			string strCat = AsString(o, false);
@@ -727,13 +727,13 @@ namespace AlvoZo.UI.Tools.RoadCondition
 					RoadConditionLayerTools.StreetPartColumnNames[18],//ZBTE_%
 					};
 				foreach (string strCol in strCols) {
-					dictionary.TryGetValue(strCol, out o);
+					dicValues.TryGetValue(strCol, out o);
 					double dVal = AsDouble(o);
 					if (dVal > 0)
 						return;
 				}
 				foreach (string strCol in strCols) {
-					dictionary[strCol] = null;
+					dicValues[strCol] = null;
 				}
 			}
 		}

@@ -25,11 +25,11 @@ namespace AlvoZo.UI.Tools.VectorData
     /// (visible, time stamp, type, measure; see Constants), which the engine is told about.
     /// </summary>
     private const string cstrFeatureLayerTable = "geom";
-    private const string cstrLayerTitle = Constants.sGEODATABASE_VISIBLE_COLUMN;
-    private const string cstrLayerProperties = Constants.sGEODATABASE_TIMESTAMP_COLUMN;
-    private const string cstrPropertiesFileDefault = null;
-    private const string cstrLayerSource = Constants.sGEODATABASE_TYPE_COLUMN;
-    private const string cstrLayerOrder = Constants.sGEODATABASE_MEASURE_COLUMN;
+    private const string cstrVisibleColumn = Constants.sGEODATABASE_VISIBLE_COLUMN;
+    private const string cstrTimestampColumn = Constants.sGEODATABASE_TIMESTAMP_COLUMN;
+    private const string cstrTimestampDefault = null;
+    private const string cstrTypeColumn = Constants.sGEODATABASE_TYPE_COLUMN;
+    private const string cstrMeasureColumn = Constants.sGEODATABASE_MEASURE_COLUMN;
 
     #endregion
 
@@ -275,10 +275,10 @@ VALUES ({strValues}";
 
           // The layer metadata columns are added to the feature-layer table after the data has
           // been inserted.
-          SqliteHelper.AddColumn(conn, cstrFeatureLayerTable, cstrLayerTitle, "integer", 1);
-          SqliteHelper.AddColumn(conn, cstrFeatureLayerTable, cstrLayerProperties, "text", cstrPropertiesFileDefault);
-          SqliteHelper.AddColumn(conn, cstrFeatureLayerTable, cstrLayerSource, "integer", "[N/A]");
-          SqliteHelper.AddColumn(conn, cstrFeatureLayerTable, cstrLayerOrder, "double", "20");
+          SqliteHelper.AddColumn(conn, cstrFeatureLayerTable, cstrVisibleColumn, "integer", 1);
+          SqliteHelper.AddColumn(conn, cstrFeatureLayerTable, cstrTimestampColumn, "text", cstrTimestampDefault);
+          SqliteHelper.AddColumn(conn, cstrFeatureLayerTable, cstrTypeColumn, "integer", "[N/A]");
+          SqliteHelper.AddColumn(conn, cstrFeatureLayerTable, cstrMeasureColumn, "double", "20");
           SqliteHelper.CleanupDatabase(conn, cstrFeatureLayerTable, "geometry", nTargetSrid, true, true, true, true);
 
           _layerImported = new LayerWrapper(cstrFeatureLayerTable);
@@ -325,8 +325,8 @@ VALUES ({strValues}";
 
         int nOrder = AlvoZoNET.CreateFeatureLayer(_layerImported.Name, VectorDataForm.CategoryName, _layerImported.SourceAbs, _layerImported.IdAttribute,
                                                      _layerImported.LabelAttribute, _layerImported.HeightAttribute, _layerImported.ScaleAttribute,
-                                                     _layerImported.ColorAttribute, _layerImported.ActionAttribute, _layerImported.SymbolAttribute, cstrLayerTitle,
-                                                     Constants.sGEODATABASE_COLOR_COLUMN, cstrLayerProperties, cstrLayerSource, 0, string.Empty, 0);
+                                                     _layerImported.ColorAttribute, _layerImported.ActionAttribute, _layerImported.SymbolAttribute, cstrVisibleColumn,
+                                                     Constants.sGEODATABASE_COLOR_COLUMN, cstrTimestampColumn, cstrTypeColumn, 0, string.Empty, 0);
 
         // A negative order signals that the viewer did not create the layer; throwing here routes
         // the failure through the common catch handler.

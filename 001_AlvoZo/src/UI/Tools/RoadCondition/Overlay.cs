@@ -22,7 +22,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
         internal readonly RoadConditionDataManager _roadConditionDataManager;
         private IGeometry _geom;
         private bool _visible;
-        private OverlayTag ug;
+        private OverlayTag _tag;
         private Location _position;
         private BoundingBox3D _boundingBox;
         private System.Drawing.Color _color;
@@ -186,11 +186,11 @@ namespace AlvoZo.UI.Tools.RoadCondition
         {
             get
             {
-                return this.ug;
+                return this._tag;
             }
             set
             {
-                this.ug = value;
+                this._tag = value;
             }
         }
 

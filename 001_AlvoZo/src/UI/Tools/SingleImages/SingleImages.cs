@@ -22,12 +22,12 @@ namespace AlvoZo.UI.Tools.SingleImages
 
         #region get/set
 
-        private DockPanel sk;
+        private DockPanel _dockPanel;
 
         public DockPanel DockPanel
         {
-            get { return sk; }
-            set { sk = value; }
+            get { return _dockPanel; }
+            set { _dockPanel = value; }
         }
 
         #endregion

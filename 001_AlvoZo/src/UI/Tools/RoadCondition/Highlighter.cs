@@ -105,7 +105,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
         }
 
         /// <summary>The show parts.</summary>
-        private bool _bShoeParts;
+        private bool _bShowParts;
         /// <summary>Gets or sets a value indicating whether the show parts.</summary>
         ///
         /// <value>true if show parts, false if not.</value>
@@ -113,16 +113,16 @@ namespace AlvoZo.UI.Tools.RoadCondition
         {
             get
             {
-                return _bShoeParts;
+                return _bShowParts;
             }
             set
             {
-                _bShoeParts = value;
+                _bShowParts = value;
             }
         }
 
         /// <summary>The show only selected.</summary>
-        private bool _bShoeOnlySelected;
+        private bool _bShowOnlySelected;
 
         /// <summary>Gets or sets a value indicating whether the show only selected.</summary>
         ///
@@ -131,11 +131,11 @@ namespace AlvoZo.UI.Tools.RoadCondition
         {
             get
             {
-                return _bShoeOnlySelected;
+                return _bShowOnlySelected;
             }
             set
             {
-                _bShoeOnlySelected = value;
+                _bShowOnlySelected = value;
             }
         }
 

@@ -1375,7 +1375,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
             private readonly VectorDataForm _formVector;
             internal readonly RoadConditionForm _form;
             private readonly TabPage _tab;
-            private bool _bChanginTextBox;
+            private bool _bChangingTextBox;
             private bool _bLoggedIn;
             private DateTime _dateSessionStart;
             private readonly IComparer _comparer;
@@ -1526,10 +1526,10 @@ namespace AlvoZo.UI.Tools.RoadCondition
                 
                 // The flag stops the TextChanged handler from searching again while the three
                 // search boxes are synced to the same text.
-                _bChanginTextBox = true;
+                _bChangingTextBox = true;
                 _form._textSearchStreet.Text = _form._textSearchStreet1.Text = _form._textSearchStreet2.Text = ctrl.Text;
                 _form._textSearchStreet.ForeColor = _form._textSearchStreet1.ForeColor = _form._textSearchStreet2.ForeColor = ctrl.ForeColor;
-                _bChanginTextBox = false;
+                _bChangingTextBox = false;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1560,7 +1560,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                     return;
                 }
 
-                if (_bChanginTextBox == true)
+                if (_bChangingTextBox == true)
                 {
                     return;
                 }

@@ -130,7 +130,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
         public bool IsControlPressed { get; protected set; }
 
-        private bool _bSelectting;
+        private bool _bSelecting;
 
         /// <summary>
         /// Keeps the left DataGridView and the right XtraGrid on the same row index; both are
@@ -139,7 +139,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
         /// </summary>
         private void GvOnCellClick(object sender, EventArgs eventArgs)
         {
-            if (_bSelectting)
+            if (_bSelecting)
             {
                 return;
             }
@@ -163,12 +163,12 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
                         // The flag stops the FocusedRowChanged raised by the next assignment from
                         // re-entering this handler and selecting back in the left grid.
-                        _bSelectting = true;
+                        _bSelecting = true;
                         if (((ColumnView) _gridViewRight).Columns.Count > 0)
                         {
                             ((ColumnView) _gridViewRight).FocusedRowHandle = selectedRow.Index;
                         }
-                        _bSelectting = false;
+                        _bSelecting = false;
 
                         // An open condition wizard follows the selection; if the part's surface
                         // type does not match the open wizard, the other wizard is opened first,
@@ -297,10 +297,10 @@ namespace AlvoZo.UI.Tools.RoadCondition
                     // is shown then.
                     if (info.RowIndex >= 0 && info.ColumnIndex >= 0)
                     {
-                        _bSelectting = true;
+                        _bSelecting = true;
                         _gvLeft.Rows[info.RowIndex].Cells[0].Selected = true;
                         ((ColumnView)_gridViewRight).SelectRow(info.RowIndex);
-                        _bSelectting = false;
+                        _bSelecting = false;
                         _conditionPartsMenu.Show((Control) sender, args.X, args.Y);
                     }
                 }
@@ -525,12 +525,12 @@ namespace AlvoZo.UI.Tools.RoadCondition
                 }
                 else
                 {
-                    _bSelectting = true;
+                    _bSelecting = true;
                     _gvLeft.Rows.Clear();
                     _gridDataRight.DataSource = null;
                     ((ColumnView)_gridViewRight).Columns.Clear();
                     bRightColumnsInitiated = false;
-                    _bSelectting = false;
+                    _bSelecting = false;
                     if (FormWizard != null)
                     {
                         FormWizard.Close();
@@ -571,10 +571,10 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
                 // Clearing rows fires selection events; the flag keeps them from reaching the sync
                 // handler.
-                _bSelectting = true;
+                _bSelecting = true;
                 _gvLeft.Rows.Clear();
                 _gridDataRight.DataSource = null;
-                _bSelectting = false;
+                _bSelecting = false;
 
                 var parts = new List<StreetPart>(highlightedOverlays.Count);
                 int idx = 0;
@@ -695,13 +695,13 @@ namespace AlvoZo.UI.Tools.RoadCondition
                 }
 
                 DataGridViewCell viewCell = _gvLeft.Rows[indexSelectedRow].Cells[column_index];
-                _bSelectting = true;
+                _bSelecting = true;
                 viewCell.Selected = true;
                 _gvLeft.CurrentCell = viewCell;
                 _gvLeft.FirstDisplayedScrollingRowIndex = indexSelectedRow;
                 int indexSelectedRow2 = _gvLeft.SelectedCells[0].RowIndex;
                 ((ColumnView)_gridViewRight).SelectRow(indexSelectedRow2);
-                _bSelectting = false;
+                _bSelecting = false;
             }
         }
 

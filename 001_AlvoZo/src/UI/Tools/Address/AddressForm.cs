@@ -59,12 +59,12 @@ namespace AlvoZo.UI.Tools.Address
         {
             get
             {
-                List<AddressSearchService.SearchResult> list = new List<AddressSearchService.SearchResult>();
+                List<AddressSearchService.SearchResult> results = new List<AddressSearchService.SearchResult>();
                 foreach (object item in _listResults.Items)
                 {
-                    list.Add((AddressSearchService.SearchResult)item);
+                    results.Add((AddressSearchService.SearchResult)item);
                 }
-                return list;
+                return results;
             }
         }
 

@@ -1162,8 +1162,8 @@ namespace AlvoZo.UI.Tools.RoadCondition
 						section.StreetParts = new List<StreetPart>(kv2.Value.Count);
 
 						// Section loop
-						List<Pair<string, object[]>> list = kv2.Value;
-						foreach (var strid_dataArray in list) {
+						List<Pair<string, object[]>> listParts = kv2.Value;
+						foreach (var strid_dataArray in listParts) {
 							// Part loop
 							object[] objs = strid_dataArray.V2;
 							

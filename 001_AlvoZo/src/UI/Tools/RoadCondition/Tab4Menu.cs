@@ -139,27 +139,27 @@ namespace AlvoZo.UI.Tools.RoadCondition
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnAddClick(object sender, EventArgs eventArgs)
 		{
-			List<Overlay> list = new List<Overlay>();
+			List<Overlay> listOverlays = new List<Overlay>();
 			foreach (DataGridViewRow dataGridViewRow in this._gv.SelectedRows)
 			{
 				StreetPart streetPart = (StreetPart)dataGridViewRow.Tag;
-				list.Add((Overlay)streetPart.Overlay);
+				listOverlays.Add((Overlay)streetPart.Overlay);
 			}
 			// Selected rows are passed in grid selection order, which need not match display
 			// order.
-			this._control._highlighter.AddHighLightFake(list, false, null);
+			this._control._highlighter.AddHighLightFake(listOverlays, false, null);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnAddAllClick(object sender, EventArgs eventArgs)
 		{
-			List<Overlay> list = new List<Overlay>();
+			List<Overlay> listOverlays = new List<Overlay>();
 			foreach (DataGridViewRow dataGridViewRow in this._gv.Rows)
 			{
 				StreetPart streetPart = (StreetPart)dataGridViewRow.Tag;
-				list.Add((Overlay)streetPart.Overlay);
+				listOverlays.Add((Overlay)streetPart.Overlay);
 			}
-			this._control._highlighter.AddHighLightFake(list, false, null);
+			this._control._highlighter.AddHighLightFake(listOverlays, false, null);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -459,7 +459,7 @@ namespace AlvoZo.UI.Tools.TerrainLevel
         public IList<Pair<string, object>> GetLevelAttributes(
             int iId)
         {
-            IList<Pair<string, object>> list = new List<Pair<string, object>>();
+            IList<Pair<string, object>> listAttributes = new List<Pair<string, object>>();
 
             try
             {
@@ -476,7 +476,7 @@ namespace AlvoZo.UI.Tools.TerrainLevel
                             {
                                 // GetString throws when Pt_Id is NULL; that error is logged and an
                                 // empty list is returned.
-                                list.Add(new Pair<string, object>(rdr.GetName(0), rdr.GetString(0)));
+                                listAttributes.Add(new Pair<string, object>(rdr.GetName(0), rdr.GetString(0)));
                             }
                         }
                     }
@@ -487,7 +487,7 @@ namespace AlvoZo.UI.Tools.TerrainLevel
                 LogManager.GetLogger(GetType()).Error(ex.Message, ex);
             }
 
-            return list;
+            return listAttributes;
         }
 
         /// <summary>Handle notification for a map ready.</summary>
@@ -1251,7 +1251,7 @@ namespace AlvoZo.UI.Tools.TerrainLevel
                 var dlgResult = TemplateMessageBox.ShowDialog(this, Properties.Resources.strDeleteObjectTitle, Properties.Resources.strDeleteObjectQuestion, System.Drawing.SystemIcons.Question, MessageBoxButtons.YesNo);
                 if (dlgResult == DialogResult.Yes)
                 {
-                    List<string> list = new List<string>();
+                    List<string> listRemovedIds = new List<string>();
 
                     int[] selected_rows = _gvPoints.GetSelectedRows();
                     foreach (int iRow in selected_rows)
@@ -1270,12 +1270,12 @@ namespace AlvoZo.UI.Tools.TerrainLevel
                             if(geom != null)
                                 AlvoZoNET.UpdateTerrainLevelPoints(geom.Coordinate.X, geom.Coordinate.Y, geom.Coordinate.Z);
 
-                            list.Add(iId.ToString());
+                            listRemovedIds.Add(iId.ToString());
                         }
                     }
 
                     // All deleted ids go to the native layer in a single call.
-                    AlvoZoNET.UpdateFeatures(0, CalleToConstants.kTerrainLevelCategoryName, list);
+                    AlvoZoNET.UpdateFeatures(0, CalleToConstants.kTerrainLevelCategoryName, listRemovedIds);
 
                     AlvoZoNET.RequestRender();
 

@@ -197,14 +197,14 @@ namespace AlvoZo.UI.Tools.VectorData
 				CoordinateTransformation transform = CoordinateTransformationService.GetTransformation(
 					AlvoZoNET.GetModelSrid(), 4326);
 
-				List<FeatureWrapper> list = VectorLayerTools.GetFeatureList(_layer, _conn);
-				OnReportProgress(0, list.Count);
+				List<FeatureWrapper> listFeatures = VectorLayerTools.GetFeatureList(_layer, _conn);
+				OnReportProgress(0, listFeatures.Count);
 
 				// A fixed seed makes the sequence of delays the same on every run.
 				Random random = new Random(4711);
 				int iCounter = 0;
 
-				foreach (FeatureWrapper wrapper in list)
+				foreach (FeatureWrapper wrapper in listFeatures)
 				{
 					if (_bTerminateProcessing)
 					{
@@ -261,7 +261,7 @@ namespace AlvoZo.UI.Tools.VectorData
 					// The counter advances for skipped features too, so the bar always reaches the
 					// feature count.
 					iCounter++;
-					OnReportProgress(iCounter, list.Count);
+					OnReportProgress(iCounter, listFeatures.Count);
 				}
 			}
 			catch (Exception ex)

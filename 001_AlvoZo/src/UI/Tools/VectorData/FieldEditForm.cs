@@ -529,9 +529,9 @@ namespace AlvoZo.UI.Tools.VectorData
             // restore the previous order.
             if (_checkSort.Checked)
             {
-                List<string> list = new List<string>(_memoOptions.Lines);
-                list.Sort(new NaturalComparer());
-                _memoOptions.Lines = list.ToArray();
+                List<string> listOptions = new List<string>(_memoOptions.Lines);
+                listOptions.Sort(new NaturalComparer());
+                _memoOptions.Lines = listOptions.ToArray();
             }
         }
     }

@@ -193,8 +193,8 @@ namespace AlvoZo.UI.Tools.VectorData
 		{
 			_dicFieldTypes.Clear();
 
-			List<(string Name, string Type)> list = SqliteHelper.GetTableColumns(conn, _wrapper.Name, true, false, true);
-			foreach((string columnName, string typeName) in list)
+			List<(string Name, string Type)> listColumns = SqliteHelper.GetTableColumns(conn, _wrapper.Name, true, false, true);
+			foreach((string columnName, string typeName) in listColumns)
 			{
 				if(SkipColumnName(columnName))
 				{

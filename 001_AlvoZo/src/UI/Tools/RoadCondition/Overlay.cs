@@ -230,11 +230,11 @@ namespace AlvoZo.UI.Tools.RoadCondition
         /// Passing this overlay itself is a no-op. Otherwise only the other material's colour is
         /// copied, and it is written immediately, not batched.
         /// </summary>
-        public void SetPartMaterial(IOverlayMaterial p1)
+        public void SetPartMaterial(IOverlayMaterial material)
         {
-            if (!ReferenceEquals(p1, this))
+            if (!ReferenceEquals(material, this))
             {
-                this.SetColor(p1.Color, null, null);
+                this.SetColor(material.Color, null, null);
             }
         }
 

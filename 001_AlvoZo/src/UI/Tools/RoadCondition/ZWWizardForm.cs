@@ -1174,13 +1174,13 @@ namespace AlvoZo.UI.Tools.RoadCondition
 		{
 			if (!String.IsNullOrEmpty(_textPatternName.Text))
 			{
-				ConditionPattern p2 = null;
-				p2 = _listPattern.Find(pp => pp.Name == _textPatternName.Text);
+				ConditionPattern pattern = null;
+				pattern = _listPattern.Find(pp => pp.Name == _textPatternName.Text);
 
 				string strInfo;
-				if (p2 != null)
+				if (pattern != null)
 				{
-					_listPattern.Remove(p2);
+					_listPattern.Remove(pattern);
 					strInfo = "Muster '" + _textPatternName.Text + "' überschrieben.";
 				}
 				else
@@ -1191,15 +1191,15 @@ namespace AlvoZo.UI.Tools.RoadCondition
 				// A copy, so later edits of the part do not change the stored pattern.
 				Dictionary<string, string> dicAttributes = new Dictionary<string, string>(_part._dicAttributes);
 
-				p2 = new ConditionPattern(
+				pattern = new ConditionPattern(
 					_textPatternName.Text,
 					_part.Status,
 					dicAttributes,
 					_part.Condition);
-				_listPattern.Add(p2);
-				p2.Save(Path.Combine(_dataManager.Config.PathWorkspace, "ZWPattern"));
+				_listPattern.Add(pattern);
+				pattern.Save(Path.Combine(_dataManager.Config.PathWorkspace, "ZWPattern"));
 
-				_listPattern.Sort(p2);
+				_listPattern.Sort(pattern);
 				_listBoxPattern.Items.Clear();
 				_listBoxPattern.Items.AddRange(_listPattern.ToArray());
 

@@ -46,7 +46,7 @@ namespace AlvoZo.UI.Tools.VectorData {
                 AlvoZoNET.RemoveObject(_iObjIndex, VectorDataForm.CategoryName);
             }
             catch (Exception ex) {
-                LogManager.GetLogger(GetType()).Error((object)ex.Message, ex);
+                LogManager.GetLogger(GetType()).Error(ex.Message, ex);
                 TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
             }
         }
@@ -63,7 +63,7 @@ namespace AlvoZo.UI.Tools.VectorData {
                 AlvoZoNET.StartObjectEdit(_iObjIndex, VectorDataForm.CategoryName);
             }
             catch (Exception ex) {
-                LogManager.GetLogger(GetType()).Error((object)ex.Message, ex);
+                LogManager.GetLogger(GetType()).Error(ex.Message, ex);
                 TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
             }
         }
@@ -81,7 +81,7 @@ namespace AlvoZo.UI.Tools.VectorData {
                 AlvoZoNET.RequestRender();
             }
             catch (Exception ex) {
-                LogManager.GetLogger(GetType()).Error((object)ex.Message, ex);
+                LogManager.GetLogger(GetType()).Error(ex.Message, ex);
                 TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
             }
         }

@@ -111,7 +111,7 @@ namespace AlvoZo.UI.Tools.VectorData
 			// The handler is also called directly because CheckedChanged may not fire if the radio
 			// is already checked, which would leave both groups in their designer state.
 			this._radioIntegrated.Checked = true;
-			this.OnSymbolSourceRadioCheckedChanged((object)this, EventArgs.Empty);
+			this.OnSymbolSourceRadioCheckedChanged(this, EventArgs.Empty);
 		}
 
 		protected override void Dispose(bool disposing)

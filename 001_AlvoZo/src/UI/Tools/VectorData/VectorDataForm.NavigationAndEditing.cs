@@ -79,7 +79,7 @@ namespace AlvoZo.UI.Tools.VectorData
 			// time.
 			lock (this)
 			{
-				foreach (VectorDataSettings.LayerWrapper item in ((VectorDataSettings)(object)_settings).Layers)
+				foreach (VectorDataSettings.LayerWrapper item in ((VectorDataSettings)_settings).Layers)
 				{
 					try
 					{
@@ -135,7 +135,7 @@ namespace AlvoZo.UI.Tools.VectorData
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void MoveLayer(RoadConditionSettings.VectorLayerWrapper wrapper)
 		{
-			VectorDataSettings vectorDataSettings = (VectorDataSettings)(object)_settings;
+			VectorDataSettings vectorDataSettings = (VectorDataSettings)_settings;
 			// Added to the settings before the native layer exists, so the settings list still
 			// holds the wrapper if CreateFeatureLayer throws.
 			vectorDataSettings.Layers.Add(wrapper);
@@ -151,12 +151,12 @@ namespace AlvoZo.UI.Tools.VectorData
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void MovebackLayer(RoadConditionSettings.LayerWrapper w)
 		{
-			VectorDataSettings vectorDataSettings = (VectorDataSettings)(object)_settings;
+			VectorDataSettings vectorDataSettings = (VectorDataSettings)_settings;
 			foreach (VectorDataSettings.LayerWrapper layer in vectorDataSettings.Layers)
 			{
 				if (layer is RoadConditionSettings.VectorLayerWrapper)
 				{
-					RoadConditionSettings.VectorLayerWrapper vectorLayerWrapper = (RoadConditionSettings.VectorLayerWrapper)(object)layer;
+					RoadConditionSettings.VectorLayerWrapper vectorLayerWrapper = (RoadConditionSettings.VectorLayerWrapper)layer;
 					// Reference comparison: only the wrapper created for this exact parent is
 					// moved back.
 					if ((object)vectorLayerWrapper.Parent == (object)w)
@@ -180,7 +180,7 @@ namespace AlvoZo.UI.Tools.VectorData
 			try
 			{
 				bool bFailed = true;
-				VectorDataSettings vectorDataSettings = (VectorDataSettings)(object)_settings;
+				VectorDataSettings vectorDataSettings = (VectorDataSettings)_settings;
 				double[] adCylinder = new double[10];
 				// The search step is 5% of the radius range, e.g. radii 0.1 to 0.5 give a step of
 				// 0.02; only a positive return counts as a found cylinder.
@@ -240,7 +240,7 @@ namespace AlvoZo.UI.Tools.VectorData
 		{
 			try
 			{
-				VectorDataSettings vectorDataSettings = (VectorDataSettings)(object)_settings;
+				VectorDataSettings vectorDataSettings = (VectorDataSettings)_settings;
 				VectorDataSettings.LayerWrapper layerWrapper = (VectorDataSettings.LayerWrapper)_barComboFeaturesLayer.EditValue;
 				// Rows are located by the display text of the Id column, so the id is turned into
 				// a string first.
@@ -368,7 +368,7 @@ namespace AlvoZo.UI.Tools.VectorData
 		{
 			// Ignored while the tool is inactive or when the measurement belongs to another
 			// category.
-			if (!_bActive || strCategory != ((VectorDataSettings)(object)_settings).MeasurementCategoryProperties.Name)
+			if (!_bActive || strCategory != ((VectorDataSettings)_settings).MeasurementCategoryProperties.Name)
 			{
 				return;
 			}
@@ -420,7 +420,7 @@ namespace AlvoZo.UI.Tools.VectorData
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnMeasurementDraggingStarted(int iIndex, string strCategory, int iMode, int iOrientationMode)
 		{
-			if (!_bActive || strCategory != ((VectorDataSettings)(object)_settings).MeasurementCategoryProperties.Name)
+			if (!_bActive || strCategory != ((VectorDataSettings)_settings).MeasurementCategoryProperties.Name)
 			{
 				return;
 			}

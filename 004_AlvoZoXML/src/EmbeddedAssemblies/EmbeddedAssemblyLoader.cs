@@ -10,22 +10,6 @@ using System.Security.Cryptography;
 
 #pragma warning disable CS0169  // unused field
 #pragma warning disable CS0649  // never assigned, always default value
-namespace ProtectionRuntime {
-	internal class ProtectionHook {
-		static bool initialized;
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		static internal void Initialize()
-		{
-		}
-        #region static-Konstruktor
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        static ProtectionHook()
-        {
-        }
-        #endregion
-    }
-}
 namespace EmbeddedAssemblies
 {
     /// <summary>

@@ -38,7 +38,7 @@ namespace AlvoZo {
         /// </summary>
         internal static class Factory
         {
-            internal static string FuzzyMoniker(FactoryTypeEnum type)
+            internal static string FileExtension(FactoryTypeEnum type)
             {
                 switch (type)
                 {

@@ -200,7 +200,7 @@ namespace AlvoZo.Exporter.Pdf
                 SaveFileDialog sfd = new SaveFileDialog
                 {
                     Filter = Resources.strPdfFileFilter,
-                    DefaultExt = Program.Factory.FuzzyMoniker(FactoryTypeEnum.PDF)
+                    DefaultExt = Program.Factory.FileExtension(FactoryTypeEnum.PDF)
                 };
                 if (sfd.ShowDialog(this) == DialogResult.OK)
                 {

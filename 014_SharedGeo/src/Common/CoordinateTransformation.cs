@@ -489,7 +489,7 @@ namespace Shared.Geo.Common
 
         private class MathTransformWithRenbetecTransform : AbstractMathTransform
         {
-            private readonly IMathTransform m;
+            private readonly IMathTransform _mathTransform;
             private readonly int _iInSrid;
             private readonly int _iOutSrid;
             private readonly int _iUtmSrid;
@@ -502,7 +502,7 @@ namespace Shared.Geo.Common
             public MathTransformWithRenbetecTransform(IMathTransform m, int iInSrid, int iOutSrid, int iUtmSrid, bool bDoMathTransformAtFirst, IGeometry geomSample)
                 : base(m)
             {
-                this.m = m;
+                _mathTransform = m;
                 _iInSrid = iInSrid;
                 _iOutSrid = iOutSrid;
                 _iUtmSrid = iUtmSrid;
@@ -535,7 +535,7 @@ namespace Shared.Geo.Common
                 // the converter second (UTM to Gauss-Krüger). Towards 3857, the converter runs
                 // first and ProjNet second.
                 if (_bDoMathTransformAtFirst)
-                    point = m.Transform(point);
+                    point = _mathTransform.Transform(point);
                 x = point[0];
                 y = point[1];
 
@@ -550,7 +550,7 @@ namespace Shared.Geo.Common
                 if (!_bDoMathTransformAtFirst && x > _dUTMZoneOffset) x -= _dUTMZoneOffset;
                 var coordRes = new[] { x, y };
                 if (!_bDoMathTransformAtFirst)
-                    coordRes = m.Transform(coordRes);
+                    coordRes = _mathTransform.Transform(coordRes);
                 // Z is passed through from the input unchanged. After the ProjNet-first step,
                 // point is the transformed array, so Z then comes from that result.
                 return point.Length > 2 ? new[] { coordRes[0], coordRes[1], point[2] } : coordRes;

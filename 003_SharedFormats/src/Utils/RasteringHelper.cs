@@ -23,13 +23,13 @@ namespace Shared.Formats.Utils
         protected readonly float fRasterDimension;
         protected readonly float fRasterDimensionInverse;
 
-        private IVertex ac;
+        private IVertex _origin;
         public IVertex origin
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return ac; }
+            get { return _origin; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            protected set { ac = value; }
+            protected set { _origin = value; }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -32,11 +32,11 @@ namespace Shared.Geo.Koordinatenumrechnung
 
         #region Properties
 
-        private Bezugssystem bi;
+        private Bezugssystem _bezugssystem;
         public Bezugssystem Bezugssystem
         {
-            get { return bi; }
-            set { bi = value; }
+            get { return _bezugssystem; }
+            set { _bezugssystem = value; }
         }
         #endregion
 
@@ -227,11 +227,11 @@ namespace Shared.Geo.Koordinatenumrechnung
 
         #region Properties
 
-        private Bezugssystem bj;
+        private Bezugssystem _bezugssystem;
         public Bezugssystem Bezugssystem
         {
-            get { return bj; }
-            set { bj = value; }
+            get { return _bezugssystem; }
+            set { _bezugssystem = value; }
         }
         #endregion
         #region Instance Methods

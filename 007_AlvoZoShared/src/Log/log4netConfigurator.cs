@@ -24,7 +24,7 @@ namespace AlvoZo.Shared.Log
     /// </summary>
     public static class log4netConfigurator
     {
-        private static string af;
+        private static string _strLogFile;
 
         [DllImport("kernel32", SetLastError = true)]
         private static extern bool AttachConsole(int dwProcessId);
@@ -53,12 +53,12 @@ namespace AlvoZo.Shared.Log
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return af;
+                return _strLogFile;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                af = value;
+                _strLogFile = value;
             }
         }
 

@@ -35,7 +35,7 @@ namespace AlvoZo.PANOProcess.Panorama
             _PanoConverter = panoConverter;
             // The converter polls this callback to know whether it should keep running, so
             // stopping the task stops the conversion.
-            _PanoConverter.SetRunCallback(op);
+            _PanoConverter.SetRunCallback(IsRunning);
             _strInput = strInput;
             _strOutput = strOutput;
         }
@@ -59,6 +59,6 @@ namespace AlvoZo.PANOProcess.Panorama
             // Clears the converter after the base task is disposed.
             if(_PanoConverter != null) _PanoConverter.Clear();
         }
-        private bool op() => _bRun;
+        private bool IsRunning() => _bRun;
     }
 }

@@ -9,7 +9,7 @@ namespace AlvoZo.Shared.Classes
     /// </summary>
     public class ConcurrentDictionaryWrapper<K, V> : IDictionary<K, V>
     {
-        private readonly IDictionary<K, V> w;
+        private readonly IDictionary<K, V> _dictionary;
 
         /// <summary>
         /// The given dictionary is used as is, not copied; code that keeps its own reference and
@@ -17,21 +17,21 @@ namespace AlvoZo.Shared.Classes
         /// </summary>
         public ConcurrentDictionaryWrapper(IDictionary<K,V> wrapper)
         {
-            w = wrapper;
+            _dictionary = wrapper;
         }
         public IEnumerator<KeyValuePair<K, V>> GetEnumerator()
         {
-            lock (w)
+            lock (_dictionary)
             {
                 // The entries are copied while the lock is held; moving through the copy runs
                 // outside the lock.
-                return new List<KeyValuePair<K, V>>(w).GetEnumerator();
+                return new List<KeyValuePair<K, V>>(_dictionary).GetEnumerator();
             }
         }
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
         {
-            lock (w)
+            lock (_dictionary)
             {
                 return GetEnumerator();
             }
@@ -39,86 +39,86 @@ namespace AlvoZo.Shared.Classes
 
         public void Add(KeyValuePair<K, V> item)
         {
-            lock (w)
+            lock (_dictionary)
             {
-                w.Add(item);
+                _dictionary.Add(item);
             }
         }
 
         public void Clear()
         {
-            lock (w)
+            lock (_dictionary)
             {
-                w.Clear();
+                _dictionary.Clear();
             }
         }
 
         public bool Contains(KeyValuePair<K, V> item)
         {
-            lock (w)
+            lock (_dictionary)
             {
-                return w.Contains(item);
+                return _dictionary.Contains(item);
             }
         }
 
         public void CopyTo(KeyValuePair<K, V>[] array, int arrayIndex)
         {
-            lock (w)
+            lock (_dictionary)
             {
-                w.CopyTo(array, arrayIndex);
+                _dictionary.CopyTo(array, arrayIndex);
             }
         }
 
         public bool Remove(KeyValuePair<K, V> item)
         {
-            lock (w)
+            lock (_dictionary)
             {
-                return w.Remove(item);
+                return _dictionary.Remove(item);
             }
         }
 
-        public int Count { get { lock (w) { return w.Count; } } }
-        public bool IsReadOnly { get { lock (w) { return w.IsReadOnly; } } }
+        public int Count { get { lock (_dictionary) { return _dictionary.Count; } } }
+        public bool IsReadOnly { get { lock (_dictionary) { return _dictionary.IsReadOnly; } } }
 
         public bool ContainsKey(K key)
         {
-            lock (w)
+            lock (_dictionary)
             {
-                return w.ContainsKey(key);
+                return _dictionary.ContainsKey(key);
             }
         }
 
         public void Add(K key, V value)
         {
-            lock (w)
+            lock (_dictionary)
             {
-                w.Add(key, value);
+                _dictionary.Add(key, value);
             }
         }
 
         public bool Remove(K key)
         {
-            lock (w)
+            lock (_dictionary)
             {
-                return w.Remove(key);
+                return _dictionary.Remove(key);
             }
         }
 
         public bool TryGetValue(K key, out V value)
         {
-            lock (w)
+            lock (_dictionary)
             {
-                return w.TryGetValue(key, out value);
+                return _dictionary.TryGetValue(key, out value);
             }
         }
 
         public V this[K key]
         {
-            get { lock (w) { return w[key]; } }
-            set { lock (w) { w[key] = value; } }
+            get { lock (_dictionary) { return _dictionary[key]; } }
+            set { lock (_dictionary) { _dictionary[key] = value; } }
         }
 
-        public ICollection<K> Keys { get { lock (w) { return w.Keys; } } }
-        public ICollection<V> Values { get { lock (w) { return w.Values; } } }
+        public ICollection<K> Keys { get { lock (_dictionary) { return _dictionary.Keys; } } }
+        public ICollection<V> Values { get { lock (_dictionary) { return _dictionary.Values; } } }
     }
 }

@@ -28,7 +28,7 @@ namespace Shared.Geo.Common {
 			LonLat
 		}
 
-		private static CoordinateFormat cw = CoordinateFormat.EastingNorthing;
+		private static CoordinateFormat s_Format = CoordinateFormat.EastingNorthing;
 
 		[NonSerialized]
 		private static CoordinateSystemAxis s_UpAxis = CoordinateSystemAxis.Y;
@@ -181,8 +181,8 @@ namespace Shared.Geo.Common {
 		#endregion
 
 		public static CoordinateFormat Format {
-			get { return cw; }
-			set { cw = value; }
+			get { return s_Format; }
+			set { s_Format = value; }
 		}
 
 		/// <summary>

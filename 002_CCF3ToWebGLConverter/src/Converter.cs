@@ -591,7 +591,7 @@ namespace CCF3ToWebGLConverter
 					string strMyPath = strFile;
 
 					//If path is the same as the current one, the CCM file is already loaded
-					if (Path.GetFileNameWithoutExtension(strMyPath) == Path.GetFileNameWithoutExtension(this._strOutPathModel))
+					if (Path.GetFileNameWithoutExtension(strMyPath) == Path.GetFileNameWithoutExtension(this._strPathCcmFile))
 						continue;
 
 					bool bZipped2 = strMyPath.Contains(".gz");

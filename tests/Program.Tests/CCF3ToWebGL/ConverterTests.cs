@@ -231,6 +231,20 @@ namespace Program.Tests.CCF3ToWebGL
             Assert.True(File.Exists(Path.Combine(strWebGL, strTexture)), strTexture);
         }
 
+        [Fact]
+        public void ModelFileNamedTerrainIsLoadedOnce()
+        {
+            string strIn = Path.Combine(_strDir, "in");
+            CityModelFiles.Write(strIn, "Testtown");
+            File.Move(Path.Combine(strIn, "model.ccf"), Path.Combine(strIn, "terrain.ccf"));
+            File.Move(Path.Combine(strIn, "model.ccm"), Path.Combine(strIn, "terrain.ccm"));
+
+            var converter = new CCF3ToWebGLConverter.Converter(Path.Combine(strIn, "terrain.ccf"), Path.Combine(_strDir, "out"));
+
+            var ccm = (Shared.CCF3.CompactCityModel)typeof(CCF3ToWebGLConverter.Converter).GetField("_Ccm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(converter);
+            Assert.Single(ccm.Blocks);
+        }
+
         private static string ReadZeroString(BinaryReader r)
         {
             var sb = new System.Text.StringBuilder();

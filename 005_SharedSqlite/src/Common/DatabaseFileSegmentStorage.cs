@@ -95,6 +95,7 @@ namespace Shared.Sqlite.Common
             var query = _db.FileSegments.Select();
 
             query.Select(x => x.Data);
+            query.Where(x => x.Filename == strName);
 
             //order by id
             query.OrderBy(EDbOrderBy.Ascending, x => x.Id);

@@ -77,5 +77,25 @@ namespace Program.Tests.SharedSqlite
                     Assert.Equal(Content, ReadAll(storage.Read("cloud.bin")));
             }
         }
+
+        [Fact]
+        public void SegmentStorageReadsOnlyTheNamedFile()
+        {
+            using (var file = new SqliteTestDb())
+            {
+                using (var storage = new DatabaseFileSegmentStorage(file.File, false))
+                {
+                    storage.Write("cloud.bin", Content.Take(5).ToArray());
+                    storage.Write("colors.bin", new byte[] { 1, 2, 3 });
+                    storage.Write("cloud.bin", Content.Skip(5).ToArray());
+                }
+
+                using (var storage = new DatabaseFileSegmentStorage(file.File, false))
+                {
+                    Assert.Equal(Content, ReadAll(storage.Read("cloud.bin")));
+                    Assert.Equal(new byte[] { 1, 2, 3 }, ReadAll(storage.Read("colors.bin")));
+                }
+            }
+        }
     }
 }

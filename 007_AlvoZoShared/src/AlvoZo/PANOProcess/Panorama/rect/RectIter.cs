@@ -61,6 +61,7 @@ namespace AlvoZo.PANOProcess.Panorama.rect
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void nextPixel()
 		{
+			this.x++;
 			if (this.x > this.endx)
 			{
 				this.x = this.startx;
@@ -70,7 +71,6 @@ namespace AlvoZo.PANOProcess.Panorama.rect
 					Debugger.Break();
 				}
 			}
-			this.x++;
 		}
 	}
 }

@@ -199,7 +199,7 @@ namespace Shared.Assembly
 		{
 			try
 			{
-				FileSystemAccessRule fileSystemAccessRule = new FileSystemAccessRule(new SecurityIdentifier(WellKnownSidType.WorldSid, null), FileSystemRights.FullControl, AccessControlType.Allow);
+				FileSystemAccessRule fileSystemAccessRule = new FileSystemAccessRule(new SecurityIdentifier(WellKnownSidType.WorldSid, null), FileSystemRights.Modify | FileSystemRights.DeleteSubdirectoriesAndFiles, AccessControlType.Allow);
 				DirectorySecurity directorySecurity = new DirectorySecurity();
 				directorySecurity.SetAccessRule(fileSystemAccessRule);
 				System.IO.Directory.SetAccessControl(strDirectory, directorySecurity);
@@ -218,7 +218,7 @@ namespace Shared.Assembly
 		{
 			try
 			{
-				FileSystemAccessRule fileSystemAccessRule = new FileSystemAccessRule(new SecurityIdentifier(WellKnownSidType.WorldSid, null), FileSystemRights.FullControl, AccessControlType.Allow);
+				FileSystemAccessRule fileSystemAccessRule = new FileSystemAccessRule(new SecurityIdentifier(WellKnownSidType.WorldSid, null), FileSystemRights.Modify, AccessControlType.Allow);
 				FileSecurity fileSecurity = new FileSecurity();
 				fileSecurity.SetAccessRule(fileSystemAccessRule);
 				System.IO.File.SetAccessControl(strFilename, fileSecurity);

@@ -66,7 +66,7 @@ namespace Shared.Core
         }
 
         /// <summary>
-        /// Gives everyone full control of the file (see Shared.Assembly.Paths).
+        /// Lets everyone read, change and delete the file (see Shared.Assembly.Paths).
         /// </summary>
         public static void SetFullFilePermissions(string strFilename)
         {

@@ -370,7 +370,7 @@ namespace Shared.Geo.Common {
         }
 
         public static IVertex operator /(decimal d, GeoVector3 v1) {
-            return v1 / d;
+            return new GeoVector3(d / v1.X, d / v1.Y, d / v1.Z);
         }
 
         public static IVertex Cross(IVertex a, IVertex b) {

@@ -314,7 +314,7 @@ namespace Shared.Geo.Common
 
         public static IVertex operator / (decimal d, GeoVector3Class v1)
         {
-            return v1 / d;
+            return new GeoVector3Class(d / v1.X, d / v1.Y, d / v1.Z);
         }
 
         #endregion

@@ -1,0 +1,18 @@
+using Shared.Geo.Common;
+using Xunit;
+
+namespace Program.Tests.SharedGeo
+{
+    public class GeoVector3Tests
+    {
+        [Fact]
+        public void ScalarDividedByVectorDividesByEachComponent()
+        {
+            var r = 12m / new GeoVector3(2m, 3m, 4m);
+
+            Assert.Equal(6m, r.X);
+            Assert.Equal(4m, r.Y);
+            Assert.Equal(3m, r.Z);
+        }
+    }
+}

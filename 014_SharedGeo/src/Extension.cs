@@ -376,15 +376,15 @@ namespace Shared.Geo
                     if (e == null) continue;
                     if (result == null)
                     {
-                        result = e.Envelope;
+                        result = new Envelope(e.Envelope);
                         resultSrid = e.SRID;
                     }
                     else
                     {
                         // Each later envelope is reprojected into the SRID of the first non-null
-                        // one before expanding, so the result stays in a single reference. The
-                        // first envelope instance is expanded in place; it is the object the
-                        // caller passed in, not a copy.
+                        // one before expanding, so the result stays in a single reference. A copy
+                        // of the first envelope is expanded, so the caller's envelope keeps its
+                        // bounds.
                         result.ExpandToInclude(Transform(e, resultSrid).Envelope);
                     }
                 }

@@ -1,3 +1,5 @@
+using NetTopologySuite.Geometries;
+using Shared.Geo;
 using Shared.Geo.Common;
 using SharpDX;
 using Xunit;
@@ -27,6 +29,18 @@ namespace Program.Tests.SharedGeo
             var b = new BoundingBox3D(new Vector3(2, 0, 0), new Vector3(3, 1, 1));
 
             Assert.False(a.Intersects(b));
+        }
+
+        [Fact]
+        public void CombineLeavesTheFirstEnvelopeUnchanged()
+        {
+            var first = new GeoEnvelope(new Envelope(0, 10, 0, 10), 25832);
+            var second = new GeoEnvelope(new Envelope(20, 30, 20, 30), 25832);
+
+            var combined = new[] { first, second }.Combine();
+
+            Assert.Equal(new Envelope(0, 30, 0, 30), combined.Envelope);
+            Assert.Equal(new Envelope(0, 10, 0, 10), first.Envelope);
         }
     }
 }

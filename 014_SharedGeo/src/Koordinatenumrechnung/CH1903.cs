@@ -18,8 +18,9 @@ namespace Shared.Geo.Koordinatenumrechnung
 
         public Transformation FromWgs84Default { get; set; }
 
-        public CH1903(Bezugssystem bezugssystem)
+        public CH1903(Parameter parameter, Bezugssystem bezugssystem)
         {
+            _parameter = parameter;
             // The sexagesimal angles are converted to decimal degrees, then to radians by dividing
             // by 180/π.
             b0 = Hilfsberechnungen.SexToDecAngle(46.542783324844) / 57.29577951308232;
@@ -119,8 +120,7 @@ namespace Shared.Geo.Koordinatenumrechnung
 
             ToLatLon(x, y, ref latitude, ref longitude);
 
-            // The result is used without a null check. This also needs _parameter, which this
-            // class's constructor never sets.
+            // The result is used without a null check.
             var trafo = _parameter.getDefaultTrafoParameter(this, target);
             trafo.trans(this, target, latitude, longitude, ref latitude_target, ref longitude_target);
 

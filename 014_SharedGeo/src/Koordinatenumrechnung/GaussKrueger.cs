@@ -564,7 +564,7 @@ namespace Shared.Geo.Koordinatenumrechnung
                     coord = new UTM(this, this.Bezugssysteme["World Geodetic System 1984 (GPS)"]) { Streifen = (epsgCode - 25800), EastWertStellen = 6 };
                     break;
                 case 21781:
-                    coord = new CH1903(this.Bezugssysteme["Bessel (GK)"]);
+                    coord = new CH1903(this, this.Bezugssysteme["Bessel (GK)"]);
                     break;
                 default:
                     // Unsupported codes return null, so callers must check before use.

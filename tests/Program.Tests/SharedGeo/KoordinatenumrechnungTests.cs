@@ -48,6 +48,19 @@ namespace Program.Tests.SharedGeo
         }
 
         [Fact]
+        public void Ch1903ToXYWithDefaultTransformation()
+        {
+            var ch = _parameter.getCoordinateClassFromEPSGCode(21781);
+            var target = _parameter.getCoordinateClassFromEPSGCode(21781);
+            double x = 0, y = 0;
+
+            ch.ToXY(610000, 210000, target, ref x, ref y);
+
+            Assert.Equal(610000.0, x, 2);
+            Assert.Equal(210000.0, y, 2);
+        }
+
+        [Fact]
         public void BelgianLambert72ToLatLon()
         {
             var bl = _parameter.getCoordinateClassFromEPSGCode(31370);

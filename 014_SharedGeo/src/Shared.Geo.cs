@@ -604,11 +604,11 @@ namespace Shared.Geo
                 }
                 else if (strName.StartsWith("http://www.opengis.net/def/crs/epsg/", StringComparison.InvariantCultureIgnoreCase))
                 {
-                    cSeparator = '#';
+                    cSeparator = '/';
                 }
                 else if (strName.StartsWith("http://www.opengis.net/gml/srs/epsg.xml", StringComparison.InvariantCultureIgnoreCase))
                 {
-                    cSeparator = '/';
+                    cSeparator = '#';
                 }
                 else
                 {
@@ -636,13 +636,13 @@ namespace Shared.Geo
                         }
                         else if (s.StartsWith("http://www.opengis.net/def/crs/epsg/", StringComparison.InvariantCultureIgnoreCase))
                         {
-                            cSeparator = '#';
+                            cSeparator = '/';
                             strName = s;
                             break;
                         }
                         else if (s.StartsWith("http://www.opengis.net/gml/srs/epsg.xml", StringComparison.InvariantCultureIgnoreCase))
                         {
-                            cSeparator = '/';
+                            cSeparator = '#';
                             strName = s;
                             break;
                         }

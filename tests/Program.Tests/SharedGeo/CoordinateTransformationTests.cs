@@ -1,4 +1,5 @@
 using System;
+using Shared.Geo;
 using Shared.Geo.Common;
 using Xunit;
 
@@ -25,6 +26,13 @@ namespace Program.Tests.SharedGeo
             Assert.True(GeoTransformation.Transform(ref x, ref y, 25833, 4326));
             Assert.Equal(15.0, x, 6);
             Assert.Equal(49.652543, y, 6);
+        }
+
+        [Fact]
+        public void EpsgCodeIsDecodedFromOpengisUrls()
+        {
+            Assert.Equal(25832, GeoTools.DecodeEpsg("http://www.opengis.net/def/crs/EPSG/0/25832"));
+            Assert.Equal(25832, GeoTools.DecodeEpsg("http://www.opengis.net/gml/srs/epsg.xml#25832"));
         }
 
         [Fact]

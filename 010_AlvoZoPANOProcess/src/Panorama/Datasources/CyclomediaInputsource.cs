@@ -30,13 +30,10 @@ namespace AlvoZo.PANOProcess.Panorama.Datasources
         protected override bool AttitudeAnglesAreRadian => false;
         protected override void GetFinalYawPitchRoll(PictureMeta pic, ref float attRoll, ref float attPitch, ref float attYaw, ref float attZ2, string[] line)
         {
-            // Works out to 270 degrees constant: for a logged yaw of 30, 30+90=120, 360-120=240,
-            // 240+30=270.
-            float attOri = attYaw;
-
+            // The logged heading is negated and turned by -90 degrees: for a logged yaw of 30,
+            // 30+90=120, 360-120=240.
             attYaw = attYaw+90.0f;
             attYaw = 360 - attYaw ;
-            attYaw = attYaw + attOri;
             
 
         }

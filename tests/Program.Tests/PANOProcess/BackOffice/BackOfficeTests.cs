@@ -180,6 +180,37 @@ namespace Program.Tests.PANOProcess.BackOffice
         }
 
         [Fact]
+        public void CyclomediaLogKeepsEachPicturesHeading()
+        {
+            using (var lab = new PanoProcessLab())
+            {
+                // Name, x, y, z, date, heading in degrees; tab separated, no header.
+                var headings = new[] { 30.0, 120.0, 200.0 };
+                var lines = new List<string>();
+                for (int i = 0; i < Positions.Length; i++)
+                {
+                    var p = Positions[i];
+                    lines.Add(string.Format(CultureInfo.InvariantCulture, "pano{0}.jpg\t{1}\t{2}\t{3}\t2024-05-01T10:00:0{0}\t{4}", i, p[0], p[1], p[2], headings[i]));
+                    WriteImage(lab.File("pano" + i + ".jpg"));
+                }
+                File.WriteAllLines(lab.File("cyclomedia.txt"), lines);
+                var output = lab.File("out");
+
+                ConvertPano(lab.File("cyclomedia.txt"), output);
+
+                // Turned as the sources with the common convention are (negated, then -90 degrees).
+                var pics = LoadMeta(output)._Pictures.OrderBy(p => p.PositionX).ToArray();
+                Assert.Equal(headings.Length, pics.Length);
+                for (int i = 0; i < headings.Length; i++)
+                {
+                    double expected = (270 - headings[i]) * Math.PI / 180;
+                    Assert.Equal(Math.Cos(expected), Math.Cos(pics[i].Yaw), 3);
+                    Assert.Equal(Math.Sin(expected), Math.Sin(pics[i].Yaw), 3);
+                }
+            }
+        }
+
+        [Fact]
         public void ReducerDropsADuplicatePosition()
         {
             using (var lab = new PanoProcessLab())

@@ -1127,7 +1127,7 @@ namespace AlvoZo.PANOProcess.Pointcloud
                 // moved instead of copied.
                 if (!UseRoutes) {
                     _stepInfo = "Wrap up temporary path structure.";
-                    string[] pathsTemp = System.IO.Directory.GetDirectories(this._outPath, "*_temp_path_*");
+                    string[] pathsTemp = System.IO.Directory.GetDirectories(SwapHackPath(_outPath, false), "Thread*");
 
                     TimeRemainingInfoPercent timePercent = new TimeRemainingInfoPercent();
                     _timeRemainingInfo = timePercent;
@@ -1139,7 +1139,7 @@ namespace AlvoZo.PANOProcess.Pointcloud
 
                         foreach (string fileTemp in System.IO.Directory.GetFiles(pathTemp)) {
                             string fileName = System.IO.Path.GetFileName(fileTemp);
-                            string localFile = System.IO.Path.Combine(this._outPath, fileName);
+                            string localFile = System.IO.Path.Combine(SwapHackPath(_outPath, false), fileName);
                             if (System.IO.File.Exists(localFile)) {
                                 using (var nmms = new System.IO.FileStream(localFile, System.IO.FileMode.Append, System.IO.FileAccess.Write)) {
                                     using (var fm = new System.IO.FileStream(fileTemp, System.IO.FileMode.Open, System.IO.FileAccess.Read, FileShare.Read))

@@ -303,6 +303,34 @@ namespace Program.Tests.PANOProcess
         }
 
         [Fact]
+        public void ColourAndSingleTimestampWithoutRoutesKeepTheSquares()
+        {
+            using (var lab = new PanoProcessLab())
+            {
+                var las = PanoProcessLab.GridPoints(30);
+                PanoProcessLab.WriteLas1(lab.File("cloud.las"), las);
+                Conversion conversion = null;
+                Exception error = null;
+                PanoProcessLab.CloseDialogsDuring(() =>
+                {
+                    conversion = PanoProcessLab.BuildConversion(new[] { lab.File("cloud.las") }, lab.File("out"));
+                    // Colour with one timestamp per point is the layout written without route folders.
+                    var converter = (global::AlvoZo.PANOProcess.Pointcloud.PointcloudConverter)typeof(global::AlvoZo.PANOProcess.Pointcloud.PointcloudConversionTask)
+                        .GetField("_pointConverter", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(conversion.Tasks.Single());
+                    converter.SetMetas(new List<VertexFieldType> { VertexFieldType.BGRA, VertexFieldType.TimestampSingle }, () => new Shared.Formats.Panorama.NullTimestampProvider());
+                    error = PanoProcessLab.Run(conversion);
+                });
+
+                Assert.Null(error);
+                var meta = new PointCloudMetaData();
+                meta.Load(lab.File(Path.Combine("out", "pointcloud", "pointcloud.metadata")));
+                Assert.False(meta.UseRoutes);
+                Assert.NotEmpty(meta.Squares);
+                Assert.Equal((ulong)las.Count, meta.TotalPointCount);
+            }
+        }
+
+        [Fact]
         public void AnUnreadableSourceIsReported()
         {
             using (var lab = new PanoProcessLab())

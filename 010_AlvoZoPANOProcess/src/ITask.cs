@@ -160,16 +160,16 @@ namespace AlvoZo.PANOProcess
             {
                 try
                 {
-                    // Ready is set and the thread cleared before TaskReady fires, so handlers see
-                    // the task as finished.
+                    // Ready and the final status are set and the thread cleared before TaskReady
+                    // fires, so handlers see the task as finished.
                     IsReady = true;
                     _Thread = null;
-                    TaskReady.Fire(this);
 
                     // Failed is kept; any other stop with the run flag cleared is reported as
                     // Aborted.
                     if (!_bRun && _status != EStatus.Failed)
                         UpdateStatus(EStatus.Aborted, Localization.Literals.PANOProcess.ITask_EStatus_Aborted);
+                    TaskReady.Fire(this);
 
                     _bRun = false;
                 }

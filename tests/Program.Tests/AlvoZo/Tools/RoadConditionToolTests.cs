@@ -253,6 +253,22 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         [Fact]
+        public void RatingsWrittenUnderTheConditionColumnsReadBackIntoAPart()
+        {
+            // a layer holding a rated part's condition columns, as a new workspace reads its source
+            var dicParts = new Dictionary<int, StreetPart> { { 1, RateAsphaltPart(1, 2.0, 12, 8, 13, 13) } };
+            object[] row = new ConditionColumnsProvider(dicParts, new RoadConditionSettings.LayerWrapper(), 0).GetAdditionalValues(new object[] { 1 });
+            var part = new StreetPart(1);
+
+            ConditionColumnsProvider.FillCondition(part, ConditionColumnsProvider.Columns.Select(c => (c, "REAL")).ToList(), row);
+
+            Assert.Equal(new[] { 2.5, 12, 2.5, 8, 2.5, 13, 2.5, 13 }, new[] { part.Condition.ZWSPT, part.Condition.ZWSPT_percent,
+                part.Condition.ZWRIS, part.Condition.ZWRIS_percent, part.Condition.ZWFLI, part.Condition.ZWFLI_percent,
+                part.Condition.ZWOBS.d, part.Condition.ZWOBS_percent });
+            Assert.Equal(3.093, part.Condition.ConditionValue, 4);
+        }
+
+        [Fact]
         public void MapLayerThemeGivesEachPartTheColourOfItsValue()
         {
             string strModel = Path.GetTempFileName();

@@ -393,8 +393,9 @@ namespace AlvoZo.UI.Tools.RoadCondition
                     // A column that contains every token is still rejected when it ends in a unit
                     // suffix the search did not ask for. So {"ZW","SPT"} matches "ZW_SPT_IN_MM"
                     // but not "ZW_SPT_IN_%", and only {"ZW","SPT","%"} reaches the percent column.
+                    // A name ending in MM is the bare value's own column, not a metre column.
                     // Keep these suffix rules in step with the names in Columns.
-                    if ((strZWEnd.ToUpper() != "%" && s.EndsWith("%")) || (strZWEnd.ToUpper() != "M" && s.EndsWith("M")) || (strZWEnd.ToUpper() != "M²" && s.EndsWith("M²")))
+                    if ((strZWEnd.ToUpper() != "%" && s.EndsWith("%")) || (strZWEnd.ToUpper() != "M" && s.EndsWith("M") && !s.EndsWith("MM")) || (strZWEnd.ToUpper() != "M²" && s.EndsWith("M²")))
                         found = false;
 
                     if (found)

@@ -78,6 +78,49 @@ namespace Program.Tests.AlvoZo.Tools
             return conn;
         }
 
+        /// <summary>
+        /// A workspace made by the new-workspace dialog from one street's two parts and set on the
+        /// tool's data manager as its login does, with a mandatory REMARK field left empty; returns
+        /// the first part as the parts list hands it to a wizard.
+        /// </summary>
+        private static StreetPartBinding CreateWorkspaceForAWizard(SqliteTestDb file, RoadConditionForm tool)
+        {
+            string strSource = Path.Combine(file.Directory, "streets.geojson");
+            File.WriteAllText(strSource, "{\"type\":\"FeatureCollection\",\"features\":[" +
+                "{\"type\":\"Feature\",\"properties\":{\"KEY\":\"S1\",\"NAME\":\"Main Street\",\"SECTION\":\"A1\",\"COLOR\":\"#FF0000\",\"REMARK\":\"\"},\"geometry\":{\"type\":\"LineString\",\"coordinates\":[[9.0,48.0],[9.001,48.0]]}}," +
+                "{\"type\":\"Feature\",\"properties\":{\"KEY\":\"S1\",\"NAME\":\"Main Street\",\"SECTION\":\"A1\",\"COLOR\":\"#FF0000\",\"REMARK\":\"\"},\"geometry\":{\"type\":\"LineString\",\"coordinates\":[[9.001,48.0],[9.002,48.0]]}}]}");
+            var config = (RoadConditionSettings)typeof(RoadConditionForm).GetProperty("SettingsRoadCondition", Members).GetValue(tool);
+            using (var form = new NewConditionDbLayerForm(file.Directory, tool))
+            {
+                Type type = typeof(NewConditionDbLayerForm);
+                ((Control)type.GetField("_textSource", Members).GetValue(form)).Text = strSource;
+                ((Control)type.GetField("_textName", Members).GetValue(form)).Text = "streets";
+                type.GetMethod("ImportSource", Members).Invoke(form, null);
+                foreach (var combo in new[] { ("_comboStreetKey", "KEY"), ("_comboStreetName", "NAME"), ("_comboSection", "SECTION"), ("_comboColor", "COLOR") })
+                    ((Control)type.GetField(combo.Item1, Members).GetValue(form)).Text = combo.Item2;
+                using (var timer = new Timer { Interval = 200 })
+                {
+                    timer.Tick += (s, e) => Application.OpenForms.OfType<global::Shared.UI.Forms.TemplateMessageBox>().FirstOrDefault()?.Close();
+                    timer.Start();
+                    type.GetMethod("OnOkBtnClick", Members).Invoke(form, new object[] { null, EventArgs.Empty });
+                }
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                config.Layers.Add(form.ImportedLayers.Single());
+            }
+            config.PathWorkspace = file.Directory;
+            config.Layers[0].Fields["REMARK"] = new VectorDataSettings.FieldWrapper("REMARK") { Mandatory = true };
+            ((RoadConditionDataManager)typeof(RoadConditionForm).GetField("_dataManager", Members).GetValue(tool)).SetConfig(config);
+            return new StreetPartBinding(0, config._dicStreetSections.Values.Single().StreetParts[0]);
+        }
+
+        /// <summary>Takes the tool's handlers off the engine's static events, so later tests don't call into it.</summary>
+        private static void ReleaseEngineEvents()
+        {
+            foreach (EventInfo ev in typeof(Engine).GetEvents(BindingFlags.Static | BindingFlags.Public))
+                foreach (Delegate d in (typeof(Engine).GetField(ev.Name, BindingFlags.Static | BindingFlags.NonPublic)?.GetValue(null) as Delegate)?.GetInvocationList() ?? new Delegate[0])
+                    if (d.Target is global::AlvoZo.UI.Tools.TemplateToolControl) ev.RemoveEventHandler(null, d);
+        }
+
         [Fact]
         public void PartRatedByTheWizardComputationGetsItsConditionValue()
         {
@@ -266,6 +309,49 @@ namespace Program.Tests.AlvoZo.Tools
                 part.Condition.ZWRIS, part.Condition.ZWRIS_percent, part.Condition.ZWFLI, part.Condition.ZWFLI_percent,
                 part.Condition.ZWOBS.d, part.Condition.ZWOBS_percent });
             Assert.Equal(3.093, part.Condition.ConditionValue, 4);
+        }
+
+        [Fact]
+        public void NoteWizardExitedWithAMandatoryFieldEmptyAsksOnceAndCloses()
+        {
+            using (var file = new SqliteTestDb())
+            using (var map = new MapForm())
+            using (var address = new AddressForm())
+            using (var vector = new VectorDataForm(map, address))
+            using (var tool = (RoadConditionForm)Activator.CreateInstance(typeof(RoadConditionForm), Members, null, new object[] { map, vector, null }, null))
+            {
+                try
+                {
+                    StreetPartBinding binding = CreateWorkspaceForAWizard(file, tool);
+                    binding.GetPart().Condition.ConditionValueOverwrite = 2.0;
+                    Type type = typeof(RoadConditionForm).Assembly.GetType("AlvoZo.UI.Tools.RoadCondition.NoteWizardForm");
+                    using (var wizard = (Form)Activator.CreateInstance(type, Members, null, new object[] { tool }, null))
+                    {
+                        var grid = (global::Shared.UI.Controls.Grid.NonModalEditFormGridView)type.GetField("_gvData", Members).GetValue(wizard);
+                        int iAsked = 0;
+                        // each ask would open the edit form, which is left closed here; past a few asks
+                        // the ask fails, which ends a loop of asks
+                        grid.ShowingPopupEditForm += (s, e) =>
+                        {
+                            e.Allow = false;
+                            if (++iAsked > 3) throw new InvalidOperationException("asked again");
+                        };
+                        wizard.Show();
+                        type.GetMethod("SetPart").Invoke(wizard, new object[] { binding });
+                        var exit = (Button)type.GetField("_btnExit", Members).GetValue(wizard);
+                        exit.Focus();
+                        exit.PerformClick();
+
+                        Assert.Equal(1, iAsked);
+                        Assert.Equal(StreetPartWorkingStatus.TODO, binding.Status);
+                        Assert.False(wizard.Visible);
+                    }
+                }
+                finally
+                {
+                    ReleaseEngineEvents();
+                }
+            }
         }
 
         [Fact]

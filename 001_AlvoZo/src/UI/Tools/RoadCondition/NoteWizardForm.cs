@@ -1246,7 +1246,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
                         {
                             // With b set, a missing mandatory value opens the edit form so it can
                             // be filled in. Focus is then put back on the previously focused
-                            // control and moved on one step.
+                            // control and moved on one step, unless that is the last entry.
                             if (b)
                             {
                                 Control active = FindFocusedControl(this);
@@ -1254,9 +1254,10 @@ namespace AlvoZo.UI.Tools.RoadCondition
                                 if (active != null)
                                 {
                                     active.Focus();
-                                    // SetNextInput can call SetDone, and SetDone calls IsPartDone
-                                    // again with b set.
-                                    SetNextInput();
+                                    // Not moved on from the last entry: there SetNextInput calls
+                                    // SetDone, and SetDone calls IsPartDone again with b set.
+                                    if (_listFocusOrder.IndexOf(active) < _listFocusOrder.Count - 1)
+                                        SetNextInput();
                                 }
                             }
 

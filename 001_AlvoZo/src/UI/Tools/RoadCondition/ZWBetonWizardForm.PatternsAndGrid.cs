@@ -646,7 +646,10 @@ namespace AlvoZo.UI.Tools.RoadCondition
                                 if (p != null)
                                 {
                                     p.Focus();
-                                    SetNextInput();
+                                    // Not moved on from the last entry: there SetNextInput calls
+                                    // SetDone, and SetDone calls IsPartDone again with b set.
+                                    if (_listFocusOrder.IndexOf(p) < _listFocusOrder.Count - 1)
+                                        SetNextInput();
                                 }
                             }
                             ok = false;

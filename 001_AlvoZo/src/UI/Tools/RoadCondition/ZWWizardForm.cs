@@ -1713,7 +1713,10 @@ namespace AlvoZo.UI.Tools.RoadCondition
 								if (ctl != null)
 								{
 									ctl.Focus();
-									SetNextInput();
+									// Not moved on from the last entry: there SetNextInput calls
+									// SetDone, and SetDone calls IsPartDone again with b set.
+									if (_listFocusOrder.IndexOf(ctl) < _listFocusOrder.Count - 1)
+										SetNextInput();
 								}
 							}
 							bOk = false;

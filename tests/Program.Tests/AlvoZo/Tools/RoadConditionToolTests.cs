@@ -355,6 +355,45 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         [Fact]
+        public void ConcretePatternAppliedInTheConcreteWizardKeepsItsCrackLength()
+        {
+            using (var file = new SqliteTestDb())
+            using (var map = new MapForm())
+            using (var address = new AddressForm())
+            using (var vector = new VectorDataForm(map, address))
+            using (var tool = (RoadConditionForm)Activator.CreateInstance(typeof(RoadConditionForm), Members, null, new object[] { map, vector, null }, null))
+            {
+                try
+                {
+                    StreetPartBinding binding = CreateWorkspaceForAWizard(file, tool);
+                    // a concrete part with 3 m and 5 % of cracks (LQR), and a pattern saved from
+                    // another with 2 m and 5 %, no asphalt values
+                    binding.GetPart().Condition.ZWLQR_meter = 3;
+                    binding.GetPart().Condition.ZWLQR_percent = 5;
+                    var rated = new StreetPart(99);
+                    rated.Condition.ZWLQR_meter = 2;
+                    rated.Condition.ZWLQR_percent = 5;
+                    var pattern = new ConditionPattern("cracks", StreetPartWorkingStatus.TODO, new Dictionary<string, string>(), rated.Condition);
+                    Type type = typeof(RoadConditionForm).Assembly.GetType("AlvoZo.UI.Tools.RoadCondition.ZWBetonWizardForm");
+                    using (var wizard = (Form)Activator.CreateInstance(type, Members, null, new object[] { tool, (EventHandler)((s, e) => { }) }, null))
+                    {
+                        wizard.Show();
+                        type.GetMethod("SetPart").Invoke(wizard, new object[] { binding });
+                        type.GetMethod("ApplyPattern").Invoke(wizard, new object[] { pattern });
+
+                        Func<string, string> text = strName => ((Control)type.GetField(strName, Members).GetValue(wizard)).Text;
+                        Assert.Equal(new[] { "2", "5" }, new[] { text("_textLQRL"), text("_textLQRP") });
+                        Assert.Equal(2, binding.GetPart().Condition.ZWLQR_meter);
+                    }
+                }
+                finally
+                {
+                    ReleaseEngineEvents();
+                }
+            }
+        }
+
+        [Fact]
         public void MapLayerThemeGivesEachPartTheColourOfItsValue()
         {
             string strModel = Path.GetTempFileName();

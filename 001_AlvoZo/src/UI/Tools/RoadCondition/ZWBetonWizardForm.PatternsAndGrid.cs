@@ -148,9 +148,9 @@ namespace AlvoZo.UI.Tools.RoadCondition
             else
                 _textSPT.Text = "";
 
-            if (p.ZWRIS_percent != -1)
+            if (p.ZWLQR_meter != -1)
             {
-                _textLQRL.Text = p.ZWRIS_percent.ToString(CultureInfo.InvariantCulture);
+                _textLQRL.Text = p.ZWLQR_meter.ToString(CultureInfo.InvariantCulture);
             }
             else
                 _textLQRL.Text = "";

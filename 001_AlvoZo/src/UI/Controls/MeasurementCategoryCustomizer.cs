@@ -108,8 +108,8 @@ namespace AlvoZo.UI.Controls
     }
 
     /// <summary>
-    /// Only the first scale factor is kept, and every later call reuses it, so repeated scaling
-    /// passes never compound the control's size.
+    /// Only the first scale factor is kept and applied; every later call leaves the control's
+    /// bounds as they are, so repeated scaling passes never compound the control's size.
     /// </summary>
     protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
     {
@@ -117,8 +117,8 @@ namespace AlvoZo.UI.Controls
       {
         _scaleFactor = factor;
         _boundsSpecified = specified;
+        base.ScaleControl(_scaleFactor, _boundsSpecified);
       }
-      base.ScaleControl(_scaleFactor, _boundsSpecified);
     }
 
     private void OnSwitchToggled(object sender, EventArgs e)

@@ -120,5 +120,19 @@ namespace Program.Tests.AlvoZo.Tools
                 Assert.NotEqual("MeasurementExportForm", scene.Asked);
             }
         }
+
+        [Fact]
+        public void TheCategoryPanelScaledOnceKeepsItsSizeWhenScaledAgainWithoutChange()
+        {
+            using (var panel = new global::AlvoZo.UI.Controls.MeasurementCategoryCustomizer())
+            {
+                int iWidth = panel.Width;
+                // the first pass doubles it (a font twice as large); a later pass with no change keeps it
+                panel.Scale(new System.Drawing.SizeF(2, 2));
+                Assert.Equal(2 * iWidth, panel.Width);
+                panel.Scale(new System.Drawing.SizeF(1, 1));
+                Assert.Equal(2 * iWidth, panel.Width);
+            }
+        }
     }
 }

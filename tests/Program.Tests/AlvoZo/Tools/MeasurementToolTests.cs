@@ -134,5 +134,40 @@ namespace Program.Tests.AlvoZo.Tools
                 Assert.Equal(2 * iWidth, panel.Width);
             }
         }
+
+        [Fact]
+        public void AnExportWhoseFileDialogIsCancelledReportsNothingSaved()
+        {
+            using (var scene = new ToolScene("MeasurementTest"))
+            using (var map = new MapForm())
+            using (var tool = new MeasurementForm(map))
+            {
+                tool.Load();
+                var settings = Settings<MeasurementSettings>(tool);
+                Assert.True(Engine.RestoreMeasurement(Engine.MT_DISTANCE, settings.MeasurementCategoryProperties.Name, "10 20 1.5 13 24 2.5", 0, 0, 0) >= 0);
+                using (var form = new MeasurementExportForm(settings))
+                using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+                {
+                    // each dialog that comes up is noted and closed as the user's Cancel closes it (here alone)
+                    Field<System.Windows.Forms.Timer>(scene, "_timer").Stop();
+                    var listShown = new System.Collections.Generic.List<System.Windows.Forms.Form>();
+                    timer.Tick += (s, e) =>
+                    {
+                        var dialog = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().LastOrDefault(f => f.Modal && f.Visible);
+                        if (dialog != null && !listShown.Contains(dialog))
+                        {
+                            listShown.Add(dialog);
+                            dialog.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+                        }
+                    };
+                    timer.Start();
+                    form.Show();
+                    // Export, the save dialog cancelled: no message says the measurements were saved
+                    Call(form, "OnExportBtnClick", null, EventArgs.Empty);
+                    Assert.Contains(listShown, f => !(f is global::Shared.UI.Forms.TemplateMessageBox));
+                    Assert.DoesNotContain(listShown, f => f.Text == global::AlvoZo.Properties.Resources.strSuccess);
+                }
+            }
+        }
     }
 }

@@ -271,9 +271,9 @@ namespace AlvoZo.UI.Tools.Measurement
 								break;
 						}
 					}
-				}
 
-				TemplateMessageBox.ShowDialog(this, AlvoZo.Properties.Resources.strSuccess, AlvoZo.Properties.Resources.strSelectedMeasurementsSaved, System.Drawing.SystemIcons.Information);
+					TemplateMessageBox.ShowDialog(this, AlvoZo.Properties.Resources.strSuccess, AlvoZo.Properties.Resources.strSelectedMeasurementsSaved, System.Drawing.SystemIcons.Information);
+				}
 			}
 			catch(Exception ex)
 			{

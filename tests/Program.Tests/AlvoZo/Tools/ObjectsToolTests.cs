@@ -102,6 +102,20 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         [Fact]
+        public void AHeightOfZeroTypedForAnObjectIsKeptInTheProject()
+        {
+            OnTheObjectsTool(System.Windows.Forms.DialogResult.Cancel, (scene, tool) =>
+            {
+                Place(tool, 0);
+                // the box moved down to the height 0 in the Selected object group: the engine and the project's object agree
+                ToolScene.Field<DevExpress.XtraEditors.SpinEdit>(tool, "_udHeightPos").Value = 0m;
+                var box = ToolScene.Settings<ObjectSettings>(tool).ObjectList.Single();
+                Assert.Equal(0, Engine.GetObjectPositionZ(0, ToolScene.Settings<ObjectSettings>(tool).ObjectCategoryProperties.Name));
+                Assert.Equal(0, box.PositionZ);
+            });
+        }
+
+        [Fact]
         public void TheInsertDialogOffersTheOffsetSavedBefore()
         {
             PropertyInfo project = typeof(TemplateToolControl).GetProperty("Project", BindingFlags.Static | BindingFlags.NonPublic);

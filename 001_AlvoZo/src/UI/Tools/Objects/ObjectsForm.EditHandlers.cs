@@ -552,21 +552,11 @@ namespace AlvoZo.UI.Tools.Objects
                         double dEasting = Convert.ToDouble(_udEasting.Value);
                         double dNorthing = Convert.ToDouble(_udNorthing.Value);
                         double dHeight = Convert.ToDouble(_udHeightPos.Value);
-                        // A component is stored in the wrapper only when it is greater than zero,
-                        // but the module always receives all three values, zero and negative ones
-                        // included, so the two can disagree.
-                        if (dEasting > (double)0)
-                        {
-                            wrapper.PositionX = dEasting;
-                        }
-                        if (dNorthing > (double)0)
-                        {
-                            wrapper.PositionY = dNorthing;
-                        }
-                        if (dHeight > (double)0)
-                        {
-                            wrapper.PositionZ = dHeight;
-                        }
+                        // The wrapper and the module receive the same three values, zero and
+                        // negative ones included, so the saved project matches the scene.
+                        wrapper.PositionX = dEasting;
+                        wrapper.PositionY = dNorthing;
+                        wrapper.PositionZ = dHeight;
 
                         // Update module
                         AlvoZoNET.SetObjectPosition(

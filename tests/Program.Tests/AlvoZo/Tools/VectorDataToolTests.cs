@@ -691,6 +691,34 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         [Fact]
+        public void ARoleColumnDroppedInTheSchemaDialogKeepsItsRoleWhenTheDialogIsCancelled()
+        {
+            // the layer labels its trees by their height
+            using (CreateLayer()) { }
+            SqliteConnection.ClearAllPools();
+            var layer = new VectorDataSettings.LayerWrapper("trees") { IdAttribute = "id", LabelAttribute = "height", SourceAbs = Path.Combine(_strFolder, "layer.sqlite"), Source = "layer.sqlite" };
+            layer.Fields = new[] { "name", "age", "height", "protected" }.ToDictionary(s => s, s => new VectorDataSettings.FieldWrapper(s));
+            var type = Tool("LayerSchemaForm");
+            using (var form = (System.Windows.Forms.Form)Activator.CreateInstance(type, (IDataSettingsShared)layer))
+            {
+                Assert.Equal(0, ClosingBoxes(() =>
+                {
+                    form.Show();
+                    // the height column dropped, then the dialog cancelled
+                    var drop = type.GetNestedType("TableCommandType", BindingFlags.NonPublic).GetField("DropColumn").GetValue(null);
+                    type.GetMethod("ProcessTableCommand", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { new object[] { drop, "height" } });
+                    for (DateTime end = DateTime.Now.AddSeconds(10); !((System.Windows.Forms.Control)type.GetField("_gridSchema", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Enabled && DateTime.Now < end; System.Threading.Thread.Sleep(20))
+                        System.Windows.Forms.Application.DoEvents();
+                    Assert.DoesNotContain(((List<VectorDataSettings.FieldWrapper>)type.GetField("_listFields", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)), f => f.Name == "height");
+                    form.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+                    form.Close();
+                }));
+            }
+            Assert.Equal("height", layer.LabelAttribute);
+            Assert.Equal(4, layer.Fields.Count);
+        }
+
+        [Fact]
         public void TheGeometryOfAFeatureInATableWithoutTypeColumnIsFetched()
         {
             // a table without the tool's internal columns, as the text import makes

@@ -71,6 +71,10 @@ namespace AlvoZo.UI.Tools.VectorData
 
 		private readonly IDataSettingsShared _wrapper;
 
+		// The role attributes as the dialog found them; a cancel puts back any that a dropped
+		// column cleared.
+		private readonly string[] _arrRoleAttributes;
+
 		private string _strTempFilename;
 		private DbConnection _conn;
 
@@ -90,6 +94,7 @@ namespace AlvoZo.UI.Tools.VectorData
 			_dicFieldTypes = new Dictionary<string, SqliteHelper.FieldDataType>();
 
 			_wrapper = wrapper;
+			_arrRoleAttributes = new[] { _wrapper.ActionAttribute, _wrapper.ColorAttribute, _wrapper.HeightAttribute, _wrapper.LabelAttribute, _wrapper.ScaleAttribute, _wrapper.SymbolAttribute };
 
 			_listFields = new List<VectorDataSettings.FieldWrapper>();
 			foreach(VectorDataSettings.FieldWrapper fieldItem in _wrapper.Fields.Values)
@@ -473,6 +478,12 @@ namespace AlvoZo.UI.Tools.VectorData
 				// check form result
 				if(DialogResult == DialogResult.Cancel)
 				{
+					_wrapper.ActionAttribute = _arrRoleAttributes[0];
+					_wrapper.ColorAttribute = _arrRoleAttributes[1];
+					_wrapper.HeightAttribute = _arrRoleAttributes[2];
+					_wrapper.LabelAttribute = _arrRoleAttributes[3];
+					_wrapper.ScaleAttribute = _arrRoleAttributes[4];
+					_wrapper.SymbolAttribute = _arrRoleAttributes[5];
 					return;
 				}
 

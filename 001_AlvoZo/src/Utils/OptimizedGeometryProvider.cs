@@ -113,8 +113,8 @@ namespace AlvoZo.Utils
 
                             if (_envBounds == null)
                             {
-                                // Stores the feature's own envelope object, so ExpandToInclude
-                                // below enlarges that feature's envelope in place.
+                                // EnvelopeInternal hands out a copy, so ExpandToInclude below
+                                // enlarges these bounds only, never the feature's own envelope.
                                 _envBounds = feature.Geometry.EnvelopeInternal;
                             }
                             else

@@ -79,16 +79,15 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         /// <summary>
-        /// A workspace made by the new-workspace dialog from one street's two parts and set on the
-        /// tool's data manager as its login does, with a mandatory REMARK field left empty; returns
-        /// the first part as the parts list hands it to a wizard.
+        /// One section's two street parts, imported by the new-workspace dialog (ogr2ogr) and taken
+        /// into the tool's settings as its new-rating button takes the dialog's layers.
         /// </summary>
-        private static StreetPartBinding CreateWorkspaceForAWizard(SqliteTestDb file, RoadConditionForm tool)
+        private static RoadConditionSettings ImportStreetsLayer(SqliteTestDb file, RoadConditionForm tool)
         {
             string strSource = Path.Combine(file.Directory, "streets.geojson");
             File.WriteAllText(strSource, "{\"type\":\"FeatureCollection\",\"features\":[" +
                 "{\"type\":\"Feature\",\"properties\":{\"KEY\":\"S1\",\"NAME\":\"Main Street\",\"SECTION\":\"A1\",\"COLOR\":\"#FF0000\",\"REMARK\":\"\"},\"geometry\":{\"type\":\"LineString\",\"coordinates\":[[9.0,48.0],[9.001,48.0]]}}," +
-                "{\"type\":\"Feature\",\"properties\":{\"KEY\":\"S1\",\"NAME\":\"Main Street\",\"SECTION\":\"A1\",\"COLOR\":\"#FF0000\",\"REMARK\":\"\"},\"geometry\":{\"type\":\"LineString\",\"coordinates\":[[9.001,48.0],[9.002,48.0]]}}]}");
+                "{\"type\":\"Feature\",\"properties\":{\"KEY\":\"S1\",\"NAME\":\"Main Street\",\"SECTION\":\"A1\",\"COLOR\":\"#00FF00\",\"REMARK\":\"\"},\"geometry\":{\"type\":\"LineString\",\"coordinates\":[[9.001,48.0],[9.002,48.0]]}}]}");
             var config = (RoadConditionSettings)typeof(RoadConditionForm).GetProperty("SettingsRoadCondition", Members).GetValue(tool);
             using (var form = new NewConditionDbLayerForm(file.Directory, tool))
             {
@@ -100,6 +99,7 @@ namespace Program.Tests.AlvoZo.Tools
                     ((Control)type.GetField(combo.Item1, Members).GetValue(form)).Text = combo.Item2;
                 using (var timer = new Timer { Interval = 200 })
                 {
+                    // an error's message box is closed, so a failing import fails the test instead of waiting
                     timer.Tick += (s, e) => Application.OpenForms.OfType<global::Shared.UI.Forms.TemplateMessageBox>().FirstOrDefault()?.Close();
                     timer.Start();
                     type.GetMethod("OnOkBtnClick", Members).Invoke(form, new object[] { null, EventArgs.Empty });
@@ -107,6 +107,16 @@ namespace Program.Tests.AlvoZo.Tools
                 Assert.Equal(DialogResult.OK, form.DialogResult);
                 config.Layers.Add(form.ImportedLayers.Single());
             }
+            return config;
+        }
+
+        /// <summary>
+        /// The imported workspace set on the tool's data manager as its login does, with a mandatory
+        /// REMARK field left empty; returns the first part as the parts list hands it to a wizard.
+        /// </summary>
+        private static StreetPartBinding CreateWorkspaceForAWizard(SqliteTestDb file, RoadConditionForm tool)
+        {
+            RoadConditionSettings config = ImportStreetsLayer(file, tool);
             config.PathWorkspace = file.Directory;
             config.Layers[0].Fields["REMARK"] = new VectorDataSettings.FieldWrapper("REMARK") { Mandatory = true };
             ((RoadConditionDataManager)typeof(RoadConditionForm).GetField("_dataManager", Members).GetValue(tool)).SetConfig(config);
@@ -163,31 +173,7 @@ namespace Program.Tests.AlvoZo.Tools
             {
                 try
                 {
-                    // two street parts of one section, imported by the new-workspace dialog (ogr2ogr)
-                    string strSource = Path.Combine(file.Directory, "streets.geojson");
-                    File.WriteAllText(strSource, "{\"type\":\"FeatureCollection\",\"features\":[" +
-                        "{\"type\":\"Feature\",\"properties\":{\"KEY\":\"S1\",\"NAME\":\"Main Street\",\"SECTION\":\"A1\",\"COLOR\":\"#FF0000\"},\"geometry\":{\"type\":\"LineString\",\"coordinates\":[[9.0,48.0],[9.001,48.0]]}}," +
-                        "{\"type\":\"Feature\",\"properties\":{\"KEY\":\"S1\",\"NAME\":\"Main Street\",\"SECTION\":\"A1\",\"COLOR\":\"#00FF00\"},\"geometry\":{\"type\":\"LineString\",\"coordinates\":[[9.001,48.0],[9.002,48.0]]}}]}");
-                    var config = (RoadConditionSettings)typeof(RoadConditionForm).GetProperty("SettingsRoadCondition", Members).GetValue(tool);
-                    using (var form = new NewConditionDbLayerForm(file.Directory, tool))
-                    {
-                        Type type = typeof(NewConditionDbLayerForm);
-                        ((Control)type.GetField("_textSource", Members).GetValue(form)).Text = strSource;
-                        ((Control)type.GetField("_textName", Members).GetValue(form)).Text = "streets";
-                        type.GetMethod("ImportSource", Members).Invoke(form, null);
-                        foreach (var combo in new[] { ("_comboStreetKey", "KEY"), ("_comboStreetName", "NAME"), ("_comboSection", "SECTION"), ("_comboColor", "COLOR") })
-                            ((Control)type.GetField(combo.Item1, Members).GetValue(form)).Text = combo.Item2;
-                        using (var timer = new Timer { Interval = 200 })
-                        {
-                            // an error's message box is closed, so a failing import fails the test instead of waiting
-                            timer.Tick += (s, e) => Application.OpenForms.OfType<global::Shared.UI.Forms.TemplateMessageBox>().FirstOrDefault()?.Close();
-                            timer.Start();
-                            type.GetMethod("OnOkBtnClick", Members).Invoke(form, new object[] { null, EventArgs.Empty });
-                        }
-                        Assert.Equal(DialogResult.OK, form.DialogResult);
-                        // as the tool's new-rating button takes the dialog's layers
-                        config.Layers.Add(form.ImportedLayers.Single());
-                    }
+                    RoadConditionSettings config = ImportStreetsLayer(file, tool);
 
                     StreetSection section = config._dicStreetSections.Values.Single();
                     Assert.Equal("A1", section.Section);

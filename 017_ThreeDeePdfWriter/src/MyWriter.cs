@@ -140,7 +140,7 @@ namespace ThreeDeePdfWriter
 
             for (int i = 0; i < variants.Length; i++)
             {
-                s += "if (d == " + rgChange + i + ") {";
+                s += "if (d == " + rgChange + i + ") {}";
                 Rectangle r = new Rectangle(posX, posY + (i * 25), posX + 20, posY + 20 + (i * 25));
 
                 RadioCheckField field = new RadioCheckField(writer, r, rgChange + i, "Model");

@@ -83,6 +83,24 @@ namespace Program.Tests.ThreeDeePdfWriter
         }
 
         [Fact]
+        public void OptionsChooserRowsGetAPageOpenScriptWithItsIfBlockClosed()
+        {
+            string strJson = Path.Combine(_strDir, "variants.json");
+            File.WriteAllText(strJson, "{\"A\":[\"x\"]}");
+            var page = CityPage();
+            page.AddOptionsChooser(strJson, 10, 10);
+            var reader = new PdfReader(page.Close().ToArray());
+
+            PdfDictionary field = reader.GetPageN(1).GetAsArray(PdfName.Annots).ArrayList
+                .Select(o => (PdfDictionary)PdfReader.GetPdfObject(o)).First(d => PdfName.Widget.Equals(d.Get(PdfName.Subtype)));
+            var po = (PdfDictionary)PdfReader.GetPdfObject(field.GetAsDict(PdfName.Aa).Get(PdfName.Po));
+            string strScript = ((PdfString)PdfReader.GetPdfObject(po.Get(PdfName.Js))).ToUnicodeString();
+            Assert.StartsWith("if (d == ", strScript);
+            Assert.Equal(strScript.Count(c => c == '{'), strScript.Count(c => c == '}'));
+            reader.Close();
+        }
+
+        [Fact]
         public void PageAddedIntoAnExistingPdfIsCountedButTheMergeStaysBehindItsHiddenFlag()
         {
             string strIn = Path.Combine(_strDir, "in.pdf");

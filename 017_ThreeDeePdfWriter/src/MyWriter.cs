@@ -235,7 +235,7 @@ namespace ThreeDeePdfWriter
             lights.Put(PdfName.TYPE, new PdfName("3DLights"));
 
             lights.Put(new PdfName("W"), new PdfString(view.Name));
-            lights.Put(new PdfName("CO"), new PdfArray(view.C2W));
+            lights.Put(new PdfName("C2W"), new PdfArray(view.C2W));
             lights.Put(new PdfName("BG"), dict);
             lights.Put(new PdfName("XN"), new PdfName("Unnamed"));
             lights.Put(new PdfName("IN"), new PdfBoolean(true));
@@ -243,8 +243,7 @@ namespace ThreeDeePdfWriter
 
             if (view.Co.HasValue)
             {
-                // When Co has a value it replaces the CO array put above, because a dictionary
-                // keeps only the last value for a key.
+                // The centre-of-orbit distance goes under its own key, beside the C2W matrix.
                 lights.Put(new PdfName("CO"), new PdfNumber(view.Co.Value));
             }
 

@@ -129,6 +129,20 @@ namespace Program.Tests.ThreeDeePdfWriter
         }
 
         [Fact]
+        public void ViewWithACentreOfOrbitKeepsItsCameraMatrixUnderItsOwnKey()
+        {
+            var views = new[] { new View("Start", Position, Target, new Vector(0, 0, 1), BaseColor.White, 5f) };
+            var page = new U3DCityPage(_strU3D, new Rectangle(20, 20, 200, 200), 0.5, Position, Target, views, 1, 1, BaseColor.Orange);
+            var reader = new PdfReader(page.Close().ToArray());
+
+            PdfDictionary view = Find3DAnnotation(reader, 1).GetAsDict(new PdfName("3DV"));
+            Assert.Equal(12, view.GetAsArray(new PdfName("C2W")).Size);
+            Assert.Equal(-200f, view.GetAsArray(new PdfName("C2W")).GetAsNumber(9).FloatValue);
+            Assert.Equal(5f, view.GetAsNumber(new PdfName("CO")).FloatValue);
+            reader.Close();
+        }
+
+        [Fact]
         public void ModelRectangleBeyondThePageIsRefused()
         {
             Assert.Throws<ArgumentOutOfRangeException>(() =>

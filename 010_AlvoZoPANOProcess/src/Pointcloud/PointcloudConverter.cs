@@ -3358,7 +3358,7 @@ namespace AlvoZo.PANOProcess.Pointcloud
 
 
             if (_iMetaByteArrayIdxIntensityScaled != -1) {
-                int n = 0;
+                float n = 0;
 
                 foreach (var orig_n in pointIndices) {
                     var orig_p = pointProvider.GetPoint(orig_n);
@@ -3372,13 +3372,11 @@ namespace AlvoZo.PANOProcess.Pointcloud
                         arbyteFirstData = arrglobal;
                     }
 
-                    // One byte of the intensity field is averaged and written back as a single
-                    // byte.
-                    n += arbyteFirstData[cpcArrayFirstElementIdx + this._iMetaByteArrayIdxIntensityScaled];
+                    // The intensity field is a 4-byte float; its values are averaged.
+                    n += System.BitConverter.ToSingle(arbyteFirstData, cpcArrayFirstElementIdx + this._iMetaByteArrayIdxIntensityScaled);
 
                 }
-                byte iAverageByte = (byte)System.Math.Round((double)n / pointIndices.Count);
-                cpcvertex_interpolated[_iMetaByteArrayIdxIntensityScaled] = iAverageByte;
+                System.BitConverter.GetBytes(n / pointIndices.Count).CopyTo(cpcvertex_interpolated, _iMetaByteArrayIdxIntensityScaled);
             }
 
 

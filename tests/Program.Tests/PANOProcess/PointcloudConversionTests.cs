@@ -331,6 +331,43 @@ namespace Program.Tests.PANOProcess
         }
 
         [Fact]
+        public void MergedPointsKeepTheAverageOfTheirIntensities()
+        {
+            using (var lab = new PanoProcessLab())
+            {
+                PanoProcessLab.WriteLas1(lab.File("cloud.las"), PanoProcessLab.GridPoints(30));
+                global::AlvoZo.PANOProcess.Pointcloud.PointcloudConverter converter = null;
+                Exception error = null;
+                PanoProcessLab.CloseDialogsDuring(() =>
+                {
+                    var conversion = PanoProcessLab.BuildConversion(new[] { lab.File("cloud.las") }, lab.File("out"));
+                    converter = (global::AlvoZo.PANOProcess.Pointcloud.PointcloudConverter)typeof(global::AlvoZo.PANOProcess.Pointcloud.PointcloudConversionTask)
+                        .GetField("_pointConverter", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(conversion.Tasks.Single());
+                    converter.SetMetas(new List<VertexFieldType> { VertexFieldType.BGRA, VertexFieldType.Intensity_scaled, VertexFieldType.TimestampSingle }, () => new Shared.Formats.Panorama.NullTimestampProvider());
+                    error = PanoProcessLab.Run(conversion);
+                });
+                Assert.Null(error);
+                // Two points of that layout (colour, intensity as a float, time), intensities 0.25 and 0.75.
+                var meta = new PointCloudMetaData();
+                meta.AddVertexMetadata(VertexFieldDescription.BGRAType());
+                meta.AddVertexMetadata(VertexFieldDescription.Intensity_scaledType());
+                meta.AddVertexMetadata(VertexFieldDescription.TimestampSingleType());
+                var stream = new MemoryStream();
+                using (var w = new BinaryWriter(stream, System.Text.Encoding.UTF8, true))
+                    foreach (var intensity in new[] { 0.25f, 0.75f }) { w.Write(1f); w.Write(2f); w.Write(3f); w.Write(0xFF808080u); w.Write(intensity); w.Write(0.001f); }
+                stream.Position = 0;
+                var provider = new PointProvider(meta);
+                provider.AddFile(stream, "square.cpc");
+                var args = new object[] { provider, new List<long> { 0, 1 }, null, null };
+
+                typeof(global::AlvoZo.PANOProcess.Pointcloud.PointcloudConverter).GetMethod("MergeColor", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null,
+                    new[] { typeof(IPointProvider), typeof(IList<long>), typeof(IList<long>).MakeByRefType(), typeof(byte[]) }, null).Invoke(converter, args);
+
+                Assert.Equal(0.5f, BitConverter.ToSingle((byte[])provider.GetPoint(((IList<long>)args[2]).Single()).Tag, 4));
+            }
+        }
+
+        [Fact]
         public void AnUnreadableSourceIsReported()
         {
             using (var lab = new PanoProcessLab())

@@ -431,11 +431,11 @@ namespace AlvoZo.PANOProcess.UI.BackOffice
                         if (IsType(new string[] { ".txt", ".imagelist" }, ref extout))
                             TBConvertClass.InputFileType = PanoramaConverter.InputFileTypeEnum.CSV_from_TopScan;
                     else
-                        if (name.Contains("imageposition") || name.Contains("imagepositions"))
-                            TBConvertClass.InputFileType = PanoramaConverter.InputFileTypeEnum.Imageposition_from_GeoClean;
-                    else
                         if (name.Contains("imageposition_data"))
                             TBConvertClass.InputFileType = PanoramaConverter.InputFileTypeEnum.Imageposition_from_Mmo;
+                    else
+                        if (name.Contains("imageposition") || name.Contains("imagepositions"))
+                            TBConvertClass.InputFileType = PanoramaConverter.InputFileTypeEnum.Imageposition_from_GeoClean;
                     else
                         if (name.StartsWith("ts_"))
                             TBConvertClass.InputFileType = PanoramaConverter.InputFileTypeEnum.Index_from_TopScan;

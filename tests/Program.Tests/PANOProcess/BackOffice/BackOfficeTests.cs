@@ -312,6 +312,44 @@ namespace Program.Tests.PANOProcess.BackOffice
         }
 
         [Fact]
+        public void ImagePositionDataListIsTakenAsTheMmoFormat()
+        {
+            using (var lab = new PanoProcessLab())
+            {
+                File.WriteAllLines(lab.File("imageposition_data.dat"), new[] { "ImageName" });
+                var form = new PANOProcessForm();
+                try
+                {
+                    form.Show();
+                    Set(form, "_textInputFilePano", lab.File("imageposition_data.dat"));
+                    Set(form, "_textOutputpathPano", lab.File("out"));
+                    Set(form, "_textSRIDInputPano", PanoProcessLab.Srid.ToString());
+                    Set(form, "_textSRIDOutputPano", PanoProcessLab.Srid.ToString());
+                    Set(form, "_textEastOffsetPano", "0");
+                    Set(form, "_textNorthOffsetPano", "0");
+                    Set(form, "_textHeightOffsetPano", "0");
+                    Click(form, "_btnConvertPano_Click");
+                    // The task is queued off the UI thread (see RunTask); it is looked at, not run.
+                    var tasks = (List<ITask>)typeof(PANOProcessForm).GetField("_Tasks", Private).GetValue(form);
+                    ITask task = null;
+                    for (var until = DateTime.Now.AddSeconds(5); task == null && DateTime.Now < until; Thread.Sleep(50))
+                    {
+                        Application.DoEvents();
+                        lock (tasks)
+                            task = tasks.FirstOrDefault();
+                    }
+                    var converter = (global::AlvoZo.PANOProcess.Panorama.PanoramaConverter)typeof(global::AlvoZo.PANOProcess.Panorama.PanoramaConversionTask).GetField("_PanoConverter", Private).GetValue(task);
+
+                    Assert.Equal(global::AlvoZo.PANOProcess.Panorama.PanoramaConverter.InputFileTypeEnum.Imageposition_from_Mmo, converter.InputFileType);
+                }
+                finally
+                {
+                    form.Dispose();
+                }
+            }
+        }
+
+        [Fact]
         public void ListNamingMissingImagesKeepsTheOthersAndLogsTheMissing()
         {
             using (var lab = new PanoProcessLab())

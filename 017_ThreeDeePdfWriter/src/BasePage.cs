@@ -146,7 +146,7 @@ namespace ThreeDeePdfWriter
             posX /= PointToMm;
             posY /= PointToMm;
             // The page Guid is passed so the controls it places belong to this page.
-            MyWriter.AddVariantsChooser(Writer, jsonPath, posX, posY, Guid.ToString());
+            MyWriter.AddVariantsChooser(Writer, jsonPath, posX, posY, Guid.ToString("N"));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -155,7 +155,7 @@ namespace ThreeDeePdfWriter
             CheckCoordsInPage(posX, posY);
             posX /= PointToMm;
             posY /= PointToMm;
-            MyWriter.AddOptionsChooser(Writer, jsonPath, posX, posY, Guid.ToString(), Rotation);
+            MyWriter.AddOptionsChooser(Writer, jsonPath, posX, posY, Guid.ToString("N"), Rotation);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

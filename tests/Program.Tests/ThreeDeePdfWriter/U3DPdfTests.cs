@@ -83,7 +83,7 @@ namespace Program.Tests.ThreeDeePdfWriter
         }
 
         [Fact]
-        public void OptionsChooserRowsGetAPageOpenScriptWithItsIfBlockClosed()
+        public void OptionsChooserRowsGetAValidPageOpenScript()
         {
             string strJson = Path.Combine(_strDir, "variants.json");
             File.WriteAllText(strJson, "{\"A\":[\"x\"]}");
@@ -95,8 +95,8 @@ namespace Program.Tests.ThreeDeePdfWriter
                 .Select(o => (PdfDictionary)PdfReader.GetPdfObject(o)).First(d => PdfName.Widget.Equals(d.Get(PdfName.Subtype)));
             var po = (PdfDictionary)PdfReader.GetPdfObject(field.GetAsDict(PdfName.Aa).Get(PdfName.Po));
             string strScript = ((PdfString)PdfReader.GetPdfObject(po.Get(PdfName.Js))).ToUnicodeString();
-            Assert.StartsWith("if (d == ", strScript);
-            Assert.Equal(strScript.Count(c => c == '{'), strScript.Count(c => c == '}'));
+            // One closed if block on the row's field name, itself a plain script name.
+            Assert.Matches(@"^if \(d == Model[0-9a-f]+0\) \{\}$", strScript);
             reader.Close();
         }
 

@@ -11,8 +11,8 @@ using System.Collections;
 namespace AlvoZo.PANOProcess.Panorama.ZoomProcessing
 {
     /// <summary>
-    /// Stitches each folder's tile grid into one image half as wide as it is tall, saved beside the
-    /// folder.
+    /// Stitches each folder's tile grid into one image twice as wide as it is tall, saved beside the
+    /// folder at the output width.
     /// </summary>
     public class ImageDimensionCorrection
     {
@@ -198,10 +198,11 @@ namespace AlvoZo.PANOProcess.Panorama.ZoomProcessing
                     }
 
                     // Saves one level above the tile folder, using the extra file's name, so the
-                    // result sits next to the folder.
+                    // result sits next to the folder, scaled to the output width and height.
                     string p = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(lastFound)), Path.GetFileName(lastFound));
 
-                    assembled.Save(p, ImageFormat.Jpeg);
+                    using (Bitmap scaled = new Bitmap(assembled, outputwidth, outputheight))
+                        scaled.Save(p, ImageFormat.Jpeg);
                 }
             }
             catch (Exception ex)

@@ -350,6 +350,24 @@ namespace Program.Tests.PANOProcess.BackOffice
         }
 
         [Fact]
+        public void DimensionCorrectionSavesTheStitchedTilesAtTheOutputWidth()
+        {
+            using (var lab = new PanoProcessLab())
+            {
+                // A 64 x 32 picture in two 32-pixel tiles, and the file that names the result.
+                var folder = lab.File(Path.Combine("in", "pano"));
+                Directory.CreateDirectory(folder);
+                foreach (var name in new[] { "t0_0.jpeg", "t0_1.jpeg", "pano.jpg" })
+                    WriteImage(Path.Combine(folder, name));
+
+                new global::AlvoZo.PANOProcess.Panorama.ZoomProcessing.ImageDimensionCorrection().Correct(lab.File("in"), lab.File("out"), 64, 32, 32);
+
+                using (var img = Image.FromFile(lab.File(Path.Combine("in", "pano.jpg"))))
+                    Assert.Equal(new Size(32, 16), img.Size);
+            }
+        }
+
+        [Fact]
         public void ListNamingMissingImagesKeepsTheOthersAndLogsTheMissing()
         {
             using (var lab = new PanoProcessLab())

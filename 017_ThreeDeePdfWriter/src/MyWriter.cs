@@ -273,7 +273,7 @@ namespace ThreeDeePdfWriter
             PdfStream u3DStream;
             PdfIndirectObject u3DObject;
             {
-                fileStream = File.Open(u3DFilePath, FileMode.Open);
+                fileStream = File.Open(u3DFilePath, FileMode.Open, FileAccess.Read);
                 u3DStream = new PdfStream(fileStream, writer);
                 u3DStream.Put(PdfName.TYPE, new PdfName("3D"));
                 u3DStream.Put(PdfName.Subtype, new PdfName("U3D"));

@@ -67,8 +67,8 @@ namespace Shared.Formats.singleimages
 		public void Save(string file, float? saveVersion = null)
 		{
 
-            if (!Directory.Exists( Path.GetDirectoryName(file)) )
-                Directory.CreateDirectory(Path.GetDirectoryName(file));
+            if (!Directory.Exists( Path.GetDirectoryName(Path.GetFullPath(file))) )
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(file)));
 
 
             float currentSaveVersion = 0.0f;

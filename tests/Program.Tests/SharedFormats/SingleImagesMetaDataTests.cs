@@ -46,6 +46,26 @@ namespace Program.Tests.SharedFormats
         }
 
         [Fact]
+        public void SavedUnderABareFileNameInTheCurrentFolder()
+        {
+            using (var dir = new TempFolder())
+            {
+                string current = Environment.CurrentDirectory;
+                Environment.CurrentDirectory = dir.Path;
+                try
+                {
+                    TwoImages().Save("projectPhoto.dat");
+                }
+                finally
+                {
+                    Environment.CurrentDirectory = current;
+                }
+
+                Assert.True(File.Exists(dir.File("projectPhoto.dat")));
+            }
+        }
+
+        [Fact]
         public void CorruptCountIsRejected()
         {
             using (var dir = new TempFolder())

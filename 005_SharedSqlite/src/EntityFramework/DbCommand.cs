@@ -136,6 +136,9 @@ namespace Shared.Sqlite.EntityFramework
             }
         }
 
+        /// <summary>
+        /// The setter stores the inner transaction of a wrapper, as Connection does.
+        /// </summary>
         public IDbTransaction Transaction
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -147,7 +150,7 @@ namespace Shared.Sqlite.EntityFramework
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                _dbCommand.Transaction = value;
+                _dbCommand.Transaction = value is DbTransaction dbTransaction ? dbTransaction._transaction : value;
             }
         }
 

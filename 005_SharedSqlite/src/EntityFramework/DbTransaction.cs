@@ -11,7 +11,7 @@ namespace Shared.Sqlite.EntityFramework
     {
 	    private bool _bIsOpen;
 	    private readonly IDbConnection _connection;
-	    private readonly IDbTransaction _transaction;
+	    internal readonly IDbTransaction _transaction;
 	    private readonly DbConnection.DbConnectionLock _lck;
 
 		internal DbTransaction(IDbConnection connection, IDbTransaction transaction, DbConnection.DbConnectionLock lck)

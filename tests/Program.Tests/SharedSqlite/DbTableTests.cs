@@ -90,6 +90,26 @@ namespace Program.Tests.SharedSqlite
         }
 
         [Fact]
+        public void CommandTakesTheTransactionOfItsConnection()
+        {
+            using (var file = new SqliteTestDb())
+            using (var db = new PeopleDb(file.ConnectionString))
+            using (var con = db.GetConnection())
+            {
+                using (var transaction = con.BeginTransaction())
+                using (var cmd = con.CreateCommand())
+                {
+                    cmd.Transaction = transaction;
+                    cmd.CommandText = "INSERT INTO people (Id, name, Height) VALUES (1, 'Ada', 1.65)";
+                    cmd.ExecuteNonQuery();
+                    transaction.Commit();
+                }
+
+                Assert.Equal("Ada", db.People.GetAll(con).Single().Name);
+            }
+        }
+
+        [Fact]
         public void RowOfKeysOnlyIsAddedOrUpdatedAgain()
         {
             using (var file = new SqliteTestDb())

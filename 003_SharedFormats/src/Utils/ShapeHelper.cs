@@ -115,7 +115,7 @@ namespace Shared.Formats.Utils
 		{
 			fieldWidth = new int[names.Length];
 			fieldDecimal = new int[names.Length];
-			// Per column: maxStringLength holds the longest string, floatMax and floatMin the float
+			// Per column: maxStringLength holds the longest value text, floatMax and floatMin the float
 			// max and min, integerMax and integerMin the integer max and min. All start at 0, so the
 			// range always includes 0.
 			int[] maxStringLength = new int[names.Length];
@@ -142,12 +142,14 @@ namespace Shared.Formats.Utils
 						if (value != null)
 						{
 							Type type = value.GetType();
-							// The column type comes from the first non-null value; later values of
-							// another type are measured by their own type only.
-							if (types[i] == null)
+							// The column type comes from the first non-null value; a later double or
+							// float widens a number column to it, and a later string makes the column
+							// text, whose width counts the text of every value.
+							if (types[i] == null || type == typeof(string) || (type == typeof(double) || type == typeof(float)) && types[i] != typeof(string) && types[i] != typeof(bool) && types[i] != typeof(DateTime))
 							{
 								types[i] = type;
 							}
+							maxStringLength[i] = Math.Max(maxStringLength[i], value.ToString().Length);
 							if (type == typeof(double) || type == typeof(float))
 							{
 								double number = 0.0;
@@ -248,8 +250,8 @@ namespace Shared.Formats.Utils
 				}
 				else if (columnType == typeof(double) || columnType == typeof(float))
 				{
-					int maxDigits = ((int)Math.Ceiling(floatMax[i])).ToString().Length;
-					int minDigits = ((int)Math.Floor(floatMin[i])).ToString().Length;
+					int maxDigits = ((int)Math.Ceiling(Math.Max(floatMax[i], integerMax[i]))).ToString().Length;
+					int minDigits = ((int)Math.Floor(Math.Min(floatMin[i], integerMin[i]))).ToString().Length;
 					fieldWidth[i] = 15;
 					// Fixed width 15 with one place for the point; the integer digits of the
 					// larger bound take the rest. Example: range -123.4..56.7 gives "-124" (4) and

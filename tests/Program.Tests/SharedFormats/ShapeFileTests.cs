@@ -57,6 +57,25 @@ namespace Program.Tests.SharedFormats
         }
 
         [Fact]
+        public void ColumnOfAWholeNumberThenAFractionKeepsTheFraction()
+        {
+            using (var dir = new TempFolder())
+            {
+                var features = new List<NetTopologySuite.Features.IFeature>
+                {
+                    new NetTopologySuite.Features.Feature(new Point(0, 0), new NetTopologySuite.Features.AttributesTable { { "Height", 5 } }),
+                    new NetTopologySuite.Features.Feature(new Point(1, 1), new NetTopologySuite.Features.AttributesTable { { "Height", 123.25 } }),
+                };
+                var writer = new NetTopologySuite.IO.ShapefileDataWriter(dir.File("heights"));
+                writer.Header = Shared.Formats.Utils.ShapeHelper.GetOptimizedHeader(features);
+                writer.Write(features);
+
+                using (var shape = new ShapeFile(dir.File("heights.shp")))
+                    Assert.Equal(123.25, Convert.ToDouble(shape.GetValue(1, shape.GetColumnIndex("Height")), System.Globalization.CultureInfo.InvariantCulture));
+            }
+        }
+
+        [Fact]
         public void SquareOutlinesOfAPointCloudAreWritten()
         {
             using (var dir = new TempFolder())

@@ -121,8 +121,8 @@ namespace Shared.Formats.Utils
 			int[] maxStringLength = new int[names.Length];
 			double[] floatMax = new double[names.Length];
 			double[] floatMin = new double[names.Length];
-			int[] integerMax = new int[names.Length];
-			int[] integerMin = new int[names.Length];
+			long[] integerMax = new long[names.Length];
+			long[] integerMin = new long[names.Length];
 			int recordCount = 0;
 			foreach( IFeature feature in listFeatures)
 			{
@@ -180,10 +180,10 @@ namespace Shared.Formats.Utils
 							}
 							else if (type == typeof(byte) || type == typeof(short) || type == typeof(int) || type == typeof(uint) || type == typeof(long) || type == typeof(ulong))
 							{
-								// Convert.ToInt32 throws OverflowException for long, uint or ulong
-								// values outside the Int32 range.
-								integerMax[i] = Math.Max(integerMax[i], Convert.ToInt32(value));
-								integerMin[i] = Math.Min(integerMin[i], Convert.ToInt32(value));
+								// Convert.ToInt64 throws OverflowException for ulong values outside
+								// the Int64 range.
+								integerMax[i] = Math.Max(integerMax[i], Convert.ToInt64(value));
+								integerMin[i] = Math.Min(integerMin[i], Convert.ToInt64(value));
 							}
 							else if (type == typeof(string))
 							{
@@ -250,8 +250,8 @@ namespace Shared.Formats.Utils
 				}
 				else if (columnType == typeof(double) || columnType == typeof(float))
 				{
-					int maxDigits = ((int)Math.Ceiling(Math.Max(floatMax[i], integerMax[i]))).ToString().Length;
-					int minDigits = ((int)Math.Floor(Math.Min(floatMin[i], integerMin[i]))).ToString().Length;
+					int maxDigits = ((long)Math.Ceiling(Math.Max(floatMax[i], integerMax[i]))).ToString().Length;
+					int minDigits = ((long)Math.Floor(Math.Min(floatMin[i], integerMin[i]))).ToString().Length;
 					fieldWidth[i] = 15;
 					// Fixed width 15 with one place for the point; the integer digits of the
 					// larger bound take the rest. Example: range -123.4..56.7 gives "-124" (4) and

@@ -76,6 +76,24 @@ namespace Program.Tests.SharedFormats
         }
 
         [Fact]
+        public void ColumnOfLongNumbersIsWritten()
+        {
+            using (var dir = new TempFolder())
+            {
+                var features = new List<NetTopologySuite.Features.IFeature>
+                {
+                    new NetTopologySuite.Features.Feature(new Point(0, 0), new NetTopologySuite.Features.AttributesTable { { "Size", 3000000000L } }),
+                };
+                var writer = new NetTopologySuite.IO.ShapefileDataWriter(dir.File("sizes"));
+                writer.Header = Shared.Formats.Utils.ShapeHelper.GetOptimizedHeader(features);
+                writer.Write(features);
+
+                using (var shape = new ShapeFile(dir.File("sizes.shp")))
+                    Assert.Equal(3000000000L, Convert.ToInt64(shape.GetValue(0, shape.GetColumnIndex("Size")), System.Globalization.CultureInfo.InvariantCulture));
+            }
+        }
+
+        [Fact]
         public void SquareOutlinesOfAPointCloudAreWritten()
         {
             using (var dir = new TempFolder())

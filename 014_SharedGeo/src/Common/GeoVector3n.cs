@@ -87,12 +87,11 @@ namespace Shared.Geo.Common
             this.X = copy.X;
             this.Y = copy.Y;
             this.Z = copy.Z;
-            this.Normal = new GeoVector3(copy.Normal);
+            this.Normal = copy.Normal == null ? null : new GeoVector3(copy.Normal);
         }
 
         /// <summary>
-        /// This overload leaves Normal null, so ToString on such a point throws when it reads
-        /// Normal.X.
+        /// This overload leaves Normal null; ToString then prints the position alone.
         /// </summary>
         public GeoVector3n(decimal x, decimal y, decimal z)
         {
@@ -162,7 +161,7 @@ namespace Shared.Geo.Common
 
         public override string ToString()
         {
-            return "{ " + this.X.ToString(CultureInfo.InvariantCulture) + " | " + this.Y.ToString(CultureInfo.InvariantCulture) + " | " + this.Z.ToString(CultureInfo.InvariantCulture) + " } { " + this.Normal.X.ToString(CultureInfo.InvariantCulture) + " | " + this.Normal.Y.ToString(CultureInfo.InvariantCulture) + " | " + this.Normal.Z.ToString(CultureInfo.InvariantCulture) + " }";
+            return "{ " + this.X.ToString(CultureInfo.InvariantCulture) + " | " + this.Y.ToString(CultureInfo.InvariantCulture) + " | " + this.Z.ToString(CultureInfo.InvariantCulture) + " }" + (this.Normal == null ? "" : " { " + this.Normal.X.ToString(CultureInfo.InvariantCulture) + " | " + this.Normal.Y.ToString(CultureInfo.InvariantCulture) + " | " + this.Normal.Z.ToString(CultureInfo.InvariantCulture) + " }");
         }
 
         /// <summary>

@@ -14,5 +14,11 @@ namespace Program.Tests.SharedGeo
             Assert.Equal(4m, r.Y);
             Assert.Equal(3m, r.Z);
         }
+
+        [Fact]
+        public void PointWithoutNormalPrintsItsPosition()
+        {
+            Assert.Equal("{ 1 | 2.5 | 3 }", new GeoVector3n(1m, 2.5m, 3m).ToString());
+        }
     }
 }

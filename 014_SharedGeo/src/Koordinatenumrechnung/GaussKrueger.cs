@@ -535,7 +535,7 @@ namespace Shared.Geo.Koordinatenumrechnung
             switch (epsgCode)
             {
                 case 4314:
-                    coord = new GeografKoordinaten(this, this.Bezugssysteme["World Geodetic System 1984 (GPS)"]);
+                    coord = new GeografKoordinaten(this, this.Bezugssysteme["Bessel (GK)"]);
                     break;
                 case 4326:
                     coord = new GeografKoordinaten(this, this.Bezugssysteme["Geodetic Reference System 1980 (GRS XHTML80)"]);

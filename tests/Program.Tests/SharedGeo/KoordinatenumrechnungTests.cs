@@ -36,6 +36,19 @@ namespace Program.Tests.SharedGeo
         }
 
         [Fact]
+        public void DhdnToGaussKruegerZone3()
+        {
+            var dhdn = _parameter.getCoordinateClassFromEPSGCode(4314);
+            var gk = _parameter.getCoordinateClassFromEPSGCode(31467);
+            double east = 0, north = 0;
+
+            dhdn.ToXY(9.2, 49.5, gk, ref east, ref north);
+
+            Assert.Equal(3514485.542, east, 1);
+            Assert.Equal(5484692.953, north, 1);
+        }
+
+        [Fact]
         public void Ch1903ToLatLon()
         {
             var ch = _parameter.getCoordinateClassFromEPSGCode(21781);

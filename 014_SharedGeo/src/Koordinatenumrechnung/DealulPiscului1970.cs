@@ -24,8 +24,8 @@ namespace Shared.Geo.Koordinatenumrechnung
             falseNorthing = 500000;
             scale = 0.99975;
 
-            // This uses the "S-JTSK/05" ellipsoid entry, so that key must exist in Bezugssysteme.
-            Bezugssystem = parameter.Bezugssysteme["S-JTSK/05"];
+            // Stereo 70 lies on the Krassovsky ellipsoid of the pool.
+            Bezugssystem = parameter.Bezugssysteme["Krassovsky"];
         }
         public DealulPiscului1970(Bezugssystem bezugsystem)
         {

@@ -97,5 +97,17 @@ namespace Program.Tests.SharedGeo
             Assert.Equal(450000.0, x, 2);
             Assert.Equal(550000.0, y, 2);
         }
+
+        [Fact]
+        public void DealulPiscului1970FromThePoolFromLatLon()
+        {
+            var stereo70 = new DealulPiscului1970(_parameter);
+            double x = 0, y = 0;
+
+            stereo70.FromLatLon(46.4480767, 24.3491144, ref x, ref y);
+
+            Assert.Equal(450000.0, x, 2);
+            Assert.Equal(550000.0, y, 2);
+        }
     }
 }

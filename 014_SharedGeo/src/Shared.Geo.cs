@@ -2187,7 +2187,7 @@ namespace Shared.Geo
 				catch (TopologyException)
 				{
 					// When the final union throws, the valid side is kept and the other is
-					// discarded. When both sides are valid the result is empty, which loses area.
+					// discarded. When both sides are valid they are unioned by NTS's robust overlay.
 					if (!geo1.IsValid)
 					{
 						ret = geo2;
@@ -2198,7 +2198,7 @@ namespace Shared.Geo
 					}
 					else
 					{
-						ret = Polygon.Empty;
+						ret = RemoveSpikes(NetTopologySuite.Operation.OverlayNG.OverlayNGRobust.Overlay(geo1, geo2, NetTopologySuite.Operation.Overlay.SpatialFunction.Union), GeoTools.Fixed3.PrecisionModel);
 					}
 
 				}
@@ -2229,7 +2229,7 @@ namespace Shared.Geo
                     }
                     else
                     {
-                        ret = Polygon.Empty;
+                        ret = RemoveSpikes(NetTopologySuite.Operation.OverlayNG.OverlayNGRobust.Overlay(geo1, geo2, NetTopologySuite.Operation.Overlay.SpatialFunction.Union), GeoTools.Fixed3.PrecisionModel);
                     }
                 }
             }

@@ -1,4 +1,7 @@
 using System;
+using System.Reflection;
+using NetTopologySuite.Geometries;
+using NetTopologySuite.IO;
 using Shared.Geo;
 using Shared.Geo.Common;
 using Xunit;
@@ -33,6 +36,21 @@ namespace Program.Tests.SharedGeo
         {
             Assert.Equal(25832, GeoTools.DecodeEpsg("http://www.opengis.net/def/crs/EPSG/0/25832"));
             Assert.Equal(25832, GeoTools.DecodeEpsg("http://www.opengis.net/gml/srs/epsg.xml#25832"));
+        }
+
+        [Fact]
+        public void RobustUnionKeepsTwoValidHalvesWhoseUnionThrows()
+        {
+            // The two halves of UnionRobust's split are both valid, but Geometry.Union refuses the
+            // collection, so the final union of the halves throws.
+            var reader = new WKTReader();
+            var half1 = new[] { reader.Read("GEOMETRYCOLLECTION (POLYGON ((0 0, 10 0, 10 10, 0 10, 0 0)))") };
+            var half2 = new[] { reader.Read("POLYGON ((10 0, 20 0, 20 10, 10 10, 10 0))") };
+            var rek = typeof(GeoTools).GetMethod("UnionRobust_rek", BindingFlags.NonPublic | BindingFlags.Static);
+
+            var union = (Geometry)rek.Invoke(null, new object[] { half1, half2, null, true, 0 });
+
+            Assert.Equal(200.0, union.Area, 6);
         }
 
         [Fact]

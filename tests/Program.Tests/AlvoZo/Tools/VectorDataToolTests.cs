@@ -719,6 +719,33 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         [Fact]
+        public void TheLayersDataFileIsKeptWhenTheSchemaDialogCannotWriteItsNewCopy()
+        {
+            using (CreateLayer()) { }
+            SqliteConnection.ClearAllPools();
+            string strSource = Path.Combine(_strFolder, "layer.sqlite");
+            var layer = new VectorDataSettings.LayerWrapper("trees") { IdAttribute = "id", SourceAbs = strSource, Source = "layer.sqlite" };
+            layer.Fields = new[] { "name", "age", "height", "protected" }.ToDictionary(s => s, s => new VectorDataSettings.FieldWrapper(s));
+            using (var form = (System.Windows.Forms.Form)Activator.CreateInstance(Tool("LayerSchemaForm"), (IDataSettingsShared)layer))
+            {
+                Assert.Equal(1, ClosingBoxes(() =>
+                {
+                    form.Show();
+                    // the new copy's name (the hash of the time) is a folder already (holding one of the file's name, which
+                    // Mono would copy into), so the copy fails
+                    for (int i = 0; i < 60; i++)
+                        Directory.CreateDirectory(Path.Combine(_strFolder, global::Shared.Core.CoreTools.GetMD5HashAsString(DateTime.Now.AddSeconds(i).ToString()), "layer.sqlite"));
+                    form.DialogResult = System.Windows.Forms.DialogResult.OK;
+                    form.Close();
+                    form.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+                    form.Close();
+                }));
+            }
+            Assert.Equal(strSource, layer.SourceAbs);
+            Assert.True(File.Exists(strSource));
+        }
+
+        [Fact]
         public void TheGeometryOfAFeatureInATableWithoutTypeColumnIsFetched()
         {
             // a table without the tool's internal columns, as the text import makes

@@ -522,9 +522,21 @@ namespace AlvoZo.UI.Tools.VectorData
 				{
 					bCopied = true;
 
+					//
+					// Use a new name for each modified version to get rid of (immediate) web content caching issues on the client
+					//
+
+					string pathNew = Path.Combine(Path.GetDirectoryName(_wrapper.SourceAbs), CoreTools.GetMD5HashAsString(DateTime.Now.ToString()));
+
+					// The new copy is written before the old file goes, so a failed copy leaves the
+					// layer on its old file.
+					File.Copy(_strTempFilename, pathNew, true);
+
 					try
 					{
-						if(File.Exists(_wrapper.SourceAbs))
+						// A save within the same second gets the old file's name; that file is the
+						// new copy then.
+						if(File.Exists(_wrapper.SourceAbs) && _wrapper.SourceAbs != pathNew)
 						{
 							// A failed delete of the old file is tolerated. The new data goes to a
 							// new path, so it is not blocked by a lock on the old one.
@@ -539,15 +551,8 @@ namespace AlvoZo.UI.Tools.VectorData
 						}
 					}
 
-					//
-					// Use a new name for each modified version to get rid of (immediate) web content caching issues on the client
-					//
-
-					string pathNew = Path.Combine(Path.GetDirectoryName(_wrapper.SourceAbs), CoreTools.GetMD5HashAsString(DateTime.Now.ToString()));
 					_wrapper.Source = Path.GetFileName(pathNew);
 					_wrapper.SourceAbs = pathNew;
-
-					File.Copy(_strTempFilename, _wrapper.SourceAbs, true);
 				}
 			}
 			catch (Exception ex)

@@ -746,6 +746,35 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         [Fact]
+        public void TheSchemaDialogLeftOpenByAFailedSaveSavesOnTheNextTry()
+        {
+            using (CreateLayer()) { }
+            SqliteConnection.ClearAllPools();
+            string strSource = Path.Combine(_strFolder, "layer.sqlite");
+            var layer = new VectorDataSettings.LayerWrapper("trees") { IdAttribute = "id", SourceAbs = strSource, Source = "layer.sqlite" };
+            layer.Fields = new[] { "name", "age", "height", "protected" }.ToDictionary(s => s, s => new VectorDataSettings.FieldWrapper(s));
+            using (var form = (System.Windows.Forms.Form)Activator.CreateInstance(Tool("LayerSchemaForm"), (IDataSettingsShared)layer))
+            {
+                var arrFolders = new List<string>();
+                Assert.Equal(1, ClosingBoxes(() =>
+                {
+                    form.Show();
+                    // the first save fails: the new copy's name is a folder already (as in the test above)
+                    for (int i = 0; i < 60; i++)
+                        arrFolders.Add(Path.Combine(_strFolder, global::Shared.Core.CoreTools.GetMD5HashAsString(DateTime.Now.AddSeconds(i).ToString())));
+                    arrFolders.ForEach(s => Directory.CreateDirectory(Path.Combine(s, "layer.sqlite")));
+                    form.DialogResult = System.Windows.Forms.DialogResult.OK;
+                    form.Close();
+                    // the folders gone, the user saves again
+                    arrFolders.ForEach(s => Directory.Delete(s, true));
+                    form.Close();
+                }));
+            }
+            Assert.NotEqual(strSource, layer.SourceAbs);
+            Assert.True(File.Exists(layer.SourceAbs));
+        }
+
+        [Fact]
         public void TheGeometryOfAFeatureInATableWithoutTypeColumnIsFetched()
         {
             // a table without the tool's internal columns, as the text import makes

@@ -575,7 +575,18 @@ namespace AlvoZo.UI.Tools.VectorData
 					//
 
 					string folderTemp = Path.GetDirectoryName(_strTempFilename);
-					if (Directory.Exists(folderTemp))
+					// A refused close leaves the form open on its temp copy, so the copy stays and
+					// a connection closed above is opened again for the next command or save.
+					if(e.Cancel)
+					{
+						if(_conn == null)
+						{
+							SqliteConnectionStringBuilder csb = new SqliteConnectionStringBuilder();
+							csb.DataSource = _strTempFilename;
+							_conn = SqliteHelper.GetSqliteConnection(csb.ConnectionString, true);
+						}
+					}
+					else if (Directory.Exists(folderTemp))
 					{
 						Directory.Delete(folderTemp, true);
 					}

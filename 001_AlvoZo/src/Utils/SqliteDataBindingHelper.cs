@@ -232,7 +232,9 @@ namespace AlvoZo.Utils
 
                     foreach (DBColumn col in t.Columns)
                     {
-                        if (!col.IsKey)
+                        // The first column is the key member already, also where it is not flagged as
+                        // key (a view's columns never are).
+                        if (!col.IsKey && col != t.Columns[0])
                         {
                             // The geometry column is skipped only when geometry info was found.
                             if (bGeometry && col.Name == strGeometryCol) continue;

@@ -152,6 +152,25 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         [Fact]
+        public void ThePanoramaListsSourceOverItsQueryHasItsOneColumnOnce()
+        {
+            // the list's query, as the tool makes it: one column of the images' fields joined, over a view
+            string strDb = Path.Combine(_strModel, "fotos.sqlite");
+            using (var conn = global::Shared.Sqlite.Utils.SqliteHelper.GetSqliteConnection(new Microsoft.Data.Sqlite.SqliteConnectionStringBuilder { DataSource = strDb }.ConnectionString, true))
+            {
+                using (var cmd = conn.CreateCommand())
+                {
+                    cmd.CommandText = "CREATE TABLE fotos (idfotos INTEGER PRIMARY KEY, filename TEXT); INSERT INTO fotos (filename) VALUES ('1/a.jpg')";
+                    cmd.ExecuteNonQuery();
+                }
+                var source = global::AlvoZo.Utils.SqliteDataBindingHelper.CreateAsyncServerModeQuerySource(conn, "fotos", "select group_concat(idfotos||';'||filename) AS 'Positions' from fotos group by idfotos");
+                Assert.NotNull(source);
+                Assert.Single(source.ObjectClassInfo.Members, m => m.Name == "Positions");
+            }
+            Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
+        }
+
+        [Fact]
         public void TheDefaultProjectsPositionsDatabaseIsWrittenByTheEngineIntoTheViewersTempFolder()
         {
             // the panorama tool's path for the default project, its folder made as the tool makes it; the engine takes the path as it stands

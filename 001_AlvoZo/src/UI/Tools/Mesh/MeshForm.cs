@@ -42,8 +42,8 @@ namespace AlvoZo.UI.Tools.Mesh
                 return;
             }
 
-            // Set before any control is written, so the CheckedChanged and Toggled handlers this
-            // block raises return early instead of writing the values back as user edits.
+            // Set before any control is written, so the CheckedChanged, Toggled and colour handlers
+            // this block raises return early instead of writing the values back as user edits.
             _bUpdating = true;
             try
             {
@@ -195,6 +195,27 @@ namespace AlvoZo.UI.Tools.Mesh
             }
         }
 
+        private void OnColorChanged(object sender, EventArgs e)
+        {
+            if (_bUpdating)
+            {
+                return;
+            }
+
+            try
+            {
+                // The picked colour goes to the fixed-colour section that UpdateSettings reads
+                // back, so a refresh keeps it.
+                AlvoZoNET.SetColor(MeshFixedColorSettingsSectionId, _ceColor.Color.R, _ceColor.Color.G, _ceColor.Color.B, _ceColor.Color.A);
+                Dirty = true;
+            }
+            catch (Exception ex)
+            {
+                LogManager.GetLogger(GetType()).Error(ex.Message, ex);
+                TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
+            }
+        }
+
         /// <summary> 
         /// Bereinigen aller verwendeten Ressourcen.
         /// </summary>
@@ -290,6 +311,7 @@ namespace AlvoZo.UI.Tools.Mesh
             new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("_ceColor.Properties.Buttons"))))});
             _ceColor.Properties.LookAndFeel.TouchUIMode = DevExpress.LookAndFeel.TouchUIMode.False;
             _hlpProvider.SetShowHelp(_ceColor, ((bool)(resources.GetObject("_ceColor.ShowHelp"))));
+            _ceColor.EditValueChanged += new System.EventHandler(OnColorChanged);
             // 
             // _radioColorFixed
             // 

@@ -380,6 +380,35 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         [Fact]
+        public void ShareTypedIntoTheAsphaltWizardRatesThePart()
+        {
+            using (var file = new SqliteTestDb())
+            using (var map = new MapForm())
+            using (var address = new AddressForm())
+            using (var vector = new VectorDataForm(map, address))
+            using (var tool = (RoadConditionForm)Activator.CreateInstance(typeof(RoadConditionForm), Members, null, new object[] { map, vector, null }, null))
+            {
+                try
+                {
+                    StreetPartBinding binding = CreateWorkspaceForAWizard(file, tool);
+                    Type type = typeof(RoadConditionForm).Assembly.GetType("AlvoZo.UI.Tools.RoadCondition.ZWWizardForm");
+                    using (var wizard = (Form)Activator.CreateInstance(type, Members, null, new object[] { tool, (EventHandler)((s, e) => { }) }, null))
+                    {
+                        wizard.Show();
+                        type.GetMethod("SetPart").Invoke(wizard, new object[] { binding });
+                        ((Control)type.GetField("_textRIS", Members).GetValue(wizard)).Text = "10";
+
+                        Assert.Equal(AP9Parameter.calculateZWRIS(10), binding.GetPart().Condition.ZWRIS);
+                    }
+                }
+                finally
+                {
+                    ReleaseEngineEvents();
+                }
+            }
+        }
+
+        [Fact]
         public void MapLayerThemeGivesEachPartTheColourOfItsValue()
         {
             string strModel = Path.GetTempFileName();

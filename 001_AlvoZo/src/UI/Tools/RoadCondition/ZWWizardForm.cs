@@ -794,7 +794,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 					{
 						dValue /= 10.0;
 					}
-					_textAUN.Text = dValue.ToString("N" + new string('#', AP9Parameter.Digits), CultureInfo.InvariantCulture);
+					_textAUN.Text = dValue.ToString("0." + new string('#', AP9Parameter.Digits), CultureInfo.InvariantCulture);
 				}
 
 				// Only 0..5 reaches the radios and the binding; other numbers are still saved via
@@ -802,11 +802,11 @@ namespace AlvoZo.UI.Tools.RoadCondition
 				if (dValue >= 0.0 && dValue <= 5.0)
 				{
 					SetZWAUNRadioBoxes(dValue);
-					_textAUN.Text = dValue.ToString("N" + new string('#', AP9Parameter.Digits), CultureInfo.InvariantCulture);
+					_textAUN.Text = dValue.ToString("0." + new string('#', AP9Parameter.Digits), CultureInfo.InvariantCulture);
 
 					if (_partbinding != null)
 					{
-						_partbinding.ZWAUN = dValue.ToString("N" + new string('#', AP9Parameter.Digits), CultureInfo.InvariantCulture);
+						_partbinding.ZWAUN = dValue.ToString("0." + new string('#', AP9Parameter.Digits), CultureInfo.InvariantCulture);
 					}
 				}
 			}
@@ -838,7 +838,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 				{
 					// The binding gets the computed ZW value, while the part keeps the raw
 					// percentage.
-					_partbinding.ZWRIS = AP9Parameter.calculateZWRIS(dRISvalue, true).ToString("N" + new string('#', AP9Parameter.Digits), CultureInfo.InvariantCulture);
+					_partbinding.ZWRIS = AP9Parameter.calculateZWRIS(dRISvalue, true).ToString("0." + new string('#', AP9Parameter.Digits), CultureInfo.InvariantCulture);
 				}
 				else
 				{
@@ -868,7 +868,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 			{
 				if (dValue >= 0.0)
 				{
-					_partbinding.ZWFLI = AP9Parameter.calculateZWFLI(dValue, true).ToString("N" + new string('#', AP9Parameter.Digits), CultureInfo.InvariantCulture);
+					_partbinding.ZWFLI = AP9Parameter.calculateZWFLI(dValue, true).ToString("0." + new string('#', AP9Parameter.Digits), CultureInfo.InvariantCulture);
 				}
 				else
 				{
@@ -890,7 +890,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
 			if (_part.Condition.ZWOBS_percent != -1.0 && _partbinding != null)
 			{
-				_partbinding.ZWOBA = new ZWOBAstr(AP9Parameter.calculateZWOBS(_part.Condition.ZWOBS_percent, true).d.ToString("N" + new string('#', AP9Parameter.Digits), CultureInfo.InvariantCulture));
+				_partbinding.ZWOBA = new ZWOBAstr(AP9Parameter.calculateZWOBS(_part.Condition.ZWOBS_percent, true).d.ToString("0." + new string('#', AP9Parameter.Digits), CultureInfo.InvariantCulture));
 			}
 			_control._dataManager.UpdatePartInDB(_part);
 			RefreshRow();
@@ -916,7 +916,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 				// The OBS value depends on the breakout check box as well as the percentage.
 				if (dValue >= 0.0)
 				{
-					_partbinding.ZWOBS = new ZWOBSstr(AP9Parameter.calculateZWOBS(dValue, _checkOBS.Checked).d.ToString("N" + new string('#', AP9Parameter.Digits), CultureInfo.InvariantCulture));
+					_partbinding.ZWOBS = new ZWOBSstr(AP9Parameter.calculateZWOBS(dValue, _checkOBS.Checked).d.ToString("0." + new string('#', AP9Parameter.Digits), CultureInfo.InvariantCulture));
 				}
 				else
 				{
@@ -946,7 +946,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 			{
 				if (dValue >= 0.0)
 				{
-					_partbinding.ZWSPT = AP9Parameter.calculateZWSPT(dValue, true).ToString("N" + new string('#', AP9Parameter.Digits), CultureInfo.InvariantCulture);
+					_partbinding.ZWSPT = AP9Parameter.calculateZWSPT(dValue, true).ToString("0." + new string('#', AP9Parameter.Digits), CultureInfo.InvariantCulture);
 				}
 				else
 				{
@@ -999,7 +999,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 			{
 				if (dValue >= 0.0)
 				{
-					_partbinding.ZWENTW_L = dValue.ToString("N" + new string('#', AP9Parameter.Digits), CultureInfo.InvariantCulture);
+					_partbinding.ZWENTW_L = dValue.ToString("0." + new string('#', AP9Parameter.Digits), CultureInfo.InvariantCulture);
 				}
 				else
 				{
@@ -1028,7 +1028,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 			{
 				if (dValue >= 0.0)
 				{
-					_partbinding.ZWENTW_R = dValue.ToString("N" + new string('#', AP9Parameter.Digits), CultureInfo.InvariantCulture);
+					_partbinding.ZWENTW_R = dValue.ToString("0." + new string('#', AP9Parameter.Digits), CultureInfo.InvariantCulture);
 				}
 				else
 				{

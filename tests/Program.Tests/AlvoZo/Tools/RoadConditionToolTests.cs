@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -403,6 +404,41 @@ namespace Program.Tests.AlvoZo.Tools
                 }
                 finally
                 {
+                    ReleaseEngineEvents();
+                }
+            }
+        }
+
+        [Fact]
+        public void FractionalPatternShareAppliedUnderADecimalCommaCultureKeepsItsValue()
+        {
+            using (var file = new SqliteTestDb())
+            using (var map = new MapForm())
+            using (var address = new AddressForm())
+            using (var vector = new VectorDataForm(map, address))
+            using (var tool = (RoadConditionForm)Activator.CreateInstance(typeof(RoadConditionForm), Members, null, new object[] { map, vector, null }, null))
+            {
+                CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+                try
+                {
+                    StreetPartBinding binding = CreateWorkspaceForAWizard(file, tool);
+                    var rated = new StreetPart(99);
+                    rated.Condition.ZWRIS_percent = 2.5;
+                    var pattern = new ConditionPattern("cracks", StreetPartWorkingStatus.TODO, new Dictionary<string, string>(), rated.Condition);
+                    Type type = typeof(RoadConditionForm).Assembly.GetType("AlvoZo.UI.Tools.RoadCondition.ZWWizardForm");
+                    using (var wizard = (Form)Activator.CreateInstance(type, Members, null, new object[] { tool, (EventHandler)((s, e) => { }) }, null))
+                    {
+                        wizard.Show();
+                        type.GetMethod("SetPart").Invoke(wizard, new object[] { binding });
+                        System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                        type.GetMethod("ApplyPattern").Invoke(wizard, new object[] { pattern });
+
+                        Assert.Equal(2.5, binding.GetPart().Condition.ZWRIS_percent);
+                    }
+                }
+                finally
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = culture;
                     ReleaseEngineEvents();
                 }
             }

@@ -824,9 +824,9 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
 			double dRISvalue;		// original ZW-factor (0,...)
 
-			// Empty, unparsable or negative input is stored as -1.0 (not set). Parsing uses the
-			// current culture.
-			if (String.IsNullOrEmpty(_textRIS.Text) || !double.TryParse(_textRIS.Text, out dRISvalue) || dRISvalue < 0.0)
+			// Empty, unparsable or negative input is stored as -1.0 (not set). A comma is read as
+			// the decimal point, as the pattern and the bar write a point.
+			if (String.IsNullOrEmpty(_textRIS.Text) || !double.TryParse(_textRIS.Text.Replace(",", "."), NumberStyles.Any, CultureInfo.InvariantCulture, out dRISvalue) || dRISvalue < 0.0)
 			{
 				dRISvalue = -1.0;
 			}
@@ -858,7 +858,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
 			double dValue;
 
-			if (String.IsNullOrEmpty(_textFLI.Text) || !double.TryParse(_textFLI.Text, out dValue) || dValue < 0.0)
+			if (String.IsNullOrEmpty(_textFLI.Text) || !double.TryParse(_textFLI.Text.Replace(",", "."), NumberStyles.Any, CultureInfo.InvariantCulture, out dValue) || dValue < 0.0)
 			{
 				dValue = -1.0;
 			}
@@ -905,7 +905,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
 			double dValue;
 
-			if (String.IsNullOrEmpty(_textOBS.Text) || !double.TryParse(_textOBS.Text, out dValue) || dValue < 0.0)
+			if (String.IsNullOrEmpty(_textOBS.Text) || !double.TryParse(_textOBS.Text.Replace(",", "."), NumberStyles.Any, CultureInfo.InvariantCulture, out dValue) || dValue < 0.0)
 			{
 				dValue = -1.0;
 			}
@@ -936,7 +936,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 
 			double dValue;
 
-			if (String.IsNullOrEmpty(_textSPT.Text) || !double.TryParse(_textSPT.Text, out dValue) || dValue < 0.0)
+			if (String.IsNullOrEmpty(_textSPT.Text) || !double.TryParse(_textSPT.Text.Replace(",", "."), NumberStyles.Any, CultureInfo.InvariantCulture, out dValue) || dValue < 0.0)
 			{
 				dValue = -1.0;
 			}

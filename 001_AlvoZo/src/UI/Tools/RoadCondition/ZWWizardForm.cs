@@ -1314,8 +1314,8 @@ namespace AlvoZo.UI.Tools.RoadCondition
 			}
 			_checkOBS.Checked = p.ZWOBS_Ausbrueche;
 
-			// Assumes a bound part when the pattern carries a status.
-			if (p.Status.HasValue)
+			// A pattern's status is dropped when no part is bound.
+			if (p.Status.HasValue && _partbinding != null)
 			{
 				_partbinding.Status = p.Status.Value;
 			}

@@ -478,6 +478,36 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         [Fact]
+        public void NumberTypedIntoTheNoteWizardWithNoPartDoesNotFail()
+        {
+            using (var file = new SqliteTestDb())
+            using (var map = new MapForm())
+            using (var address = new AddressForm())
+            using (var vector = new VectorDataForm(map, address))
+            using (var tool = (RoadConditionForm)Activator.CreateInstance(typeof(RoadConditionForm), Members, null, new object[] { map, vector, null }, null))
+            {
+                try
+                {
+                    StreetPartBinding binding = CreateWorkspaceForAWizard(file, tool);
+                    Type type = typeof(RoadConditionForm).Assembly.GetType("AlvoZo.UI.Tools.RoadCondition.NoteWizardForm");
+                    using (var wizard = (Form)Activator.CreateInstance(type, Members, null, new object[] { tool }, null))
+                    {
+                        wizard.Show();
+                        type.GetMethod("SetPart").Invoke(wizard, new object[] { binding });
+                        type.GetMethod("SetPart").Invoke(wizard, new object[] { null });
+                        ((Control)type.GetField("_textNote", Members).GetValue(wizard)).Text = "3";
+
+                        Assert.Null(binding.GetPart().Condition.ConditionValueOverwrite);
+                    }
+                }
+                finally
+                {
+                    ReleaseEngineEvents();
+                }
+            }
+        }
+
+        [Fact]
         public void MapLayerThemeGivesEachPartTheColourOfItsValue()
         {
             string strModel = Path.GetTempFileName();

@@ -645,10 +645,9 @@ namespace AlvoZo.UI.Tools.RoadCondition
                     return;
                 }
 
-                _partbinding.ConditionValueOverwrite = d;
-
                 if (_partbinding != null)
                 {
+                    _partbinding.ConditionValueOverwrite = d;
                     _partbinding.FirePropertyChanged(StreetPartBinding._partConditionProperty);
                 }
             }

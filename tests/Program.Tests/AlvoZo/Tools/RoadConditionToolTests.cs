@@ -597,6 +597,12 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         [Fact]
+        public void AnAreaIdAndAShareIdWithTheSameTextAreNotEqual()
+        {
+            Assert.False(new ZWOBAstr("1.5").Equals(new ZWOBSstr("1.5")));
+        }
+
+        [Fact]
         public void WorkspaceThatIsNoDatabaseIsNotExported()
         {
             using (var file = new SqliteTestDb())

@@ -61,7 +61,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
             return obj is ZWOBAstr && Equals(((ZWOBAstr)obj).s, s);
         }
 
-        public bool Equals(ZWOBSstr other)
+        public bool Equals(ZWOBAstr other)
         {
             return Equals(other.s, s);
         }

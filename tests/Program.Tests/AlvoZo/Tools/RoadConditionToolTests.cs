@@ -508,6 +508,39 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         [Fact]
+        public void PatternWithAStatusAppliedInTheNoteWizardWithNoPartDoesNotFail()
+        {
+            using (var file = new SqliteTestDb())
+            using (var map = new MapForm())
+            using (var address = new AddressForm())
+            using (var vector = new VectorDataForm(map, address))
+            using (var tool = (RoadConditionForm)Activator.CreateInstance(typeof(RoadConditionForm), Members, null, new object[] { map, vector, null }, null))
+            {
+                try
+                {
+                    StreetPartBinding binding = CreateWorkspaceForAWizard(file, tool);
+                    var pattern = new ConditionPattern("to do", StreetPartWorkingStatus.TODO, new Dictionary<string, string>(), new StreetPart(99).Condition);
+                    Type type = typeof(RoadConditionForm).Assembly.GetType("AlvoZo.UI.Tools.RoadCondition.NoteWizardForm");
+                    using (var wizard = (Form)Activator.CreateInstance(type, Members, null, new object[] { tool }, null))
+                    {
+                        wizard.Show();
+                        type.GetMethod("SetPart").Invoke(wizard, new object[] { binding });
+                        StreetPartWorkingStatus status = binding.Status;
+                        type.GetMethod("SetPart").Invoke(wizard, new object[] { null });
+                        type.GetMethod("ApplyPattern").Invoke(wizard, new object[] { pattern });
+
+                        // the part left before keeps its status
+                        Assert.Equal(status, binding.Status);
+                    }
+                }
+                finally
+                {
+                    ReleaseEngineEvents();
+                }
+            }
+        }
+
+        [Fact]
         public void MapLayerThemeGivesEachPartTheColourOfItsValue()
         {
             string strModel = Path.GetTempFileName();

@@ -869,8 +869,8 @@ namespace AlvoZo.UI.Tools.RoadCondition
                 _textNote.Text = p.ConditionValueOverwrite.Value.ToString(CultureInfo.InvariantCulture);
             }
 
-            // A pattern without a status leaves the part's working status unchanged.
-            if (p.Status != null)
+            // A pattern without a status, or with no part bound, leaves the working status unchanged.
+            if (p.Status != null && _partbinding != null)
             {
                 _partbinding.Status = p.Status.Value;
             }

@@ -56,41 +56,36 @@ namespace Program.Tests.SharedFormats
             }
         }
 
-        [Fact]
-        public void ColumnOfAWholeNumberThenAFractionKeepsTheFraction()
+        /// <summary>
+        /// Writes one point a value under the column "Value" with the header ShapeHelper makes for
+        /// them, as the exports do, and reads back the last value.
+        /// </summary>
+        private static object LastValueWrittenAndReadBack(params object[] values)
         {
             using (var dir = new TempFolder())
             {
-                var features = new List<NetTopologySuite.Features.IFeature>
-                {
-                    new NetTopologySuite.Features.Feature(new Point(0, 0), new NetTopologySuite.Features.AttributesTable { { "Height", 5 } }),
-                    new NetTopologySuite.Features.Feature(new Point(1, 1), new NetTopologySuite.Features.AttributesTable { { "Height", 123.25 } }),
-                };
-                var writer = new NetTopologySuite.IO.ShapefileDataWriter(dir.File("heights"));
+                var features = new List<NetTopologySuite.Features.IFeature>();
+                foreach (object value in values)
+                    features.Add(new NetTopologySuite.Features.Feature(new Point(features.Count, features.Count), new NetTopologySuite.Features.AttributesTable { { "Value", value } }));
+                var writer = new NetTopologySuite.IO.ShapefileDataWriter(dir.File("values"));
                 writer.Header = Shared.Formats.Utils.ShapeHelper.GetOptimizedHeader(features);
                 writer.Write(features);
 
-                using (var shape = new ShapeFile(dir.File("heights.shp")))
-                    Assert.Equal(123.25, Convert.ToDouble(shape.GetValue(1, shape.GetColumnIndex("Height")), System.Globalization.CultureInfo.InvariantCulture));
+                using (var shape = new ShapeFile(dir.File("values.shp")))
+                    return shape.GetValue(values.Length - 1, shape.GetColumnIndex("Value"));
             }
+        }
+
+        [Fact]
+        public void ColumnOfAWholeNumberThenAFractionKeepsTheFraction()
+        {
+            Assert.Equal(123.25, Convert.ToDouble(LastValueWrittenAndReadBack(5, 123.25), System.Globalization.CultureInfo.InvariantCulture));
         }
 
         [Fact]
         public void ColumnOfLongNumbersIsWritten()
         {
-            using (var dir = new TempFolder())
-            {
-                var features = new List<NetTopologySuite.Features.IFeature>
-                {
-                    new NetTopologySuite.Features.Feature(new Point(0, 0), new NetTopologySuite.Features.AttributesTable { { "Size", 3000000000L } }),
-                };
-                var writer = new NetTopologySuite.IO.ShapefileDataWriter(dir.File("sizes"));
-                writer.Header = Shared.Formats.Utils.ShapeHelper.GetOptimizedHeader(features);
-                writer.Write(features);
-
-                using (var shape = new ShapeFile(dir.File("sizes.shp")))
-                    Assert.Equal(3000000000L, Convert.ToInt64(shape.GetValue(0, shape.GetColumnIndex("Size")), System.Globalization.CultureInfo.InvariantCulture));
-            }
+            Assert.Equal(3000000000L, Convert.ToInt64(LastValueWrittenAndReadBack(3000000000L), System.Globalization.CultureInfo.InvariantCulture));
         }
 
         [Fact]

@@ -124,6 +124,38 @@ namespace Program.Tests.AlvoZo.Tools
             return new StreetPartBinding(0, config._dicStreetSections.Values.Single().StreetParts[0]);
         }
 
+        /// <summary>
+        /// Opens the named wizard on the first part of a workspace made for it, as the parts list
+        /// does, and runs the test on the wizard's type, the wizard and the part.
+        /// </summary>
+        private static void WithAWizardOnAPart(string strWizard, Action<Type, Form, StreetPartBinding> test)
+        {
+            using (var file = new SqliteTestDb())
+            using (var map = new MapForm())
+            using (var address = new AddressForm())
+            using (var vector = new VectorDataForm(map, address))
+            using (var tool = (RoadConditionForm)Activator.CreateInstance(typeof(RoadConditionForm), Members, null, new object[] { map, vector, null }, null))
+            {
+                try
+                {
+                    StreetPartBinding binding = CreateWorkspaceForAWizard(file, tool);
+                    Type type = typeof(RoadConditionForm).Assembly.GetType("AlvoZo.UI.Tools.RoadCondition." + strWizard);
+                    // the note wizard takes the tool alone, the others also a handler for their close
+                    object[] args = strWizard == "NoteWizardForm" ? new object[] { tool } : new object[] { tool, (EventHandler)((s, e) => { }) };
+                    using (var wizard = (Form)Activator.CreateInstance(type, Members, null, args, null))
+                    {
+                        wizard.Show();
+                        type.GetMethod("SetPart").Invoke(wizard, new object[] { binding });
+                        test(type, wizard, binding);
+                    }
+                }
+                finally
+                {
+                    ReleaseEngineEvents();
+                }
+            }
+        }
+
         /// <summary>Takes the tool's handlers off the engine's static events, so later tests don't call into it.</summary>
         private static void ReleaseEngineEvents()
         {
@@ -383,161 +415,64 @@ namespace Program.Tests.AlvoZo.Tools
         [Fact]
         public void ShareTypedIntoTheAsphaltWizardRatesThePart()
         {
-            using (var file = new SqliteTestDb())
-            using (var map = new MapForm())
-            using (var address = new AddressForm())
-            using (var vector = new VectorDataForm(map, address))
-            using (var tool = (RoadConditionForm)Activator.CreateInstance(typeof(RoadConditionForm), Members, null, new object[] { map, vector, null }, null))
+            WithAWizardOnAPart("ZWWizardForm", (type, wizard, binding) =>
             {
-                try
-                {
-                    StreetPartBinding binding = CreateWorkspaceForAWizard(file, tool);
-                    Type type = typeof(RoadConditionForm).Assembly.GetType("AlvoZo.UI.Tools.RoadCondition.ZWWizardForm");
-                    using (var wizard = (Form)Activator.CreateInstance(type, Members, null, new object[] { tool, (EventHandler)((s, e) => { }) }, null))
-                    {
-                        wizard.Show();
-                        type.GetMethod("SetPart").Invoke(wizard, new object[] { binding });
-                        ((Control)type.GetField("_textRIS", Members).GetValue(wizard)).Text = "10";
+                ((Control)type.GetField("_textRIS", Members).GetValue(wizard)).Text = "10";
 
-                        Assert.Equal(AP9Parameter.calculateZWRIS(10), binding.GetPart().Condition.ZWRIS);
-                    }
-                }
-                finally
-                {
-                    ReleaseEngineEvents();
-                }
-            }
+                Assert.Equal(AP9Parameter.calculateZWRIS(10), binding.GetPart().Condition.ZWRIS);
+            });
         }
 
         [Fact]
         public void FractionalPatternShareAppliedUnderADecimalCommaCultureKeepsItsValue()
         {
-            using (var file = new SqliteTestDb())
-            using (var map = new MapForm())
-            using (var address = new AddressForm())
-            using (var vector = new VectorDataForm(map, address))
-            using (var tool = (RoadConditionForm)Activator.CreateInstance(typeof(RoadConditionForm), Members, null, new object[] { map, vector, null }, null))
+            var rated = new StreetPart(99);
+            rated.Condition.ZWRIS_percent = 2.5;
+            var pattern = new ConditionPattern("cracks", StreetPartWorkingStatus.TODO, new Dictionary<string, string>(), rated.Condition);
+            CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
             {
-                CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
-                try
+                WithAWizardOnAPart("ZWWizardForm", (type, wizard, binding) =>
                 {
-                    StreetPartBinding binding = CreateWorkspaceForAWizard(file, tool);
-                    var rated = new StreetPart(99);
-                    rated.Condition.ZWRIS_percent = 2.5;
-                    var pattern = new ConditionPattern("cracks", StreetPartWorkingStatus.TODO, new Dictionary<string, string>(), rated.Condition);
-                    Type type = typeof(RoadConditionForm).Assembly.GetType("AlvoZo.UI.Tools.RoadCondition.ZWWizardForm");
-                    using (var wizard = (Form)Activator.CreateInstance(type, Members, null, new object[] { tool, (EventHandler)((s, e) => { }) }, null))
-                    {
-                        wizard.Show();
-                        type.GetMethod("SetPart").Invoke(wizard, new object[] { binding });
-                        System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
-                        type.GetMethod("ApplyPattern").Invoke(wizard, new object[] { pattern });
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                    type.GetMethod("ApplyPattern").Invoke(wizard, new object[] { pattern });
 
-                        Assert.Equal(2.5, binding.GetPart().Condition.ZWRIS_percent);
-                    }
-                }
-                finally
-                {
-                    System.Threading.Thread.CurrentThread.CurrentCulture = culture;
-                    ReleaseEngineEvents();
-                }
+                    Assert.Equal(2.5, binding.GetPart().Condition.ZWRIS_percent);
+                });
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
             }
         }
 
-        [Fact]
-        public void PatternWithAStatusAppliedInTheAsphaltWizardWithNoPartDoesNotFail()
+        [Theory]
+        [InlineData("ZWWizardForm")]
+        [InlineData("NoteWizardForm")]
+        public void PatternWithAStatusAppliedInAWizardWithNoPartDoesNotFail(string strWizard)
         {
-            using (var file = new SqliteTestDb())
-            using (var map = new MapForm())
-            using (var address = new AddressForm())
-            using (var vector = new VectorDataForm(map, address))
-            using (var tool = (RoadConditionForm)Activator.CreateInstance(typeof(RoadConditionForm), Members, null, new object[] { map, vector, null }, null))
+            var pattern = new ConditionPattern("to do", StreetPartWorkingStatus.TODO, new Dictionary<string, string>(), new StreetPart(99).Condition);
+            WithAWizardOnAPart(strWizard, (type, wizard, binding) =>
             {
-                try
-                {
-                    StreetPartBinding binding = CreateWorkspaceForAWizard(file, tool);
-                    var pattern = new ConditionPattern("to do", StreetPartWorkingStatus.TODO, new Dictionary<string, string>(), new StreetPart(99).Condition);
-                    Type type = typeof(RoadConditionForm).Assembly.GetType("AlvoZo.UI.Tools.RoadCondition.ZWWizardForm");
-                    using (var wizard = (Form)Activator.CreateInstance(type, Members, null, new object[] { tool, (EventHandler)((s, e) => { }) }, null))
-                    {
-                        wizard.Show();
-                        type.GetMethod("SetPart").Invoke(wizard, new object[] { binding });
-                        StreetPartWorkingStatus status = binding.Status;
-                        type.GetMethod("SetPart").Invoke(wizard, new object[] { null });
-                        type.GetMethod("ApplyPattern").Invoke(wizard, new object[] { pattern });
+                StreetPartWorkingStatus status = binding.Status;
+                type.GetMethod("SetPart").Invoke(wizard, new object[] { null });
+                type.GetMethod("ApplyPattern").Invoke(wizard, new object[] { pattern });
 
-                        // the part left before keeps its status
-                        Assert.Equal(status, binding.Status);
-                    }
-                }
-                finally
-                {
-                    ReleaseEngineEvents();
-                }
-            }
+                // the part left before keeps its status
+                Assert.Equal(status, binding.Status);
+            });
         }
 
         [Fact]
         public void NumberTypedIntoTheNoteWizardWithNoPartDoesNotFail()
         {
-            using (var file = new SqliteTestDb())
-            using (var map = new MapForm())
-            using (var address = new AddressForm())
-            using (var vector = new VectorDataForm(map, address))
-            using (var tool = (RoadConditionForm)Activator.CreateInstance(typeof(RoadConditionForm), Members, null, new object[] { map, vector, null }, null))
+            WithAWizardOnAPart("NoteWizardForm", (type, wizard, binding) =>
             {
-                try
-                {
-                    StreetPartBinding binding = CreateWorkspaceForAWizard(file, tool);
-                    Type type = typeof(RoadConditionForm).Assembly.GetType("AlvoZo.UI.Tools.RoadCondition.NoteWizardForm");
-                    using (var wizard = (Form)Activator.CreateInstance(type, Members, null, new object[] { tool }, null))
-                    {
-                        wizard.Show();
-                        type.GetMethod("SetPart").Invoke(wizard, new object[] { binding });
-                        type.GetMethod("SetPart").Invoke(wizard, new object[] { null });
-                        ((Control)type.GetField("_textNote", Members).GetValue(wizard)).Text = "3";
+                type.GetMethod("SetPart").Invoke(wizard, new object[] { null });
+                ((Control)type.GetField("_textNote", Members).GetValue(wizard)).Text = "3";
 
-                        Assert.Null(binding.GetPart().Condition.ConditionValueOverwrite);
-                    }
-                }
-                finally
-                {
-                    ReleaseEngineEvents();
-                }
-            }
-        }
-
-        [Fact]
-        public void PatternWithAStatusAppliedInTheNoteWizardWithNoPartDoesNotFail()
-        {
-            using (var file = new SqliteTestDb())
-            using (var map = new MapForm())
-            using (var address = new AddressForm())
-            using (var vector = new VectorDataForm(map, address))
-            using (var tool = (RoadConditionForm)Activator.CreateInstance(typeof(RoadConditionForm), Members, null, new object[] { map, vector, null }, null))
-            {
-                try
-                {
-                    StreetPartBinding binding = CreateWorkspaceForAWizard(file, tool);
-                    var pattern = new ConditionPattern("to do", StreetPartWorkingStatus.TODO, new Dictionary<string, string>(), new StreetPart(99).Condition);
-                    Type type = typeof(RoadConditionForm).Assembly.GetType("AlvoZo.UI.Tools.RoadCondition.NoteWizardForm");
-                    using (var wizard = (Form)Activator.CreateInstance(type, Members, null, new object[] { tool }, null))
-                    {
-                        wizard.Show();
-                        type.GetMethod("SetPart").Invoke(wizard, new object[] { binding });
-                        StreetPartWorkingStatus status = binding.Status;
-                        type.GetMethod("SetPart").Invoke(wizard, new object[] { null });
-                        type.GetMethod("ApplyPattern").Invoke(wizard, new object[] { pattern });
-
-                        // the part left before keeps its status
-                        Assert.Equal(status, binding.Status);
-                    }
-                }
-                finally
-                {
-                    ReleaseEngineEvents();
-                }
-            }
+                Assert.Null(binding.GetPart().Condition.ConditionValueOverwrite);
+            });
         }
 
         [Fact]

@@ -719,34 +719,7 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         [Fact]
-        public void TheLayersDataFileIsKeptWhenTheSchemaDialogCannotWriteItsNewCopy()
-        {
-            using (CreateLayer()) { }
-            SqliteConnection.ClearAllPools();
-            string strSource = Path.Combine(_strFolder, "layer.sqlite");
-            var layer = new VectorDataSettings.LayerWrapper("trees") { IdAttribute = "id", SourceAbs = strSource, Source = "layer.sqlite" };
-            layer.Fields = new[] { "name", "age", "height", "protected" }.ToDictionary(s => s, s => new VectorDataSettings.FieldWrapper(s));
-            using (var form = (System.Windows.Forms.Form)Activator.CreateInstance(Tool("LayerSchemaForm"), (IDataSettingsShared)layer))
-            {
-                Assert.Equal(1, ClosingBoxes(() =>
-                {
-                    form.Show();
-                    // the new copy's name (the hash of the time) is a folder already (holding one of the file's name, which
-                    // Mono would copy into), so the copy fails
-                    for (int i = 0; i < 60; i++)
-                        Directory.CreateDirectory(Path.Combine(_strFolder, global::Shared.Core.CoreTools.GetMD5HashAsString(DateTime.Now.AddSeconds(i).ToString()), "layer.sqlite"));
-                    form.DialogResult = System.Windows.Forms.DialogResult.OK;
-                    form.Close();
-                    form.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-                    form.Close();
-                }));
-            }
-            Assert.Equal(strSource, layer.SourceAbs);
-            Assert.True(File.Exists(strSource));
-        }
-
-        [Fact]
-        public void TheSchemaDialogLeftOpenByAFailedSaveSavesOnTheNextTry()
+        public void TheSchemaDialogLeftOpenByAFailedSaveKeepsTheLayersFileAndSavesOnTheNextTry()
         {
             using (CreateLayer()) { }
             SqliteConnection.ClearAllPools();
@@ -759,12 +732,16 @@ namespace Program.Tests.AlvoZo.Tools
                 Assert.Equal(1, ClosingBoxes(() =>
                 {
                     form.Show();
-                    // the first save fails: the new copy's name is a folder already (as in the test above)
+                    // the first save fails: the new copy's name (the hash of the time) is a folder already, holding
+                    // one of the file's name (which Mono would copy into)
                     for (int i = 0; i < 60; i++)
                         arrFolders.Add(Path.Combine(_strFolder, global::Shared.Core.CoreTools.GetMD5HashAsString(DateTime.Now.AddSeconds(i).ToString())));
                     arrFolders.ForEach(s => Directory.CreateDirectory(Path.Combine(s, "layer.sqlite")));
                     form.DialogResult = System.Windows.Forms.DialogResult.OK;
                     form.Close();
+                    // the layer stays on its file
+                    Assert.Equal(strSource, layer.SourceAbs);
+                    Assert.True(File.Exists(strSource));
                     // the folders gone, the user saves again
                     arrFolders.ForEach(s => Directory.Delete(s, true));
                     form.Close();

@@ -2240,11 +2240,11 @@ namespace Shared.Geo
 
 
         /// <summary>
-        /// Vector3 is a struct and is passed by value, so the swap has no effect on the caller's
+        /// Vector3 is a struct, so it is taken by reference and the swap changes the caller's
         /// vector.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void ChangeUpDirection(this Vector3 v, CoordinateSystemAxis axis)
+        public static void ChangeUpDirection(this ref Vector3 v, CoordinateSystemAxis axis)
         {
             switch (axis)
             {

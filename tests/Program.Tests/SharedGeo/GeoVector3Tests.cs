@@ -1,4 +1,6 @@
+using Shared.Geo;
 using Shared.Geo.Common;
+using SharpDX;
 using Xunit;
 
 namespace Program.Tests.SharedGeo
@@ -19,6 +21,16 @@ namespace Program.Tests.SharedGeo
         public void PointWithoutNormalPrintsItsPosition()
         {
             Assert.Equal("{ 1 | 2.5 | 3 }", new GeoVector3n(1m, 2.5m, 3m).ToString());
+        }
+
+        [Fact]
+        public void ChangeUpDirectionSwapsTheCallersVector()
+        {
+            var v = new Vector3(1, 2, 3);
+
+            v.ChangeUpDirection(CoordinateSystemAxis.Y);
+
+            Assert.Equal(new Vector3(1, 3, 2), v);
         }
     }
 }

@@ -2269,7 +2269,7 @@ namespace Shared.Geo
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void ChangeEastingDirection(this Vector3 v, CoordinateSystemAxis axis)
+        public static void ChangeEastingDirection(this ref Vector3 v, CoordinateSystemAxis axis)
         {
             switch (axis)
             {

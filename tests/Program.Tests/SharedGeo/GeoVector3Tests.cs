@@ -32,5 +32,15 @@ namespace Program.Tests.SharedGeo
 
             Assert.Equal(new Vector3(1, 3, 2), v);
         }
+
+        [Fact]
+        public void ChangeEastingDirectionSwapsTheCallersVector()
+        {
+            var v = new Vector3(1, 2, 3);
+
+            v.ChangeEastingDirection(CoordinateSystemAxis.Z);
+
+            Assert.Equal(new Vector3(3, 2, 1), v);
+        }
     }
 }

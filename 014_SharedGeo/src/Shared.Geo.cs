@@ -246,11 +246,11 @@ namespace Shared.Geo
 
 
 		/// <summary>
-		/// Vector3d is a struct passed by value, so the assignments below change only local copies
-		/// and the caller's vectors stay as they were.
+		/// Vector3d is a struct, so the box's vectors are taken by reference and the assignments
+		/// below grow the caller's box.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static bool UpdateBoundingBoxSize(Vector3d bbmin, Vector3d bbmax, double X, double Y, double Z)
+		public static bool UpdateBoundingBoxSize(ref Vector3d bbmin, ref Vector3d bbmax, double X, double Y, double Z)
 		{
 			bool bChanged = false;
 			{

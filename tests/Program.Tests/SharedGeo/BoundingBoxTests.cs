@@ -2,6 +2,7 @@ using NetTopologySuite.Geometries;
 using Shared.Geo;
 using Shared.Geo.Common;
 using SharpDX;
+using SlimMath;
 using Xunit;
 
 namespace Program.Tests.SharedGeo
@@ -41,6 +42,18 @@ namespace Program.Tests.SharedGeo
 
             Assert.Equal(new Envelope(0, 30, 0, 30), combined.Envelope);
             Assert.Equal(new Envelope(0, 10, 0, 10), first.Envelope);
+        }
+
+        [Fact]
+        public void UpdateBoundingBoxSizeGrowsTheCallersVectors()
+        {
+            var min = new Vector3d(0, 0, 0);
+            var max = new Vector3d(1, 1, 1);
+
+            Assert.True(GeoTools.UpdateBoundingBoxSize(ref min, ref max, -1, 0.5, 2));
+
+            Assert.Equal(new Vector3d(-1, 0, 0), min);
+            Assert.Equal(new Vector3d(1, 1, 2), max);
         }
     }
 }

@@ -410,8 +410,12 @@ namespace Shared.UI.Forms
 				if (FireFoxMode)
 				{
 					// In FireFoxMode the feedback form is modeless and TopMost, matching the
-					// message box itself.
+					// message box itself. A modeless form is disposed when it closes, so the
+					// user's close only hides it, as it does a modal one, and the button can show
+					// it again.
 					this._FeedBackForm.TopMost = true;
+					this._FeedBackForm.FormClosing -= new FormClosingEventHandler(this.OnFeedBackFormClosing);
+					this._FeedBackForm.FormClosing += new FormClosingEventHandler(this.OnFeedBackFormClosing);
 					if (this._owner != null)
 					{
 						this._FeedBackForm.Show(this._owner);
@@ -429,6 +433,16 @@ namespace Shared.UI.Forms
 				{
 					this._FeedBackForm.ShowDialog();
 				}
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void OnFeedBackFormClosing(object sender, FormClosingEventArgs e)
+		{
+			if (e.CloseReason == CloseReason.UserClosing)
+			{
+				e.Cancel = true;
+				((Form)sender).Hide();
 			}
 		}
 

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Shared.UI.Forms;
@@ -103,6 +104,29 @@ namespace Program.Tests.SharedUI
                 Thread.Sleep(20);
             }
             Assert.True(toast.IsDisposed);
+        }
+
+        [Fact]
+        public void FeedbackFormClosedInFireFoxModeOpensAgainFromTheSameBox()
+        {
+            var box = (TemplateMessageBox)Activator.CreateInstance(typeof(TemplateMessageBox), true);
+            var feedback = new Form();
+            typeof(TemplateMessageBox).GetField("_FeedBackForm", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(box, feedback);
+            MethodInfo open = typeof(TemplateMessageBox).GetMethod("OpenFeedbackForm", BindingFlags.NonPublic | BindingFlags.Instance);
+            TemplateMessageBox.FireFoxMode = true;
+            try
+            {
+                open.Invoke(box, new object[] { null, EventArgs.Empty });
+                feedback.Close();
+                open.Invoke(box, new object[] { null, EventArgs.Empty });
+                Assert.True(feedback.Visible);
+            }
+            finally
+            {
+                TemplateMessageBox.FireFoxMode = false;
+                feedback.Dispose();
+                box.Dispose();
+            }
         }
     }
 }

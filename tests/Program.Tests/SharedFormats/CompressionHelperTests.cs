@@ -50,5 +50,26 @@ namespace Program.Tests.SharedFormats
                 Assert.Equal("first file", File.ReadAllText(Path.Combine(dir.File("out"), "a.txt")));
             }
         }
+
+        [Fact]
+        public void ZipOfAFolderWithAVolumeSizeIsSavedInSegments()
+        {
+            using (var dir = new TempFolder())
+            {
+                Directory.CreateDirectory(dir.File("in"));
+                var data = new byte[200000];
+                new System.Random(1).NextBytes(data);
+                File.WriteAllBytes(Path.Combine(dir.File("in"), "big.bin"), data);
+
+                long length = CompressionHelper.CompressDirectory(false, dir.File("in"), dir.File("archive.zip"), null, 65536, false);
+
+                Assert.Equal(new FileInfo(dir.File("archive.zip")).Length, length);
+                Assert.True(File.Exists(dir.File("archive.z01")));
+                var extracted = new MemoryStream();
+                using (var zip = Ionic.Zip.ZipFile.Read(dir.File("archive.zip")))
+                    zip["big.bin"].Extract(extracted);
+                Assert.Equal(data, extracted.ToArray());
+            }
+        }
     }
 }

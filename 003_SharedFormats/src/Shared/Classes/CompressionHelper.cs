@@ -810,21 +810,31 @@ namespace Shared.Classes
             }
             else
             {
-                using (FileStream fs = new FileStream(outputFile, FileMode.Create, FileAccess.ReadWrite, FileShare.None))
+                // A segmented zip is saved under the file name only, as a stream ignores the
+                // segment size, so no file stream is opened for it.
+                using (FileStream fs = (volumeSizeBytes != 0) ? null : new FileStream(outputFile, FileMode.Create, FileAccess.ReadWrite, FileShare.None))
                 {
                     // create zip file out of file stream
                     using (ZipFile zip = new ZipFile())
                     {
                         if (volumeSizeBytes != 0)
                         {
-                            // Non-zero sets a maximum segment size for the zip. Zero leaves it as
-                            // one file.
+                            // Non-zero sets a maximum segment size for the zip: the segments
+                            // .z01, .z02, ... go beside outputFile, which holds the last one. Zero
+                            // leaves it as one file.
                             zip.MaxOutputSegmentSize = volumeSizeBytes;
                         }
                         zip.AddDirectory(inputDirectory);
-                        zip.Save(fs);
+                        if (fs != null)
+                        {
+                            zip.Save(fs);
+                        }
+                        else
+                        {
+                            zip.Save(outputFile);
+                        }
                     }
-                    len = fs.Length;
+                    len = (fs != null) ? fs.Length : new FileInfo(outputFile).Length;
                 }
             }
             return len;

@@ -752,6 +752,33 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         [Fact]
+        public void TheSchemaDialogsFieldsStayOnTheLayerWhenItsEditedCopyCannotBeSavedBack()
+        {
+            using (CreateLayer()) { }
+            SqliteConnection.ClearAllPools();
+            var layer = new VectorDataSettings.LayerWrapper("trees") { IdAttribute = "id", SourceAbs = Path.Combine(_strFolder, "layer.sqlite"), Source = "layer.sqlite" };
+            layer.Fields = new[] { "name", "age", "height", "protected" }.ToDictionary(s => s, s => new VectorDataSettings.FieldWrapper(s));
+            var type = Tool("LayerSchemaForm");
+            using (var form = (System.Windows.Forms.Form)Activator.CreateInstance(type, (IDataSettingsShared)layer))
+            {
+                Assert.Equal(1, ClosingBoxes(() =>
+                {
+                    form.Show();
+                    // the height column dropped in the edited copy, which is gone when the user saves
+                    var drop = type.GetNestedType("TableCommandType", BindingFlags.NonPublic).GetField("DropColumn").GetValue(null);
+                    type.GetMethod("ProcessTableCommand", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { new object[] { drop, "height" } });
+                    for (DateTime end = DateTime.Now.AddSeconds(10); !ToolScene.Field<System.Windows.Forms.Control>(form, "_gridSchema").Enabled && DateTime.Now < end; System.Threading.Thread.Sleep(20))
+                        System.Windows.Forms.Application.DoEvents();
+                    File.Delete(ToolScene.Field<string>(form, "_strTempFilename"));
+                    form.DialogResult = System.Windows.Forms.DialogResult.OK;
+                    form.Close();
+                }));
+            }
+            // the layer's file still has the column
+            Assert.Contains("height", layer.Fields.Keys);
+        }
+
+        [Fact]
         public void TheGeometryOfAFeatureInATableWithoutTypeColumnIsFetched()
         {
             // a table without the tool's internal columns, as the text import makes

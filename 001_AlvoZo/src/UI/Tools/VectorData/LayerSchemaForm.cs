@@ -495,26 +495,6 @@ namespace AlvoZo.UI.Tools.VectorData
 				GC.WaitForPendingFinalizers();
 
 				//
-				// Apply form options
-				//
-
-				_wrapper.EditFormColumnCount = Convert.ToInt32(_udColumnCount.Value);
-				_wrapper.ShowMeasureAttribute = _checkMeasureAttribute.Checked;
-				_wrapper.ShowTimestampAttribute = _checkTimestampAttribute.Checked;
-
-				//
-				// Apply schema
-				//
-
-				_wrapper.Fields = new Dictionary<string, VectorDataSettings.FieldWrapper>();
-
-				for(int i = 0; i < _listFields.Count; i++)
-				{
-					_listFields[i].Index = i;
-					_wrapper.Fields.Add(_listFields[i].Name, _listFields[i]);
-				}
-
-				//
 				// Copy the file back, if it is readable
 				//
 
@@ -553,6 +533,26 @@ namespace AlvoZo.UI.Tools.VectorData
 
 					_wrapper.Source = Path.GetFileName(pathNew);
 					_wrapper.SourceAbs = pathNew;
+
+					//
+					// Apply form options (only now that the data file has the edited columns)
+					//
+
+					_wrapper.EditFormColumnCount = Convert.ToInt32(_udColumnCount.Value);
+					_wrapper.ShowMeasureAttribute = _checkMeasureAttribute.Checked;
+					_wrapper.ShowTimestampAttribute = _checkTimestampAttribute.Checked;
+
+					//
+					// Apply schema
+					//
+
+					_wrapper.Fields = new Dictionary<string, VectorDataSettings.FieldWrapper>();
+
+					for(int i = 0; i < _listFields.Count; i++)
+					{
+						_listFields[i].Index = i;
+						_wrapper.Fields.Add(_listFields[i].Name, _listFields[i]);
+					}
 				}
 			}
 			catch (Exception ex)

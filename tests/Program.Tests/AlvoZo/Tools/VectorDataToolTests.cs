@@ -779,6 +779,51 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         [Fact]
+        public void ADecimalDefaultTypedWithACommaUnderACommaCultureIsStoredAsThatNumber()
+        {
+            using (CreateLayer()) { }
+            SqliteConnection.ClearAllPools();
+            var layer = new VectorDataSettings.LayerWrapper("trees") { IdAttribute = "id", SourceAbs = Path.Combine(_strFolder, "layer.sqlite"), Source = "layer.sqlite" };
+            layer.Fields = new[] { "name", "age", "height", "protected" }.ToDictionary(s => s, s => new VectorDataSettings.FieldWrapper(s));
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                using (var form = (System.Windows.Forms.Form)Activator.CreateInstance(Tool("LayerSchemaForm"), (IDataSettingsShared)layer))
+                using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    form.Show();
+                    // the user adds a REAL column "width" with the default 2,5
+                    timer.Tick += (s, e) =>
+                    {
+                        var dlg = System.Windows.Forms.Application.OpenForms.OfType<global::AlvoZo.UI.Tools.VectorData.NewFieldForm>().FirstOrDefault();
+                        if (dlg == null) return;
+                        timer.Stop();
+                        ToolScene.Field<DevExpress.XtraEditors.TextEdit>(dlg, "_textName").Text = "width";
+                        ToolScene.Field<DevExpress.XtraEditors.ComboBoxEdit>(dlg, "_comboType").SelectedItem = SqliteHelper.FieldDataType.REAL;
+                        ToolScene.Field<DevExpress.XtraEditors.TextEdit>(dlg, "_textDefault").Text = "2,5";
+                        dlg.DialogResult = System.Windows.Forms.DialogResult.OK;
+                    };
+                    timer.Start();
+                    ToolScene.Call(form, "OnAddItemClick", null, null);
+                    for (DateTime end = DateTime.Now.AddSeconds(10); !ToolScene.Field<System.Windows.Forms.Control>(form, "_gridSchema").Enabled && DateTime.Now < end; System.Threading.Thread.Sleep(20))
+                        System.Windows.Forms.Application.DoEvents();
+                    using (var cmd = ToolScene.Field<DbConnection>(form, "_conn").CreateCommand())
+                    {
+                        cmd.CommandText = "SELECT dflt_value FROM pragma_table_info('trees') WHERE name = 'width'";
+                        Assert.Equal("2.5", cmd.ExecuteScalar());
+                    }
+                    form.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+                    form.Close();
+                }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void TheGeometryOfAFeatureInATableWithoutTypeColumnIsFetched()
         {
             // a table without the tool's internal columns, as the text import makes

@@ -710,10 +710,11 @@ namespace AlvoZo.UI.Tools.VectorData
 							paramFieldType = SqliteHelper.FieldTypeDouble;
 							if(!string.IsNullOrEmpty(defaultValue))
 							{
-								// Parsed and re-emitted with the invariant culture, so the SQL
-								// default always uses '.' as the separator. For example, "2.50"
-								// becomes "2.5".
-								paramDefaultValue = Convert.ToDouble(defaultValue, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
+								// Parsed in the current culture, as the dialog's numeric mask shows
+								// it, and re-emitted with the invariant culture, so the SQL default
+								// always uses '.' as the separator. For example, "2,50" under a
+								// comma culture becomes "2.5".
+								paramDefaultValue = Convert.ToDouble(defaultValue, CultureInfo.CurrentCulture).ToString(CultureInfo.InvariantCulture);
 							}
 							break;
 						case SqliteHelper.FieldDataType.FieldTypeBoolean:

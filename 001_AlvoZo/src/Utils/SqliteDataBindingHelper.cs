@@ -250,11 +250,12 @@ namespace AlvoZo.Utils
                                 type = DBColumn.GetType(col.ColumnType);
                             }
 
-                            // Member names are sanitised, so they can differ from the column name.
-                            // The first key column keeps its raw name.
+                            // Member names are sanitised, so they can differ from the column name;
+                            // the persistent attribute maps them to it. The first key column keeps
+                            // its raw name.
                             String strName = CoreTools.MakeValidFilenameWithoutUmlauts(col.Name);
 
-                            ci.CreateMember(strName, type);
+                            ci.CreateMember(strName, type, new PersistentAttribute(col.Name));
                         }
                     }
 

@@ -171,6 +171,24 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         [Fact]
+        public void AColumnWithAnUmlautInItsNameIsReadThroughTheAsyncQuerySource()
+        {
+            string strDb = Path.Combine(_strModel, "fotos.sqlite");
+            using (var conn = global::Shared.Sqlite.Utils.SqliteHelper.GetSqliteConnection(new Microsoft.Data.Sqlite.SqliteConnectionStringBuilder { DataSource = strDb }.ConnectionString, true))
+            {
+                using (var cmd = conn.CreateCommand())
+                {
+                    cmd.CommandText = "CREATE TABLE fotos (idfotos INTEGER PRIMARY KEY, filename TEXT); INSERT INTO fotos (filename) VALUES ('1/a.jpg')";
+                    cmd.ExecuteNonQuery();
+                }
+                var source = global::AlvoZo.Utils.SqliteDataBindingHelper.CreateAsyncServerModeQuerySource(conn, "fotos", "select idfotos, filename AS 'Bildgröße' from fotos");
+                var row = (DevExpress.Xpo.XPLiteObject)((System.ComponentModel.IListSource)source).GetList()[0];
+                Assert.Equal("1/a.jpg", row.GetMemberValue(source.ObjectClassInfo.Members.Last().Name));
+            }
+            Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
+        }
+
+        [Fact]
         public void TheDefaultProjectsPositionsDatabaseIsWrittenByTheEngineIntoTheViewersTempFolder()
         {
             // the panorama tool's path for the default project, its folder made as the tool makes it; the engine takes the path as it stands

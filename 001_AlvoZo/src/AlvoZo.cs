@@ -131,8 +131,9 @@ namespace AlvoZo
             try
             {
                 // All start-up fields are reset on every call, because a later launch reuses this
-                // same object. _strSolution and _dicArgs are not cleared here, so their values
-                // carry over from earlier calls.
+                // same object. _dicArgs is not cleared here, so its switches carry over from
+                // earlier calls.
+                _strSolution = null;
                 _strProject = null;
                 _strModel = null;
                 _vecTarget = global::Shared.Geo.Common.GeoVector3.Empty;

@@ -68,6 +68,16 @@ namespace Program.Tests.AlvoZo
         }
 
         [Fact]
+        public void AProjectPassedAfterASolutionLeavesNoSolutionToOpenAgain()
+        {
+            var app = new AlvoZoApplication();
+            Assert.True(Process(app, "file:///data/site.p3dsln"));
+            // a later launch forwards a project
+            Assert.True(Process(app, "file:///data/city.p3dp"));
+            Assert.True(string.IsNullOrEmpty(Field<string>(app, "_strSolution")));
+        }
+
+        [Fact]
         public void AnArgumentThatIsNoUriStopsTheStart()
         {
             Assert.False(Process(new AlvoZoApplication(), "no uri at all"));

@@ -75,5 +75,48 @@ namespace Program.Tests.AlvoZo
                 Assert.Equal(new[] { "North" }, ((RegionsSettings)working.GetSettings(typeof(RegionsForm))).RegionList.Select(r => r.Caption));
             }
         }
+
+        [Fact]
+        public void KeepBothImportsALayerWhoseFileNameIsTakenUnderANewNameAndTheLayersAfterIt()
+        {
+            var target = new AlvoZoProject { Filename = Path.Combine(_strDir, "target.p3dp") };
+            var vector = new VectorDataSettings(typeof(global::AlvoZo.UI.Tools.VectorData.VectorDataForm).FullName);
+            vector.Layers.Add(new VectorDataSettings.LayerWrapper("trees") { Source = "trees.sqlite" });
+            target.Settings.Add(vector);
+            target.Save();
+
+            // the other project holds a layer of the same file name and one more
+            string strOther = Path.Combine(_strDir, "other");
+            Directory.CreateDirectory(Path.Combine(strOther, vector.DataPath));
+            File.WriteAllText(Path.Combine(strOther, vector.DataPath, "trees.sqlite"), "other trees");
+            File.WriteAllText(Path.Combine(strOther, vector.DataPath, "walls.sqlite"), "other walls");
+            var other = new VectorDataSettings(typeof(global::AlvoZo.UI.Tools.VectorData.VectorDataForm).FullName);
+            other.Layers.Add(new VectorDataSettings.LayerWrapper("trees") { Source = "trees.sqlite" });
+            other.Layers.Add(new VectorDataSettings.LayerWrapper("walls") { Source = "walls.sqlite" });
+
+            Type type = typeof(TemplateToolControl).Assembly.GetType("AlvoZo.UI.Forms.ProjectImportForm");
+            using (var form = (Form)Activator.CreateInstance(type, Flags, null, new object[] { target, new List<TemplateToolControl>() }, null))
+            using (var timer = new Timer { Interval = 200 })
+            {
+                form.Show();
+                // the dialog works on a copy of the project, which holds the layer's file
+                var working = Field<AlvoZoProject>(form, "_project");
+                string strData = Path.Combine(Path.GetDirectoryName(working.Filename), vector.DataPath);
+                Directory.CreateDirectory(strData);
+                File.WriteAllText(Path.Combine(strData, "trees.sqlite"), "target's trees");
+                type.GetField("_projectSource", Flags).SetValue(form, new AlvoZoProject { Filename = Path.Combine(strOther, "other.p3dp") });
+                type.GetMethod("InitializeVectorData", Flags).Invoke(form, new object[] { other });
+                Field<DevExpress.XtraEditors.CheckEdit>(form, "_radioConflictKeepBoth").Checked = true;
+                foreach (object row in (System.Collections.IList)Field<DevExpress.XtraGrid.GridControl>(form, "_gridVector").DataSource)
+                    row.GetType().GetProperty("Import").SetValue(row, true);
+                timer.Tick += (s, e) => Application.OpenForms.OfType<global::Shared.UI.Forms.TemplateMessageBox>().FirstOrDefault()?.Close();
+                timer.Start();
+                type.GetMethod("ImportVector", Flags).Invoke(form, null);
+
+                var layers = ((VectorDataSettings)working.GetSettings(typeof(global::AlvoZo.UI.Tools.VectorData.VectorDataForm))).Layers;
+                Assert.Equal(new[] { "trees", "trees", "walls" }, layers.Select(l => l.Title));
+                Assert.Equal(new[] { "target's trees", "other trees", "other walls" }, layers.Select(l => File.ReadAllText(Path.Combine(strData, l.Source))));
+            }
+        }
     }
 }

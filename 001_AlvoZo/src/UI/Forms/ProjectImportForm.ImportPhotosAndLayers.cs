@@ -256,10 +256,9 @@ namespace AlvoZo.UI.Forms
 								{
 									// Full vector filename
 									string fullFilenameTarget = Path.Combine(Path.GetDirectoryName(_project.Filename), settings.DataPath);
-									// The old file is deleted before the copy below. File.Copy
-									// without overwrite throws if the target already exists, so
-									// replacing an item with the same Source name needs this
-									// delete first.
+									// The old file is deleted before the copy below, so an
+									// item replacing one with the same Source name keeps that
+									// name (a file still there gives the copy a new name).
 									fullFilenameTarget = CombineInsideFolder(fullFilenameTarget, existingLayerWrapper.Source);
 
 									File.Delete(fullFilenameTarget);
@@ -286,9 +285,14 @@ namespace AlvoZo.UI.Forms
 							}
 
 							// With keep-both, or when the titles differ but the Source names
-							// match, the target file can already exist. File.Copy then throws and
-							// the outer catch ends the loop. Items added before that stay in the
-							// settings.
+							// match, the target file can already exist. The imported layer then
+							// gets a file name of its own, so both layers keep their data.
+							if (File.Exists(fullFilenameTarget))
+							{
+								layerWrapper.Source = Path.Combine(Path.GetDirectoryName(layerWrapper.Source), Guid.NewGuid().ToString("N") + Path.GetExtension(layerWrapper.Source));
+								fullFilenameTarget = CombineInsideFolder(Path.Combine(Path.GetDirectoryName(_project.Filename), settings.DataPath), layerWrapper.Source);
+							}
+
 							File.Copy(fullFilenameSource, fullFilenameTarget);
 
 							settings.Layers.Add(layerWrapper);
@@ -373,6 +377,13 @@ namespace AlvoZo.UI.Forms
 							if (!Directory.Exists(pathVectorTarget))
 							{
 								Directory.CreateDirectory(pathVectorTarget);
+							}
+
+							// As for layers, a taken file name gives the imported profile a new one.
+							if (File.Exists(fullFilenameTarget))
+							{
+								profileWrapper.ProfileFilename = Path.Combine(Path.GetDirectoryName(profileWrapper.ProfileFilename), Guid.NewGuid().ToString("N") + Path.GetExtension(profileWrapper.ProfileFilename));
+								fullFilenameTarget = CombineInsideFolder(Path.Combine(Path.GetDirectoryName(_project.Filename), settings.DataPath), profileWrapper.ProfileFilename);
 							}
 
 							File.Copy(fullFilenameSource, fullFilenameTarget);
@@ -541,6 +552,13 @@ namespace AlvoZo.UI.Forms
 								Directory.CreateDirectory(pathHullTarget);
 							}
 
+							// As for layers, a taken file name gives the imported hull a new one.
+							if (File.Exists(fullHullFilenameTarget))
+							{
+								calculationWrapper.HullFilename = Path.Combine(Path.GetDirectoryName(calculationWrapper.HullFilename), Guid.NewGuid().ToString("N") + Path.GetExtension(calculationWrapper.HullFilename));
+								fullHullFilenameTarget = CombineInsideFolder(Path.Combine(Path.GetDirectoryName(_project.Filename), settings.DataPath), calculationWrapper.HullFilename);
+							}
+
 							File.Copy(fullHullFilenameSource, fullHullFilenameTarget);
 
 							settings.Calculations.Add(calculationWrapper);
@@ -583,6 +601,13 @@ namespace AlvoZo.UI.Forms
 							if (!Directory.Exists(pathVectorTarget))
 							{
 								Directory.CreateDirectory(pathVectorTarget);
+							}
+
+							// As for layers, a taken file name gives the imported raster a new one.
+							if (File.Exists(fullRasterFilenameTarget))
+							{
+								rasterWrapper.Source = Path.Combine(Path.GetDirectoryName(rasterWrapper.Source), Guid.NewGuid().ToString("N") + Path.GetExtension(rasterWrapper.Source));
+								fullRasterFilenameTarget = CombineInsideFolder(Path.Combine(Path.GetDirectoryName(_project.Filename), settings.DataPath), rasterWrapper.Source);
 							}
 
 							File.Copy(fullRasterFilenameSource, fullRasterFilenameTarget);

@@ -156,6 +156,29 @@ namespace Program.Tests.AlvoZo.Tools
             }
         }
 
+        /// <summary>
+        /// Logs in to the imported workspace as the tool's login does: the data manager reads it
+        /// back, after the schema dialog that a new layer asks for is confirmed.
+        /// </summary>
+        private static RoadConditionDataManager LogIn(RoadConditionForm tool, RoadConditionSettings config, string strDirectory)
+        {
+            var manager = (RoadConditionDataManager)typeof(RoadConditionForm).GetField("_dataManager", Members).GetValue(tool);
+            manager.SetConfig(config);
+            Assert.NotEqual(IntPtr.Zero, tool.Handle);
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Application.OpenForms.OfType<global::Shared.UI.Forms.TemplateMessageBox>().FirstOrDefault()?.Close();
+                    RoadLayerSchemaForm schema = Application.OpenForms.OfType<RoadLayerSchemaForm>().FirstOrDefault();
+                    if (schema != null) ((Button)typeof(LayerSchemaForm).GetField("_btnApply", Members).GetValue(schema)).PerformClick();
+                };
+                timer.Start();
+                manager.LoadWorkspace(strDirectory);
+            }
+            return manager;
+        }
+
         /// <summary>Takes the tool's handlers off the engine's static events, so later tests don't call into it.</summary>
         private static void ReleaseEngineEvents()
         {
@@ -473,6 +496,38 @@ namespace Program.Tests.AlvoZo.Tools
 
                 Assert.Null(binding.GetPart().Condition.ConditionValueOverwrite);
             });
+        }
+
+        [Fact]
+        public void RenovatedColumnHoldingOneLoadsThePartsAsRenovated()
+        {
+            using (var file = new SqliteTestDb())
+            using (var map = new MapForm())
+            using (var address = new AddressForm())
+            using (var vector = new VectorDataForm(map, address))
+            using (var tool = (RoadConditionForm)Activator.CreateInstance(typeof(RoadConditionForm), Members, null, new object[] { map, vector, null }, null))
+            {
+                try
+                {
+                    RoadConditionSettings config = ImportStreetsLayer(file, tool);
+                    var factory = (RoadConditionForm.IConnectionFactory)typeof(RoadConditionForm).GetField("_tab1", Members).GetValue(tool);
+                    using (DbConnection conn = factory.GetConnection(config.Layers[0]))
+                    using (DbCommand cmd = conn.CreateCommand())
+                    {
+                        cmd.CommandText = "ALTER TABLE streets ADD COLUMN RENOV INTEGER; UPDATE streets SET RENOV = 1;";
+                        cmd.ExecuteNonQuery();
+                    }
+                    config.Layers[0].RenovatedAttribute = "RENOV";
+
+                    LogIn(tool, config, file.Directory);
+
+                    Assert.Equal(new[] { true, true }, config._dicStreetParts.Values.Select(p => p.Condition.Renovated).ToArray());
+                }
+                finally
+                {
+                    ReleaseEngineEvents();
+                }
+            }
         }
 
         [Fact]

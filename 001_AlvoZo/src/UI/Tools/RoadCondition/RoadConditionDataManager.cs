@@ -465,8 +465,8 @@ namespace AlvoZo.UI.Tools.RoadCondition
 								string strStreetKey = AsString(reader.GetValue(iCol++), true);
 								string strSectionKey = string.Empty;
 								if (bAlterSectionColumn) strSectionKey = AsString(reader.GetValue(iCol++), true);
-								string strRenovatedKey = null;
-								if (bAlterRenovatedColumn) strRenovatedKey = AsString(reader.GetValue(iCol++), true);
+								object oRenovated = null;
+								if (bAlterRenovatedColumn) oRenovated = reader.GetValue(iCol++);
 								string strOldCondition = null;
 								if (bAlterOldConditionColumn) {
 									// A negative or unparsable old condition leaves
@@ -536,8 +536,8 @@ namespace AlvoZo.UI.Tools.RoadCondition
 											part.Condition.OldConditionValue = strOldCondition;
 											part.Show = bShow;
 
-											if (!string.IsNullOrEmpty(strRenovatedKey)) {
-												part.Condition.Renovated = AsBoolean(strRenovatedKey);
+											if (!string.IsNullOrEmpty(AsString(oRenovated))) {
+												part.Condition.Renovated = AsBoolean(oRenovated);
 											}
 											
 											part.Name = strId;

@@ -531,6 +531,52 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         [Fact]
+        public void PartAddedWithTheIdOfAnotherPartIsRenamedInItsOwnRow()
+        {
+            using (var file = new SqliteTestDb())
+            using (var map = new MapForm())
+            using (var address = new AddressForm())
+            using (var vector = new VectorDataForm(map, address))
+            using (var tool = (RoadConditionForm)Activator.CreateInstance(typeof(RoadConditionForm), Members, null, new object[] { map, vector, null }, null))
+            {
+                try
+                {
+                    // a workspace whose parts are named by a text id column
+                    RoadConditionSettings config = ImportStreetsLayer(file, tool);
+                    var factory = (RoadConditionForm.IConnectionFactory)typeof(RoadConditionForm).GetField("_tab1", Members).GetValue(tool);
+                    using (DbConnection conn = factory.GetConnection(config.Layers[0]))
+                    using (DbCommand cmd = conn.CreateCommand())
+                    {
+                        cmd.CommandText = "ALTER TABLE streets ADD COLUMN PARTID TEXT; UPDATE streets SET PARTID = 'P' || OGC_FID;";
+                        cmd.ExecuteNonQuery();
+                    }
+                    config.Layers[0].IdAttribute = "PARTID";
+                    RoadConditionDataManager manager = LogIn(tool, config, file.Directory);
+                    // a copy of the first part's row, with its id, added afterwards
+                    DbConnection conn2 = factory.GetConnection(config.Layers[0]);
+                    using (DbCommand cmd = conn2.CreateCommand())
+                    {
+                        cmd.CommandText = "INSERT INTO streets (OGC_FID, KEY, NAME, SECTION, COLOR, PARTID, GEOMETRY) SELECT 3, KEY, NAME, SECTION, COLOR, PARTID, GEOMETRY FROM streets WHERE OGC_FID = 1;";
+                        cmd.ExecuteNonQuery();
+                    }
+
+                    StreetPart added = manager.InsertNewPart(config.Layers[0], 3);
+
+                    Assert.NotEqual("P1", added.Name);
+                    using (DbCommand cmd = conn2.CreateCommand())
+                    {
+                        cmd.CommandText = "SELECT PARTID FROM streets WHERE OGC_FID = 3";
+                        Assert.Equal(added.Name, cmd.ExecuteScalar());
+                    }
+                }
+                finally
+                {
+                    ReleaseEngineEvents();
+                }
+            }
+        }
+
+        [Fact]
         public void MapLayerThemeGivesEachPartTheColourOfItsValue()
         {
             string strModel = Path.GetTempFileName();

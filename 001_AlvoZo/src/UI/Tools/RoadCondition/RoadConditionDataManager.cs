@@ -1308,7 +1308,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 				using (DbCommand com = conn.CreateCommand()) {
 					// The new name is written back so that the table stays consistent with the
 					// in-memory part.
-					com.CommandText = "UPDATE " + w.Name + " SET " + w.IdAttribute + " = @name WHERE PK_UID = " + p.PK_UID.ToString() + ";";
+					com.CommandText = "UPDATE " + w.Name + " SET " + w.IdAttribute + " = @name WHERE OGC_FID = " + p.PK_UID.ToString() + ";";
 					SqliteHelper.AddParameter(com, "@name", p.Name);
 					int iCount = com.ExecuteNonQuery();
 				}

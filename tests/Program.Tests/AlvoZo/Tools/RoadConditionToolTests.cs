@@ -81,14 +81,15 @@ namespace Program.Tests.AlvoZo.Tools
 
         /// <summary>
         /// One section's two street parts, imported by the new-workspace dialog (ogr2ogr) and taken
-        /// into the tool's settings as its new-rating button takes the dialog's layers.
+        /// into the tool's settings as its new-rating button takes the dialog's layers; the parts
+        /// lie in the given section, and the street name is taken from the given column.
         /// </summary>
-        private static RoadConditionSettings ImportStreetsLayer(SqliteTestDb file, RoadConditionForm tool)
+        private static RoadConditionSettings ImportStreetsLayer(SqliteTestDb file, RoadConditionForm tool, string strSection = "A1", string strStreetNameColumn = "NAME")
         {
             string strSource = Path.Combine(file.Directory, "streets.geojson");
             File.WriteAllText(strSource, "{\"type\":\"FeatureCollection\",\"features\":[" +
-                "{\"type\":\"Feature\",\"properties\":{\"KEY\":\"S1\",\"NAME\":\"Main Street\",\"SECTION\":\"A1\",\"COLOR\":\"#FF0000\",\"REMARK\":\"\"},\"geometry\":{\"type\":\"LineString\",\"coordinates\":[[9.0,48.0],[9.001,48.0]]}}," +
-                "{\"type\":\"Feature\",\"properties\":{\"KEY\":\"S1\",\"NAME\":\"Main Street\",\"SECTION\":\"A1\",\"COLOR\":\"#00FF00\",\"REMARK\":\"\"},\"geometry\":{\"type\":\"LineString\",\"coordinates\":[[9.001,48.0],[9.002,48.0]]}}]}");
+                "{\"type\":\"Feature\",\"properties\":{\"KEY\":\"S1\",\"NAME\":\"Main Street\",\"SECTION\":\"" + strSection + "\",\"COLOR\":\"#FF0000\",\"REMARK\":\"\"},\"geometry\":{\"type\":\"LineString\",\"coordinates\":[[9.0,48.0],[9.001,48.0]]}}," +
+                "{\"type\":\"Feature\",\"properties\":{\"KEY\":\"S1\",\"NAME\":\"Main Street\",\"SECTION\":\"" + strSection + "\",\"COLOR\":\"#00FF00\",\"REMARK\":\"\"},\"geometry\":{\"type\":\"LineString\",\"coordinates\":[[9.001,48.0],[9.002,48.0]]}}]}");
             var config = (RoadConditionSettings)typeof(RoadConditionForm).GetProperty("SettingsRoadCondition", Members).GetValue(tool);
             using (var form = new NewConditionDbLayerForm(file.Directory, tool))
             {
@@ -96,7 +97,7 @@ namespace Program.Tests.AlvoZo.Tools
                 ((Control)type.GetField("_textSource", Members).GetValue(form)).Text = strSource;
                 ((Control)type.GetField("_textName", Members).GetValue(form)).Text = "streets";
                 type.GetMethod("ImportSource", Members).Invoke(form, null);
-                foreach (var combo in new[] { ("_comboStreetKey", "KEY"), ("_comboStreetName", "NAME"), ("_comboSection", "SECTION"), ("_comboColor", "COLOR") })
+                foreach (var combo in new[] { ("_comboStreetKey", "KEY"), ("_comboStreetName", strStreetNameColumn), ("_comboSection", "SECTION"), ("_comboColor", "COLOR") })
                     ((Control)type.GetField(combo.Item1, Members).GetValue(form)).Text = combo.Item2;
                 using (var timer = new Timer { Interval = 200 })
                 {
@@ -496,6 +497,35 @@ namespace Program.Tests.AlvoZo.Tools
 
                 Assert.Null(binding.GetPart().Condition.ConditionValueOverwrite);
             });
+        }
+
+        [Fact]
+        public void SectionFilledInForAStreetNamedByItsKeyIsWrittenToThePartsRows()
+        {
+            using (var file = new SqliteTestDb())
+            using (var map = new MapForm())
+            using (var address = new AddressForm())
+            using (var vector = new VectorDataForm(map, address))
+            using (var tool = (RoadConditionForm)Activator.CreateInstance(typeof(RoadConditionForm), Members, null, new object[] { map, vector, null }, null))
+            {
+                try
+                {
+                    // no section given and the street named by its key column: the section is filled in
+                    RoadConditionSettings config = ImportStreetsLayer(file, tool, "", "KEY");
+
+                    var factory = (RoadConditionForm.IConnectionFactory)typeof(RoadConditionForm).GetField("_tab1", Members).GetValue(tool);
+                    using (DbConnection conn = factory.GetConnection(config.Layers[0]))
+                    using (DbCommand cmd = conn.CreateCommand())
+                    {
+                        cmd.CommandText = "SELECT DISTINCT SECTION FROM streets";
+                        Assert.Equal(config._dicStreetSections.Values.Single().Section, cmd.ExecuteScalar());
+                    }
+                }
+                finally
+                {
+                    ReleaseEngineEvents();
+                }
+            }
         }
 
         [Fact]

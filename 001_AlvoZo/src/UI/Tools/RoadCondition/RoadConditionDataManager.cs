@@ -1018,7 +1018,7 @@ namespace AlvoZo.UI.Tools.RoadCondition
 											dic.Add(lFID2, strStreetName);
 										}
 										if (strSectionOld != strSection && w.StreetSectionAttributeColumnIndex >= 0
-											&& w.StreetNameAttributeColumnIndex != w.StreetKeyAttributeColumnIndex &&
+											&& w.StreetSectionAttributeColumnIndex != w.StreetNameAttributeColumnIndex &&
 											w.StreetSectionAttributeColumnIndex != w.StreetKeyAttributeColumnIndex) {
 											if (!dicUpdateStreetKeys.TryGetValue(new Pair<int, string>(-3000, w.StreetSectionAttribute), out Dictionary<long, string> dic)) {
 												dicUpdateStreetKeys.Add(new Pair<int, string>(-3000, w.StreetSectionAttribute), dic = new Dictionary<long, string>());

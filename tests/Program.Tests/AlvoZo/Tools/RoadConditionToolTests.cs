@@ -606,6 +606,54 @@ namespace Program.Tests.AlvoZo.Tools
             }
         }
 
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void EmphasisedPartSwitchedOffWhileSelectedLeavesTheSelection(bool bSelectNone)
+        {
+            // the engine draws the emphasis
+            Engine.Initialize(IntPtr.Zero, IntPtr.Zero);
+            using (var file = new SqliteTestDb())
+            using (var map = new MapForm())
+            using (var address = new AddressForm())
+            using (var vector = new VectorDataForm(map, address))
+            using (var tool = (RoadConditionForm)Activator.CreateInstance(typeof(RoadConditionForm), Members, null, new object[] { map, vector, null }, null))
+            {
+                try
+                {
+                    StreetPart[] parts = CreateWorkspaceForAWizard(file, tool).GetPart().Parent.StreetParts.ToArray();
+                    // each part's overlay, as logging in makes them
+                    var manager = (RoadConditionDataManager)typeof(RoadConditionForm).GetField("_dataManager", Members).GetValue(tool);
+                    object tab1 = typeof(RoadConditionForm).GetField("_tab1", Members).GetValue(tool);
+                    Type tag = typeof(Overlay).Assembly.GetType("AlvoZo.UI.Tools.RoadCondition.OverlayTag");
+                    foreach (StreetPart p in parts)
+                    {
+                        var overlay = new Overlay(p, manager, false, Color.Red);
+                        typeof(Overlay).GetProperty("Tag", Members).SetValue(overlay, Activator.CreateInstance(tag, tab1, p, Color.Red, null));
+                        p.Overlay = overlay;
+                    }
+                    var highlighter = (Highlighter)typeof(RoadConditionForm).GetField("_highlighter", Members).GetValue(tool);
+                    highlighter.ShowParts = false;
+                    // the first part selected, and so emphasised, then switched off
+                    highlighter.AddHighLight((Overlay)parts[0].Overlay, false);
+                    parts[0].Show = false;
+
+                    // the emphasis handed on to another part, or the selection set to none
+                    if (bSelectNone)
+                        highlighter.SetHighlights(new List<Overlay>(), new Dictionary<int, string>());
+                    else
+                        highlighter.SetSuperHighlight(parts[1]);
+
+                    Assert.Same(bSelectNone ? null : parts[1], highlighter.SuperHightlightPart);
+                    Assert.Empty(highlighter.Selected);
+                }
+                finally
+                {
+                    ReleaseEngineEvents();
+                }
+            }
+        }
+
         [Fact]
         public void MapLayerThemeGivesEachPartTheColourOfItsValue()
         {

@@ -307,6 +307,9 @@ namespace AlvoZo.UI.Tools.RoadCondition
                     ResetSuperHighlight(updateVisibles);
                 }
                 int index = _curOverlays.IndexOf(ovRemove);
+                // A part that is switched off has already left the selection with the emphasis.
+                if (index == -1)
+                    continue;
                 _curOverlays.RemoveAt(index);
                 _curHightlights[index].Dispose();
                 _curHightlights.RemoveAt(index);
@@ -396,22 +399,24 @@ namespace AlvoZo.UI.Tools.RoadCondition
                 OverlayHighlight oldOverlayHighlight = _ovSuperHighlight;
                 StreetPart part = _partSuperHighlight;
 
-                // Cleared before the part is re-evaluated; passing null as the super overlay below
-                // makes the part count as an ordinary selected part.
+                // Both are cleared before the part is re-evaluated; passing null as the super
+                // overlay below makes the part count as an ordinary selected part, and a part
+                // switched off leaves the selection without resetting the emphasis a second time.
                 _partSuperHighlight = null;
+                _ovSuperHighlight = null;
                 foreach (OverlayHighlight oh in _curHightlights)
                 {
                     if (Equals(oh.Overlay, oldOverlayHighlight.Overlay))
                     {
                         SetPartOverlayVisibility(part, null, updateVisibles);
                         // The selection highlight follows the overlay's visibility again now that
-                        // the emphasis no longer covers it.
-                        oh.Visible = oh.Overlay.Visible;
+                        // the emphasis no longer covers it, unless the part left the selection.
+                        if (oh.Overlay != null)
+                            oh.Visible = oh.Overlay.Visible;
                         break;
                     }
                 }
-                _ovSuperHighlight.Dispose();
-                _ovSuperHighlight = null;
+                oldOverlayHighlight.Dispose();
 
             }
         }

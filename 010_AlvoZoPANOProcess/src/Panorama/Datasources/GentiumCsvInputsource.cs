@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.IO;
 using Shared.Core;
 using Shared.Formats.Panorama;
 
@@ -35,11 +36,11 @@ namespace AlvoZo.PANOProcess.Panorama.Datasources
         protected override bool AttitudeAnglesAreRadian => false;
         protected override string GetFileNameFromString(string value)
         {
-            // The result keeps the leading part of this fixed name with as many characters cut off
-            // the end as the value has, then adds the value and ".JPG"; a value longer than the
-            // fixed name throws.
-            string s = "out_3094_88-04-2017-09-37-34.csv";
-            var x = s.Substring(0, s.Length - value.Length);
+            // The result keeps the leading part of the log's own file name with as many characters
+            // cut off the end as the value has, then adds the value and ".JPG"; a value as long as
+            // the name or longer is taken whole.
+            string s = Path.GetFileName(CurrentFile);
+            var x = s.Substring(0, Math.Max(0, s.Length - value.Length));
             var absoluteFilename = x + value + ".JPG";
 
             return absoluteFilename;

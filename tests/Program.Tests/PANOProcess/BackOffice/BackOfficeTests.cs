@@ -211,6 +211,34 @@ namespace Program.Tests.PANOProcess.BackOffice
         }
 
         [Fact]
+        public void GentiumCsvFindsThePicturesNamedAfterItsOwnLog()
+        {
+            using (var lab = new PanoProcessLab())
+            {
+                // 44 columns: GPS seconds in 2, x y z in 4 to 6, yaw in 17, the picture number in 43.
+                var lines = new List<string> { string.Join(";", Enumerable.Range(0, 44).Select(c => "c" + c)) };
+                for (int i = 0; i < Positions.Length; i++)
+                {
+                    var p = Positions[i];
+                    var values = Enumerable.Repeat("0", 44).ToArray();
+                    values[2] = (1234567890 + i).ToString(CultureInfo.InvariantCulture);
+                    values[4] = p[0].ToString(CultureInfo.InvariantCulture);
+                    values[5] = p[1].ToString(CultureInfo.InvariantCulture);
+                    values[6] = p[2].ToString(CultureInfo.InvariantCulture);
+                    values[43] = "000" + (i + 1);
+                    lines.Add(string.Join(";", values));
+                    WriteImage(lab.File("route000" + (i + 1) + ".JPG"));
+                }
+                File.WriteAllLines(lab.File("route.csv"), lines);
+                var output = lab.File("out");
+
+                ConvertPano(lab.File("route.csv"), output, bSkipMissing: true);
+
+                AssertPositions(LoadMeta(output), Positions);
+            }
+        }
+
+        [Fact]
         public void ReducerDropsADuplicatePosition()
         {
             using (var lab = new PanoProcessLab())

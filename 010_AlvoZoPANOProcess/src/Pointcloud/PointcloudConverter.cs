@@ -2611,7 +2611,9 @@ namespace AlvoZo.PANOProcess.Pointcloud
             }
             else if (bUpdateMinMaxGreyScale)
             {
-                _dicGreyCounter.AddOrUpdate(iCurrentPointR, 1, (key, oldValue) => oldValue + 1);
+                // Another thread may drop the histogram after the check above; the field is read
+                // once, so the point then goes uncounted.
+                _dicGreyCounter?.AddOrUpdate(iCurrentPointR, 1, (key, oldValue) => oldValue + 1);
 
                 lock (_lckMinMaxGrey) {
                     // The else branch means a value cannot update both bounds at once. Starting

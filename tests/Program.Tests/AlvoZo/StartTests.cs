@@ -220,6 +220,38 @@ namespace Program.Tests.AlvoZo
         }
 
         [Fact]
+        public void ASolutionGivenAsAFileUriIsLoadedFromItsLocalPath()
+        {
+            string strDir = Path.Combine(Path.GetTempPath(), "Start-" + Guid.NewGuid().ToString("N"));
+            string strFile = Path.Combine(strDir, "start.p3dsln");
+            FieldInfo solution = typeof(AlvoZoForm).GetField("_solution", BindingFlags.Instance | BindingFlags.NonPublic);
+            var client = new LicenseClientNew();
+            Directory.CreateDirectory(strDir);
+            try
+            {
+                using (var serializer = new Yaowi.Common.Serialization.XmlSerializer())
+                    serializer.Serialize(new AlvoZoSolution(), strFile);
+                client.InitAsync(null, "StartTest");
+                typeof(AlvoZoApplication).Assembly.GetType("AlvoZo.Program").GetProperty("LicenseClient", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, client);
+
+                var app = new AlvoZoApplication();
+                Assert.True(Process(app, new Uri(strFile).AbsoluteUri));
+                using (var form = new AlvoZoForm(Field<string>(app, "_strSolution"), Field<string>(app, "_strProject"), Field<string>(app, "_strModel"),
+                    Field<GeoVector3>(app, "_vecStart"), Field<GeoVector3>(app, "_vecTarget"), Field<int>(app, "_iImage"), Field<Dictionary<string, bool>>(app, "_dicArgs")))
+                {
+                    RunUntil(form, () => solution.GetValue(form) != null);
+                    // read from the file's path, not from its URI taken as a relative path
+                    Assert.Equal(strFile, ((AlvoZoSolution)solution.GetValue(form))?.Filename);
+                }
+            }
+            finally
+            {
+                client.ShutDown();
+                Directory.Delete(strDir, true);
+            }
+        }
+
+        [Fact]
         public void AModelGivenAsAFileUriIsLoadedFromItsLocalPath()
         {
             string strDir = Path.Combine(Path.GetTempPath(), "Start-" + Guid.NewGuid().ToString("N"));

@@ -86,6 +86,11 @@ namespace AlvoZo.UI.Forms
       {
         if (!string.IsNullOrEmpty(strSolution))
         {
+          // A file URI becomes its file's path, as for a project below.
+          Uri uriSolution = new Uri(strSolution);
+          if (uriSolution.IsFile)
+            strSolution = Path.GetFullPath(uriSolution.LocalPath);
+
           // If a project other than the default one is open, it must be closed before the solution
           // loads. When CloseProject returns false, nothing is loaded.
           if (!TemplateToolControl.Project.IsDefault)

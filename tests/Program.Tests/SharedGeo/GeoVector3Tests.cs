@@ -24,23 +24,16 @@ namespace Program.Tests.SharedGeo
         }
 
         [Fact]
-        public void ChangeUpDirectionSwapsTheCallersVector()
+        public void AxisChangesSwapTheCallersVector()
         {
-            var v = new Vector3(1, 2, 3);
+            var up = new Vector3(1, 2, 3);
+            var east = new Vector3(1, 2, 3);
 
-            v.ChangeUpDirection(CoordinateSystemAxis.Y);
+            up.ChangeUpDirection(CoordinateSystemAxis.Y);
+            east.ChangeEastingDirection(CoordinateSystemAxis.Z);
 
-            Assert.Equal(new Vector3(1, 3, 2), v);
-        }
-
-        [Fact]
-        public void ChangeEastingDirectionSwapsTheCallersVector()
-        {
-            var v = new Vector3(1, 2, 3);
-
-            v.ChangeEastingDirection(CoordinateSystemAxis.Z);
-
-            Assert.Equal(new Vector3(3, 2, 1), v);
+            Assert.Equal(new Vector3(1, 3, 2), up);
+            Assert.Equal(new Vector3(3, 2, 1), east);
         }
     }
 }

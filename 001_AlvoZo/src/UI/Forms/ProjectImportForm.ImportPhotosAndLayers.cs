@@ -289,7 +289,7 @@ namespace AlvoZo.UI.Forms
 							// gets a file name of its own, so both layers keep their data.
 							if (File.Exists(fullFilenameTarget))
 							{
-								layerWrapper.Source = Path.Combine(Path.GetDirectoryName(layerWrapper.Source), Guid.NewGuid().ToString("N") + Path.GetExtension(layerWrapper.Source));
+								layerWrapper.Source = NewFilename(layerWrapper.Source);
 								fullFilenameTarget = CombineInsideFolder(Path.Combine(Path.GetDirectoryName(_project.Filename), settings.DataPath), layerWrapper.Source);
 							}
 
@@ -382,7 +382,7 @@ namespace AlvoZo.UI.Forms
 							// As for layers, a taken file name gives the imported profile a new one.
 							if (File.Exists(fullFilenameTarget))
 							{
-								profileWrapper.ProfileFilename = Path.Combine(Path.GetDirectoryName(profileWrapper.ProfileFilename), Guid.NewGuid().ToString("N") + Path.GetExtension(profileWrapper.ProfileFilename));
+								profileWrapper.ProfileFilename = NewFilename(profileWrapper.ProfileFilename);
 								fullFilenameTarget = CombineInsideFolder(Path.Combine(Path.GetDirectoryName(_project.Filename), settings.DataPath), profileWrapper.ProfileFilename);
 							}
 
@@ -555,7 +555,7 @@ namespace AlvoZo.UI.Forms
 							// As for layers, a taken file name gives the imported hull a new one.
 							if (File.Exists(fullHullFilenameTarget))
 							{
-								calculationWrapper.HullFilename = Path.Combine(Path.GetDirectoryName(calculationWrapper.HullFilename), Guid.NewGuid().ToString("N") + Path.GetExtension(calculationWrapper.HullFilename));
+								calculationWrapper.HullFilename = NewFilename(calculationWrapper.HullFilename);
 								fullHullFilenameTarget = CombineInsideFolder(Path.Combine(Path.GetDirectoryName(_project.Filename), settings.DataPath), calculationWrapper.HullFilename);
 							}
 
@@ -606,7 +606,7 @@ namespace AlvoZo.UI.Forms
 							// As for layers, a taken file name gives the imported raster a new one.
 							if (File.Exists(fullRasterFilenameTarget))
 							{
-								rasterWrapper.Source = Path.Combine(Path.GetDirectoryName(rasterWrapper.Source), Guid.NewGuid().ToString("N") + Path.GetExtension(rasterWrapper.Source));
+								rasterWrapper.Source = NewFilename(rasterWrapper.Source);
 								fullRasterFilenameTarget = CombineInsideFolder(Path.Combine(Path.GetDirectoryName(_project.Filename), settings.DataPath), rasterWrapper.Source);
 							}
 
@@ -626,6 +626,15 @@ namespace AlvoZo.UI.Forms
 
 				TemplateMessageBox.ShowDialog(this, Resources.strError, ex, true);
 			}
+		}
+
+		/// <summary>
+		/// A new file name in the same folder and with the same extension, for an imported item
+		/// whose file name is taken in the target.
+		/// </summary>
+		private static string NewFilename(string name)
+		{
+			return Path.Combine(Path.GetDirectoryName(name), Guid.NewGuid().ToString("N") + Path.GetExtension(name));
 		}
 
 		/// <summary>

@@ -152,9 +152,10 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         [Fact]
-        public void ThePanoramaListsSourceOverItsQueryHasItsOneColumnOnce()
+        public void ThePanoramaListsSourceOverItsQueryHasEachColumnOnceAndReadsItUnderItsOwnName()
         {
-            // the list's query, as the tool makes it: one column of the images' fields joined, over a view
+            // the list's query, as the tool makes it (one column of the images' fields joined, over a view), with a
+            // second column whose name has an umlaut
             string strDb = Path.Combine(_strModel, "fotos.sqlite");
             using (var conn = global::Shared.Sqlite.Utils.SqliteHelper.GetSqliteConnection(new Microsoft.Data.Sqlite.SqliteConnectionStringBuilder { DataSource = strDb }.ConnectionString, true))
             {
@@ -163,25 +164,8 @@ namespace Program.Tests.AlvoZo.Tools
                     cmd.CommandText = "CREATE TABLE fotos (idfotos INTEGER PRIMARY KEY, filename TEXT); INSERT INTO fotos (filename) VALUES ('1/a.jpg')";
                     cmd.ExecuteNonQuery();
                 }
-                var source = global::AlvoZo.Utils.SqliteDataBindingHelper.CreateAsyncServerModeQuerySource(conn, "fotos", "select group_concat(idfotos||';'||filename) AS 'Positions' from fotos group by idfotos");
-                Assert.NotNull(source);
+                var source = global::AlvoZo.Utils.SqliteDataBindingHelper.CreateAsyncServerModeQuerySource(conn, "fotos", "select group_concat(idfotos||';'||filename) AS 'Positions', filename AS 'Bildgröße' from fotos group by idfotos");
                 Assert.Single(source.ObjectClassInfo.Members, m => m.Name == "Positions");
-            }
-            Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
-        }
-
-        [Fact]
-        public void AColumnWithAnUmlautInItsNameIsReadThroughTheAsyncQuerySource()
-        {
-            string strDb = Path.Combine(_strModel, "fotos.sqlite");
-            using (var conn = global::Shared.Sqlite.Utils.SqliteHelper.GetSqliteConnection(new Microsoft.Data.Sqlite.SqliteConnectionStringBuilder { DataSource = strDb }.ConnectionString, true))
-            {
-                using (var cmd = conn.CreateCommand())
-                {
-                    cmd.CommandText = "CREATE TABLE fotos (idfotos INTEGER PRIMARY KEY, filename TEXT); INSERT INTO fotos (filename) VALUES ('1/a.jpg')";
-                    cmd.ExecuteNonQuery();
-                }
-                var source = global::AlvoZo.Utils.SqliteDataBindingHelper.CreateAsyncServerModeQuerySource(conn, "fotos", "select idfotos, filename AS 'Bildgröße' from fotos");
                 var row = (DevExpress.Xpo.XPLiteObject)((System.ComponentModel.IListSource)source).GetList()[0];
                 Assert.Equal("1/a.jpg", row.GetMemberValue(source.ObjectClassInfo.Members.Last().Name));
             }

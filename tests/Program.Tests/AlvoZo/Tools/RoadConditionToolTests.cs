@@ -126,10 +126,10 @@ namespace Program.Tests.AlvoZo.Tools
         }
 
         /// <summary>
-        /// Opens the named wizard on the first part of a workspace made for it, as the parts list
-        /// does, and runs the test on the wizard's type, the wizard and the part.
+        /// Runs the test on a road-condition tool made as the main form makes it, with a test
+        /// database; then takes the tool off the engine's events.
         /// </summary>
-        private static void WithAWizardOnAPart(string strWizard, Action<Type, Form, StreetPartBinding> test)
+        private static void WithATool(Action<SqliteTestDb, RoadConditionForm> test)
         {
             using (var file = new SqliteTestDb())
             using (var map = new MapForm())
@@ -139,22 +139,34 @@ namespace Program.Tests.AlvoZo.Tools
             {
                 try
                 {
-                    StreetPartBinding binding = CreateWorkspaceForAWizard(file, tool);
-                    Type type = typeof(RoadConditionForm).Assembly.GetType("AlvoZo.UI.Tools.RoadCondition." + strWizard);
-                    // the note wizard takes the tool alone, the others also a handler for their close
-                    object[] args = strWizard == "NoteWizardForm" ? new object[] { tool } : new object[] { tool, (EventHandler)((s, e) => { }) };
-                    using (var wizard = (Form)Activator.CreateInstance(type, Members, null, args, null))
-                    {
-                        wizard.Show();
-                        type.GetMethod("SetPart").Invoke(wizard, new object[] { binding });
-                        test(type, wizard, binding);
-                    }
+                    test(file, tool);
                 }
                 finally
                 {
                     ReleaseEngineEvents();
                 }
             }
+        }
+
+        /// <summary>
+        /// Opens the named wizard on the first part of a workspace made for it, as the parts list
+        /// does, and runs the test on the wizard's type, the wizard and the part.
+        /// </summary>
+        private static void WithAWizardOnAPart(string strWizard, Action<Type, Form, StreetPartBinding> test)
+        {
+            WithATool((file, tool) =>
+            {
+                StreetPartBinding binding = CreateWorkspaceForAWizard(file, tool);
+                Type type = typeof(RoadConditionForm).Assembly.GetType("AlvoZo.UI.Tools.RoadCondition." + strWizard);
+                // the note wizard takes the tool alone, the others also a handler for their close
+                object[] args = strWizard == "NoteWizardForm" ? new object[] { tool } : new object[] { tool, (EventHandler)((s, e) => { }) };
+                using (var wizard = (Form)Activator.CreateInstance(type, Members, null, args, null))
+                {
+                    wizard.Show();
+                    type.GetMethod("SetPart").Invoke(wizard, new object[] { binding });
+                    test(type, wizard, binding);
+                }
+            });
         }
 
         /// <summary>
@@ -502,108 +514,75 @@ namespace Program.Tests.AlvoZo.Tools
         [Fact]
         public void SectionFilledInForAStreetNamedByItsKeyIsWrittenToThePartsRows()
         {
-            using (var file = new SqliteTestDb())
-            using (var map = new MapForm())
-            using (var address = new AddressForm())
-            using (var vector = new VectorDataForm(map, address))
-            using (var tool = (RoadConditionForm)Activator.CreateInstance(typeof(RoadConditionForm), Members, null, new object[] { map, vector, null }, null))
+            WithATool((file, tool) =>
             {
-                try
-                {
-                    // no section given and the street named by its key column: the section is filled in
-                    RoadConditionSettings config = ImportStreetsLayer(file, tool, "", "KEY");
+                // no section given and the street named by its key column: the section is filled in
+                RoadConditionSettings config = ImportStreetsLayer(file, tool, "", "KEY");
 
-                    var factory = (RoadConditionForm.IConnectionFactory)typeof(RoadConditionForm).GetField("_tab1", Members).GetValue(tool);
-                    using (DbConnection conn = factory.GetConnection(config.Layers[0]))
-                    using (DbCommand cmd = conn.CreateCommand())
-                    {
-                        cmd.CommandText = "SELECT DISTINCT SECTION FROM streets";
-                        Assert.Equal(config._dicStreetSections.Values.Single().Section, cmd.ExecuteScalar());
-                    }
-                }
-                finally
+                var factory = (RoadConditionForm.IConnectionFactory)typeof(RoadConditionForm).GetField("_tab1", Members).GetValue(tool);
+                using (DbConnection conn = factory.GetConnection(config.Layers[0]))
+                using (DbCommand cmd = conn.CreateCommand())
                 {
-                    ReleaseEngineEvents();
+                    cmd.CommandText = "SELECT DISTINCT SECTION FROM streets";
+                    Assert.Equal(config._dicStreetSections.Values.Single().Section, cmd.ExecuteScalar());
                 }
-            }
+            });
         }
 
         [Fact]
         public void RenovatedColumnHoldingOneLoadsThePartsAsRenovated()
         {
-            using (var file = new SqliteTestDb())
-            using (var map = new MapForm())
-            using (var address = new AddressForm())
-            using (var vector = new VectorDataForm(map, address))
-            using (var tool = (RoadConditionForm)Activator.CreateInstance(typeof(RoadConditionForm), Members, null, new object[] { map, vector, null }, null))
+            WithATool((file, tool) =>
             {
-                try
+                RoadConditionSettings config = ImportStreetsLayer(file, tool);
+                var factory = (RoadConditionForm.IConnectionFactory)typeof(RoadConditionForm).GetField("_tab1", Members).GetValue(tool);
+                using (DbConnection conn = factory.GetConnection(config.Layers[0]))
+                using (DbCommand cmd = conn.CreateCommand())
                 {
-                    RoadConditionSettings config = ImportStreetsLayer(file, tool);
-                    var factory = (RoadConditionForm.IConnectionFactory)typeof(RoadConditionForm).GetField("_tab1", Members).GetValue(tool);
-                    using (DbConnection conn = factory.GetConnection(config.Layers[0]))
-                    using (DbCommand cmd = conn.CreateCommand())
-                    {
-                        cmd.CommandText = "ALTER TABLE streets ADD COLUMN RENOV INTEGER; UPDATE streets SET RENOV = 1;";
-                        cmd.ExecuteNonQuery();
-                    }
-                    config.Layers[0].RenovatedAttribute = "RENOV";
-
-                    LogIn(tool, config, file.Directory);
-
-                    Assert.Equal(new[] { true, true }, config._dicStreetParts.Values.Select(p => p.Condition.Renovated).ToArray());
+                    cmd.CommandText = "ALTER TABLE streets ADD COLUMN RENOV INTEGER; UPDATE streets SET RENOV = 1;";
+                    cmd.ExecuteNonQuery();
                 }
-                finally
-                {
-                    ReleaseEngineEvents();
-                }
-            }
+                config.Layers[0].RenovatedAttribute = "RENOV";
+
+                LogIn(tool, config, file.Directory);
+
+                Assert.Equal(new[] { true, true }, config._dicStreetParts.Values.Select(p => p.Condition.Renovated).ToArray());
+            });
         }
 
         [Fact]
         public void PartAddedWithTheIdOfAnotherPartIsRenamedInItsOwnRow()
         {
-            using (var file = new SqliteTestDb())
-            using (var map = new MapForm())
-            using (var address = new AddressForm())
-            using (var vector = new VectorDataForm(map, address))
-            using (var tool = (RoadConditionForm)Activator.CreateInstance(typeof(RoadConditionForm), Members, null, new object[] { map, vector, null }, null))
+            WithATool((file, tool) =>
             {
-                try
+                // a workspace whose parts are named by a text id column
+                RoadConditionSettings config = ImportStreetsLayer(file, tool);
+                var factory = (RoadConditionForm.IConnectionFactory)typeof(RoadConditionForm).GetField("_tab1", Members).GetValue(tool);
+                using (DbConnection conn = factory.GetConnection(config.Layers[0]))
+                using (DbCommand cmd = conn.CreateCommand())
                 {
-                    // a workspace whose parts are named by a text id column
-                    RoadConditionSettings config = ImportStreetsLayer(file, tool);
-                    var factory = (RoadConditionForm.IConnectionFactory)typeof(RoadConditionForm).GetField("_tab1", Members).GetValue(tool);
-                    using (DbConnection conn = factory.GetConnection(config.Layers[0]))
-                    using (DbCommand cmd = conn.CreateCommand())
-                    {
-                        cmd.CommandText = "ALTER TABLE streets ADD COLUMN PARTID TEXT; UPDATE streets SET PARTID = 'P' || OGC_FID;";
-                        cmd.ExecuteNonQuery();
-                    }
-                    config.Layers[0].IdAttribute = "PARTID";
-                    RoadConditionDataManager manager = LogIn(tool, config, file.Directory);
-                    // a copy of the first part's row, with its id, added afterwards
-                    DbConnection conn2 = factory.GetConnection(config.Layers[0]);
-                    using (DbCommand cmd = conn2.CreateCommand())
-                    {
-                        cmd.CommandText = "INSERT INTO streets (OGC_FID, KEY, NAME, SECTION, COLOR, PARTID, GEOMETRY) SELECT 3, KEY, NAME, SECTION, COLOR, PARTID, GEOMETRY FROM streets WHERE OGC_FID = 1;";
-                        cmd.ExecuteNonQuery();
-                    }
-
-                    StreetPart added = manager.InsertNewPart(config.Layers[0], 3);
-
-                    Assert.NotEqual("P1", added.Name);
-                    using (DbCommand cmd = conn2.CreateCommand())
-                    {
-                        cmd.CommandText = "SELECT PARTID FROM streets WHERE OGC_FID = 3";
-                        Assert.Equal(added.Name, cmd.ExecuteScalar());
-                    }
+                    cmd.CommandText = "ALTER TABLE streets ADD COLUMN PARTID TEXT; UPDATE streets SET PARTID = 'P' || OGC_FID;";
+                    cmd.ExecuteNonQuery();
                 }
-                finally
+                config.Layers[0].IdAttribute = "PARTID";
+                RoadConditionDataManager manager = LogIn(tool, config, file.Directory);
+                // a copy of the first part's row, with its id, added afterwards
+                DbConnection conn2 = factory.GetConnection(config.Layers[0]);
+                using (DbCommand cmd = conn2.CreateCommand())
                 {
-                    ReleaseEngineEvents();
+                    cmd.CommandText = "INSERT INTO streets (OGC_FID, KEY, NAME, SECTION, COLOR, PARTID, GEOMETRY) SELECT 3, KEY, NAME, SECTION, COLOR, PARTID, GEOMETRY FROM streets WHERE OGC_FID = 1;";
+                    cmd.ExecuteNonQuery();
                 }
-            }
+
+                StreetPart added = manager.InsertNewPart(config.Layers[0], 3);
+
+                Assert.NotEqual("P1", added.Name);
+                using (DbCommand cmd = conn2.CreateCommand())
+                {
+                    cmd.CommandText = "SELECT PARTID FROM streets WHERE OGC_FID = 3";
+                    Assert.Equal(added.Name, cmd.ExecuteScalar());
+                }
+            });
         }
 
         [Theory]
@@ -613,45 +592,34 @@ namespace Program.Tests.AlvoZo.Tools
         {
             // the engine draws the emphasis
             Engine.Initialize(IntPtr.Zero, IntPtr.Zero);
-            using (var file = new SqliteTestDb())
-            using (var map = new MapForm())
-            using (var address = new AddressForm())
-            using (var vector = new VectorDataForm(map, address))
-            using (var tool = (RoadConditionForm)Activator.CreateInstance(typeof(RoadConditionForm), Members, null, new object[] { map, vector, null }, null))
+            WithATool((file, tool) =>
             {
-                try
+                StreetPart[] parts = CreateWorkspaceForAWizard(file, tool).GetPart().Parent.StreetParts.ToArray();
+                // each part's overlay, as logging in makes them
+                var manager = (RoadConditionDataManager)typeof(RoadConditionForm).GetField("_dataManager", Members).GetValue(tool);
+                object tab1 = typeof(RoadConditionForm).GetField("_tab1", Members).GetValue(tool);
+                Type tag = typeof(Overlay).Assembly.GetType("AlvoZo.UI.Tools.RoadCondition.OverlayTag");
+                foreach (StreetPart p in parts)
                 {
-                    StreetPart[] parts = CreateWorkspaceForAWizard(file, tool).GetPart().Parent.StreetParts.ToArray();
-                    // each part's overlay, as logging in makes them
-                    var manager = (RoadConditionDataManager)typeof(RoadConditionForm).GetField("_dataManager", Members).GetValue(tool);
-                    object tab1 = typeof(RoadConditionForm).GetField("_tab1", Members).GetValue(tool);
-                    Type tag = typeof(Overlay).Assembly.GetType("AlvoZo.UI.Tools.RoadCondition.OverlayTag");
-                    foreach (StreetPart p in parts)
-                    {
-                        var overlay = new Overlay(p, manager, false, Color.Red);
-                        typeof(Overlay).GetProperty("Tag", Members).SetValue(overlay, Activator.CreateInstance(tag, tab1, p, Color.Red, null));
-                        p.Overlay = overlay;
-                    }
-                    var highlighter = (Highlighter)typeof(RoadConditionForm).GetField("_highlighter", Members).GetValue(tool);
-                    highlighter.ShowParts = false;
-                    // the first part selected, and so emphasised, then switched off
-                    highlighter.AddHighLight((Overlay)parts[0].Overlay, false);
-                    parts[0].Show = false;
-
-                    // the emphasis handed on to another part, or the selection set to none
-                    if (bSelectNone)
-                        highlighter.SetHighlights(new List<Overlay>(), new Dictionary<int, string>());
-                    else
-                        highlighter.SetSuperHighlight(parts[1]);
-
-                    Assert.Same(bSelectNone ? null : parts[1], highlighter.SuperHightlightPart);
-                    Assert.Empty(highlighter.Selected);
+                    var overlay = new Overlay(p, manager, false, Color.Red);
+                    typeof(Overlay).GetProperty("Tag", Members).SetValue(overlay, Activator.CreateInstance(tag, tab1, p, Color.Red, null));
+                    p.Overlay = overlay;
                 }
-                finally
-                {
-                    ReleaseEngineEvents();
-                }
-            }
+                var highlighter = (Highlighter)typeof(RoadConditionForm).GetField("_highlighter", Members).GetValue(tool);
+                highlighter.ShowParts = false;
+                // the first part selected, and so emphasised, then switched off
+                highlighter.AddHighLight((Overlay)parts[0].Overlay, false);
+                parts[0].Show = false;
+
+                // the emphasis handed on to another part, or the selection set to none
+                if (bSelectNone)
+                    highlighter.SetHighlights(new List<Overlay>(), new Dictionary<int, string>());
+                else
+                    highlighter.SetSuperHighlight(parts[1]);
+
+                Assert.Same(bSelectNone ? null : parts[1], highlighter.SuperHightlightPart);
+                Assert.Empty(highlighter.Selected);
+            });
         }
 
         [Fact]

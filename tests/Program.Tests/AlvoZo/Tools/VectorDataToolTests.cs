@@ -80,6 +80,16 @@ namespace Program.Tests.AlvoZo.Tools
             return conn;
         }
 
+        /// <summary>The layer table written and let go, as the layer that the schema dialog opens, with its four fields.</summary>
+        private VectorDataSettings.LayerWrapper CreateSchemaLayer()
+        {
+            using (CreateLayer()) { }
+            SqliteConnection.ClearAllPools();
+            var layer = new VectorDataSettings.LayerWrapper("trees") { IdAttribute = "id", SourceAbs = Path.Combine(_strFolder, "layer.sqlite"), Source = "layer.sqlite" };
+            layer.Fields = new[] { "name", "age", "height", "protected" }.ToDictionary(s => s, s => new VectorDataSettings.FieldWrapper(s));
+            return layer;
+        }
+
         [Fact]
         public void FeatureAddedAndEditedInALayerIsExportedToShapefileAndWorkbook()
         {
@@ -694,10 +704,8 @@ namespace Program.Tests.AlvoZo.Tools
         public void ARoleColumnDroppedInTheSchemaDialogKeepsItsRoleWhenTheDialogIsCancelled()
         {
             // the layer labels its trees by their height
-            using (CreateLayer()) { }
-            SqliteConnection.ClearAllPools();
-            var layer = new VectorDataSettings.LayerWrapper("trees") { IdAttribute = "id", LabelAttribute = "height", SourceAbs = Path.Combine(_strFolder, "layer.sqlite"), Source = "layer.sqlite" };
-            layer.Fields = new[] { "name", "age", "height", "protected" }.ToDictionary(s => s, s => new VectorDataSettings.FieldWrapper(s));
+            var layer = CreateSchemaLayer();
+            layer.LabelAttribute = "height";
             var type = Tool("LayerSchemaForm");
             using (var form = (System.Windows.Forms.Form)Activator.CreateInstance(type, (IDataSettingsShared)layer))
             {
@@ -721,11 +729,8 @@ namespace Program.Tests.AlvoZo.Tools
         [Fact]
         public void TheSchemaDialogLeftOpenByAFailedSaveKeepsTheLayersFileAndSavesOnTheNextTry()
         {
-            using (CreateLayer()) { }
-            SqliteConnection.ClearAllPools();
-            string strSource = Path.Combine(_strFolder, "layer.sqlite");
-            var layer = new VectorDataSettings.LayerWrapper("trees") { IdAttribute = "id", SourceAbs = strSource, Source = "layer.sqlite" };
-            layer.Fields = new[] { "name", "age", "height", "protected" }.ToDictionary(s => s, s => new VectorDataSettings.FieldWrapper(s));
+            var layer = CreateSchemaLayer();
+            string strSource = layer.SourceAbs;
             using (var form = (System.Windows.Forms.Form)Activator.CreateInstance(Tool("LayerSchemaForm"), (IDataSettingsShared)layer))
             {
                 var arrFolders = new List<string>();
@@ -754,10 +759,7 @@ namespace Program.Tests.AlvoZo.Tools
         [Fact]
         public void TheSchemaDialogsFieldsStayOnTheLayerWhenItsEditedCopyCannotBeSavedBack()
         {
-            using (CreateLayer()) { }
-            SqliteConnection.ClearAllPools();
-            var layer = new VectorDataSettings.LayerWrapper("trees") { IdAttribute = "id", SourceAbs = Path.Combine(_strFolder, "layer.sqlite"), Source = "layer.sqlite" };
-            layer.Fields = new[] { "name", "age", "height", "protected" }.ToDictionary(s => s, s => new VectorDataSettings.FieldWrapper(s));
+            var layer = CreateSchemaLayer();
             var type = Tool("LayerSchemaForm");
             using (var form = (System.Windows.Forms.Form)Activator.CreateInstance(type, (IDataSettingsShared)layer))
             {
@@ -781,10 +783,7 @@ namespace Program.Tests.AlvoZo.Tools
         [Fact]
         public void ADecimalDefaultTypedWithACommaUnderACommaCultureIsStoredAsThatNumber()
         {
-            using (CreateLayer()) { }
-            SqliteConnection.ClearAllPools();
-            var layer = new VectorDataSettings.LayerWrapper("trees") { IdAttribute = "id", SourceAbs = Path.Combine(_strFolder, "layer.sqlite"), Source = "layer.sqlite" };
-            layer.Fields = new[] { "name", "age", "height", "protected" }.ToDictionary(s => s, s => new VectorDataSettings.FieldWrapper(s));
+            var layer = CreateSchemaLayer();
             var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
             try
